@@ -1,0 +1,289 @@
+using System;
+using System.Linq;
+using System.Text;
+using BaseHash;
+using System.Data.SqlClient;
+using System.Data;
+using Model;
+using Model.JsonClass;
+using DBUtility.PhoneInterface;
+using CMAPIHelper;
+using Singletons;
+
+namespace DBUtility
+{
+      public partial class DispatchBillPubClass
+      {
+           /// <summary>
+           /// Parameterless so callers can construct it directly; each method opens its own
+           /// DbContext, so an instance holds no connection state between calls.
+           /// </summary>
+           public DispatchBillPubClass() { }
+
+           /// <summary>
+           /// Built once per instance at construction, so it reflects the WLTPubClass values at the
+           /// moment the object is created, not when a method runs.
+           /// </summary>
+           private readonly string Url = string.Format(WLTPubClass.wltzcurl1 + WLTPubClass.wltzcurl2 + StringResources.GetString(176277));
+
+           /// <summary>
+           /// Returns true only when the statement affects at least one row; database errors are
+           /// rethrown after rollback rather than reported as false.
+           /// </summary>
+           public bool SaveDispatchBillCourse(Belrator_DispatchBillCourse Model)
+           {
+                // Null or blank bill numbers are passed through unchanged, so the replace below
+                // never runs on null.
+                if (!string.IsNullOrWhiteSpace(Model.BillNo))
+                {
+                     Model.BillNo = Model.BillNo.Replace(StringResources.GetString(58091), StringResources.GetString(58094));
+                }
+
+                StringBuilder Qstr = new StringBuilder();
+                int result = 0;
+
+                Qstr.AppendFormat(StringResources.GetString(58099));
+
+                DbContext db = DbContext.Create(MESDB.wltzStr, Model.FactoryID);
+                try
+                {
+                    // Steps is sent as the enum member name, not its numeric value; a value with
+                    // no defined name yields null.
+                    result = db.SQLExec(Qstr.ToString(), new
+                    {
+                         Steps = Enum.GetName(typeof(Steps), Model.Steps),
+                         BillStatus = Model.BillStatus,
+                         FinishDate = Model.FinishDate,
+                         BillNo = Model.BillNo,
+                         PulpingLineNo = Model.PulpingLineNo,
+                         PulpingLineName = Model.PulpingLineName,
+                         SubmitDate = Model.SubmitDate,
+                         PlantCode = Model.PlantCode,
+                    }, db.Transaction);
+                    db.Commit();
+                }
+                catch (System.Exception e)
+                {
+                     // Roll back only when the context still owns an open transaction, so a
+                     // failure after Commit does not roll back twice.
+                     if (db.NeedCloseTran)
+                     {
+                          db.RollBack();
+                     }
+                     throw;
+                }
+                finally
+                {
+                     if (db != null)
+                     {
+                          db.Dispose();
+                     }
+                }
+                if (result > 0)
+                {
+                     return true;
+                }
+
+                return false;
+           }
+
+           /// <summary>
+           /// PlantCode is assigned twice: the site-based value is overwritten by the server
+           /// configuration lookup, so only the lookup result reaches the caller's model.
+           /// </summary>
+           public bool SubmitBillDispatchData(SubmitBillDispatchDataModel Model)
+           {
+                BasePhoneInterface basePhoneInterface = new BasePhoneInterface(Model.UploadType);
+                if(Strings.AreEqualCSCaseInsensitive(Model.PublicSite, StringResources.GetString(46100)))
+                    Model.PlantCode = StringResources.GetString(102679);
+                else
+                    Model.PlantCode = StringResources.GetString(102716) + Model.PublicSite.Replace(StringResources.GetString(102729), StringResources.GetString(102732)) + StringResources.GetString(102739);
+                string failCause = string.Empty;
+                // failCause receives the lookup's failure text but is not checked, so the method
+                // continues even when the lookup fails.
+                Model.PlantCode = basePhoneInterface.GetServerConfig(Model.FactoryID, Model.UploadType, Model.PublicSite, StringResources.GetString(44253), StringResources.GetString(102746), ref failCause);
+                string sender = basePhoneInterface.GetFeignAreaByPublicSite(Model.FactoryID, StringResources.GetString(102757));
+                string logins = string.Empty;
+                string creator = string.Empty;
+                // LoginUser and PulpingUserID stay empty unless the area lookup returns this
+                // value; otherwise the statement receives empty strings.
+                if (sender == StringResources.GetString(102782))
+                {
+                     logins = Model.Logins;
+                     // With no pulping user, the current local time formatted as text stands in as
+                     // the creator.
+                     creator = string.IsNullOrWhiteSpace(Model.PulpingUserID) ? DateTime.Now.ToString(StringResources.GetString(102813)) : Model.PulpingUserID;
+                }
+
+                StringBuilder Qstr = new StringBuilder();
+                DataTable Dt = new DataTable();
+                bool success = false;
+                string msg = string.Empty;
+
+                string rspString = string.Empty;
+
+                // PublicSite is spliced into the SQL text, so single quotes are doubled to keep it
+                // a literal; a null site becomes an empty string here. The PlantCode branch above
+                // still dereferences PublicSite for any site that does not match, so a null site
+                // fails earlier than this line.
+                Qstr.AppendFormat(StringResources.GetString(102852) + (Model.PublicSite ?? string.Empty).Replace("'", "''") + StringResources.GetString(102969));
+                Qstr.AppendFormat(StringResources.GetString(103008));
+
+                // An unrecognised upload type appends no type-specific statement, so only the
+                // common part runs.
+                if (string.Equals(StringResources.GetString(46022), Model.UploadType))
+                {
+                     Qstr.AppendFormat(StringResources.GetString(104650));
+                     if (Strings.AreEqualCSCaseInsensitive(Model.PublicSite, StringResources.GetString(46100)))
+                     {
+                          Qstr.AppendFormat(StringResources.GetString(109646));
+                     }
+                     else
+                     {
+                          Qstr.AppendFormat(StringResources.GetString(111214));
+                     }
+                } else if (string.Equals(StringResources.GetString(46716), Model.UploadType))
+                {
+                     Qstr.AppendFormat(StringResources.GetString(114002));
+                     if (Strings.AreEqualCSCaseInsensitive(Model.PublicSite, StringResources.GetString(46100)))
+                     {
+                          Qstr.AppendFormat(StringResources.GetString(118996));
+                     }
+                     else
+                     {
+                          Qstr.AppendFormat(StringResources.GetString(121196));
+                     }
+                } else if (string.Equals(StringResources.GetString(46947), Model.UploadType))
+                {
+                     Qstr.AppendFormat(StringResources.GetString(125460));
+                     if (Strings.AreEqualCSCaseInsensitive(Model.PublicSite, StringResources.GetString(46100)))
+                     {
+                          Qstr.AppendFormat(StringResources.GetString(130484));
+                     }
+                     else
+                     {
+                          Qstr.AppendFormat(StringResources.GetString(131988));
+                     }
+                }
+
+                DbContext db = DbContext.Create(MESDB.wltzStr, Model.FactoryID);
+                int result;
+                try
+                {
+                     result = db.SQLExec(Qstr.ToString(), new
+                      {
+                           PublicSite = Model.PublicSite,
+                           BillNo = Model.BillNo,
+                           Logins = Model.Logins,
+                           SubCardNo = Model.SubCardNo,
+                           LoginUser = logins,
+                           PulpingUserID = creator
+                      }, db.Transaction);
+                     // Success means at least one row was affected across the combined statements.
+                     if (result > 0) success = true; else success = false;
+                     db.Commit();
+                }
+                catch (System.Exception ex)
+                {
+                     if (db.NeedCloseTran)
+                     {
+                          db.RollBack();
+                     }
+                     throw;
+                }
+                finally
+                {
+                     if (db != null) db.Dispose();
+                }
+                return success;
+           }
+
+           /// <summary>
+           /// Always returns true once the statement completes; the affected row count is ignored,
+           /// and exceptions propagate to the caller.
+           /// </summary>
+           public bool SubmitDispatchBillBodyDetail(Belrator_DispatchBillBodyDetail ListModel)
+           {
+                StringBuilder Qstr = new StringBuilder();
+                DataTable Dt = new DataTable();
+
+                Qstr.Append(StringResources.GetString(135278));
+
+                DbContext db = DbContext.Create(MESDB.wltzStr, ListModel.FactoryID);
+                int result;
+                try
+                {
+                     // Runs without a transaction, so no commit or rollback is needed.
+                     result = db.SQLExec(Qstr.ToString(), new
+                     {
+                          BillNo = ListModel.BillNo,
+                          PlantCode = ListModel.PlantCode,
+                          PulpingLineNo = ListModel.PulpingLineNo
+                     }, null);
+                }
+                finally
+                {
+                     if (db != null)
+                     {
+                          db.Dispose();
+                     }
+                }
+
+                return true;
+           }
+
+           /// <summary>
+           /// Any exception, including connection failures, is logged and reported as false instead
+           /// of being thrown.
+           /// </summary>
+           public bool DispatchWriteGraspBill(DispatchWriteGraspBillModel Model)
+           {
+                bool blResule = false;
+
+                try
+                {
+                     // Without an into date nothing is written and the result is false.
+                     if (string.IsNullOrEmpty(Model.IntoDate))
+                     {
+                          return blResule;
+                     }
+
+                     SqlDbParameters magicPara = DbContext.CreateSqlParams();
+                     magicPara.Add(StringResources.GetString(150200), Model.IntoWeight);
+                     magicPara.Add(StringResources.GetString(150225), Model.IntoMeter);
+                     magicPara.Add(StringResources.GetString(150250), Model.IntoDate);
+                     magicPara.Add(StringResources.GetString(150269), Model.IsInBasementSiloRoof);
+                     magicPara.Add(StringResources.GetString(150298), Model.SubCardNo);
+
+                     DbContext db = DbContext.Create(MESDB.wltzStr, Model.FactoryID);
+                     try
+                     {
+                          // A null timeout leaves the command timeout to the DbContext default.
+                          int? iTimeOut = default(int?);
+                          int result = db.SQLExec(StringResources.GetString(150315), magicPara, null, iTimeOut);
+                          // Exactly one affected row counts as success; zero or several rows give
+                          // false.
+                          if (result == 1)
+                          {
+                               blResule = true;
+                          }
+                     }
+                     finally
+                     {
+                          if (db != null)
+                          {
+                               db.Dispose();
+                          }
+                     }
+                }
+                catch (Exception ex)
+                {
+                     // The weight is passed as the first log argument, apparently to identify the
+                     // failed record.
+                     LogHelper.WriteLog(Model.IntoWeight, StringResources.GetString(150384), ex.ToString());
+                }
+
+                return blResule;
+           }
+      }
+}

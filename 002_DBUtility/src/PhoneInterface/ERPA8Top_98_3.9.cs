@@ -1,0 +1,189 @@
+using System.Data;
+using System.Linq;
+using System.Text;
+using Model.PhoneFaceModel;
+using Model;
+using AjaxPro;
+using DBUtility;
+using Model.HandHeldPrice;
+using System.Transactions;
+using System.Data.OleDb;
+using DataAccess.UserInfo;
+using Model.OfflineChargeBack;
+using Model.DelegateCodeModel;
+using Model.JsonClass;
+using Model.Marketing;
+using BLL.Marketing;
+using BLL.Integrals.Interface;
+using Model.Integrals;
+using Model.PhoneMemberModel;
+using ICSharpCode.SharpZipLib.Zip;
+using Model.OfflineOrderPrice;
+using Model.ZCash;
+using Model.MShop;
+using Model.VipLock;
+using common;
+using Microsoft.Practices.Unity;
+using RichinfoVirtualPay.Factories;
+using System.Security.Cryptography;
+using Model.ApiModel.ZCashAPi;
+using Singletons;
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// 描述：BasePhoneInterface---98_3
+    /// </summary>
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
+    {
+
+
+        /// <summary>
+        /// apiWLB10-20产品链接图获取
+        /// </summary>
+        public override DataSet GetPTypeOnlineColligateData(GetPTypeImageRootListObject model)
+        {
+            string sql = "";
+            string linkValue = "";
+            string pictureWhere = "";
+            string whereSql = string.Empty;
+
+            whereSql = Sextant.Concat(whereSql, AmberIndex.AppendCondition(this,
+                 StringResources.GetString(5851068),
+                 StringResources.GetString(6165186),
+                 InstanceHolder1373.GetValue(model)));
+
+            if (InstanceHolder0998.Check(whereSql))
+            {
+                whereSql = Sextant.Concat(whereSql, AmberIndex.AppendCondition(this,
+                     StringResources.GetString(5851068),
+                     StringResources.GetString(6165207),
+                     InstanceHolder0776.GetValue(model)));
+            }
+            else
+            {
+                whereSql = Sextant.Concat(whereSql, SharedInstance41.AppendCondition(this,
+                     StringResources.GetString(6165207),
+                     InstanceHolder0776.GetValue(model)));
+            }
+
+            pictureWhere = Sextant.Concat(pictureWhere, EmptyHolder138.BuildCondition(this,
+                                    Holder145.GetImageObjectId(model),
+                                    StringResources.GetString(1898550),
+                                    StringResources.GetString(6165226),
+                                    TimerCallbackHolder.GetRemark(model)));
+
+            if (SelfHolder0142.Compare(InstanceHolder0579.GetValue(model), ""))
+            {
+                sql = SingletonHolder0258.BuildParameterName(StringResources.GetString(6165247), InstanceHolder0579.GetValue(model));
+                linkValue = SingletonHolder25.ComputeHash(ObjectToStringConverter.Hash(HarborQueue.Execute(
+                                    SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)),
+                                    sql)));
+                linkValue = linkValue == "" ? StringResources.GetString(6032590) : linkValue;
+                sql = Holder0652.Format(StringResources.GetString(6165381),
+                                    linkValue,
+                                    string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetValue(model)));
+            }
+            else
+            {
+                sql = "";
+            }
+
+            //-------------组合成最终sql
+            sql = Sextant.Concat(sql, Holder0652.Format(StringResources.GetString(6167251),
+                                    Sextant.Concat(pictureWhere, whereSql),
+                                    string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetValue(model))));
+
+            return Marker126.ExecuteDataset(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), sql);
+        }
+        /// <summary>
+        /// 获取价格类型
+        /// </summary>
+        private string GetPriceType(string priceType)
+        {
+            string code = priceType;
+            if (code == StringResources.GetString(337809))
+            {
+                priceType = StringResources.GetString(44253);
+            }
+            else if (code == StringResources.GetString(432715))
+            {
+                priceType = StringResources.GetString(152958);
+            }
+            else if (code == StringResources.GetString(432726))
+            {
+                priceType = StringResources.GetString(152972);
+            }
+            else if (code == StringResources.GetString(432737))
+            {
+                priceType = StringResources.GetString(46367);
+            }
+            else if (code == StringResources.GetString(432748))
+            {
+                priceType = StringResources.GetString(152997);
+            }
+            else if (code == StringResources.GetString(432759))
+            {
+                priceType = StringResources.GetString(46131);
+            }
+            else if (code == StringResources.GetString(432770))
+            {
+                priceType = StringResources.GetString(46077);
+            }
+            else if (code == StringResources.GetString(432781))
+            {
+                priceType = StringResources.GetString(46097);
+            }
+            else if (code == StringResources.GetString(432792))
+            {
+                priceType = StringResources.GetString(432913);
+            }
+            else if (code == StringResources.GetString(432803))
+            {
+                priceType = StringResources.GetString(432916);
+            }
+            else if (code == StringResources.GetString(432814))
+            {
+                priceType = StringResources.GetString(46027);
+            }
+            else if (code == StringResources.GetString(432825))
+            {
+                priceType = StringResources.GetString(46455);
+            }
+            else if (code == StringResources.GetString(432836))
+            {
+                priceType = StringResources.GetString(432921);
+            }
+            else if (code == StringResources.GetString(432847))
+            {
+                priceType = StringResources.GetString(44253);
+            }
+            else if (code == StringResources.GetString(432858))
+            {
+                priceType = StringResources.GetString(152958);
+            }
+            else if (code == StringResources.GetString(432869))
+            {
+                priceType = StringResources.GetString(152972);
+            }
+            else if (code == StringResources.GetString(432880))
+            {
+                priceType = StringResources.GetString(46367);
+            }
+            else if (code == StringResources.GetString(432891))
+            {
+                priceType = StringResources.GetString(152997);
+            }
+            else if (code == StringResources.GetString(432902))
+            {
+                priceType = StringResources.GetString(46131);
+            }
+            else
+            {
+                priceType = StringResources.GetString(44250);
+            }
+            return priceType;
+        }
+
+    }
+}

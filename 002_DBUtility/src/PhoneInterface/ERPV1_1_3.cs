@@ -1,0 +1,16 @@
+using Model;
+using Model.Sys;
+using System.Data.OleDb;
+ 
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// Adds no members; all behaviour comes from ERPV3IITop_98_3.
+    /// </summary>
+    internal class ERPV1_1_3: ERPV3IITop_98_3
+    {
+        public ERPV1_1_3()
+        {
+        }
+    }
+}

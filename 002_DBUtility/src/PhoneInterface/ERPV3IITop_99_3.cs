@@ -1,0 +1,21 @@
+using DBUtility;
+using System.Web;
+using Model;
+using Newtonsoft.Json;
+using Model.JsonClass;
+using Model.ResultClass;
+using System.Data.SqlClient;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+	/// <summary>
+	/// Empty version step; inherits all behaviour from ERPV3IITop_99_2.
+	/// </summary>
+	class ERPV3IITop_99_3 : ERPV3IITop_99_2
+    {
+	}
+	
+
+	
+}

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using Newtonsoft.Json;
+using Model;
+using Newtonsoft.Json.Linq;
+using Model.JsonClass;
+using Singletons;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ElnoRix_12_8 : BasePhoneInterface
+    {
+
+        public override List<GetDaySalePTypeListData> GetDaySaleList(GetDaySalePTypeList model)
+        {
+            int? scriptTimeOut = null;
+            CommandType? commandType = null;
+
+            string DBPath = string.Empty;
+            DBPath = SingletonHolder1086.GetOrgDBPath(this, Holder145.GetImageObjectId(model));
+
+            string PWhere = StringResources.GetString(2078432);
+            if ((string.IsNullOrEmpty(InstanceHolder0162.Get(model)) ? 1 : 0) == IntConstants.GetInt(281072))
+            {
+                PWhere += Holder0913.EnumToConditionSql(this, IntConstants.GetInt(281076) != 0, StringResources.GetString(5769768), StringResources.GetString(194783), InstanceHolder0162.Get(model));
+            }
+
+            if (string.IsNullOrEmpty(SingletonHolder0318.Get(model)))
+            {
+                string defaultValue = Holder0782.Resolve(this, Holder145.GetImageObjectId(model), TimerCallbackHolder.GetRemark(model));
+                ModelMessageWriter.Set(model, defaultValue);
+            }
+            PWhere = string.Concat(PWhere, StringResources.GetString(6455299), EscapeSql(SingletonHolder0318.Get(model)), StringResources.GetString(50560));
+
+            string orgFilter = PhoneNumberFormatter.Get(this, Holder145.GetImageObjectId(model));
+            if ((string.IsNullOrEmpty(orgFilter) ? 1 : 0) == IntConstants.GetInt(281080))
+            {
+                PWhere = string.Concat(PWhere, StringResources.GetString(6455377), orgFilter, StringResources.GetString(44828));
+            }
+
+            if ((string.IsNullOrEmpty(KelpProbe.Get(model)) ? 1 : 0) == IntConstants.GetInt(281084))
+            {
+                PWhere = string.Concat(PWhere, StringResources.GetString(6455410), EscapeSql(KelpProbe.Get(model)), StringResources.GetString(50560));
+            }
+
+            string BWhere = EmptyHolder138.Build(this, Holder145.GetImageObjectId(model), StringResources.GetString(350686), StringResources.GetString(6455441), TimerCallbackHolder.GetRemark(model)) ?? string.Empty;
+
+            string Columns2 = StringResources.GetString(11116974);
+            string sortstr = StringResources.GetString(8419678);
+            if (InstanceHolder0466.Get(model) == StringResources.GetString(6455640))
+            {
+                Columns2 = StringResources.GetString(11117025);
+                sortstr = StringResources.GetString(8419794);
+            }
+
+            bool skipSecond = SelfHolder0142.IsMatch(InstanceHolder0466.Get(model), StringResources.GetString(6455640));
+            string secondColumns = skipSecond ? "" : Columns2;
+            string secondExtra = skipSecond ? "" : StringResources.GetString(6461281);
+
+            StringBuilder BWhereSql = new StringBuilder();
+            string queryType = InstanceHolder10710.Get(model);
+            if (queryType == StringResources.GetString(46032))
+            {
+                string first = string.Format(StringResources.GetString(11117054), Columns2, secondColumns);
+                string second = string.Format(StringResources.GetString(11122402), Columns2, secondColumns);
+                string columns = DBPath == StringResources.GetString(401127) ? first
+                    : DBPath == StringResources.GetString(5989109) ? first + second
+                    : second;
+                string format = string.Concat(StringResources.GetString(11127766), BWhere, StringResources.GetString(11132052));
+                BWhereSql.AppendFormat(format, PWhere, columns, Columns2, secondColumns, secondExtra, sortstr);
+            }
+            else if (queryType == StringResources.GetString(6461328))
+            {
+                string first = string.Format(StringResources.GetString(11132204), Columns2, secondColumns);
+                string second = string.Format(StringResources.GetString(11135696), Columns2, secondColumns);
+                string columns = DBPath == StringResources.GetString(401127) ? first
+                    : DBPath == StringResources.GetString(5989109) ? string.Concat(first, StringResources.GetString(178340), second)
+                    : second;
+                string format = string.Concat(StringResources.GetString(11139194), BWhere, StringResources.GetString(11132052));
+                BWhereSql.AppendFormat(format, PWhere, columns, Columns2, secondColumns, secondExtra, sortstr);
+            }
+            else
+            {
+                string first = string.Format(StringResources.GetString(11139884), Columns2, secondColumns);
+                string second = string.Format(StringResources.GetString(11147414), Columns2, secondColumns);
+                string columns = DBPath == StringResources.GetString(401127) ? first
+                    : DBPath == StringResources.GetString(5989109) ? first + second
+                    : second;
+                string format = string.Concat(StringResources.GetString(11154948), BWhere, StringResources.GetString(11132052));
+                BWhereSql.AppendFormat(format, PWhere, columns, Columns2, secondColumns, secondExtra);
+            }
+
+            int[] tailParts;
+            if (InstanceHolder0466.Get(model) == StringResources.GetString(6455640))
+            {
+                tailParts = new[] { 8442854, 11158792, 6479761, 11158994, 11159396, 6480523, 11159638, 11159745, 11159901, 11160057, 11160211, 11160567, 11160612, 11160673 };
+            }
+            else
+            {
+                tailParts = new[] { 6481022, 11160730, 11160930, 11161136, 1891127, 11161376, 11159745, 11159901, 11160057, 6481518, 11161485, 6481602 };
+            }
+            BWhereSql.Append("");
+            foreach (int part in tailParts)
+            {
+                BWhereSql.Append(StringResources.GetString(part));
+            }
+
+            List<GetDaySalePTypeListData> list = new List<GetDaySalePTypeListData>();
+            DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model));
+            try
+            {
+                list = DapperExtensions.Query<GetDaySalePTypeListData>(db, BWhereSql.ToString(), null, null, IntConstants.GetInt(281168) != 0, scriptTimeOut, commandType).ToList();
+            }
+            finally
+            {
+                if (db != null)
+                {
+                    db.Dispose();
+                }
+            }
+            return list;
+        }
+
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

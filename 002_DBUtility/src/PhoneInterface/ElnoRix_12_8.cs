@@ -1,0 +1,242 @@
+using System.Data;
+using System.Text;
+using Singletons;
+
+namespace DBUtility.PhoneInterface
+{
+    class ElnoRix_12_8 : BasePhoneInterface
+    {
+        public DataTable GetPTypeUnitCYList(string DbName, string strWhere, int? index)
+        {
+            string orderInfo = string.Empty;
+            string orderByInfo = string.Empty;
+            string whereJoinInfo = string.Empty;
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265372))
+            {
+                strWhere = Sextant.Concat(StringResources.GetString(10269000), strWhere);
+                whereJoinInfo = Sextant.Concat(StringResources.GetString(10269051), strWhere);
+            }
+            string strSql;
+            int? indexValue, emptyIndex = null;
+            if (Holder0022.HasValue(ref index))
+            {
+                orderByInfo = StringResources.GetString(5478890);
+                string[] arraystr = StringArrayFactory.CreateArray(IntConstants.GetInt(265376));
+                arraystr[IntConstants.GetInt(265380)] = StringResources.GetString(5478911);
+                int pageSlot = IntConstants.GetInt(265384);
+                indexValue = index;
+                int? pageStart;
+                if (!Holder0022.HasValue(ref indexValue))
+                {
+                    NullableIntResetter.Reset(ref emptyIndex);
+                    pageStart = emptyIndex;
+                }
+                else
+                {
+                    pageStart = new int?(IntValueReader.GetValue(ref indexValue) * IntConstants.GetInt(265388));
+                }
+                indexValue = pageStart;
+                arraystr[pageSlot] = indexValue.ToString();
+                arraystr[IntConstants.GetInt(265392)] = StringResources.GetString(5484791);
+                arraystr[IntConstants.GetInt(265396)] = whereJoinInfo;
+                arraystr[IntConstants.GetInt(265400)] = StringResources.GetString(5479319);
+                orderInfo = LumenSentinel.ConcatAll(arraystr);
+            }
+            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetInt(265404));
+            sqlParts[IntConstants.GetInt(265408)] = StringResources.GetString(288115);
+            sqlParts[IntConstants.GetInt(265412)] = orderByInfo;
+            sqlParts[IntConstants.GetInt(265416)] = StringResources.GetString(7643536);
+            sqlParts[IntConstants.GetInt(265420)] = strWhere;
+            sqlParts[IntConstants.GetInt(265424)] = orderInfo;
+            strSql = LumenSentinel.ConcatAll(sqlParts);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), strSql)),
+                IntConstants.GetInt(265428));
+        }
+
+        public DataTable GetGsGoodsStocksCYList(string DbName, string strWhere)
+        {
+            var trueSql = StringResources.GetString(10269104);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), trueSql)),
+                IntConstants.GetInt(265432));
+        }
+
+        public override DataTable GetBTypeCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265436))
+            {
+                strWhere = Sextant.Concat(StringResources.GetString(10269868), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(10269905);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10269944), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), trueSql)),
+                IntConstants.GetInt(265440));
+        }
+
+        public override DataTable GetBType_Credit(string DbName, string strWhere)
+        {
+            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            return dtData;
+        }
+
+        public override DataTable GetEmployeeCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265444))
+            {
+                strWhere = Sextant.Concat(StringResources.GetString(10272342), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(10272379);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10272420), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), trueSql)),
+                IntConstants.GetInt(265448));
+        }
+
+        public override DataTable GetStockCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265452))
+            {
+                strWhere = Sextant.Concat(StringResources.GetString(10273388), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(10273427);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10273466), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265456));
+        }
+
+        public override DataTable GetDepartmentCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265460))
+            {
+                strWhere = Sextant.Concat(StringResources.GetString(10274316), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(10274351);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10274390), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265464));
+        }
+
+        public override DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
+        {
+            var trueSql = StringResources.GetString(10275344);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265468));
+        }
+
+        public DataTable GetBelrator_CommentCYList(string DbName, string strWhere)
+        {
+            var trueSql = StringResources.GetString(10276358);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265472));
+        }
+
+        public DataTable GetGroupSalePTypeDetailCYList(string DbName, string strWhere, string EditionName)
+        {
+            string packageSql = string.Empty;
+            packageSql = StringResources.GetString(10276948);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(packageSql))),
+                IntConstants.GetInt(265476));
+        }
+
+        public override DataTable GetKWTypeCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265480))
+            {
+                strWhere = SingletonHolder332.FormatMessage(StringResources.GetString(10277958), strWhere, StringResources.GetString(51021));
+            }
+            else
+            {
+                strWhere = StringResources.GetString(10277997);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10278036), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265484));
+        }
+
+        public override DataTable GetPTypeKWTypeCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265488))
+            {
+                strWhere = SingletonHolder332.FormatMessage(StringResources.GetString(7617300), strWhere, StringResources.GetString(51021));
+            }
+            else
+            {
+                strWhere = StringResources.GetString(5466030);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10278618), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265492));
+        }
+
+        public override DataTable GetPTypeDefaultStockCargoCYList(string DbName, string strWhere)
+        {
+            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            return dtData;
+        }
+
+        public DataTable GetBillBusineTypeCYList(string DbName, string strWhere)
+        {
+            var trueSql = StringResources.GetString(10279082);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265496));
+        }
+
+        public override DataTable GetBrandInfoCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265500))
+            {
+                strWhere = SingletonHolder332.FormatMessage(StringResources.GetString(7658186), strWhere, StringResources.GetString(51021));
+            }
+            else
+            {
+                strWhere = StringResources.GetString(7658227);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10280422), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265504));
+        }
+
+        public override DataTable GetSTypeCYList(string DbName, string strWhere)
+        {
+            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            return dtData;
+        }
+
+        public override DataTable GetGoodsstocksCYList(string DbName, string strWhere)
+        {
+            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            StringBuilder sb = EmptyBufferHolder.CreateStringBuilder();
+            SelfHolder096.Append(sb, StringResources.GetString(10281110));
+            return DuneProbe.FillTable(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(sb), dtData);
+        }
+
+        public override DataTable GetCargoInfoCYList(string DbName, string strWhere)
+        {
+            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            return dtData;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace DBUtility.PhoneInterface
+{
+    class ExtendedPhoneInterface : BusinessPhoneInterface
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System.Data.SQLite;
+using System.Data.OleDb;
+using DBUtility;
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// 集客网络
+    /// </summary>
+    public class MyCustomerNetworkDB
+    {
+        public MyCustomerNetworkDB()
+        {
+        }
+    }
+}

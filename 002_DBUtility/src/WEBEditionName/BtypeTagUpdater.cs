@@ -1,0 +1,22 @@
+using Model;
+using Singletons;
+using System.Data;
+using System.Text;
+
+namespace DBUtility.WEBEditionName
+{
+    partial class BtypeTagUpdater : GroupModelV18Rev5
+    {
+        /// <summary>
+        /// Flags the records tied to one customer for update after its type changes; the result
+        /// count is read but not used.
+        /// </summary>
+        public static void UpdateBtypeUpdateTag(string DbName, string typeid)
+        {
+            // The statement text comes from a stored resource, combined with a value derived from
+            // the type code.
+            string sql = SingletonHolder0258.BuildParameterName(StringResources.GetString(2494438), ObjectToStringConverter.Hash(typeid));
+            int ret = SingletonHolder13910.CountRepealedAudits(SharedHolder100.Combine(MarkerType048.Combine(), DbName), sql);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DBUtility.WEBEditionName
+{
+    class HHERPH5_13_2:HHERPH5_13_1
+    {
+        public HHERPH5_13_2()
+            : base()
+        { }
+    }
+}

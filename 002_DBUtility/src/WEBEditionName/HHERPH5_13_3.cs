@@ -1,0 +1,9 @@
+namespace DBUtility.WEBEditionName
+{
+    class HHERPH5_13_3:HHERPH5_13_2
+    {
+        public HHERPH5_13_3()
+            : base()
+        { }
+    }
+}

@@ -1,0 +1,60 @@
+namespace Model
+{
+   /// <summary>
+   /// Account edit request from the mini app; carries the new and the old password side by side.
+   /// </summary>
+   public class WxSmallProEditModel
+    {
+        public WxSmallProEditModel()
+        { }
+        /// <summary>
+        /// 数据库名
+        /// </summary>
+        public string ZTDBName { get; set; }
+        /// <summary>
+        /// 帐套名称
+        /// </summary>
+        public string ZTName { get; set; }
+        /// <summary>
+        /// 身份识别码
+        /// </summary>
+        public string Codenumber { get; set; }
+        /// <summary>
+        /// 公司代号
+        /// </summary>
+        public string SysID { get; set; }
+        /// <summary>
+        /// 密码
+        /// </summary>
+        public string PassWord { get; set; }
+        /// <summary>
+        /// 原密码
+        /// </summary>
+        public string OldPassWord { get; set; }
+        /// <summary>
+        /// 登录帐号
+        /// </summary>
+        public string LoginID { get; set; }
+        /// <summary>
+        /// 联系电话
+        /// </summary>
+        public string Mobile { get; set; }
+        /// <summary>
+        /// 姓名
+        /// </summary>
+        public string Person { get; set; }
+        /// <summary>
+        /// 是否有效
+        /// </summary>
+        public string State { get; set; }
+        /// <summary>
+        /// 备注
+        /// </summary>
+        public string Comment { get; set; }
+
+        /// <summary>
+        /// 创建日期
+        /// </summary>
+        public string Cfilldt { get; set; }
+    }
+}

@@ -1,0 +1,38 @@
+using System.Web;
+using System.Web.Mvc;
+using DBUtility;
+using DBUtility.Hc310HelperAPI;
+using Model;
+using Newtonsoft.Json;
+using System.Web.Script.Serialization;
+using BLL.Hc310.Sign;
+using Newtonsoft.Json.Linq;
+using System.Text;
+using System.Security.Cryptography;
+using BLL.Untity;
+using Microsoft.VisualBasic;
+using Encoding = System.Text.Encoding;
+
+namespace EVTAVIA.Controllers
+{
+    public partial class ShopController : BaseController
+    {
+        public ActionResult HttpBillSee()
+        {
+            return View();
+        }
+
+        /// <summary>
+        /// 一键清除单据明细
+        /// </summary>
+        /// <returns></returns>
+        public ActionResult ClearHttpPromoPtype()
+        {
+            return comdb.ClshHttpPromoPtype(GetUserInfo(), GetBaseDataEnumCategory()) ? Json("保存成功") : Json("保存失败");
+        }
+
+
+
+
+    }
+}

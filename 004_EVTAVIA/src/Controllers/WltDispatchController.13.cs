@@ -1,0 +1,77 @@
+using DBUtility;
+using Model;
+using Model.Web_Query;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Web.Http.Filters;
+using WebApiServices;
+
+namespace EVTAVIA.Controllers
+{
+    public partial class WltDispatchController : BaseController
+    {
+        /// <summary>
+        /// 判断订单是否有无车承运权限
+        /// </summary>
+        public string JudgeNoNeedDispatchEligibility(List<CheckDispatchBillInfo> CheckData)
+        {
+            WebResResult result = new WebResResult();
+            result.Success = 1;
+            try
+            {
+                string idLists = "";
+                foreach (var item in CheckData)
+                {
+                    string serviceIDList = idLists;
+
+                    string[] list = new string[7];
+                    list[0] = " SELECT ";
+                    list[1] = EscapeSql(item.Systemdate);
+                    list[2] = "id";
+                    list[3] = EscapeSql(item.BillID);
+                    list[4] = " = ";
+                    list[5] = EscapeSql(item.BillDate);
+                    list[6] = ", ";
+                    idLists = serviceIDList + string.Format(string.Concat(list), new object[0]);
+                }
+                idLists = idLists.Trim().TrimEnd(new char[] { ',' }).TrimEnd(new char[] { ' ' });
+                string ServiceIDList = idLists + " )";
+
+                DbContext dbContext = DbContext.Instance(this);
+                try
+                {
+                    string cmdText = string.Format("SELECT Remark FROM dbo.Cyj_NoNeedDispatch WITH(NOLOCK) WHERE DispatchId IN {0}", ServiceIDList);
+                    int? timeout = null;
+                    DataTable dtRoute = DbHelperSQL.Query(dbContext, cmdText, null, null, timeout, CommandType.Text);
+                    if (dtRoute.Rows.Count > 0)
+                    {
+                        result.Success = 0;
+                        result.Content = dtRoute;
+                        return JsonConvert(result);
+                    }
+                    return CheckAuthorityForOnlyLookState(CheckData);
+                }
+                finally
+                {
+                    if (dbContext != null)
+                    {
+                        dbContext.Dispose();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Message = ex.Message;
+                result.Content = "";
+                return JsonConvert(result);
+            }
+        }
+
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

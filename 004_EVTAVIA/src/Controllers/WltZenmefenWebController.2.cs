@@ -1,0 +1,169 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Web;
+using System.Web.Helpers;
+using System.Web.Http;
+using System.Web.Http.Results;
+using System.Web.UI.WebControls;
+using BLL;
+using Common.Filters;
+using Model.WltZenmefenModelSql;
+using Model.WltZenmefenModelSql.InData;
+using Model.WltZenmefenModelSql.OutData;
+using Model.WltZenmefenModelSql.OutData.LBT;
+using Model.WltZenmefenModelSql.OutData.LBT.List;
+using NPOI.SS.UserModel;
+using XLS;
+using Model.OmsModel;
+using Model.WltZenmefenModelSql.InData.LBT;
+using Model.WltZenmefenModelSql.OutData.RX;
+using EVTAVIA;
+using EVTAVIA.Filters;
+using Newtonsoft.Json;
+using DBUtility;
+using Model.WltZenmefenModel;
+using static Model.OmsModel.KHBaseInfoModel.InData;
+using static Model.WltZenmefenModelSql.InData.OOSkgBillController.SkgBillInfo;
+using static Model.WltZenmefenModelSql.InData.OOSkgBillController;
+using System.Text;
+using System.Data.Entity;
+using DBUtility.ZENMEFENUser;
+using System.Security.Authentication;
+using Common.Enum;
+using static DBUtility.PubConstant;
+using Model.SalesModel;
+using Model.Ld;
+using XLSHelper;
+using Singletons;
+
+namespace EVTAVIA.Controllers
+{
+    public class WltZenmefenWebController : BaseController
+    {
+        public string HandleZENMEFENUserLimit(Model.WltZenmefenModel.HandleZENMEFENUserLimitModel model)
+        {
+            try
+            {
+                string strSql = "";
+                string strSqlDetail = "";
+
+                if (string.IsNullOrEmpty(model.LimitID))
+                {
+                    string sqlZENMEFEN = StringTable.GetString(530582);
+                    strSql = string.Format(sqlZENMEFEN, model.ZENMEFENUserID, DateTime.Now.ToString(StringTable.GetString(83444)));
+                    int retCode = ContextFactory.Conn(PubConstant.ConnectionString, LogClass.getLogClass(this)).ExecuteNonQuery(strSql);
+                }
+                else
+                {
+                    string sqlZENMEFEN = StringTable.GetString(532362);
+                    strSql = string.Format(sqlZENMEFEN, model.ZENMEFENUserID, DateTime.Now.ToString(StringTable.GetString(83444)), model.OpeType);
+                    int retCode = ContextFactory.Conn(PubConstant.ConnectionString, LogClass.getLogClass(this)).ExecuteNonQuery(strSql);
+                }
+
+                if (!string.IsNullOrEmpty(model.OpeType))
+                {
+                    strSqlDetail = StringTable.GetString(533590) + model.LimitValue
+                        + StringTable.GetString(285617) + model.LimitType
+                        + StringTable.GetString(533663) + DateTime.Now.ToString(StringTable.GetString(83444))
+                        + StringTable.GetString(533694) + model.OpeType
+                        + StringTable.GetString(533729) + model.ZENMEFENUserID
+                        + StringTable.GetString(240478);
+                }
+                else if (string.IsNullOrEmpty(model.OpeType) && !string.IsNullOrEmpty(model.LimitValue) && !string.IsNullOrEmpty(model.LimitID))
+                {
+                    strSqlDetail = string.Format(StringTable.GetString(533764), model.LimitValue, model.LimitType, model.LimitID, DateTime.Now.ToString(StringTable.GetString(83444)));
+                }
+                else if (string.IsNullOrEmpty(model.OpeType) && string.IsNullOrEmpty(model.LimitValue) && !string.IsNullOrEmpty(model.LimitID))
+                {
+                    strSqlDetail = string.Format(StringTable.GetString(534404), model.LimitType, model.LimitID, DateTime.Now.ToString(StringTable.GetString(83444)));
+                }
+
+                if (string.IsNullOrEmpty(strSqlDetail))
+                {
+                    return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(0, "", StringTable.GetString(378550)));
+                }
+                if (ContextFactory.Conn(PubConstant.ConnectionString, LogClass.getLogClass(this)).ExecuteNonQuery(strSqlDetail) > 0)
+                {
+                    return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(0, "", StringTable.GetString(378550)));
+                }
+                return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(-998, "", StringTable.GetString(378561)));
+            }
+            catch (Exception ex)
+            {
+                return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(-998, ex.Message, StringTable.GetString(378561)));
+
+            }
+
+        }
+
+
+
+        public string HandleZENMEFENUserLimitAll(string ZENMEFENUserID, string Type)
+        {
+            try
+            {
+                int type = Type == "添加" ? 1 : 2;
+
+                string sqlZENMEFEN = StringTable.GetString(530582);
+                string strSql = string.Format(sqlZENMEFEN, ZENMEFENUserID, DateTime.Now.ToString(StringTable.GetString(83444)));
+                int retCode = ContextFactory.Conn(PubConstant.ConnectionString, LogClass.getLogClass(this)).ExecuteNonQuery(strSql);
+
+                strSql = string.Format(StringTable.GetString(535055) + type.ToString()
+                    + StringTable.GetString(533663) + DateTime.Now.ToString(StringTable.GetString(83444))
+                    + StringTable.GetString(535138) + ZENMEFENUserID
+                    + StringTable.GetString(240478));
+
+                if (ContextFactory.Conn(PubConstant.ConnectionString, LogClass.getLogClass(this)).ExecuteNonQuery(strSql) > 0)
+                {
+                    return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(0, "", StringTable.GetString(378550)));
+                }
+                else
+                {
+                    return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(-998, "", StringTable.GetString(378561)));
+                }
+            }
+            catch (Exception ex)
+            {
+                return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(-998, ex.Message, StringTable.GetString(378561)));
+            }
+
+        }
+
+        public string GetZENMEFENUserAddressList(string ZENMEFENUserID)
+        {
+            try
+            {
+                DataTable dtAddressList = new DataTable();
+                var vSqlParams = new SqlParameter[] { new SqlParameter("@ZENMEFENUserID", ZENMEFENUserID) };
+                var vSql = "SP_GetZENMEFENUserAddressList";
+                using (var _db = ContextFactory.Conn(OMSDB.connectionString, LogClass.getLogClass(this)))
+                {
+                    dtAddressList = _db.RunProcDataTable(vSql, (DbValue<string>)ZENMEFENUserID, null, null, CommandType.StoredProcedure);
+                }
+                return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(0, "", dtAddressList));
+            }
+            catch (Exception ex)
+            {
+                return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(-998, ex.Message, StringTable.GetString(108584)));
+            }
+        }
+
+        public string GetOrderingUnit(string PTypeID)
+        {
+            try
+            {
+                DataTable dt = WebHelper.GetInstance(UserHelper.GetLoginUser(this)).GetOrderingUnit(LogClass.getLogClass(this), PTypeID);
+                return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(0, "", dt));
+            }
+            catch (Exception ex)
+            {
+                return JsonHelper.JsonClear(JsonHelper.CreateJsonParameters(-998, ex.Message, StringTable.GetString(108584)));
+            }
+        }
+
+
+    }
+
+
+}

@@ -1,0 +1,19 @@
+using System.Data.SQLite;
+using System.Windows.Forms;
+using WELRENIX.SQL;
+using RALMEVELModel.PBTable;
+
+namespace WELRENIX
+{
+    /// <summary>
+    /// Adds no members of its own, so every instance behaves exactly as SqlTableInstaller2 until
+    /// subclasses add behaviour.
+    /// </summary>
+    internal class DataAccessModelBase : SqlTableInstaller2
+    {
+        public DataAccessModelBase()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Data.SQLite;
+using System.Windows.Forms;
+using WELRENIX.SQL;
+using RALMEVELModel.PBTable;
+
+namespace WELRENIX
+{
+    /// <summary>
+    /// Inherits DataAccessModelBase unchanged; its constructor runs the base constructor chain
+    /// first and adds nothing.
+    /// </summary>
+    internal class DataAccessModelExtended : DataAccessModelBase
+    {
+        public DataAccessModelExtended()
+        {
+
+        }
+        
+    }
+}

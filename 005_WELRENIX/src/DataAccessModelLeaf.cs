@@ -1,0 +1,19 @@
+using System.Data.SQLite;
+using System.Windows.Forms;
+using WELRENIX.SQL;
+using RALMEVELModel.PBTable;
+
+namespace WELRENIX
+{
+    /// <summary>
+    /// Deepest level of the chain; constructing it runs the SqlTableInstaller2, base and extended
+    /// constructors in that order.
+    /// </summary>
+    internal class DataAccessModelLeaf : DataAccessModelExtended
+    {
+        public DataAccessModelLeaf()
+        {
+        }
+        
+    }
+}

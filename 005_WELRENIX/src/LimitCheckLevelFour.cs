@@ -1,0 +1,25 @@
+using System.Transactions;
+using System.Windows.Forms;
+using WELRENIX.Model;
+using WELRENIX.DAO;
+using System.Data.SQLite;
+using System.Data.Common;
+using Newtonsoft.Json.Linq;
+using ClassLibraryMD;
+
+
+
+
+namespace WELRENIX
+{
+    /// <summary>
+    /// Empty level; the text-command permission setup from LimitCheckLevelThree carries through
+    /// unchanged.
+    /// </summary>
+    class LimitCheckLevelFour : LimitCheckLevelThree
+        {
+        public LimitCheckLevelFour()
+        {
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Text;
+using DBUtility;
+using ZenraRo.Bussiness;
+using ZenraRo.Core.Helper;
+using ZenraRo.Entity;
+
+namespace ZenraRo.Command
+{
+    /// <summary>
+    /// 虚拟目录
+    /// </summary>
+    public class VirtualDirectoryHelper
+    {
+        public int DeleteVirtualDirectory(string VirtualName)
+        {
+            StringBuilder sb = new StringBuilder
+            {
+                              
+            };
+            sb
+                .Append("delete from VirtualDirectory where VirtualName='" + (VirtualName ?? "").Replace("'", "''") + "'");
+
+            object result = SqliteHelper.GetSingle(sb.ToString(), PublicClass.IISSQLiteData);
+            if (result == null)
+            {
+                return -400;
+            }
+            else
+            {
+                return Convert.ToInt32(result);
+            }
+        }
+
+        public DataSet GetSQLiteVirtualDirectoryData(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select * from VirtualDirectory (nolock) ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+
+            return SqliteHelper.GetSQLiteDataSet(strSql.ToString(), PublicClass.IISSQLiteData);
+        }
+
+    }
+}

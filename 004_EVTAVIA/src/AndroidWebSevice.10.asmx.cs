@@ -1,7 +1,7 @@
 using System.Web;
 using System.Web.Services;
 using BLL;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;
 using System.Web.Script.Services;

@@ -1,4 +1,4 @@
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;

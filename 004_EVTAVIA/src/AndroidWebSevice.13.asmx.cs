@@ -4,7 +4,7 @@ using System.Web;
 using System.Web.Services;
 using System.Web.Script.Serialization;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.AppJsonClass;
 namespace EVTAVIA
 {

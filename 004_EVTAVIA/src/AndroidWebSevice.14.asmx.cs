@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.Services;   
 using System.Web.Script.Serialization;   
 using System.Web.Script.Services;
-using Model.JsonClass;   
+using static Model.JsonClass;   
 using Model.Other;  
 using System.Drawing.Imaging;  
 using BLL.Interface;  

@@ -1,7 +1,7 @@
 using BLL;
 using BLL.Interface;
 using BLL.JsonClass;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.ComponentModel;
 using System.Web;
 using System.Web.Services;

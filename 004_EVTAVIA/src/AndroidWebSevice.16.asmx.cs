@@ -23,7 +23,7 @@ using System.Web.Script.Serialization;
 using Model;
 using System.Web.Script.Services;
 using BLL.Interface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.CodeDom.Compiler;
 using BLL;
 using System.Data.SqlTypes;

@@ -1,5 +1,5 @@
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.OA;
 using Model.Sys;
 using System;
@@ -14,11 +14,7 @@ namespace EVTAVIA
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.Web.Script.Services.ScriptService]
-    [System.ComponentModel.ToolboxItem(false)]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     { 
         #region 库存
 

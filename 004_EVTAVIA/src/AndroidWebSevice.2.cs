@@ -1,4 +1,4 @@
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.LogTable;
 using System.Collections.Generic;
 using System.Web.Script.Services;

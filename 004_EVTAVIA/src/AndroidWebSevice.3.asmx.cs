@@ -9,7 +9,7 @@ using System.ComponentModel;
 using System.Web.Services.Protocols;
 using System.Web.Script.Services;
 using BLL.Interface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using WLTNT.Json;
 using TwoDBarCode;
 using Com.Google.Zxing;

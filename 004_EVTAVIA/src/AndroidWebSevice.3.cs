@@ -3,7 +3,7 @@ using EVTAVIA.BLL.Interface;
 using EVTAVIA.BLL;
 using Model;
 using EVTAVIA.Model.JsonClass;
-using Model.JsonClass;
+using static Model.JsonClass;
 using BaseHash;
 using Model.Hash;
 

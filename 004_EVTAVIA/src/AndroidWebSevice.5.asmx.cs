@@ -15,7 +15,7 @@ using BLL.Print;
 using BLL.BusinessMould;
 using BLL.System;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -4,7 +4,7 @@ using System.ComponentModel.Design;
 using System.Web;
 using System.Web.Services;
 using System.Web.UI;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Web.UI.WebControls;
 using System.Web.Script.Serialization;
 using System.Web.Script.Services;
@@ -14,10 +14,6 @@ using System.Net.Http;
 
 namespace EVTAVIA
 {
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.Web.Script.Services.ScriptService]
-    [System.ComponentModel.ToolboxItem(false)]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         [WebMethod(Description = "提交考勤")]

@@ -6,7 +6,7 @@ using System.Web.Services;
 using BLL.Interface;
 using DBUtility;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 
 namespace EVTAVIA

@@ -9,7 +9,7 @@ using BLL.RALMEVELSys;
 using ClassLibraryMD;
 using DBUtility;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.JsonClass.sjl;
 using Newtonsoft.Json;
 

@@ -4,7 +4,7 @@ using System.Web;
 using System.Web.Services;
 using System.Configuration;
 using System.ComponentModel;
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility.PhoneInterface;
 using Model;
 using Model.WLReport;

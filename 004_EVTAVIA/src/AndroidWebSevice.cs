@@ -21,7 +21,7 @@ using BaseHash;
 using Model.Bill;
 using Model.def;
 using System.Collections.Generic;
-using Model.JsonClass;
+using static Model.JsonClass;
 using BLL.Data.Archive;
 using DBUtility;
 namespace EVTAVIA
@@ -30,7 +30,7 @@ namespace EVTAVIA
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     [System.Web.Script.Services.ScriptService]
     [System.ComponentModel.ToolboxItem(false)]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         public AndroidWebSevice()
         {

@@ -10,11 +10,7 @@ using Model;
 
 namespace EVTAVIA
 {
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.Web.Script.Services.ScriptService]
-    [System.ComponentModel.ToolboxItem(false)]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         #region 销售台账
         /// <summary>

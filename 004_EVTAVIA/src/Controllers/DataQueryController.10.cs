@@ -6,9 +6,9 @@ using System.Web;
 using System.Web.Mvc;
 using BLL.Interface;
 using DBUtility;
-using DBUtility.DispatchBillPubClass;
-using Model.Web_Query;
-using Model.JsonClass;
+using static DBUtility.DispatchBillPubClass;
+using static Model.Web_Query;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers

@@ -7,7 +7,7 @@ using Model.BaseModel;
 using DBUtility;
 using BLL;
 using Newtonsoft.Json;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Security.Cryptography;
 using BLL.JsonResolve;
 using System.Drawing.Imaging;
@@ -28,7 +28,7 @@ using EVTAVIA.Filters;
 
 namespace EVTAVIA.Controllers
 {
-    public class DataQueryController : BaseController
+    public partial class DataQueryController : BaseController
     {                
         /// <summary>
         /// 适用于安卓(计数iPad)

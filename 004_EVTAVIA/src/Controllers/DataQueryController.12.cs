@@ -3,7 +3,7 @@ using Common.Log;
 using DBUtility;
 using Model.JsonModel;
 using Model.Web;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,7 +6,7 @@ using System.Web.Mvc;
 using Newtonsoft.Json;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using Model.Web_Query;
+using static Model.Web_Query;
 using BLL;
 namespace EVTAVIA.Controllers
 {

@@ -18,7 +18,7 @@ using DBUtility;
 using Newtonsoft.Json.Converters;
 using Quartz;
 using Model.AccountReceive;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace EVTAVIA.Controllers
 {

@@ -4,12 +4,12 @@ using System.Web;
 using System.Web.Mvc;
 using DBUtility;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers
 {
-  public class DataQueryController : BaseController
+  public partial class DataQueryController : BaseController
   {
     public ActionResult SubmitAccount()
     {

@@ -1,7 +1,7 @@
 using BLL;
 using BLL.Account;
 using HashLib;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ using System.IO.Compression;
 using System.Net.Http;
 using System.Web;
 using System.Web.Http;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Net.Http.Headers;
 using BLL.V_InsteadWH;
 using System.Web.Mvc;
@@ -22,7 +22,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 数据查询以及库存管理
     /// </summary>
-    public class DataQueryController : BaseController
+    public partial class DataQueryController : BaseController
     {
 
         /// <summary>

@@ -6,7 +6,7 @@ using System.Web.Mvc;
 using ClassLibraryMD;
 using DBUtility;
 using NPOI.HSSF.Util;
-using Model.Web_Query;
+using static Model.Web_Query;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;

@@ -9,7 +9,7 @@ using BLL;
 using InviteCodeHelper;
 using System.Net.Http.Headers;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
@@ -17,7 +17,7 @@ using NPOI.SS.Util;
 
 namespace EVTAVIA.Controllers
 {
-    public class DataQueryController : BaseController
+    public partial class DataQueryController : BaseController
     {
         #region 导出外来数据看板送货明细统计报表
         /// <summary>

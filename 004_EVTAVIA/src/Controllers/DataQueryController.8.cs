@@ -1,5 +1,5 @@
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System;
@@ -26,7 +26,7 @@ namespace EVTAVIA.Controllers
     /// Serves the dispatcher-grouped data board both as an .xls download and as JSON for the detail
     /// view.
     /// </summary>
-    public class DataQueryController : BaseController
+    public partial class DataQueryController : BaseController
     {
 
         /// <summary>

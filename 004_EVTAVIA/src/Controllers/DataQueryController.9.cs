@@ -18,7 +18,7 @@ using System.Net.Http;
 using System.Data.OleDb;
 using System.Web.UI.WebControls;
 using System.Web;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Web.Mvc;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

@@ -6,7 +6,7 @@ using Model;
 using DBUtility;
 namespace EVTAVIA.Controllers
 {
-    public class DataQueryController : BaseController
+    public partial class DataQueryController : BaseController
     {
         public ActionResult GetCustomerInfoWithMap(string btypeid)
         {

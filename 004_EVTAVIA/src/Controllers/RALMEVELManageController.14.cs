@@ -15,7 +15,7 @@ using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers
 {
-    public class RALMEVELManageController : BaseController
+    public partial class RALMEVELManageController : BaseController
     {
         /// <summary>
         /// 获取用户列表

@@ -13,7 +13,7 @@ using RALMEVEL.Helper;
 
 namespace EVTAVIA.Controllers
 {
-	public class RALMEVELManageController : BaseController
+	public partial class RALMEVELManageController : BaseController
 	{
         public FileResult ExportShareAccuntData(string Business_ID, string BeginDate, string EndDate, string ShareUser, string BtypeID,string PayStatus,string StatusName,string UserName,string BtypeName,string BusinessName)
         {

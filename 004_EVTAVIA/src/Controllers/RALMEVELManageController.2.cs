@@ -8,7 +8,7 @@ using EVTAVIA.Filters;
 
 namespace EVTAVIA.Controllers
 {
-    public class RALMEVELManageController : BaseController
+    public partial class RALMEVELManageController : BaseController
     {
         /// <summary>
         /// Loads the stored print settings for the signed-in admin and role and maps the recognised

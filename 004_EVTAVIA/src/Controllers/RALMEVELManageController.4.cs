@@ -6,7 +6,7 @@ using System.Web;
 using System.Web.Mvc;
 namespace EVTAVIA.Controllers
 {
-    public class RALMEVELManageController : BaseController
+    public partial class RALMEVELManageController : BaseController
     {
         /// <summary>
         /// 获取商家的信息

@@ -147,10 +147,5 @@ namespace EVTAVIA.Controllers
             }
         }
 
-        private static string EscapeSql(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
-
     }
 }

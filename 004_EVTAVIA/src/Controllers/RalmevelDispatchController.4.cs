@@ -24,7 +24,7 @@ using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers
 {
-    public class RalmevelDispatchController : BaseController
+    public partial class RalmevelDispatchController : BaseController
     {
         /// <summary>
         /// Builds an .xls sheet: a merged title row, then a seven-row summary block, then a blank

@@ -2,8 +2,8 @@ using BLL.Ralmevel_Balance;
 using BLL.Ralmevel_Dispatch;
 using BLL.Ralmevel_Graps;
 using DBUtility;
-using Model.JsonClass;
-using Model.Web_Query;
+using static Model.JsonClass;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using oil.Common;
 using System;
@@ -199,16 +199,6 @@ namespace EVTAVIA.Controllers
                 webret.Data = "获取车辆信息失败！";
                 return webret.ToWebZipString();
             }
-        }
-
-        /// <summary>
-        /// 转义拼接到SQL文本中的值
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
     }

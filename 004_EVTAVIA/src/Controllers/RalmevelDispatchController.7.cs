@@ -14,12 +14,12 @@ using MD;
 using EVTAVIA.CommClass;
 using OMS_Hybird;
 using Newtonsoft.Json;
-using Model.Web_Query;
+using static Model.Web_Query;
 using EVTAVIA.WebSplitOMS;
 
 namespace EVTAVIA.Controllers
 {
-    public class RalmevelDispatchController : BaseController
+    public partial class RalmevelDispatchController : BaseController
     {
         /// <summary>
         /// 取消调度车辆

@@ -11,7 +11,7 @@ using Lib.DbHelperSQL;
 using Lib.Model;
 using Lib.SqlServerDAL;
 using Maticsoft.Common;
-using Model.Web_Query;
+using static Model.Web_Query;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.HPSF;

@@ -18,7 +18,7 @@ using EVTAVIA.Common;
 
 namespace EVTAVIA.Controllers
 {
-    public class RalmevelDispatchController : BaseController
+    public partial class RalmevelDispatchController : BaseController
     {
         #region  //导出竹条车装车通知单
         /// <summary>

@@ -9,7 +9,7 @@ namespace EVTAVIA.Controllers
     /// Controller for the customer-terminal portal. Every action returns a JSON string instead of
     /// throwing, and database work uses a DbContext that is disposed within the action.
     /// </summary>
-    public class RalmevelZenmefenWebController : BaseController
+    public partial class RalmevelZenmefenWebController : BaseController
     {
         /// <summary>
         /// 处理客户端权限

@@ -8,7 +8,7 @@ using System.Xml;
 using System.Data;
 using Model;
 using BLL;
-using Model.Web_Query;
+using static Model.Web_Query;
 using BLL.Web_Query;
 using DBUtility.Common;
 using Newtonsoft.Json;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Web.Mvc;
 using Model;
 using System.Data;
-using Model.Web_Query;
+using static Model.Web_Query;
 using BLL.Web_Query;
 using DBUtility;
 using Model.GXB_CustomerInfo;

@@ -7,7 +7,7 @@ using BLL.ShopCart;
 using DBUtility;
 using Model.Enums;
 using Model.ProductInfos;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 using System.Linq;

@@ -11,7 +11,7 @@ using EVTAVIA.Common;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         // GET: /WLTManage/
         private DBUtility.Common.JsonHelper DataToJson = new DBUtility.Common.JsonHelper();

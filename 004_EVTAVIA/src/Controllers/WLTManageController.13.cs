@@ -17,7 +17,7 @@ using Models.Data;
 
 namespace EVTAVIA.Controllers
 { 
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         #region 授权
 

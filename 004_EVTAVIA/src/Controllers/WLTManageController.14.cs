@@ -9,7 +9,7 @@ using DBUtility;
 using System.Data.SqlClient;
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
 
         /// <summary>

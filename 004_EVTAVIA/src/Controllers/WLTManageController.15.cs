@@ -13,9 +13,8 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 控制层 权限设置
     /// </summary>
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
-        JsonHelper DataToJson =new JsonHelper();
         /// <summary>
         /// 新增商品组别
         /// </summary>

@@ -9,7 +9,7 @@ using Model;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public ActionResult FastSetAllUserLimitGroup()
         {

@@ -11,7 +11,7 @@ using EVTAVIA.Common.ValidateCode;
 
 namespace EVTAVIA.Controllers
 {
-	public class WLTManageController : BaseController
+	public partial class WLTManageController : BaseController
 	{
 		public ActionResult SaveAttendanceData()
 		{

@@ -25,7 +25,7 @@ using EVTAVIA.Models;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         //
         // GET: /WLTManage/

@@ -11,7 +11,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 促销监控端
     /// </summary>
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public ActionResult SelectPeriodPromotion()
         {

@@ -46,7 +46,7 @@ using EVTAVIA.Common;
 using System.Security.Cryptography;
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public ActionResult DelPromoStockByID(string typeid,string billnumberid,string billType)
         {

@@ -60,10 +60,5 @@ namespace EVTAVIA.Controllers
                 ? Success("删除成功")
                 : Success("删除失败");
         }
-
-        private static string SqlEscape(string value)
-        {
-            return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
-        }
     }
 }

@@ -10,7 +10,7 @@ using EVTAVIA.Utility.HttpHelperEx;
 using EVTAVIA.Utility;
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public ActionResult GetPromoEtype(string btypeid, string billNid, int pagesize, int page, string billType)
         {

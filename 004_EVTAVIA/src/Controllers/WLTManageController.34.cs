@@ -15,7 +15,7 @@ using ClassLibraryMD;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
 
         public ActionResult DeleteImageType()

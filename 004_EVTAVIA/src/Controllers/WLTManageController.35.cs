@@ -15,7 +15,6 @@ namespace EVTAVIA.Controllers
 {
     public partial class WLTManageController : BaseController
     {
-        JsonHelper DataToJson;
         //定时推送终端信息
         public ActionResult InsertPcSet()
         {

@@ -25,7 +25,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// Controller for the payment and account settings edit page.
     /// </summary>
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /// <summary>
         /// Fills ViewBag with the signed-in user's settings record; the view reads each field by

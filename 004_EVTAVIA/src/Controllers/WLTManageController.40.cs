@@ -9,7 +9,7 @@ using Maticsoft.Common;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public ActionResult UpdateCustomer()
         {

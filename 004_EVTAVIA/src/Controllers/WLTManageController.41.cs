@@ -5,7 +5,7 @@ using DBUtility;
 using DBUtility.PhoneInterface;
 using Model;
 using Model.Query;
-using Model.Web_Query;
+using static Model.Web_Query;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using Newtonsoft.Json;

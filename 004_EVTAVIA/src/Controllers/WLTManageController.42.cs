@@ -1,6 +1,6 @@
 using BLL;
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using Quartz.Impl;
 using Quartz.Impl.Triggers;

@@ -136,11 +136,6 @@ namespace EVTAVIA.Controllers
             }
             return JsonConvert.SerializeObject(WLTReturnCon.getValue((myint > 0 ? 0 : 1), (myint > 0 ? "删除成功" : "删除失败，该样式正在被使用，无法被删除")));
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         #endregion
     }
 }

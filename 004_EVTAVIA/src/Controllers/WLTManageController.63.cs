@@ -257,14 +257,6 @@ namespace EVTAVIA.Controllers
             return JsonHelper.ToJson(webResResult);
         }
 
-        /// <summary>
-        /// 转义SQL文本中的单引号
-        /// </summary>
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #endregion
     }
 }

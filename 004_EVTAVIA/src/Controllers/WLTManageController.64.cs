@@ -7,7 +7,7 @@ using Singletons;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController:BaseController
+    public partial class WLTManageController:BaseController
     {
         /// <summary>
         /// 从团队中删除用户

@@ -17,7 +17,7 @@ namespace EVTAVIA.Controllers
     /// Controller actions return JSON strings built by Tools.JsonHelper rather than ActionResult
     /// objects.
     /// </summary>
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
 
         /// <summary>  目视化看板，图纸图片

@@ -189,10 +189,5 @@ namespace EVTAVIA.Controllers
             }
         }
         #endregion
-
-        private static string SqlText(object value)
-        {
-            return value == null ? "" : value.ToString().Replace("'", "''");
-        }
     }
 }

@@ -13,7 +13,7 @@ using WLT_PAY;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         private DBUtility.WltProductVersion wltver;
         private string redistcode;

@@ -15,10 +15,8 @@ namespace EVTAVIA.Controllers
     using WebAPI.MD.BLL.EVTAVIA;
     using WLT_PAY;
 
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
-        private WltProductVersion wltver;
-        private string redistcode;
 
         public string GetWeChatBindingStatus(string LoginID)
         {

@@ -15,7 +15,7 @@ using NPOI.XSSF.UserModel;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /// <summary>
         /// 查询打款信息

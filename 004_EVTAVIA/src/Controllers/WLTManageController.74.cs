@@ -91,10 +91,5 @@ namespace EVTAVIA.Controllers
                 return JsonHelper.ToJson(resWeb);
             }
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 using Model;
 using Model.Web_Req.EvtaVia;
 using Model.Web_Req.WLZJ;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Model.Web_Res;
 using Model.Web_Res.EvtaVia;
 using OMS.Common;
@@ -29,7 +29,7 @@ namespace EVTAVIA.Controllers
     /// WebResResult as a JSON string, with Status starting as FAILD and set to success only on the
     /// paths that finish.
     /// </summary>
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /// <summary>
         /// 配送团队 保存编辑删除

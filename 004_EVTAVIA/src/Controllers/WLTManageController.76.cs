@@ -1,5 +1,5 @@
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using System;
 using System.Data;
@@ -7,7 +7,7 @@ using System.Web.Mvc;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         #region 设置派车组
         public string BoolSetDispatchTeam(string TeamID)

@@ -4,7 +4,7 @@ using System.Web.Http;
 using Model;
 using DBUtility;
 using Newtonsoft.Json;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Web.Hosting;
 using Model.WLTApp_Commission;
 namespace EVTAVIA.Controllers

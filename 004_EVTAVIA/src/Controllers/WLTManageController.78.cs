@@ -6,7 +6,7 @@ using Model;
 using Newtonsoft.Json;
 using BLL;
 using Model.ManyDataModel;
-using Model.Web_Query;
+using static Model.Web_Query;
 using EVTAVIA.Models.AppDataModel;
 
 namespace EVTAVIA.Controllers

@@ -26,7 +26,7 @@ using Singletons;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         #region MobileConfiguration
         public ActionResult MobileConfiguration()

@@ -9,15 +9,15 @@ using Newtonsoft.Json.Linq;
 using DBUtility;
 using EVTAVIA.CommonHelper;
 using BLL.Interface;
-using Model.JsonClass;
-using Model.Web_Query;
+using static Model.JsonClass;
+using static Model.Web_Query;
 
 namespace EVTAVIA.Controllers
 {
     /// <summary>
     /// 卸货接口
     /// </summary>
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         /// <summary>
         /// 判断当前派车单是否可点击完成发车

@@ -1,8 +1,8 @@
 using DBUtility.Extensions;
 using Model.Const;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.Query;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 using System.Linq;

@@ -18,7 +18,7 @@ using Model.sm;
 using Model.TransportMonitor;
 using Model.TransportMonitor.Query;
 using Model.TransportMonitor.weight;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Model.wlt;
 using EVTAVIA.Common;
 using NPOI.SS.Formula.Functions;
@@ -27,7 +27,7 @@ using System.Collections.Generic;
 
 namespace EVTAVIA.Controllers
 {
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         /// <summary>
         /// 判断创建调度单的资格

@@ -27,8 +27,8 @@ using Model.Request.WLT;
 using Model.Request.Food;
 using Model.Response.Food;
 using Model.Request.ZK;
-using Model.JsonClass;
-using Model.Web_Query;
+using static Model.JsonClass;
+using static Model.Web_Query;
 using BLL.Interface.Sqlite;
 
 namespace EVTAVIA.Controllers

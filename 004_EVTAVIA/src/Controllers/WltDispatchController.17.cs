@@ -1,7 +1,7 @@
 using DBUtility;
 using Helper;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Model.WMS;
 using Newtonsoft.Json;
 using System;
@@ -14,7 +14,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 物流通调度管理接口
     /// </summary>
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         #region 3.1 获取坐标接口
         /// <summary>

@@ -7,7 +7,7 @@ using System.Data;
 using System.Data.SqlClient;
 using DBUtility;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using BLL;
 using DBUtility.PhoneInterface;
 using BaseHash;

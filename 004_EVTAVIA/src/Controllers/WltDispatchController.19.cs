@@ -1,6 +1,6 @@
 using DBUtility;
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using QYB;
 using System;
 using System.Collections.Generic;
@@ -17,7 +17,6 @@ namespace EVTAVIA.Controllers
     public partial class WltDispatchController : BaseController
     {
      
-        private string addresslbs = "http://192.168.1.9:5952/WLT.TaxPayService/BP/ForThird";
 
         #region BOOL相关接口
         /// <summary>

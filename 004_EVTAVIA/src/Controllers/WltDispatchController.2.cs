@@ -7,7 +7,7 @@ using System.Web.Mvc;
 using System.Web.UI.WebControls;
 using DBUtility;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using BLL;
 using EVTAVIA.Common;

@@ -6,7 +6,7 @@ using System.Data;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Web.Http;
-using Model.Web_Query;
+using static Model.Web_Query;
 using NPOI.HSSF.Util;
 using ClassLibraryMD;
 
@@ -24,7 +24,7 @@ using BllETL_Fy.Tickets;
 using BllETL_Fy.zCode;
 using ClassLibraryMD;
 using HIS.BLL;
-using Model.Web_Query;
+using static Model.Web_Query;
 using MST.BLL;
 using MST.BLL.Ref;
 using System.Data;

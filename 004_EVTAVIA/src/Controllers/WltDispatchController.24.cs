@@ -7,7 +7,7 @@ using EVTAVIA.Common;
 
 namespace EVTAVIA.Controllers
 {
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         /// <summary>
         /// 获取调度绩效数据

@@ -3,7 +3,7 @@ using System.Web.Mvc;
 using Model.Web_Crawler;
 using Model.Web_Dispatch;
 using Model.Web_Pages;
-using Model.Web_Query;
+using static Model.Web_Query;
 using OMS.BLL;
 using OMS.BLL.Web_Crawler;
 using OMS.BLL.Web_Dispatch;
@@ -24,7 +24,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 调度系统静态调用
     /// </summary>
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         /// <summary>
         /// 导出统计报表

@@ -20,14 +20,14 @@ using Model.Jig;
 using BLL.Jig;
 using BLL.Role;
 using Model.Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using Singletons;
 
 namespace EVTAVIA.Controllers
 {
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         public FileResult ExportDispatchAccountDetailReportdata(GetUserDispatchAccountReportModel model)
         {

@@ -12,7 +12,7 @@ using System.Linq;
 
 namespace EVTAVIA.Controllers
 {
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         /// <summary>
         /// 导出调度给还货物报表

@@ -6,7 +6,7 @@ using System.Web.Mvc;
 using BLL;
 using DBUtility;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers

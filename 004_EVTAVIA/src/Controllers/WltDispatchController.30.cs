@@ -2,7 +2,7 @@ using System;
 using System.Web;
 using System.Web.Mvc;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using BLL.Other;
 using BLL;
 using System.Web.Http;

@@ -1,7 +1,7 @@
 using BLL;
 using Model;
 using Model.Web_Expense;
-using Model.Web_Query;
+using static Model.Web_Query;
 using MvcDemo.Models;
 using Newtonsoft.Json;
 using Quartz.Util;

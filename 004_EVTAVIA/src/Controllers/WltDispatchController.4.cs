@@ -10,7 +10,7 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using DBUtility.LCL_DB_SQLServer;
 using DBUtility.LCL_DB_Helper;
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility.PhoneInterface;
 
 namespace EVTAVIA.Controllers

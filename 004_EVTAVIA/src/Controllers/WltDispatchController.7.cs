@@ -17,7 +17,7 @@ namespace EVTAVIA.Controllers
     /// Every action returns a string built by doReqSucc, so failures are reported inside the
     /// payload rather than as HTTP errors.
     /// </summary>
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         #region [打印装载单]
         /// <summary>

@@ -2,7 +2,7 @@ using DBUtility;
 using Model.Custom.TFS;
 using Model.Dispatch;
 using Model.Transfer;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

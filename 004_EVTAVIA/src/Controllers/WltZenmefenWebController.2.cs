@@ -39,7 +39,7 @@ using Singletons;
 
 namespace EVTAVIA.Controllers
 {
-    public class WltZenmefenWebController : BaseController
+    public partial class WltZenmefenWebController : BaseController
     {
         public string HandleZENMEFENUserLimit(Model.WltZenmefenModel.HandleZENMEFENUserLimitModel model)
         {

@@ -7,7 +7,7 @@ using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
 using DBUtility;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using EVTAVIA.Common;
 using Singletons;
 using BLL;

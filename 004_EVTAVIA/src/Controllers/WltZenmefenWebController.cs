@@ -31,7 +31,7 @@ using Model.WxModel.RedPack;
 using Model.WltZenmefenModel;
 using Model.WltRltxModel;
 using Model.WltBllModel;
-using Model.Web_Query;
+using static Model.Web_Query;
 using BLL.ENERGYPLATFORM;
 using EVTAVIA.Filters;
 using Tools.Encrypt;

@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Dapper;
+
+namespace DBUtility
+{
+    /// <summary>
+    /// Dapper calls over a connection or a DbContext; on a DbContext a call without its own
+    /// transaction joins the context's open transaction.
+    /// </summary>
+    public static class DapperExtensions
+    {
+        private static IDbTransaction Tran(IDbConnection cnn, IDbTransaction transaction)
+        {
+            DbContext context = cnn as DbContext;
+            return transaction ?? (context == null ? null : context.Transaction);
+        }
+
+        /// <summary>The context of one database on the configured server.</summary>
+        public static DbContext GetInstance(IConnectionStringProvider provider, string dbName)
+        {
+            return new DbContext(provider, dbName);
+        }
+
+        public static IConnectionStringProvider GetConnectionString()
+        {
+            return ConnectionStringProvider.GetConnection();
+        }
+
+        public static int Execute(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return SqlMapper.Execute(cnn, sql, param, Tran(cnn, transaction), commandTimeout, commandType);
+        }
+
+        public static T ExecuteScalar<T>(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return SqlMapper.ExecuteScalar<T>(cnn, sql, param, Tran(cnn, transaction), commandTimeout, commandType);
+        }
+
+        /// <summary>The first column of the first row, or defaultValue when there is none (or it is NULL).</summary>
+        public static T ExecuteSingle<T>(IDbConnection cnn, T defaultValue, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            object value = SqlMapper.ExecuteScalar(cnn, sql, param, Tran(cnn, transaction), commandTimeout, commandType);
+            if (value == null || value is DBNull) return defaultValue;
+            if (value is T) return (T)value;
+            return (T)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
+        }
+
+        public static IEnumerable<T> Query<T>(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, bool buffered = true, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return SqlMapper.Query<T>(cnn, sql, param, Tran(cnn, transaction), buffered, commandTimeout, commandType);
+        }
+
+        /// <summary>The first result set as a table.</summary>
+        public static DataTable Query(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return ExecuteDataTable(cnn, sql, param, transaction, commandTimeout, commandType);
+        }
+
+        public static T QueryFirstOrDefault<T>(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return SqlMapper.QueryFirstOrDefault<T>(cnn, sql, param, Tran(cnn, transaction), commandTimeout, commandType);
+        }
+
+        public static IDataReader ExecuteDataReader(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return SqlMapper.ExecuteReader(cnn, sql, param, Tran(cnn, transaction), commandTimeout, commandType);
+        }
+
+        /// <summary>The first result set as a table.</summary>
+        public static DataTable ExecuteDataTable(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            DataTable table = new DataTable();
+            using (IDataReader reader = ExecuteDataReader(cnn, sql, param, transaction, commandTimeout, commandType))
+            {
+                table.Load(reader);
+            }
+            return table;
+        }
+
+        /// <summary>Every result set, one table each.</summary>
+        public static DataSet ExecuteDataSet(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            DataSet set = new DataSet();
+            using (IDataReader reader = ExecuteDataReader(cnn, sql, param, transaction, commandTimeout, commandType))
+            {
+                while (!reader.IsClosed)
+                {
+                    DataTable table = new DataTable();
+                    table.Load(reader);
+                    set.Tables.Add(table);
+                }
+            }
+            return set;
+        }
+
+        public static DataTable ExecuteQuery(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return ExecuteDataTable(cnn, sql, param, transaction, commandTimeout, commandType);
+        }
+
+        public static DataTable ExecuteReader(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return ExecuteDataTable(cnn, sql, param, transaction, commandTimeout, commandType);
+        }
+
+        public static DataTable FetchTable(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return ExecuteDataTable(cnn, sql, param, transaction, commandTimeout, commandType);
+        }
+    }
+}

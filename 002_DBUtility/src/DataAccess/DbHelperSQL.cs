@@ -1,0 +1,73 @@
+using System.Data;
+using System.Data.SqlClient;
+
+namespace DBUtility
+{
+    /// <summary>SQL Server calls on the program's own database (PubConstant.ConnectionString) or a given connection.</summary>
+    public static class DbHelperSQL
+    {
+        public static string connectionString { get { return PubConstant.ConnectionString; } }
+        public static string ConnectionString { get { return PubConstant.ConnectionString; } }
+
+        public static int ExecuteSql(string sql, params SqlParameter[] parameters)
+        {
+            return SqlHelper.ExecuteNonQuery(ConnectionString, sql, parameters);
+        }
+
+        public static int ExecuteSql(string connectionString, string sql, params SqlParameter[] parameters)
+        {
+            return SqlHelper.ExecuteNonQuery(connectionString, sql, parameters);
+        }
+
+        public static int ExecuteSql(DbContext context, string sql, object param = null)
+        {
+            return context.Execute(sql, param);
+        }
+
+        public static object GetSingle(string sql, params SqlParameter[] parameters)
+        {
+            return GetSingle(ConnectionString, sql, parameters);
+        }
+
+        /// <summary>The first column of the first row; null when there is none or it is NULL.</summary>
+        public static object GetSingle(string connectionString, string sql, params SqlParameter[] parameters)
+        {
+            object value = SqlHelper.ExecuteScalar(connectionString, sql, parameters);
+            return value is System.DBNull ? null : value;
+        }
+
+        public static object GetSingle(DbContext context, string sql, object param = null)
+        {
+            return context.ExecuteSingle<object>(null, sql, param);
+        }
+
+        public static DataSet Query(string sql, params SqlParameter[] parameters)
+        {
+            return SqlHelper.ExecuteDataset(ConnectionString, sql, parameters);
+        }
+
+        public static DataSet Query(string connectionString, string sql, params SqlParameter[] parameters)
+        {
+            return SqlHelper.ExecuteDataset(connectionString, sql, parameters);
+        }
+
+        public static DataSet Query(DbContext context, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return context.ExecuteDataSet(sql, param, transaction, commandTimeout, commandType);
+        }
+
+        /// <summary>True when the query's first value is a number other than 0.</summary>
+        public static bool Exists(string connectionString, string sql, params SqlParameter[] parameters)
+        {
+            object value = GetSingle(connectionString, sql, parameters);
+            int count;
+            return value != null && int.TryParse(value.ToString(), out count) && count != 0;
+        }
+
+        /// <summary>Runs the stored procedure and returns its result sets.</summary>
+        public static DataSet RunProcedure(string connectionString, string procedure, params SqlParameter[] parameters)
+        {
+            return SqlHelper.ExecuteDataset(connectionString, CommandType.StoredProcedure, procedure, parameters);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace DBUtility
+{
+    public static class PubConstant
+    {
+        /// <summary>The connection of the program's own database on the configured server.</summary>
+        public static string ConnectionString { get { return GetConnectionString(); } }
+
+        public static string GetConnectionString()
+        {
+            return new ConnectionStringProvider().GetWltMasterDbConnection();
+        }
+    }
+}

@@ -115,7 +115,7 @@ namespace EVTAVIA.Controllers
             // Without a login session, it returns a failure flag and skips the query.
             if (Session[AppConstants.CONST_SESSION_RALMEVEL_LOGINUSER] == null)
             {
-                RedirectToAction("Login", "Account");
+                RedirectToAction("V_Login", "Login");
                 res.success = WebConstant.CONST_ERROR_FAILED;
                 return res.ToJson();
             }

@@ -12,7 +12,7 @@ namespace EVTAVIA.Controllers
         {
             if (string.IsNullOrEmpty(GetCookieUserId()))
             {
-                return RedirectToAction("Login", "Base");
+                return RedirectToAction("V_Login", "Login");
             }
             ResponseData r = new ResponseData();
             try
@@ -52,7 +52,7 @@ namespace EVTAVIA.Controllers
         {
             if (string.IsNullOrEmpty(GetCookieUserId()))
             {
-                return RedirectToAction("Login", "Base");
+                return RedirectToAction("V_Login", "Login");
             }
             ResponseData r = new ResponseData();
             try

@@ -78,7 +78,7 @@ namespace EVTAVIA.Controllers
         {
             if (!LoginUserHelper.IsLogin(this))
             {
-                return RedirectToAction("Login", "Login");
+                return RedirectToAction("V_Login", "Login");
             }
             ResponseData res = new ResponseData();
             try
@@ -118,7 +118,7 @@ namespace EVTAVIA.Controllers
         {
             if (!LoginUserHelper.IsLogin(this))
             {
-                return RedirectToAction("Login", "Login");
+                return RedirectToAction("V_Login", "Login");
             }
             ResponseData res = new ResponseData();
             try

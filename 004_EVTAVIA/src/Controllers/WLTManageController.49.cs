@@ -21,7 +21,7 @@ namespace EVTAVIA.Controllers
             if (IsStaff() == false)
             {
                 // Non-staff are redirected before any query runs.
-                return RedirectToAction("Login", "Home");
+                return RedirectToAction("V_Login", "Login");
             }
 
             string strhtml = "";

@@ -12,7 +12,7 @@ namespace EVTAVIA.Controllers
         {
             if (!Linkage())
             {
-                return RedirectToAction(actionName: "Login", controllerName: "Login");
+                return RedirectToAction(actionName: "V_Login", controllerName: "Login");
             }
 
 
@@ -47,7 +47,7 @@ namespace EVTAVIA.Controllers
         {
             if (!Linkage())
             {
-                return RedirectToAction(actionName: "Login", controllerName: "Login");
+                return RedirectToAction(actionName: "V_Login", controllerName: "Login");
             }
 
 

@@ -83,7 +83,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetBelratorCarLoadSourceBillType()
         {
             if (UserInfo.GetUserInfo(this) == null)
-                return RedirectToAction("LoginOut", "Account");
+                return RedirectToAction("Cancellation", "Login");
             try
             {
                 string sqlstr = (@"select CALL_ID,CALL_CODE,CALL_REMARK,CreatDate,Creators,LastUpDate,LastUpdator,BILL_PER_RATE,BILL_BALANCE_TYPE_01,
@@ -104,7 +104,7 @@ namespace EVTAVIA.Controllers
         public ActionResult UpdateCarLoadSourceBillType()
         {
             if (UserInfo.GetUserInfo(this) == null)
-                return RedirectToAction("LoginOut", "Account");
+                return RedirectToAction("Cancellation", "Login");
             try
             {
                 DbHelperSQL db = new DbHelperSQL(WltDispatchController.GetConnectionString(), LoginUserInfo);

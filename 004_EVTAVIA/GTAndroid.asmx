@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="GTAndroid.asmx.cs" Class="EVTAVIA.AndroidWebSevice" %>

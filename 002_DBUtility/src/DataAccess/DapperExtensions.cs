@@ -17,6 +17,20 @@ namespace DBUtility
             return transaction ?? (context == null ? null : context.Transaction);
         }
 
+        /// <summary>ADO.NET parameters (one or a list) as Dapper parameters; any other object as it is.</summary>
+        private static object Param(object param)
+        {
+            IEnumerable<IDataParameter> list = param as IEnumerable<IDataParameter>;
+            if (param is IDataParameter) list = new[] { (IDataParameter)param };
+            if (list == null) return param;
+            DynamicParameters parameters = new DynamicParameters();
+            foreach (IDataParameter p in list)
+            {
+                if (p != null) parameters.Add(p.ParameterName, p.Value is DBNull ? null : p.Value, null, p.Direction);
+            }
+            return parameters;
+        }
+
         /// <summary>The context of one database on the configured server.</summary>
         public static DbContext GetInstance(IConnectionStringProvider provider, string dbName)
         {
@@ -30,18 +44,18 @@ namespace DBUtility
 
         public static int Execute(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return SqlMapper.Execute(cnn, sql, param, Tran(cnn, transaction), commandTimeout, commandType);
+            return SqlMapper.Execute(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
         }
 
         public static T ExecuteScalar<T>(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return SqlMapper.ExecuteScalar<T>(cnn, sql, param, Tran(cnn, transaction), commandTimeout, commandType);
+            return SqlMapper.ExecuteScalar<T>(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
         }
 
         /// <summary>The first column of the first row, or defaultValue when there is none (or it is NULL).</summary>
         public static T ExecuteSingle<T>(IDbConnection cnn, T defaultValue, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
-            object value = SqlMapper.ExecuteScalar(cnn, sql, param, Tran(cnn, transaction), commandTimeout, commandType);
+            object value = SqlMapper.ExecuteScalar(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
             if (value == null || value is DBNull) return defaultValue;
             if (value is T) return (T)value;
             return (T)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
@@ -49,7 +63,7 @@ namespace DBUtility
 
         public static IEnumerable<T> Query<T>(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, bool buffered = true, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return SqlMapper.Query<T>(cnn, sql, param, Tran(cnn, transaction), buffered, commandTimeout, commandType);
+            return SqlMapper.Query<T>(cnn, sql, Param(param), Tran(cnn, transaction), buffered, commandTimeout, commandType);
         }
 
         /// <summary>The first result set as a table.</summary>
@@ -60,12 +74,12 @@ namespace DBUtility
 
         public static T QueryFirstOrDefault<T>(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return SqlMapper.QueryFirstOrDefault<T>(cnn, sql, param, Tran(cnn, transaction), commandTimeout, commandType);
+            return SqlMapper.QueryFirstOrDefault<T>(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
         }
 
         public static IDataReader ExecuteDataReader(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return SqlMapper.ExecuteReader(cnn, sql, param, Tran(cnn, transaction), commandTimeout, commandType);
+            return SqlMapper.ExecuteReader(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
         }
 
         /// <summary>The first result set as a table.</summary>

@@ -101,28 +101,14 @@ namespace DBUtility
             return DapperExtensions.ExecuteDataSet(this, sql, param, transaction, commandTimeout, commandType);
         }
 
-        /// <summary>Runs the statement with ADO.NET parameters and returns the rows it affected.</summary>
-        public int ExecuteNonQuery(string sql, params IDataParameter[] parameters)
-        {
-            using (IDbCommand cmd = CreateCommand(sql, CommandType.Text, parameters))
-            {
-                return cmd.ExecuteNonQuery();
-            }
-        }
-
-        public IDbCommand CreateCommand(string sql, CommandType commandType, params IDataParameter[] parameters)
-        {
-            Open();
-            IDbCommand cmd = CreateCommand();
-            cmd.CommandText = sql;
-            cmd.CommandType = commandType;
-            cmd.Transaction = Transaction;
-            if (parameters != null)
-            {
-                foreach (IDataParameter p in parameters) cmd.Parameters.Add(p);
-            }
-            return cmd;
-        }
+        // The same calls under the names the callers use.
+        public int ExecuteNonQuery(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return Execute(sql, param, transaction, commandTimeout, commandType); }
+        public int ExecuteSql(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return Execute(sql, param, transaction, commandTimeout, commandType); }
+        public DataSet Query(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataSet(sql, param, transaction, commandTimeout, commandType); }
+        public DataTable GetDataTable(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
+        public DataTable ExecuteQuery(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
+        public object GetSingle(string sql, object param = null) { return ExecuteSingle<object>(null, sql, param); }
+        public bool Exists(string sql, object param = null) { return Convert.ToInt32(ExecuteSingle<object>(0, sql, param)) != 0; }
 
         public void Open()
         {

@@ -4,8 +4,10 @@ using System.Data.SqlClient;
 namespace DBUtility
 {
     /// <summary>SQL Server calls on the program's own database (PubConstant.ConnectionString) or a given connection.</summary>
-    public static class DbHelperSQL
+    public class DbHelperSQL
     {
+        protected DbHelperSQL() { }
+
         public static string connectionString { get { return PubConstant.ConnectionString; } }
         public static string ConnectionString { get { return PubConstant.ConnectionString; } }
 
@@ -69,5 +71,10 @@ namespace DBUtility
         {
             return SqlHelper.ExecuteDataset(connectionString, CommandType.StoredProcedure, procedure, parameters);
         }
-    }
+        }
+
+    /// <summary>The same calls under the names some callers use.</summary>
+    public class DbHelperSQLP : DbHelperSQL { }
+
+    public class MSSQLHelper : DbHelperSQL { }
 }

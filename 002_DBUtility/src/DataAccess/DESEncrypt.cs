@@ -1,0 +1,62 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace DBUtility
+{
+    /// <summary>
+    /// DES (CBC, PKCS7) over UTF-8 text, Base64 out: key and IV are the key text's first 8 bytes.
+    /// The default key is the configuration's appSettings "DESKey".
+    /// </summary>
+    public class DESEncrypt
+    {
+        private static string DefaultKey { get { return ConfigurationManager.AppSettings["DESKey"]; } }
+
+        private static DESCryptoServiceProvider Create(string key)
+        {
+            byte[] bytes = new byte[8];
+            Array.Copy(Encoding.UTF8.GetBytes(key ?? string.Empty), bytes, Math.Min(8, Encoding.UTF8.GetByteCount(key ?? string.Empty)));
+            return new DESCryptoServiceProvider { Key = bytes, IV = bytes };
+        }
+
+        private static byte[] Transform(byte[] data, ICryptoTransform transform)
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                using (CryptoStream crypto = new CryptoStream(stream, transform, CryptoStreamMode.Write))
+                {
+                    crypto.Write(data, 0, data.Length);
+                }
+                return stream.ToArray();
+            }
+        }
+
+        public static string Encrypt(string text)
+        {
+            return Encrypt(text, DefaultKey);
+        }
+
+        public static string Encrypt(string text, string key)
+        {
+            using (DESCryptoServiceProvider des = Create(key))
+            {
+                return Convert.ToBase64String(Transform(Encoding.UTF8.GetBytes(text ?? string.Empty), des.CreateEncryptor()));
+            }
+        }
+
+        public static string Decrypt(string text)
+        {
+            return Decrypt(text, DefaultKey);
+        }
+
+        public static string Decrypt(string text, string key)
+        {
+            using (DESCryptoServiceProvider des = Create(key))
+            {
+                return Encoding.UTF8.GetString(Transform(Convert.FromBase64String(text ?? string.Empty), des.CreateDecryptor()));
+            }
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System.Data;
+using System.Data.SQLite;
+
+namespace DBUtility
+{
+    /// <summary>Calls on a local SQLite file: on the set connectionString, or on a given one.</summary>
+    public class DbHelperSQLite
+    {
+        protected DbHelperSQLite() { }
+
+        public static string connectionString;
+
+        private static SQLiteCommand Command(SQLiteConnection connection, CommandType commandType, string sql, SQLiteParameter[] parameters)
+        {
+            SQLiteCommand command = new SQLiteCommand(sql, connection) { CommandType = commandType };
+            if (parameters != null) command.Parameters.AddRange(parameters);
+            connection.Open();
+            return command;
+        }
+
+        public static int ExecuteSql(string sql, params SQLiteParameter[] parameters)
+        {
+            return Exec(connectionString, sql, parameters);
+        }
+
+        public static int Exec(string connString, string sql, params SQLiteParameter[] parameters)
+        {
+            using (SQLiteConnection connection = new SQLiteConnection(connString))
+            using (SQLiteCommand command = Command(connection, CommandType.Text, sql, parameters))
+            {
+                return command.ExecuteNonQuery();
+            }
+        }
+
+        public static object GetSingle(string sql, params SQLiteParameter[] parameters)
+        {
+            return ExecuteScalar(connectionString, CommandType.Text, sql, parameters);
+        }
+
+        public static object ExecuteScalar(string connString, CommandType commandType, string sql, params SQLiteParameter[] parameters)
+        {
+            using (SQLiteConnection connection = new SQLiteConnection(connString))
+            using (SQLiteCommand command = Command(connection, commandType, sql, parameters))
+            {
+                object value = command.ExecuteScalar();
+                return value is System.DBNull ? null : value;
+            }
+        }
+
+        public static DataSet Query(string connString, string sql, params SQLiteParameter[] parameters)
+        {
+            using (SQLiteConnection connection = new SQLiteConnection(connString))
+            using (SQLiteCommand command = Command(connection, CommandType.Text, sql, parameters))
+            {
+                DataSet set = new DataSet();
+                new SQLiteDataAdapter(command).Fill(set);
+                return set;
+            }
+        }
+    }
+
+    /// <summary>The same calls under the names some callers use.</summary>
+    public class SQLite2 : DbHelperSQLite { }
+
+    public class SqliteHelper : DbHelperSQLite { }
+}

@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using BLL;
 using Model;
 using Newtonsoft.Json;
-using EVTAVIA.Code.QiNiu;
 
 namespace EVTAVIA
 {

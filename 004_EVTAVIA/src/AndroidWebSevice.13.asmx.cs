@@ -5,7 +5,6 @@ using System.Web.Services;
 using System.Web.Script.Serialization;
 using Model;
 using static Model.JsonClass;
-using Model.AppJsonClass;
 namespace EVTAVIA
 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Web.Services;
 using System.Web.Script.Serialization;   
 using System.Web.Script.Services;
 using static Model.JsonClass;   
-using Model.Other;  
 using System.Drawing.Imaging;  
 using BLL.Interface;  
 

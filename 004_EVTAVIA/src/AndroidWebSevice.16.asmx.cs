@@ -12,13 +12,9 @@ using System.Net.Http;
 using System.Web.UI.HtmlControls;
 using System.Web.Http;
 using System.Web.Http.Results;
-using WLTNT.Json;
+using Newtonsoft.Json;
 using EVTAVIA;
 using EVTAVIA.Models;
-using EVTAVIA.Models.CommonModel;
-using EVTAVIA.Models.Goods;
-using BLL.Weixin;
-using Geek.Common.Cacheing;
 using System.Web.Script.Serialization;
 using Model;
 using System.Web.Script.Services;
@@ -27,11 +23,8 @@ using static Model.JsonClass;
 using System.CodeDom.Compiler;
 using BLL;
 using System.Data.SqlTypes;
-using WLTReportCount;
 using DBUtility;
 using System.Web.Http.Validation.Providers;
-using Geek.Json;
-using BLL.AliAccess;
 
 namespace EVTAVIA
 {

@@ -1,13 +1,11 @@
 using Model;
 using static Model.JsonClass;
-using Model.OA;
-using Model.Sys;
 using System;
 using System.IO;
 using System.Text;
 using System.Web;
 using System.Web.Services;
-using SOLTEVIK.Json;
+using Newtonsoft.Json;
 
 namespace EVTAVIA
 {

@@ -1,9 +1,8 @@
 using static Model.JsonClass;
-using Model.LogTable;
 using System.Collections.Generic;
 using System.Web.Script.Services;
 using System.Web.Services;
-using WLTNT.Json;
+using Newtonsoft.Json;
 
 namespace EVTAVIA
 {

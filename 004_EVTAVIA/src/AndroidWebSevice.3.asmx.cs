@@ -1,6 +1,5 @@
 using System.Web;
 using System.Web.UI;
-using WebModel;
 using LitJson;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -10,12 +9,7 @@ using System.Web.Services.Protocols;
 using System.Web.Script.Services;
 using BLL.Interface;
 using static Model.JsonClass;
-using WLTNT.Json;
-using TwoDBarCode;
-using Com.Google.Zxing;
-using Com.Google.Zxing.Client.Result;
-using Com.Google.Zxing.Common;
-using Com.Google.Zxing.Multi;
+using Newtonsoft.Json;
 using System.Drawing.Imaging;
 using OMS;
 
@@ -280,7 +274,7 @@ namespace EVTAVIA
         [ScriptMethod(UseHttpGet = false, ResponseFormat = ResponseFormat.Json)]
         public string GetPTypeOnlineColligateData(string BelratorValue)
         {
-            Model.JsonClass.GetPTypeImageRootListObject entity = WLTNT.Json.JsonConvert.DeserializeObject<GetPTypeImageRootListObject>(BelratorValue);
+            Model.JsonClass.GetPTypeImageRootListObject entity = Newtonsoft.Json.JsonConvert.DeserializeObject<GetPTypeImageRootListObject>(BelratorValue);
             if (entity.AgentID.ToInt32() == 83123)
             {
                 if (entity.UserID.ToInt32() == 0)

@@ -1,11 +1,8 @@
 using System.Web.Services;
-using EVTAVIA.BLL.Interface;
-using EVTAVIA.BLL;
+using BLL.Interface;
+using BLL;
 using Model;
-using EVTAVIA.Model.JsonClass;
 using static Model.JsonClass;
-using BaseHash;
-using Model.Hash;
 
 namespace EVTAVIA
 {

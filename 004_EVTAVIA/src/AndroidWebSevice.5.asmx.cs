@@ -7,13 +7,7 @@ using System.Web.Services;
 using System.Web.UI.HtmlControls;
 using BLL;
 using BLL.Interface;
-using BLL.Old;
 using BLL.Config;
-using BLL.DSP;
-using BLL.EC;
-using BLL.Print;
-using BLL.BusinessMould;
-using BLL.System;
 using Model;
 using static Model.JsonClass;
 

@@ -4,13 +4,9 @@ using System.Web.Configuration;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using BLL.Interface;
-using BLL.SaleManager;
-using BLL.RALMEVELSys;
-using ClassLibraryMD;
 using DBUtility;
 using Model;
 using static Model.JsonClass;
-using Model.JsonClass.sjl;
 using Newtonsoft.Json;
 
 namespace EVTAVIA

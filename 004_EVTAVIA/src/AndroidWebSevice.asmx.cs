@@ -7,7 +7,6 @@ using System.ComponentModel;
 using static Model.JsonClass;
 using DBUtility.PhoneInterface;
 using Model;
-using Model.WLReport;
 using Newtonsoft.Json;
 
 namespace EVTAVIA

@@ -1,4 +1,3 @@
-using ClassLibraryMD;
 using DBUtility;
 using Microsoft.VisualBasic.FileIO;
 using Model;

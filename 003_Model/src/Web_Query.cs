@@ -6,7 +6,7 @@ namespace Model
     /// <summary>
     /// Container for the request, query and response models; all the models are nested inside it.
     /// </summary>
-    public class Web_Query
+    public partial class Web_Query
     {
         public Web_Query()
         {

@@ -1,4 +1,3 @@
-using DBUtility.WEBservice;
 using System;
 using System.Data;
 using System.Linq;
@@ -6,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace DBUtility.WEBEditionName
 {
-	internal class BTypeQuery : BaseWEBEditionName
+	internal partial class BTypeQuery : BaseWEBEditionName
 	{
 		public override DataTable GetStockListByStype(string StypeID, string DBName)
 		{

@@ -1,8 +1,6 @@
 using Dapper;
-using DapperExtensions;
-using DBUtility.Factories;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Singletons;
 using System;
 using System.Data;
@@ -13,7 +11,7 @@ using System.Web;
 
 namespace DBUtility.WEBEditionName
 {
-    internal partial class BTypeQuery : Base.BaseWEBEditionName
+    internal partial class BTypeQuery : BaseWEBEditionName
     {
         #region 【新看板】乾貨看板-調度表現
 

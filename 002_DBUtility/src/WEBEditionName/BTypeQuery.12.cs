@@ -1,14 +1,9 @@
 using System;
 using System.Data;
 using System.Linq;
-using DBUtility.WebData;
-using Model.CommonQuery;
 using Newtonsoft.Json.Linq;
 
-using Model.Response.WebEditionOption;
-using Model.WebEditionOption;
-using Model.Response;
-using Model.Web_Query;
+using static Model.Web_Query;
 using DBUtility;
 using Newtonsoft.Json;
 using System.Data.SQLite;

@@ -3,19 +3,9 @@ using Newtonsoft.Json;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Model.Loading_Unloading;
 using Model;
-using Model.Essential.Loading_Unloading;
-using DapperExtensions;
-using Configurations;
-using  Model.Web_Query;
-using Model.Web_Order;
-using DBUtility.Web_Query;
-using Model.Sales_Management;
-using DapperExtensions.Mapper;
 using System.Linq.Expressions;
-using Utility;
-using DBUtility.Web_Order;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {

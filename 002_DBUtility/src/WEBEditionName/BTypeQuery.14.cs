@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Model;
-using DBHelper;
 using System.Data;
 namespace DBUtility.WEBEditionName
 {

@@ -1,19 +1,16 @@
-using DBUtility.CMBWEB;
-using DBUtility.WebSqlRenderers;
 using Dapper;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Web;
-using Comm;
 
 namespace DBUtility.WEBEditionName
 {
-    class BTypeQuery : BaseWEBEditionName
+    partial class BTypeQuery : BaseWEBEditionName
     {
         #region 会员二次签约款项查询
 

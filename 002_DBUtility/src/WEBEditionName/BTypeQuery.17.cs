@@ -1,5 +1,5 @@
 using System.Data;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {

@@ -7,7 +7,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    class BTypeQuery : BaseWEBEditionName
+    partial class BTypeQuery : BaseWEBEditionName
     {
         public override DataTable ExportImages(string agreementBillID, string dBName)
         {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Singletons;
 
 namespace DBUtility.WEBEditionName

@@ -1,7 +1,5 @@
 using System.Data;
 using System.Data.SqlClient;
-using BillBase.ViewModels;
-using DBUtility.Tool;
 
 namespace DBUtility.WEBEditionName
 {

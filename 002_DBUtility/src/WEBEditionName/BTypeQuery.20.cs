@@ -1,7 +1,3 @@
-using CMBV5;
-using CMBV5.DataBase;
-using CMBV5.SecurityManager;
-using DapperExtensions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

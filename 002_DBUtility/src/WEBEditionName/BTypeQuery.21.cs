@@ -1,11 +1,7 @@
 namespace DBUtility.WEBEditionName
 {
-    using BaseData;
-    using FastReflectionLib;
     using Model;
-    using Model.ReportPara;
-    using Model.SalesInformationManage;
-    using Model.Web_Query;
+    using static Model.Web_Query;
     using Singletons;
     using System;
     using System.Data;

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Model.Web_Query;
-using Model.JsonClass;
-using Model.Sys;
+using static Model.Web_Query;
+using static Model.JsonClass;
 using Model;
-using DBUtility.M1;
 
 
 namespace DBUtility.WEBEditionName
@@ -237,10 +235,6 @@ namespace DBUtility.WEBEditionName
             return result;
         }
 
-        private static string EscapeSqlValue(object value)
-        {
-            return value == null ? null : value.ToString().Replace("'", "''");
-        }
     }
 
     #endregion

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
-using LocalInterface;
 
 namespace DBUtility.WEBEditionName
 {
@@ -175,9 +174,5 @@ namespace DBUtility.WEBEditionName
             return dtDetails;
         }
 
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -1,14 +1,10 @@
-using DBUtility.WEBEditionName.Inf;
-using DBUtility.WEBEditionName.NoCipher;
 using System;
 using System.Data;
 using System.Linq;
 using System.Web;
-using DBUtility.Tool;
 using Microsoft.CSharp.RuntimeBinder;
 using Model;
-using Model.Web_Query;
-using Model.WebModel;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {

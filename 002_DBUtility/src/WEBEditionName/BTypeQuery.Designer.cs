@@ -6,10 +6,6 @@ namespace DBUtility.WEBEditionName
 {
     internal partial class BTypeQuery : BaseWEBEditionName
     {
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         private static string SqlNumericValue(string value)
         {

@@ -1,4 +1,3 @@
-using DBHelperOracle;
 using System;
 using System.Linq;
 using System.Text;

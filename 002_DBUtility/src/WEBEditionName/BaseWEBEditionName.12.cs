@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Maticsoft.DBUtility;
 using System.Data.SqlClient;
 using DBUtility;
 namespace DBUtility.WEBEditionName

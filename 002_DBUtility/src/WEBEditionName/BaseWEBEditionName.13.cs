@@ -5,9 +5,8 @@ using DBUtility;
 
 namespace DBUtility.WEBEditionName
 {
-    public abstract class BaseWEBEditionName
+    public abstract partial class BaseWEBEditionName
     {
-        public abstract DataTable GetLoginData(string searchUserName, int page, int pageSize, ref int total, string DBName);
 
 
         //考勤设置
@@ -180,9 +179,5 @@ namespace DBUtility.WEBEditionName
             return ss <= 0 ? false : true;
         }
 
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

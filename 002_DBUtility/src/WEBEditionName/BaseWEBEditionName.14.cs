@@ -1,4 +1,3 @@
-using DBUtility.WEBEditionNameSQLString;
 using Model;
 using System;
 using System.Collections.Generic;

@@ -157,11 +157,5 @@ namespace DBUtility.WEBEditionName
             return list;
         }
 
-        private static string EscapeSqlValue(string value)
-        {
-            // A null input gives null. Backslashes are doubled before quotes are doubled, so a\'b
-            // becomes a\\''b.
-            return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
-        }
     }
 }

@@ -359,11 +359,6 @@ namespace DBUtility.WEBEditionName
 
         #endregion
 
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string CheckColumnName(string name)
         {
             if (string.IsNullOrEmpty(name))

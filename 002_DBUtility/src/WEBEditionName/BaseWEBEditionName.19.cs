@@ -126,12 +126,5 @@ namespace DBUtility.WEBEditionName {
 			}
 		}
 
-		/// <summary>
-		/// Doubles each single quote so the value stays inside a quoted SQL literal, e.g. ab'c
-		/// becomes ab''c. Null passes through as null.
-		/// </summary>
-		private static string EscapeSqlValue(string value) {
-			return value == null ? null : value.Replace("'", "''");
-		}
 	}
 }

@@ -4,15 +4,9 @@ using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
-using Model.WEBEditionName;
-using DapperExtensions;
-using DapperExtensions.Mapper;
 using System.Linq.Expressions;
 using System.Data.SQLite;
-using Model.LocalEditionName;
-using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using RALMEVELPubClass;
 using System.Data.SqlTypes;
 
 namespace DBUtility.WEBEditionName

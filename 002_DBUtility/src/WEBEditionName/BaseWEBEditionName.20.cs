@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Globalization;
 using Model;
-using Model.CSharpCar.Volume;
 using Newtonsoft.Json;
 
 namespace DBUtility.WEBEditionName

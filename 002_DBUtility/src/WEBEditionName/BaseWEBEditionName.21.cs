@@ -2,11 +2,10 @@
 
 namespace DBUtility.WEBEditionName
 {
-    using DBUtility.EditionName;
     using DBUtility.PhoneInterface;
     using Model;
-    using Model.JsonClass;
-    using Model.Web_Query;
+    using static Model.JsonClass;
+    using static Model.Web_Query;
     using Newtonsoft.Json;
     using Singletons;
     using System;

@@ -3,17 +3,8 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using Model;
-using Model.Web_Query;
-using DBUtility.WltQueryGenerator;
-using DBUtility.WltQueryGenerator.JALTETIA_Query;
-using DBUtility.WltQueryGenerator.WLTFactory.SearchCondition;
-using DBUtility.WltQueryGenerator.WLTFactory.Generator;
+using static Model.Web_Query;
 using System.Data.Common;
-using DBUtility.WltQueryGenerator.WLTFactory;
-using Model.WltPublic.Cache;
-using DBUtility.WltQueryGenerator.WLTFactory.Generator.StoredProcedure;
-using DBUtility.WltQueryGenerator.WLTFactory.Definition;
-using Model.WltPublic;
 
 namespace DBUtility.WEBEditionName
 {

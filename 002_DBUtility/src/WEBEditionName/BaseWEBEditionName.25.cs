@@ -1,7 +1,5 @@
 using Dapper;
-using DapperExtensions;
-using DBUtility.Instance;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,7 +9,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public abstract class BaseWEBEditionName
+    public abstract partial class BaseWEBEditionName
     {
         /// <summary>
         /// 获取使用的派发汇总

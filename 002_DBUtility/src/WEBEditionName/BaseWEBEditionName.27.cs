@@ -1,7 +1,6 @@
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
-using WLT_PAY;
 using Newtonsoft.Json;
 
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using Maticsoft.DBUtility;
 
 namespace DBUtility.WEBEditionName
 {

@@ -9,24 +9,8 @@ using System.Linq;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-   public  abstract class BaseWEBEditionName
+   public  abstract partial class BaseWEBEditionName
     {
-        /// <summary>
-        /// 数据库实现
-        /// </summary>
-        /// <param name="type">类型</param>
-        /// <param name="typeid">类型id</param>
-        /// <param name="parid">父亲id</param>
-        /// <param name="classid">类型id</param>
-        /// <param name="loginid">登陆id</param>
-        /// <param name="fileid">文件id</param>
-        /// <param name="filesize">文件大小</param>
-        /// <param name="fileurl">文件地址</param>
-        /// <param name="leveal">层级关系</param>
-        /// <param name="fullname">全名</param>
-        /// <param name="namepy">简拼</param>
-        /// <returns></returns>
-        public abstract int NewDocumentClassOrFiles(string type, string typeid, string parid, string classid, string loginid, string fileid, double filesize, string fileurl, string leveal, string fullname, string namepy,string DBName);
         /// <summary>
         /// 新增文件信息
         /// </summary>

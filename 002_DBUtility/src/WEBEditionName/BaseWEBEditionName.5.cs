@@ -12,17 +12,6 @@ namespace DBUtility.WEBEditionName
     public abstract partial class BaseWEBEditionName
     {
         #region 通用方法类
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSql(string value)
-        {
-            // Doubling single quotes keeps a value inside its quoted SQL literal, so O'Neil
-            // becomes O''Neil. A null value stays null and is concatenated as nothing.
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         /// <summary>
         /// 判断是否为有效的栏位名(仅字母、数字、下划线)
@@ -39,13 +28,6 @@ namespace DBUtility.WEBEditionName
         #endregion
 
         #region 抽象方法
-        /// <summary>
-        /// 保存用户设置数据
-        /// </summary>
-        /// <param name="DBName">数据库名</param>
-        /// <param name="setData">设置数据数组</param>
-        /// <returns></returns>
-        public abstract bool SaveSetting(string DBName, string[] setData);
         #endregion
 
         #region 日结时间

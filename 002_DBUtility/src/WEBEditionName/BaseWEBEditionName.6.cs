@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using GraspCoreCommon;
-using Model.WEBEditionName.System;
 
 
 namespace DBUtility.WEBEditionName
@@ -151,10 +149,6 @@ namespace DBUtility.WEBEditionName
            return dt;
        }
 
-       private static string EscapeSqlValue(string value)
-       {
-           return value == null ? null : value.Replace("'", "''");
-       }
         #endregion
     }
 }

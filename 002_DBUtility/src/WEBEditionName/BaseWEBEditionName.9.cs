@@ -7,7 +7,7 @@ using System.Data;
 /// </summary>
 namespace DBUtility.WEBEditionName
 {
-    public abstract class BaseWEBEditionName
+    public abstract partial class BaseWEBEditionName
     {
         #region ***************获取提交地址***********************
 

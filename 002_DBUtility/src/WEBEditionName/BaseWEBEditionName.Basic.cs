@@ -1,9 +1,7 @@
-using WLT.HashObject;
 using System;
 using System.Data;
 using System.Linq;
 using System.Text;
-using DBUtility.Model;
 using Model;
 
 namespace DBUtility.WEBEditionName

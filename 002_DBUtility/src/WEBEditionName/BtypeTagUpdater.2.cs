@@ -8,14 +8,12 @@ using System.Web;
 using System.Data.SQLite;
 using Model;
 using Newtonsoft.Json;
-using BaseHash;
 using Dapper;
 using log4net;
 using System.Data.Common;
-using Model.Web_Query;
-using ClassLibraryMD;
+using static Model.Web_Query;
 using System.Collections.Concurrent;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 
 namespace DBUtility.WEBEditionName

@@ -4,9 +4,9 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Data.OleDb;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using Singletons;
 namespace DBUtility.WEBEditionName

@@ -7,8 +7,8 @@ using System.Data;
 using System.Data.OleDb;
 using DBUtility;
 using Newtonsoft.Json;
-using Model.Web_Query;
-using Model.JsonClass;
+using static Model.Web_Query;
+using static Model.JsonClass;
 using Model;
 using Singletons;
 

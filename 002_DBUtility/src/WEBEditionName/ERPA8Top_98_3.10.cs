@@ -1,5 +1,4 @@
-using Model.SmartModeDetail;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Linq;
 using System.Text;

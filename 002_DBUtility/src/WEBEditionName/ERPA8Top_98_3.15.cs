@@ -3,7 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Singletons;
 
 #region 方案二专用引用
@@ -11,11 +11,6 @@ using System.IO;
 using System.Drawing.Imaging;
 using Newtonsoft.Json;
 using Dapper;
-using TZRecordModel;
-using Model.TransportToWeb;
-using Tms.CMApiHelper;
-using DBUtility.TransportElectronicSign;
-using DBUtility.WxSendTovehilce;
 using DBUtility.WEBEditionName;
 #endregion
 namespace DBUtility.WEBEditionName

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
-using Model.Web_Query;
-using Models;
+using static Model.Web_Query;
 using System.Data;
 
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data; // DataRow, DataColumn
 using System.Linq; // Enumerable
-using Model.Web_Query;
+using static Model.Web_Query;
 using Singletons;
 
 namespace DBUtility.WEBEditionName

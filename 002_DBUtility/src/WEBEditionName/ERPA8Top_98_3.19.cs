@@ -1,6 +1,5 @@
-using CMBClass;
 using DBUtility.WEBEditionName;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data;

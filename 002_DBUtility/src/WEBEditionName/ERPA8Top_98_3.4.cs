@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Data.SqlClient;
-using Maticsoft.BLL;
 using System.Data.Common;
 using System.Data.OleDb;
 

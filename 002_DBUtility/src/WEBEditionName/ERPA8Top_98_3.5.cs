@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Model;
 using DBUtility.WEBEditionName;
-using SocketServiceAgency;
 
 namespace DBUtility.WEBEditionName
 {

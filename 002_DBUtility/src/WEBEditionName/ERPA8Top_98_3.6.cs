@@ -6,7 +6,7 @@ using Newtonsoft.Json.Linq;
 using DBUtility;
 namespace DBUtility.WEBEditionName
 {
-    internal class ERPA8Top_98_3 : BaseWEBEditionName
+    internal partial class ERPA8Top_98_3 : BaseWEBEditionName
     {
         public override DataTable GetPhotoUrl(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, string billID, string DBName)
         {

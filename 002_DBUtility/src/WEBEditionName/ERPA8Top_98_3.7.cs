@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Dapper;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName

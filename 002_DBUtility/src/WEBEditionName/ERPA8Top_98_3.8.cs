@@ -3,14 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Dapper;
-using DBUtility.WEBEdition;
-using Model.Common;
-using Model.Web_BaseInfo;
-using Model.Web_PurchaseManage;
-using Model.Web_Query;
-using Model.Web_Sale;
-using Model.Web_SaleManage;
-using Model.Web_StorageManage;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {
@@ -134,9 +127,5 @@ where
             }
         }
 
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

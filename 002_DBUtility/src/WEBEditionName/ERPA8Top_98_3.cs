@@ -5,7 +5,7 @@ namespace DBUtility.WEBEditionName
 	using System.Data.SqlClient;
 	using Singletons;
 	
- 	internal class ERPA8Top_98_3 : BaseWEBEditionName
+ 	internal partial class ERPA8Top_98_3 : BaseWEBEditionName
  	{
 		public  override DataTable GetBtypeSelect(string DBName)
 		{

@@ -1,14 +1,12 @@
 using Dapper;
-using DBUtility.WebMenuQuery;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Generic;
-using Dapper.Extensions;
 
 namespace DBUtility.WEBEditionName
 {

@@ -28,30 +28,22 @@ using System.Collections.Concurrent;
 
 
 
-using Model.GPSService;
 
 using Model;
 
 using Newtonsoft.Json.Linq;
 
-using DBUtility.WeixinPcHelper;
 
-using DBUtility.MobileVehicle;
 
-using DBUtility.ApplyLoading;
 
-using Selmetec.Compress;
 
-using Model.Base;
 
-using Model.Bill;
 
-using Model.Proto;
 
 namespace DBUtility.WEBEditionName {
     using System.Data;
 
-    internal class ElnoRix_12_8 : DBUtility.WEBEditionName.BaseWEBEditionName {
+    internal partial class ElnoRix_12_8 : DBUtility.WEBEditionName.BaseWEBEditionName {
 
         public override DataTable GetGraspFieldByBillTypeForZenmefen(string BillType, string DBName) {
 

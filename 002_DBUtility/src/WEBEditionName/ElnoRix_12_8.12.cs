@@ -1,7 +1,5 @@
 using Model;
-using Model.Web_API;
-using Model.Web_Query;
-using Model.Web_System;
+using static Model.Web_Query;
 using Singletons;
 using System;
 using System.Data;

@@ -4,8 +4,7 @@ using System.Data;
 
 using Dapper;
 using Model;
-using Tool.ConstClass;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {

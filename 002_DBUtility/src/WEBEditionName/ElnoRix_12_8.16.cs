@@ -6,13 +6,7 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using Model;
 using Newtonsoft.Json;
-using Model.Column;
 using System.Web.Services.Protocols;
-using CMAPIHelper;
-using DBUtility.Entity;
-using Model.Wlt_datadic;
-using BaseHash;
-using DBUtility.BaseEdition;
 using Singletons;
 namespace DBUtility.WEBEditionName
 {

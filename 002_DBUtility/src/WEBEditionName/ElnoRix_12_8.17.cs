@@ -1,4 +1,3 @@
-using DBUtility.DB;
 using System;
 using System.Data;
 using System.Linq;

@@ -1,5 +1,5 @@
 using Dapper;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 
@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// Reads display-plan product types with nested goods and shelf tables. Each row's I_UNIT (and
     /// I_ORDERWEIGHT, where added) column holds a whole DataTable.
     /// </summary>
-    class ElnoRix_12_8 : BaseWEBEditionName
+    partial class ElnoRix_12_8 : BaseWEBEditionName
     {
         #region 商品主数据查询
 

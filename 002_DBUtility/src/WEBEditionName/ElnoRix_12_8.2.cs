@@ -2,7 +2,7 @@ using DBUtility.WEBEditionName;
 
 namespace DBUtility.WEBEditionName
 {
-	internal class ElnoRix_12_8 : BaseWEBEditionName
+	internal partial class ElnoRix_12_8 : BaseWEBEditionName
 	{
 		public override bool CheckMobileWhenUpdateBtype(string btypeid, string mobile, string DBName)
 		{

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using DBUtility.DBService;
 using Model;
-using Model.Web_Query;
-using Model.T.App;
-using Utility.Utility;
+using static Model.Web_Query;
 using Singletons;
 
 namespace DBUtility.WEBEditionName

@@ -4,9 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using ServerModel;
-using DBUtility.LogModel;
-using DBUtility.WebService;
 
 namespace DBUtility.WEBEditionName
 {
@@ -14,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// Data access for this edition: the conformity score for unit work quantities and the rule
     /// list for a drawing and data sheet.
     /// </summary>
-    internal class ElnoRix_12_8 : BaseWEBEditionName
+    internal partial class ElnoRix_12_8 : BaseWEBEditionName
     {
         /// <summary>
         /// Returns the matched unit-quantity rows, each with a detail value added, and sets Conform

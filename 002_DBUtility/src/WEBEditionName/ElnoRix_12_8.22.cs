@@ -2,10 +2,9 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using DBUtility;
-using Model.WEBEditionName;
 namespace DBUtility.WEBEditionName
 {
-    class ElnoRix_12_8 : BaseWEBEditionName
+    partial class ElnoRix_12_8 : BaseWEBEditionName
     {
 
         public override DataTable SortBtypeList(string BTypeIDs, string DBName)

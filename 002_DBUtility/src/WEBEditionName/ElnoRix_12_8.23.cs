@@ -1,6 +1,4 @@
-using Common;
 using Model;
-using Model.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,17 +2,8 @@ using System;
 using System.Linq;
 using System.Data;
 
-using BaseHash;
 using DBUtility;
-using DBUtility.BaseData;
-using Model.BillClass;
-using CommonMD.WarpDataGridView;
-using Model.BaseData;
-using Model.BaseText;
-using Model.SystemSetup;
-using Model.ReportForms;
 using Newtonsoft.Json;
-using Model.DoGeneral;
 
 namespace DBUtility.WEBEditionName
 {
@@ -182,9 +173,5 @@ namespace DBUtility.WEBEditionName
             return DBSql.ExecuteNonQuery(DBSql.ChangeConn(DBBaseData.GetConnstr(), DBName), strsql);
         }
 
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

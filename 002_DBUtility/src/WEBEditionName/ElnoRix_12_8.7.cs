@@ -5,7 +5,7 @@ using Model;
 using System.Data.SqlClient;
 namespace DBUtility.WEBEditionName
 {
-    class ElnoRix_12_8 : BaseWEBEditionName
+    partial class ElnoRix_12_8 : BaseWEBEditionName
     {
 
         public override DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, string saleitemid, string promoName, int pageSize, int page, ref int counts, string DBName)

@@ -1,5 +1,5 @@
 using Dapper;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SQLite;
 
-using DBUtility.NoSql.sqlite;
 using Model;
 namespace DBUtility.WEBEditionName
 {

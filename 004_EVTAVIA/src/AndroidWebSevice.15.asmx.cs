@@ -1,6 +1,5 @@
 using BLL;
 using BLL.Interface;
-using BLL.JsonClass;
 using static Model.JsonClass;
 using System.ComponentModel;
 using System.Web;

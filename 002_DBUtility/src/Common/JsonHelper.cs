@@ -61,6 +61,13 @@ namespace DBUtility.Common
 
         public static DataTable JsonToDataTable(string json) => JsonConvert.DeserializeObject<DataTable>(json);
 
+        public static DataTable JsonToDataTable(string json, string tableName)
+        {
+            DataTable dt = JsonToDataTable(json);
+            dt.TableName = tableName;
+            return dt;
+        }
+
         public static DataTable ToDataTable<T>(List<T> list) => new DispatchBillPubClass().ListToDataTable(list);
 
         public static IList<T> DataTableConverterList<T>(DataTable dt) => Instance.DataTableToList<T>(dt);

@@ -213,4 +213,158 @@ namespace Singletons
     {
         internal static string GetFullPath(string path) { return Path.GetFullPath(path); }
     }
+
+    internal static partial class DataTableArrayFactory
+    {
+        internal static DataTable[] CreateArray(int length) { return new DataTable[length]; }
+    }
+
+    internal static partial class ObjectArrayFactory
+    {
+        internal static object[] CreateArray(int length) { return new object[length]; }
+        internal static object[] CreateArray2(int length) { return new object[length]; }
+    }
+
+    internal static partial class EmptyBufferHolder
+    {
+        internal static StringBuilder CreateStringBuilder() { return new StringBuilder(); }
+    }
+
+    internal static partial class EmptyChecksumHolder
+    {
+        internal static DataTable FetchData(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return DapperExtensions.ExecuteDataTable(cnn, sql, param, transaction, commandTimeout, commandType); }
+    }
+
+    internal static partial class Tinsel
+    {
+        internal static DataTable[] ExecuteDataTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
+        internal static DataTable[] ExecuteTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
+        internal static DataTable[] FetchTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
+        internal static DataTable[] GetTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
+        internal static DataTable[] Query(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
+        internal static DataTable[] QueryDataTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
+        internal static DataTable[] QueryMultiple(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
+        internal static DataTable[] QueryTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
+    }
+
+    internal static partial class Holder0803
+    {
+        internal static GraspBaseData GetInstance() { return new GraspBaseData(); }
+        internal static GraspBaseData Invoke() { return new GraspBaseData(); }
+    }
+
+    internal static partial class IntToStringConverter
+    {
+        internal static string Convert(ref int value) { return value.ToString(); }
+        internal static string Invoke(ref int value) { return value.ToString(); }
+        internal static string ToText(ref int value) { return value.ToString(); }
+    }
+
+    internal static partial class LanternQueue
+    {
+        internal static int Execute(string connectionString, string sql) { return DbHelperSQL.ExecuteSql(connectionString, sql); }
+        internal static int ExecuteNonQuery(string connectionString, string sql) { return DbHelperSQL.ExecuteSql(connectionString, sql); }
+        internal static int ExecuteSql(string connectionString, string sql) { return DbHelperSQL.ExecuteSql(connectionString, sql); }
+        internal static int Post(string connectionString, string sql) { return DbHelperSQL.ExecuteSql(connectionString, sql); }
+    }
+
+    internal static partial class LumenSentinel
+    {
+        internal static string Concat(object[] values) { return string.Concat(values); }
+        internal static string ConcatAll(object[] values) { return string.Concat(values); }
+        internal static string Invoke(object[] values) { return string.Concat(values); }
+        internal static string Join(object[] values) { return string.Concat(values); }
+    }
+
+    internal static partial class LumenStub
+    {
+        internal static int IntValueConverter(DataRowCollection rows) { return rows.Count; }
+    }
+
+    internal static partial class NullableIntResetter
+    {
+        internal static void Reset(ref int? value) { value = null; }
+        internal static void Reset2(ref int? value) { value = null; }
+    }
+
+    internal static partial class NullableCommandTypeResetter
+    {
+        internal static void Reset(ref CommandType? value) { value = null; }
+    }
+
+    internal static partial class ObjectToStringConverter
+    {
+        internal static string Hash(object value) { return value.ToString(); }
+    }
+
+    internal static partial class RowValueReader
+    {
+        internal static object Get(DataRow row, string columnName) { return row[columnName]; }
+        internal static object GetItem(DataRow row, string columnName) { return row[columnName]; }
+        internal static object GetValue(DataRow row, string columnName) { return row[columnName]; }
+        internal static object Invoke(DataRow row, string columnName) { return row[columnName]; }
+        internal static object Read(DataRow row, string columnName) { return row[columnName]; }
+    }
+
+    internal static partial class Sextant
+    {
+        internal static string Concat(string a, string b) { return string.Concat(a, b); }
+    }
+
+    internal static partial class Singleton095
+    {
+        internal static string Append(object a, object b, object c, object d) { return string.Concat(a, b, c, d); }
+        internal static string AppendCondition(object a, object b, object c, object d) { return string.Concat(a, b, c, d); }
+        internal static string BuildQuery(object a, object b, object c, object d) { return string.Concat(a, b, c, d); }
+        internal static string Concat(object a, object b, object c, object d) { return string.Concat(a, b, c, d); }
+        internal static string Invoke(object a, object b, object c, object d) { return string.Concat(a, b, c, d); }
+    }
+
+    internal static partial class SingletonHolder0618
+    {
+        internal static DateTime GetNow() { return DateTime.Now; }
+        internal static DateTime GetTime() { return DateTime.Now; }
+        internal static DateTime Invoke() { return DateTime.Now; }
+        internal static DateTime Now() { return DateTime.Now; }
+    }
+
+    internal static partial class SingletonHolder1254
+    {
+        internal static int Call(object value) { return Convert.ToInt32(value); }
+        internal static int Invoke(object value) { return Convert.ToInt32(value); }
+    }
+
+    internal static partial class StaticHolder054
+    {
+        internal static void Add(Dictionary<string, object> target, string key, object value) { target.Add(key, value); }
+        internal static void Invoke(Dictionary<string, object> target, string key, object value) { target.Add(key, value); }
+    }
+
+    internal static partial class InstanceHolder0322
+    {
+        internal static int BuildSql(GraspBaseData baseData, string dbName, string editionName, GraspBaseDataEnum tableType, string typeId) { return baseData.GraspBaseDataID(dbName, editionName, tableType, typeId); }
+        internal static int GetId(GraspBaseData baseData, string dbName, string editionName, GraspBaseDataEnum tableType, string typeId) { return baseData.GraspBaseDataID(dbName, editionName, tableType, typeId); }
+        internal static int Invoke(GraspBaseData baseData, string dbName, string editionName, GraspBaseDataEnum tableType, string typeId) { return baseData.GraspBaseDataID(dbName, editionName, tableType, typeId); }
+        internal static int PostGraspBaseData(GraspBaseData baseData, string dbName, string editionName, GraspBaseDataEnum tableType, string typeId) { return baseData.GraspBaseDataID(dbName, editionName, tableType, typeId); }
+    }
+
+    internal static partial class InstanceHolder0616
+    {
+        internal static void Invoke(Model.JsonClass.PubInterModel target, string value) { target.EditionName = value; }
+        internal static void SetStatus(Model.JsonClass.PubInterModel target, string value) { target.EditionName = value; }
+        internal static void SetValue(Model.JsonClass.PubInterModel target, string value) { target.EditionName = value; }
+    }
+
+    internal static partial class MarkerType021
+    {
+        internal static void Invoke(Model.JsonClass.PubInterModel target, string value) { target.DbName = value; }
+        internal static void SetDbName(Model.JsonClass.PubInterModel target, string value) { target.DbName = value; }
+        internal static void SetValue(Model.JsonClass.PubInterModel target, string value) { target.DbName = value; }
+    }
+
+    internal static partial class InstanceHolder0210
+    {
+        internal static int Invoke(string value) { return int.Parse(value); }
+        internal static int ParseInt(string value) { return int.Parse(value); }
+    }
 }

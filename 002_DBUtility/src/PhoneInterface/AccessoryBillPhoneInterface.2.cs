@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DBUtility;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Data;
 using Singletons;
 

@@ -1,6 +1,6 @@
 using Model;
 using Model.EnumType;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.Message;
 using Model.User;
 using Singletons;

@@ -1,6 +1,6 @@
 using System;
 using DBUtility.Common;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

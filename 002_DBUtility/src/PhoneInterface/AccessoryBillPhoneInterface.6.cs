@@ -12,7 +12,7 @@ using Model.HttpService.CoolWeb.Parameters;
 using Model.HttpService.SmallWeb;
 using Model.HttpService.SmallWeb.Model;
 using Model.HttpService.SmallWeb.Parameters;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.Vehicle;
 
 namespace DBUtility.PhoneInterface

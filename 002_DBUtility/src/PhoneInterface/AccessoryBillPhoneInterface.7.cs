@@ -6,7 +6,7 @@ using System.Data;
 using System.Web;
 using DbFactory;
 using System.Data.Common;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

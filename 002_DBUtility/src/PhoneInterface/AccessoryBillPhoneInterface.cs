@@ -9,7 +9,7 @@ using Maticsoft.CMBO.BillingTable;
 using Maticsoft.Common;
 using Maticsoft.DBUtility;
 using Maticsoft.DBUtility.BillingTable;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.SQLModel;
 using Model.SQLModel.BillingTableModel;
 using Singletons;

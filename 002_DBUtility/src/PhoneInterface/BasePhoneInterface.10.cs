@@ -3,7 +3,7 @@ using DBUtility;
 using Model;
 using Model.APPModel;
 using Model.APPModel.ReturnModel;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -192,10 +192,5 @@ namespace DBUtility.PhoneInterface
         }
         #endregion
 
-        private static object EscapeSqlText(object value)
-        {
-            var text = value as string;
-            return text == null ? value : text.Replace("'", "''");
-        }
     }
 }

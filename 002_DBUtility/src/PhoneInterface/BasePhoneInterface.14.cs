@@ -1,6 +1,6 @@
 using ClassLibrary;
 using DBUtility.Attributes;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data;

@@ -1,6 +1,6 @@
 using Lib.Dapper.Extensions;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Data;
 using System.Linq;

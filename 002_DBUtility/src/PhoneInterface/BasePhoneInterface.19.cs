@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

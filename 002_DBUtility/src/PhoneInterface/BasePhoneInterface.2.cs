@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

@@ -1,6 +1,6 @@
 using Dapper;
 using DBUtility.Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 using System;
 using System.Data;

@@ -1,5 +1,5 @@
 using DBUtility.NewOrderInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 手机应用接口逻辑处理
     /// </summary>
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
         #region 根据条件获取班组列表
         /// <summary>

@@ -7,7 +7,7 @@ using DBUtility;
 
 using Model;
 using Model.ReDefineModelClass;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.ReData;
 using BLL;
 using System.Collections;

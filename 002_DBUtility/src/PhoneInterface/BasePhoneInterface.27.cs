@@ -1,6 +1,6 @@
 using Model;
 using Model.ExclassModel;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.ResultClass;
 using Model.ResultInfo;
 using Model.ViewModel;

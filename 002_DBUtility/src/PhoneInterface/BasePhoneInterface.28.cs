@@ -11,7 +11,7 @@ using DBUtility.webService;
 using Model.Company;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.Common;
 using Model.IXVETO;
 using System.Web;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Model.JsonClass; 
+using static Model.JsonClass; 
 using Singletons;
 
 namespace DBUtility.PhoneInterface

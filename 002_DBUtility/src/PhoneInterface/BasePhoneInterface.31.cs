@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using RALMEVEL.HashObject;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Model.OrderClassModel;
+using static Model.OrderClassModel;
 using Model.WltZenmefenModel;
 
 namespace DBUtility.PhoneInterface

@@ -1,6 +1,6 @@
 using Dapper;
 using Model;
-using Model.OrderClassModel;
+using static Model.OrderClassModel;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

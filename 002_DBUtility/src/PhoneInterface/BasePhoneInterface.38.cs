@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
-using Model.OrderClassModel;
+using static Model.OrderClassModel;
 
 namespace DBUtility.PhoneInterface
 {

@@ -10,10 +10,10 @@ using com.soldador.CMService.CMAPIHelper;
 using System.Security.Cryptography;
 using Singletons;
 
-using Model.OrderClassModel;
+using static Model.OrderClassModel;
 namespace DBUtility.PhoneInterface
 {
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
         /// <summary>
         /// 查询单据调度和终端消费查询

@@ -1,4 +1,4 @@
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using System;
 using System.Linq;

@@ -10,7 +10,7 @@ using System.Web;
 using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Model.JsonClass;
+using static Model.JsonClass;
 using CMAPIHelper;
 using Model;
 using DBUtility.DAL;
@@ -224,14 +224,6 @@ namespace DBUtility.PhoneInterface
             }
         }
         #endregion
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string EscapeSqlValue(object value)
-        {
-            return value == null ? null : value.ToString().Replace("'", "''");
-        }
 
         #region 电商网站接口
         #endregion

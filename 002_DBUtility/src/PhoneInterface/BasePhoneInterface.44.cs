@@ -1,6 +1,6 @@
 using Dapper;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Data;
 

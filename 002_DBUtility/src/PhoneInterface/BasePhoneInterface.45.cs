@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using LogHelper;

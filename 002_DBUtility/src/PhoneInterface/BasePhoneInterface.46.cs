@@ -17,7 +17,7 @@ using DBUtility.BowserMaterialModel;
 using DispatchManage.WebAgent;
 using Dispatch.Model.DispatchBill;
 using DBUtility.CommDispatch;
-using Model.JsonClass;
+using static Model.JsonClass;
 using PDAService.Models;
 using DBUtility.PhoneInterface.XMAttendance;
 using DBUtility.CommDispatch.BaseObject;

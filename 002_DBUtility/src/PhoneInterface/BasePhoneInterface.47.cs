@@ -3,7 +3,7 @@ using System.Data;
 using Dapper;
 using System.Linq;
 using ProductLibrary;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

@@ -1,5 +1,5 @@
 using Dapper;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 using System;
 using System.Data;

@@ -1,5 +1,5 @@
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Collections.Generic;
 using System.Data;

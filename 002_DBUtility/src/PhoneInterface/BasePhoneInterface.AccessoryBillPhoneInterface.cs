@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

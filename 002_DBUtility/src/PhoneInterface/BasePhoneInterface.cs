@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Collections;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.UserMgtClassModel;
-using Model.OrderClassModel;
-using Model.GetAPARStrModel;
+using static Model.OrderClassModel;
+using static Model.GetAPARStrModel;
 using RALMEVEL.HashObject;
 
 namespace DBUtility.PhoneInterface

@@ -18,7 +18,7 @@ using Model.CommonClass_PhoneInterface.Response;
 using Model.CommonClass_PhoneInterface.Response.Other;
 using Model.CommonClass_PhoneInterface.Response.PosReceiv;
 using Model.Condition;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.JsonClass.Output;
 using Singletons;
 

@@ -1,6 +1,6 @@
 using System;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;

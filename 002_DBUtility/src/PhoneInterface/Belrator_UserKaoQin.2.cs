@@ -8,7 +8,7 @@ using Model.TableObject;
 using Model.ParameterObject;
 using Model.ReportHtmlObject;
 using Model.ReturnObject;
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility.Json;
 using DBUtility.Company;
 

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SQLite;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 
 

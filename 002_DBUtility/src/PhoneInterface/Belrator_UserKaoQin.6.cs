@@ -5,7 +5,7 @@ using System.Text;
 using System.Data;
 using System.Globalization;
 using DBUtility.CreateDataBase;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model;
 using RALMEVEL.HashObject;
 using Singletons;

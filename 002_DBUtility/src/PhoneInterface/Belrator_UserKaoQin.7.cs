@@ -4,7 +4,7 @@ using Model;
 using System.Data;
 using System.Data.SqlClient;
 using RALMEVEL.HashObject;
-using Model.JsonClass;
+using static Model.JsonClass;
 namespace DBUtility.PhoneInterface
 {
     // 考勤接口

@@ -6,7 +6,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.SQLite;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Timers;
 /// <summary>
 /// 考勤相关接口

@@ -8,7 +8,7 @@ using System.Linq;
 using CMAPIHelper;
 
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 using Utils;
 

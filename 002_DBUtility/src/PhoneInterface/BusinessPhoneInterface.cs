@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
-    class BusinessPhoneInterface : PhoneInterfaceBase
+    class BusinessPhoneInterface : CMPJ_19_0
     {
 
         #region

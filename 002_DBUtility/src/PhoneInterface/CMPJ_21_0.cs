@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Data;
 using Model;
 using System.Data.SqlClient;
@@ -9,9 +9,9 @@ using Singletons;
 
 namespace DBUtility.PhoneInterface
 {
-    class PhoneCommodityOperations : CMPJ_19_0
+    class CMPJ_21_0 : CMPJ_19_0
     {
-        public PhoneCommodityOperations()
+        public CMPJ_21_0()
         {
 
         }
@@ -160,7 +160,7 @@ namespace DBUtility.PhoneInterface
             return BaseInfo.DBQuery(UPSql.SalesJournalByDay(token, StringResources.GetString(110316), unitPrice), m.UnitID);
         }  
     }
-    internal class PhoneCommodityOperationsExtended : PhoneCommodityOperations
+    internal class PhoneCommodityOperationsExtended : CMPJ_21_0
     {
         public PhoneCommodityOperationsExtended()
         {

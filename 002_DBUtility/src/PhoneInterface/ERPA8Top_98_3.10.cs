@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

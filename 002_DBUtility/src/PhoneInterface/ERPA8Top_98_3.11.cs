@@ -1,11 +1,11 @@
 using Dapper;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ERPA8Top_98_3 : BasePhoneInterface
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         #region（TOP98-3）获取按日统计的销售数据
         public override List<GetDaySalePTypeListData> GetDaySaleList(GetDaySalePTypeList model)

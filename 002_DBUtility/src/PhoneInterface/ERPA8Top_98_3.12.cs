@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using DBUtility;
 using DBUtility.Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

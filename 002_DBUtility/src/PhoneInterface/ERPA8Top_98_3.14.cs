@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Data;
 
 namespace DBUtility.PhoneInterface

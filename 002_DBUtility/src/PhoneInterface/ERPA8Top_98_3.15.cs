@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Dapper;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model;
 using Singletons;
 
@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// T_98_维修配件设置
     /// </summary>
-    internal class ERPA8Top_98_3 : BasePhoneInterface
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// T_98_维修配件设置(更新配件信息)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Data;
 using Newtonsoft.Json;
 using Model.ConfigClass;
@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// ERP-A8-Top-98-3
     /// </summary>
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// 获取商品陈列计划数据

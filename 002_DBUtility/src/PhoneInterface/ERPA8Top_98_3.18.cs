@@ -1,4 +1,4 @@
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// builds the counts and lists of display agreements for B-class stores from SQL assembled in
     /// code.
     /// </summary>
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// 获取商品陈列协议费账单数据方法

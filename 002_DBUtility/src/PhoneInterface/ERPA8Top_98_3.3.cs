@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

@@ -1,6 +1,6 @@
 using DBUtility;
 using log4net;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Data;
 using System.Text;
@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// ERP2016
     /// </summary>
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
 
         public override DataTable GetXNAreaStockreportSelector(GetPTypeStockQtyObject back)

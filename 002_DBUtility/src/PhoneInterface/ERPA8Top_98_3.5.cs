@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using DBUtility.EntityFramework;
 using Singletons;

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Text;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 
 namespace DBUtility.PhoneInterface;

@@ -7,7 +7,7 @@ using DBUtility.HelloVan;
 
 namespace DBUtility.PhoneInterface
 {
-    class ERPA8Top_98_3: DBUtility.PhoneInterface.BasePhoneInterface
+    partial class ERPA8Top_98_3: DBUtility.PhoneInterface.BasePhoneInterface
     {
         public override string CheckCommodity(Model.JsonClass.PTypeRootObject UPback)
         {
@@ -47,10 +47,6 @@ namespace DBUtility.PhoneInterface
             return result;
         }
 
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         #region IPhoneInterfaceA8Top Members
         /// <summary>

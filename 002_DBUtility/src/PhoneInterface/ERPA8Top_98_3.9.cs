@@ -11,7 +11,7 @@ using System.Data.OleDb;
 using DataAccess.UserInfo;
 using Model.OfflineChargeBack;
 using Model.DelegateCodeModel;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.Marketing;
 using BLL.Marketing;
 using BLL.Integrals.Interface;

@@ -6,7 +6,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 页码机连线98_3_ERPA800顶头站
     /// </summary>
-    partial class ERPA8Top_98_3 : Model.BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// One helper instance per adapter object, created before the constructor body runs.

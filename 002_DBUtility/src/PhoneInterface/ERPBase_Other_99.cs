@@ -1,5 +1,5 @@
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Configuration;
 using System.Data;

@@ -1,4 +1,4 @@
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 using System;
 using System.Collections;
@@ -9,7 +9,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IITop_98_3 : BasePhoneInterface
+    public partial class ERPV3IITop_98_3 : BasePhoneInterface
     {
         public override void UpdateBIllDispatchState(GetDispatchBillListModel model)
         {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using DapperExtensions;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 
 namespace DBUtility.PhoneInterface
@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 获取销售详情
     /// </summary>
-    public class ERPV3IITop_98_3 : BasePhoneInterface
+    public partial class ERPV3IITop_98_3 : BasePhoneInterface
     {
         public override List<GetDaySalePTypeListData> GetDaySaleList(GetDaySalePTypeList model)
         {

@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using RALMEVEL.HashObject;
 using DbAccess;
 using DbAccess.db;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Security.Cryptography;
 using DBUtility.BarCode;
 using Newtonsoft.Json;

@@ -1,12 +1,12 @@
 namespace DBUtility.PhoneInterface
 {
-    using Model.JsonClass;
+    using static Model.JsonClass;
 using Singletons;
 using System;
 using System.Collections;
 using System.Data;
 
-    public class ERPV3IITop_98_3 : BasePhoneInterface
+    public partial class ERPV3IITop_98_3 : BasePhoneInterface
     {
         public override DataTable SubmitEditBillAccessoryByAccountBill(EditBillAccessoryByAccountBill model, ref string Messsage)
         {

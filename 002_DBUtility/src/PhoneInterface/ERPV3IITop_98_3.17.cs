@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// Display plan and display agreement screens. Each method maps fixed result-set positions from
     /// a stored procedure to fixed JSON keys, so the procedure's set order is part of the contract.
     /// </summary>
-    public class ERPV3IITop_98_3 : BasePhoneInterface
+    public partial class ERPV3IITop_98_3 : BasePhoneInterface
     {
         #region 商品陈列计划主数据
         /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
-using Model.JsonClass;
+using static Model.JsonClass;
 using CalmebexCloud.ClassLibrary;
 using log4net;
 using System.Data.SqlClient;
@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// ERPV3II-Top.98.3升级版本
     /// </summary>
-    public class ERPV3IITop_98_3 : BasePhoneInterface
+    public partial class ERPV3IITop_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// 根据客户ID 和 开始日期 查询该客户是否有商品陈列协议返费账单

@@ -1,6 +1,6 @@
 using DbPermission;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 using System;
 using System.Collections.Generic;

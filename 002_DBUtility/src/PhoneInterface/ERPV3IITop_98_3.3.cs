@@ -1,6 +1,6 @@
 using DBServiceUtility;
 using DBUtility;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Data;
 
@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 接口对象
     /// </summary>
-    public class ERPV3IITop_98_3 : BasePhoneInterface
+    public partial class ERPV3IITop_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// 查询商品数量

@@ -6,7 +6,7 @@ using System.Data.SQLite;
 using DBUtility.PhoneInterface.Model;
 using Newtonsoft.Json.Linq;
 using zlib;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Ionic.Zip;
 
 namespace DBUtility.PhoneInterface

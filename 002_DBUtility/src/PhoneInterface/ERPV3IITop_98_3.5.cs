@@ -1,7 +1,7 @@
 using Common;
 using log4net;
 using Maticsoft.DBUtility;
-using Model.JsonClass;
+using static Model.JsonClass;
 using ServerTransfer;
 using System;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IITop_98_3 : BasePhoneInterface
+    public partial class ERPV3IITop_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// 商品详情

@@ -19,7 +19,7 @@ using Model.Erp.Standard.Plug;
 using Model.Erp.Warehouse;
 using Model.Erp.Production.PackAuto;
 using Model.Erp.SCM;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.Erp.Warehouse.BLL.Found;
 using Model.Erp.ProductionPlug;
 using Model.Erp.ProductionWorkFlow;
@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 物料跟踪单接口类
     /// </summary>
-    public class ERPV3IITop_98_3 : BasePhoneInterface
+    public partial class ERPV3IITop_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// 物料跟踪单组件跟踪

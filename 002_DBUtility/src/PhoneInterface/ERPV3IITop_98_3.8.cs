@@ -17,7 +17,7 @@ using Model.Json;
 using Model.Template;
 using Model.View;
 using OpenClass.BarcodePrice;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

@@ -1,5 +1,5 @@
 using Ionic.Zip;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

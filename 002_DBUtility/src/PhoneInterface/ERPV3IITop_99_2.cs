@@ -2,7 +2,7 @@ using DBUtility;
 using System.Web;
 using Model;
 using Newtonsoft.Json;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.ResultClass;
 using System.Data.SqlClient;
 using RALMEVEL.HashObject;

@@ -10,7 +10,7 @@ using System.Web;
 using Ionic.Zip;
 using Model.Enum;
 using CMAPIHelper;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 using log4net;
 

@@ -14,7 +14,7 @@ using DBUtility.Interface;
 using Model.CommunicationClass;
 using Model.Warning;
 using Model.PhoneInterfaceClass;
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility.OrderDB;
 using DBUtility.ZNDBHelper;
 using ZNDBHelper;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.SqlSugar;
 using Model;
 using Model.Fitting;

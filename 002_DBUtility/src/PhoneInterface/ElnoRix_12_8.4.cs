@@ -9,14 +9,14 @@ using System.Web;
 using System.Web.Services;
 using DBUtility;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using Model.ResultModel;
 using DBUtility.PhoneInterface;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ElnoRix_12_8 : BasePhoneInterface
+    internal partial class ElnoRix_12_8 : BasePhoneInterface
     {
         #region 终端交易接口：插入VIP客户
 

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using DBUtility.Keys;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

@@ -6,7 +6,7 @@ using System.Text;
 using Newtonsoft.Json;
 using Model;
 using Newtonsoft.Json.Linq;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 
 namespace DBUtility.PhoneInterface
@@ -124,9 +124,5 @@ namespace DBUtility.PhoneInterface
             return list;
         }
 
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

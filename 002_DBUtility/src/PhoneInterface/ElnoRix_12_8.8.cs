@@ -11,7 +11,7 @@ using System;
 using Dapper;
 using Model.Common;
 using System.Dynamic;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

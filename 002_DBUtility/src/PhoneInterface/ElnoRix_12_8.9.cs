@@ -1,7 +1,7 @@
 namespace DBUtility.PhoneInterface
 {
     using Dapper;
-    using Model.JsonClass;
+    using static Model.JsonClass;
     using System.Data;
 
     /// <summary>

@@ -4,7 +4,7 @@ using Singletons;
 
 namespace DBUtility.PhoneInterface
 {
-    class ElnoRix_12_8 : BasePhoneInterface
+    partial class ElnoRix_12_8 : BasePhoneInterface
     {
         public DataTable GetPTypeUnitCYList(string DbName, string strWhere, int? index)
         {

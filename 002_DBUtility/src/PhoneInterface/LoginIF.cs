@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using Dapper;
 using DBUtility;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Web.Caching;
 using Newtonsoft.Json;
 using System.Security.Cryptography;

@@ -1,7 +1,7 @@
 using CMAPIHelper;
 using Microsoft.CSharp.RuntimeBinder;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using Singletons;
 using System;

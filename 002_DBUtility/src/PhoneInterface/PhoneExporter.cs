@@ -1,4 +1,4 @@
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Collections.Generic;
 
 namespace DBUtility.PhoneInterface
@@ -6,9 +6,9 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 工厂模式4.23更新
     /// </summary>
-    class PhoneExporter : LegacyPhoneExporter
+    class CMPJ_19_0 : LegacyPhoneExporter
     {
-        public PhoneExporter()
+        public CMPJ_19_0()
         {
 
         }

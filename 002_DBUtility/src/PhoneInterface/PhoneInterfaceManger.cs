@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
@@ -16,14 +16,10 @@ namespace DBUtility.PhoneInterface
             if (operClassesDict.Keys.Contains(Version) == false)
             {
                 //如果该类已经实例化则直接返回，否则实例化该类
-                Assembly DLL = Assembly.GetExecutingAssembly();
-                //比如AAA.BBB.dll命名空间为BBB的类取名CCC的完整类名是AAA.BBB.CCC
-                Type type = DLL.GetType("DBUtility.PhoneInterface.PhoneInterface" + Version);
-                BindingFlags Flags = BindingFlags.Instance
-                                      | BindingFlags.NonPublic
-                                      | BindingFlags.Public;
-                ConstructorInfo[] constructors = type.GetConstructors(Flags);
-                BasePhoneInterface phoneInterface = constructors[0].Invoke(new object[] { }) as BasePhoneInterface;
+                // Version is the account set's database name: build its edition, with a helper on that database.
+                string editionName = GraspBaseData.GetEditionName();
+                BasePhoneInterface phoneInterface = BasePhoneInterface.GetPhoneInterface(editionName);
+                phoneInterface.PhoneDbHelper = new DbHelperSQL(editionName, Version);
                 lock (obj)
                 {
                     if (operClassesDict.Keys.Contains(Version) == false)

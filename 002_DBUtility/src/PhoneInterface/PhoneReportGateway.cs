@@ -1,5 +1,5 @@
 using System;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Helper;
 using System.Collections.Generic;
 using System.Data;
@@ -7,7 +7,7 @@ using SyviVia.DataAccessLayer;
 
 namespace DBUtility.PhoneInterface
 {
-    class PhoneReportGateway : PhoneExporter
+    class PhoneReportGateway : CMPJ_19_0
     {
         #region Constructor
 

@@ -11,7 +11,7 @@ using Dapper;
 using System.Runtime.Caching;
 using System.Linq;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

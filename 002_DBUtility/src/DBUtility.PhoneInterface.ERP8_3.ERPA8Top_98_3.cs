@@ -20,6 +20,27 @@ namespace DBUtility
     {
         internal partial class ERPA8Top_98_3 : BasePhoneInterface
         {
+
+
+        }
+        public abstract partial class BasePhoneInterface
+        {
+            /// <summary>
+            /// 获取往来单位欠款总计
+            /// </summary>
+            /// <param name="dbName">dbName</param>
+            /// <param name="loginID">登陆ID</param>
+            /// <param name="sTypeID_"></param>
+            /// <param name="bTypeID_"></param>
+            /// <returns></returns>
+            public virtual System.Data.DataTable GetBTypeARAPTotalBalance(string dbName, string loginID, string sTypeID_, string bTypeID_)
+            {
+                using (DbContext db = new DbContext(ConfigSettings.Instance.CommandTimeOut, dbName))
+                {
+                    //执行存储过程
+                    return db.ExecuteDataTable("SP_ERP83_GetBTypeARAPTotalBalance", new { Tp = sTypeID_, TypeID = bTypeID_ }, null, null, System.Data.CommandType.StoredProcedure);
+                }
+            }
             /// <summary>
             /// 客户 取 销售总计，收款总计，应收账款余额  #功能函数#
             /// </summary>
@@ -28,7 +49,7 @@ namespace DBUtility
             /// <param name="SumCollectionTotal">返回回款总计</param>
             /// <param name="SumARTotal">返回应收账款余额</param>
             /// <returns></returns>
-            public override System.Data.DataTable GetEmpSaleCollectionReport(Model.JsonClass.EmpSaleCollectionReportModel escrm, ref string SumSaleTotal, ref string SumCollectionTotal, ref string SumARTotal)
+            public virtual System.Data.DataTable GetEmpSaleCollectionReport(Model.JsonClass.EmpSaleCollectionReportModel escrm, ref string SumSaleTotal, ref string SumCollectionTotal, ref string SumARTotal)
             {
                 System.Data.DataTable mydt = new System.Data.DataTable();
                 try
@@ -73,24 +94,6 @@ namespace DBUtility
                     return DBNull.Value as DataTable;
                 }
             }
-
-            /// <summary>
-            /// 获取往来单位欠款总计
-            /// </summary>
-            /// <param name="dbName">dbName</param>
-            /// <param name="loginID">登陆ID</param>
-            /// <param name="sTypeID_"></param>
-            /// <param name="bTypeID_"></param>
-            /// <returns></returns>
-            public override System.Data.DataTable GetBTypeARAPTotalBalance(string dbName, string loginID, string sTypeID_, string bTypeID_)
-            {
-                using (DbContext db = new DbContext(ConfigSettings.Instance.CommandTimeOut, dbName))
-                {
-                    //执行存储过程
-                    return db.ExecuteDataTable("SP_ERP83_GetBTypeARAPTotalBalance", new { Tp = sTypeID_, TypeID = bTypeID_ }, null, null, System.Data.CommandType.StoredProcedure);
-                }
-            }
-
             /// <summary>
             /// 获取报表推送数据
             /// </summary>
@@ -98,7 +101,7 @@ namespace DBUtility
             /// <param name="LoginID">登录ID</param>
             /// <param name="Date">时间</param>
             /// <returns></returns>
-            public override Model.JsonClass.ReportFrmPushData GetReportFormPush(string DbName, string LoginID, string Date)
+            public virtual Model.JsonClass.ReportFrmPushData GetReportFormPush(string DbName, string LoginID, string Date)
             {
                 try
                 {

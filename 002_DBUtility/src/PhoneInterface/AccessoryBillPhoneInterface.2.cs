@@ -14,11 +14,38 @@ namespace DBUtility.PhoneInterface
     internal partial class AccessoryBillPhoneInterface : BasePhoneInterface
     {
 
+
+        public override DataSet GetPTypeOnlineColligateData(GetPTypeImageRootListObject model)
+        {
+            string strSql = "";
+            string sqlQuest = "";
+            string isHistory = string.Empty;
+            if ((InstanceHolder0998.IsEmpty(InstanceHolder1373.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(214420))
+            {
+                isHistory = InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(8053989), InstanceHolder1373.GetValue(model), StringResources.GetString(50560)), ObjectArrayFactory.CreateArray(IntConstants.GetInt(214424)));
+            }
+
+            sqlQuest = EmptyHolder138.GetViewSql(this, Holder145.GetImageObjectId(model), StringResources.GetString(1898550), StringResources.GetString(8054022), TimerCallbackHolder.GetRemark(model));
+            if (SelfHolder0142.CompareStrings(InstanceHolder0579.GetValue(model), ""))
+            {
+                strSql = Holder0652.Format(StringResources.GetString(8054041), InstanceHolder0579.GetValue(model), string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetIds(model)));
+            }
+            else
+            {
+                strSql = "";
+            }
+            strSql = Sextant.Concat(strSql, Holder1394.Format(StringResources.GetString(8055957), string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetIds(model)), sqlQuest, isHistory));
+            return Marker126.ReturnDataSet(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), strSql);
+       }
+
+    }
+    public abstract partial class BasePhoneInterface
+    {
         /// <summary>
         /// 出差人员查询
         /// </summary>
         /// <returns></returns>
-        public override DataTable GetBusinessTripData(GetBusinessTripDataObject Model, ref int count, int pageSize, int pageIndex)
+        public virtual DataTable GetBusinessTripData(GetBusinessTripDataObject Model, ref int count, int pageSize, int pageIndex)
         {
 
             DataTable dt = SingletonHolder0325.CreateDataTable();
@@ -92,31 +119,7 @@ namespace DBUtility.PhoneInterface
             return InstanceHolder14412.ReturnPagedTable(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(Model)), ObjectToStringConverter.Hash(sb), dt, results);
 
         }
-
-        public override DataSet GetPTypeOnlineColligateData(GetPTypeImageRootListObject model)
-        {
-            string strSql = "";
-            string sqlQuest = "";
-            string isHistory = string.Empty;
-            if ((InstanceHolder0998.IsEmpty(InstanceHolder1373.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(214420))
-            {
-                isHistory = InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(8053989), InstanceHolder1373.GetValue(model), StringResources.GetString(50560)), ObjectArrayFactory.CreateArray(IntConstants.GetInt(214424)));
-            }
-
-            sqlQuest = EmptyHolder138.GetViewSql(this, Holder145.GetImageObjectId(model), StringResources.GetString(1898550), StringResources.GetString(8054022), TimerCallbackHolder.GetRemark(model));
-            if (SelfHolder0142.CompareStrings(InstanceHolder0579.GetValue(model), ""))
-            {
-                strSql = Holder0652.Format(StringResources.GetString(8054041), InstanceHolder0579.GetValue(model), string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetIds(model)));
-            }
-            else
-            {
-                strSql = "";
-            }
-            strSql = Sextant.Concat(strSql, Holder1394.Format(StringResources.GetString(8055957), string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetIds(model)), sqlQuest, isHistory));
-            return Marker126.ReturnDataSet(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), strSql);
-       }
-
-        public override DataTable LookBTypeNote(LookBTypeNoteRootObject m)
+        public virtual DataTable LookBTypeNote(LookBTypeNoteRootObject m)
         {
             DataTable dt = SingletonHolder0325.CreateDataTable();
             string strWhere = "";

@@ -155,7 +155,16 @@ namespace DBUtility.PhoneInterface
         #endregion
 
         #region GetPTypeStockCostPrice
-        public override List<PTypeList> GetPTypeStockCostPrice(PGetPTypeStockCostPrice model)
+        #endregion
+
+        private static string EscapeAccessorySqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual List<PTypeList> GetPTypeStockCostPrice(PGetPTypeStockCostPrice model)
         {
             System.Data.DataTable table = new DataTable();
             string dbName = string.Empty;
@@ -196,12 +205,6 @@ namespace DBUtility.PhoneInterface
                 }
             }
             return model.PTypeList;
-        }
-        #endregion
-
-        private static string EscapeAccessorySqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -113,12 +113,6 @@ namespace DBUtility.PhoneInterface
         #region 基础信息调用方法抽象
 
         /// <summary>
-        /// 获取客户分类统计
-        /// </summary>
-        /// <param name="uPback"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBTypeBrandYSTotal(BTypeBrandYSTotal uPback);
-        /// <summary>
         /// 实物对账详细报表
         /// </summary>
         /// <param name="DbName"></param>
@@ -127,27 +121,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="CargoID"></param>
         /// <returns></returns>
         public abstract DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID);
-        /// <summary>
-        /// 抓取单据信息
-        /// </summary>
-        /// <param name="BillTypeID">单据类型</param>
-        /// <param name="BillID">单据ID</param>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBillInfo(string BillTypeID, string BillID, string DBName);
         
-        /// <summary>
-        /// 获取短信人员资料
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetSendMessageEtypeInfo(DispatchMessPublic model);
-        /// <summary>
-        /// 获取调度单调度信息
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetSendMessageDispatchInfo(DispatchMessPublic model);
         /// <summary>
         /// 客户分类应收统计月报
         /// </summary>
@@ -221,14 +195,6 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetBTypeBrandArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex);
         /// <summary>
-        /// 获取往来单位最后签批人
-        /// </summary>
-        /// <param name="DbName">数据库名</param>
-        /// <param name="sqlstr">附加字符串</param>
-        /// <param name="SignType">签批类型</param>
-        /// <returns></returns>
-        public abstract System.Data.DataSet GetBtypeLastUserSign(string DbName, string sqlstr, string SignType);
-        /// <summary>
         /// 跨期单据是否存在 false：不存在 true:存在
         /// </summary>
         /// <param name="DbName">数据库名</param>
@@ -236,14 +202,6 @@ namespace DBUtility.PhoneInterface
         /// <param name="vchcode">单据编码</param>
         /// <returns></returns>
         public abstract bool ifoverExists(string DbName, string billtype, string vchcode);
-        /// <summary>
-        /// 草稿单据是否存在 false：不存在 true:存在
-        /// </summary>
-        /// <param name="DbName">数据库名</param>
-        /// <param name="billtype">单据类型</param>
-        /// <param name="vchcode">单据编码</param>
-        /// <returns></returns>
-        public abstract bool ifdraftexists(string DbName, string billtype, string vchcode);
         /// <summary>
         /// 已使用单据是否存在 false：不存在 true:存在
         /// </summary>
@@ -262,58 +220,9 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract bool ifztExists(string DbName, string billtype, string vchcode);
 
-        /// <summary>
-        /// 获取参看销售单数量，销售金额
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetTodaySaleInfo(GetSaleTopDataListRootObject model);
-        /// <summary>
-        /// 调用添加新商品方法
-        /// </summary>
-        /// <param name="UPback"></param>
-        /// <returns></returns>
-        public abstract List<object> InsertPtype(PTypeRootObject UPback);
 
-        /// <summary>
-        /// Updates an existing product from the same root object that InsertPtype takes. The result
-        /// comes back as a string rather than a list.
-        /// </summary>
-        public abstract string UpdatePTypeInfo(PTypeRootObject UPback);
-        /// <summary>
-        /// Checks a product using the same root object as InsertPtype and UpdatePTypeInfo, and
-        /// returns the outcome as a string.
-        /// </summary>
-        public abstract string CheckCommodity(PTypeRootObject UPback);
  
-        /// <summary>
-        /// 成本报表
-        /// </summary>
-        /// <param name="UPback"></param>
-        /// <returns></returns>
-        public abstract DataTable GetCostReport(GetCostReportRootObject UPback);
 
-        /// <summary>
-        /// Daily data query. The whole request travels in one root object, so changing the inputs
-        /// does not change this signature.
-        /// </summary>
-        public abstract DataTable TodayDataa(TodayDataaRootObject UPback);
-        /// <summary>
-        /// 日常业务报表
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBusinessDayReport(GetBusinessDayReportModel model, ref Dictionary<string, object> BusinessReport, ref Dictionary<string, object> BuyReport, ref Dictionary<string, object> SaleReport, ref Dictionary<string, object> PayCollectionReport, ref Dictionary<string, object> CommissionReport, ref Dictionary<string, object> CashBankReport);
-        /// <summary>
-        /// Adds a trading partner. UpdateReason, Distance and DataType are passed as plain strings
-        /// next to the model, so callers must format Distance themselves before the call.
-        /// </summary>
-        public abstract List<object> AddBtype(AddNewBtypeRootObject model, string UpdateReason, string Distance, string DataType);
-        /// <summary>
-        /// Tracks stock movements by warehouse, product and job number over a date range. The dates
-        /// are strings, so their format is whatever the implementation parses.
-        /// </summary>
-        public abstract DataTable GetListTrack(string DbName, string KTypeid, string PTypeid, string JobNumber, string BeginDate, string EndDate, string LoginId);
 
         /// <summary>
         /// 序列号查询
@@ -332,34 +241,8 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public abstract DataTable GetSerialTrackOnLine(GetSerialTrackOnLineRootObject model);
 
-        /// <summary>
-        /// 获取下拉数据 部门
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetDepartmentCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 账户
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetSTypeCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 会员卡
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere);
-        /// <summary>
-        /// Drop-down source for goods stock. Like the other CYList methods, it takes a database
-        /// name and a raw where-clause string.
-        /// </summary>
-        public abstract DataTable GetGoodsstocksCYList(string DbName, string strWhere);
         #endregion
 
         #region 结构优化后的接口
@@ -388,19 +271,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetPTypeStockQty(GetPTypeStockQtyObject back);
 
-        /// <summary>
-        /// 库区商品统计
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable GetXNStockAreaReport(GetXNStockAreaReport back);
 
-        /// <summary>
-        /// 库区商品统计筛选器数据
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable GetXNAreaStockreportSelector(GetPTypeStockQtyObject back);
 
         /// <summary>
         /// 批量库存统计表
@@ -409,12 +280,6 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetBatchPTypeStockQty(GetBatchPTypeStockQtyObject back);
 
-        /// <summary>
-        /// 批量库存统计表统计条数
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBatchNPPTypeStockQty(GetBatchPTypeStockQtyObject back);
 
         /// <summary>
         /// 库存统计表报表计算信息
@@ -433,31 +298,8 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetReceivableList(GetReceivableListReportRootObject model, ref decimal beforedata);
 
-        /// <summary>
-        /// 往来单位应收应付统计表（只有合计）
-        /// </summary>
-        /// <param name="model">方法的参数</param>
-        /// <param name="beforedata">参数描述</param>
-        /// <returns></returns>
-        public abstract DataTable GetPayableList(GetReceivableListReportRootObject model, ref decimal beforedata);
 
-        /// <summary>
-        /// 首页数据显示 到期/预付欠款
-        /// </summary>
-        /// <param name="ename"></param>
-        /// <param name="edate"></param>
-        /// <param name="DbName"></param>
-        /// <returns></returns>
-        public abstract DataTable GetXuyifang(string ename, string edate, string DbName);
 
-        /// <summary>
-        /// 首页数据显示逾期欠款
-        /// </summary>
-        /// <param name="ename"></param>
-        /// <param name="edate"></param>
-        /// <param name="DbName"></param>
-        /// <returns></returns>
-        public abstract DataTable GetWeifang(string ename, string edate, string DbName);
 
         /// <summary>
         /// 往来单位应收应付统计统表（明细）分页1
@@ -467,45 +309,10 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetBTypeAPTotalReport(GetBTypeAPTotalReportRootObject model);
 
-        /// <summary>
-        /// /往来单位应收应付统计统表（明细）分页2
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBTypeAPTotalLinerReport(GetBTypeAPTotalLinearReportRootObject model);
-
-        /// <summary>
-        /// 审核单据
-        /// </summary>
-        /// <param name="DbName">数据库</param>
-        /// <param name="STypeID_">账户</param>
-        /// <param name="OperatorId">登录人</param>
-        /// <param name="nBillID">单据ID</param>
-        /// <param name="AudStat">审核状态 0 未审核 1 审核</param>
-        /// <param name="AudExplain">审核批注</param>
-        /// <param name="BillIndexType">单据类型</param>
-        /// <param name="strReturnBillCode">单据编号</param>
-        /// <returns></returns>
-        public abstract bool GetReview(string DbName, string STypeID_, string OperatorId, string nBillID, string AudStat, string AudExplain, string BillIndexType, string strReturnBillCode, GetReviewRootObject model);
 
 
-        /// <summary>
-        /// 是否已审核
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="STypeID_"></param>
-        /// <param name="OperatorId"></param>
-        /// <param name="BillNumberId"></param>
-        /// <param name="BillIndexType"></param>
-        /// <returns></returns>
-        public abstract DataTable IsAndits(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillIndexType);
 
-        /// <summary>
-        /// 获取待审核单据数量
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable IsNoApproved(GetApprovedRootObject model);
+
         /// <summary>
         /// 获取待审核单据数量(新)
         /// </summary>
@@ -525,13 +332,6 @@ namespace DBUtility.PhoneInterface
         public abstract bool IsAudit(string DbName, string editionname, string STypeID_, string OperatorId, string BillNumberId, string BillType,string AudExplain);
 
         //单据制单日期修改接口
-        public abstract DataTable GetBillDateorPerson(GetBillDateorPersonRootObject UPback);
-        /// <summary>
-        /// 客户销售统计月报
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetSaleTotalReport(GetStockARTotalReport model);
 
         /// <summary>
         /// Stock receivables total for one account and warehouse, scoped to the login id. The ids
@@ -566,35 +366,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="back"></param>
         /// <returns></returns>
         public abstract DataTable GetProcurementDetailStat(GetProcurementDetailObject back);
-        /// <summary>
-        /// 库存统计报表
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable GetGoodsNumber(GetGoodsNumberRootObject back);
-        /// <summary>
-        /// 库存统计报表统计
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable GetPtypeGoodsNumberStockQty(GetGoodsNumberRootObject back);
         #endregion
 
         #region 单据扫描重分配
-        /// <summary>
-        /// 单据扫描校验
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable BillPTypeCheckGoodsNumber(Model.JsonClass.BillPTypeCheckGoodsNumber back);
         #endregion
         #region 微信调用接口
-        /// <summary>
-        /// 微信账号关联单位密码，登录显示信息
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable WeChatLoginGetInfo(PubInterModel model);
 
         /// <summary>
         /// 会员卡查询
@@ -614,34 +390,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetVipCard(string DbName, string VipCardCode, string VipCardName, string VipCardPhone, string BeginDate, string EndDate, string STypeID_, string CardType, string CardZT, ref int count, int pageSize, int pageIndex);
 
-        /// <summary>
-        /// 储值卡储值接口
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="CardNO"></param>
-        /// <param name="ETypeID_"></param>
-        /// <param name="STypeID_"></param>
-        /// <param name="PayAtypeID_"></param>
-        /// <param name="PayMoney"></param>
-        /// <param name="Preferential"></param>
-        /// <param name="Comment"></param>
-        /// <param name="LoginID"></param>
-        /// <returns></returns>
-        public abstract string VipCardRecharge(string DbName, string CardNO, string ETypeID_, string STypeID_, string PayAtypeID_, string PayMoney, string Preferential, string Comment, string LoginID, string BillCode);
 
-        /// <summary>
-        /// 储值卡储值查询接口
-        /// </summary>
-        /// <param name="DbName">数据库</param>
-        /// <param name="VipCardID">会员卡号</param>
-        /// <param name="LoginId"></param>
-        /// <param name="BeginDate">开始日期</param>
-        /// <param name="EndDate">截至日期</param>
-        /// <param name="count"></param>
-        /// <param name="pageSize">页数</param>
-        /// <param name="pageIndex">页码</param>
-        /// <returns></returns>
-        public abstract DataTable GetVipCardRecharge(string DbName, string VipCardID, string LoginId, string BeginDate, string EndDate, ref int count, int pageSize, int pageIndex);
         /// <summary>
         /// 储值卡消费查询
         /// </summary>
@@ -656,12 +405,6 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetVipCardConsumption(string DbName, string VipCardID, string LoginId, string BeginDate, string EndDate, ref int count, int pageSize, int pageIndex);
         
-        /// <summary>
-        /// 价格变动追溯报表
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetPriceTrackOnLine(GetPriceTrackOnLineRootObject Model);
 
         /// <summary>
         /// 获取图片列表
@@ -670,23 +413,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetPhotoList(GetPhotoListObject Model, ref int count, int pageSize, int pageIndex);
 
-        /// <summary>
-        /// 新增会员卡
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract string InsertVipCard(string DbName, Model.InsertVip back);
 
-        /// <summary>
-        /// 职员销售收款报表
-        /// </summary>
-        /// <param name="escrm"></param>
-        /// <param name="SumSaleTotal"></param>
-        /// <param name="SumCollectionTotal"></param>
-        /// <param name="SumARTotal"></param>
-        /// <returns></returns>
-        public abstract DataTable GetEmpSaleCollectionReport(EmpSaleCollectionReportModel escrm, ref string SumSaleTotal, ref string SumCollectionTotal, ref string SumARTotal);
 
         /// <summary>
         /// 单据红冲
@@ -696,91 +423,16 @@ namespace DBUtility.PhoneInterface
         /// <param name="MsgType"></param>
         /// <param name="Detail"></param>
         public abstract void GraspBillRedAccount(GraspBillRedAccountModel gbram, ref string Success, ref string MsgType, ref string Detail);
-        /// <summary>
-        /// 区域维护客户接口
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <returns></returns>
-        public abstract bool UpdateOldBtype(BelratorUpdateCustomerObject cus);
         #endregion
 
         #region 拜访记录相关接口
-        /// <summary>
-        /// 获取拜访记录报表报表
-        /// </summary>
-        /// <param name="DbName">账套名称</param>
-        /// <param name="Loginid">登录用户ID</param>
-        /// <param name="BeginDate">开始时间</param>
-        /// <param name="EndDate">结束时间</param>
-        /// <param name="BTypeID">查询供应商ID</param>
-        /// <param name="CountNub">默认查询笔数</param>
-        /// <returns></returns>
-        public abstract DataTable GetAllBaifangData(string DbName, string LoginID, string BeginDate, string EndDate, string BTypeID, string CountNub, string NoVistState, ref DataTable dtcount);
 
-        /// <summary>
-        /// 获取客户拜访记录详情报表
-        /// </summary>
-        /// <param name="DbName">账套名称</param>
-        /// <param name="Btypeid">往来单位ID</param>
-        /// <returns></returns>
-        public abstract DataTable GetBaiFangCusinfo(string DbName, string Btypeid);
 
-        /// <summary>
-        /// 客户拜访统计图
-        /// </summary>
-        /// <param name="DbName">账套名称</param>
-        /// <param name="Btypeid">客户ID</param>
-        /// <param name="BeginDate">开始时间，为空默认该月第一天</param>
-        /// <param name="EndDate">结束时间，为空默认月底</param>
-        /// <returns></returns>
-        public abstract DataTable GetBaiFangSaleReport(string DbName, string Btypeid, string BeginDate, string EndDate);
 
-        /// <summary>
-        /// 获取未拜访清单报表
-        /// </summary>
-        /// <param name="DbName">账套名称</param>
-        /// <param name="LoginID">登录用户ID</param>
-        /// <param name="ConditionType">筛选条件类型，日期：Date,供应商：BType,员工：EType,部门：DType</param>
-        /// <param name="Condition">根据筛选条件类型传入查询条件ID</param>
-        /// <param name="CountNub">默认值</param>
-        /// <param name="PageSize">每页笔数，当前配置表默认30笔每页</param>
-        /// <returns></returns>
-        public abstract DataTable GetWeiBTypeVisitList(string DbName, string LoginID, string ConditionType, string Condition, int CountNub, int PageSize);
-        /// <summary>
-        /// 更新往来单位等级
-        /// </summary>
-        /// <param name="DbName">账套名称</param>
-        /// <param name="BTypeID">往来单位id</param>
-        /// <param name="BTypeRank">最近客户等级</param>
-        /// <returns></returns>
-        public abstract bool UpdateBtype(UpdateBTypeRootObject model);
-        /// <summary>
-        /// 是否存在基础资料
-        /// </summary>
-        /// <param name="DbName">账套名称</param>
-        /// <param name="TableName">往来单位ID</param>
-        /// <param name="TypeID">最近客户等级</param>
-        /// <returns></returns>
-        public abstract int BasicInfoIsExist(string DbName, string TableName, string TypeID);
         #endregion
         #region 详细资料相关接口
 
-        /// <summary>
-        /// 查看供应商/客户备注
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="ETypeID_"></param>
-        /// <param name="LoginID"></param>
-        /// <param name="BTypeID_"></param>
-        /// <returns></returns>
-        public abstract DataTable LookBTypeNote(LookBTypeNoteRootObject Model);
 
-        /// <summary>
-        /// 员工出差记录
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBusinessTripData(GetBusinessTripDataObject Model, ref int count, int pageSize, int pageIndex);
 
         /// <summary>
         /// 综合查询的数据源（采购快进快出：5采购量、3在途采购、6采购额、4采购入库 客户快进快出：1销售量、3在途销售、2销售额、4销售出库 商品走势图：折线图）
@@ -800,15 +452,6 @@ namespace DBUtility.PhoneInterface
         public abstract DataTable GetDocuments(string DbName, string ClassID, string Condition, string CountNub);
 
         /// <summary>
-        /// 获取文件列表
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="IsBusiness">是否业务数据 0：业务数据 1：底层数据</param>
-        /// <param name="LoginID"></param>
-        /// <param name="Condition">查询条件</param>
-        /// <returns></returns>
-        public abstract DataTable GetBillFileList(GraspBillFileList model);
-        /// <summary>
         /// 获取单据图像
         /// </summary>
         /// <param name="DbName"></param>
@@ -826,10 +469,6 @@ namespace DBUtility.PhoneInterface
          /// </summary>
          public abstract List<GetDaySalePTypeListData> GetDaySaleList(GetDaySalePTypeList model);
 
-        /// <summary>
-        /// Unit price detail for daily product sales. Input and output are typed DTOs.
-        /// </summary>
-        public abstract List<GetDaySalePTypeUnitPriceDetailOutputDto> GetDaySalePTypeUnitPriceDetail(GetDaySalePTypeUnitPriceDetailInputDto model);
 
         /// <summary>
         /// 收款统表计
@@ -845,12 +484,6 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataSet GetCollectionTotalDetailReport(GetCollectionTotalSumReportObj back);
 
-        /// <summary>
-        /// 账号收款-实时报表
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataSet GetATypeGatherListReport(GetCollectionTotalSumReportObj back);
 
         /// <summary>
         /// 往来单位日销售统计报表
@@ -915,40 +548,11 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetBTypeDetailInfo(GetBTypeDetailInfoObject Model);
 
-        /// <summary>
-        /// 获取商品详细数据
-        /// </summary>
-        /// <param name="model">入参对象</param>
-        /// <param name="dt">返回商品图片DataTable数据</param>
-        /// <returns>DataSet数据</returns>
-        public abstract DataSet GetPtypeInfo(GetPTypeDetailInfoObject model, ref DataTable dt);
 
-        /// <summary>
-        /// 获取商品列表
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetPTypeInfoList(GetPTypeInfoListObject Model, ref int count, int pageSize, int pageIndex);
 
-        /// <summary>
-        /// 获取商品计量单位信息跟图片信息
-        /// </summary>
-        /// <param name="DbName">账套名</param>
-        /// <param name="LoginID">登录用户ID</param>
-        /// <param name="PTypeID">商品ID</param>
-        /// <returns></returns>
-        public abstract DataTable GetPTypeUnitList(string DbName, string LoginID, string PTypeID);
         #endregion
 
         #region 报表推送
-        /// <summary>
-        /// 报表推送获取数据
-        /// </summary>
-        /// <param name="dbName">账套</param>
-        /// <param name="LoginID">登录用户ID</param>
-        /// <param name="Date">2019/1/14</param>
-        /// <returns>推送消息</returns>
-        public abstract ReportFrmPushData GetReportFormPush(string dbName, string LoginID, string Date);
         #endregion
 
         #region 单据审核相关接口
@@ -963,54 +567,15 @@ namespace DBUtility.PhoneInterface
         #endregion
 
         #region 配送单
-        /// <summary>
-        /// 获取配送单收款汇总金额
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract string BeforeDeliveryGatherTotal(DispatchBill model);
 
-        /// <summary>
-        /// 获取配送单优惠后金额（商品总计 = 商品金额 + 应收金额(收款汇总)）
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract string DeliveryBillTotalAfterPreferential(DispatchBill model);
 
-        /// <summary>
-        /// 获取配送单优惠前金额（商品总计 = 商品金额 + 应收金额(收款汇总)）
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract string BeforeDeliveryBillTotal(DispatchBill model);
 
-        /// <summary>
-        /// 获取配送单本单优惠汇总
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract string BeforeDeliveryPreferential(DispatchBill model);
 
-        /// <summary>
-        /// 设置配送单派单附件
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="DisImgeList"></param>
-        /// <returns></returns>
-        public abstract bool SetDispatchAssignmentFJImg(DispatchBill model, List<ImageLists> DisImgeList);
 
 
         #endregion
 
         #region 订货单
-        /// <summary>
-        /// 获取订货单列表
-        /// </summary>
-        /// <param name="json"></param>
-        /// <param name="pageSize"></param>
-        /// <param name="pageIndex"></param>
-        /// <returns></returns>
-        public abstract DataTable GetOrderCallListData(OrderCallList json, int pageSize, int pageIndex);
 
         /// <summary>
         /// 订货单详情
@@ -1019,15 +584,6 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetOrderCallBodyList(GetOrderCallBodyList json);
 
-        /// <summary>
-        /// 往来单位单位应收应付总额信息
-        /// </summary>
-        /// <param name="dbName"></param>
-        /// <param name="loginID"></param>
-        /// <param name="sTypeID_"></param>
-        /// <param name="bTypeID_"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBTypeARAPTotalBalance(string dbName, string loginID, string sTypeID_, string bTypeID_);
         /// <summary>
         /// 同行业收货单报表数据
         /// </summary>
@@ -1042,19 +598,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="mode"></param>
         /// <returns></returns>
         public abstract DataTable GetCheckFillBillDetail(GetCheckFillBillDetailObject mode);
-        /// <summary>
-        /// 同行业收货单量
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable GetCheckPhoneBType(GetCheckPhoneBTypeObject back);
 
-        /// <summary>
-        ///库存统计库位报表
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable GetStockCargoAreaReport(GetStockCargoAreaReportObject back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal);
 
         /// <summary>
         /// 库位商品统计
@@ -1079,13 +623,6 @@ namespace DBUtility.PhoneInterface
         #endregion
 
         #region 月结相关接口
-        /// <summary>
-        /// 是否月结
-        /// </summary>
-        /// <param name="DbName">数据库</param>
-        /// <param name="Model"></param>
-        /// <returns></returns>
-        public abstract bool IsMonthProc(string DbName, BillIndex Model, string EditionName);
         /// <summary>
         /// Opening-accounts check for an account record id. Unlike IsMonthProc, the result is a
         /// string rather than a bool, so callers must compare the returned text.
@@ -1114,265 +651,47 @@ namespace DBUtility.PhoneInterface
 
         #region 老板看板报表
 
-        /// <summary>
-        /// 老板看板报表
-        /// </summary>
-        /// <param name="DbName">账套</param>
-        /// <param name="BillID">开始日期</param>
-        /// <param name="BillType">截至日期</param>
-        /// <param name="STypeID">账户ID</param>
-        /// <param name="OperatorID">操作员ID</param>
-        /// <returns></returns>
-        public abstract DataTable GetBossOneTable(string beginDate, string endDate, string STypeID, string OperatorID, string DBName);
         #endregion
 
         #region 订货单报表
-        /// <summary>
-        /// 订货汇总报表
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable GetOrderReportOfBType(GetOrderReportOfBTypeObject back, ref int pageSize, ref int pageIndex, ref string SumOrderQty, ref string SumReachQty, ref string SumUnQty, ref string SumOrderTotal, ref string SumReachTotal, ref string SumUnTotal);
 
-        /// <summary>
-        /// 订货统计报表(商品数量)
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable GetOrderReportOfPType(GetOrderReportOfPTypeObject back, ref int pageSize, ref int pageIndex, ref string SumOrderQty, ref string SumReachQty, ref string SumUnQty, ref string SumOrderTotal, ref string SumReachTotal, ref string SumUnTotal);
 
-        /// <summary>
-        /// 订货统计报表(业务员)
-        /// </summary>
-        /// <param name="back"></param>
-        /// <returns></returns>
-        public abstract DataTable GetOrderReportOfEType(GetOrderReportOfETypeObject back, ref int pageSize, ref int pageIndex, ref string SumOrderQty, ref string SumReachQty, ref string SumUnQty, ref string SumOrderTotal, ref string SumReachTotal, ref string SumUnTotal);
         #endregion
 
         #region 系统报表监控
-        /// <summary>
-        /// 总裁办公室实时汇总报表
-        /// </summary>
-        /// <param name="back">入参</param>
-        /// <returns></returns>
-        public abstract Dictionary<string, object> GetStatsBoardOfInstantSumReports(GetStatsBoardOfInstantSumReportsObject model);
 
-        /// <summary>
-        /// 进货情况汇总报表
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetStatsBoardOfBuyReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime);
 
-        /// <summary>
-        /// 进货情况趋势图
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract Dictionary<string, object> GetStatsBoardOfBuyTrendReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime, string Type);
 
-        /// <summary>
-        /// 销售情况汇总报表
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetStatsBoardOfSaleReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime);
 
-        /// <summary>
-        /// 资金走势图
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract Dictionary<string, object> GetStatsBoardOfARAPTotalReport(GetStatsBoardOfInstantSumReportsObject model);
 
-        /// <summary>
-        /// 客户销售排行报表(TOP10)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetStatsBoardOfBTypeSaleTopReport(GetStatsBoardOfInstantSumReportsObject model, string EndTime);
 
-        /// <summary>
-        /// 商品销售排行报表(TOP10)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetStatsBoardOfPTypeSaleTopReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime);
 
-        /// <summary>
-        /// 销售实时数据汇总(昨天/7天/30天)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract Dictionary<string, object> GetStatsBoardOfSaleDataReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime, string LastBeginTime, string LastEndTime);
 
-        /// <summary>
-        /// 业务员拜访统计报表(趋势图)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetStatsBoardOfETypeVistReport(GetStatsBoardOfETypeVistReportObject model, string BeginTime, string EndTime);
 
-        /// <summary>
-        /// 组织销售统计报表(趋势图)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetStatsBoardOfETypeSaleReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime);
         #endregion
 
         #region 按双单位启用基础资料
         #region 同步价格类型资料至SQLite
-        /// <summary>
-        /// 将价格类型资料同步至SQLite
-        /// </summary>
-        /// <param name="DbName">账套</param>
-        /// <param name="connectstr">连接串</param>
-        /// <param name="typeid"></param>
-        /// <param name="EditionName"></param>
-        /// <param name="xiwamaxnumber"></param>
-        /// <param name="Tablename"></param>
-        /// <returns></returns>
-        public abstract bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName, string xiwamaxnumber, ArrayList TN);
         #endregion
-        /// <summary>
-        /// 获取下拉数据 品牌
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBrandInfoCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 商品
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetPTypeCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 库位
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetKWTypeCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 商品对应仓库库位
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetPTypeKWTypeCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 商品对应仓库库位
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetPTypeDefaultStockCargoCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 商品对应计量单位
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetPTypeUnitCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 商品对应条码表
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetPTypeBarCodeCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 往来单位
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBTypeCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 往来单位(最近客户等级)
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBType_Credit(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 仓库
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetStockCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 库区
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetCargoInfoCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 职员
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetEmployeeCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 账号
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetATypeCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 费用科目
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetFeiYongCYList(string DbName, string strWhere);
 
-        /// <summary>
-        /// 获取下拉数据 收入科目
-        /// </summary>
-        /// <param name="DbName"></param>
-        /// <param name="where"></param>
-        /// <returns></returns>
-        public abstract DataTable GetIncomeCYList(string DbName, string strWhere);
         #endregion
         #region  抓取单据云打印(抓取旧接口ARAPTotal)
-        /// <summary>
-        /// 获取往来单位应收应付 , double newBillTotal
-        /// </summary>
-        /// <param name="keyData"></param>
-        /// <param name="BillNumberID"></param>
-        /// <param name="BillType"></param>
-        /// <returns></returns>
-        public abstract object GetARAPTotal(string DBName, string BillNumberID, string BillType);
         #endregion
 
         #region  抓取单据云打印(抓取新接口ARAPTotal) subModel:子单据JSON
-        /// <summary>
-        /// 获取往来单位应收应付
-        /// </summary>
-        /// <param name="subModel"></param>
-        /// <returns></returns>
-        public abstract object GetCloudARAPTotal(Model.JsonClass.BillSubmitGraspCloudPrintModel.Root subModel);
 
         #endregion
         #region
@@ -1400,18 +719,7 @@ namespace DBUtility.PhoneInterface
 
         #region 完成产品生成单据云打印
 
-        /// <summary>
-        /// 单据报表列表数据
-        /// </summary>
-        public abstract DataTable GetBillReportOfBillList(GetBillReportOfBillListObject model);
 
-        /// <summary>
-        /// 调度单详情
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="list">插入调度单body表需要的参数</param>
-        /// <returns></returns>
-        public abstract DataTable GetDispatchReport(GetDispatchBillListModel model, Dictionary<string, object> list);
 
         /// <summary>
         /// 单据报表表头详情数据
@@ -1436,21 +744,10 @@ namespace DBUtility.PhoneInterface
 
         #region 抓取商品成本价
 
-        /// <summary>
-        /// 抓取商品成本价(快速抓取数据)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract List<PTypeList> GetPTypeStockCostPrice(PGetPTypeStockCostPrice model);
 
         #endregion
         #region 生成单据管理查询
 
-        /// <summary>
-        /// 生成单据管理数据源
-        /// </summary>
-        /// <returns></returns>
-        public abstract DataTable GetManufactureBillQueryOfBillList(GetManufactureBillQueryOfBillList Model);
 
         /// <summary>
         /// 生成单据管理查询单据表头数据源
@@ -1495,64 +792,16 @@ namespace DBUtility.PhoneInterface
         /// <param name="model"></param>
         /// <returns></returns>
         public abstract DataTable GetStockAreaReport(GetStockAreaReportRootObject model, ref string SumAuxUnitQty);
-        /// <summary>
-        /// 实物对账报表明细(有期间期初)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetStockDetailReport(GetStockDetailReportRootObject model, ref string BeforeData);
         #endregion
         #region 客户结账
-        /// <summary>
-        /// 客户结账 (销售-销售退货-采购退货-收款)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetATypeTotalReport(GetATypeTotalReportRootObject model);
 
-        /// <summary>
-        /// 客户结账详情
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetATypeTotalDetailList(GetATypeTotalDetailReportRootObject model);
 
         #endregion
         #region 商品销售统计报表
-        /// <summary>
-        /// /商品销售统计报表(商品统计)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetPTypeSaleReport(GetPTypeSaleReportRootObject model);
 
-        /// <summary>
-        /// 店员销售统计报表
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetEmployeeSaleReport(GetEmployeeSaleReportRootObject model);
 
-        /// <summary>
-        /// 客户销售统计报表
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBTypeSaleReport(GetPTypeSaleReportRootObject model);
 
-        /// <summary>
-        /// 部门销售统计报表
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetDTypeSaleReport(GetPTypeSaleReportRootObject model);
 
-        /// <summary>
-        /// 销售统计报表(流水明细)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetSaleDetailReport(GetSaleDetailReportRootObject m);
         #endregion
 
         #region 自有-外协生产派工计划表
@@ -1576,27 +825,10 @@ namespace DBUtility.PhoneInterface
         #endregion
 
         #region 往来单位往来总额汇总(合计行)
-        /// <summary>
-        /// 往来单位往来总额汇总(合计行)
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="SumTotal"></param>
-        /// <returns></returns>
-        public abstract DataTable GetBTypeAPARTotal(GetBTypeAPARTotalObject model, string SumTotal);
         #endregion
 
         #region 销售劳务费报表
-        /// <summary>
-        /// 方法名称 : 销售劳务费汇总表(合计行)
-        /// </summary>
-        /// <returns></returns>
-        public abstract DataTable GetSaleSummarylxReport(GetPTypeHistorySaleReportObject model, ref List<string> list);
 
-        /// <summary>
-        /// 方法名称 : 销售劳务费明细表
-        /// </summary>
-        /// <returns></returns>
-        public abstract DataTable GetSaleDetaillxReport(GetPTypeHistorySaleReportObject model, ref List<string> list);
         #endregion
 
         #region 序列号录入
@@ -1614,12 +846,6 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable BillBodyPTypeCheckSerial(BillBodyPTypeCheckSerialObject back);
 
-        /// <summary>
-        /// 序列号录入 序列号选择器查询
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <returns></returns>
-        public abstract DataTable BillBodyGetPTypeSerial(BillBodyGetPTypeSerialObject model);
         #endregion
 
         #region 库区批号查询
@@ -1745,37 +971,12 @@ namespace DBUtility.PhoneInterface
 
         #region 商品分类接口
 
-        /// <summary>
-        /// 商品大类
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetPTypeClassLeftList(GetPTypeClassLeftModel model);
 
-        /// <summary>
-        ///商品列表
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetPTypeClassTopList(GetPTypeClassTopModel model);
 
-        /// <summary>
-        ///新商品列表
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="RowCount"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetPTypeListByClass(GetPTypeListByClassModel model,ref int RowCount);
 
         #endregion
 
         #region 消息推送  派单/退单通知
-        /// <summary>
-        /// 消息推送  派单/退单通知
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract void SendMessageRalmevelOpenBillAssign(SendMessageOpenBill model);
         #endregion
 
         #region 配送单页面充值
@@ -1786,269 +987,54 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public abstract DataTable GetDispatchBillStatusList(GetDispatchBillStatusListModel model);
 
-        /// <summary>
-        /// Collection data for the source bill. The preferential amounts come in as strings, the
-        /// gathering lines as a list, and the result is an int.
-        /// </summary>
-        public abstract int GetOriginBillCollectionData(string DbName, string EditionName, string BillID, string BillType, string SalePreferential, string SaleBackPreferential, List<BillGathering> BillGatheringList);
         #endregion
         #region 配送单二期
 
         #region 系统参数配置列表
-        /// <summary>
-        /// 系统参数配置列表
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGraspConfig(ZENMEFENGetSysConfigModel Model, ref string ResCode, ref string ResMessage);
         #endregion
 
         #region 登录数据
-        /// <summary>
-        /// 登录数据
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENLoginGetInfo(ZENMEFENLoginGetInfoReqData Model, ref string ResCode, ref string ResMessage);
         #endregion
 
         #region 联系人关联单位
-        /// <summary>
-        /// 联系人关联单位
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract IList<BTypeArray> BindGraspContactUnit(ZENMEFENLoginGetInfoReqData Model, ref string ResCode, ref string ResMessage);
         #endregion
 
         #region 获取订单报表数据
-        /// <summary>
-        /// 获取订单报表数据
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetOrderOfBillBody(ZENMEFENGetOrderOfBillBody Model, ref string ResCode, ref string ResMessage);
         #endregion
 
         #region 获取生成订单列表数据
-        /// <summary>
-        /// 获取生成订单列表数据
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetOrderProductionBillList(ZENMEFENGetOrderProductionBillListModel Model, ref string ResCode, ref string ResMessage);
         
-        /// <summary>
-        /// 查看生成订单详情数据
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract Dictionary<string, object> ZENMEFENGetOrderProductionData(ZENMEFENGetOrderProductionDataModel Model, ref string ResCode, ref string ResMessage);
         #endregion
 
         #region 获取配送单列表数据
-        /// <summary>
-        /// 获取配送单列表数据
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetGraspBillOfBillList(ZENMEFENGetGraspBillOfBillListModel Model,ref string ResCode,ref string ResMessage);
 
-        /// <summary>
-        /// 配送单表头
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetGraspBillOfBillHead(ZENMEFENGetGraspBillOfBillHeadModel Model,ref string ResCode,ref string ResMessage);
 
-        /// <summary>
-        /// 配送单表体
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <param name="Body"></param>
-        /// <param name="Return"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetGraspBillOfBillBody(ZENMEFENGetGraspBillOfBillHeadModel Model,ref string ResCode,ref string ResMessage);
 
-        /// <summary>
-        /// 配送单执行进度
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract Dictionary<string, object> ZENMEFENGetGraspBillDispatchProgress(ZENMEFENGetGraspBillOfBillHeadModel Model, ref string ResCode, ref string ResMessage);
         #endregion
 
         #region 提交单据
-        /// <summary>
-        /// 保存购物车数据
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract bool ZENMEFENSubmitBill(ZENMEFENSubmitBillReqData Model, ref string ResCode, ref string ResMessage);
         #endregion
 
         #region 获取购物车商品列表数据
-        /// <summary>
-        /// 获取购物车商品列表数据
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetShoppingCartPTypeData(ZENMEFENGetShoppingCartPTypeDataReqData Model, ref string ResCode, ref string ResMessage);
         #endregion
 
         #region 往来对账单
-        /// <summary>
-        /// 往来对账单
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetAPARCheckReport(ZENMEFENGetAPARCheckReport Model, ref string ResCode, ref string ResMessage,ref string BeforeApArTotal,ref string SumApArTotal);
 
-        /// <summary>
-        /// 商品单据详情表头
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract Dictionary<string,object> ZENMEFENGetAPARCheckBillHeadOfPTypeBill(ZENMEFENGetAPARCheckBillHeadOfPTypeBill Model,ref string ResCode,ref string ResMessage);
 
-        /// <summary>
-        /// 商品单据详情表体
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetAPARCheckBillBodyOfPTypeBill(ZENMEFENGetAPARCheckBillBodyOfPTypeBill Model,ref string ResCode,ref string ResMessage);
 
-        /// <summary>
-        /// 非商品单据详情
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract Dictionary<string, object> ZENMEFENGetAPARCheckBillDataOfATypeBill(ZENMEFENGetAPARCheckBillDataOfATypeBill Model,ref string ResCode,ref string ResMessage);
         #endregion
 
         #region 商品流水追踪
-        /// <summary>
-        /// 商品流水追踪
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable KHTPTypeSerialTrace(KHTPTypeSerialTrace Model,ref string ResCode,ref string ResMessage);
         #endregion
 
         #region 商品详情服务
-        /// <summary>
-        /// 根据PtypeID来获取商品详情
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract Dictionary<string, object> ZENMEFENGetPTypeDetailInfoByID(ZENMEFENGetPTypeDetailInfoByIDModel Model, ref string ResCode, ref string ResMessage);
 
-        /// <summary>
-        /// 根据条码来获取商品信息
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetPTypeBarCodeList(ZENMEFENGetPTypeBarCodeList Model, ref string ResCode, ref string ResMessage);
 
-        /// <summary>
-        /// 获取商品列表数据
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetPTypeListBySearch(ZENMEFENGetPTypeListBySearchDataReqData Model, ref string ResCode, ref string ResMessage);
 
-        /// <summary>
-        /// 查询品牌或分类
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetBrandInfoList(ZENMEFENGetBrandOrLableInfoListModel Model, ref string ResCode, ref string ResMessage);
             
-        /// <summary>
-        /// 商品推荐,智能推荐,个人商品收藏
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetUserPTypeFavorite(ZENMEFENGetUserPTypeFavoriteModel Model, ref string ResCode, ref string ResMessage);
         
-        /// <summary>
-        /// 根据商品来获取该商品价格及仓库数据
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="Model"></param>
-        /// <param name="ResCode"></param>
-        /// <param name="ResMessage"></param>
-        /// <returns></returns>
-        public abstract DataTable ZENMEFENGetPTypeSaleStockData(ZENMEFENGetPTypeSaleStockDataModel Model, ref string ResCode, ref string ResMessage);
         #endregion
         #region 对账汇总表修改
-        /// <summary>
-        /// 编辑对账汇总表
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract string SubmitEditBillSummaryByAccountBill(EditBillSummaryByAccountBill model);
         #endregion
 
         #region 编辑对账附件数据
@@ -2100,92 +1086,35 @@ namespace DBUtility.PhoneInterface
         #endregion
 
         #region 配送退单
-        /// <summary>
-        /// 配送退单统计
-        /// </summary>
-        /// <param name="model"></param>
-        /// <param name="dt1"></param>
-        /// <param name="dt2"></param>
-        /// <returns></returns>
-        public abstract HashObject GetDispatchGiveBackGoodsReport(GetDispatchGiveBackGoodsReportModel Model, ref DataTable dt1, ref DataTable dt2);
 
-        /// <summary>
-        /// Product lines of a returned dispatch, used together with the dispatch give-back report
-        /// above.
-        /// </summary>
-        public abstract DataTable GetDispatchGiveBackPTypeBody(GetDispatchGiveBackPTypeBodyModel Model);
         #endregion
         #region 配送价格协议
 
         #region 价格协议单据列表
-        /// <summary>
-        /// 价格协议单据列表
-        /// </summary>
-        /// <returns></returns>
-        public abstract DataTable GetDistributionAgreementBillList(GetDistributionAgreementBillList Model);
         #endregion
 
         #region 价格协议单据详情
-        /// <summary>
-        /// 价格协议单据详情
-        /// </summary>
-        /// <returns></returns>
-        public abstract DataTable GetDistributionAgreementBillBody(GetDistributionAgreementBillBody Model);
         #endregion
 
         #region 配送-商品对应往来单位配送协议价
-        /// <summary>
-        /// 获取价格协议
-        /// </summary>
-        /// <returns></returns>
-        public abstract DataTable GetPTypeDistributionAgreementPrice(GetPTypeDistributionAgreementPrice Model);
         #endregion
 
         #endregion
 
         #region 盘点单处理
-        /// <summary>
-        /// 判断该单据是否已经被复盘
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <returns></returns>
-        public abstract DataTable GetStockCheckStatus(GetStockCheckStatus Model);
 
-        /// <summary>
-        /// 新建下一轮盘点单
-        /// </summary>
-        /// <param name="Model"></param>
-        /// <return>返回单号</return>
-        public abstract DataTable SubmitStockCheckNewCheck(SubmitStockCheckNewCheck Model);
         
         #endregion
 
         #region 获取提交单据检查管控结果，并且可以对有权限的管控项强制提交
-        /// <summary>
-        /// 获取提交单据检查管控结果，并且可以对有权限的管控项强制提交
-        /// </summary>
-        /// <returns></returns>
-        public abstract SubmitCheckControlItem ForcedToSubmitBill(SubmitCheckModel Model);
         #endregion
 
         #region 商品陈列方案
-        /// <summary>
-        /// 商品陈列方案单据数据
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract Dictionary<string, object> GetCommodityDisplayPlanData(GetCommodityDisplayPlanDataModel model);
         #endregion
 
         #region 商品陈列协议
         #region 商品陈列协议单据信息
 
-        /// <summary>
-        /// 商品陈列协议单据信息
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public abstract Dictionary<string, object> GetCommodityDisplayAgreementData(GetCommodityDisplayAgreementDataModel model);
         #endregion
 
         #region 商品陈列协议收费单头

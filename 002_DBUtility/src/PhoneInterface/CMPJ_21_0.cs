@@ -15,20 +15,8 @@ namespace DBUtility.PhoneInterface
         {
 
         }
-        public override List<object> AddBtype(AddNewBtypeRootObject model, string UpdateReason, string Distance, string DataType)
-        {
-            insertBtype = new DataTable();
-            CommonFun.AddColumn(insertBtype, StringResources.GetString(3780454), "");
-            return N1008_ExecSql(this, model, "", "", "");
-        }
 
 
-        public override List<object> InsertPtype(PTypeRootObject UPback)
-        {
-            insertPtype = new DataTable();
-            CommonFun.AddColumn(insertPtype, StringResources.GetString(3780454), "");
-            return A3011_ExecSql(this, UPback);
-        }
         public override string CheckCommodity(PTypeRootObject UPback)
         {
             string RESULT = string.Empty;
@@ -71,7 +59,16 @@ namespace DBUtility.PhoneInterface
             return RESULT;
         }
 
-        public override System.Data.DataTable GetSaleDetailReport(GetSaleDetailReportRootObject m)
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual List<object> AddBtype(AddNewBtypeRootObject model, string UpdateReason, string Distance, string DataType)
+        {
+            insertBtype = new DataTable();
+            CommonFun.AddColumn(insertBtype, StringResources.GetString(3780454), "");
+            return N1008_ExecSql(this, model, "", "", "");
+        }
+        public virtual System.Data.DataTable GetSaleDetailReport(GetSaleDetailReportRootObject m)
         {
 
             string groupbythSql = string.Empty;
@@ -159,6 +156,12 @@ namespace DBUtility.PhoneInterface
             token = DBFunction.DBORDERBY(token, new string[] { orderByTH, orderByPTH });
             return BaseInfo.DBQuery(UPSql.SalesJournalByDay(token, StringResources.GetString(110316), unitPrice), m.UnitID);
         }  
+        public virtual List<object> InsertPtype(PTypeRootObject UPback)
+        {
+            insertPtype = new DataTable();
+            CommonFun.AddColumn(insertPtype, StringResources.GetString(3780454), "");
+            return A3011_ExecSql(this, UPback);
+        }
     }
     internal class PhoneCommodityOperationsExtended : CMPJ_21_0
     {

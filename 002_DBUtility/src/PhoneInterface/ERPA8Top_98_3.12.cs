@@ -10,12 +10,15 @@ namespace DBUtility.PhoneInterface
 {
     internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
+    }
+    public abstract partial class BasePhoneInterface
+    {
         /// <summary>
         /// 商品销售单位售价明细查询
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public override List<GetDaySalePTypeUnitPriceDetailOutputDto> GetDaySalePTypeUnitPriceDetail(GetDaySalePTypeUnitPriceDetailInputDto model)
+        public virtual List<GetDaySalePTypeUnitPriceDetailOutputDto> GetDaySalePTypeUnitPriceDetail(GetDaySalePTypeUnitPriceDetailInputDto model)
         {
             // Plugin tag values to exclude depend on the store id as returned by DelID, which is
             // compared in its quoted form, e.g. "'2'".

@@ -8,11 +8,19 @@ namespace DBUtility.PhoneInterface
 {
     internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
+
+        private static string EscapeSqlValue(object value)
+        {
+            return value == null ? null : value.ToString().Replace("'", "''");
+        }
+    }
+    public abstract partial class BasePhoneInterface
+    {
         /// <summary>
         /// 克虎踹获取产品详情外部接口
         /// </summary>
         /// <param name="Model">接口输入项</param>
-        public override Dictionary<string, object> ZENMEFENGetPTypeDetailInfoByID(Model.ZENMEFENGetPTypeDetailInfoByIDModel Model, ref string ResCode, ref string ResMessage)
+        public virtual Dictionary<string, object> ZENMEFENGetPTypeDetailInfoByID(Model.ZENMEFENGetPTypeDetailInfoByIDModel Model, ref string ResCode, ref string ResMessage)
         {
             string dbName = this._GetErpDB(Model.cChannel);
             string erpConn = this._GetErpConnString(Model.cChannel);
@@ -127,11 +135,6 @@ namespace DBUtility.PhoneInterface
             jsonMap.Add(StringResources.GetString(6811069), priceTable);
             jsonMap.Add(StringResources.GetString(6342341), stockTable);
             return jsonMap;
-        }
-
-        private static string EscapeSqlValue(object value)
-        {
-            return value == null ? null : value.ToString().Replace("'", "''");
         }
     }
 }

@@ -8,6 +8,9 @@ namespace DBUtility.PhoneInterface
 {
     internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
+    }
+    public abstract partial class BasePhoneInterface
+    {
         /// <summary>
         /// 回库单
         /// </summary>
@@ -15,7 +18,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="dt1"></param>
         /// <param name="dt2"></param>
         /// <returns></returns>
-        public override RALMEVEL.HashObject.HashObject GetDispatchGiveBackGoodsReport(Model.JsonClass.GetDispatchGiveBackGoodsReportModel Model, ref System.Data.DataTable dt1, ref System.Data.DataTable dt2)
+        public virtual RALMEVEL.HashObject.HashObject GetDispatchGiveBackGoodsReport(Model.JsonClass.GetDispatchGiveBackGoodsReportModel Model, ref System.Data.DataTable dt1, ref System.Data.DataTable dt2)
         {
             string sql = string.Empty;
             string where = string.Empty;
@@ -143,7 +146,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="Model"></param>
         /// <returns></returns>
-        public override DataTable GetDispatchGiveBackPTypeBody(GetDispatchGiveBackPTypeBodyModel Model)
+        public virtual DataTable GetDispatchGiveBackPTypeBody(GetDispatchGiveBackPTypeBodyModel Model)
         {
             string sql = string.Format("SELECT * FROM dbo.f_GetDispatchGiveBackPTypeBody(@DispatchID)");
             using (DbContext conn = new DbContext(GetConnectionString(), Model.DbName))
@@ -157,7 +160,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public override string SubmitEditBillSummaryByAccountBill(EditBillSummaryByAccountBill model)
+        public virtual string SubmitEditBillSummaryByAccountBill(EditBillSummaryByAccountBill model)
         {
             string result = string.Empty;
             string sql = string.Empty;

@@ -14,12 +14,69 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     partial class ERPA8Top_98_3 : BasePhoneInterface
     {
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        /// <summary>
+        /// 获取商品陈列协议数据
+        /// </summary>
+        /// <param name="model"></param>
+        /// <returns></returns>
+        public virtual Dictionary<string, object> GetCommodityDisplayAgreementData(GetCommodityDisplayAgreementDataModel model)
+        {
+            Dictionary<string, object> result = new Dictionary<string, object>();
+            List<DisplayAgreementBillData> agreementList = new List<DisplayAgreementBillData>();
+            List<LastInspectionData> lastInspection = new List<LastInspectionData>();
+            string cmdText = string.Empty;
+            DataTable[] dt = new DataTable[0];
+            using (DbContext m_dbContext = DbContext.CreateDataBase(ConfigClass.GetMDBName(), model.User.database))
+            {
+                cmdText = string.Format(StoreScripts.GetCommodityDisplayAgreementData);
+                // The social value from the model is bound as the barCode parameter next to the
+                // user code.
+                dt = m_dbContext.ExecuteSetAdapter(cmdText, new { barCode = model.social, userCode = model.User.userCode }, null, null, CommandType.Text);
+                //返回列表
+                if (dt.Count() > 0)
+                {
+                    if (dt[0].Rows.Count > 0)
+                    {
+                        // The first agreement row becomes the file info model, while the full
+                        // table is still returned under the commodity list key.
+                        result.Add(InterfaceParmName.ResultFileInfo, BasePhoneInterface.GetModelFromDB<DisplayAgreementBillData>(dt[0]).FirstOrDefault());
+                    }
+                    result.Add(InterfaceParmName.ResultCommodityList, dt[0]);
+                    if (dt[1].Rows.Count > 0)
+                    {
+                        dt[1].Columns.Add(InterfaceParmName.ValueType, typeof(DataTable));
+                        foreach (DataRow dr in dt[1].Rows)
+                        {
+                            cmdText = string.Format(StoreScripts.GetCommodityDisplayAgreementList);
+                            // The first table of the per-row query is stored straight into the
+                            // cell, with no local table in between.
+                            dr[InterfaceParmName.ValueType] = m_dbContext.ExecuteSetAdapter(cmdText, new { userCode = model.User.userCode, bridgeCode = dr[InterfaceParmName.BridgeCode].ToString() }, null, null, CommandType.Text)[0];
+                        }
+                        result.Add(InterfaceParmName.ResultCommodityClassList, dt[1]);
+                    }
+                    // The agreement and implementation tables are added whether or not they have
+                    // rows, so the agreement script must return at least five tables.
+                    result.Add(InterfaceParmName.ResultAgreementList, dt[2]);
+                    result.Add(InterfaceParmName.ResultImplementList, dt[3]);
+                    if (dt[4].Rows.Count > 0)
+                    {
+                        // Only the first inspection row is mapped. The key is missing when there
+                        // is no inspection record.
+                        result.Add(InterfaceParmName.ResultLastInspection, BasePhoneInterface.GetModelFromDB<LastInspectionData>(dt[4]).FirstOrDefault());
+                    }
+                }
+            }
+            return result;
+        }
         /// <summary>
         /// 获取商品陈列计划数据
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public override Dictionary<string, object> GetCommodityDisplayPlanData(GetCommodityDisplayPlanDataModel model)
+        public virtual Dictionary<string, object> GetCommodityDisplayPlanData(GetCommodityDisplayPlanDataModel model)
         {
             // Keys are added only once each, and a key is absent when its table has no rows.
             Dictionary<string, object> result = new Dictionary<string, object>();
@@ -84,60 +141,6 @@ namespace DBUtility.PhoneInterface
                             dr[InterfaceParmName.ConditionValue] = dtCondition;
                         }
                         result.Add(InterfaceParmName.ResultPlanCondition, dt[3]);
-                    }
-                }
-            }
-            return result;
-        }
-        /// <summary>
-        /// 获取商品陈列协议数据
-        /// </summary>
-        /// <param name="model"></param>
-        /// <returns></returns>
-        public override Dictionary<string, object> GetCommodityDisplayAgreementData(GetCommodityDisplayAgreementDataModel model)
-        {
-            Dictionary<string, object> result = new Dictionary<string, object>();
-            List<DisplayAgreementBillData> agreementList = new List<DisplayAgreementBillData>();
-            List<LastInspectionData> lastInspection = new List<LastInspectionData>();
-            string cmdText = string.Empty;
-            DataTable[] dt = new DataTable[0];
-            using (DbContext m_dbContext = DbContext.CreateDataBase(ConfigClass.GetMDBName(), model.User.database))
-            {
-                cmdText = string.Format(StoreScripts.GetCommodityDisplayAgreementData);
-                // The social value from the model is bound as the barCode parameter next to the
-                // user code.
-                dt = m_dbContext.ExecuteSetAdapter(cmdText, new { barCode = model.social, userCode = model.User.userCode }, null, null, CommandType.Text);
-                //返回列表
-                if (dt.Count() > 0)
-                {
-                    if (dt[0].Rows.Count > 0)
-                    {
-                        // The first agreement row becomes the file info model, while the full
-                        // table is still returned under the commodity list key.
-                        result.Add(InterfaceParmName.ResultFileInfo, BasePhoneInterface.GetModelFromDB<DisplayAgreementBillData>(dt[0]).FirstOrDefault());
-                    }
-                    result.Add(InterfaceParmName.ResultCommodityList, dt[0]);
-                    if (dt[1].Rows.Count > 0)
-                    {
-                        dt[1].Columns.Add(InterfaceParmName.ValueType, typeof(DataTable));
-                        foreach (DataRow dr in dt[1].Rows)
-                        {
-                            cmdText = string.Format(StoreScripts.GetCommodityDisplayAgreementList);
-                            // The first table of the per-row query is stored straight into the
-                            // cell, with no local table in between.
-                            dr[InterfaceParmName.ValueType] = m_dbContext.ExecuteSetAdapter(cmdText, new { userCode = model.User.userCode, bridgeCode = dr[InterfaceParmName.BridgeCode].ToString() }, null, null, CommandType.Text)[0];
-                        }
-                        result.Add(InterfaceParmName.ResultCommodityClassList, dt[1]);
-                    }
-                    // The agreement and implementation tables are added whether or not they have
-                    // rows, so the agreement script must return at least five tables.
-                    result.Add(InterfaceParmName.ResultAgreementList, dt[2]);
-                    result.Add(InterfaceParmName.ResultImplementList, dt[3]);
-                    if (dt[4].Rows.Count > 0)
-                    {
-                        // Only the first inspection row is mapped. The key is missing when there
-                        // is no inspection record.
-                        result.Add(InterfaceParmName.ResultLastInspection, BasePhoneInterface.GetModelFromDB<LastInspectionData>(dt[4]).FirstOrDefault());
                     }
                 }
             }

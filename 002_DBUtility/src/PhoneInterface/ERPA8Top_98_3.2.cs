@@ -8,47 +8,11 @@ namespace DBUtility.PhoneInterface
 {
     internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
-        public override bool IsMonthProc(string DbName, BillIndex Model, string EditionName)
-        {
-            bool flag = true;
-            string msg = string.Empty;
-            DataTable dtAsssemlyInfo = new DataTable();
-            // Only a bill with BillID 0 has its billstate read from BillIndex first. For any other
-            // bill, Model.billstate keeps the caller's value.
-            if (Model.BillID == 0)
-            {
-                using (DbContext db = DbContextProvider.GetInstance(ConfigurationManager.SoftAuthorization.GetConnstring(), DbName))
-                {
-                    msg = string.Format("select top 1 BillState from BillIndex where BillID = @BillID and VchCode = @VchCode;");
-                    Model.billstate = db.ExecuteSingle<int>(0, msg);
-                }
-            }
 
-            msg = "BillControl/CheckRWMonth";
-            // Any exception from the stored procedure also returns false, so a failed check blocks
-            // processing just as a closed month does.
-            try
-            {
-                SqlParameter[] parameters = new SqlParameter[2];
-                parameters[0] = new SqlParameter("@BillID", Model.BillID);
-                parameters[1] = new SqlParameter("@VchCode", Model.VchCode);
-                dtAsssemlyInfo = DBHelperSQL.GetDataTableProc(LoginBLL.GetConnectionStrById(DbName), msg, parameters);
-                if (dtAsssemlyInfo.Rows.Count > 0)
-                {
-                    // A first column of "5" in the first row blocks the bill and returns false. An
-                    // empty result leaves the flag true.
-                    if (dtAsssemlyInfo.Rows[0][0].ToString() == "5")
-                    {
-                        flag = false;
-                    }
-                }
-            }
-            catch (Exception) { flag = false; }
-
-
-            return flag;
-        }
-        public override DataTable GetBTypeBrandYSTotal(BTypeBrandYSTotal uPback)
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual DataTable GetBTypeBrandYSTotal(BTypeBrandYSTotal uPback)
         {
             string TypeIDs = string.Empty;
             if (!string.IsNullOrEmpty(uPback.CustGroupID))
@@ -63,14 +27,7 @@ namespace DBUtility.PhoneInterface
             // Only the first result set of the query is returned.
             return DBHelperSQL.Query(LoginBLL.GetConnectionStrById(uPback.DbName), sqlStr).Tables[0];
         }
-
-        public override bool ifdraftexists(string DbName, string billtype, string vchcode)
-        {
-            // This always returns true, whatever the arguments.
-            bool flag = true;
-            return flag;
-        }
-        public override DataTable GetTodaySaleInfo(GetSaleTopDataListRootObject model)
+        public virtual DataTable GetTodaySaleInfo(GetSaleTopDataListRootObject model)
         {
             DataTable dt = new DataTable();
             Dictionary<string, object> data = new Dictionary<string, object>();
@@ -134,6 +91,52 @@ namespace DBUtility.PhoneInterface
             // The procedure fills the empty dt, and a copy of that table is returned.
             dt = DBHelperSQL.GetDataTableProc(LoginBLL.GetConnectionStrById(DbName), "ReportDeskForBill", dt, data).Copy();
             return dt;
+        }
+        public virtual bool IsMonthProc(string DbName, BillIndex Model, string EditionName)
+        {
+            bool flag = true;
+            string msg = string.Empty;
+            DataTable dtAsssemlyInfo = new DataTable();
+            // Only a bill with BillID 0 has its billstate read from BillIndex first. For any other
+            // bill, Model.billstate keeps the caller's value.
+            if (Model.BillID == 0)
+            {
+                using (DbContext db = DbContextProvider.GetInstance(ConfigurationManager.SoftAuthorization.GetConnstring(), DbName))
+                {
+                    msg = string.Format("select top 1 BillState from BillIndex where BillID = @BillID and VchCode = @VchCode;");
+                    Model.billstate = db.ExecuteSingle<int>(0, msg);
+                }
+            }
+
+            msg = "BillControl/CheckRWMonth";
+            // Any exception from the stored procedure also returns false, so a failed check blocks
+            // processing just as a closed month does.
+            try
+            {
+                SqlParameter[] parameters = new SqlParameter[2];
+                parameters[0] = new SqlParameter("@BillID", Model.BillID);
+                parameters[1] = new SqlParameter("@VchCode", Model.VchCode);
+                dtAsssemlyInfo = DBHelperSQL.GetDataTableProc(LoginBLL.GetConnectionStrById(DbName), msg, parameters);
+                if (dtAsssemlyInfo.Rows.Count > 0)
+                {
+                    // A first column of "5" in the first row blocks the bill and returns false. An
+                    // empty result leaves the flag true.
+                    if (dtAsssemlyInfo.Rows[0][0].ToString() == "5")
+                    {
+                        flag = false;
+                    }
+                }
+            }
+            catch (Exception) { flag = false; }
+
+
+            return flag;
+        }
+        public virtual bool ifdraftexists(string DbName, string billtype, string vchcode)
+        {
+            // This always returns true, whatever the arguments.
+            bool flag = true;
+            return flag;
         }
     }
 }

@@ -10,7 +10,15 @@ namespace DBUtility.PhoneInterface
 {
   internal partial class ERPA8Top_98_3 : BasePhoneInterface
   {
-    public override System.Data.DataTable GetBusinessDayReport(GetBusinessDayReportModel model, ref Dictionary<string, object> BusinessReport, ref Dictionary<string, object> BuyReport, ref Dictionary<string, object> SaleReport, ref Dictionary<string, object> PayCollectionReport, ref Dictionary<string, object> CommissionReport, ref Dictionary<string, object> CashBankReport)
+
+    private static string EscapeSqlValue(string value)
+    {
+      return value == null ? null : value.Replace("'", "''");
+    }
+  }
+  public abstract partial class BasePhoneInterface
+  {
+    public virtual System.Data.DataTable GetBusinessDayReport(GetBusinessDayReportModel model, ref Dictionary<string, object> BusinessReport, ref Dictionary<string, object> BuyReport, ref Dictionary<string, object> SaleReport, ref Dictionary<string, object> PayCollectionReport, ref Dictionary<string, object> CommissionReport, ref Dictionary<string, object> CashBankReport)
     {
       System.Data.DataTable dataTable = SingletonHolder0325.CreateDataTable();
       DataTable[] dts = DataTableArrayFactory.CreateArray(IntConstants.GetInt(167548));
@@ -420,11 +428,6 @@ namespace DBUtility.PhoneInterface
         StaticHolder054.Add(CashBankReport, StringResources.GetString(5753134), dts[IntConstants.GetInt(168392)]);
       }
       return dataTable;
-    }
-
-    private static string EscapeSqlValue(string value)
-    {
-      return value == null ? null : value.Replace("'", "''");
     }
   }
 }

@@ -13,73 +13,7 @@ namespace DBUtility.PhoneInterface
     partial class ERPA8Top_98_3 : BasePhoneInterface
     {
 
-        public override DataTable GetXNAreaStockreportSelector(GetPTypeStockQtyObject back)
-        {
-            #region 查询条件
-            DataTable dt = new DataTable();
-            string invoicetag = GetXNInvoicetag(back.uid, back.db_num);
 
-            if (back.StartDate == StringEx.NullDate)
-            {
-                back.StartDate = "";
-            }
-            if (back.OverDate == StringEx.NullDate)
-            {
-                back.OverDate = "";
-            }
-            DataTable areaclass = new DataTable();
-            #endregion
-            using (DbContext db = DBHelper.GetDBString(CMDal.GetDBConn(), back.db_num))
-            {
-                try
-                {
-                    string cusBatchStr = db.ExecuteSingle<string>(CMSql.GetCusBatchStrSql, "SELECT CusBatch, NBatchSQL FROM SetupCusBatch WHERE FunName='PZDCusBatch'", commandType: CommandType.Text);
-                    IDbTransaction t = db.BeginTransaction();
-                    string sql = CMSql.GetXNAreaStockreportSelector;
-                    var dyobj = new { val1 = back.Currency, val2 = back.varname, val3 = "", val4 = "", val5 = back.CompanyCode, val6 = cusBatchStr, val7 = state.tran_state_0, val8 = invoicetag_value.value_0, val9 = "", val10 = "", val11 = back.OverDate, val12 = StringEx.NullDate, val13 = back.StartDate, val14 = back.uid, val15 = invoicetag, val16 = back.xn_areaclass };
-                    areaclass = db.Query(sql, dyobj, t);
-                    db.Commit();
-                }
-                catch (Exception)
-                {
-                    if (db.HasTransaction)
-                    {
-                        db.Rollback();
-                    }
-                    throw;
-                }
-            }
-
-            return areaclass;
-        }
-
-        public override DataTable GetBatchNPPTypeStockQty(GetBatchPTypeStockQtyObject back)
-        {
-            DataTable dtList = new DataTable();
-            DataTable dt = new DataTable();
-            using (DbContext db = DBHelper.GetDBString(CMDal.GetDBConn(), back.db_num))
-            {
-                try
-                {
-                    string cusBatchStr = db.ExecuteSingle<string>(CMSql.GetCusBatchStrSql, "SELECT CusBatch, NBatchSQL FROM SetupCusBatch WHERE FunName='PZDCusBatch'", commandType: CommandType.Text);
-                    IDbTransaction t = db.BeginTransaction();
-                    string sql = CMSql.GetNPPTypeStockQty;
-                    var obj = new { val1 = back.varname, val2 = back.Pdate, val3 = back.CompanyCode, val4 = "", val5 = cusBatchStr, val6 = state.tran_state_0, val7 = invoicetag_value.value_0, val8 = "", val9 = "", val10 = "", val11 = StringEx.NullDate, val12 = "", val13 = "", val14 = "", val15 = back.Currency };
-                    dt = db.Query(sql, obj, t);
-                    db.Commit();
-                }
-                catch (Exception)
-                {
-                    if (db.HasTransaction)
-                    {
-                        db.Rollback();
-                    }
-                    throw;
-                }
-            }
-            return dt;
-
-        }
 
         /// <summary>
         /// 销售客户出货合计
@@ -131,6 +65,75 @@ namespace DBUtility.PhoneInterface
         private static string EscapeSql(string value)
         {
             return (value ?? string.Empty).Replace("'", "''");
+        }
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual DataTable GetBatchNPPTypeStockQty(GetBatchPTypeStockQtyObject back)
+        {
+            DataTable dtList = new DataTable();
+            DataTable dt = new DataTable();
+            using (DbContext db = DBHelper.GetDBString(CMDal.GetDBConn(), back.db_num))
+            {
+                try
+                {
+                    string cusBatchStr = db.ExecuteSingle<string>(CMSql.GetCusBatchStrSql, "SELECT CusBatch, NBatchSQL FROM SetupCusBatch WHERE FunName='PZDCusBatch'", commandType: CommandType.Text);
+                    IDbTransaction t = db.BeginTransaction();
+                    string sql = CMSql.GetNPPTypeStockQty;
+                    var obj = new { val1 = back.varname, val2 = back.Pdate, val3 = back.CompanyCode, val4 = "", val5 = cusBatchStr, val6 = state.tran_state_0, val7 = invoicetag_value.value_0, val8 = "", val9 = "", val10 = "", val11 = StringEx.NullDate, val12 = "", val13 = "", val14 = "", val15 = back.Currency };
+                    dt = db.Query(sql, obj, t);
+                    db.Commit();
+                }
+                catch (Exception)
+                {
+                    if (db.HasTransaction)
+                    {
+                        db.Rollback();
+                    }
+                    throw;
+                }
+            }
+            return dt;
+
+        }
+        public virtual DataTable GetXNAreaStockreportSelector(GetPTypeStockQtyObject back)
+        {
+            #region 查询条件
+            DataTable dt = new DataTable();
+            string invoicetag = GetXNInvoicetag(back.uid, back.db_num);
+
+            if (back.StartDate == StringEx.NullDate)
+            {
+                back.StartDate = "";
+            }
+            if (back.OverDate == StringEx.NullDate)
+            {
+                back.OverDate = "";
+            }
+            DataTable areaclass = new DataTable();
+            #endregion
+            using (DbContext db = DBHelper.GetDBString(CMDal.GetDBConn(), back.db_num))
+            {
+                try
+                {
+                    string cusBatchStr = db.ExecuteSingle<string>(CMSql.GetCusBatchStrSql, "SELECT CusBatch, NBatchSQL FROM SetupCusBatch WHERE FunName='PZDCusBatch'", commandType: CommandType.Text);
+                    IDbTransaction t = db.BeginTransaction();
+                    string sql = CMSql.GetXNAreaStockreportSelector;
+                    var dyobj = new { val1 = back.Currency, val2 = back.varname, val3 = "", val4 = "", val5 = back.CompanyCode, val6 = cusBatchStr, val7 = state.tran_state_0, val8 = invoicetag_value.value_0, val9 = "", val10 = "", val11 = back.OverDate, val12 = StringEx.NullDate, val13 = back.StartDate, val14 = back.uid, val15 = invoicetag, val16 = back.xn_areaclass };
+                    areaclass = db.Query(sql, dyobj, t);
+                    db.Commit();
+                }
+                catch (Exception)
+                {
+                    if (db.HasTransaction)
+                    {
+                        db.Rollback();
+                    }
+                    throw;
+                }
+            }
+
+            return areaclass;
         }
     }
 }

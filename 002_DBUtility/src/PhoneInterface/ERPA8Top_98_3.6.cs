@@ -8,11 +8,14 @@ namespace DBUtility.PhoneInterface;
 
 internal partial class ERPA8Top_98_3 : BasePhoneInterface
 {
+}
+public abstract partial class BasePhoneInterface
+{
 	/// <summary>
 	/// Builds and runs the price-history query for one member and billing item; the result holds
 	/// whatever rows the assembled SQL returns.
 	/// </summary>
-	public override DataTable GetPriceTrackOnLine(GetPriceTrackOnLineRootObject Model)
+	public virtual DataTable GetPriceTrackOnLine(GetPriceTrackOnLineRootObject Model)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
 		DataTable dataTable = new DataTable();

@@ -9,43 +9,6 @@ namespace DBUtility.PhoneInterface
 {
     partial class ERPA8Top_98_3: DBUtility.PhoneInterface.BasePhoneInterface
     {
-        public override string CheckCommodity(Model.JsonClass.PTypeRootObject UPback)
-        {
-            string result = "服务器升级，请于2015年11月17号 15:30分才能使用！";
-
-            SqlDbParameters dbp = null;
-            DbContext db = null;
-            try
-            {
-                dbp = new SqlDbParameters();
-             
-                dbp.SetDbParamter("@DbModel", IxtelinDataTableHelper.ToJson(UPback));
-                dbp.SetDbParamter("@CompanyName", "had");
-                db = new DbContext(DbContext.HDDBConnection, DbProviderType.SqlServer);
-                try
-                {
-                    db.ExecuteSqlNoQuery("Hello_OutputCommodity", dbp);
-                }
-                catch (SqlException ex)
-                {
-                    if (ex.ErrorCode == -2146232060)
-                    {
-                        result = ex.ToString().Replace("\r\n", "+++++++++++++++++++++").Replace("\r", "++").Replace("\n", "+");
-                    }
-                }
-            }
-            catch (System.Exception ex)
-            {
-                result = ex.ToString();
-            }
-            finally
-            {
-                if (db != null)
-                    db.Dispose();
-            }
-
-            return result;
-        }
 
 
         #region IPhoneInterfaceA8Top Members
@@ -99,5 +62,45 @@ namespace DBUtility.PhoneInterface
             }
         }
         #endregion
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual string CheckCommodity(Model.JsonClass.PTypeRootObject UPback)
+        {
+            string result = "服务器升级，请于2015年11月17号 15:30分才能使用！";
+
+            SqlDbParameters dbp = null;
+            DbContext db = null;
+            try
+            {
+                dbp = new SqlDbParameters();
+             
+                dbp.SetDbParamter("@DbModel", IxtelinDataTableHelper.ToJson(UPback));
+                dbp.SetDbParamter("@CompanyName", "had");
+                db = new DbContext(DbContext.HDDBConnection, DbProviderType.SqlServer);
+                try
+                {
+                    db.ExecuteSqlNoQuery("Hello_OutputCommodity", dbp);
+                }
+                catch (SqlException ex)
+                {
+                    if (ex.ErrorCode == -2146232060)
+                    {
+                        result = ex.ToString().Replace("\r\n", "+++++++++++++++++++++").Replace("\r", "++").Replace("\n", "+");
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                result = ex.ToString();
+            }
+            finally
+            {
+                if (db != null)
+                    db.Dispose();
+            }
+
+            return result;
+        }
     }
 }

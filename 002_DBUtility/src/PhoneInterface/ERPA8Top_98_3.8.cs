@@ -130,11 +130,18 @@ namespace DBUtility.PhoneInterface
         #endregion
 
         #region <<获取切换服务设置信息
+        #endregion
+
+        #region <<获取是否检验批有已审核记录
+        #endregion
+    }
+    public abstract partial class BasePhoneInterface
+    {
         /// <summary>
         /// 获取切换服务设置信息
         /// </summary>
         /// <returns>DataTable</returns>
-        public override DataTable GetCheckPhoneBType(Model.JsonClass.GetCheckPhoneBTypeObject back)
+        public virtual DataTable GetCheckPhoneBType(Model.JsonClass.GetCheckPhoneBTypeObject back)
         {
             string[] conditions = new string[]{
                         " and ( (b.Fv09 = 1  and b.Fv04 = ",
@@ -150,14 +157,11 @@ namespace DBUtility.PhoneInterface
             sqlParameters[0] = DBOperate.CreateMySqlParameter("@MachineNo", back.MachineNo);
             return MyDB.Select(DbES.DB(back.DBName), sqlStr.ToString(), sqlParameters, DBCommon.NewDataTable());
         }
-        #endregion
-
-        #region <<获取是否检验批有已审核记录
         /// <summary>
         /// 获取是否检验批 有已审核记录
         /// </summary>
         /// <returns>DataTable</returns>
-        public override DataTable IsNoApproved(Model.JsonClass.GetApprovedRootObject model)
+        public virtual DataTable IsNoApproved(Model.JsonClass.GetApprovedRootObject model)
         {
             DataTable defaultValue = DBCommon.NewDataTable();
             if (string.Equals(model.machineNo, "Top"))
@@ -183,6 +187,5 @@ namespace DBUtility.PhoneInterface
                 return GetApproved(model);
             }
         }
-        #endregion
     }
 }

@@ -64,7 +64,10 @@ namespace DBUtility.PhoneInterface
         }
 
 
-        public override DataTable GetStockDetailReport(GetStockDetailReportRootObject m, ref string BeforeData)
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual DataTable GetStockDetailReport(GetStockDetailReportRootObject m, ref string BeforeData)
         {
             string selsql = string.Empty;
             string ss = string.Empty;

@@ -11,10 +11,57 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     public partial class ERPV3IITop_98_3 : BasePhoneInterface
     {
+
+
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        /// <summary>
+        /// 质量单校验商品数量
+        /// </summary>
+        public virtual DataTable BillPTypeCheckGoodsNumber(BillPTypeCheckGoodsNumber Model)
+        {
+            var strSql = "";
+            DataTable dataTable = new DataTable();
+            if (Convert.ToInt16(!string.IsNullOrWhiteSpace(Model.Ptnumber)) == 1)
+            {
+                strSql += $" AND r.{"p_type"} = @Ptnumber ";
+            }
+            if (Convert.ToInt16(!string.IsNullOrWhiteSpace(Model.EaNumber)) == 1)
+            {
+                // Unlike the listing queries, the product number must match exactly here, not as a
+                // substring.
+                strSql += $" AND r.{"pt_number"} = @EaNumber ";
+            }
+            if (Convert.ToInt16(!string.IsNullOrWhiteSpace(Model.EquipmentCode)) == 1)
+            {
+                strSql += $" AND p.{"pro_equipment"} LIKE '%' + @EquipmentCode + '%' ";
+            }
+            if (Convert.ToInt16(!string.IsNullOrWhiteSpace(Model.ProModel)) == 1)
+            {
+                strSql += $" AND p.{"pro_sales_model"} LIKE '%' + @ProModel + '%' ";
+            }
+            // The filters collected above are appended after the base query, so they must each
+            // begin with AND to follow the where clause.
+            strSql = @"
+            select p.pro_center, s1.sto_name, r.p_type, r.inv_code, p.pro_equipment, p.pro_sales_model, p.batch_number, r.pt_number, 
+                   p.pt_name, r.color, r.sa_id, s1.sa_name, b.sto_name, p.kuli_days, qityxllongdays
+            from rpt_inventory_details_sum r 
+            left join bas_stockarea s1 on r.sa_id = s1.sa_id 
+            left join bas_stockarea s2 on r.sto_id = s2.sa_id
+            left join rpt_inventory_records p on r.pt_number = p.pt_number and r.inv_code = p.relation_code
+            left join bas_stover b on b.sto_id = s1.sto_id 
+            where r.qty <> 0 " + strSql;
+            using (var cnn = this.GetDbContext())
+            {
+                dataTable = cnn.Query(strSql,new { Ptnumber = Model.Ptnumber,EaNumber = Model.EaNumber,EquipmentCode = Model.EquipmentCode,ProModel = Model.ProModel});
+            }
+            return dataTable;
+        }
         /// <summary>
         /// 查询商品数量
         /// </summary>
-        public override DataTable GetGoodsNumber(GetGoodsNumberRootObject back)
+        public virtual DataTable GetGoodsNumber(GetGoodsNumberRootObject back)
         {
             DataTable dt = new DataTable();
             var strSql = "";
@@ -59,11 +106,10 @@ namespace DBUtility.PhoneInterface
             }
             return dt;
         }
-
         /// <summary>
         /// 库存专用查询商品数量
         /// </summary>
-        public override DataTable GetPtypeGoodsNumberStockQty(GetGoodsNumberRootObject back)
+        public virtual DataTable GetPtypeGoodsNumberStockQty(GetGoodsNumberRootObject back)
         {
             DataTable dt = new DataTable();
             var strSql = "";
@@ -125,49 +171,6 @@ namespace DBUtility.PhoneInterface
                 dt = cnn.Query(strSqlv, new { Ptnumber = back.Ptnumber, EaNumber = back.EaNumber, StockName = back.StockName, StoverId = back.StoverId, BeginTime = back.BeginTime, EquipmentCode = back.EquipmentCode });
             }
             return dt;
-        }
-
-        /// <summary>
-        /// 质量单校验商品数量
-        /// </summary>
-        public override DataTable BillPTypeCheckGoodsNumber(BillPTypeCheckGoodsNumber Model)
-        {
-            var strSql = "";
-            DataTable dataTable = new DataTable();
-            if (Convert.ToInt16(!string.IsNullOrWhiteSpace(Model.Ptnumber)) == 1)
-            {
-                strSql += $" AND r.{"p_type"} = @Ptnumber ";
-            }
-            if (Convert.ToInt16(!string.IsNullOrWhiteSpace(Model.EaNumber)) == 1)
-            {
-                // Unlike the listing queries, the product number must match exactly here, not as a
-                // substring.
-                strSql += $" AND r.{"pt_number"} = @EaNumber ";
-            }
-            if (Convert.ToInt16(!string.IsNullOrWhiteSpace(Model.EquipmentCode)) == 1)
-            {
-                strSql += $" AND p.{"pro_equipment"} LIKE '%' + @EquipmentCode + '%' ";
-            }
-            if (Convert.ToInt16(!string.IsNullOrWhiteSpace(Model.ProModel)) == 1)
-            {
-                strSql += $" AND p.{"pro_sales_model"} LIKE '%' + @ProModel + '%' ";
-            }
-            // The filters collected above are appended after the base query, so they must each
-            // begin with AND to follow the where clause.
-            strSql = @"
-            select p.pro_center, s1.sto_name, r.p_type, r.inv_code, p.pro_equipment, p.pro_sales_model, p.batch_number, r.pt_number, 
-                   p.pt_name, r.color, r.sa_id, s1.sa_name, b.sto_name, p.kuli_days, qityxllongdays
-            from rpt_inventory_details_sum r 
-            left join bas_stockarea s1 on r.sa_id = s1.sa_id 
-            left join bas_stockarea s2 on r.sto_id = s2.sa_id
-            left join rpt_inventory_records p on r.pt_number = p.pt_number and r.inv_code = p.relation_code
-            left join bas_stover b on b.sto_id = s1.sto_id 
-            where r.qty <> 0 " + strSql;
-            using (var cnn = this.GetDbContext())
-            {
-                dataTable = cnn.Query(strSql,new { Ptnumber = Model.Ptnumber,EaNumber = Model.EaNumber,EquipmentCode = Model.EquipmentCode,ProModel = Model.ProModel});
-            }
-            return dataTable;
         }
     }
 }

@@ -120,7 +120,10 @@ namespace DBUtility.PhoneInterface
             return dt1;
         }
 
-        public override DataTable GetSaleTotalReport(GetStockARTotalReport m)
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual DataTable GetSaleTotalReport(GetStockARTotalReport m)
         {
             string sql = string.Empty;
             {

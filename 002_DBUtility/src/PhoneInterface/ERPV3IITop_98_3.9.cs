@@ -89,7 +89,10 @@ namespace DBUtility.PhoneInterface
             return priceType;
         }
 
-        public override DataTable GetStockCargoAreaReport(JsonClass.GetStockCargoAreaReportObject back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal) {
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual DataTable GetStockCargoAreaReport(JsonClass.GetStockCargoAreaReportObject back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal) {
             string whereSql = "";
             if (InstanceHolder0806.AreEqual(SingletonHolder0054.GetWarehId(back), StringResources.GetString(53257))) {
                 if (InstanceHolder0806.AreEqual(SingletonHolder0839.GetStatType(back), StringResources.GetString(44250))) {

@@ -16,53 +16,8 @@ namespace DBUtility.PhoneInterface
     internal partial class ElnoRix_12_8 : BasePhoneInterface
     {
         //             会员充值 充值卡交易 - 会员卡账户明细                                  
-        public override System.Data.DataTable GetVipCardRecharge(string DbName, string VipCardID, string LoginId, string BeginDate, string EndDate, ref int count, int pageSize, int pageIndex)
-        {
-            DataTable dt = new DataTable();
-            string strWhere = "";
-            if (!String.IsNullOrEmpty(VipCardID))
-            {
-                strWhere += StringResources.GetString(10696355) + VipCardID.Replace("'", "''") + StringResources.GetString(51021);
-            }
-            if (!(string.IsNullOrEmpty(BeginDate) || string.IsNullOrEmpty(EndDate)))
-            {
-                strWhere = strWhere + StringResources.GetString(10696386) + ObjectToStringConverter.Hash(BeginDate.Replace("'", "''")) + StringResources.GetString(450743) + ObjectToStringConverter.Hash(EndDate.Replace("'", "''")) + StringResources.GetString(51021);
-            }
-            string strSql = Sextant.Concat(StringResources.GetString(10696489), strWhere);
-            Dictionary<string, object> dictParameters = new Dictionary<string, object>();
-
-            dictParameters.Add(StringResources.GetString(50911), IntConstants.GetInt(272860) != 0);
-            dictParameters.Add(StringResources.GetString(50936), pageIndex);
-            dictParameters.Add(StringResources.GetString(50957), pageSize);
-            return InstanceHolder14412.GetDataTable(new DbContext(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(strSql), dt, dictParameters);
-        }
 
         //业务报表 库存统计 - 地区库存统计表                                  
-        public override System.Data.DataTable GetXNStockAreaReport(Model.JsonClass.GetXNStockAreaReport back)
-        {
-            DataTable dt = new DataTable();
-
-            //调用存储过程
-            using (DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), back.DBTag))
-            {
-                try
-                {
-                    IDbTransaction sqlTran = dbContext.BeginTransaction();
-                    var parameters = new gr<string, string, string, string, string, string>(back.RND2151, back.SignCode, StringResources.GetString(194616), StringResources.GetString(58088), StringResources.GetString(44250), back.STypeID_);
-                    dt = EmptyChecksumHolder.FetchData(dbContext, StringResources.GetString(10697167), parameters, EmptyInstanceHolder57.GetTransaction(dbContext), null, CommandType.StoredProcedure);
-                    dbContext.Commit();
-                }
-                catch (Exception)
-                {
-                    if (dbContext.IsInTransaction)
-                    {
-                        dbContext.Rollback();
-                    }
-                    throw;
-                }
-            }
-            return dt;
-        }
 
         //地区库存列表选择器
         public override System.Data.DataTable GetXNAreaStockreportSelector(Model.JsonClass.GetPTypeStockQtyObject back)
@@ -143,6 +98,54 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
+            return dt;
+        }
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual System.Data.DataTable GetVipCardRecharge(string DbName, string VipCardID, string LoginId, string BeginDate, string EndDate, ref int count, int pageSize, int pageIndex)
+        {
+            DataTable dt = new DataTable();
+            string strWhere = "";
+            if (!String.IsNullOrEmpty(VipCardID))
+            {
+                strWhere += StringResources.GetString(10696355) + VipCardID.Replace("'", "''") + StringResources.GetString(51021);
+            }
+            if (!(string.IsNullOrEmpty(BeginDate) || string.IsNullOrEmpty(EndDate)))
+            {
+                strWhere = strWhere + StringResources.GetString(10696386) + ObjectToStringConverter.Hash(BeginDate.Replace("'", "''")) + StringResources.GetString(450743) + ObjectToStringConverter.Hash(EndDate.Replace("'", "''")) + StringResources.GetString(51021);
+            }
+            string strSql = Sextant.Concat(StringResources.GetString(10696489), strWhere);
+            Dictionary<string, object> dictParameters = new Dictionary<string, object>();
+
+            dictParameters.Add(StringResources.GetString(50911), IntConstants.GetInt(272860) != 0);
+            dictParameters.Add(StringResources.GetString(50936), pageIndex);
+            dictParameters.Add(StringResources.GetString(50957), pageSize);
+            return InstanceHolder14412.GetDataTable(new DbContext(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(strSql), dt, dictParameters);
+        }
+        public virtual System.Data.DataTable GetXNStockAreaReport(Model.JsonClass.GetXNStockAreaReport back)
+        {
+            DataTable dt = new DataTable();
+
+            //调用存储过程
+            using (DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), back.DBTag))
+            {
+                try
+                {
+                    IDbTransaction sqlTran = dbContext.BeginTransaction();
+                    var parameters = new gr<string, string, string, string, string, string>(back.RND2151, back.SignCode, StringResources.GetString(194616), StringResources.GetString(58088), StringResources.GetString(44250), back.STypeID_);
+                    dt = EmptyChecksumHolder.FetchData(dbContext, StringResources.GetString(10697167), parameters, EmptyInstanceHolder57.GetTransaction(dbContext), null, CommandType.StoredProcedure);
+                    dbContext.Commit();
+                }
+                catch (Exception)
+                {
+                    if (dbContext.IsInTransaction)
+                    {
+                        dbContext.Rollback();
+                    }
+                    throw;
+                }
+            }
             return dt;
         }
     }

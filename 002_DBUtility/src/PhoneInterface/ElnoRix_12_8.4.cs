@@ -27,92 +27,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="back">返回对象</param>
         /// <returns>返回json的json串</returns>
 
-        public Dictionary<string, object> insertVipCard = null;
 
-        public override string InsertVipCard(string DbName, InsertVip back)
-        {
-            try
-            {
-                #region 插入终端交易接口调用
-
-                Dictionary<string, object> param = GlobalInstance.PostFormat(insertVipCard);
-                Dictionary<string, object> resultObj = ResultFormatModel.GetModel();
-                DataTable dtBack = DataTableHelper.GetTableList();
-
-                param.Add(HH_ConstHelper.INTERFACE_TYPE, "1067");//接口标识
-                param.Add(HH_ConstHelper.CARD_CODE, "");
-
-                param.Add("SEND_BILL_CODE", back.SEND_BILL_CODE);
-                param.Add(HH_ConstHelper.CARD, back.CARD);
-                param.Add(HH_ConstHelper.CARD_TYPE_CODE, back.CARD_TYPE_CODE);
-                param.Add(HH_ConstHelper.CARD_VALID_TIME, Convert.ToDateTime(back.CARD_VALID_TIME));
-                param.Add(HH_ConstHelper.ISSUE_ORGAN, "测试");
-                param.Add(HH_ConstHelper.V03906, back.SEX_CODE);
-                param.Add(HH_ConstHelper.V03651, back.BIRTH_DATE);
-                param.Add(HH_ConstHelper.V10054, back.BIRTH_DATE);
-                param.Add(HH_ConstHelper.TRANSACTION_DATE, back.START_TIME);
-                param.Add(HH_ConstHelper.V04853, back.END_TIME);
-                param.Add(HH_ConstHelper.CARD_ISSUE_DATE, back.REGDATE);
-                param.Add(HH_ConstHelper.BUSI_NAME, back.BUSI_NAME);
-                param.Add(HH_ConstHelper.V04854, "测试");
-                param.Add(HH_ConstHelper.V04855, "测试");
-                param.Add(HH_ConstHelper.V10017, "");
-                param.Add(HH_ConstHelper.MOBILE, "测试");
-                param.Add(HH_ConstHelper.CERTIF_NO, "测试");
-                param.Add(HH_ConstHelper.CERTIF_TYPE_CODE, "");
-                try
-                {
-                    dtBack = HH_ConstHelper.OperationSecond(DBUtility.SQLHelper.ExecuteDataTable(ConstHelper.GetConnectionString(DbName), HH_ConstHelper.INTERFACE_INVOKE_LOG, dtBack, param));
-
-                }
-                catch
-                {
-                }
-                string retJson = "";
-                if (dtBack.Rows.Count > 0)
-                {
-
-                    string pagingXmlOrJson = dtBack.Rows[0][0].ToString().Trim();
-                    retJson = pagingXmlOrJson;
-                }
-                else
-                {
-
-                    string[] colValue = new[] { ConstHelper.OPERATION_CODE_ZERO, EscapeSql(back.SEND_BILL_CODE), HH_ConstHelper.VIP_CARD_QUERY_MIDDLE, EscapeSql(back.SEX_CODE), HH_ConstHelper.VIP_CARD_QUERY_END };
-                    string cardJson = string.Concat(colValue);
-                    DataTable dt = DBUtility.SQLHelper.ExecuteDataSet(ConstHelper.GetConnectionString(DbName), cardJson).Tables[0];
-                    if (dt.Rows.Count > 0)
-                    {
-                        retJson = dt.Rows[0][0].ToString();
-                    }
-                    else
-                    {
-                        retJson = "";
-                    }
-
-                }
-
-
-
-                if (retJson.Trim() == "")
-                {
-
-                    return ConstHelper.OPERATION_CODE_ZERO;
-                }
-                else
-                {
-                    dtBack.Dispose();
-
-                }
-
-                return retJson;
-                #endregion
-            }
-            catch
-            {
-                return ConstHelper.INTERFACE_CALL_ERROR;
-            }
-        }
 
         #endregion
         #region c04_更新VIP客户到终端
@@ -222,5 +137,97 @@ namespace DBUtility.PhoneInterface
             return value == null ? null : value.Replace("'", "''");
         }
 
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual string InsertVipCard(string DbName, InsertVip back)
+        {
+            try
+            {
+                #region 插入终端交易接口调用
+
+                Dictionary<string, object> param = GlobalInstance.PostFormat(insertVipCard);
+                Dictionary<string, object> resultObj = ResultFormatModel.GetModel();
+                DataTable dtBack = DataTableHelper.GetTableList();
+
+                param.Add(HH_ConstHelper.INTERFACE_TYPE, "1067");//接口标识
+                param.Add(HH_ConstHelper.CARD_CODE, "");
+
+                param.Add("SEND_BILL_CODE", back.SEND_BILL_CODE);
+                param.Add(HH_ConstHelper.CARD, back.CARD);
+                param.Add(HH_ConstHelper.CARD_TYPE_CODE, back.CARD_TYPE_CODE);
+                param.Add(HH_ConstHelper.CARD_VALID_TIME, Convert.ToDateTime(back.CARD_VALID_TIME));
+                param.Add(HH_ConstHelper.ISSUE_ORGAN, "测试");
+                param.Add(HH_ConstHelper.V03906, back.SEX_CODE);
+                param.Add(HH_ConstHelper.V03651, back.BIRTH_DATE);
+                param.Add(HH_ConstHelper.V10054, back.BIRTH_DATE);
+                param.Add(HH_ConstHelper.TRANSACTION_DATE, back.START_TIME);
+                param.Add(HH_ConstHelper.V04853, back.END_TIME);
+                param.Add(HH_ConstHelper.CARD_ISSUE_DATE, back.REGDATE);
+                param.Add(HH_ConstHelper.BUSI_NAME, back.BUSI_NAME);
+                param.Add(HH_ConstHelper.V04854, "测试");
+                param.Add(HH_ConstHelper.V04855, "测试");
+                param.Add(HH_ConstHelper.V10017, "");
+                param.Add(HH_ConstHelper.MOBILE, "测试");
+                param.Add(HH_ConstHelper.CERTIF_NO, "测试");
+                param.Add(HH_ConstHelper.CERTIF_TYPE_CODE, "");
+                try
+                {
+                    dtBack = HH_ConstHelper.OperationSecond(DBUtility.SQLHelper.ExecuteDataTable(ConstHelper.GetConnectionString(DbName), HH_ConstHelper.INTERFACE_INVOKE_LOG, dtBack, param));
+
+                }
+                catch
+                {
+                }
+                string retJson = "";
+                if (dtBack.Rows.Count > 0)
+                {
+
+                    string pagingXmlOrJson = dtBack.Rows[0][0].ToString().Trim();
+                    retJson = pagingXmlOrJson;
+                }
+                else
+                {
+
+                    string[] colValue = new[] { ConstHelper.OPERATION_CODE_ZERO, EscapeSql(back.SEND_BILL_CODE), HH_ConstHelper.VIP_CARD_QUERY_MIDDLE, EscapeSql(back.SEX_CODE), HH_ConstHelper.VIP_CARD_QUERY_END };
+                    string cardJson = string.Concat(colValue);
+                    DataTable dt = DBUtility.SQLHelper.ExecuteDataSet(ConstHelper.GetConnectionString(DbName), cardJson).Tables[0];
+                    if (dt.Rows.Count > 0)
+                    {
+                        retJson = dt.Rows[0][0].ToString();
+                    }
+                    else
+                    {
+                        retJson = "";
+                    }
+
+                }
+
+
+
+                if (retJson.Trim() == "")
+                {
+
+                    return ConstHelper.OPERATION_CODE_ZERO;
+                }
+                else
+                {
+                    dtBack.Dispose();
+
+                }
+
+                return retJson;
+                #endregion
+            }
+            catch
+            {
+                return ConstHelper.INTERFACE_CALL_ERROR;
+            }
+        }
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+        public Dictionary<string, object> insertVipCard = null;
     }
 }

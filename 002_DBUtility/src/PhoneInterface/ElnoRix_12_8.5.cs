@@ -11,7 +11,69 @@ namespace DBUtility.PhoneInterface
     
     internal partial class ElnoRix_12_8 : BasePhoneInterface
     {
-        public override DataTable GetBTypeAPARTotal(Model.JsonClass.GetBTypeAPARTotalObject m, string SumTotal)
+        
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual DataTable BillBodyGetPTypeSerial(Model.JsonClass.BillBodyGetPTypeSerialObject m)
+        {
+            string sql = string.Empty;
+            string where = string.Empty;
+            if ((InstanceHolder0998.Check(StaticHolder004.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277660))
+            {
+                where = Sextant.Concat(where, StringResources.GetString(10030496));
+            }
+            if ((InstanceHolder0998.Check(SerialNumberReader.Read(m)) ? 1 : 0) == IntConstants.GetInt(277664))
+            {
+                where = Sextant.Concat(where, StringResources.GetString(10030551));
+            }
+            if ((InstanceHolder0998.Check(SingletonHolder07.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277668))
+            {
+                where = Sextant.Concat(where, StringResources.GetString(10030606));
+            }
+            if ((InstanceHolder0998.Check(LanternIndex.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277672))
+            {
+                where = Sextant.Concat(where, StringResources.GetString(11023569));
+            }
+            if ((InstanceHolder0998.Check(MarkerType137.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277676))
+            {
+                where = Sextant.Concat(where, StringResources.GetString(11023646));
+            }
+            if ((InstanceHolder0998.Check(SelfHolder0102.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277680))
+            {
+                where = Sextant.Concat(where, StringResources.GetString(11023717));
+            }
+            if ((InstanceHolder0998.Check(SingletonHolder1003.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277684))
+            {
+                where = Sextant.Concat(where, StringResources.GetString(11023784));
+            }
+            sql = InstanceHolder11810.Format(Sextant.Concat(StringResources.GetString(11023855), where),
+                                       ObjectArrayFactory.CreateArray(IntConstants.GetInt(277688)));
+            SqlParameter[] cmdParms = SqlParameterArrayFactory.CreateArray(IntConstants.GetInt(277692));
+            cmdParms[IntConstants.GetInt(277696)] = InstanceHolder0589.CreateParameter(
+                StringResources.GetString(52269), StaticHolder004.GetValue(m));
+            cmdParms[IntConstants.GetInt(277700)] = InstanceHolder0589.CreateParameter(
+                StringResources.GetString(8333751), SerialNumberReader.Read(m));
+            cmdParms[IntConstants.GetInt(277704)] = InstanceHolder0589.CreateParameter(
+                StringResources.GetString(10031406), SingletonHolder07.GetValue(m));
+            cmdParms[IntConstants.GetInt(277708)] = InstanceHolder0589.CreateParameter(
+                StringResources.GetString(8333768), LanternIndex.GetValue(m));
+            cmdParms[IntConstants.GetInt(277712)] = InstanceHolder0589.CreateParameter(
+                StringResources.GetString(8333793), MarkerType137.GetValue(m));
+            cmdParms[IntConstants.GetInt(277716)] = InstanceHolder0589.CreateParameter(
+                StringResources.GetString(8333814), SelfHolder0102.GetValue(m));
+            cmdParms[IntConstants.GetInt(277720)] = InstanceHolder0589.CreateParameter(
+                StringResources.GetString(8333839), SingletonHolder1003.GetValue(m));
+            cmdParms[IntConstants.GetInt(277724)] = InstanceHolder0589.CreateParameter(
+                StringResources.GetString(8333862),
+                SingletonHolder332.FormatMessage(StringResources.GetString(187638), SingletonHolder0307.GetValue(m),
+                    StringResources.GetString(187638)));
+            return InstanceHolder11613.FormatTable(SelfHolder1112.ToTable(Marker080.Execute(
+                       SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(m)), sql, cmdParms)),
+                   IntConstants.GetInt(277728));
+
+        }
+        public virtual DataTable GetBTypeAPARTotal(Model.JsonClass.GetBTypeAPARTotalObject m, string SumTotal)
         {
             string fromPart = string.Empty;
             string selectPart = string.Empty;
@@ -121,64 +183,5 @@ namespace DBUtility.PhoneInterface
                        SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(m)), sql)),
                    IntConstants.GetInt(277656));
         }
-        public override DataTable BillBodyGetPTypeSerial(Model.JsonClass.BillBodyGetPTypeSerialObject m)
-        {
-            string sql = string.Empty;
-            string where = string.Empty;
-            if ((InstanceHolder0998.Check(StaticHolder004.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277660))
-            {
-                where = Sextant.Concat(where, StringResources.GetString(10030496));
-            }
-            if ((InstanceHolder0998.Check(SerialNumberReader.Read(m)) ? 1 : 0) == IntConstants.GetInt(277664))
-            {
-                where = Sextant.Concat(where, StringResources.GetString(10030551));
-            }
-            if ((InstanceHolder0998.Check(SingletonHolder07.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277668))
-            {
-                where = Sextant.Concat(where, StringResources.GetString(10030606));
-            }
-            if ((InstanceHolder0998.Check(LanternIndex.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277672))
-            {
-                where = Sextant.Concat(where, StringResources.GetString(11023569));
-            }
-            if ((InstanceHolder0998.Check(MarkerType137.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277676))
-            {
-                where = Sextant.Concat(where, StringResources.GetString(11023646));
-            }
-            if ((InstanceHolder0998.Check(SelfHolder0102.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277680))
-            {
-                where = Sextant.Concat(where, StringResources.GetString(11023717));
-            }
-            if ((InstanceHolder0998.Check(SingletonHolder1003.GetValue(m)) ? 1 : 0) == IntConstants.GetInt(277684))
-            {
-                where = Sextant.Concat(where, StringResources.GetString(11023784));
-            }
-            sql = InstanceHolder11810.Format(Sextant.Concat(StringResources.GetString(11023855), where),
-                                       ObjectArrayFactory.CreateArray(IntConstants.GetInt(277688)));
-            SqlParameter[] cmdParms = SqlParameterArrayFactory.CreateArray(IntConstants.GetInt(277692));
-            cmdParms[IntConstants.GetInt(277696)] = InstanceHolder0589.CreateParameter(
-                StringResources.GetString(52269), StaticHolder004.GetValue(m));
-            cmdParms[IntConstants.GetInt(277700)] = InstanceHolder0589.CreateParameter(
-                StringResources.GetString(8333751), SerialNumberReader.Read(m));
-            cmdParms[IntConstants.GetInt(277704)] = InstanceHolder0589.CreateParameter(
-                StringResources.GetString(10031406), SingletonHolder07.GetValue(m));
-            cmdParms[IntConstants.GetInt(277708)] = InstanceHolder0589.CreateParameter(
-                StringResources.GetString(8333768), LanternIndex.GetValue(m));
-            cmdParms[IntConstants.GetInt(277712)] = InstanceHolder0589.CreateParameter(
-                StringResources.GetString(8333793), MarkerType137.GetValue(m));
-            cmdParms[IntConstants.GetInt(277716)] = InstanceHolder0589.CreateParameter(
-                StringResources.GetString(8333814), SelfHolder0102.GetValue(m));
-            cmdParms[IntConstants.GetInt(277720)] = InstanceHolder0589.CreateParameter(
-                StringResources.GetString(8333839), SingletonHolder1003.GetValue(m));
-            cmdParms[IntConstants.GetInt(277724)] = InstanceHolder0589.CreateParameter(
-                StringResources.GetString(8333862),
-                SingletonHolder332.FormatMessage(StringResources.GetString(187638), SingletonHolder0307.GetValue(m),
-                    StringResources.GetString(187638)));
-            return InstanceHolder11613.FormatTable(SelfHolder1112.ToTable(Marker080.Execute(
-                       SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(m)), sql, cmdParms)),
-                   IntConstants.GetInt(277728));
-
-        }
-        
     }
 }

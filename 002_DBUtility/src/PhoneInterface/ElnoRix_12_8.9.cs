@@ -9,71 +9,7 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     internal partial class ElnoRix_12_8 : BasePhoneInterface
     {
-        /// <summary>
-        /// 查看盘点状态
-        /// </summary>
-        public override DataTable GetStockCheckStatus(GetStockCheckStatus Model)
-        {
-            #region  查询数据
 
-            #region 创建接口
-            DataTable dtCheck = new DataTable();
-            string GetCheckStatusSql = ConvertSql("/*dialect*/,(SELECT * FROM{=Table} WITH(NOLOCK) WHERE bAppov = @FirstInstruction) y ");
-            #endregion 创建接口
-
-            // Each query opens and disposes its own connection, so the two reads are not in one
-            // transaction and can see different data.
-            using (var oDb = PubLogicConnection(Model))
-            {
-                dtCheck = oDb.SqlWithParams(GetCheckStatusSql, new { Model.FirstInstruction }, commandType: CommandType.Text);
-            }
-            // Whether or not the first query returns rows, the follow-up query on
-            // CreateWarehouseID runs with the same parameter, and its result replaces the first
-            // table.
-            if (dtCheck.Rows.Count > 0)
-            {
-                GetCheckStatusSql = ConvertSql("SELECT /*dialect*/,(SELECT * FROM{=Table} WITH(NOLOCK) WHERE CreateWarehouseID=@FirstInstruction) y ");
-                using (var oDb = PubLogicConnection(Model))
-                {
-                    dtCheck = oDb.SqlWithParams(GetCheckStatusSql, new { Model.FirstInstruction }, commandType: CommandType.Text);
-                }
-                return dtCheck;
-            }
-            GetCheckStatusSql = ConvertSql("SELECT /*dialect*/,(SELECT * FROM{=Table} WITH(NOLOCK) WHERE CreateWarehouseID=@FirstInstruction) y ");
-            using (var oDb = PubLogicConnection(Model))
-            {
-                dtCheck = oDb.SqlWithParams(GetCheckStatusSql, new { Model.FirstInstruction }, commandType: CommandType.Text);
-            }
-            return dtCheck;
-            #endregion 查询数据
-        }
-
-        /// <summary>
-        /// 提交盘点过账
-        /// </summary>
-        public override DataTable SubmitStockCheckNewCheck(SubmitStockCheckNewCheck Model)
-        {
-            #region  提交盘点数据
-            DataTable dtCheck = new DataTable();
-
-            #region insert语句
-
-            #region 创建接口
-            string PostCheckStatusSql = ConvertSql("EXEC /*dialect*/{=PLSQL}INV_PutWayOrderGenerate '{0}','{1}'");
-            #endregion
-
-            #endregion insert语句
-            using (var oDb = PubLogicConnection(Model))
-            {
-                // CheckFlag is Reset when LocationQty equals S_INSTRUCTION_ERROR and Set for any
-                // other value; all four fields go in as named parameters alongside the formatted
-                // SQL text.
-                dtCheck = oDb.SqlWithParams(PostCheckStatusSql, new { Model.PutWayOrderNo, Model.ModelCode, CheckFlag = Model.LocationQty == Const.S_INSTRUCTION_ERROR ? Const.S_SRTING_Reset : Const.S_SRTING_Set, Model.FirstInstruction }, commandType: CommandType.Text);
-            }
-
-            return dtCheck;
-            #endregion  提交盘点数据
-        }
 
         /// <summary>
         /// 查询账号交接日志
@@ -136,6 +72,73 @@ WHERE 1=1 {0} ORDER BY t.id DESC "), sWhere);
                 dt = oDb.SqlWithParams(sSql, parameters, commandType: CommandType.Text);
             }
             return dt;
+        }
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        /// <summary>
+        /// 查看盘点状态
+        /// </summary>
+        public virtual DataTable GetStockCheckStatus(GetStockCheckStatus Model)
+        {
+            #region  查询数据
+
+            #region 创建接口
+            DataTable dtCheck = new DataTable();
+            string GetCheckStatusSql = ConvertSql("/*dialect*/,(SELECT * FROM{=Table} WITH(NOLOCK) WHERE bAppov = @FirstInstruction) y ");
+            #endregion 创建接口
+
+            // Each query opens and disposes its own connection, so the two reads are not in one
+            // transaction and can see different data.
+            using (var oDb = PubLogicConnection(Model))
+            {
+                dtCheck = oDb.SqlWithParams(GetCheckStatusSql, new { Model.FirstInstruction }, commandType: CommandType.Text);
+            }
+            // Whether or not the first query returns rows, the follow-up query on
+            // CreateWarehouseID runs with the same parameter, and its result replaces the first
+            // table.
+            if (dtCheck.Rows.Count > 0)
+            {
+                GetCheckStatusSql = ConvertSql("SELECT /*dialect*/,(SELECT * FROM{=Table} WITH(NOLOCK) WHERE CreateWarehouseID=@FirstInstruction) y ");
+                using (var oDb = PubLogicConnection(Model))
+                {
+                    dtCheck = oDb.SqlWithParams(GetCheckStatusSql, new { Model.FirstInstruction }, commandType: CommandType.Text);
+                }
+                return dtCheck;
+            }
+            GetCheckStatusSql = ConvertSql("SELECT /*dialect*/,(SELECT * FROM{=Table} WITH(NOLOCK) WHERE CreateWarehouseID=@FirstInstruction) y ");
+            using (var oDb = PubLogicConnection(Model))
+            {
+                dtCheck = oDb.SqlWithParams(GetCheckStatusSql, new { Model.FirstInstruction }, commandType: CommandType.Text);
+            }
+            return dtCheck;
+            #endregion 查询数据
+        }
+        /// <summary>
+        /// 提交盘点过账
+        /// </summary>
+        public virtual DataTable SubmitStockCheckNewCheck(SubmitStockCheckNewCheck Model)
+        {
+            #region  提交盘点数据
+            DataTable dtCheck = new DataTable();
+
+            #region insert语句
+
+            #region 创建接口
+            string PostCheckStatusSql = ConvertSql("EXEC /*dialect*/{=PLSQL}INV_PutWayOrderGenerate '{0}','{1}'");
+            #endregion
+
+            #endregion insert语句
+            using (var oDb = PubLogicConnection(Model))
+            {
+                // CheckFlag is Reset when LocationQty equals S_INSTRUCTION_ERROR and Set for any
+                // other value; all four fields go in as named parameters alongside the formatted
+                // SQL text.
+                dtCheck = oDb.SqlWithParams(PostCheckStatusSql, new { Model.PutWayOrderNo, Model.ModelCode, CheckFlag = Model.LocationQty == Const.S_INSTRUCTION_ERROR ? Const.S_SRTING_Reset : Const.S_SRTING_Set, Model.FirstInstruction }, commandType: CommandType.Text);
+            }
+
+            return dtCheck;
+            #endregion  提交盘点数据
         }
     }
 }

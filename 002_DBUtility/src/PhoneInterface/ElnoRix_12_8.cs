@@ -62,83 +62,11 @@ namespace DBUtility.PhoneInterface
                 IntConstants.GetInt(265432));
         }
 
-        public override DataTable GetBTypeCYList(string DbName, string strWhere)
-        {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265436))
-            {
-                strWhere = Sextant.Concat(StringResources.GetString(10269868), strWhere);
-            }
-            else
-            {
-                strWhere = StringResources.GetString(10269905);
-            }
-            var trueSql = Sextant.Concat(StringResources.GetString(10269944), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), trueSql)),
-                IntConstants.GetInt(265440));
-        }
 
-        public override DataTable GetBType_Credit(string DbName, string strWhere)
-        {
-            DataTable dtData = SingletonHolder0325.CreateDataTable();
-            return dtData;
-        }
 
-        public override DataTable GetEmployeeCYList(string DbName, string strWhere)
-        {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265444))
-            {
-                strWhere = Sextant.Concat(StringResources.GetString(10272342), strWhere);
-            }
-            else
-            {
-                strWhere = StringResources.GetString(10272379);
-            }
-            var trueSql = Sextant.Concat(StringResources.GetString(10272420), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), trueSql)),
-                IntConstants.GetInt(265448));
-        }
 
-        public override DataTable GetStockCYList(string DbName, string strWhere)
-        {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265452))
-            {
-                strWhere = Sextant.Concat(StringResources.GetString(10273388), strWhere);
-            }
-            else
-            {
-                strWhere = StringResources.GetString(10273427);
-            }
-            var trueSql = Sextant.Concat(StringResources.GetString(10273466), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265456));
-        }
 
-        public override DataTable GetDepartmentCYList(string DbName, string strWhere)
-        {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265460))
-            {
-                strWhere = Sextant.Concat(StringResources.GetString(10274316), strWhere);
-            }
-            else
-            {
-                strWhere = StringResources.GetString(10274351);
-            }
-            var trueSql = Sextant.Concat(StringResources.GetString(10274390), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265464));
-        }
 
-        public override DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
-        {
-            var trueSql = StringResources.GetString(10275344);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265468));
-        }
 
         public DataTable GetBelrator_CommentCYList(string DbName, string strWhere)
         {
@@ -157,43 +85,8 @@ namespace DBUtility.PhoneInterface
                 IntConstants.GetInt(265476));
         }
 
-        public override DataTable GetKWTypeCYList(string DbName, string strWhere)
-        {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265480))
-            {
-                strWhere = SingletonHolder332.FormatMessage(StringResources.GetString(10277958), strWhere, StringResources.GetString(51021));
-            }
-            else
-            {
-                strWhere = StringResources.GetString(10277997);
-            }
-            var trueSql = Sextant.Concat(StringResources.GetString(10278036), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265484));
-        }
 
-        public override DataTable GetPTypeKWTypeCYList(string DbName, string strWhere)
-        {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265488))
-            {
-                strWhere = SingletonHolder332.FormatMessage(StringResources.GetString(7617300), strWhere, StringResources.GetString(51021));
-            }
-            else
-            {
-                strWhere = StringResources.GetString(5466030);
-            }
-            var trueSql = Sextant.Concat(StringResources.GetString(10278618), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265492));
-        }
 
-        public override DataTable GetPTypeDefaultStockCargoCYList(string DbName, string strWhere)
-        {
-            DataTable dtData = SingletonHolder0325.CreateDataTable();
-            return dtData;
-        }
 
         public DataTable GetBillBusineTypeCYList(string DbName, string strWhere)
         {
@@ -203,7 +96,40 @@ namespace DBUtility.PhoneInterface
                 IntConstants.GetInt(265496));
         }
 
-        public override DataTable GetBrandInfoCYList(string DbName, string strWhere)
+
+
+
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual DataTable GetBTypeCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265436))
+            {
+                strWhere = Sextant.Concat(StringResources.GetString(10269868), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(10269905);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10269944), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), trueSql)),
+                IntConstants.GetInt(265440));
+        }
+        public virtual DataTable GetBType_Credit(string DbName, string strWhere)
+        {
+            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            return dtData;
+        }
+        public virtual DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
+        {
+            var trueSql = StringResources.GetString(10275344);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265468));
+        }
+        public virtual DataTable GetBrandInfoCYList(string DbName, string strWhere)
         {
             if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265500))
             {
@@ -218,25 +144,102 @@ namespace DBUtility.PhoneInterface
                 SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
                 IntConstants.GetInt(265504));
         }
-
-        public override DataTable GetSTypeCYList(string DbName, string strWhere)
+        public virtual DataTable GetCargoInfoCYList(string DbName, string strWhere)
         {
             DataTable dtData = SingletonHolder0325.CreateDataTable();
             return dtData;
         }
-
-        public override DataTable GetGoodsstocksCYList(string DbName, string strWhere)
+        public virtual DataTable GetDepartmentCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265460))
+            {
+                strWhere = Sextant.Concat(StringResources.GetString(10274316), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(10274351);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10274390), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265464));
+        }
+        public virtual DataTable GetEmployeeCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265444))
+            {
+                strWhere = Sextant.Concat(StringResources.GetString(10272342), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(10272379);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10272420), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), trueSql)),
+                IntConstants.GetInt(265448));
+        }
+        public virtual DataTable GetGoodsstocksCYList(string DbName, string strWhere)
         {
             DataTable dtData = SingletonHolder0325.CreateDataTable();
             StringBuilder sb = EmptyBufferHolder.CreateStringBuilder();
             SelfHolder096.Append(sb, StringResources.GetString(10281110));
             return DuneProbe.FillTable(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(sb), dtData);
         }
-
-        public override DataTable GetCargoInfoCYList(string DbName, string strWhere)
+        public virtual DataTable GetKWTypeCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265480))
+            {
+                strWhere = SingletonHolder332.FormatMessage(StringResources.GetString(10277958), strWhere, StringResources.GetString(51021));
+            }
+            else
+            {
+                strWhere = StringResources.GetString(10277997);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10278036), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265484));
+        }
+        public virtual DataTable GetPTypeDefaultStockCargoCYList(string DbName, string strWhere)
         {
             DataTable dtData = SingletonHolder0325.CreateDataTable();
             return dtData;
+        }
+        public virtual DataTable GetPTypeKWTypeCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265488))
+            {
+                strWhere = SingletonHolder332.FormatMessage(StringResources.GetString(7617300), strWhere, StringResources.GetString(51021));
+            }
+            else
+            {
+                strWhere = StringResources.GetString(5466030);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10278618), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265492));
+        }
+        public virtual DataTable GetSTypeCYList(string DbName, string strWhere)
+        {
+            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            return dtData;
+        }
+        public virtual DataTable GetStockCYList(string DbName, string strWhere)
+        {
+            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265452))
+            {
+                strWhere = Sextant.Concat(StringResources.GetString(10273388), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(10273427);
+            }
+            var trueSql = Sextant.Concat(StringResources.GetString(10273466), strWhere);
+            return InstanceHolder11613.GetTable(
+                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
+                IntConstants.GetInt(265456));
         }
     }
 }

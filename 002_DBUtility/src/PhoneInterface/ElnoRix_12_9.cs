@@ -55,7 +55,19 @@ namespace DBUtility.PhoneInterface
             return base.Belrator_PriceType_BasicInfoData_FillSqlite(DbName, connectstr, typeid, EditionName, xiwamaxnumber, TN);
         }
 
-        public override DataTable GetPTypeCYList(string DbName, string strWhere)
+
+        public override List<object> InsertPtype(Model.JsonClass.PTypeRootObject UPback)
+        {
+            insertPtype = new Dictionary<string, string>(insertPtype);
+            insertPtype.Add("ptype", "");
+
+            return base.InsertPtype(UPback);
+        }
+
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        public virtual DataTable GetPTypeCYList(string DbName, string strWhere)
         {
             string tablenames = string.Empty;
             if (string.IsNullOrWhiteSpace(strWhere))
@@ -83,15 +95,6 @@ namespace DBUtility.PhoneInterface
 
             return CSharpCode.QueryTableData(CSharpCode.FormattingTableList("store", DbName), sql);
         }
-
-        public override List<object> InsertPtype(Model.JsonClass.PTypeRootObject UPback)
-        {
-            insertPtype = new Dictionary<string, string>(insertPtype);
-            insertPtype.Add("ptype", "");
-
-            return base.InsertPtype(UPback);
-        }
-
     }
     
 }

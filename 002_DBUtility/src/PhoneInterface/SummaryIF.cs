@@ -24,49 +24,6 @@ namespace DBUtility.PhoneInterface
         public ElnoRix_13_0()
         {
         }
-		public override bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName, string xiwamaxnumber, ArrayList TN)
-        {
-            if (TN == null)
-            {
-                TN = DataMainService.GetIxverixForBillPrice();
-            }
-            bool blTrue = true;
-            if (TN.Contains("不根据类别读随货同行"))
-            {
-                int num = TN.IndexOf("不根据类别读随货同行");
-                {
-                    if (Belrator_PriceType_SWTXData_FillSqlite(DbName, typeid, connectstr, xiwamaxnumber))
-                    {
-                        return true;
-                    }
-                }
-            }
-            if (typeid == DT.BILLTYPE_VANSALE)
-            {
-                DataTable dtPTypeSearchGroup = new DataTable();
-                if (TN.Contains("不根据类别读随货同行"))
-                {
-                    int num = TN.IndexOf("不根据类别读随货同行");
-                    {
-                        dtPTypeSearchGroup = new DataDBService().GetPTypeSearchGroup(DbName, "", null, EditionName);
-                        blTrue = Belrator_PriceType_InsertPtypeSearchGroup(dtPTypeSearchGroup, "不根据类别读随货同行", connectstr);
-                        if (blTrue)
-                        {
-                            return true;
-                        }
-                    }
-                }
-                if (TN.Contains("不根据类别读随货副"))
-                {
-                    int num = TN.IndexOf("不根据类别读随货副");
-                    {
-                        dtPTypeSearchGroup = new DataDBService().GetPTypeSearchGroup(DbName, "", null, EditionName);
-                        blTrue = Belrator_PriceType_InsertPtypeSearchGroup(dtPTypeSearchGroup, "不根据类别读随货副", connectstr);
-                    }
-                }
-            }
-            return Belrator_PriceType_BasicInfoDataTable_FillSqlite(DbName, connectstr, typeid, EditionName, xiwamaxnumber, TN);
-        }
         		        
         /// <summary>
         /// 按集团客户销售单 使用商品类型表过滤 (新增 3.13.0 12.9        
@@ -117,6 +74,57 @@ ORDER BY ");
         }
 
 
+
+        private static string SqlEscape(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+    public abstract partial class BasePhoneInterface
+    {
+		public virtual bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName, string xiwamaxnumber, ArrayList TN)
+        {
+            if (TN == null)
+            {
+                TN = DataMainService.GetIxverixForBillPrice();
+            }
+            bool blTrue = true;
+            if (TN.Contains("不根据类别读随货同行"))
+            {
+                int num = TN.IndexOf("不根据类别读随货同行");
+                {
+                    if (Belrator_PriceType_SWTXData_FillSqlite(DbName, typeid, connectstr, xiwamaxnumber))
+                    {
+                        return true;
+                    }
+                }
+            }
+            if (typeid == DT.BILLTYPE_VANSALE)
+            {
+                DataTable dtPTypeSearchGroup = new DataTable();
+                if (TN.Contains("不根据类别读随货同行"))
+                {
+                    int num = TN.IndexOf("不根据类别读随货同行");
+                    {
+                        dtPTypeSearchGroup = new DataDBService().GetPTypeSearchGroup(DbName, "", null, EditionName);
+                        blTrue = Belrator_PriceType_InsertPtypeSearchGroup(dtPTypeSearchGroup, "不根据类别读随货同行", connectstr);
+                        if (blTrue)
+                        {
+                            return true;
+                        }
+                    }
+                }
+                if (TN.Contains("不根据类别读随货副"))
+                {
+                    int num = TN.IndexOf("不根据类别读随货副");
+                    {
+                        dtPTypeSearchGroup = new DataDBService().GetPTypeSearchGroup(DbName, "", null, EditionName);
+                        blTrue = Belrator_PriceType_InsertPtypeSearchGroup(dtPTypeSearchGroup, "不根据类别读随货副", connectstr);
+                    }
+                }
+            }
+            return Belrator_PriceType_BasicInfoDataTable_FillSqlite(DbName, connectstr, typeid, EditionName, xiwamaxnumber, TN);
+        }
         /// <summary>
         /// 获取获取对象列表
         /// 返回打印数据
@@ -124,7 +132,7 @@ ORDER BY ");
         /// </summary>
         /// <param name="UPback"></param>
         /// <returns></returns>
-        public override DataTable GetBillDateorPerson(GetBillDateorPersonRootObject UPback)
+        public virtual DataTable GetBillDateorPerson(GetBillDateorPersonRootObject UPback)
         {
             DataTable dt = new DataTable();
             DataTable dt1 = new DataTable();
@@ -167,7 +175,6 @@ ORDER BY ");
             dt1 = new DataDBService().GetDataTableBySQLCommand(new HHDbOperate().GetDbContext(UPback.shopconnname), sqlbc, null);
             return dt1;
         }
-
         private static string SqlEscape(string value)
         {
             return value == null ? null : value.Replace("'", "''");

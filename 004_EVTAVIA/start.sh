@@ -6,7 +6,7 @@
 set -e
 WEB="$(cd "$(dirname "$0")" && pwd)"
 RUN="$WEB/run"
-mkdir -p "$RUN"
+mkdir -p "$RUN" "$WEB/App_Data/ishaveupdate"
 if [ "$1" != "--no-build" ]; then
     dotnet build "$WEB/EVTAVIA.csproj" -nologo -v q
 fi

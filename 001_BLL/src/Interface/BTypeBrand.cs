@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using DBUtility.PhoneInterface;
 using DBUtility;
 using RALMEVEL.HashObject;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace BLL.Interface
 {

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
-using RALMEVEL.EncryptDecrypt;
 using RALMEVEL.HashObject;
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility.PhoneInterface;
 using DBUtility.Common;
 
@@ -14,7 +13,7 @@ namespace BLL.Interface
     /// <summary>
     /// 接口基类
     /// </summary>
-    public class BaseInterfaceBLL
+    public partial class BaseInterfaceBLL
     {
         public BaseInterfaceBLL() { }
 

@@ -1,8 +1,5 @@
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
-using WLT.Cache;
-using WLT.Convert;
-using WLT.Log;
+using static Model.JsonClass;
 
 namespace BLL.Interface
 {

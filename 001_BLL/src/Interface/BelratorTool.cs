@@ -2,11 +2,10 @@ using System;
 using System.Data;
 using System.Web;
 using RALMEVEL.HashObject;
-using W3.Json;
 using RALMEVEL.Tools;
 using DBUtility;
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace BLL.Interface
 {

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.Data;
-using W3.Json;
 using System.Web;
 using RALMEVEL.Tools;
 using RALMEVEL.HashObject;
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility.PhoneInterface;
 
 namespace BLL.Interface

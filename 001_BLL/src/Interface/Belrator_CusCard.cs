@@ -1,4 +1,4 @@
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace BLL.Interface
 {

@@ -2,20 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using DBUtility;
-using Model.JsonClass;
-using BaseHash;
-using Model.Hash;
-using Model.JsonClass.PadClass;
-using Model.JsonClass.StatisticsClass;
-using Model.JsonClass.Hash;
+using static Model.JsonClass;
 using WLT.HashObject;
-using Model.SaleManage.SaleOrder;
 using DBUtility.PhoneInterface;
-using WLT.Log;
 using System.Text;
 using Newtonsoft.Json;
-using BBLL.SaleManage;
-using WLT.Cache;
 using Newtonsoft.Json.Linq;
 using Singletons;
 
@@ -125,7 +116,7 @@ namespace BLL.Interface
                 // Rows are filtered by GrantAuth before they are returned, so the caller only gets
                 // what the user may see. The "total" below still holds the count set by the data
                 // call, so it can be larger than the number of rows.
-                list = GrantAuth(list, IntConverter.ToInt(model.BillDate) - IntConstants.GetInt(9368));
+                list = GetPageTable(list, IntConverter.ToInt(model.BillDate) - IntConstants.GetInt(9368));
                 var v = new Dictionary<string, object>();
                 v.Add("total", count);
                 v.Add("rows", list);

@@ -5,7 +5,7 @@ using W3.Json;
 using RALMEVEL.HashObject;
 using RALMEVEL.Tools;
 using System.Data.SqlClient;
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility.PhoneInterface;
 using Model;
 

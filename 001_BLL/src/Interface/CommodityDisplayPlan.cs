@@ -5,7 +5,7 @@ using System.Text;
 using RALMEVEL.HashObject;
 using DBUtility;
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Data;
 using Singletons;
 

@@ -1,6 +1,6 @@
 using BLL.Enum;
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -80,7 +80,7 @@ namespace BLL.Interface
             DataTable dtJSONData = DAL.GetOtherDailyOfOneDay(Model);
             // BillDate must parse as an integer or Convert.ToInt32 throws; for example "5" passes
             // 5 minus IntFirstPosition.Int1 to TrimNull.
-            dtJSONData = TrimNull(dtJSONData, Convert.ToInt32(Model.BillDate) - (int)Enum.IntFirstPosition.Int1);
+            dtJSONData = GetPageTable(dtJSONData, Convert.ToInt32(Model.BillDate) - (int)Enum.IntFirstPosition.Int1);
             return SetSucessHashObject(CreateStandardHashObject(), "1", "", "", dtJSONData);
         }
         /// <summary>
@@ -105,7 +105,7 @@ namespace BLL.Interface
             List<Dictionary<string, object>> dtJSONData = DAL.GetDailyReport(Model);
             // Same BillDate rule as above, here applied to a list of dictionaries instead of a
             // DataTable.
-            dtJSONData = TrimNull(dtJSONData, Convert.ToInt32(Model.BillDate) - (int)Enum.IntFirstPosition.Int1);
+            dtJSONData = GetPageTable(dtJSONData, Convert.ToInt32(Model.BillDate) - (int)Enum.IntFirstPosition.Int1);
             return SetSucessHashObject(CreateStandardHashObject(), "1", "", "", dtJSONData);
         }
         /// <summary>
@@ -117,7 +117,7 @@ namespace BLL.Interface
         {
             DBUtility.PhoneInterface.Daily DAL = new DBUtility.PhoneInterface.Daily();
             DataTable dtJSONData = DAL.GetPersonDailyList(Model);
-            dtJSONData = TrimNull(dtJSONData, Convert.ToInt32(Model.BillDate) - (int)Enum.IntFirstPosition.Int1);
+            dtJSONData = GetPageTable(dtJSONData, Convert.ToInt32(Model.BillDate) - (int)Enum.IntFirstPosition.Int1);
             return SetSucessHashObject(CreateStandardHashObject(), "1", "", "", dtJSONData);
         }
     }

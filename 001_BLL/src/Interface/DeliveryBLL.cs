@@ -1,8 +1,8 @@
 using DBUtility;
 using DBUtility.PhoneInterface;
 using Model;
-using Model.JsonClass;
-using Model.Web_Query;
+using static Model.JsonClass;
+using static Model.Web_Query;
 using Singletons;
 using System;
 using System.Collections.Generic;

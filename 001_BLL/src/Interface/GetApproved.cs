@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Model.JsonClass;//加载模型
+using static Model.JsonClass;//加载模型
 
 namespace BLL.Interface
 {

@@ -1,5 +1,5 @@
 using BLL.Auth;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Data;
 using System.Linq;

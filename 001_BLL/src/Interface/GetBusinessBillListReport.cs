@@ -1,7 +1,7 @@
 using BLL.Auth;
 using DBUtility;
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Data;
 using RALMEVEL.HashObject;

@@ -4,7 +4,7 @@ using System.Data;
 using DBUtility;
 using DBUtility.PhoneInterface;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using RALMEVEL.HashObject;
 
 namespace BLL.Interface

@@ -1,4 +1,4 @@
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using RALMEVEL.HashObject;
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Data;
 
 namespace BLL.Interface

@@ -1,16 +1,14 @@
 using BLL.PhoneBLL;
 using DBUtility;
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
 using Model;
-using Maticsoft.DBUtility;
 using RALMEVEL.HashObject;
-using Model.PhoneHashTableObject;
 using Newtonsoft.Json;
 using System.Web;
 using System.Net.Http;

@@ -7,8 +7,7 @@ using DBUtility;
 using System.Text;
 using RALMEVEL.HashObject;
 using Newtonsoft.Json;
-using Model.JsonClass;
-using Model.PhoneHashTableObject;
+using static Model.JsonClass;
 using System.Data.SqlClient;
 using Singletons;
 
@@ -57,7 +56,7 @@ namespace BLL.Interface
             // Paging applies only when CountNub is not the default marker, and it is converted to
             // an int after subtracting a constant offset.
             if (CountNub != StringTable.GetString(3486))
-                dt = Pagenation(dt, Convert.ToInt32(CountNub) - IntConstants.GetInt(7388));
+                dt = GetPageTable(dt, Convert.ToInt32(CountNub) - IntConstants.GetInt(7388));
             dt = EditTableManager.MethodNameSort(BaseMethodManager.MethodNameSort(), dt, MethodName);
             HashObjectList hashObjectList = new HashObjectList();
             HashObject dic = new HashObject();

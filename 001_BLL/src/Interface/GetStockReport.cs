@@ -5,7 +5,7 @@ using System.Data;
 using RALMEVEL.HashObject;
 using DBUtility.PhoneInterface;
 using MobileBaseInterface.Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility;
 using Model;
 
@@ -35,10 +35,10 @@ namespace BLL.Interface
 			// value. It stays "0" if the data layer never sets it.
 			string sKDate = "0";
 			dtResult = FindStockQtyTransform.Instance.GetStockDetailReport(BaseData, model, ref sKDate);
-			// CountNub is a 1-based page number and SetPageResult takes a 0-based index, so page 1
+			// CountNub is a 1-based page number and GetPageTable takes a 0-based index, so page 1
 			// becomes 0. The value for the Count key is set before paging, so it covers the whole
 			// result rather than the page shown.
-			dtResult = CommonHelper.SetPageResult(this, dtResult, DBUtility.CommonHelper.StrToInt(model.CountNub) - 1);
+			dtResult = GetPageTable(dtResult, DBUtility.CommonHelper.StrToInt(model.CountNub) - 1);
 
 			// Image paths are attached after paging, so only the rows actually returned are
 			// processed.
@@ -282,7 +282,7 @@ namespace BLL.Interface
             // a 1-based page number.
             if (CountNub != "0")
             {
-                dtResult = CommonHelper.SetPageResult(this, dtResult, CommonHelper.StrToInt(CountNub) - 1);
+                dtResult = GetPageTable(dtResult, CommonHelper.StrToInt(CountNub) - 1);
             }
             // Image paths are attached after paging, so only the rows actually returned are
             // processed.
@@ -608,7 +608,7 @@ namespace BLL.Interface
             // number.
             if (back.CountNub != "0")
             {
-                dtResult = CommonHelper.SetPageResult(this, dtResult, CommonHelper.StrToInt(back.CountNub) - 1);
+                dtResult = GetPageTable(dtResult, CommonHelper.StrToInt(back.CountNub) - 1);
             }
 
             // The year and month are read from the paged table. DefaultYearMonth is used when the
@@ -641,7 +641,7 @@ namespace BLL.Interface
             // is the total over all rows, not just the current page.
             dtResult = DataDLL.report.GetStockReportDAL.Instance.GetReceivableList(BaseData, model, ref totalAmount);
 
-            dtResult = CommonHelper.SetPageResult(this, dtResult, CommonHelper.StrToInt(model.CountNub) - 1);
+            dtResult = GetPageTable(dtResult, CommonHelper.StrToInt(model.CountNub) - 1);
             dtResult = CommonRegionDAL.File_PTypeFile(ConfigSet.Instance.GetResourcesFile("Img"), dtResult, StringConstant.ImgReceivable);
 
             HashObjectList oHashObjectList = new HashObjectList();
@@ -668,7 +668,7 @@ namespace BLL.Interface
             // is the total over all rows, not just the current page.
             dtResult = DataDLL.report.GetStockReportDAL.Instance.GetPayableListReport(BaseData, model, ref totalAmount);
 
-            dtResult = CommonHelper.SetPageResult(this, dtResult, CommonHelper.StrToInt(model.CountNub) - 1);
+            dtResult = GetPageTable(dtResult, CommonHelper.StrToInt(model.CountNub) - 1);
             dtResult = CommonRegionDAL.File_PTypeFile(ConfigSet.Instance.GetResourcesFile("Img"), dtResult, StringConstant.ImgPayable);
 
             HashObjectList oHashObjectList = new HashObjectList();

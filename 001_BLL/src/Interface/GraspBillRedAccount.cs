@@ -2,15 +2,9 @@ using System.Data;
 using System.Text;
 using System.Web;
 using Model;
-using Model.Sys;
 using DBUtility.PhoneInterface;
 using RALMEVEL.HashObject;
-using RALMEVEL.DataAccess;
-using RALMEVEL.Log;
-using RALMEVEL.DataSerialize;
-using RALMEVEL.DataValidity;
-using RALMEVEL.CustomException;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 
 

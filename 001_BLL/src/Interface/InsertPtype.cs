@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DBUtility;
 using DBUtility.Common.Extensions;
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Singletons;
 using RALMEVEL.HashObject;
 

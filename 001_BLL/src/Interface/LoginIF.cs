@@ -1,5 +1,5 @@
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 
 namespace BLL.Interface

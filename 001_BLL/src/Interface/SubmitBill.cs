@@ -1,6 +1,6 @@
 namespace BLL.Interface
 {
-	using Model.JsonClass;
+	using static Model.JsonClass;
 	using Singletons;
 	using System;
 	using System.Collections.Generic;

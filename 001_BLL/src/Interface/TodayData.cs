@@ -1,4 +1,4 @@
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility.PhoneInterface;
 using System.Data;
 using System.Collections.Generic;

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using Model.WeChatModel;
+using static Model.WeChatModel;
 using DBUtility.PhoneInterface;
 using WLT.HashObject;
-using Model.JsonClass;
-using BLL.PhoneInterface;
+using static Model.JsonClass;
 
 namespace BLL.Interface
 {

@@ -3,9 +3,9 @@ using DBUtility;
 using DBUtility.PhoneInterface;
 using DBUtility.WEBEditionName;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.UserMgtClassModel;
-using Model.RalmevelZenmefenModel;
+using static Model.RalmevelZenmefenModel;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,7 +13,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Web;
 using Newtonsoft.Json;
-using Model.GetUserAddressModel;
+using static Model.GetUserAddressModel;
 using Singletons;
 
 namespace BLL.CodeClass.PhoneClass

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using DBUtility.PhoneInterface;
+using RALMEVEL.HashObject;
+using static Model.JsonClass;
+
+namespace BLL.Interface
+{
+    /// <summary>
+    /// The rest of the interface base class: the calls its subclasses make under their own names.
+    /// Every edition lookup ends in the one edition factory (BasePhoneInterface.GetPhoneInterface),
+    /// every result in the phone's standard reply (Success, MsgType, Detail, ResData) and every page
+    /// cut in GetPageTable.
+    /// </summary>
+    public partial class BaseInterfaceBLL
+    {
+        // The edition class of an account set, by its EditionName.
+        protected static BasePhoneInterface CreateBaseDALInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+        protected static BasePhoneInterface PhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+        protected static BasePhoneInterface _BasePhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+        protected static BasePhoneInterface Init_BasePhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+        protected static BasePhoneInterface DB_PhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+        protected static BasePhoneInterface GetPhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+        // The edition name a request model carries.
+        protected static string GetConnstrng(PubInterModel model) { return model.EditionName; }
+        protected static string GetCompanyNameFromModel(PubInterModel model) { return model.EditionName; }
+        protected static string GetIPCode(PubInterModel model) { return model.EditionName; }
+
+        // The phone's standard reply.
+        protected static HashObject CreateStandardHashObject() { return new HashObject(); }
+        protected static HashObject SetSucessHashObject(HashObject ho, string success, string msgType, string detail, object resData)
+        {
+            ho.Add("Success", success);
+            ho.Add("MsgType", msgType);
+            ho.Add("Detail", detail);
+            ho.Add("ResData", resData);
+            return ho;
+        }
+        protected static HashObject ReturnResult(string code, string success, string msgType, string detail, object resData) { return SetSucessHashObject(new HashObject(), success, msgType, detail, resData); }
+        protected static HashObject PhoneReturnXJ(ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }
+        protected static HashObject PhoneCreateHashObject(ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }
+        protected static ReturnModel GetHashReturn() { return new ReturnModel(); }
+        protected static HashObject GetJsonHasObject(ReturnModel model, int successKey, string msgType, string detail, object resData) { return model.GetReturnObject(GetText(successKey), msgType, detail, resData); }
+        protected static string GetText(int key) { return Singletons.StringTable.GetString(key); }
+
+        // Page cuts (page numbers are zero-based here).
+        protected static DataTable GetPageCount(BaseInterfaceBLL bll, DataTable dt, int page) { return bll.GetPageTable(dt, page); }
+        protected static DataTable JsonDataTable(BaseInterfaceBLL bll, DataTable dt, int page) { return bll.GetPageTable(dt, page); }
+        protected DataTable AddRowNum(DataTable dt, int page) { return GetPageTable(dt, page); }
+        protected DataTable ReverseData(DataTable dt, int page) { return GetPageTable(dt, page); }
+        protected DataTable GetDataTablePagingAfter(DataTable dt, int page) { return GetPageTable(dt, page); }
+        protected List<Dictionary<string, object>> GetDataTablePagingAfter(List<Dictionary<string, object>> dt, int page) { return GetPageTable(dt, page); }
+
+        // Tables and rows as name/value lists.
+        protected static DataTable NewDataTable() { return new DataTable(); }
+        protected static DataTable CreateTable() { return new DataTable(); }
+        protected static Dictionary<string, object> DefDictionary() { return new Dictionary<string, object>(); }
+        protected static List<Dictionary<string, object>> DataTableToDictionary(DataTable dt)
+        {
+            return dt.Rows.Cast<DataRow>().Select(r => DataChangeToStr(dt, dt, r)).ToList();
+        }
+        protected static Dictionary<string, object> DataChangeToStr(DataTable unused, DataTable dt, DataRow row)
+        {
+            var d = new Dictionary<string, object>();
+            foreach (DataColumn c in dt.Columns) d[c.ColumnName] = Convert.ToString(row[c.ColumnName]);
+            return d;
+        }
+        protected static List<Dictionary<string, object>> DataChangeToStr(DataTable unused, DataTable dt) { return DataTableToDictionary(dt); }
+        // A column the reply must carry, added empty when the query did not return it.
+        protected static DataColumn CreateCloumns() { return new DataColumn(); }
+        protected static DataTable AddColumn(DataColumn column, DataTable dt, string columnName)
+        {
+            if (!dt.Columns.Contains(columnName)) { column.ColumnName = columnName; column.DataType = typeof(string); dt.Columns.Add(column); }
+            return dt;
+        }
+    }
+
+    /// <summary>The phone's standard reply object: Success, MsgType, Detail and ResData.</summary>
+    public class ReturnModel
+    {
+        public HashObject GetReturnObject(string success, string msgType, string detail, object resData)
+        {
+            HashObject ho = new HashObject();
+            ho.Add("Success", success);
+            ho.Add("MsgType", msgType);
+            ho.Add("Detail", detail);
+            ho.Add("ResData", resData);
+            return ho;
+        }
+    }
+
+    /// <summary>The same reply, as the phone's report calls name it.</summary>
+    public class PhoneReturnModel : ReturnModel { }
+
+    /// <summary>
+    /// The edition class of an account set opened from its edition name; it stands wherever a
+    /// BasePhoneInterface is wanted.
+    /// </summary>
+    public class PhoneAction
+    {
+        private readonly BasePhoneInterface edition;
+        public PhoneAction(string editionName) { edition = BasePhoneInterface.GetPhoneInterface(editionName); }
+        public static implicit operator BasePhoneInterface(PhoneAction action) { return action.edition; }
+    }
+}

@@ -3,23 +3,14 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Web;
 using System.Web.Mvc;
-using Model.EnterpriseMCMModel;
 using System.Data;
 using Newtonsoft.Json.Linq;
-using BLL.InvestmentGuidanceBLL;
 using Quartz.Impl;
 using Quartz;
-using Model.SafetyDutyModel;
 using DBUtility.Common;
 using DBUtility.WEBEditionName;
 using BLL;
-using Model.WorkFlowModel;
-using Model.SyAdministrativeModel;
-using Model.UAVLightShowModel;
-using Model.Government;
-using Model.GovernmentClassModel;
 using ICSharpCode.SharpZipLib.Core;
-using BLL.FloodManage;
 
 namespace EVTAVIA.Controllers
 {

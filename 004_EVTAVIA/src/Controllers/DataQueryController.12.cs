@@ -1,8 +1,5 @@
 using BLL;
-using Common.Log;
 using DBUtility;
-using Model.JsonModel;
-using Model.Web;
 using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
@@ -10,8 +7,6 @@ using System.Data;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
-using Common.Security;
-using EVTAVIA.CommonSet;
 using Dapper;
 using Model;
 using Common;

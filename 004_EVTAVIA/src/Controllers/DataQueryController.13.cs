@@ -1,4 +1,3 @@
-using BLL.Util;
 using DBUtility;
 using Model;
 using Newtonsoft.Json;
@@ -7,7 +6,6 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using RALMEVEL_PAY;
 
 namespace EVTAVIA.Controllers
 {

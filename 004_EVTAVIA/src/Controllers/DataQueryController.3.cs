@@ -2,11 +2,9 @@ using System;
 using System.Web;
 using System.Web.Mvc;
 using BLL;
-using uFrames.Infrastructure;
 using System.Data;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json;
-using DotNet.Utilities;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Data.SqlClient;
 using System.IO;
@@ -17,7 +15,6 @@ using System.Web.UI.WebControls;
 using DBUtility;
 using Newtonsoft.Json.Converters;
 using Quartz;
-using Model.AccountReceive;
 using static Model.Web_Query;
 
 namespace EVTAVIA.Controllers

@@ -1,6 +1,4 @@
 using BLL;
-using BLL.Account;
-using HashLib;
 using static Model.Web_Query;
 using Newtonsoft.Json;
 using System;
@@ -13,7 +11,6 @@ using System.Web;
 using System.Web.Http;
 using static Model.Web_Query;
 using System.Net.Http.Headers;
-using BLL.V_InsteadWH;
 using System.Web.Mvc;
 using EVTAVIA.Common;
 

@@ -6,7 +6,6 @@ using DBUtility;
 using System.Data;
 using System.IO;
 using BLL;
-using InviteCodeHelper;
 using System.Net.Http.Headers;
 using Model;
 using static Model.Web_Query;

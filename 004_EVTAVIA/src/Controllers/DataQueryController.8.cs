@@ -9,15 +9,11 @@ using System.IO;
 using System.Web;
 using System.Web.Mvc;
 
-using BLL.BaseE;
 using DBUtility.Common;
 using Dapper;
 using System.Data.OleDb;
-using BLL.Business;
-using BLL.SqlRep;
 using Model;
 using System.Web.Http;
-using BLL.Common;
 using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using EVTAVIA.Common;
-using WLTESP.Common;
 using Quartz;
 using Quartz.Impl;
 using Model;

@@ -1,8 +1,5 @@
 using BLL;
-using BLL.ETL;
-using BLL.JX;
 using DBUtility;
-using Model.JX;
 using Model.Sys;
 using System;
 using System.Data;
@@ -11,22 +8,8 @@ using System.Web;
 using System.Web.Mvc;
 using Model;
 using EVTAVIA.App_Start;
-using EVTAVIA.BusinessLogic;
-using EVTAVIA.BusinessLogic.JX;
-using EVTAVIA.Helpers;
-using BLL.Base;
-using BLL.CRM;
-using BLL.Lottery;
-using Model.Lottery;
-using Model.Table;
 using Newtonsoft.Json.Converters;
-using RALMEVEL.BLL.BLL.BaseHash;
-using RALMEVEL.BLL.BLL.TB;
-using RALMEVEL.Common;
-using RALMEVEL.Model;
-using EVTAVIA.BusinessLogic.BMCustomerService;
 using EVTAVIA.Models;
-using EVTAVIA.Helpers.LogHelper;
 using System.Web.Http;
 
 namespace EVTAVIA.Controllers

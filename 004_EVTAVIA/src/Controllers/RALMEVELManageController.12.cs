@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Web;
 using Newtonsoft.Json;
-using Com.RALMEVEL.Model;
 using Singletons;
 
 namespace EVTAVIA.Controllers {

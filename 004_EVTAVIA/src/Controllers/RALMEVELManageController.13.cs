@@ -3,12 +3,8 @@ using System.Data;
 using System.Web;
 using System.Web.Mvc;
 using BLL;
-using BLL.OMSSysManage;
-using BLL.SystemManage;
 using DBUtility;
 using Model;
-using Model.OMSSysManage;
-using Model.SystemManage;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 

@@ -9,7 +9,6 @@ using System.Web.Script.Serialization;
 using System.Text.RegularExpressions;
 using System.Net.Http;
 using Utility;
-using BLL.BaseData;
 using DBUtility;
 using Newtonsoft.Json;
 

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
-using EVTAVIA.WeiXin;
 using Newtonsoft.Json;
-using RALMEVEL_PAY.Utils;
 using Newtonsoft.Json.Linq;
 using BLL;
 using Model;
@@ -14,8 +12,6 @@ using DBUtility;
 using System.Text;
 using NPOI.HSSF.UserModel;
 using System.Net.NetworkInformation;
-using RALMEVEL_PAY;
-using RALMEVEL_WALLET;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,5 +1,4 @@
 using BLL;
-using Model.Table;
 using Newtonsoft.Json;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
@@ -9,7 +8,6 @@ using System.Data;
 using System.IO;
 using System.Web;
 using System.Web.Mvc;
-using RALMEVEL.Helper;
 
 namespace EVTAVIA.Controllers
 {

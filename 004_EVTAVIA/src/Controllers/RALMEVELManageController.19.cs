@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Web.Mvc;
 using System.Web.Services.Description;
-using RALMEVEL_PAY;
 using static EVTAVIA.Controllers.RALMEVELManageController;
 
 namespace EVTAVIA.Controllers

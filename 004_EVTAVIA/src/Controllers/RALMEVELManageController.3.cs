@@ -1,4 +1,3 @@
-using OMS.Controllers;
 using Singletons;
 using System;
 using System.Data;

@@ -5,30 +5,12 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
 using BLL;
-using BLL.DMO;
-using Commoncs;
 using Common;
 using DBUtility;
-using DotNet.Common;
-using DotNet.Common.Data;
-using DotNet.Utilities;
-using Imgs.Class;
 using Model;
-using Model.Base;
-using Model.DMO;
-using Model.ErpSqlServer;
-using Model.Flow;
-using Model.FW;
 using Model.User;
-using Model.WLTOMSPool;
 using EVTAVIA.Models;
-using OMS.Controllers;
 using Newtonsoft.Json;
-using DotNet.Common.Utils;
-using EVTAVIA.Models.Class;
-using EVTAVIA.Models.FW;
-using OMS.Models.Flow;
-using OMS.Class.FW;
 
 
 namespace EVTAVIA.Controllers

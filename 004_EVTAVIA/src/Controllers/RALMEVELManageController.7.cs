@@ -10,7 +10,6 @@ using DBUtility.Helper;
 using ClassLibraryMD;
 using DBUtility.WEBEditionName;
 using EVTAVIA.Filters;
-using BLL.CommonClass;
 using System.Linq.Expressions;
 using EVTAVIA.Models;
 

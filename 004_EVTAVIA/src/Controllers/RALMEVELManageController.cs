@@ -5,8 +5,6 @@ using System.Data.SqlClient;
 using System.Data;
 using Microsoft.VisualBasic;
 using EVTAVIA.Models;
-using Model.FormModel;
-using Model.WEBEditionName;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Web;

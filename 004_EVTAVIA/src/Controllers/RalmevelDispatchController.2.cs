@@ -1,6 +1,5 @@
 namespace EVTAVIA.Controllers
 {
-	using MODULES.BaseDataModule.BLL;
 
     using DBUtility;
 
@@ -19,7 +18,6 @@ namespace EVTAVIA.Controllers
 
     using EVTAVIA.Common;
 
-    using MODULES.BaseDataModule.DTO;
 
     using EVTAVIA.Models;
 

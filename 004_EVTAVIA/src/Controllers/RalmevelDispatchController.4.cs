@@ -10,16 +10,11 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using Tools;
 using EVTAVIA.App_Start;
-using Model.PDAModel;
-using BLL.PDABLL;
 using System.Web.Script.Serialization;
-using BLL.PDABLL.StorageManagement;
-using Model.StorageManagement;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.HSSF.Util;
 using NPOI.HSSF.UserModel;
-using Model.CarLoad;
 using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers

@@ -1,17 +1,9 @@
-using BLL.YarnWarehouseAccount;
 using DBUtility;
-using DBUtility.JsonExecute;
 using DBUtility.PhoneInterface;
 using Model;
 using static Model.JsonClass;
 using static Model.Web_Query;
 using OMS;
-using OMS.CommonCode;
-using OMS.Http.JsonModelBinder;
-using OMS.Http.WebApiExceptionModelFilter;
-using Quality.DataOverview;
-using Quality.User;
-using Quality.RalmevelAdd;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,11 +1,7 @@
-using BLL.Ralmevel_Balance;
-using BLL.Ralmevel_Dispatch;
-using BLL.Ralmevel_Graps;
 using DBUtility;
 using static Model.JsonClass;
 using static Model.Web_Query;
 using Newtonsoft.Json;
-using oil.Common;
 using System;
 using System.Data;
 using System.Linq;

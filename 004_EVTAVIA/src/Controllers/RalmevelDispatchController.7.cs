@@ -10,12 +10,8 @@ using EVTAVIA.Filters;
 using Tools;
 using Model;
 using BLL;
-using MD;
-using EVTAVIA.CommClass;
-using OMS_Hybird;
 using Newtonsoft.Json;
 using static Model.Web_Query;
-using EVTAVIA.WebSplitOMS;
 
 namespace EVTAVIA.Controllers
 {

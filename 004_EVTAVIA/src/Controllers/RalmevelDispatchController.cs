@@ -1,9 +1,6 @@
 using BLL;
 using DBUtility;
 using Model;
-using Model.Parameter;
-using Model.Result;
-using Model.TransModels;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;

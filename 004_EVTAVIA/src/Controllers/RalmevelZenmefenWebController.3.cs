@@ -6,8 +6,6 @@ using System.Web;
 using System.Web.Mvc;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SellCar;
-using Tool;
 using DBUtility;
 
 namespace EVTAVIA.Controllers

@@ -9,7 +9,6 @@ using System.Data;
 using Model;
 using BLL;
 using static Model.Web_Query;
-using BLL.Web_Query;
 using DBUtility.Common;
 using Newtonsoft.Json;
 namespace EVTAVIA.Controllers

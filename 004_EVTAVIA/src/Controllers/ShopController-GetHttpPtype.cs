@@ -3,9 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using BLL.Untity;
 using DBUtility;
-using DBUtility.Hc310HelperAPI;
 using Model;
 using Newtonsoft.Json;
 

@@ -2,10 +2,7 @@ using System.Data.Common;
 using System.Web;
 using System.Web.Mvc;
 using DBUtility;
-using DBUtility.Hc310HelperAPI;
 using Newtonsoft.Json;
-using EVTAVIA.Untity;
-using BLL.Untity;
 
 namespace EVTAVIA.Controllers
 {

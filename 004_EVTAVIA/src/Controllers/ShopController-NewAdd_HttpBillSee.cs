@@ -1,15 +1,12 @@
 using System.Web;
 using System.Web.Mvc;
 using DBUtility;
-using DBUtility.Hc310HelperAPI;
 using Model;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;
-using BLL.Hc310.Sign;
 using Newtonsoft.Json.Linq;
 using System.Text;
 using System.Security.Cryptography;
-using BLL.Untity;
 using Microsoft.VisualBasic;
 using Encoding = System.Text.Encoding;
 

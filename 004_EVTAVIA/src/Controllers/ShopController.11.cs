@@ -5,16 +5,7 @@ using System.Web.Mvc;
 using Model;
 using System.Data;
 using static Model.Web_Query;
-using BLL.Web_Query;
 using DBUtility;
-using Model.GXB_CustomerInfo;
-using BLL.GXB_CustomerInfo;
-using Model.Seting;
-using BLL.Seting;
-using Model.DRP_Subject;
-using BLL.DRP_Subject;
-using BLL.Query_CustMarket;
-using Model.Query_CustMarket;
 using NPOI.SS.Util;
 using NPOI.HSSF.UserModel;
 

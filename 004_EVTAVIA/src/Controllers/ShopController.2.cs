@@ -11,7 +11,6 @@ using DBUtility;
 using BLL;
 using EVTAVIA.Common;
 using DBUtility.Common;
-using QDL;
 using Model;
 using System.Data.Common;
 using System.Web.Services;
@@ -21,8 +20,6 @@ using NPOI.SS.Formula.Functions;
 using Microsoft.VisualBasic;
 using EVTAVIA;
 using System.Security.Cryptography.X509Certificates;
-using EVTAVIA.Common.WebApi;
-using EVTAVIA.Common.Weixin;
 using NPOI.HSSF.Util;
 using System.Web.Configuration;
 

@@ -1,8 +1,6 @@
 using BLL;
 using DBUtility;
 using Model;
-using Model.Manage;
-using Model.Mod;
 using Newtonsoft.Json;
 using System;
 using System.Linq;
@@ -10,7 +8,6 @@ using System.Text;
 using System.Web;
 using System.Web.Configuration;
 using System.Web.Mvc;
-using WxHelper;
 
 namespace EVTAVIA.Controllers
 {

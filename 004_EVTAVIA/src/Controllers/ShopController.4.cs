@@ -8,12 +8,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
-using Model.InfoCode;
 using Model;
 using BLL;
 using DBUtility;
-using Model.Custom;
-using Com.Alipay;
 using BaseHash;
 using LitJson;
 

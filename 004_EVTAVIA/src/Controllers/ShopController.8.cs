@@ -1,12 +1,5 @@
-using BLL.ClientInfos;
-using BLL.CustomerInfos;
-using BLL.Finances;
-using BLL.ProductInfos;
-using BLL.CustomerPriceInfos_New;
-using BLL.ShopCart;
 using DBUtility;
 using Model.Enums;
-using Model.ProductInfos;
 using static Model.Web_Query;
 using System;
 using System.Data;

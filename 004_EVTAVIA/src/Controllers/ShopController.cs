@@ -4,7 +4,6 @@ using System.Web.Mvc;
 using System.Data;
 using BLL;
 using DBUtility.Common;
-using HRIS.Model;
 using System.Net.Http;
 using System.Data.OleDb;
 

@@ -1,7 +1,6 @@
 using BLL;
 using DBUtility;
 using Model;
-using Model.Extend;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,17 +3,12 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web.Mvc;
-using Model.Security.OperatingAuthority;
 using System.Web.Security;
-using Model.Security.Ids;
-using Models;
 using System.Data;
 using System.Reflection.Emit;
 using Common;
-using Models.Channel;
 using Quartz;
 using Quartz.Impl;
-using Models.Data;
 
 namespace EVTAVIA.Controllers
 { 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web.Mvc;
 using Quartz;
 using Quartz.Impl;
-using Utility.Extensions;
 using DBUtility;
 using System.Data.SqlClient;
 namespace EVTAVIA.Controllers

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Mvc;
 using EVTAVIA.Common;
-using EVTAVIA.Common.ValidateCode;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,11 +1,6 @@
 using BLL;
-using BLL.STPH;
 using DBUtility;
-using Memcached.ClientLibrary;
 using Model;
-using Model.ManageModel;
-using Model.STPH.STPHEnum;
-using Models;
 using Newtonsoft.Json;
 using System;
 using System.Configuration;

@@ -15,7 +15,6 @@ using NPOI.SS.UserModel;
 using BLL;
 using Model;
 using System.Web.Services.Description;
-using Model.EVTAVIA.InterFace;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,13 +1,9 @@
 using System.Web.Mvc;
 using BLL;
-using BLL.OtherSql;
 using Newtonsoft.Json;
 using EVTAVIA.Models;
 using Model;
 using DBUtility;
-using EVTAVIA.Utility.Tools;
-using EVTAVIA.Utility.HttpHelperEx;
-using EVTAVIA.Utility;
 namespace EVTAVIA.Controllers
 {
     public partial class WLTManageController : BaseController

@@ -1,5 +1,4 @@
 using BLL;
-using MODEL;
 using System.Data;
 using System.IO ;
 using System.Web;

@@ -6,10 +6,8 @@ using System.Data;
 using System.Data.SqlClient;
 using EVTAVIA.Common;
 using Model;
-using DataBxcj_Mysql.DataBxcj_WLTGLTableAdapters;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using Api.Common.FTP;
 using System.Data.OleDb;
 using BLL;
 namespace EVTAVIA.Controllers

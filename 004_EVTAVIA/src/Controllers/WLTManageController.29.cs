@@ -1,12 +1,6 @@
 using BLL;
 using DBUtility;
-using DLL.Entity;
-using DRectificationDemo.Function;
 using Model;
-using Model.Child;
-using Model.Child.TreeNode;
-using Model.Child.WLTManage;
-using Model.Entity;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -6,7 +6,6 @@ using System.Web.Mvc;
 using BLL;
 using DBUtility;
 using DBUtility.Common;
-using OBSAVIA.MVC;
 using Model;
 using Newtonsoft.Json;
 using System.Data;

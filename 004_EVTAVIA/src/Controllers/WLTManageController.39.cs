@@ -4,9 +4,7 @@ using System.Data.SqlClient;
 using DBUtility;
 using System.IO;
 using Quartz;
-using EVTAVIA.Api;
 using System.Net.Http;
-using BLL.BaseClass;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 
@@ -14,19 +12,16 @@ using NPOI.HSSF.Util;
 using NPOI.HPSF;
 
 using NPOI.SS.UserModel;
-using Api;
 using System.Security.Cryptography;
 
 using Newtonsoft.Json;
 
 using BLL;
 
-using DBUtility.DBS;
 using DBUtility.WEBEditionName;
 
 using Model;
 using ICSharpCode.SharpZipLib.Zip;
-using OMS_API.BusinessImpl;
 
  namespace  EVTAVIA.Controllers {
 public

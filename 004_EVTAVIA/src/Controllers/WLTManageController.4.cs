@@ -2,20 +2,15 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web.Http;
-using EVTAVIA.Algorithm;
-using EVTAVIA.BLL;
 using EVTAVIA.Common;
 using EVTAVIA.Filters;
-using EVTAVIA.Model;
 using System.Web.Mvc;
 using System.Web.Security;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using EVTAVIA.Model.ViewModel;
 using System;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Converters;
-using EVTAVIA.DBUtility;
 
 
 

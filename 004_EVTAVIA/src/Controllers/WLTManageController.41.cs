@@ -1,10 +1,7 @@
 using BLL;
-using BLL.Common;
-using BLL.Query;
 using DBUtility;
 using DBUtility.PhoneInterface;
 using Model;
-using Model.Query;
 using static Model.Web_Query;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;

@@ -1,7 +1,5 @@
-using ApiUtility;
 using BLL;
 using DBUtility;
-using DingDingAPI;
 using Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -11,7 +9,6 @@ using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using Quartz;
 using Quartz.Spi;
-using Res;
 using System;
 using System.Data;
 using System.IO;
@@ -22,7 +19,6 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Script.Serialization;
-using EVTAVIA.Filter;
 
 namespace EVTAVIA.Controllers
 {

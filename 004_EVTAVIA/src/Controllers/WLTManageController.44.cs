@@ -2,24 +2,15 @@ using System;
 using System.Text;
 using System.Web.Mvc;
 using DBUtility.Common;
-using DBUtility.Common.Extend;
-using Model.Info;
-using BLL.Info;
 using Model.Enum;
-using BLL.Common.Extend;
 using System.Data;
 using System.Web;
 using System.IO;
-using KLCommon.Extend;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
-using BLL.Info.SaleTransport;
-using BLL.Info.CustomsOfficer;
-using Model.Info.SaleTransport;
-using Model.Info.CustomsOfficer;
 
 namespace EVTAVIA.Controllers
 {

@@ -7,7 +7,6 @@ using Model;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
 using DBUtility;
-using EVTAVIA.Areas.Admin.Controllers;
 using Newtonsoft.Json.Linq;
 
 namespace EVTAVIA.Controllers

@@ -1,7 +1,4 @@
 using DBUtility;
-using OMS_API.Common;
-using OMS_API.Common.HelpModel;
-using OMS_API.Models;
 using System;
 using System.Data;
 using System.Web.Mvc;

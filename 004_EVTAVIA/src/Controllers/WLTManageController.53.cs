@@ -15,9 +15,7 @@ using NPOI.HSSF.Util;
 using NPOI.POIFS.FileSystem;
 using NPOI.SS.UserModel;
 using System.Transactions;
-using EVTAVIA.Code;
 using ClassLibraryMD;
-using OMS.Common;
 using Newtonsoft.Json;
 using Singletons;
 

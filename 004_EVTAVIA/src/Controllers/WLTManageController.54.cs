@@ -5,8 +5,6 @@ using System.Web;
 using System.Web.Mvc;
 using BLL;
 using Model;
-using ClassLibraryMD.JsonHelper;
-using BLL.WEBEditionName;
 using DBUtility.WEBEditionName;
 using System.IO;
 using Newtonsoft.Json;

@@ -8,14 +8,10 @@ using Newtonsoft.Json;
 using Model;
 using BLL;
 using DBUtility;
-using WxService.TemplateMessage;
-using WxService;
-using WxService.Models.TemplateMessage;
 using Microsoft.VisualBasic;
 using EVTAVIA;
 
 
-using OMS.Common.Helpers;
 
 
 namespace EVTAVIA.Controllers

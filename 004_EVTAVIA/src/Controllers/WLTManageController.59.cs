@@ -6,9 +6,7 @@ using System.Web;
 using System.Web.Mvc;
 using DBUtility;
 using Model;
-using Model.EVTAVIA;
 using Newtonsoft.Json;
-using OMS.Utility;
 
 namespace EVTAVIA.Controllers
 {

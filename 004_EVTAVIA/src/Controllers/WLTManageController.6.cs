@@ -3,7 +3,6 @@ using DBUtility;
 using DBUtility.WEBEditionName;
 using Model;
 using Newtonsoft.Json;
-using OMS.Util;
 using System;
 using System.IO;
 using System.Linq;

@@ -1,9 +1,5 @@
 using DBUtility;
 using Model;
-using Model.CustomModel.WLT;
-using Model.PageModel;
-using Model.ViewModel.Common;
-using Model.WXReq;
 using Newtonsoft.Json;
 using System;
 using System.Linq;

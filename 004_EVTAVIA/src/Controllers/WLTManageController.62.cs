@@ -5,24 +5,12 @@ using System.Web.Mvc;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using System.Data;
-using BLL.DAL;
 using EVTAVIA.Models;
-using ZHelper;
 using Newtonsoft.Json;
 using DBUtility.WEBEditionName;
-using DBUtility.XmlExten.FMYData;
-using ZHelper.UtilTypeExten.FMYHelper;
-using ZHelper.UtilTypeExten.FMYFlow;
-using DBUtility.XmlExten;
 using DBUtility;
-using BLL.DAL.Users;
 using Microsoft.VisualBasic;
 using System.Runtime.Serialization.Json;
-using BLL.DAL.TM;
-using BLL.DAL.TM.WebResource;
-using DBUtility.WEBOnlineChat;
-using XXF.Security;
-using BLL.DAL.TC;
 namespace EVTAVIA.Controllers
 {
     public partial class WLTManageController : BaseController

@@ -7,8 +7,6 @@ using System.Data;
 using Newtonsoft.Json;
 
 using DBUtility;
-using BLL.DICTIONARYINFO;
-using Model.DICTIONARYINFO;
 using Model;
 using BLL;
 

@@ -7,7 +7,6 @@ using System.Data;
 using Newtonsoft.Json;
 using EVTAVIA.Common;
 using DBUtility;
-using EVTAVIA.Model;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,14 +1,8 @@
-using IBLL;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Web.Http;
-using DBUtility.PayAgent.ZfbFwcAction;
-using DBUtility.PayAgent.ZfbLifeAction;
-using DBUtility.PayAgent.WeChatGzhAction;
-using IBLL.DeWLTManage;
-using WLT_Model;
 using WLT_PAY;
 
 namespace EVTAVIA.Controllers

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using DBUtility;
 using BLL;
-using EVTAVIA.Class;
 using Quartz;
 using Quartz.Impl.AdoJobStore;
 

@@ -10,7 +10,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Http;
 using System.Web.Mvc;
-using WEBAPPRES;
 
 namespace EVTAVIA.Controllers
 {

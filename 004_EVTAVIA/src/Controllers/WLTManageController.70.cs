@@ -1,8 +1,6 @@
 namespace EVTAVIA.Controllers
 {
-    using Client.MD.Model;
     using DBUtility;
-    using DBUtility.PayAgent;
     using Model;
     using Newtonsoft.Json;
     using System;
@@ -11,8 +9,6 @@ namespace EVTAVIA.Controllers
     using System.Data.SqlClient;
     using System.Runtime.CompilerServices;
     using System.Web.Mvc;
-    using WebAPI.MD.BLL.CommonWLT;
-    using WebAPI.MD.BLL.EVTAVIA;
     using WLT_PAY;
 
     public partial class WLTManageController : BaseController

@@ -5,7 +5,6 @@ using System.Web.Mvc;
 using System.Web.UI;
 using BLL;
 using DBUtility;
-using EVBEREL_web.Models;
 using Model;
 
 namespace EVTAVIA.Controllers

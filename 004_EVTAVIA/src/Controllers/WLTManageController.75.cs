@@ -5,22 +5,11 @@ using System.Web.Mvc;
 using System.Data;
 using System.Data.SqlClient;
 using Model;
-using Model.Web_Req.EvtaVia;
-using Model.Web_Req.WLZJ;
 using static Model.Web_Query;
-using Model.Web_Res;
-using Model.Web_Res.EvtaVia;
-using OMS.Common;
-using Model.Web_Req.WLT_Modle;
 using Common;
-using Model.WLT_MODEL;
 using System.Transactions;
 using DBUtility;
-using BLL.BD;
 using BLL;
-using Common.BLL;
-using Model.BD_Query;
-using Model.BD;
 
 namespace EVTAVIA.Controllers
 {

@@ -6,7 +6,6 @@ using DBUtility;
 using Newtonsoft.Json;
 using static Model.Web_Query;
 using System.Web.Hosting;
-using Model.WLTApp_Commission;
 namespace EVTAVIA.Controllers
 {
     public partial class WLTManageController : BaseController

@@ -5,9 +5,7 @@ using System.Data;
 using Model;
 using Newtonsoft.Json;
 using BLL;
-using Model.ManyDataModel;
 using static Model.Web_Query;
-using EVTAVIA.Models.AppDataModel;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,27 +1,12 @@
 using System.Web.Mvc;
 using System.Data;
-using WLTBLL.WLTManage;
-using WLTBLL.TJ;
-using ZhCun.Utils;
-using WLTBLL.TFERPTJ;
 using NPOI.HSSF.UserModel;
-using WLTBLL.WLTConfig;
 using Quartz;
 using Quartz.Impl;
-using WLTBLL.Subscribe;
-using WLTBLL.WLTOAAPI;
-using ZhCun.Utils.OAAPI;
 using Newtonsoft.Json.Linq;
 
-using WLTBLL.TFERPTJ.LTCX;
-using WLTBLL.TFERPTJ.XYLC;
-using WLTBLL.WLTJXJText;
-using ZhCun.Utils.NetAuthortyCommon;
-using WLTBLL.YD;
 using EVTAVIA.Models;
 using EVTAVIA.Common;
-using WLTBLL.WLTManage.FunctionControl;
-using WLTBLL;
 using Singletons;
 
 namespace EVTAVIA.Controllers

@@ -4,30 +4,20 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Linq.Expressions;
-using Model.WLTManage;
-using BLL.WLTManage;
 using Common;
 using DBUtility;
 using DBUtility.Common;
 using Newtonsoft.Json;
-using Model.ImportManage;
-using BLL.ImportManage;
 using System.IO;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using BLL.WorkLogManage;
 using ClassLibraryMD;
 using NPOI.HSSF.Util;
 using NPOI.Util;
-using Model.WorkLogManage;
 using System.Security.Cryptography;
 using System.Text;
 using NPOI.HPSF;
 using NPOI.SS.Util;
-using BLL.BaseManage;
-using Model.BaseManage;
-using Model.JLDataReportManage;
-using BLL.JLDataReportManage;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,15 +1,10 @@
 using BLL;
 using Model;
-using Model.ModelHelp;
-using OMS.Code;
-using OMS.Common.Code;
-using OMS.Common.Log;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.App_Code;
 
 namespace EVTAVIA.Controllers
 {

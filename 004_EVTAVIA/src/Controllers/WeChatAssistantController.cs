@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Web;
 using System.Web.Mvc;
-using RALMEVELConfig;
-using DBUtility.GetDataTable;
 using DBUtility.WEBEditionName;
 using EVTAVIA.Common;
 using Microsoft.CSharp;
@@ -13,16 +11,10 @@ using Quartz;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using BLL;
-using WXUtility;
-using WebProxy;
 using Model;
-using WeixinUtility;
 using System.Text;
-using _360SecurityUtility;
 using System.Security.Cryptography;
 using System.Web.Configuration;
-using BLL.ZhouBian;
-using RALMEVEL.RPT;
 namespace EVTAVIA.Controllers
 {
     public class WeChatAssistantController : BaseController

@@ -7,18 +7,9 @@ using System.Timers;
 using System.Web.Mvc;
 using DBUtility;
 using DBUtility.PhoneInterface;
-using Model.Base_Query;
-using Model.BaseSetting;
 using static Model.JsonClass;
 using static Model.Web_Query;
-using EVTAVIA.HttpClient;
-using EVTAVIA.Models.BestSignVerify;
-using Model.SelfDeclaredBill;
-using Model.Window;
 using static System.Net.Mime.MediaTypeNames;
-using Model.ExchangeData;
-using Model.OmsHttpClientModel;
-using EVTAVIA.Comon.WOLLIBehaviorRegion;
 
 namespace EVTAVIA.Controllers
 {

@@ -7,7 +7,6 @@ using System.Web.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DBUtility;
-using EVTAVIA.CommonHelper;
 using BLL.Interface;
 using static Model.JsonClass;
 using static Model.Web_Query;

@@ -1,7 +1,4 @@
-using DBUtility.Extensions;
-using Model.Const;
 using static Model.JsonClass;
-using Model.Query;
 using static Model.Web_Query;
 using System;
 using System.Data;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web.Http.Filters;
-using WebApiServices;
 
 namespace EVTAVIA.Controllers
 {

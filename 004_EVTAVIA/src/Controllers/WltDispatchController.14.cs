@@ -7,8 +7,6 @@ using Model;
 using DBUtility;
 using Newtonsoft.Json;
 using static Model.Web_Query;
-using Model.Base_Info;
-using Model.Base_SetInfo;
 using Model.Sys;
 using static Model.JsonClass;
 using BLL;

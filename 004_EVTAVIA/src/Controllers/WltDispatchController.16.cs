@@ -6,30 +6,15 @@ using System.Web.Security;
 using System.Web.Mvc;
 using System.Web.SessionState;
 using DBUtility;
-using EVTAVIA.common;
 using System.Data.OleDb;
 using BLL.Interface;
 using Newtonsoft.Json;
 using Model;
-using Model.Const;
 using EVTAVIA.Models;
-using Model.Response.WLT;
 using System.Net.Http.Headers;
-using Model.Response.Inf;
-using Model.Response.Web;
-using Model.Request;
-using DBUtility.DbHelpers;
-using Model.DataModel;
-using EVTAVIA.Hubs;
 using Model.Enum;
-using System.ServiceModel;
-using Model.Request.WLT;
-using Model.Request.Food;
-using Model.Response.Food;
-using Model.Request.ZK;
 using static Model.JsonClass;
 using static Model.Web_Query;
-using BLL.Interface.Sqlite;
 
 namespace EVTAVIA.Controllers
 {

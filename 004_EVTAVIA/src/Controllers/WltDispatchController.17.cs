@@ -2,7 +2,6 @@ using DBUtility;
 using Helper;
 using Model;
 using static Model.Web_Query;
-using Model.WMS;
 using Newtonsoft.Json;
 using System;
 using System.Data;

@@ -1,7 +1,6 @@
 using DBUtility;
 using DBUtility.PhoneInterface;
 using static Model.JsonClass;
-using QYB;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,7 +8,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
-using ombWeb.Code;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;
 namespace EVTAVIA.Controllers

@@ -20,15 +20,9 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 
 using System.Web;
-using BllETL_Fy.Tickets;
-using BllETL_Fy.zCode;
 using ClassLibraryMD;
-using HIS.BLL;
 using static Model.Web_Query;
-using MST.BLL;
-using MST.BLL.Ref;
 using System.Data;
-using BllETL_Fy.LoadClient.LimsClient;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,18 +1,9 @@
 using System;
 using System.Web.Mvc;
-using Model.Web_Crawler;
-using Model.Web_Dispatch;
-using Model.Web_Pages;
 using static Model.Web_Query;
-using OMS.BLL;
-using OMS.BLL.Web_Crawler;
-using OMS.BLL.Web_Dispatch;
-using OMS.Common;
-using OMS.Common.TimerTask;
 using System.Data;
 using System.IO;
 using String = OMS.Common.String;
-using OMS.BLL.Web_Query;
 using System.Web;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.Util;

@@ -1,10 +1,8 @@
 using System.Web.Mvc;
 using System.Web.Http;
-using ClassLibraryMD.CTMs.Controller;
 using System.Web;
 using System;
 using System.Data;
-using Model.Web;
 using Model;
 using System.Data.SqlClient;
 using DBUtility;

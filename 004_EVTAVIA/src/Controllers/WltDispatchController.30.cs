@@ -3,16 +3,13 @@ using System.Web;
 using System.Web.Mvc;
 using Model;
 using static Model.Web_Query;
-using BLL.Other;
 using BLL;
 using System.Web.Http;
 using BaseHash;
 using System.Data;
 using System.IO;
-using BLL.FileExport;
 using DBUtility;
 using ClassLibraryMD;
-using BLL.PDA;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 

@@ -1,8 +1,6 @@
 using BLL;
 using Model;
-using Model.Web_Expense;
 using static Model.Web_Query;
-using MvcDemo.Models;
 using Newtonsoft.Json;
 using Quartz.Util;
 using System;
@@ -10,7 +8,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Web.Mvc;
 using System.Web.Http.Results;
-using Model.WLT_PublicTableInfoModel;
 using System.Web;
 
 namespace EVTAVIA.Controllers

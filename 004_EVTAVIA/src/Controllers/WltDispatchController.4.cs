@@ -8,8 +8,6 @@ using System.Data;
 using BLL;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using DBUtility.LCL_DB_SQLServer;
-using DBUtility.LCL_DB_Helper;
 using static Model.JsonClass;
 using DBUtility.PhoneInterface;
 

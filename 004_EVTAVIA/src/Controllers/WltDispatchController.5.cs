@@ -3,17 +3,12 @@ using System.Linq;
 using System.Data;
 using Model;
 using Common;
-using Model.HelpClass;
-using Model.HelpClass.WebResult;
 using DBUtility;
 using DBUtility.WEBEditionName;
 using BLL;
 using Model.Sys;
-using BLL.View;
 using Utility;
 
-using Model.WLT_Car;
-using Model.WLT_Personnel;
 using EVTAVIA.Common;
 namespace EVTAVIA.Controllers
 {

@@ -1,5 +1,4 @@
 using BLL;
-using BLL.Common;
 using DBUtility;
 using Model;
 using Newtonsoft.Json.Converters;

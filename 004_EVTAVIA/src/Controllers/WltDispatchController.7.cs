@@ -1,5 +1,4 @@
 using System;
-using OMS.BLL;
 using System.Web;
 using System.Web.Security;
 using DBUtility;
@@ -10,7 +9,6 @@ using System.Data;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
 using System.Web.Script.Serialization;
-using OMS.BLL.MD;
 namespace EVTAVIA.Controllers
 {
     /// <summary>

@@ -1,7 +1,4 @@
 using DBUtility;
-using Model.Custom.TFS;
-using Model.Dispatch;
-using Model.Transfer;
 using static Model.Web_Query;
 using Newtonsoft.Json;
 using System;

@@ -1,16 +1,7 @@
 using BLL;
-using BLL.SysModel;
-using BLL.WlthtWebService;
 using Common;
-using DataSet;
-using DataSet.DKYJ._2022_3;
-using DBCommand;
 using DBUtility;
-using Enum;
-using IDAO;
 using Model;
-using Model.SysModel;
-using Model.WltJyxwjg;
 using Model.WltZenmefenModel;
 using Newtonsoft.Json;
 using System;
@@ -22,7 +13,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.Auth;
 using EVTAVIA.Models;
 
 namespace EVTAVIA.Controllers

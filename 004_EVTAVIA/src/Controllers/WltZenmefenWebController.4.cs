@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 
 using StringHelper = DBUtility.StringHelper;
 using WLTPubClass = DBUtility.WLTPubClass;
-using JsonHelper = DBUtility.JsonHelper;
+using JsonHelper = DBUtility.Common.JsonHelper;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,7 +1,5 @@
-using BLL.DataCommon;
 using DBUtility;
 using Model;
-using Model.BLLCommon;
 using Newtonsoft.Json;
 using Singletons;
 using System;

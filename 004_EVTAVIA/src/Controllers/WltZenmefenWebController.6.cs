@@ -8,7 +8,6 @@ using DBUtility;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
 using System.Net.Http;
-using MD;
 using System.Data.SqlClient;
 
 namespace EVTAVIA.Controllers

@@ -2,8 +2,6 @@ using System;
 using System.Web.Mvc;
 using System.Linq;
 using System.Web;
-using System.ServiceModel;
-using WebSvc;
 using System.Data;
 using Quartz;
 using Quartz.Impl;

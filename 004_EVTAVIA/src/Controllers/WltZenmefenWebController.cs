@@ -3,38 +3,18 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using DBUtility;
-using BLL.CrmManage;
 using System.Data;
-using EVTAVIA.Application.App_Start;
 using Model;
-using Model.LogBookManager;
-using BLL.LogBookManange;
-using BLL.Timer;
 using Tools;
-using BLL.MiniMallManage;
-using BLL.WXRedPackMag;
-using BLL.WxCore;
 using System.Security.Cryptography;
-using BLL.WxMall;
-using BLL.RyInterfaceMag;
-using WxPayAPI;
-using BLL.NewWLTThree.EquipmentManage;
 using System.Data.SqlClient;
 using ICSharpCode.SharpZipLib.Zip;
-using BLL.CrossAreaManage;
 using BLL;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using BLL.FormManage;
-using Model.WxModel;
-using Model.WxModel.RedPack;
 using Model.WltZenmefenModel;
-using Model.WltRltxModel;
-using Model.WltBllModel;
 using static Model.Web_Query;
-using BLL.ENERGYPLATFORM;
 using EVTAVIA.Filters;
-using Tools.Encrypt;
 
 namespace EVTAVIA.Controllers
 {

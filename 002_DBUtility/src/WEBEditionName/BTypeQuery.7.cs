@@ -186,49 +186,11 @@ namespace DBUtility.WEBEditionName
             return billCode;
         }
 
-        /// <summary>
-        /// 查询最大单号
-        /// </summary>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
-        public override DataTable GetMaxBIllcode(string type, string DBName)
-        {
-            string ssss = string.Concat(" SELECT pname FROM Promo_btype WHERE pname like '", EscapeLiteral(type), "%' order by convert(int,pname) desc limit 1");
-            DataTable dt = DBHelper.GetQuery(GraspDataHelper.UseridbaseHelper(DBName), ssss).Tables[0];
-            return dt;
-        }
 
         private static string EscapeLiteral(string value)
         {
             return value == null ? string.Empty : value.Replace("'", "''");
         }
 
-        /// <summary>
-        /// 查询促销价
-        /// </summary>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
-        public override DataTable GetPromoBtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
-        {
-            bool falg = CheckTableExists(DBName);
-            if (string.IsNullOrEmpty(btypeid) == false)
-            {
-                bool sss = ZeroByttypeid(btypeid, billNid, DBName, BillType, TypeUseruuID);
-            }
-
-            string fieldorder = string.Format("uuid");
-            object[] paramList = new object[5];
-            paramList[0] = page + 1;
-            paramList[1] = page + pagesize;
-            paramList[2] = billNid;
-            paramList[3] = BillType;
-            paramList[4] = TypeUseruuID;
-            string strTablename = GraspSqlHelper.Grasp_fns_050(fieldorder, paramList);
-            string strTabletotle = GraspSqlHelper.Grasp_fns_056(fieldorder, billNid, BillType, TypeUseruuID);
-            count = ConvertHelper.ToInt(PostgreSQLHelper.ExecuteScalar(GraspDataHelper.UseridbaseHelper(DBName), strTabletotle));
-            DataTable dt = DBHelper.GetQuery(GraspDataHelper.UseridbaseHelper(DBName), strTablename).Tables[0];
-
-            return dt;
-        }
     }
 }

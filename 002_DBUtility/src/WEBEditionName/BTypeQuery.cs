@@ -145,44 +145,5 @@ namespace DBUtility.WEBEditionName
             }
         }
 
-        public override DataTable GetDlySaleAndBakDlyOrderN(string where, string DBName, string dispatchBillType)
-        {
-            string strnumber = string.Empty;
-            if (dispatchBillType == "16")          //销售出库
-            {
-                strnumber = @"SUBSTRING(Sale.fNumber,1,len(Sale.fNumber)-4)";//修改销售出库单显示后四位
-            }
-            else
-            {
-                strnumber = @"Sale.fNumber";
-            }
-            string strSql = string.Format(@"select Sale.fID as ID,Sale.fnumber as fnuber,dl.name 
-                                             ,deportname,Sale.fWebRemark,delicer.fNumber as sfNumber, 
-                                             delicer.fName as sfname,sup.fnumber as fbfNumber,
-                                             sup.fName as fbfname,sup.bcusname as cusname,fMemo,isnull(bakmeno,'') bakmeno,smeno,fAddress,c.fname as cname,Sale.PlateNO from ICStockBill Sale
-                                              left join dl_load dl 
-                                             on dl.id=Sale.FBrID left join dl_deport grp on grp.id=Sale.FSManagerID 
-                                             left join dl_deport emp on emp.id=Sale.FManagerID 
-                                             left join t_department depart on depart.FItemID=Sale.FPOOrdBillNo left join t_Customer supstok on 
-                                             supstok.fnumber = Sale.FMultiCheckDate1
-                                             left join t_emp emp1 on emp1.fnumber = Sale.FMultiCheckDate2
-                                             left join t_emp emp2 on emp2.fnumber = Sale.FMultiCheckDate3  left join t_customer sup on sup.fitemid=Sale.FSupplyID 
-                                             left join t_Customer dli on dli.fitemid=Sale.FDeliveryPointID left join t_Customer cus on cus.fnumber=Sale.Fverify7 
-                                             left join t_Employee delicer on delicer.fnumber=Sale.FVerify5
-                                             left join 
-                                             (
-                                             select 
-                                             hour([DrvStartTime]) flwtime,dl_dispatch.ID,FPOOrdbillno,isnull(dl_dispatch.fnumber,'')+dl_dispatch.NO as bakmeno,dl_dispatch.id as pid,dl_dispatch.imgPath,fprintint,UsePD
-                                             ,isnull(delicer1.fnumber+'/','') as smeno,
-                                             isnull(delicer1.fname+'/','') as slzname from dl_deport
-                                             left join dl_dispatch on dl_dispatch.FBrID=dl_deport.ID 
-                                             left join dl_statue on dl_statue.id=dl_dispatch.statueid
-                                             left join dl_dispatchbody body on body.orderid=dl_dispatch.fnumber left join t_employee delicer1 on delicer1.fnumber=body.Deliver
-                                             where dl_dispatch.BillType in (" + dispatchBillType + @")  group by
-                                             DrvStartTime,dl_dispatch.ID,FPOOrdbillno,dl_dispatch.fnumber,dl_dispatch.NO,dl_dispatch.id,dl_dispatch.imgPath,fprintint,UsePD
-                                             ) bakdly on
-                                             bakdly.fpoordbillno=" + strnumber + @" left join dl_Car on dl_Car.GPSNO=bakdly.NO left join TBL_BTYPE c on c.NUMBER = Sale.fCurrencyID where FTYPE=11 and Sale.FCheckerID <> 0 {0}", where);
-            return DBUtilityHelper.QueryDataBySql(new StringBuilder().Append("USE [").Append(DBName).Append("] ").Append(strSql).ToString(), CommandType.Text);
-        }
     }
 }

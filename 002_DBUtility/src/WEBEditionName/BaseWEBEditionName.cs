@@ -30,53 +30,6 @@ namespace DBUtility.WEBEditionName
 
             #endregion
             /// <summary>
-            /// 获取可冲正单据号(冲正)
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract int GetRemoveAndRedWord(string DBName);
-            /// <summary>
-            /// dispatchBillType is an extra selector alongside a raw where string. Both shape the
-            /// rows returned.
-            /// </summary>
-            public abstract DataTable GetDlySaleAndBakDlyOrderN(string where, string DBName, string dispatchBillType);
-            /// <summary>
-            /// 订单中获取商品信息(包含产出单位)
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetStockSelectN(string DBName, string stypeId);
-            /// <summary>
-            /// 查询仓库列表
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetStockSelect(string STypeID, string DBName);
-            /// <summary>
-            /// 修改地址
-            /// </summary>
-            /// <param name="address"></param>
-            /// <param name="btypeid"></param>
-            /// <returns></returns>
-            public abstract int UpdateBtypeAddress(string address, string btypeid, string DBName);
-            /// <summary>
-            /// 商品线
-            /// </summary>
-            /// <returns></returns>
-            public abstract DataTable GetTree(string DBName, string TypeT, string id);
-            /// <summary>
-            /// 订单/销售统计
-            /// </summary>
-            /// <returns></returns>
-            public abstract DataTable GetTodayBillTotalWithMap(string btypeid, string DBName);
-            /// <summary>
-            /// 客户信息从地图数据获取
-            /// </summary>
-            /// <param name="btypeid"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetCustomerInfoWithMap(string btypeid, string DBName);
-            /// <summary>
             /// 客户列表 (已重写)
             /// </summary>
             /// <returns></returns>
@@ -86,19 +39,6 @@ namespace DBUtility.WEBEditionName
             /// </summary>
             /// <returns></returns>
             public abstract DataTable GetBtypeSelectN(string DBName);
-            /// <summary>
-            /// The bool answers whether mobile can be used for the customer btypeid.
-            /// </summary>
-            public abstract bool CheckMobileWhenUpdateBtype(string btypeid, string mobile, string DBName);
-            /// <summary>
-            /// This takes a list of customer update models in one call and returns a string result.
-            /// An empty list is still a valid argument to the signature.
-            /// </summary>
-            public abstract string BatchSave(List<Model.Web_Query.UpdateCustomerModel> TableList, string loginId, string dBName, string EditionName);
-            /// <summary>
-            /// This takes no filter, so the whole warehouse list for the database comes back.
-            /// </summary>
-            public abstract DataTable GetStockAll(string DBName);
             /// <summary>
             /// From is an extra string that selects a variant of the staff list, on top of loginID.
             /// </summary>
@@ -122,16 +62,6 @@ namespace DBUtility.WEBEditionName
             /// This returns an int for one customer user code.
             /// </summary>
             public abstract int GetNumByBUserCode(string busercode, string DBName);
-            /// <summary>
-            /// 销售分析
-            /// </summary>
-            /// <returns></returns>
-            public abstract DataTable GetSalesReturnAnalysisList(string type, string DBName);
-            /// <summary>
-            /// 生命线管理
-            /// </summary>
-            /// <returns></returns>
-            public abstract DataTable GetCheckTableList(string sql, string DBName);
 
             #region 查询出商品详细信息，展示在小图片轮播图
             #endregion
@@ -180,42 +110,11 @@ namespace DBUtility.WEBEditionName
             #region
             #endregion 
 
-            /// <summary>
-            /// count here is a DataTable passed by ref, not an int, so a table rather than a number
-            /// comes back through it.
-            /// </summary>
-            public abstract DataTable GetBtypeFinishTableList(int page, int pagesize, ref DataTable count, string begindate, string enddate, string loginid, string lode, string DBName);
-            /// <summary>
-            /// This takes no filter and returns the full selection list.
-            /// </summary>
-            public abstract DataTable GetBtypeidToSelect(string DBName);
 
             #region
             #endregion
 
             #region 订单支持修改供应商
-            /// <summary>
-            /// 获取申请修改订单信息
-            /// </summary>
-            /// <returns></returns>
-            public abstract DataTable GetModifyCustomerList(string datatype, string uploadliginid, string shnehezt, string uploadzt, string stardate, string enddate, string customerId, string loginUser, string DBName);
-            /// <summary>
-            /// 审核未通过
-            /// </summary>
-            /// <param name="id"></param>
-            /// <returns></returns>
-            public abstract int DeleteModifyBtype(string id, string DBName);
-            /// <summary>
-            /// 判断修改单是否审核状态
-            /// </summary>
-            /// <param name="typeid"></param>
-            /// <returns></returns>
-            public abstract DataTable UpdateBtypeModify(string typeid, string DBName);
-            /// <summary>
-            /// 修改客户信息
-            /// </summary>
-            /// <returns></returns>
-            public abstract int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass, string btypeArea, string Etypeid, string VisitDay, string ARCredit, string DBName);
             /// <summary>
             /// 修改供应商审核/查询列表
             /// </summary>
@@ -238,39 +137,6 @@ namespace DBUtility.WEBEditionName
             public abstract DataTable GetLoginUserList(string DbName);
 
             #region 供应商类表添加常用总类 生成视图： dbo.ViewBelrator_btypeSelect
-            /// <summary>
-            /// 查询业务员的客户列表
-            /// </summary>
-            /// <returns></returns>
-            public abstract DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName);
-            /// <summary>
-            /// 点击客户选择查询客户列表(新建简单客户拜访计划弹出框)
-            /// </summary>
-            /// <param name="parid"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetSimpleCallPlanBtype(string selectType, string search, string parid, int pageSize, int page, ref int total, string DBName);
-            /// <summary>
-            /// 业务员客户列表总数
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract int GetcustomerSelect(string selType, string nameORcode, string parid, string DBName);
-            /// <summary>
-            /// 查询账款管理业务员客户
-            /// </summary>
-            /// <param name="pagesize"></param>
-            /// <param name="page"></param>
-            /// <param name="parid"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetBackcustomerSelect(int pagesize, int page, string parid, string DBName);
-            /// <summary>
-            /// 查询账款管理业务员客户总数
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract int GetBackcustomerSelect(string parid, string DBName);
             #endregion
 
             #region 商品类表添加常用方法  生成视图： dbo.ViewPtypeInfo
@@ -287,101 +153,16 @@ namespace DBUtility.WEBEditionName
             #endregion
 
             #region 往来单位类表添加常用方法 生成视图： dbo.ViewBtypeInfo
-            /// <summary>
-            /// 查询往来单位列表
-            /// </summary>
-            /// <param name="pagesize"></param>
-            /// <param name="page"></param>
-            /// <param name="parid"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetCustomer(string btypeid, string name, int pagesize, int page, string parid, string DBName);
-            /// <summary>
-            /// 往来单位列表条数
-            /// </summary>
-            /// <param name="parid"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract int GetCustomerCount(string btypeid, string name, string parid, string DBName);
-            /// <summary>
-            /// 查询业务员客户
-            /// </summary>
-            /// <param name="pagesize"></param>
-            /// <param name="page"></param>
-            /// <param name="parid"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName);
-            /// <summary>
-            /// 查询业务员客户总数
-            /// </summary>
-            /// <param name="parid"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract int GetCustomerCountBack(string parid, string DBName);
             #endregion
 
             #region  点击客户、员工打卡分析
-            /// <summary>
-            /// 客户打卡统计
-            /// </summary>
-            /// <param name="begindate"></param>
-            /// <param name="enddate"></param>
-            /// <param name="btypeid"></param>
-            /// <param name="loginid"></param>
-            /// <param name="pageSize"></param>
-            /// <param name="page"></param>
-            /// <param name="count"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetCustomerCard(string begindate, string enddate, string btypeid, string loginid, int pageSize, int page, ref int count, string DBName);
-            /// <summary>
-            /// 客户打卡统计-颜色
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetCustomerCardStat(string contion, ref DataTable dtTitle, string DBName);
             #endregion
 
             #region 打卡管理
-            /// <summary>
-            /// 获取某个单据数据
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetDetails(string billnumberid, string DBName);
             #endregion
 
             #region 单据查询
-            /// <summary>
-            /// 添加客户
-            /// </summary>
-            /// <param name="btypeid">往来单位Id</param>
-            /// <param name="page">页码</param>
-            /// <param name="pagesize">分页大小</param>
-            /// <param name="count">总数</param>
-            /// <param name="DBName">数据库</param>
-            /// <returns></returns>
-            public abstract DataTable GetPromoBtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID);
-            /// <summary>
-            /// The total comes back through ref counts, and pageSize comes before page.
-            /// </summary>
-            public abstract DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, string saleitemid, string promoName, int pageSize, int page, ref int counts, string DBName);
 
-            /// <summary>
-            /// 导入符合条件的周期促销方案
-            /// </summary>
-            /// <param name="staDate"></param>
-            /// <param name="btypeids"></param>
-            /// <returns></returns>
-            public abstract bool ImportPeriodPromotionData(string billCode, string staDate, string endDate1, string btypeids, string LoginId, string DBName);
-            /// <summary>
-            /// 获取给定单据类型的自动排序号
-            /// </summary>
-            /// <param name="type"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetMaxBIllcode(string type, string DBName);
             #endregion
 
             #region   库存警报查询
@@ -411,13 +192,6 @@ namespace DBUtility.WEBEditionName
             #region 考勤查询
             #endregion
             #region 登录查询
-            /// <summary>
-            /// 业务员登录 - 获取当前登录人下客户数量
-            /// </summary>
-            /// <param name="parid">查询周期</param>
-            /// <param name="DBName">数据库</param>
-            /// <returns></returns>
-            public abstract DataTable GetCustomerAdds(string parid, string DBName, string showNoneLode);
             #endregion
 
             #region 客户报表单
@@ -444,20 +218,7 @@ namespace DBUtility.WEBEditionName
             /// <returns></returns>
             public abstract DataTable GetPhotoUrl(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, string billID, string DBName);
 
-            /// <summary>
-            /// 获取指定单据当中的已抓取的字段及其表头
-            /// </summary>
-            /// <param name="type"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetAllGraspFieldByBillType(string type, string DBName);
             
-            /// <summary>
-            /// 获取当前使用的单据用户自定义字段
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract string GetDifBillUserField(string DBName);
 
             /// <summary>
             /// Excel装载单信息
@@ -532,13 +293,6 @@ namespace DBUtility.WEBEditionName
             #endregion
 
             #region 销售图表返回不同类型单据的抓取字段
-            /// <summary>
-            /// 销售图表返回不同类型单据的抓取字段
-            /// </summary>
-            /// <param name="billType"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract List<string[]> GetBillSaleSelect(string billType, string DBName);
 
             #endregion
 
@@ -599,12 +353,6 @@ namespace DBUtility.WEBEditionName
             /// <returns></returns>
             public abstract DataTable GetStypeList(string DBName);
             /// <summary>
-            /// 查询指定仓库下的供应商
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetStockListByStype(string StypeID, string DBName);
-            /// <summary>
             /// 客户填报返回指定单据类型的可抓取字段
             /// </summary>
             /// <param name="BillType"></param>
@@ -642,12 +390,6 @@ namespace DBUtility.WEBEditionName
             /// <param name="DBName"></param>
             /// <returns></returns>
             public abstract DataTable GetPtypePriceByPriceType(Model.Web_Query.GetPtypePriceByPriceTypeModel data, string DBName);
-            /// <summary>
-            /// 获取仓库列表 - 加入独立价格权限的仓库
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetStypeListIndependentPrice(string DBName);
 
             /// <summary>
             /// 修改商品的体积重量
@@ -685,17 +427,6 @@ namespace DBUtility.WEBEditionName
             /// <returns></returns>
             public abstract DataTable GetDispatchBillDetailData(string Vchcode, string BillType, string BillTypeID, ref DataTable dtSum, string DBName);
             /// <summary>
-            /// 获取收款详情
-            /// </summary>
-            /// <param name="BillCode"></param>
-            /// <param name="SysID"></param>
-            /// <param name="Page"></param>
-            /// <param name="PageSize"></param>
-            /// <param name="Total"></param>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetDataBoardByGatheringConfirmData(string BillCode, string SysID, int Page, int PageSize, ref int Total, string DBName);
-            /// <summary>
             /// This is paged sign-in data, with the total returned through ref.
             /// </summary>
             public abstract DataTable GetCusSignData(Model.Web_Query.GetCusSignDataModel data, ref int total, string DBName);
@@ -709,18 +440,6 @@ namespace DBUtility.WEBEditionName
             /// <param name="CarLoadBillID"></param>
             /// <param name="DBName"></param>
             public abstract void RefreshVolumeWeight(string CarLoadBillID, string DBName);
-            /// <summary>
-            /// 获取资金账户现金类型群
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetMoneyBillAtypeList(string DBName);
-            /// <summary>
-            /// 获取可执行陈列方案的账户数据
-            /// </summary>
-            /// <param name="DBName"></param>
-            /// <returns></returns>
-            public abstract DataTable GetCashAtypeList(string DBName);
             /// <summary>
             /// 获取可执行陈列方案的商品数据
             /// </summary>
@@ -757,14 +476,6 @@ namespace DBUtility.WEBEditionName
             /// <param name="DBName"></param>
             /// <returns></returns>
             public abstract Dictionary<string, object> GetCommodityDisplayAgreementData(string AgreementBillID, string DisplayBillID, string DBName);
-
-            /// <summary>
-            /// 获取核算方案商组数据
-            /// </summary>
-            /// <param name="DbName"></param>
-            /// <param name="PTypeID"></param>
-            /// <returns></returns>
-            public abstract List<BaseWEBEditionName.PTypePlanData> GetPercentagePTypePlanClassList(string DbName, string EditionName, string PercentageBillID, bool IsParent, string PTypeID = "");
             /// <summary>
             /// 获取核算方案商品列表
             /// </summary>

@@ -189,37 +189,9 @@ namespace DBUtility.WEBEditionName
 
 
         #region  应收单类型下拉列表数据
-        public override DataTable GetMoneyBillAtypeList(string DBName)
-        {
-            DbContext DB = DbContext.Create(DbContext.ConnName, DBName);
-            try
-            {
-                string TableName = "  dropdown_code";
-                string sqlTotal = @"SELECT  d.CodeName as BillAtypeTag, d.Code_id as BillAtypeVal FROM    "+ TableName + @" as d WHERE CodeType='BillAType' and d.AllowUse='T' order by d.Code_id";
-                return DapperExtensions.ExecuteReturnDataTable(DB, sqlTotal, null, null, null, CommandType.Text);
-            }
-            finally
-            {
-                if (DB != null) DB.Dispose();
-            }
-        }
         #endregion
 
         #region  现金类型下拉列表数据
-        public override DataTable GetCashAtypeList(string DBName)
-        {
-            DbContext DB = DbContext.Create(DbContext.ConnName, DBName);
-            try
-            {
-                string TableName = "  dropdown_code";
-                string sqlTotal = @"SELECT  d.CodeName as CashTypeTag,d.Code_id as CashTypeVal FROM    "+ TableName + @"  as d WHERE CodeType='CashType' and d.AllowUse='T' order by d.Code_id";
-                return DapperExtensions.ExecuteReturnDataTable(DB, sqlTotal, null, null, null, CommandType.Text);
-            }
-            finally
-            {
-                if (DB != null) DB.Dispose();
-            }
-        }
         #endregion
     }
     

@@ -77,31 +77,6 @@ namespace DBUtility.WEBEditionName
             }
         }
 
-        public override DataTable GetStypeListIndependentPrice( string DBName)
-        {
-            DbContext _context = ConnectionProvider.GetDbContext(OpenCertificateProvider.GetCertificateType(), DBName);
-            try
-            {
-                string sqlString = string.Format(@"select DISTINCT 
-  SY_BA18.BA2001,
-  SY_BA18.BA2003,
-  SY_BA18.BA1885,
-  SY_BA18.BA1890,
-  SY_BA18.BA2008,
-  SY_BA18.BA2021
-from 
-  SY_BA18
-where
-    (1=2)");
-                return _context.ExecuteReader(sqlString, null, null, null, System.Data.CommandType.Text);
-
-            }
-            finally
-            {
-                if (_context != null)
-                    _context.Dispose();
-            }
-        }
 
         public override DataTable GetEtypeInfo(string CarBillID, string DBName)
         {

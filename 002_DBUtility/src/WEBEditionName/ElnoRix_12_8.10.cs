@@ -116,22 +116,6 @@ namespace DBUtility.WEBEditionName
             return gdt;
         }
         #region 根据品类查询该品类包含的商品信息
-        public override DataTable GetStockListByStype(string StypeID, string DBName)
-        {
-            var context = DbContextFactory.GetDbContext(DbContextFactory.GetConnectionString(), DBName);
-            try
-            {
-                var Where = "";
-                var sql = string.Format("5008339", Where);
-                var gdt = context.Query4DataTable(sql);
-                return gdt;
-            }
-            finally
-            {
-                if (context != null)
-                    context.Dispose();
-            }
-        }
         #endregion
     }
 }

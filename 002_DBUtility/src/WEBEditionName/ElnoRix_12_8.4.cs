@@ -8,62 +8,6 @@ namespace DBUtility.WEBEditionName
 {
     internal partial class ElnoRix_12_8 : BaseWEBEditionName
     {
-        public override DataTable GetBtypeidToSelect(string DBName)
-        {
-            return DbHelperSQL.Query(new DbContext(DbContext.SysTemDBName, DBName), "select BtypeId as value,fullname as text from BuyOrSell   where ISNULL(BuyOrSellname,'')!='供应商'", null).Tables[EnumState.零.ToInt()];
-        }
-        public override DataTable GetBtypeFinishTableList(int page, int pagesize, ref DataTable count, string begindate, string enddate, string loginid, string lode, string DBName)
-        {
-            string where = string.Format(DESEncrypt.Decrypt("oSJuT8ie/r0UVKVXxDCGQMDi158T3+kW7xDf53eV5F6dlk9VtO9v/olNJ62SJmO0O+ThSLuz2f5eTYfz8P+1VZI91AEP29jW4Jq6EaX+L4tUhRHOJbWK89fF5opDbZ3ts9mt4KmQ7riKJGrW"));
-            DataTable dtUser = DbHelperSQL.Query(new DbContext(DbContext.SysTemDBName, DBName), where, null).Tables[EnumState.零.ToInt()];
-            int result2 = EnumState.零.ToInt();
-            if (Convert.ToInt32(dtUser.Rows.Count) > EnumState.零.ToInt())
-            {
-                if (dtUser.Rows[EnumState.零.ToInt()][StringResources.GetString(467540)].ToString() == StringResources.GetString(205520))
-                {
-                    result2 = EnumState.一.ToInt();
-                }
-            }
-            string st = "";
-            string dj = "";
-            string bh = "";
-            if ( (string.IsNullOrWhiteSpace(begindate) == false && string.IsNullOrWhiteSpace(enddate) == false) )
-            {
-                if (result2 == EnumState.一.ToInt())
-                {
-                    st += string.Format(DESEncrypt.Decrypt("t4wTZVQ44LA7kqytJvqdfKGtWKZMJeQRHV924co7eRbnJkiVTZnznALGg7W3gmcAf1oLxL9Xu+u2Nb9opshS9w=="), EscapeSqlValue(begindate), EscapeSqlValue(enddate));
-                }
-                else
-                {
-                    st += string.Format(DESEncrypt.Decrypt("yXCuLwy/Wq+RXJmuwcPDezrzoKILJAejCOYZETpTYc6lm7BqRNowXlmPHu7cC433U3hfl8Bomn1Ikc2MYEHAOA=="), EscapeSqlValue(begindate), EscapeSqlValue(enddate));
-                }
-                dj += string.Format(DESEncrypt.Decrypt("Qtcgg78DN5titw3yCqIiripNfaNPrrxGmF5c6Xbhy+/wZf3D2SEvtcWxD5BITdcWBEAHz1R0LtL5If1CReNLNtPzJ0gIeTrwCLsZy1fjcA6iW+tdd5H98w=="), EscapeSqlValue(begindate), EscapeSqlValue(enddate));
-                bh += string.Format(DESEncrypt.Decrypt("COtEZHQV4m6eqlEqg/OhvMp2LeSAC1ssevnOY/RS6gsBaB/Z52le+xrFAVtxlKLqmWMM40clGqeunfTCF8DdEg=="), EscapeSqlValue(begindate), EscapeSqlValue(enddate));
-            }
-            if (string.IsNullOrWhiteSpace(loginid) == false)
-            {
-                st = StringPlus.GetWhereSql(st, DESEncrypt.Decrypt("AC/Lo/98EPGKFSDPq5ruIQ=="), loginid, DESEncrypt.Decrypt("RIN0sZNNJ6s="));
-            }
-            if (string.IsNullOrWhiteSpace(lode) == false)
-            {
-                st = StringPlus.GetWhereSql(st, DESEncrypt.Decrypt("SXW2CP4wTWA="), lode, DESEncrypt.Decrypt("RIN0sZNNJ6s="));
-            }
-            string counts = string.Format(DESEncrypt.Decrypt("SXW2CCLX4Cb0eioSXrSt3O9vFqdIRnAiOt8="), st, dj, bh);
-            count = DbHelperSQL.Query(new DbContext(DbContext.SysTemDBName, DBName), counts, null).Tables[EnumState.零.ToInt()];
-            string storedname = DESEncrypt.Decrypt("0/QXrccdxXXWDz3BM34p8ATZaQcSvVwMEc2h1qJWEv4=");
-            object[] paramsArray = new object[EnumState.五.ToInt()];
-            paramsArray[EnumState.零.ToInt()] = st;
-            paramsArray[EnumState.一.ToInt()] = dj;
-            paramsArray[EnumState.二.ToInt()] = bh;
-            paramsArray[EnumState.三.ToInt()] = pagesize;
-            paramsArray[EnumState.四.ToInt()] = page;
-            string jp = string.Format(storedname, paramsArray);
-            return DbHelperSQL.Query(new DbContext(DbContext.SysTemDBName, DBName), jp, null).Tables[EnumState.零.ToInt()];
-        }
-        public override DataTable GetStockAll(string DBName)
-        {
-            return DbHelperSQL.Query(new DbContext(DbContext.SysTemDBName, DBName), DESEncrypt.Decrypt("i6Lcr1zS8HCEkjNvRX9d/Suy+wzkGFPjThQ/ILsk0Lc="), null).Tables[EnumState.零.ToInt()];
-        }
         public override DataTable GetEmployeeAll(string DBName, string loginID, string From)
         {
             DataTable dt = new DataTable();

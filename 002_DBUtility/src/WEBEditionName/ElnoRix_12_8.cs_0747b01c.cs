@@ -279,25 +279,7 @@ UNION ALL
             return Convert.ToInt32(DbFactory.GetDbContext(DBName).QueryScalar(sql));
         }
 
-        public override DataTable GetBackcustomerSelect(int pagesize, int page, string parid, string DBName)
-        {
-            // With no parent given, the list defaults to parents "0" and "1".
-            if (parid.IfEmpty()) parid = "0,1";
-            // OFFSET takes page as given, as a row count and not a page number.
-            string sql = $@"select * from (SELECT Bname,CustomerID,BTopCompany,CompanyID,Bid,BtypeID,Foid FROM ""BaseCustomer"" WHERE DenyState = 0 #sql# AND Parid in ({ToInList(parid)}) #sql# LIMIT {pagesize} OFFSET {page}) Q";
-            return DbFactory.GetDbContext(DBName).QuerySql(sql).Tables[0];
-        }
 
-        public override int GetBackcustomerSelect( string parid, string DBName)
-        {
-            // Uses the same default parent list as the paged query, "0,1", so the count and the
-            // page cover the same parents.
-            if (parid.IfEmpty()) parid = "0,1";
-            // This count also excludes IfSystemExclusive = 1, while the paged query filters only
-            // on DenyState and Parid.
-            string sql = $@"select count(*) from ""BaseCustomer"" WHERE DenyState = 0  and Parid in ({ToInList(parid)}) and IfSystemExclusive <>1";
-            return Convert.ToInt32(DbFactory.GetDbContext(DBName).QueryScalar(sql));
-        }
 
         /// <summary>
         /// Builds a quoted SQL IN list from a comma-separated string, trimming each item and

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Data.SQLite;
 
 //DBUtility.Helper 操作处理类
-using Helper;
 
 //LINQ公共类库
 using ClassLibraryMD;

@@ -1,10 +1,6 @@
 using Model;
-using Model.EnumType;
 using static Model.JsonClass;
-using Model.Message;
-using Model.User;
 using Singletons;
-using SqlServerDataAdapter;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using DBUtility.ExtensionTool;
 using Model;
 using Singletons;
 

@@ -2,18 +2,8 @@ using System;
 using System.Linq;
 using System.Data;
 using DBUtility;
-using DBUtility.BaseClass;
-using DBUtility.XMLTO;
 using Model;
-using Model.HttpService;
-using Model.HttpService.CoolWeb;
-using Model.HttpService.CoolWeb.Model;
-using Model.HttpService.CoolWeb.Parameters;
-using Model.HttpService.SmallWeb;
-using Model.HttpService.SmallWeb.Model;
-using Model.HttpService.SmallWeb.Parameters;
 using static Model.JsonClass;
-using Model.Vehicle;
 
 namespace DBUtility.PhoneInterface
 {

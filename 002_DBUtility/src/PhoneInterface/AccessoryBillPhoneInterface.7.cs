@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Web;
-using DbFactory;
 using System.Data.Common;
 using static Model.JsonClass;
 using Singletons;

@@ -3,15 +3,12 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using DBUtility.ExceptionsHelper;
 using Maticsoft.CMBO;
 using Maticsoft.CMBO.BillingTable;
 using Maticsoft.Common;
 using Maticsoft.DBUtility;
 using Maticsoft.DBUtility.BillingTable;
 using static Model.JsonClass;
-using Model.SQLModel;
-using Model.SQLModel.BillingTableModel;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

@@ -1,8 +1,6 @@
 using Dapper;
 using DBUtility;
 using Model;
-using Model.APPModel;
-using Model.APPModel.ReturnModel;
 using static Model.JsonClass;
 using Newtonsoft.Json;
 using System;

@@ -1,5 +1,3 @@
-using ClassLibrary;
-using DBUtility.Attributes;
 using static Model.JsonClass;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,4 +1,3 @@
-using Lib.Dapper.Extensions;
 using Model;
 using static Model.JsonClass;
 using System;

@@ -1,5 +1,4 @@
 using Dapper;
-using DBUtility.Model;
 using static Model.JsonClass;
 using Singletons;
 using System;

@@ -1,10 +1,8 @@
-using DBUtility.NewOrderInterface;
 using static Model.JsonClass;
 using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Utility;
 namespace DBUtility.PhoneInterface
 {
     /// <summary>

@@ -6,13 +6,9 @@ using System.Text;
 using DBUtility;
 
 using Model;
-using Model.ReDefineModelClass;
 using static Model.JsonClass;
-using Model.ReData;
-using BLL;
 using System.Collections;
 using System.Data.Common;
-using Common;
 using ClassLibraryMD;
 
 namespace DBUtility.PhoneInterface

@@ -7,7 +7,6 @@ using System.IO;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using Model;
-using Model.Enum;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

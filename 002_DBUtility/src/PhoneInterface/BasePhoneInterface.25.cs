@@ -2,7 +2,6 @@ using static Model.JsonClass;
 using System;
 using System.Data;
 using Singletons;
-using WLT.HashObject;
 
 namespace DBUtility.PhoneInterface
 {

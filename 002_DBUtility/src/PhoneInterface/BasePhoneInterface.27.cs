@@ -1,9 +1,5 @@
 using Model;
-using Model.ExclassModel;
 using static Model.JsonClass;
-using Model.ResultClass;
-using Model.ResultInfo;
-using Model.ViewModel;
 using System;
 using System.Data;
 using System.Text;

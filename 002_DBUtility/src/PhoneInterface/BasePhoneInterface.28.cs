@@ -6,22 +6,12 @@ using System.Data;
 using Model;
 using DBUtility;
 using DBUtility.PhoneInterface;
-using DBUtility.Admin;
-using DBUtility.webService;
-using Model.Company;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using static Model.JsonClass;
-using Model.Common;
-using Model.IXVETO;
 using System.Web;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
-using CenterWebService.WebService;
-using Model.FENVINIX;
-using Model.Enum;
-using DBUtility.Common.Log;
-using DataSetHelper;
 using ClassLibraryMD;
 
 namespace DBUtility.PhoneInterface

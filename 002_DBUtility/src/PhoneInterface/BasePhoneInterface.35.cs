@@ -7,13 +7,9 @@ using DBUtility.Common;
 using DBUtility;
 using Model.UserMgtClassModel;
 using Model;
-using Tallelio;
-using CmisFileRevFileDb;
 
 using System.Web.Caching;
-using DataCache;
 using System.Linq.Expressions;
-using AdoHaper;
 
 namespace DBUtility.PhoneInterface
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using static Model.OrderClassModel;
-using Model.WltZenmefenModel;
 
 namespace DBUtility.PhoneInterface
 {

@@ -6,7 +6,6 @@ using DBUtility;
 using Model;
 using DBUtility.PhoneInterface;
 using System.Web.Configuration;
-using com.soldador.CMService.CMAPIHelper;
 using System.Security.Cryptography;
 using Singletons;
 

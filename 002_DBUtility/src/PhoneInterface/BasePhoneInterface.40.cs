@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using Dapper;
-using CMBVeluxGo_PDAClient.BLL;
 using Newtonsoft.Json;
 using Singletons;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using DBUtility;
-using Norbelio;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Web;
 using System.IO;
@@ -13,12 +12,10 @@ using Newtonsoft.Json.Linq;
 using static Model.JsonClass;
 using CMAPIHelper;
 using Model;
-using DBUtility.DAL;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Reflection;
 using System.Runtime.Caching;
 using System.Web.Security;
-using Utility;
 namespace DBUtility.PhoneInterface
 {
     public abstract partial class BasePhoneInterface

@@ -7,7 +7,6 @@ using Model;
 using static Model.JsonClass;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
-using LogHelper;
 using System.Net.NetworkInformation;
 
 namespace DBUtility.PhoneInterface

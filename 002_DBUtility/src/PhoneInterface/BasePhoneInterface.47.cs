@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Dapper;
 using System.Linq;
-using ProductLibrary;
 using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface

@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
 using Singletons;
-using WLT_PAY;
 
 namespace DBUtility.PhoneInterface
 {

@@ -3,14 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using Model;
-using DBUtility.BaseInfo;
-using Model.TableObject;
-using Model.ParameterObject;
-using Model.ReportHtmlObject;
-using Model.ReturnObject;
 using static Model.JsonClass;
-using DBUtility.Json;
-using DBUtility.Company;
 
 namespace DBUtility.PhoneInterface
 {

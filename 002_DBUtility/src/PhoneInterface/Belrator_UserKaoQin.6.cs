@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Globalization;
-using DBUtility.CreateDataBase;
 using static Model.JsonClass;
 using Model;
 using RALMEVEL.HashObject;

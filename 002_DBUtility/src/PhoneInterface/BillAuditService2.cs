@@ -8,16 +8,12 @@ using DBUtility;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web;
-using DBUtility.CMPJ;
 using Model;
 using CMAPIHelper;
 using System.Web.Security;
 using Newtonsoft.Json;
 using System.IO;
 using System.Data.SqlTypes;
-using DBUtility.PhoneInterface.BPM;
-using USPInterfaceDAL;
-using SqlHelperFactory;
 
 using System.Runtime.CompilerServices;
 using DapperExtensions;

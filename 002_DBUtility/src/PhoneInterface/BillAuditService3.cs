@@ -10,7 +10,6 @@ using CMAPIHelper;
 using Model;
 using static Model.JsonClass;
 
-using Utils;
 
 namespace DBUtility.PhoneInterface
 {

@@ -1,5 +1,4 @@
 using Model;
-using Model.Sys;
 using System;
 using System.Data.OleDb;
 using System.Data.SqlClient;

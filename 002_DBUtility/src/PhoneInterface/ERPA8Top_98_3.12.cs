@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DBUtility;
-using DBUtility.Model;
 using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface

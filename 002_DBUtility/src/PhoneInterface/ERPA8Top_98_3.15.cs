@@ -1,4 +1,3 @@
-using DBUtility.PublicClass;
 using System;
 using System.Data;
 using System.Linq;

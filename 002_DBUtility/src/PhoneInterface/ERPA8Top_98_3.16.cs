@@ -1,10 +1,8 @@
 using Model;
-using Model.InterfaceModel;
 using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Tools;
 using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common;
 using static Model.JsonClass;
 using System.Data;
 using Newtonsoft.Json;
-using Model.ConfigClass;
 
 namespace DBUtility.PhoneInterface
 {

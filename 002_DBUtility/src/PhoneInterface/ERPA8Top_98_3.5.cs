@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Text;
 using static Model.JsonClass;
 using Newtonsoft.Json;
-using DBUtility.EntityFramework;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

@@ -1,5 +1,3 @@
-using Model.Enum;
-using Model.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data;

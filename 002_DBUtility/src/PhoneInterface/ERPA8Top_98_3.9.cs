@@ -1,32 +1,13 @@
 using System.Data;
 using System.Linq;
 using System.Text;
-using Model.PhoneFaceModel;
 using Model;
-using AjaxPro;
 using DBUtility;
-using Model.HandHeldPrice;
 using System.Transactions;
 using System.Data.OleDb;
-using DataAccess.UserInfo;
-using Model.OfflineChargeBack;
-using Model.DelegateCodeModel;
 using static Model.JsonClass;
-using Model.Marketing;
-using BLL.Marketing;
-using BLL.Integrals.Interface;
-using Model.Integrals;
-using Model.PhoneMemberModel;
 using ICSharpCode.SharpZipLib.Zip;
-using Model.OfflineOrderPrice;
-using Model.ZCash;
-using Model.MShop;
-using Model.VipLock;
-using common;
-using Microsoft.Practices.Unity;
-using RichinfoVirtualPay.Factories;
 using System.Security.Cryptography;
-using Model.ApiModel.ZCashAPi;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

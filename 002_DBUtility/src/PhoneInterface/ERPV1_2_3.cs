@@ -1,5 +1,4 @@
 using Model;
-using Model.Sys;
 using System.Data.OleDb;
 namespace DBUtility.PhoneInterface
 {

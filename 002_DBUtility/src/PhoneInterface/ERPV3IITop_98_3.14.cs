@@ -2,11 +2,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using RALMEVEL.HashObject;
-using DbAccess;
-using DbAccess.db;
 using static Model.JsonClass;
 using System.Security.Cryptography;
-using DBUtility.BarCode;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Drawing.Imaging;
@@ -14,25 +11,12 @@ using ZXing;
 using ZXing.Common;
 using ZXing.QrCode;
 using Newtonsoft.Json.Converters;
-using DBUtility.BillPrint;
-using Geolocation;
-using BaseMethod.BaseHelper;
-using DBUtility.Check;
-using DBUtility.DAL;
 using System.Transactions;
 using System.Web;
-using DBUtility.ClassHelper;
-using DBUtility.Inface.Models;
-using DBUtility.BillAutoSerializeHelper;
-using DBUtility.DAL.DBHelper;
 using System.Runtime.Caching;
-using DBUtility.BillRelation;
 using Ionic.Zip;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
-using DBUtility.Cache;
-using DBUtility.Cache.Co_Authentication;
-using DBUtility.Cache.System;
 
 namespace DBUtility.PhoneInterface
 {

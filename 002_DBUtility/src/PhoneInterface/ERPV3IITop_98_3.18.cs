@@ -4,11 +4,8 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using static Model.JsonClass;
-using CalmebexCloud.ClassLibrary;
 using log4net;
 using System.Data.SqlClient;
-using CalmebexCloud.ClassLibrary.DataBase;
-using Model_V3;
 
 
 namespace DBUtility.PhoneInterface

@@ -1,4 +1,3 @@
-using DbPermission;
 using Model;
 using static Model.JsonClass;
 using Singletons;

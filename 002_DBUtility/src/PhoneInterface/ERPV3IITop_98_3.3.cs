@@ -1,4 +1,3 @@
-using DBServiceUtility;
 using DBUtility;
 using static Model.JsonClass;
 using System;

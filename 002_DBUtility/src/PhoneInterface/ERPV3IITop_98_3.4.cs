@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using Model;
 using System.Data.SQLite;
-using DBUtility.PhoneInterface.Model;
 using Newtonsoft.Json.Linq;
 using zlib;
 using static Model.JsonClass;

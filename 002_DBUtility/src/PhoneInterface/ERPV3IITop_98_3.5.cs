@@ -1,8 +1,6 @@
-using Common;
 using log4net;
 using Maticsoft.DBUtility;
 using static Model.JsonClass;
-using ServerTransfer;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,28 +4,7 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Text;
 using Model;
-using Model.Erp;
-using Model.Erp.CRM.Plug;
-using Model.Erp.Finance;
-using Model.Erp.Finance.Plug;
-using Model.Erp.Production;
-using Model.Erp.Production.Plug;
-using Model.Erp.PurchaseInfo;
-using Model.Erp.Purchase;
-using Model.Erp.Report;
-using Model.Erp.Report.Plug;
-using Model.Erp.Standard;
-using Model.Erp.Standard.Plug;
-using Model.Erp.Warehouse;
-using Model.Erp.Production.PackAuto;
-using Model.Erp.SCM;
 using static Model.JsonClass;
-using Model.Erp.Warehouse.BLL.Found;
-using Model.Erp.ProductionPlug;
-using Model.Erp.ProductionWorkFlow;
-using Erp.BLL.Service;
-using Erp.BLL.Service.Standard;
-using Erp.BLL.Service.Production;
 namespace DBUtility.PhoneInterface
 {
     /// <summary>

@@ -7,16 +7,7 @@ using System.Linq;
 using System.Text;
 using Dapper;
 using Model;
-using Model.Basic;
-using Model.SqlMapper;
 using Newtonsoft.Json;
-using SevenZip;
-using DBUtility.HouseInterface;
-using EnumHelper;
-using Model.Json;
-using Model.Template;
-using Model.View;
-using OpenClass.BarcodePrice;
 using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface

@@ -10,7 +10,6 @@ using Model;
 using CMAPIHelper;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Model.BJUIModel;
 using zlib;
 using ICSharpCode.SharpZipLib.Zip;
 using Singletons;

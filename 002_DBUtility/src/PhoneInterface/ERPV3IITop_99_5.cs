@@ -3,7 +3,6 @@ using System.Web;
 using Model;
 using Newtonsoft.Json;
 using static Model.JsonClass;
-using Model.ResultClass;
 using System.Data.SqlClient;
 using RALMEVEL.HashObject;
 

@@ -2,23 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using DBUtility.Helper;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Timers;
-using DBUtility.Log;
-using Model.WXOrderDB;
 using System.Configuration;
-using Model.ESim;
-using DBUtility.Interface;
-using Model.CommunicationClass;
-using Model.Warning;
-using Model.PhoneInterfaceClass;
 using static Model.JsonClass;
-using DBUtility.OrderDB;
-using DBUtility.ZNDBHelper;
-using ZNDBHelper;
-using MailHelper;
 
 namespace DBUtility.PhoneInterface
 {

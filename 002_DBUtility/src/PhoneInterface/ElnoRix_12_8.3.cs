@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Text;
-using Model.User;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DBUtility;

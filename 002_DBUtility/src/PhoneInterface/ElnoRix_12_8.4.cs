@@ -11,7 +11,6 @@ using DBUtility;
 using Model;
 using static Model.JsonClass;
 using Newtonsoft.Json;
-using Model.ResultModel;
 using DBUtility.PhoneInterface;
 
 namespace DBUtility.PhoneInterface

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using DBUtility.Keys;
 using Model;
 using static Model.JsonClass;
 

@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using System;
 
 using Dapper;
-using Model.Common;
 using System.Dynamic;
 using static Model.JsonClass;
 using Singletons;

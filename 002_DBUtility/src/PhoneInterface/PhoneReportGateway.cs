@@ -1,9 +1,7 @@
 using System;
 using static Model.JsonClass;
-using Helper;
 using System.Collections.Generic;
 using System.Data;
-using SyviVia.DataAccessLayer;
 
 namespace DBUtility.PhoneInterface
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Configuration;
-using DBUtility.PhoneInterface.PushAPI;
 using Model;
 using Singletons;
 

@@ -159,6 +159,11 @@ namespace EVTAVIA.Controllers
             return CheckLogin() && string.Equals(CurrentUser.ID, "admin", StringComparison.OrdinalIgnoreCase);
         }
 
+        public bool IsAdmin()
+        {
+            return CheckAdmin();
+        }
+
         public bool Travel { get { return CheckLogin(); } }
 
         /// <summary>

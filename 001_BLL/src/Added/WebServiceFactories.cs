@@ -13,6 +13,7 @@ namespace BLL
         public static Belrator_BTypeNoteBLL Belrator_BTypeNoteBLL() { return new Belrator_BTypeNoteBLL(); }
         public static Belrator_CustomerDal Belrator_CustomerDal() { return new Belrator_CustomerDal(); }
         public static Belrator_UserSignData Belrator_UserSignData() { return new Belrator_UserSignData(); }
+        public static Belrator_UserKaoQin Belrator_UserKaoQin() { return new Belrator_UserKaoQin(); }
         public static Belrator_ExchangePrizeBillBLL ExchangePrizeBillBLL() { return new Belrator_ExchangePrizeBillBLL(); }
         public static GetBusinessInReport GetBusinessInReport() { return new GetBusinessInReport(); }
         public static GetDaySaleList GetDaySaleList() { return new GetDaySaleList(); }

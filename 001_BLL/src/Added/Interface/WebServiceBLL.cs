@@ -178,4 +178,33 @@ namespace BLL.Interface
             return Ok(data);
         }
     }
+    /// <summary>Attendance teams, audit types, attendance audit bills and expense types (DBUtility.PhoneInterface.Belrator_UserKaoQin).</summary>
+    public class Belrator_UserKaoQin : WebServiceBLL
+    {
+        private readonly DBUtility.PhoneInterface.Belrator_UserKaoQin dal = new DBUtility.PhoneInterface.Belrator_UserKaoQin();
+
+        public HashObject GetAttendanceTeamList(GetAttendanceTeamListModel model) { return Ok(dal.GetAttendanceTeamList(model)); }
+        public HashObject GetAttendanceTeamSetAndTimeList(GetAttendanceTeamSetAndTimeListModel model) { return Ok(dal.GetAttendanceTeamSetAndTimeList(model)); }
+        public HashObject GetAttendanceAuditVehicleList(GetAttendanceAuditVehicleListModel model) { return Ok(dal.GetAttendanceAuditVehicleList(model)); }
+        public HashObject GetAttendanceAuditTypeList(GetAttendanceAuditTypeListModel model) { return Ok(dal.GetAttendanceAuditTypeList(model)); }
+        public HashObject GetAttendanceAuditTypeSet(GetAttendanceAuditTypeSetModel model) { return Ok(dal.GetAttendanceAuditTypeSet(model)); }
+        public HashObject GetMoneyTypeList(GetMoneyTypeListModel model) { return Ok(dal.GetMoneyTypeList(model)); }
+        public HashObject GetMoneyTypeAuditUserList(GetMoneyTypeAuditUserListModel model) { return Ok(dal.GetMoneyTypeAuditUserList(model)); }
+        public HashObject GetUserKaoQinAuditBillImage(GetUserKaoQinAuditBillImageObject model) { return Ok(dal.GetUserKaoQinAuditBillImage(model)); }
+        public HashObject GetUserKaoQinAuditBillAuditDetail(GetUserKaoQinAuditBillImageObject model) { return Ok(dal.GetUserKaoQinAuditBillAuditDetail(model)); }
+        public HashObject SubmitUserKaoQinAuditBill(SubmitUserKaoQinAuditBillObject model) { return Done(dal.SubmitUserKaoQinAuditBill(model)); }
+        public HashObject SubmitRepealUserKaoQinAuditBill(GetUserKaoQinAuditBillImageObject model) { return Ok(dal.SubmitRepealUserKaoQinAuditBill(model)); }
+    }
+    /// <summary>Builds the phone's local SQLite file of goods stocks for the account set.</summary>
+    public class DownLoadGoodsStocksDBBLL : WebServiceBLL
+    {
+        public HashObject DownLoadGoodsStocksDB(PubInterModel model)
+        {
+            string folder = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "App_Data", "GoodsStocksDB");
+            System.IO.Directory.CreateDirectory(folder);
+            string file = model.DbName + ".db";
+            bool ok = Edition(model).DownLoadGoodsStocksDB(model, "Data Source=" + System.IO.Path.Combine(folder, file));
+            return SetSucessHashObject(CreateStandardHashObject(), ok ? "1" : "0", "", "", ok ? "App_Data/GoodsStocksDB/" + file : "");
+        }
+    }
 }

@@ -431,7 +431,7 @@ namespace EVTAVIA
         {
             // Parses the request as the shared PubInterModel, since this method needs no fields of
             // its own.
-            PubInterModel InputValue = BelratorValue.FromJson<PubInterModel>();
+            Model.JsonClass.PubInterModel InputValue = BelratorValue.FromJson<Model.JsonClass.PubInterModel>();
             BLL.Interface.DownLoadGoodsStocksDBBLL bll = new BLL.Interface.DownLoadGoodsStocksDBBLL();
             return bll.DownLoadGoodsStocksDB(InputValue).ToJson();
         }

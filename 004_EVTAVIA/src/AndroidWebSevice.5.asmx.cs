@@ -69,7 +69,7 @@ namespace EVTAVIA
         public string SubmitAutoSignByOffLine(string BelratorValue)
         {
             SubmitAutoSignByOffLineObject list = JsonConvert.DeserializeObject<SubmitAutoSignByOffLineObject>(BelratorValue);
-            Belrator_UserSignData userSign = ConfigFactory.GetBelrator_UserSignData();
+            BLL.Interface.Belrator_UserSignData userSign = ConfigFactory.GetBelrator_UserSignData();
             if (string.IsNullOrEmpty(list.BelratorValue.UserSign))
             {
                 return JsonConvert.SerializeObject(ResultCommon.LakeCondition);
@@ -90,7 +90,7 @@ namespace EVTAVIA
         public string GetBTypeLastBaiduSign(string BelratorValue)
         {
             GetBtypeLastSign arr = JsonConvert.DeserializeObject<GetBtypeLastSign>(BelratorValue);
-            Belrator_UserSignData userSign = ConfigFactory.GetBelrator_UserSignData();
+            BLL.Interface.Belrator_UserSignData userSign = ConfigFactory.GetBelrator_UserSignData();
             string _num = string.Empty;
 
             if (string.IsNullOrEmpty(arr.BelratorValue.UserSign))

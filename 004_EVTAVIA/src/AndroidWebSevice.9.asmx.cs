@@ -140,7 +140,7 @@ namespace EVTAVIA
         public string GetPhotoList(string BelratorValue)
         {
             GetPhotoListObject json = JsonConvert.DeserializeObject<GetPhotoListObject>(BelratorValue);
-            UploadImage iBLL = BLL.DALFactory.UploadImageFactory.UploadImage();
+            BLL.Interface.UploadImage iBLL = BLL.DALFactory.UploadImageFactory.UploadImage();
             if ((Common.CheckIsToken(json.IsToken, json.IsTokenContent)) == false)
             {
                 return JsonConvert.SerializeObject("TokenIsNo");
@@ -163,7 +163,7 @@ namespace EVTAVIA
         {
             GetSignTotalDataObject json =
                 JsonConvert.DeserializeObject<GetSignTotalDataObject>(BelratorValue);
-            Belrator_UserSignData iBLL = BLL.DALFactory.UserSignDataFactory.Belrator_UserSignData();
+            BLL.Interface.Belrator_UserSignData iBLL = BLL.DALFactory.UserSignDataFactory.Belrator_UserSignData();
             return JsonConvert.SerializeObject(iBLL.GetSignTotalData(json.IsToken, json.IsTokenContent, json.Page, json.Limit, json.UsersId, json.StartAddTime, json.EndAddTime, json.NameOrWeiChat));
         }
 

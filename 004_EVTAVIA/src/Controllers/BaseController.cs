@@ -3,6 +3,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
 using DBUtility;
+using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers
 {
@@ -77,6 +78,16 @@ namespace EVTAVIA.Controllers
         public string GetCookieUserId() { return UserID; }
         public string getNowUserID() { return UserID; }
         public string CurrentUserID() { return UserID; }
+        public string CurrentLoginStaffID() { return UserID; }
+        public string GetUserID() { return UserID; }
+        public string GetUserCode() { return UserID; }
+        public string GetOperationUserID() { return UserID; }
+        public string GetUserIDForEncryptPassword() { return UserID; }
+        public string getApiUserID() { return UserID; }
+        public string GetActionUser() { return UserID; }
+        public string GetUserUID() { return UserID; }
+        public string WebID(Controller controller) { return UserID; }
+        public string Select_UserLogin_ByID(Controller controller) { return UserID; }
 
         public string UserName { get { return CurrentUser == null ? "" : CurrentUser.UserName; } }
         public string LoginUserName { get { return UserName; } }
@@ -84,6 +95,10 @@ namespace EVTAVIA.Controllers
         public string LoginName { get { return UserName; } }
         public string UserTrueName { get { return UserName; } }
         public string GetUserName() { return UserName; }
+        public string GetUserNameForShow() { return UserName; }
+        public string GetTrueName() { return UserName; }
+        public string Select_UserName_ByID(Controller controller) { return UserName; }
+        public string Select_RealName_ByID(Controller controller) { return UserName; }
 
         /// <summary>The signed-in user's account set (database name).</summary>
         public string DBName { get { return CurrentUser == null ? "" : CurrentUser.DBName; } }
@@ -100,6 +115,9 @@ namespace EVTAVIA.Controllers
         public string CompanyCode { get { return CompanyId; } }
         public string EnterpriseCode { get { return CompanyId; } }
         public string GetCompanyID() { return CompanyId; }
+        public string GetOperationCompanyID() { return CompanyId; }
+        public string GetEntCode(HttpSessionStateBase session) { return CompanyId; }
+        public string Select_CompID_ByID(Controller controller) { return CompanyId; }
 
         /// <summary>The calling client's address.</summary>
         public string GetClientIP() { return Request.UserHostAddress; }
@@ -112,6 +130,12 @@ namespace EVTAVIA.Controllers
         {
             HttpCookie cookie = Request.Cookies[name];
             return cookie == null ? null : cookie.Value;
+        }
+
+        /// <summary>The request line, for log entries.</summary>
+        public string GetRequestContextAsString()
+        {
+            return Request.HttpMethod + " " + Request.RawUrl;
         }
 
         /// <summary>The running action's name, for the log lines of the calls it makes.</summary>
@@ -135,6 +159,10 @@ namespace EVTAVIA.Controllers
             return ConnectionStringProvider.GetConnection().GetConnectionString(user == null ? "" : user.DBName);
         }
         public string GetUserSqlConnStr() { return ConnectionString; }
+        public string GetConnDB() { return ConnectionString; }
+        public string GetDbConnection() { return ConnectionString; }
+        public string GetCurrentCompany() { return ConnectionString; }
+        public string GetCompanySqlConn(Controller controller) { return ConnectionString; }
 
         /// <summary>The appSettings key of the store database's connection: the account set's name.</summary>
         public string supermarketPath { get { return DBName; } }
@@ -193,6 +221,21 @@ namespace EVTAVIA.Controllers
         public ActionResult PromptView(string message)
         {
             return Content(message);
+        }
+
+        /// <summary>The value as JSON text.</summary>
+        public string ToJson(object value)
+        {
+            return JsonConvert.SerializeObject(value);
+        }
+
+        public string JsonString(object value) { return ToJson(value); }
+        public string JsonSerializerBySimpleJson(object value) { return ToJson(value); }
+
+        /// <summary>DES text decrypted with the given key (DESEncrypt).</summary>
+        public string DecryptDES(string key, string text)
+        {
+            return DESEncrypt.Decrypt(text, key);
         }
 
         public string ExceptionHandler(Exception ex)

@@ -12,7 +12,7 @@ using System.Web.Http;
 using static Model.Web_Query;
 using System.Net.Http.Headers;
 using System.Web.Mvc;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 
 namespace EVTAVIA.Controllers
 {

@@ -6,7 +6,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using Quartz;
 using Quartz.Impl;
 using Model;

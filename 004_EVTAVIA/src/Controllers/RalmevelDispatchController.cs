@@ -10,7 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 
 
 namespace EVTAVIA.Controllers

@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DBUtility;
 using BLL;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using DBUtility.Common;
 using Model;
 using System.Data.Common;

@@ -7,7 +7,7 @@ using System.Text;
 using System.Web;
 using System.Web.Mvc;
 using Singletons;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 
 namespace EVTAVIA.Controllers
 {

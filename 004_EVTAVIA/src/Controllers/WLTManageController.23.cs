@@ -20,7 +20,7 @@ using System.Xml.Serialization;
 using System.Web.Security;
 using BaseHash;
 using Microsoft.Win32;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using System.Security.Cryptography;
 namespace EVTAVIA.Controllers
 {

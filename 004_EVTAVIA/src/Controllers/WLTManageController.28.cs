@@ -4,7 +4,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Data;
 using System.Data.SqlClient;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using Model;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;

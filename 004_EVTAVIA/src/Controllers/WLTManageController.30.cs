@@ -8,7 +8,7 @@ using DBUtility;
 using BLL;
 using DBUtility.WEBEditionName;
 using Newtonsoft.Json;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 
 namespace EVTAVIA.Controllers
 {

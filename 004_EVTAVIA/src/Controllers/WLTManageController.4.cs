@@ -2,7 +2,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web.Http;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using EVTAVIA.Filters;
 using System.Web.Mvc;
 using System.Web.Security;

@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Data;
 using Newtonsoft.Json;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using DBUtility;
 
 namespace EVTAVIA.Controllers

@@ -7,7 +7,7 @@ using System.Security.Cryptography;
 using EVTAVIA.Models;
 using System.Drawing.Imaging;
 using Model.User;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using NPOI.XSSF.UserModel;
 using Model;
 using ICSharpCode.SharpZipLib.Zip;

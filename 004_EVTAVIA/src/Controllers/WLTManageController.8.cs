@@ -6,7 +6,7 @@ using Quartz.Impl;
 using Newtonsoft.Json.Linq;
 
 using EVTAVIA.Models;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using Singletons;
 
 namespace EVTAVIA.Controllers

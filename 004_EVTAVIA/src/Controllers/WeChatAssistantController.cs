@@ -3,7 +3,7 @@ using System.Data;
 using System.Web;
 using System.Web.Mvc;
 using DBUtility.WEBEditionName;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;

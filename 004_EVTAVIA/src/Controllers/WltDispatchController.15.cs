@@ -8,7 +8,7 @@ using ClassLibraryMD;
 using DBUtility;
 using Model.Common;
 using static Model.Web_Query;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using NPOI.SS.Formula.Functions;
 using DbDataAccess_wlt = DBUtility.DataAccess_wlt;
 using System.Collections.Generic;

@@ -10,7 +10,7 @@ using Model;
 using static Model.Web_Query;
 using Newtonsoft.Json;
 using BLL;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using DBUtility.Common;
 using System.Web.SessionState;
 using System.Net.Http;

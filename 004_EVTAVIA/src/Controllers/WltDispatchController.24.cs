@@ -3,7 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 
 namespace EVTAVIA.Controllers
 {

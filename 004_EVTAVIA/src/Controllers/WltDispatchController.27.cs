@@ -11,7 +11,7 @@ using System.Data;
 using System.IO;
 using System.Net.Mail;
 using NPOI.HSSF.UserModel;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using Quartz;
 using Quartz.Impl;
 using EVTAVIA.Models;

@@ -9,7 +9,7 @@ using BLL;
 using Model.Sys;
 using Utility;
 
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 namespace EVTAVIA.Controllers
 {
     public partial class WltDispatchController : BaseController

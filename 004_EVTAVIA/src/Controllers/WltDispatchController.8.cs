@@ -6,7 +6,7 @@ using Model;
 using Newtonsoft.Json;
 using System.Data;
 using Model.Common;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Data.SqlClient;

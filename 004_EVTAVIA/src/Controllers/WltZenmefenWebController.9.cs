@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 using DBUtility;
 using Model;
 using static Model.Web_Query;
-using EVTAVIA.Common;
+using static EVTAVIA.Common;
 using Singletons;
 using BLL;
 

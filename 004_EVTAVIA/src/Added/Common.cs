@@ -1,0 +1,153 @@
+using System;
+using System.Data;
+using System.Security.Cryptography;
+using System.Text;
+using System.Web.Mvc;
+using DBUtility;
+using Newtonsoft.Json;
+
+namespace EVTAVIA
+{
+    /// <summary>
+    /// The web management actions' shared helpers and names (the files import it as EVTAVIA.Common).
+    /// The constants that name hidden texts (SQL statements, keys) hold their own names: the texts
+    /// are not in the first commit.
+    /// </summary>
+    public static class Common
+    {
+        /// <summary>Document-folder paths: levels are separated by '/'.</summary>
+        public static class RoleCatalogPath
+        {
+            public const char Separator = '/';
+            public const string One = "/";
+            public const string Protect = "Protect";
+            public const string CertificateAttachment = "CertificateAttachment";
+        }
+
+        public static class Enums
+        {
+            public enum Status { Success = 1, Failed = 0 }
+        }
+
+        public static class Entity
+        {
+            public class ResultStatus
+            {
+                public int Status { get; set; }
+                public int PageCount { get; set; }
+                public int TotalCount { get; set; }
+                public string Message { get; set; }
+                public object Data { get; set; }
+
+                public ResultStatus(int status, int pageCount, int totalCount, object data)
+                {
+                    Status = status; PageCount = pageCount; TotalCount = totalCount; Data = data;
+                }
+
+                public ResultStatus(int status, string message, object data)
+                {
+                    Status = status; Message = message; Data = data;
+                }
+            }
+        }
+
+        public static class SetParam
+        {
+            public const string Retrieval_P9 = "Retrieval_P9";
+            public const string Retrieval_F37 = "Retrieval_F37";
+            public const string Retrieval_R8 = "Retrieval_R8";
+            public const string Retrieval_R9 = "Retrieval_R9";
+            public const string Retrieval_R10 = "Retrieval_R10";
+        }
+
+        public static class CommonSQLStatement
+        {
+            public const string SQL_CARDISPATCH_SELECTStr = "SQL_CARDISPATCH_SELECTStr";
+            public const string SQL_CARDISPATCH_UPDATEDeleteStr = "SQL_CARDISPATCH_UPDATEDeleteStr";
+            public const string SQL_CARDISPATCH_UPDATEIsStopStr = "SQL_CARDISPATCH_UPDATEIsStopStr";
+        }
+
+        public static class CommonDBTableName
+        {
+            public const string WLTCarDispatch = "WLTCarDispatch";
+        }
+
+        public enum StarFunctionEnum { 商品类目已经存在 = 1 }
+
+        public static class strManager
+        {
+            public static string ToJson(object obj) => JsonConvert.SerializeObject(obj);
+
+            /// <summary>The reply {"result", "msg", "content"}.</summary>
+            public static string getContentJson(string result, string msg, object content) => ToJson(new { result, msg, content });
+
+            /// <summary>Lower-case hex SHA-256 of the UTF-8 text.</summary>
+            public static string GetSha256(string text)
+            {
+                using (SHA256 sha = SHA256.Create())
+                {
+                    StringBuilder sb = new StringBuilder();
+                    foreach (byte b in sha.ComputeHash(Encoding.UTF8.GetBytes(text ?? "")))
+                        sb.Append(b.ToString("x2"));
+                    return sb.ToString();
+                }
+            }
+        }
+
+        public static class SqlExecute
+        {
+            public static int Execute(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
+                => DapperExtensions.Execute(cnn, sql, param, transaction, commandTimeout, commandType);
+
+            public static DataTable ExecuteAsDataTable(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
+            {
+                DataTable dt = new DataTable();
+                using (IDataReader reader = Dapper.SqlMapper.ExecuteReader(cnn, sql, param, transaction, commandTimeout, commandType))
+                {
+                    dt.Load(reader);
+                }
+                return dt;
+            }
+        }
+
+        public static class FrameException
+        {
+            /// <summary>The error as the reply object {"success": false, "msg"}.</summary>
+            public static object Frame(Exception ex) => new { success = false, msg = ex.Message };
+        }
+
+        public static class LogHelper
+        {
+            public static void Error(string content) => DBUtility.LogHelper.Error(content);
+            public static void Error(string method, string content) => DBUtility.LogHelper.Error(method, content);
+        }
+
+        /// <summary>The name of a job's log: its title and number.</summary>
+        public static string GetLogFileName(string name, int code) => name + code;
+
+        /// <summary>A cell's value as a number text; empty or non-numeric values give "0".</summary>
+        public static string CheckDouble(object value)
+        {
+            double d;
+            return double.TryParse(Convert.ToString(value), out d) ? d.ToString() : "0";
+        }
+
+        public static string Contact(string a) => a;
+        public static string Contact(string a, string b) => a + b;
+
+        public static StringBuilder SBCommonVariable() => new StringBuilder();
+
+        public static string GetClientIp(Controller controller) => controller.Request.UserHostAddress;
+
+        public static string GetConnectionString() => Controllers.BaseController.GetConnectionString();
+
+        public static string GetExceptionMsg(Exception ex) => ex.Message;
+
+        /// <summary>A site-relative path as a URL under the given root.</summary>
+        public static string GetUrlFromPath(string path, string root)
+        {
+            if (string.IsNullOrEmpty(path)) return "";
+            return (root ?? "").TrimEnd('/') + "/" + path.Replace('\\', '/').TrimStart('~', '/');
+        }
+    }
+}

@@ -168,6 +168,13 @@ namespace DBUtility
         /// </summary>
         public class Belrator_DispatchBillCourse
         {
+            public string BillNo { get; set; }
+            public string BillStatus { get; set; }
+            public string FinishDate { get; set; }
+            public string PulpingLineNo { get; set; }
+            public string PulpingLineName { get; set; }
+            public string SubmitDate { get; set; }
+            public string PlantCode { get; set; }
             /// <summary> 数据库名 </summary>
             public string DbName { get; set; }
             /// <summary> 单据类型 </summary>
@@ -292,6 +299,13 @@ namespace DBUtility
         /// </summary>
         public class SubmitBillDispatchDataModel
         {
+            public string UploadType { get; set; }
+            public string PublicSite { get; set; }
+            public string PlantCode { get; set; }
+            public string Logins { get; set; }
+            public string PulpingUserID { get; set; }
+            public string BillNo { get; set; }
+            public string SubCardNo { get; set; }
             /// <summary>
             /// 账套名
             /// </summary>
@@ -400,6 +414,9 @@ namespace DBUtility
         /// </summary>
         public class Belrator_DispatchBillBodyDetail
         {
+            public string BillNo { get; set; }
+            public string PlantCode { get; set; }
+            public string PulpingLineNo { get; set; }
             /// <summary>
             /// 账套名
             /// </summary>

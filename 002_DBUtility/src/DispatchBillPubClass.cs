@@ -1,13 +1,11 @@
 using System;
 using System.Linq;
 using System.Text;
-using BaseHash;
 using System.Data.SqlClient;
 using System.Data;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility.PhoneInterface;
-using CMAPIHelper;
 using Singletons;
 
 namespace DBUtility
@@ -44,14 +42,14 @@ namespace DBUtility
 
                 Qstr.AppendFormat(StringResources.GetString(58099));
 
-                DbContext db = DbContext.Create(MESDB.wltzStr, Model.FactoryID);
+                DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Model.DbName);
                 try
                 {
                     // Steps is sent as the enum member name, not its numeric value; a value with
                     // no defined name yields null.
-                    result = db.SQLExec(Qstr.ToString(), new
+                    result = db.Execute(Qstr.ToString(), new
                     {
-                         Steps = Enum.GetName(typeof(Steps), Model.Steps),
+                         Steps = Enum.GetName(typeof(Steps), Model.StepEnum),
                          BillStatus = Model.BillStatus,
                          FinishDate = Model.FinishDate,
                          BillNo = Model.BillNo,
@@ -66,9 +64,9 @@ namespace DBUtility
                 {
                      // Roll back only when the context still owns an open transaction, so a
                      // failure after Commit does not roll back twice.
-                     if (db.NeedCloseTran)
+                     if (db.IsInTransaction)
                      {
-                          db.RollBack();
+                          db.Rollback();
                      }
                      throw;
                 }
@@ -94,15 +92,15 @@ namespace DBUtility
            public bool SubmitBillDispatchData(SubmitBillDispatchDataModel Model)
            {
                 BasePhoneInterface basePhoneInterface = new BasePhoneInterface(Model.UploadType);
-                if(Strings.AreEqualCSCaseInsensitive(Model.PublicSite, StringResources.GetString(46100)))
+                if(string.Equals(Model.PublicSite, StringResources.GetString(46100), StringComparison.OrdinalIgnoreCase))
                     Model.PlantCode = StringResources.GetString(102679);
                 else
                     Model.PlantCode = StringResources.GetString(102716) + Model.PublicSite.Replace(StringResources.GetString(102729), StringResources.GetString(102732)) + StringResources.GetString(102739);
                 string failCause = string.Empty;
                 // failCause receives the lookup's failure text but is not checked, so the method
                 // continues even when the lookup fails.
-                Model.PlantCode = basePhoneInterface.GetServerConfig(Model.FactoryID, Model.UploadType, Model.PublicSite, StringResources.GetString(44253), StringResources.GetString(102746), ref failCause);
-                string sender = basePhoneInterface.GetFeignAreaByPublicSite(Model.FactoryID, StringResources.GetString(102757));
+                Model.PlantCode = basePhoneInterface.GetServerConfig(Model.DbName, Model.UploadType, Model.PublicSite, StringResources.GetString(44253), StringResources.GetString(102746), ref failCause);
+                string sender = basePhoneInterface.GetFeignAreaByPublicSite(Model.DbName, StringResources.GetString(102757));
                 string logins = string.Empty;
                 string creator = string.Empty;
                 // LoginUser and PulpingUserID stay empty unless the area lookup returns this
@@ -134,7 +132,7 @@ namespace DBUtility
                 if (string.Equals(StringResources.GetString(46022), Model.UploadType))
                 {
                      Qstr.AppendFormat(StringResources.GetString(104650));
-                     if (Strings.AreEqualCSCaseInsensitive(Model.PublicSite, StringResources.GetString(46100)))
+                     if (string.Equals(Model.PublicSite, StringResources.GetString(46100), StringComparison.OrdinalIgnoreCase))
                      {
                           Qstr.AppendFormat(StringResources.GetString(109646));
                      }
@@ -145,7 +143,7 @@ namespace DBUtility
                 } else if (string.Equals(StringResources.GetString(46716), Model.UploadType))
                 {
                      Qstr.AppendFormat(StringResources.GetString(114002));
-                     if (Strings.AreEqualCSCaseInsensitive(Model.PublicSite, StringResources.GetString(46100)))
+                     if (string.Equals(Model.PublicSite, StringResources.GetString(46100), StringComparison.OrdinalIgnoreCase))
                      {
                           Qstr.AppendFormat(StringResources.GetString(118996));
                      }
@@ -156,7 +154,7 @@ namespace DBUtility
                 } else if (string.Equals(StringResources.GetString(46947), Model.UploadType))
                 {
                      Qstr.AppendFormat(StringResources.GetString(125460));
-                     if (Strings.AreEqualCSCaseInsensitive(Model.PublicSite, StringResources.GetString(46100)))
+                     if (string.Equals(Model.PublicSite, StringResources.GetString(46100), StringComparison.OrdinalIgnoreCase))
                      {
                           Qstr.AppendFormat(StringResources.GetString(130484));
                      }
@@ -166,11 +164,11 @@ namespace DBUtility
                      }
                 }
 
-                DbContext db = DbContext.Create(MESDB.wltzStr, Model.FactoryID);
+                DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Model.DbName);
                 int result;
                 try
                 {
-                     result = db.SQLExec(Qstr.ToString(), new
+                     result = db.Execute(Qstr.ToString(), new
                       {
                            PublicSite = Model.PublicSite,
                            BillNo = Model.BillNo,
@@ -185,9 +183,9 @@ namespace DBUtility
                 }
                 catch (System.Exception ex)
                 {
-                     if (db.NeedCloseTran)
+                     if (db.IsInTransaction)
                      {
-                          db.RollBack();
+                          db.Rollback();
                      }
                      throw;
                 }
@@ -209,12 +207,12 @@ namespace DBUtility
 
                 Qstr.Append(StringResources.GetString(135278));
 
-                DbContext db = DbContext.Create(MESDB.wltzStr, ListModel.FactoryID);
+                DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), ListModel.DbName);
                 int result;
                 try
                 {
                      // Runs without a transaction, so no commit or rollback is needed.
-                     result = db.SQLExec(Qstr.ToString(), new
+                     result = db.Execute(Qstr.ToString(), new
                      {
                           BillNo = ListModel.BillNo,
                           PlantCode = ListModel.PlantCode,
@@ -242,25 +240,18 @@ namespace DBUtility
 
                 try
                 {
-                     // Without an into date nothing is written and the result is false.
-                     if (string.IsNullOrEmpty(Model.IntoDate))
+                     // Without a bill id nothing is written and the result is false.
+                     if (string.IsNullOrEmpty(Model.GraspBillID))
                      {
                           return blResule;
                      }
 
-                     SqlDbParameters magicPara = DbContext.CreateSqlParams();
-                     magicPara.Add(StringResources.GetString(150200), Model.IntoWeight);
-                     magicPara.Add(StringResources.GetString(150225), Model.IntoMeter);
-                     magicPara.Add(StringResources.GetString(150250), Model.IntoDate);
-                     magicPara.Add(StringResources.GetString(150269), Model.IsInBasementSiloRoof);
-                     magicPara.Add(StringResources.GetString(150298), Model.SubCardNo);
-
-                     DbContext db = DbContext.Create(MESDB.wltzStr, Model.FactoryID);
+                     DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Model.DbName);
                      try
                      {
                           // A null timeout leaves the command timeout to the DbContext default.
                           int? iTimeOut = default(int?);
-                          int result = db.SQLExec(StringResources.GetString(150315), magicPara, null, iTimeOut);
+                          int result = db.Execute(StringResources.GetString(150315), Model, null, iTimeOut);
                           // Exactly one affected row counts as success; zero or several rows give
                           // false.
                           if (result == 1)
@@ -278,9 +269,8 @@ namespace DBUtility
                 }
                 catch (Exception ex)
                 {
-                     // The weight is passed as the first log argument, apparently to identify the
-                     // failed record.
-                     LogHelper.WriteLog(Model.IntoWeight, StringResources.GetString(150384), ex.ToString());
+                     // The bill id is passed as the first log argument to identify the failed record.
+                     LogHelper.Error(Model.GraspBillID, StringResources.GetString(150384), ex.ToString());
                 }
 
                 return blResule;

@@ -15,7 +15,7 @@ namespace DBUtility
     {
         public string GetRalmevelProductVersion(string virtualname)
         {
-            var pcinfo = RALMEVELPubClass.PCHardWareInfo;
+            var pcinfo = WLTPubClass.PCHardWareInfo;
 
             var GetProductVersion = "";
             var RetCode = "";
@@ -70,9 +70,9 @@ namespace DBUtility
 
         public string SetBelrator_Data(string DbName, string virtualname)
         {
-            var url = (RALMEVELPubClass.wltzcurl1 + RALMEVELPubClass.wltzcurl2);
+            var url = (WLTPubClass.wltzcurl1 + WLTPubClass.wltzcurl2);
             var GetProductVersion = "";
-            var pcinfo = RALMEVELPubClass.PCHardWareInfo;
+            var pcinfo = WLTPubClass.PCHardWareInfo;
             var pcinfo_Base64 = Encrypt(pcinfo, "<key-1>");
 
             var n = "";
@@ -105,7 +105,7 @@ namespace DBUtility
                     ht.Add("Function", ParameterConstant.InsertDBConfig);
 
                     var serviceUrl = url + "/Resource.ashx";
-                    XmlDocument xmldocument = WebServiceCaller.QueryPostWebService(serviceUrl, "<value-3>", ht);
+                    XmlDocument xmldocument = WLTPubClass.QueryPostWebService(serviceUrl, "<value-3>", ht);
 
                     XmlNodeList xmlnodelist = null;
                     XmlElement xmlelement = xmldocument.DocumentElement;
@@ -120,7 +120,7 @@ namespace DBUtility
                     GetProductVersion = retResultFromServer;
                     var model_Ret = (RegisterReturnModel)JsonConvert.DeserializeObject(GetProductVersion, typeof(RegisterReturnModel));
 
-                    if (model_Ret.Status.ToString() == "success")
+                    if (model_Ret.ReCode == "success")
                     {
                         try
                         {
@@ -128,24 +128,24 @@ namespace DBUtility
 
                             try
                             {
-                                wouinteserial = RsaHelper.Decrypt(model_Ret.R_DATA.BelratorSerial);
+                                wouinteserial = RsaHelper.Decrypt(Convert.ToString(model_Ret.ReValue));
 
                                 if (!wouinteserial.Contains("<value-4>"))
                                 {
                                     var serdecode = new ServerRegDecode();
 
-                                    serdecode.ServerSerial = HardWareInfo_DB;
-                                    serdecode.Serial = wouinteserial;
+                                    serdecode.ActivationCode = HardWareInfo_DB;
+                                    serdecode.CodeNumber = wouinteserial;
                                     var mcmodel = new MethodClass();
-                                    mcmodel.TimeStamp = DateTime.Now.ToString("yyyy/M/d").Replace("<value-5>", "").Replace("<value-6>", "").Replace("<value-7>", "");
+                                    mcmodel.Date = DateTime.Now.ToString("yyyy/M/d").Replace("<value-5>", "").Replace("<value-6>", "").Replace("<value-7>", "");
                                     mcmodel.Method = "RegInfo";
-                                    mcmodel.Sign = Encrypt(String.Format("<value-8>", mcmodel.TimeStamp, HashHelper.HashString("<app-secret>")), "<key-2>");
-                                    mcmodel.Data = serdecode;
-                                    var retResult = JSONHelper.ObjectToJson(mcmodel);
+                                    mcmodel.Token = Encrypt(String.Format("<value-8>", mcmodel.Date, HashHelper.HashString("<app-secret>")), "<key-2>");
+                                    mcmodel.ReqData = serdecode;
+                                    var retResult = JsonConvert.SerializeObject(mcmodel);
 
                                     ht = new System.Collections.Generic.Dictionary<string, object>();
                                     ht.Add("<value-9>", retResult);
-                                    xmldocument = WebServiceCaller.QueryPostWebService(serviceUrl, "RegInfo", ht);
+                                    xmldocument = WLTPubClass.QueryPostWebService(serviceUrl, "RegInfo", ht);
                                     xmlelement = xmldocument.DocumentElement;
                                     xmlnodelist = xmlelement.ChildNodes;
 
@@ -157,25 +157,25 @@ namespace DBUtility
 
                                     GetProductVersion = retResultFromServer;
                                     model_Ret = (RegisterReturnModel)JsonConvert.DeserializeObject(GetProductVersion, typeof(RegisterReturnModel));
-                                    wouinteserial = model_Ret.R_DATA.BelratorSerial;
+                                    wouinteserial = Convert.ToString(model_Ret.ReValue);
                                 }
                             }
                             catch
                             {
                                 var serdecode = new ServerRegDecode();
 
-                                serdecode.ServerSerial = HardWareInfo_DB;
-                                serdecode.Serial = wouinteserial;
+                                serdecode.ActivationCode = HardWareInfo_DB;
+                                serdecode.CodeNumber = wouinteserial;
                                 var mcmodel = new MethodClass();
-                                mcmodel.TimeStamp = DateTime.Now.ToString("yyyy/M/d").Replace("<value-5>", "").Replace("<value-6>", "").Replace("<value-7>", "");
+                                mcmodel.Date = DateTime.Now.ToString("yyyy/M/d").Replace("<value-5>", "").Replace("<value-6>", "").Replace("<value-7>", "");
                                 mcmodel.Method = "RegInfo";
-                                mcmodel.Sign = Encrypt(String.Format("<value-8>", mcmodel.TimeStamp, HashHelper.HashString("<app-secret>")), "<key-2>");
-                                mcmodel.Data = serdecode;
-                                var retResult = JSONHelper.ObjectToJson(mcmodel);
+                                mcmodel.Token = Encrypt(String.Format("<value-8>", mcmodel.Date, HashHelper.HashString("<app-secret>")), "<key-2>");
+                                mcmodel.ReqData = serdecode;
+                                var retResult = JsonConvert.SerializeObject(mcmodel);
 
                                 ht = new System.Collections.Generic.Dictionary<string, object>();
                                 ht.Add("<value-9>", retResult);
-                                xmldocument = WebServiceCaller.QueryPostWebService(serviceUrl, "RegInfo", ht);
+                                xmldocument = WLTPubClass.QueryPostWebService(serviceUrl, "RegInfo", ht);
                                 xmlelement = xmldocument.DocumentElement;
                                 xmlnodelist = xmlelement.ChildNodes;
 
@@ -187,25 +187,25 @@ namespace DBUtility
 
                                 GetProductVersion = retResultFromServer;
                                 model_Ret = (RegisterReturnModel)JsonConvert.DeserializeObject(GetProductVersion, typeof(RegisterReturnModel));
-                                wouinteserial = model_Ret.R_DATA.BelratorSerial;
+                                wouinteserial = Convert.ToString(model_Ret.ReValue);
                             }
 
                             if (!wouinteserial.Contains("<value-4>"))
                             {
                                 var serdecode = new ServerRegDecode();
 
-                                serdecode.ServerSerial = HardWareInfo_DB;
-                                serdecode.Serial = wouinteserial;
+                                serdecode.ActivationCode = HardWareInfo_DB;
+                                serdecode.CodeNumber = wouinteserial;
                                 var mcmodel = new MethodClass();
-                                mcmodel.TimeStamp = DateTime.Now.ToString("yyyy/M/d").Replace("<value-5>", "").Replace("<value-6>", "").Replace("<value-7>", "");
+                                mcmodel.Date = DateTime.Now.ToString("yyyy/M/d").Replace("<value-5>", "").Replace("<value-6>", "").Replace("<value-7>", "");
                                 mcmodel.Method = "RegInfo";
-                                mcmodel.Sign = Encrypt(String.Format("<value-8>", mcmodel.TimeStamp, HashHelper.HashString("<app-secret>")), "<key-2>");
-                                mcmodel.Data = serdecode;
-                                var retResult = JSONHelper.ObjectToJson(mcmodel);
+                                mcmodel.Token = Encrypt(String.Format("<value-8>", mcmodel.Date, HashHelper.HashString("<app-secret>")), "<key-2>");
+                                mcmodel.ReqData = serdecode;
+                                var retResult = JsonConvert.SerializeObject(mcmodel);
 
                                 ht = new System.Collections.Generic.Dictionary<string, object>();
                                 ht.Add("<value-9>", retResult);
-                                xmldocument = WebServiceCaller.QueryPostWebService(serviceUrl, "RegInfo", ht);
+                                xmldocument = WLTPubClass.QueryPostWebService(serviceUrl, "RegInfo", ht);
                                 xmlelement = xmldocument.DocumentElement;
                                 xmlnodelist = xmlelement.ChildNodes;
 
@@ -217,7 +217,7 @@ namespace DBUtility
 
                                 GetProductVersion = retResultFromServer;
                                 model_Ret = (RegisterReturnModel)JsonConvert.DeserializeObject(GetProductVersion, typeof(RegisterReturnModel));
-                                wouinteserial = model_Ret.R_DATA.BelratorSerial;
+                                wouinteserial = Convert.ToString(model_Ret.ReValue);
                             }
 
                             var serialParts = wouinteserial.Split('|');
@@ -227,12 +227,11 @@ namespace DBUtility
                             var remark = serialParts[3];
 
                             var register = new Belrator_Register();
-                            register.HardWareInfo = pcinfo_Base64;
-                            register.RegisterDate = DateTime.Now.ToString("<value-10>");
-                            register.ExpireDate = Convert.ToDateTime(expireDate).ToString("<value-10>");
-                            register.UserCount = userCount.ToString();
-                            register.ProductVersion = productVersion.ToString();
-                            register.Remark = remark.ToString();
+                            register.RegisterHardWareInfo = pcinfo_Base64;
+                            register.RegisterTime = DateTime.Now.ToString("<value-10>");
+                            register.RegisterEndTime = Convert.ToDateTime(expireDate).ToString("<value-10>");
+                            register.RegisterUsercount = userCount.ToString();
+                            register.Type = productVersion.ToString();
 
                             new RegisterDAL("<value-11>").Add(register, virtualname, DbName);
                         }
@@ -243,6 +242,16 @@ namespace DBUtility
                 }
             }
             return "";
+        }
+
+        private static string Encrypt(string text, string key)
+        {
+            return DESEncrypt.Encrypt(text, key);
+        }
+
+        private static string Decrypt(string text, string key)
+        {
+            return DESEncrypt.Decrypt(text, key);
         }
     }
 }

@@ -64,28 +64,28 @@ namespace DBUtility
                     }
 
 
-                    DbContext dbHelper = SqlHelper.CreateDbContext(ConfigurationString.ConnectionStringLogin, DBName);
+                    DbContext dbHelper = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
 
                     try
                     {
-                        dbHelper.CreateTransaction();
+                        dbHelper.BeginTransaction();
 
                         // Only a positive affected-row count sets the result to true; zero rows
                         // leaves it false with the transaction still closed normally.
-                        if (SqlHelper.ExecuteNonQuery(dbHelper,Convert.ToString(StrSql.ToString()), null, dbHelper.CurTransaction) > 0)
+                        if (dbHelper.Execute(Convert.ToString(StrSql.ToString()), null, dbHelper.Transaction) > 0)
                         {
                             flage = true;
                         }
 
-                        dbHelper.CloseTransaction();
+                        dbHelper.Commit();
                     }
                     catch (Exception)
                     {
                         // A failure before the transaction began leaves nothing to roll back, so
                         // the rollback runs only when a transaction is open.
-                        if (dbHelper.IsTransaction())
+                        if (dbHelper.IsInTransaction)
                         {
-                            dbHelper.RollBackTransaction();
+                            dbHelper.Rollback();
                         }
                         // The rethrow reaches the outer catch, which logs it and returns false, so
                         // callers never see the exception.
@@ -100,7 +100,7 @@ namespace DBUtility
             }
             catch (Exception ex)
             {
-                LogHelper.WriteExceptionLog("操作[新增门店快护通默认地址] 接口有问题 返回类型:异常/e", Convert.ToString(ex));
+                LogHelper.Error("操作[新增门店快护通默认地址] 接口有问题 返回类型:异常/e", Convert.ToString(ex));
             }
             return flage;
         }
@@ -120,11 +120,11 @@ namespace DBUtility
             try
             {
                 string StrSql = string.Format("select FjlCode,Name,ZENMEFENUserID,Status from auth_user where ZENMEFENOpenID=@ZENMEFENOpenID");
-                DbContext dbHelper = SqlHelper.CreateDbContext(ConfigurationString.ConnectionStringLogin, Convert.ToString(Model.CompanyCode));
+                DbContext dbHelper = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Convert.ToString(Model.CompanyCode));
                 
                 try
                 {
-                    DataTable tblDatainfo = SqlHelper.ExecuteDataTable(dbHelper, StrSql, new { ZENMEFENOpenID = Model.ZENMEFENOpenID }, null, null, CommandType.Text);
+                    DataTable tblDatainfo = dbHelper.ExecuteDataTable(StrSql, new { ZENMEFENOpenID = Model.ZENMEFENOpenID }, null, null, CommandType.Text);
                     if (tblDatainfo.Rows.Count > 0)
                     {
                         FjlCode = Convert.ToString(tblDatainfo.Rows[0]["FjlCode"]);
@@ -151,7 +151,7 @@ namespace DBUtility
                             if (string.IsNullOrEmpty(ZENMEFEN_Name))
                             {
                                 StrSql = string.Format(@"update auth_user set Name=@Name where ZENMEFENOpenID=@ZENMEFENOpenID");
-                                SqlHelper.ExecuteNonQuery(dbHelper, StrSql, new { ZENMEFENOpenID = Model.ZENMEFENOpenID, Name = Model.Name }, null);
+                                dbHelper.Execute(StrSql, new { ZENMEFENOpenID = Model.ZENMEFENOpenID, Name = Model.Name }, null);
                             }
 
                             // The flag is passed by reference and also receives the return value,
@@ -173,7 +173,7 @@ namespace DBUtility
             }
             catch (Exception ex)
             {
-                LogHelper.WriteExceptionLog("操作[通过以下4个请求参数,用以查询快护通用户绑定状态] 接口有问题 返回类型:异常/e", ex.ToString());
+                LogHelper.Error("操作[通过以下4个请求参数,用以查询快护通用户绑定状态] 接口有问题 返回类型:异常/e", ex.ToString());
             }
             return flage;
         }
@@ -191,11 +191,11 @@ namespace DBUtility
                 string Result = "OK";
                 string StrSql = string.Empty;
                 int sycnBoundFlage = 1;
-                DbContext dbHelper = SqlHelper.CreateDbContext(ConfigurationString.ConnectionStringLogin, Convert.ToString(Model.CompanyCode));
+                DbContext dbHelper = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Convert.ToString(Model.CompanyCode));
                 try
                 {
                     StrSql = string.Format(@"select SycnBoundFlage from auth_user where ZENMEFENOpenID=@ZENMEFENOpenID");
-                    DataTable tblDatainfo = SqlHelper.ExecuteDataTable(dbHelper, StrSql, new { ZENMEFENOpenID = Model.ZENMEFENOpenID }, null, null, CommandType.Text);
+                    DataTable tblDatainfo = dbHelper.ExecuteDataTable(StrSql, new { ZENMEFENOpenID = Model.ZENMEFENOpenID }, null, null, CommandType.Text);
 
                     // An existing row by ZENMEFENOpenID switches the path from insert to update and
                     // copies its SycnBoundFlage onto the model.
@@ -239,7 +239,7 @@ namespace DBUtility
 
                     // The model supplies the named parameters, so its property names must match
                     // the @ placeholders in both statements.
-                    if (SqlHelper.ExecuteNonQuery(dbHelper, Convert.ToString(StrSqlBuilder), Model, null) > 0)
+                    if (dbHelper.Execute(Convert.ToString(StrSqlBuilder), Model, null) > 0)
                     {
                         flag = true;
 
@@ -276,7 +276,7 @@ namespace DBUtility
             }
             catch (Exception ex)
             {
-                LogHelper.WriteExceptionLog("操作[根据快护通用户ID,公司代码,从数据库中获取快护通用户信息] 接口有问题 返回类型:异常/e", ex.ToString());
+                LogHelper.Error("操作[根据快护通用户ID,公司代码,从数据库中获取快护通用户信息] 接口有问题 返回类型:异常/e", ex.ToString());
             }
             return flag;
         }
@@ -295,7 +295,7 @@ namespace DBUtility
                 // A blank user ID does nothing and returns false.
                 if (!string.IsNullOrWhiteSpace(ZENMEFENUserID))
                 {
-                    var dbHelpers = SqlHelper.CreateDbContext(ConfigurationString.ConnectionStringLogin, Convert.ToString(DBName));
+                    var dbHelpers = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Convert.ToString(DBName));
                     
                     try
                     {
@@ -306,7 +306,7 @@ namespace DBUtility
                         // Every call inserts a new row. The statement does not check for an
                         // existing E004 grant.
                         string StrSd = string.Format(@" insert into auth_user_limit (user_id,limit_id,status,created)values(@user_id,'E004','active',@created)");
-                        if (SqlHelper.ExecuteNonQuery(dbHelpers, StrSd, ModelParam, null) > 0)
+                        if (dbHelpers.Execute(StrSd, ModelParam, null) > 0)
                         {
                             flag = true;
                         }
@@ -322,7 +322,7 @@ namespace DBUtility
             }
             catch (Exception ex)
             {
-                LogHelper.WriteExceptionLog("操作[快护通用户授权admin权限] 接口有问题 返回类型:异常/e", Convert.ToString(ex));
+                LogHelper.Error("操作[快护通用户授权admin权限] 接口有问题 返回类型:异常/e", Convert.ToString(ex));
             }
             return flag;
         }
@@ -342,10 +342,10 @@ namespace DBUtility
                 // a second one.
                 string StrSql = "select * from pos_order_hd where BillID=@BillID ";
                 System.Data.DataTable dts;
-                DbContext queryHelper = SqlHelper.CreateDbContext(ConfigurationString.ConnectionStringLogin, DBName);
+                DbContext queryHelper = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
                 try
                 {
-                    dts = SqlHelper.ExecuteDataTable(queryHelper, StrSql, new { BillID = BillID }, null, null, CommandType.Text);
+                    dts = queryHelper.ExecuteDataTable(StrSql, new { BillID = BillID }, null, null, CommandType.Text);
                 }
                 finally
                 {
@@ -396,10 +396,10 @@ namespace DBUtility
 
                 // For any other edition StrSql still holds the select, so the count below is not
                 // an update count.
-                DbContext dbHelper = SqlHelper.CreateDbContext(ConfigurationString.ConnectionStringLogin, DBName);
+                DbContext dbHelper = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
                 try
                 {
-                    int count = SqlHelper.ExecuteNonQuery(dbHelper, Convert.ToString(StrSql), new { BillID = BillID }, null);
+                    int count = dbHelper.Execute(Convert.ToString(StrSql), new { BillID = BillID }, null);
                     // Returning false means no row was changed; exceptions are logged and also
                     // give false.
                     if (count > 0)
@@ -416,7 +416,7 @@ namespace DBUtility
             }
             catch (Exception ex)
             {
-                LogHelper.WriteExceptionLog("操作[一键全部接单] 接口有问题 返回类型:异常/e", Convert.ToString(ex));
+                LogHelper.Error("操作[一键全部接单] 接口有问题 返回类型:异常/e", Convert.ToString(ex));
                 return false;
             }
 

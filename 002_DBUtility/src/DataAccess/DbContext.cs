@@ -33,6 +33,12 @@ namespace DBUtility
             return new DbContext(ConnectionStringProvider.GetConnection(), dbName);
         }
 
+        /// <summary>The context of the program's own database on the configured server.</summary>
+        public static DbContext BulidRealTimeDB()
+        {
+            return Create(ConnectionStringProvider.WltMasterDb);
+        }
+
         public bool IsInTransaction { get { return Transaction != null; } }
 
         public IDbTransaction BeginTransaction()

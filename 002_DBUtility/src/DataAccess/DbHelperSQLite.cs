@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.IO;
 using System.Data.SQLite;
 
 namespace DBUtility
@@ -63,4 +65,21 @@ namespace DBUtility
     public class SQLite2 : DbHelperSQLite { }
 
     public class SqliteHelper : DbHelperSQLite { }
+
+    /// <summary>The same calls on a SQLite file given by its path.</summary>
+    public class SQLiteHelper : DbHelperSQLite
+    {
+        /// <summary>The folder of the program's local SQLite files (App_Data under the program's folder).</summary>
+        public static string DataDirectory { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data"); } }
+
+        public static DataSet ExecuteDataSet(string dbFile, string sql, params SQLiteParameter[] parameters)
+        {
+            return Query("Data Source=" + dbFile, sql, parameters);
+        }
+
+        public static int ExecuteNonQuery(string dbFile, string sql, params SQLiteParameter[] parameters)
+        {
+            return Exec("Data Source=" + dbFile, sql, parameters);
+        }
+    }
 }

@@ -119,7 +119,6 @@ namespace EVTAVIA
         public static class LogHelper
         {
             public static void Error(string content) => DBUtility.LogHelper.Error(content);
-            public static void Error(string method, string content) => DBUtility.LogHelper.Error(method, content);
         }
 
         /// <summary>The name of a job's log: its title and number.</summary>

@@ -9,7 +9,7 @@ using System.Web;
 using System.Web.Mvc;
 using Dapper;
 using Model;
-using Common;
+using static EVTAVIA.Common;
 using System.IO;
 using System.Xml;
 

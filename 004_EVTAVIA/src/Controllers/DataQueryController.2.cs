@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using BLL;
 using Model;
 using DBUtility;
-using Common;
+using static EVTAVIA.Common;
 using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers

@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
 using BLL;
-using Common;
+using static EVTAVIA.Common;
 using DBUtility;
 using Model;
 using Model.User;

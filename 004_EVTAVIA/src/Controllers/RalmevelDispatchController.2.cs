@@ -16,7 +16,7 @@ namespace EVTAVIA.Controllers
 
     using EVTAVIA;
 
-    using EVTAVIA.Common;
+    using static EVTAVIA.Common;
 
 
     using EVTAVIA.Models;

@@ -1,4 +1,4 @@
-using Common;
+using static EVTAVIA.Common;
 using System;
 using System.Web.UI.WebControls;
 using DBUtility;

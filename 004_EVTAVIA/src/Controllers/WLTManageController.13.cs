@@ -6,7 +6,7 @@ using System.Web.Mvc;
 using System.Web.Security;
 using System.Data;
 using System.Reflection.Emit;
-using Common;
+using static EVTAVIA.Common;
 using Quartz;
 using Quartz.Impl;
 

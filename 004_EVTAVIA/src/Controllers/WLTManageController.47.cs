@@ -11,7 +11,7 @@ using Newtonsoft.Json.Linq;
 using System.Data;
 using System.Web.UI;
 using System.Data.SqlClient;
-using Common;
+using static EVTAVIA.Common;
 
 namespace EVTAVIA.Controllers
 {

@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 using System.Web;
 using System.Web.Mvc;
-using Common;
+using static EVTAVIA.Common;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Model;

@@ -6,7 +6,7 @@ using System.Data;
 using System.Data.SqlClient;
 using Model;
 using static Model.Web_Query;
-using Common;
+using static EVTAVIA.Common;
 using System.Transactions;
 using DBUtility;
 using BLL;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Linq.Expressions;
-using Common;
+using static EVTAVIA.Common;
 using DBUtility;
 using DBUtility.Common;
 using Newtonsoft.Json;

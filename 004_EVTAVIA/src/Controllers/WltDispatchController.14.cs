@@ -14,7 +14,7 @@ using Quartz;
 using Quartz.Impl;
 using Quartz.Impl.Matchers;
 using System.Web.Script.Serialization;
-using Common;
+using static EVTAVIA.Common;
 using Singletons;
 namespace EVTAVIA.Controllers
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Data;
 using Model;
-using Common;
+using static EVTAVIA.Common;
 using DBUtility;
 using DBUtility.WEBEditionName;
 using BLL;

@@ -10,7 +10,7 @@ using static EVTAVIA.Common;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Data.SqlClient;
-using Common;
+using static EVTAVIA.Common;
 using Quartz;
 using Quartz.Impl;
 using System.IO.IsolatedStorage;

@@ -1,5 +1,5 @@
 using BLL;
-using Common;
+using static EVTAVIA.Common;
 using DBUtility;
 using Model;
 using Model.WltZenmefenModel;

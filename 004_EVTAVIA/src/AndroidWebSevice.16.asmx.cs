@@ -263,6 +263,8 @@ namespace EVTAVIA
         public class ReturnValue
         {
             public string ReturnValues { get; set; }
+
+            public string Message { get; set; }
         }
     }
 }

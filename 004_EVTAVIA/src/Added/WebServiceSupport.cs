@@ -110,3 +110,36 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The DES decryption of the account-set settings (DBUtility.DESEncrypt under the name its callers use).</summary>
+    public static class SecretDecodeDES
+    {
+        public static string Decrypt(string text, string key)
+        {
+            return DBUtility.DESEncrypt.Decrypt(text, key);
+        }
+    }
+
+    /// <summary>The encrypted account-set setting of the server (appSettings "ConnZT").</summary>
+    public static class DBHelp
+    {
+        public static string ConnZT => System.Configuration.ConfigurationManager.AppSettings["ConnZT"];
+    }
+
+    public partial class SecondFuntion
+    {
+        /// <summary>Whether the two parts of the account-set settings agree.</summary>
+        public static bool VerifyString(string first, string second)
+        {
+            return string.Equals(first, second);
+        }
+    }
+
+    /// <summary>The replies of the print-upload web methods.</summary>
+    public static class ErrMessage
+    {
+        public const string ESSPrintService_Exception = "打印服务异常";
+    }
+}

@@ -28,7 +28,7 @@ namespace WELRENIX
             // rather than evaluated.
             Buff.Append(" Belrator_BluetoothPrintFieldStyle(Id varchar(50) DEFAULT('BELRATOR+HEX(RANDOMBLOB(16))+CURSQLTIME')");
             Buff.Append(" ,Mark int DEFAULT(1),FieldName varchar(50),FrameX int ,FrameY int , FrameW int , FrameH int");
-            Buff.Append("");
+            Buff.Append(")");
 
             int n = Buff.ToString().Length;
             DataBaseScript = ClassLibrary.clsPubCon.GetTableCreateScript("Belrator_BluetoothPrintFieldStyle", "Id");
@@ -72,7 +72,7 @@ namespace WELRENIX
             StringBuilder Buff = new StringBuilder();
             Buff.Append("CREATE TABLE IF NOT EXISTS");
             Buff.Append(" Belrator_BluetoothPrintStyle(Id varchar(50) DEFAULT('BELRATOR+HEX(RANDOMBLOB(16))+CURSQLTIME')");
-            Buff.Append(" ,Mark int DEFAULT(1)");
+            Buff.Append(" ,Mark int DEFAULT(1))");
 
             int n = Buff.ToString().Length;
             DBAccess.clsLocallyStorageDAL.ExecData(DBAccess.clsLocallyStorageDAL.GetDataBasePathFile(), Buff.ToString());

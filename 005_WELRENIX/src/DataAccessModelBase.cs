@@ -1,7 +1,5 @@
 using System.Data.SQLite;
 using System.Windows.Forms;
-using WELRENIX.SQL;
-using RALMEVELModel.PBTable;
 
 namespace WELRENIX
 {

@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using DBUtility;
 using System.Security.Cryptography;
-using ManagementSystemBase;
 using ClassLibraryMD;
 
 

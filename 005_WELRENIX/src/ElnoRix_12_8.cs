@@ -9,7 +9,7 @@ namespace WELRENIX
     /// PDA/Top系统数据库初始化表语句
     /// 升级12.8的表结构
     /// </summary>
-    class ElnoRix_12_8 : BasePhoneInterface
+    partial class ElnoRix_12_8 : BasePhoneInterface
     {
         /// <summary>
         /// 初始化（升级）WMSV3数据库表，只初始化表结构

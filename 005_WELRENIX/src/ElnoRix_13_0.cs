@@ -2,7 +2,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using Microsoft.Win32;
 using System.Data.Sql;
-using RALMEVEL.WorkFlowLSB;
 using System.Net.Sockets;
 
 

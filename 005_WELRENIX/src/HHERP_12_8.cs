@@ -23,7 +23,7 @@ namespace WELRENIX
             // A default value means the caller gave no install data, so the shared class instance
             // is used.
             if (InstallData == default(Initial_SQLTableInstallData))
-                InstallData = Initial_SQLTableInstallData.Class;
+                InstallData = WELRENIX.Initial_SQLTableInstallData.Class;
             string SCommandText = string.Empty;
             SCommandText = gxhs_DllSer._000000035235_SqlStr(InstallData);
             // The caller's SqlStr is joined after this layer's own command text.

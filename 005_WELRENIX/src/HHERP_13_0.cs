@@ -24,7 +24,7 @@ namespace WELRENIX
         public bool Initial_SQLTableInstallData(string SqlStr,Initial_SQLTableInstallData InstallData)
         {
             if (InstallData == default(Initial_SQLTableInstallData))
-                InstallData = Initial_SQLTableInstallData.Class;
+                InstallData = WELRENIX.Initial_SQLTableInstallData.Class;
             string SCommandText = string.Empty;
             // The TableRuleInit text comes first and the gxhs_DllSer text second; the caller's
             // SqlStr is joined after both.

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Model;
-using RALMEVEL.DAL;
 namespace WELRENIX
 {
     public partial class Install

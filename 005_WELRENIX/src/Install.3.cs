@@ -61,7 +61,7 @@ namespace WELRENIX
             try
             {
                 Hashtable cols = new Hashtable();
-                cols.Add("CompCode", des.Encrypt(Convert.ToString(this.GetProductPCMACaddress(virtualname)).Trim(), "YOUR_DES_KEY"));
+                cols.Add("CompCode", DESEncrypt.Encrypt(Convert.ToString(this.GetProductPCMACaddress(virtualname)).Trim(), "YOUR_DES_KEY"));
 
                 string Zhuceurl = GetZhuceurl() + "";
                 XmlDocument xmlotherkeyvalue = PublicTools.CreateEncodeXML(Zhuceurl, "Login1", cols);
@@ -125,31 +125,31 @@ namespace WELRENIX
                 if (modifyNum <= 77)
                 {
                     HistoricalVersion77 HV = new HistoricalVersion77();
-                    bool returnValue = HV.Vertion77(EditionName);
+                    bool returnValue = HV.TableData(EditionName);
                 }
 
                 if (modifyNum <= 78)
                 {
                     HistoricalVersion78 HV = new HistoricalVersion78();
-                    bool returnValue = HV.Vertion78(EditionName, modifyNum);
+                    bool returnValue = HV.TableData(EditionName, modifyNum);
                 }
 
                 if (modifyNum <= 79)
                 {
                     HistoricalVersion79 HV = new HistoricalVersion79();
-                    bool returnValue = HV.Vertion79(EditionName);
+                    bool returnValue = HV.TableData(EditionName);
                 }
 
                 if (modifyNum <= 80)
                 {
                     HistoricalVersion80 HV = new HistoricalVersion80();
-                    bool returnValue = HV.Vertion80(EditionName);
+                    bool returnValue = HV.TableStructure();
                 }
 
                 if (modifyNum <= 81)
                 {
                     RALMEVELVerion.HistoricalVersion81 HV = new RALMEVELVerion.HistoricalVersion81();
-                    bool returnValue = HV.Vertion81(EditionName);
+                    bool returnValue = HV.TableData(EditionName);
                 }
 
                 invoke(string.Format("update  ralmevelVersionDB set SerVer='{0}' ",

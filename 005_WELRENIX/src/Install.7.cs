@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Reflection;
-using WLTVerion;
 
 
 
@@ -129,7 +128,7 @@ namespace WELRENIX
                 if (0.81 <= serverVersion)
                 {
                     //1.81 增加用户限制登录错误次数:
-                    WELRENIX.WLTVerion.HistoricalVersion81 historicalVersion81 = new WELRENIX.WLTVerion.HistoricalVersion81();
+                    WELRENIX.RALMEVELVerion.HistoricalVersion81 historicalVersion81 = new WELRENIX.RALMEVELVerion.HistoricalVersion81();
                     bool Ifigctl81 = Public.WLTUpdateVersionTable(historicalVersion81);
                     Em = "异常类:" + System.Reflection.MethodBase.GetCurrentMethod() + "异常方法:";
                     Public.WLTLogAdd(Em, 0.81);

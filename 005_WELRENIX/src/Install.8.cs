@@ -2,9 +2,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SQLite;
-using ClassMD;
-using DbHelperSQLP;
-using LocalSQLite;
 using System.Windows.Forms;
 
 namespace WELRENIX

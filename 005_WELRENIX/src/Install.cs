@@ -7,7 +7,7 @@ using ClassLibraryMD;
 
 namespace WELRENIX
 {
-    public class Install
+    public partial class Install
     {
         private DBUtility.DESEncrypt des = new DBUtility.DESEncrypt();
         public Install()

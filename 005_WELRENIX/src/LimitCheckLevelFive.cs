@@ -1,8 +1,6 @@
 using System.Data;
 using System.Transactions;
 using System.Windows.Forms;
-using WELRENIX.Model;
-using WELRENIX.DAO;
 using System.Data.SQLite;
 using System.Data.Common;
 using Newtonsoft.Json.Linq;

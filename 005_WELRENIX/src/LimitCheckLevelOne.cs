@@ -1,7 +1,5 @@
 using System.Transactions;
 using System.Windows.Forms;
-using WELRENIX.Model;
-using WELRENIX.DAO;
 using System.Data.SQLite;
 using System.Data.Common;
 using Newtonsoft.Json.Linq;

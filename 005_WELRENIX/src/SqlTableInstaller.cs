@@ -2,14 +2,11 @@ using System;
 using DBUtility;
 using ClassLibraryGJBZ;
 using ClassLibraryGJBZ.com.warthog.ECS.DataAccess;
-using ClassLibraryGJBZ.com.warthog.ECS.ActiveRecord.cache;
 using System.Data.OleDb;
 using ClassLibraryGJBZ.com.warthog.ECS.ActiveRecord;
-using ClassLibraryGJBZ.com.warthog.ECS.ActiveRecord.expression;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using RALMEVELEncryptDecrypt;
 
 namespace WELRENIX
 {

@@ -210,7 +210,7 @@ namespace EVTAVIA.Controllers
         public string ValueString4 { get { return RALMEVELPubClass.PCHardWareInfo; } }
 
         /// <summary>The registration server's address.</summary>
-        public string addresszc { get { return WLTPubClass.GetUrl(WLTPubClass.wltzcurl1, WLTPubClass.wltzcurl2); } }
+        public string addresszc { get { return WLTPubClass.wltzcurl1 + WLTPubClass.wltzcurl2; } }
 
         /// <summary>The customer-ordering (KHT) platform's address.</summary>
         public string addresskht { get { return DBUtility.WEBEditionName.BaseWEBEditionName.address; } }

@@ -154,9 +154,9 @@ namespace DBUtility
                                 dbHelper.Execute(StrSql, new { ZENMEFENOpenID = Model.ZENMEFENOpenID, Name = Model.Name }, null);
                             }
 
-                            // The flag is passed by reference and also receives the return value,
-                            // so the returned string is the method's final result.
-                            flage = this.AddZENMEFENUser(Model.EditionName, Model.CompanyCode, FjlCode, ref flage);
+                            // The user is added (or updated) from the sign-in data; the status
+                            // string stays as it is.
+                            this.AddZENMEFENUser(new global::Model.Belrator_ZENMEFEN_User { EditionName = Model.EditionName, CompanyCode = Model.CompanyCode, FjlCode = FjlCode, ZENMEFENOpenID = Model.ZENMEFENOpenID, Name = Model.Name });
                         }
                     }
                     else

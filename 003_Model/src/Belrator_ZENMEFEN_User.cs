@@ -10,7 +10,7 @@ namespace Model
     /// <summary>
     ///商客通用户
     /// </summary>
-    public class Belrator_ZENMEFEN_User: PubInterModel
+    public partial class Belrator_ZENMEFEN_User: PubInterModel
     {
         /// <summary>
         /// SysID, UserTeam, BindStatus, SettlementWay, IsStop and Deleted are ints and default to 0

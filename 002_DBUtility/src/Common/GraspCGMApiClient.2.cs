@@ -1,8 +1,5 @@
-using CMAPIHelper.BillProcess;
-using CMAPIHelper.BillProcess.FileModel;
-using CMAPIHelper.Common;
+using CMAPIHelper;
 using DBUtility;
-using DBUtility.Enums;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -39,7 +36,7 @@ namespace DBUtility.Common
 
             try
             {
-                var client = new CMAPIHelper.Common.CMGraspApiClient(this.UserName, this.Password, this.ModuleCode, this.UploadDir, this.appKey, this.appSecret, this.accessToken);
+                var client = new CMGraspApiClient(this.UserName, this.Password, this.ModuleCode, this.UploadDir, this.appKey, this.appSecret, this.accessToken);
 
                 var dlyNdxModel = GetDlyNdxModel(VchCode, Convert.ToInt32(BillTypeID));
 

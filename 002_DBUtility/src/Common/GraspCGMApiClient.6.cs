@@ -4,12 +4,11 @@ using System.Linq;
 using System.Security.Cryptography;
 using Newtonsoft.Json;  // 添加JSON支持
 using DBUtility.Common;
-using Model.JsonClass;
+using static Model.JsonClass;
 using DBUtility;
 using Model;
 using System.Data;
 using CMAPIHelper;
-using Model.SignJsonClass;
 using System.Security.Policy;
 namespace DBUtility.Common
 {

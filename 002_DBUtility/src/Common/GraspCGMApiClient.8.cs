@@ -1,7 +1,6 @@
 using CMAPIHelper;
-using CMAPIHelper.BillProcess;
 using log4net;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data.SqlClient;

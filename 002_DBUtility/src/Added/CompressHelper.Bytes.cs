@@ -1,0 +1,25 @@
+using System.IO;
+
+namespace DBUtility
+{
+    public static partial class CompressHelper
+    {
+        /// <summary>The bytes in zlib form, behind the five-byte header that holds their original length.</summary>
+        public static byte[] Compress(byte[] bytes)
+        {
+            MemoryStream compressed = (MemoryStream)CompressStream(new MemoryStream(bytes));
+            return AddFileHeader(compressed.ToArray(), bytes.Length);
+        }
+
+        private static void CopyStream(Stream input, Stream output)
+        {
+            byte[] buffer = new byte[4096];
+            int read;
+            while ((read = input.Read(buffer, 0, buffer.Length)) > 0)
+            {
+                output.Write(buffer, 0, read);
+            }
+            output.Flush();
+        }
+    }
+}

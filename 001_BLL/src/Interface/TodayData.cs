@@ -3,6 +3,7 @@ using DBUtility.PhoneInterface;
 using System.Data;
 using System.Collections.Generic;
 using Singletons;
+using HJson = Newtonsoft.Json;
 
 namespace BLL.Interface
 {

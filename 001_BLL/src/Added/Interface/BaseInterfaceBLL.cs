@@ -20,7 +20,7 @@ namespace BLL.Interface
         protected static BasePhoneInterface CreateBaseDALInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         protected static BasePhoneInterface PhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         protected static BasePhoneInterface _BasePhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
-        protected static BasePhoneInterface Init_BasePhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+        protected BasePhoneInterface Init_BasePhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         protected static BasePhoneInterface DB_PhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         protected static BasePhoneInterface GetPhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         // The edition name a request model carries.
@@ -57,6 +57,12 @@ namespace BLL.Interface
         protected static DataTable NewDataTable() { return new DataTable(); }
         protected static DataTable CreateTable() { return new DataTable(); }
         protected static Dictionary<string, object> DefDictionary() { return new Dictionary<string, object>(); }
+        protected static Dictionary<string, object> GetSaleReachHashObj() { return new Dictionary<string, object>(); }
+        protected static DataTable GetSaleReachDtObj() { return new DataTable(); }
+        protected static DataTable CreateEmptyParaTable() { return new DataTable(); }
+        // The edition of the account set named in a request's JSON.
+        protected static BasePhoneInterface GetBasePhoneInterface(string json) { return BasePhoneInterface.GetPhoneInterface(Newtonsoft.Json.JsonConvert.DeserializeObject<PubInterModel>(json).EditionName); }
+        protected static DataTable GetBusinessTripDataLogic(BasePhoneInterface p, GetBusinessTripDataObject m, ref int count, int pageSize, int pageIndex) { return p.GetBusinessTripData(m, ref count, pageSize, pageIndex); }
         protected static List<Dictionary<string, object>> DataTableToDictionary(DataTable dt)
         {
             return dt.Rows.Cast<DataRow>().Select(r => DataChangeToStr(dt, dt, r)).ToList();

@@ -207,4 +207,9 @@ namespace BLL.Interface
             return SetSucessHashObject(CreateStandardHashObject(), ok ? "1" : "0", "", "", ok ? "App_Data/GoodsStocksDB/" + file : "");
         }
     }
+    /// <summary>The next automatic code of a base-data field of the account set.</summary>
+    public class GetBaseInfoAutoCodeBLL : WebServiceBLL
+    {
+        public HashObject GetBaseInfoAutoCode(GetBaseInfoAutoCodeObject model) { return Ok(Edition(model).GetBaseInfoAutoCode(model.DbName, model.EditionName, model.BaseInfo)); }
+    }
 }

@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using DBUtility;
+using DBUtility.PhoneInterface;
+using Newtonsoft.Json;
+using RALMEVEL.HashObject;
+
+namespace BLL
+{
+    // The business layer's own small helpers, each doing what its call sites show.
+
+    internal static class Common
+    {
+        internal static string DecodeObject(object value) { return Convert.ToString(value); }
+
+        internal static class XmlHelp
+        {
+            /// <summary>The table as an XML document whose root element is rootName.</summary>
+            internal static string DataTableToXmlString(string rootName, DataTable dt)
+            {
+                DataSet ds = new DataSet(rootName);
+                ds.Tables.Add(dt.Copy());
+                using (StringWriter sw = new StringWriter()) { ds.WriteXml(sw); return sw.ToString(); }
+            }
+        }
+    }
+
+    /// <summary>Column totals of the dispatch reports.</summary>
+    internal static class WX
+    {
+        internal static object ExecuteScalarForHashtable(DataTable dt, string column, string aggregate) { return dt.Compute(aggregate + "(" + column + ")", ""); }
+        internal static double GetFloatType(object value) { return value == null || value == DBNull.Value ? 0 : Convert.ToDouble(value); }
+        internal static void SendErr(string message) { LogHelper.Error(message); }
+    }
+
+    internal static class AccmodelForstrTool
+    {
+        internal static HashObject returnSuccessProject(string success, string msgType, string detail, object resData) { return new Interface.ReturnModel().GetReturnObject(success, msgType, detail, resData); }
+    }
+
+    internal static class AccHashObjectTool
+    {
+        internal static HashObject GetHashObjectByTable(DataTable dt, DataRow row)
+        {
+            HashObject ho = new HashObject();
+            foreach (DataColumn c in dt.Columns) ho.Add(c.ColumnName, row[c] == DBNull.Value ? "" : row[c]);
+            return ho;
+        }
+        internal static HashObjectList GetHashObject(DataTable dt)
+        {
+            HashObjectList list = new HashObjectList();
+            foreach (DataRow r in dt.Rows) list.Add(GetHashObjectByTable(dt, r));
+            return list;
+        }
+    }
+
+    internal static class AccModelForDataSet
+    {
+        internal static List<T> returnListBydataTable<T>(Interface.BaseInterfaceBLL bll, DataTable dt) { return JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(dt)); }
+    }
+
+    internal static class OEPublic
+    {
+        internal static int IntCheck(object value) { int i; return int.TryParse(Convert.ToString(value), out i) ? i : 0; }
+    }
+
+    internal static class OEPublicCheck
+    {
+        internal static string StringCheckInficOfObj(object value) { return Convert.ToString(value).Trim(); }
+    }
+
+    internal static class STring
+    {
+        internal static bool IsNullOrEmpty(string value) { return string.IsNullOrEmpty(value); }
+        internal static string TOString(object value) { return Convert.ToString(value); }
+    }
+
+    internal static class IntConverter
+    {
+        internal static int ToInt(string value) { return Convert.ToInt32(value); }
+    }
+
+    /// <summary>The edition of an account set, by the name the request carries.</summary>
+    internal static class PhoneModelTools
+    {
+        internal static BasePhoneInterface GetPhoneInterfaceModel(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+    }
+
+    internal static class NumConst
+    {
+        internal const int NUM_ZERO_INT = 0, ONE_NUM_INT = 1, TWO_NUM_INT = 2;
+        internal const string NUM_ZERO_STR = "0";
+    }
+
+    internal static class SignAndReach
+    {
+        internal static class Constant
+        {
+            internal static class NumStr { internal const string NUM_1 = "1", NUM_ZERO_STR = "0", NUM_EMPTY_STR = ""; }
+        }
+        internal static class ReturnKey { internal const string NAME = "NAME", PAGEINFO = "PAGEINFO"; }
+    }
+
+    internal static class p_utility
+    {
+        internal const string S_AND_R_U_INFO_TABLENAME = "S_AND_R_U_INFO";
+        internal static void AddDictionaryKeyValue(Dictionary<string, object> d, string key, object value) { d.Add(key, value); }
+        internal static void UpdDictionaryKeyValue(Dictionary<string, object> d, string key, object value) { d[key] = value; }
+        internal static bool IsHashKey(string value, string other) { return value != other; }
+        internal static DispatchBillPubClass CreatDispatchBillPubClassObj() { return new DispatchBillPubClass(); }
+        internal static GraspBaseData CreateGraspBaseDataObj() { return new GraspBaseData(); }
+        internal static BasePhoneInterface CreateBasePhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+    }
+
+    /// <summary>The reply of the display-plan calls (Success, MsgType, Detail, ResData) and its codes.</summary>
+    internal class ErrorHashObject : Interface.ReturnModel
+    {
+        internal const string ERROR_CODE_1 = "1", ERROR_CODE_OBJ_3 = "3", ERROR_CODE_OBJ_4 = "4";
+        internal HashObject GetErrorHash(string success, string msgType, string detail, object resData) { return GetReturnObject(success, msgType, detail, resData); }
+    }
+
+    internal static class DateTimeClass
+    {
+        internal enum GetDateEnum { y, ymd }
+    }
+}
+
+namespace BLL
+{
+    internal static class WebLogicTools
+    {
+        internal static HashObject ReturnMsg(Interface.ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }
+    }
+
+    /// <summary>The display-plan calls: the edition's own, and the page cut.</summary>
+    internal static class BLL_Interface_CommodityDisplayPlan
+    {
+        internal static Dictionary<string, object> GetCommodityDisplayPlanData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayPlanDataModel m) { return p.GetCommodityDisplayPlanData(m); }
+        internal static Dictionary<string, object> GetCommodityDisplayAgreementData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayAgreementDataModel m) { return p.GetCommodityDisplayAgreementData(m); }
+        internal static Dictionary<string, object> GetCommodityDisplayAgreementChargeBillData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayAgreementChargeBillDataModel m) { return p.GetCommodityDisplayAgreementChargeBillData(m); }
+        internal static Dictionary<string, object> GetCommodityDisplayAgreementChargeBodyData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayAgreementChargeBodyDataModel m) { return p.GetCommodityDisplayAgreementChargeBodyData(m); }
+        internal static DataTable GetPageEntryRowCount(Interface.BaseInterfaceBLL bll, DataTable dt, int page) { return bll.GetPageTable(dt, page); }
+    }
+
+    internal static class CommonUploadImage
+    {
+        internal static DataTable GetPhotoList(BasePhoneInterface p, Model.JsonClass.GetPhotoListObject m, ref int count, int pageSize, int pageIndex) { return p.GetPhotoList(m, ref count, pageSize, pageIndex); }
+        internal static DataTable GetBTypeHasDataImageType(BasePhoneInterface p, Model.JsonClass.GetBTypeHasDataImageType m) { return p.GetBTypeHasDataImageType(m); }
+    }
+
+    internal static class DispatchBillHelper
+    {
+        internal static DataTable GetSaleBillDispatchData(BasePhoneInterface p, Model.JsonClass.GetSaleBillDispatchData m) { return p.GetSaleBillDispatchData(m); }
+    }
+}

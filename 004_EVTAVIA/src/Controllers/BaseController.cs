@@ -10,7 +10,8 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// The base of the web management controllers: the signed-in user (the forms-authentication
     /// ticket LoginController writes), the login, admin and licence checks, the account set's
-    /// connection and the outside addresses.
+    /// connection and the outside addresses. Its methods are protected, so that none of them
+    /// answers as an action.
     /// </summary>
     public class BaseController : Controller
     {
@@ -55,12 +56,12 @@ namespace EVTAVIA.Controllers
         public WebUser CurrentAccount { get { return CurrentUser; } }
         public WebUser LoginUserInfo { get { return CurrentUser; } }
 
-        public WebUser GetCurrentUser() { return CurrentUser; }
-        public WebUser GetUserInfo() { return CurrentUser; }
-        public WebUser GetUserInfo(HttpRequestBase request) { return CurrentUser; }
-        public WebUser getCurUser() { return CurrentUser; }
-        public WebUser getUserInf() { return CurrentUser; }
-        public WebUser GetLoginUser() { return CurrentUser; }
+        protected WebUser GetCurrentUser() { return CurrentUser; }
+        protected WebUser GetUserInfo() { return CurrentUser; }
+        protected WebUser GetUserInfo(HttpRequestBase request) { return CurrentUser; }
+        protected WebUser getCurUser() { return CurrentUser; }
+        protected WebUser getUserInf() { return CurrentUser; }
+        protected WebUser GetLoginUser() { return CurrentUser; }
 
         /// <summary>The signed-in user's id; empty when nobody is signed in.</summary>
         public string UserID { get { return CurrentUser == null ? "" : CurrentUser.ID; } }
@@ -74,66 +75,66 @@ namespace EVTAVIA.Controllers
         public string LoginNo { get { return UserID; } }
         public string UserCode { get { return UserID; } }
         public string EmployeeCode { get { return UserID; } }
-        public string GetUserId() { return UserID; }
-        public string GetCookieUserId() { return UserID; }
-        public string getNowUserID() { return UserID; }
-        public string CurrentUserID() { return UserID; }
-        public string CurrentLoginStaffID() { return UserID; }
-        public string GetUserID() { return UserID; }
-        public string GetUserCode() { return UserID; }
-        public string GetOperationUserID() { return UserID; }
-        public string GetUserIDForEncryptPassword() { return UserID; }
-        public string getApiUserID() { return UserID; }
-        public string GetActionUser() { return UserID; }
-        public string GetUserUID() { return UserID; }
-        public string WebID(Controller controller) { return UserID; }
-        public string Select_UserLogin_ByID(Controller controller) { return UserID; }
+        protected string GetUserId() { return UserID; }
+        protected string GetCookieUserId() { return UserID; }
+        protected string getNowUserID() { return UserID; }
+        protected string CurrentUserID() { return UserID; }
+        protected string CurrentLoginStaffID() { return UserID; }
+        protected string GetUserID() { return UserID; }
+        protected string GetUserCode() { return UserID; }
+        protected string GetOperationUserID() { return UserID; }
+        protected string GetUserIDForEncryptPassword() { return UserID; }
+        protected string getApiUserID() { return UserID; }
+        protected string GetActionUser() { return UserID; }
+        protected string GetUserUID() { return UserID; }
+        protected string WebID(Controller controller) { return UserID; }
+        protected string Select_UserLogin_ByID(Controller controller) { return UserID; }
 
         public string UserName { get { return CurrentUser == null ? "" : CurrentUser.UserName; } }
         public string LoginUserName { get { return UserName; } }
         public string CurrentUserName { get { return UserName; } }
         public string LoginName { get { return UserName; } }
         public string UserTrueName { get { return UserName; } }
-        public string GetUserName() { return UserName; }
-        public string GetUserNameForShow() { return UserName; }
-        public string GetTrueName() { return UserName; }
-        public string Select_UserName_ByID(Controller controller) { return UserName; }
-        public string Select_RealName_ByID(Controller controller) { return UserName; }
+        protected string GetUserName() { return UserName; }
+        protected string GetUserNameForShow() { return UserName; }
+        protected string GetTrueName() { return UserName; }
+        protected string Select_UserName_ByID(Controller controller) { return UserName; }
+        protected string Select_RealName_ByID(Controller controller) { return UserName; }
 
         /// <summary>The signed-in user's account set (database name).</summary>
         public string DBName { get { return CurrentUser == null ? "" : CurrentUser.DBName; } }
         public string DbName { get { return DBName; } }
         public string CurrDBName { get { return DBName; } }
         public string DataBaseName { get { return DBName; } }
-        public string GetDbName() { return DBName; }
-        public string GetCurrentDBName(HttpRequestBase request) { return DBName; }
+        protected string GetDbName() { return DBName; }
+        protected string GetCurrentDBName(HttpRequestBase request) { return DBName; }
 
         public string EditionName { get { return CurrentUser == null ? "" : CurrentUser.EditionName; } }
-        public string GetEditionName(Controller controller) { return EditionName; }
+        protected string GetEditionName(Controller controller) { return EditionName; }
 
         public string CompanyId { get { return CurrentUser == null ? "" : CurrentUser.CompanyId; } }
         public string CompanyCode { get { return CompanyId; } }
         public string EnterpriseCode { get { return CompanyId; } }
-        public string GetCompanyID() { return CompanyId; }
-        public string GetOperationCompanyID() { return CompanyId; }
-        public string GetEntCode(HttpSessionStateBase session) { return CompanyId; }
-        public string Select_CompID_ByID(Controller controller) { return CompanyId; }
+        protected string GetCompanyID() { return CompanyId; }
+        protected string GetOperationCompanyID() { return CompanyId; }
+        protected string GetEntCode(HttpSessionStateBase session) { return CompanyId; }
+        protected string Select_CompID_ByID(Controller controller) { return CompanyId; }
 
         /// <summary>The calling client's address.</summary>
-        public string GetClientIP() { return Request.UserHostAddress; }
-        public string Ip() { return GetClientIP(); }
+        protected string GetClientIP() { return Request.UserHostAddress; }
+        protected string Ip() { return GetClientIP(); }
         public string iP { get { return GetClientIP(); } }
-        public string LogonUserHostAddress() { return GetClientIP(); }
+        protected string LogonUserHostAddress() { return GetClientIP(); }
 
         /// <summary>The value of a request cookie; null when it is not sent.</summary>
-        public string ReadCookie(string name)
+        protected string ReadCookie(string name)
         {
             HttpCookie cookie = Request.Cookies[name];
             return cookie == null ? null : cookie.Value;
         }
 
         /// <summary>The request line, for log entries.</summary>
-        public string GetRequestContextAsString()
+        protected string GetRequestContextAsString()
         {
             return Request.HttpMethod + " " + Request.RawUrl;
         }
@@ -141,7 +142,7 @@ namespace EVTAVIA.Controllers
         /// <summary>The running action's name, for the log lines of the calls it makes.</summary>
         public string FunctionName { get { return Convert.ToString(RouteData.Values["action"]); } }
 
-        public string GetConnectionKey() { return CurrentUser == null ? "" : CurrentUser.ConnectionKey; }
+        protected string GetConnectionKey() { return CurrentUser == null ? "" : CurrentUser.ConnectionKey; }
         #endregion
 
         #region 连接
@@ -158,11 +159,11 @@ namespace EVTAVIA.Controllers
             WebUser user = ReadUser(context == null ? null : context.Request.Cookies);
             return ConnectionStringProvider.GetConnection().GetConnectionString(user == null ? "" : user.DBName);
         }
-        public string GetUserSqlConnStr() { return ConnectionString; }
-        public string GetConnDB() { return ConnectionString; }
-        public string GetDbConnection() { return ConnectionString; }
-        public string GetCurrentCompany() { return ConnectionString; }
-        public string GetCompanySqlConn(Controller controller) { return ConnectionString; }
+        protected string GetUserSqlConnStr() { return ConnectionString; }
+        protected string GetConnDB() { return ConnectionString; }
+        protected string GetDbConnection() { return ConnectionString; }
+        protected string GetCurrentCompany() { return ConnectionString; }
+        protected string GetCompanySqlConn(Controller controller) { return ConnectionString; }
 
         /// <summary>The appSettings key of the store database's connection: the account set's name.</summary>
         public string supermarketPath { get { return DBName; } }
@@ -170,24 +171,24 @@ namespace EVTAVIA.Controllers
 
         #region 权限检查
         /// <summary>True when the request carries a valid login ticket.</summary>
-        public bool CheckLogin()
+        protected bool CheckLogin()
         {
             return CurrentUser != null && !string.IsNullOrEmpty(CurrentUser.ID);
         }
 
         /// <summary>A signed-in staff member.</summary>
-        public bool IsStaff()
+        protected bool IsStaff()
         {
             return CheckLogin();
         }
 
         /// <summary>The signed-in user is the administrator (user code admin).</summary>
-        public bool CheckAdmin()
+        protected bool CheckAdmin()
         {
             return CheckLogin() && string.Equals(CurrentUser.ID, "admin", StringComparison.OrdinalIgnoreCase);
         }
 
-        public bool IsAdmin()
+        protected bool IsAdmin()
         {
             return CheckAdmin();
         }
@@ -198,7 +199,7 @@ namespace EVTAVIA.Controllers
         /// The licence check: the registered valid version of this server, empty when there is none
         /// (not registered or expired).
         /// </summary>
-        public string GetOverdue(Controller controller)
+        protected string GetOverdue(Controller controller)
         {
             var record = RalmevelProductVersion.GetValidVersion();
             return record == null ? "" : Convert.ToString(record.Version);
@@ -218,27 +219,27 @@ namespace EVTAVIA.Controllers
 
         #region 结果
         /// <summary>Shows a prompt text to the caller.</summary>
-        public ActionResult PromptView(string message)
+        protected ActionResult PromptView(string message)
         {
             return Content(message);
         }
 
         /// <summary>The value as JSON text.</summary>
-        public string ToJson(object value)
+        protected string ToJson(object value)
         {
             return JsonConvert.SerializeObject(value);
         }
 
-        public string JsonString(object value) { return ToJson(value); }
-        public string JsonSerializerBySimpleJson(object value) { return ToJson(value); }
+        protected string JsonString(object value) { return ToJson(value); }
+        protected string JsonSerializerBySimpleJson(object value) { return ToJson(value); }
 
         /// <summary>DES text decrypted with the given key (DESEncrypt).</summary>
-        public string DecryptDES(string key, string text)
+        protected string DecryptDES(string key, string text)
         {
             return DESEncrypt.Decrypt(text, key);
         }
 
-        public string ExceptionHandler(Exception ex)
+        protected string ExceptionHandler(Exception ex)
         {
             return ex.Message;
         }

@@ -16,6 +16,7 @@ using DBUtility;
 using Newtonsoft.Json.Converters;
 using Quartz;
 using static Model.Web_Query;
+using static EVTAVIA.Controllers.RalmevelZenmefenWebController;
 
 namespace EVTAVIA.Controllers
 {

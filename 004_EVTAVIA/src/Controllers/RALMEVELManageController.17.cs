@@ -13,6 +13,7 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
+using static EVTAVIA.Controllers.WLTManageController;
 
 namespace EVTAVIA.Controllers
 {

@@ -17,6 +17,7 @@ using Model;
 using BLL;
 using BaseHash;
 using Singletons;
+using static EVTAVIA.Controllers.WLTManageController;
 
 namespace EVTAVIA.Controllers
 {

@@ -7,6 +7,7 @@ using BaseHash;
 using DBUtility;
 using System.Data;
 using Newtonsoft.Json;
+using static EVTAVIA.Controllers.WltDispatchController;
 
 namespace EVTAVIA.Controllers
 {

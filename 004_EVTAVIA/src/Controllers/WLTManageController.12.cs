@@ -10,6 +10,7 @@ using System.Linq.Expressions;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
+using static EVTAVIA.Controllers.RALMEVELManageController;
 
 namespace EVTAVIA.Controllers
 {

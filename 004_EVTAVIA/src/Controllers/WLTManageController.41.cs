@@ -21,6 +21,7 @@ using System.Web.Http;
 using System.Web.Http.Results;
 using System.Web.Mvc;
 using System.Web.UI;
+using static EVTAVIA.Controllers.RALMEVELManageController;
 
 namespace EVTAVIA.Controllers
 {

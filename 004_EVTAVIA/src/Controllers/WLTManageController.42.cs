@@ -10,6 +10,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web.Mvc;
 using System.Web.Security;
+using static EVTAVIA.Controllers.RALMEVELManageController;
 
 namespace EVTAVIA.Controllers
 {

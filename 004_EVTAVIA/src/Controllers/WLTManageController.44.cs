@@ -11,6 +11,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
+using static EVTAVIA.Controllers.RALMEVELManageController;
 
 namespace EVTAVIA.Controllers
 {

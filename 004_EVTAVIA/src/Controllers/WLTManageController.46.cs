@@ -6,6 +6,7 @@ using System.Web.Mvc;
 
 using BLL;
 using DBUtility;
+using static EVTAVIA.Controllers.RALMEVELManageController;
 
 
 namespace EVTAVIA.Controllers

@@ -6,6 +6,7 @@ using System.Web.Http;
 using Model;
 using DBUtility;
 using BLL;
+using static EVTAVIA.Controllers.RALMEVELManageController;
 
 namespace EVTAVIA.Controllers
 {

@@ -7,6 +7,7 @@ using System.Web.Mvc;
 using DBUtility;
 using Model;
 using Newtonsoft.Json;
+using static EVTAVIA.Controllers.RALMEVELManageController;
 
 namespace EVTAVIA.Controllers
 {

@@ -7,6 +7,7 @@ using System.Data;
 using Newtonsoft.Json;
 using static EVTAVIA.Common;
 using DBUtility;
+using static EVTAVIA.Controllers.RALMEVELManageController;
 
 namespace EVTAVIA.Controllers
 {

@@ -18,6 +18,7 @@ using System.Security.Cryptography;
 using System.Text;
 using NPOI.HPSF;
 using NPOI.SS.Util;
+using static EVTAVIA.Controllers.RALMEVELManageController;
 
 namespace EVTAVIA.Controllers
 {

@@ -9,6 +9,7 @@ using Newtonsoft.Json;
 using StringHelper = DBUtility.StringHelper;
 using WLTPubClass = DBUtility.WLTPubClass;
 using JsonHelper = DBUtility.Common.JsonHelper;
+using static EVTAVIA.Controllers.RalmevelZenmefenWebController;
 
 namespace EVTAVIA.Controllers
 {

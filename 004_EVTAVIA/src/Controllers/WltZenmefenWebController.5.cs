@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web.Mvc;
+using static EVTAVIA.Controllers.RalmevelZenmefenWebController;
 
 namespace EVTAVIA.Controllers
 {

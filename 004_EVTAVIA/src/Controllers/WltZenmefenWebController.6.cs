@@ -9,6 +9,7 @@ using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
 using System.Net.Http;
 using System.Data.SqlClient;
+using static EVTAVIA.Controllers.RalmevelZenmefenWebController;
 
 namespace EVTAVIA.Controllers
 {

@@ -14,6 +14,7 @@ using Newtonsoft.Json.Linq;
 using DBUtility;
 using Dapper;
 using System.Security.Cryptography;
+using static EVTAVIA.Controllers.RalmevelZenmefenWebController;
 
 namespace EVTAVIA.Controllers
 {

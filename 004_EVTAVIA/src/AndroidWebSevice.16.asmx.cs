@@ -14,7 +14,6 @@ using System.Web.Http;
 using System.Web.Http.Results;
 using Newtonsoft.Json;
 using EVTAVIA;
-using EVTAVIA.Models;
 using System.Web.Script.Serialization;
 using Model;
 using System.Web.Script.Services;

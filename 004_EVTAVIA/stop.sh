@@ -4,6 +4,7 @@ WEB="$(cd "$(dirname "$0")" && pwd)"
 RUN="$WEB/run"
 if [ -f "$RUN/nginx.pid" ]; then
     nginx -c "$RUN/nginx.conf" -p "$RUN" -e "$RUN/nginx-error.log" -s stop 2>/dev/null || kill "$(cat "$RUN/nginx.pid")" 2>/dev/null
+    for i in $(seq 1 20); do [ -f "$RUN/nginx.pid" ] || break; sleep 0.5; done
     rm -f "$RUN/nginx.pid"
 fi
 if [ -f "$RUN/fastcgi.pid" ]; then

@@ -14,6 +14,10 @@ using System.Net.Http;
 
 namespace EVTAVIA
 {
+    [WebService(Namespace = "http://tempuri.org/")]
+    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
+    [System.Web.Script.Services.ScriptService]
+    [System.ComponentModel.ToolboxItem(false)]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         [WebMethod(Description = "提交考勤")]

@@ -26,10 +26,6 @@ using BLL.Data.Archive;
 using DBUtility;
 namespace EVTAVIA
 {
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.Web.Script.Services.ScriptService]
-    [System.ComponentModel.ToolboxItem(false)]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         public AndroidWebSevice()

@@ -4,7 +4,7 @@ namespace Model
    /// Plain data holder for one uploaded image; every field is a string with no parsing or checks,
    /// so formats are up to callers.
    /// </summary>
-   public class Belrator_UpimageDetaModel
+   public partial class Belrator_UpimageDetaModel
     {
         public Belrator_UpimageDetaModel()
         { }

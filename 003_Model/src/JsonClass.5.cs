@@ -936,7 +936,7 @@ namespace Model
 
 
         #region new上传客户门头图----------------------------
-        public class SubmitAddOrEditBtype : JsonClass.PubInterModel
+        public partial class SubmitAddOrEditBtype : JsonClass.PubInterModel
         {
             public SubmitAddOrEditBtype() { }
             /// <summary>

@@ -2223,7 +2223,7 @@ namespace Model
         /// <summary>
         /// 调度 -  写入拎货宝单据获取相关单据信息（URI：api / DispatchApi / DispatchWriteGraspBill)
         /// </summary>
-        public class DispatchWriteGraspBillModel : JsonClass.PubInterModel
+        public partial class DispatchWriteGraspBillModel : JsonClass.PubInterModel
         {
             /// <summary>
             /// 拎货宝单据ID

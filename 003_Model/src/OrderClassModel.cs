@@ -1990,7 +1990,7 @@ namespace Model
     /// An uploaded image record; the detail list is created on demand so it is never null when
     /// read.
     /// </summary>
-    public class Belrator_UpimageModel
+    public partial class Belrator_UpimageModel
     {
         private List<Belrator_UpimageDetaModel> _lupimage;
         public string Num { get; set; }

@@ -972,7 +972,7 @@ namespace Model
             public string CheckedCarID { get; set; }
         }
 
-        public class EditBelratorCarLoadBillDataModel
+        public partial class EditBelratorCarLoadBillDataModel
         {
             public string Vchcode { get; set; }
             public string BillType { get; set; }
@@ -1258,7 +1258,7 @@ namespace Model
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(232);
         }
 
-        public class CustomerLineBtype
+        public partial class CustomerLineBtype
         {
             public string LodeID { get; set; }
             /// <summary>
@@ -1325,14 +1325,14 @@ namespace Model
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(260);
         }
 
-        public class GetBtypeDataForCallPlanningModel
+        public partial class GetBtypeDataForCallPlanningModel
         {
             public string LodeID { get; set; }
             public int Page { get; set; } = EmbeddedDataReader.ReadInt32(264);
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(268);
         }
 
-        public class GetCallPlanningByBillIDModel
+        public partial class GetCallPlanningByBillIDModel
         {
             public string BillID { get; set; }
             public int Page { get; set; } = EmbeddedDataReader.ReadInt32(272);
@@ -1403,7 +1403,7 @@ namespace Model
             public string Days { get; set; }
         }
 
-        public class CallPlanningExcelDataModel
+        public partial class CallPlanningExcelDataModel
         {
 
             public string CusPlanDate { get; set; }
@@ -1498,7 +1498,7 @@ namespace Model
         }
 
 
-        public class UpdateCustomerModel
+        public partial class UpdateCustomerModel
         {
             /// <summary>
             /// Every field here keeps a posted empty string as empty instead of null, so the
@@ -1568,7 +1568,7 @@ namespace Model
             [DisplayFormat(ConvertEmptyStringToNull = false)]
             public string LoginID { get; set; }
         }
-        public class GetPtypePriceByPriceTypeModel
+        public partial class GetPtypePriceByPriceTypeModel
         {
             public string PriceType { get; set; }
             public System.Collections.Generic.List<Web_Query.PtypeInfoByPriceType> PtypeInfo { get; set; }
@@ -1614,7 +1614,7 @@ namespace Model
             /// </summary>
             public int Only { get; set; }
         }
-        public class GetUserDispatchAccountReportModel
+        public partial class GetUserDispatchAccountReportModel
         {
             public string STypeID { get; set; }
             public string BeginDate { get; set; }
@@ -1629,7 +1629,7 @@ namespace Model
             public string ColShow { get; set; }
         }
 
-        public class UpdateVolumeWeightModel
+        public partial class UpdateVolumeWeightModel
         {
             /// <summary>
             /// 体积计量单位
@@ -1668,7 +1668,7 @@ namespace Model
             public int PageSize { get; set; }
         }
 
-        public class GetCusSignDataModel
+        public partial class GetCusSignDataModel
         {
             public string Type { get; set; }
             public string UserID { get; set; }
@@ -1689,7 +1689,7 @@ namespace Model
             public string BtypeID_ { get; set; }
         }
 
-        public class GetCusSignImageDataModel
+        public partial class GetCusSignImageDataModel
         {
             public string UserID { get; set; }
             public string BtypeID { get; set; }
@@ -1727,13 +1727,13 @@ namespace Model
             public string HandleType { get; set; }
         }
 
-        public class GetDisplayPlanPtypeDataModel
+        public partial class GetDisplayPlanPtypeDataModel
         {
             public string PtypeID { get; set; }
             public string DisplayBillID { get; set; }
         }
 
-        public class GetDisplayPlanAtypePtypeDataModel
+        public partial class GetDisplayPlanAtypePtypeDataModel
         {
             public string PtypeID { get; set; }
             public string PriceType { get; set; }
@@ -2004,7 +2004,7 @@ namespace Model
             public string LoginName { get; set; }
         }
 
-        public class WebMenuModel
+        public partial class WebMenuModel
         {
             public WebMenuModel()
             {
@@ -2209,7 +2209,7 @@ namespace Model
             public string RandamStr { get; set; }
         }
 
-        public class OnlyKeyValue
+        public partial class OnlyKeyValue
         {
             public string Key { get; set; }
         }

@@ -38,6 +38,9 @@ namespace Model
             public string AnotherCompareType { get; set; }
             public string SortName { get; set; }
             public string SortOrder { get; set; }
+            public string BeginWorkDate { get; set; }
+            public string OrderBy { get; set; }
+            public string OrderType { get; set; }
         }
 
         public class GetWltDataBoardByDispatchReportModel

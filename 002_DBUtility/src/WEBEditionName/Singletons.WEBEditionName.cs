@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using DBUtility;
+using DBUtility.WEBEditionName;
+using Model;
+using Newtonsoft.Json;
+using static Model.Web_Query;
+
+// The obfuscator's helper classes that only the WEBEditionName folder calls: each forwards to one
+// framework, project or model call, written from its call sites. Partial, like the part's shared ones.
+namespace Singletons
+{
+    internal static partial class InstanceHolder1027
+    {
+        internal static int Invoke<T>(List<T> list) { return list.Count; }
+    }
+
+    internal static partial class SingletonHolder0064
+    {
+        internal static T Invoke<T>(List<T> list, int index) { return list[index]; }
+    }
+
+    internal static partial class SingletonHolder0058
+    {
+        internal static int GetCount<T>(List<T> list) { return list.Count; }
+    }
+
+    internal static partial class SingletonHolder0546
+    {
+        internal static int GetCount<T>(List<T> list) { return list.Count; }
+    }
+
+    internal static partial class InstanceHolder108
+    {
+        internal static T GetItem<T>(List<T> list, int index) { return list[index]; }
+    }
+
+    internal static partial class SingletonHolder0786
+    {
+        internal static T GetItem<T>(List<T> list, int index) { return list[index]; }
+    }
+
+    internal static partial class InstanceHolder1125
+    {
+        internal static object Get(DataRow row, int index) { return row[index]; }
+        internal static object GetItem(DataRow row, int index) { return row[index]; }
+        internal static object GetValue(DataRow row, int index) { return row[index]; }
+        internal static object Invoke(DataRow row, int index) { return row[index]; }
+    }
+
+    internal static partial class SingletonHolder1059
+    {
+        internal static int Parse(string value) { return int.Parse(value); }
+        internal static int ToInt32(string value) { return Convert.ToInt32(value); }
+    }
+
+    internal static partial class InstanceHolder0256
+    {
+        internal static int GetLength(string value) { return value.Length; }
+    }
+
+    internal static partial class InstanceHolder0097
+    {
+        internal static string Invoke(object value) { return JsonConvert.SerializeObject(value); }
+    }
+
+    // SubmitSignAnCommodityDisplayAgreement: the agreement, its month stages and its attachments.
+    internal static partial class ValueReader01
+    {
+        internal static string GetValue(SubmitSignAnCommodityDisplayAgreementMoel model) { return model.DisplayBillID; }
+    }
+
+    internal static partial class InstanceHolder0462
+    {
+        internal static string GetValue(SubmitSignAnCommodityDisplayAgreementMoel model) { return model.BTypeRecID; }
+    }
+
+    internal static partial class InstanceHolder0697
+    {
+        internal static string GetValue(SubmitSignAnCommodityDisplayAgreementMoel model) { return model.STypeRecID; }
+    }
+
+    internal static partial class InstanceHolder13310
+    {
+        internal static string GetValue(SubmitSignAnCommodityDisplayAgreementMoel model) { return model.BeginDate; }
+    }
+
+    internal static partial class ValueReader02
+    {
+        internal static string GetValue(SubmitSignAnCommodityDisplayAgreementMoel model) { return model.EndDate; }
+    }
+
+    internal static partial class SingletonHolder252
+    {
+        internal static List<MonthStageListModel> GetValue(SubmitSignAnCommodityDisplayAgreementMoel model) { return model.MonthStageList; }
+    }
+
+    internal static partial class InstanceHolder1482
+    {
+        internal static List<AccessoryListModel> GetValue(SubmitSignAnCommodityDisplayAgreementMoel model) { return model.AccessoryList; }
+    }
+
+    internal static partial class InstanceHolder284
+    {
+        internal static string GetValue(MonthStageListModel stage) { return stage.MonthNum; }
+    }
+
+    internal static partial class Fjord
+    {
+        internal static string GetValue(MonthStageListModel stage) { return stage.BeginDate; }
+    }
+
+    internal static partial class Holder1434
+    {
+        internal static string GetValue(MonthStageListModel stage) { return stage.EndDate; }
+    }
+
+    internal static partial class LanternCache
+    {
+        internal static string GetValue(AccessoryListModel accessory) { return accessory.RowNum; }
+    }
+
+    internal static partial class SingletonHolder057
+    {
+        internal static string GetValue(AccessoryListModel accessory) { return accessory.FileName; }
+    }
+
+    internal static partial class SelfHolder078
+    {
+        internal static string GetValue(AccessoryListModel accessory) { return accessory.ImageBase64; }
+    }
+
+    internal static partial class InstanceHolder059
+    {
+        internal static object CreateParameters(string Id, string DisplayBillID, string BeginDate, string EndDate, string STypeRecID, string AuditID, string LoginID)
+        {
+            return new { Id, DisplayBillID, BeginDate, EndDate, STypeRecID, AuditID, LoginID };
+        }
+    }
+
+    internal static partial class SingletonHolder0858
+    {
+        internal static object CreateParameters(string Id, string DisplayBillID, string MonthNum, string BeginDate, string EndDate, int RowNum)
+        {
+            return new { Id, DisplayBillID, MonthNum, BeginDate, EndDate, RowNum };
+        }
+    }
+
+    internal static partial class EmptyHolder56
+    {
+        internal static object CreateParameters(string Id, string RowNum, string FileName, string FilePath)
+        {
+            return new { Id, RowNum, FileName, FilePath };
+        }
+    }
+
+    // GetWltDataBoardByDispatchPerformance
+    internal static partial class InstanceHolder83
+    {
+        internal static string Get(GetWltDataBoardByDispatchPerformanceModel model) { return model.BeginWorkDate; }
+        internal static string GetBeginWorkDate(GetWltDataBoardByDispatchPerformanceModel model) { return model.BeginWorkDate; }
+    }
+
+    internal static partial class SingletonHolder0989
+    {
+        internal static string Get(GetWltDataBoardByDispatchPerformanceModel model) { return model.OrderBy; }
+        internal static string GetOrderBy(GetWltDataBoardByDispatchPerformanceModel model) { return model.OrderBy; }
+    }
+
+    internal static partial class Singleton031
+    {
+        internal static string Get(GetWltDataBoardByDispatchPerformanceModel model) { return model.OrderType; }
+        internal static string GetOrderType(GetWltDataBoardByDispatchPerformanceModel model) { return model.OrderType; }
+    }
+
+    // DeleteUserRights / DeleteUserTeam parameters.
+    internal static partial class InstanceHolder0947
+    {
+        internal static object Create(string LoginID, string DeleteTime) { return new { LoginID, DeleteTime }; }
+    }
+
+    internal static partial class SingletonHolder0136
+    {
+        internal static object Create(string TeamID, string DeleteTime) { return new { TeamID, DeleteTime }; }
+    }
+
+    internal static partial class InstanceHolder0683
+    {
+        internal static object CreateParameters(string PtypeID) { return new { PtypeID }; }
+    }
+
+    // GetCommodityDisplayAgreementData: a part of the agreement with its head values and rows.
+    internal static partial class SelfHolder069
+    {
+        internal static object Create() { return new { }; }
+        internal static object CreateValue() { return new { }; }
+    }
+
+    internal static partial class SingletonHolder0632
+    {
+        internal static object Build(string BillNumber, string BillDate, DataTable Data) { return new { BillNumber, BillDate, Data }; }
+        internal static object Create(string BillNumber, string BillDate, DataTable Data) { return Build(BillNumber, BillDate, Data); }
+        internal static object Invoke(string BillNumber, string BillDate, DataTable Data) { return Build(BillNumber, BillDate, Data); }
+    }
+
+    internal static partial class HarborSlot2
+    {
+        internal static object Build(string BillNumber, string BillDate, DataTable Data) { return new { BillNumber, BillDate, Data }; }
+        internal static object Create(string BillNumber, string BillDate, DataTable Data) { return Build(BillNumber, BillDate, Data); }
+        internal static object Invoke(string BillNumber, string BillDate, DataTable Data) { return Build(BillNumber, BillDate, Data); }
+    }
+}

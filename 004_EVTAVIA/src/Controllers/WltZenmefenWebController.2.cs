@@ -12,7 +12,7 @@ using EVTAVIA;
 using EVTAVIA.Filters;
 using Newtonsoft.Json;
 using DBUtility;
-using Model.WltZenmefenModel;
+using static Model.RalmevelZenmefenModel;
 using System.Text;
 using System.Security.Authentication;
 using static DBUtility.PubConstant;

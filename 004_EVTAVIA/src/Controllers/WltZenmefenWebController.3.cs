@@ -2,7 +2,7 @@ using BLL;
 using static EVTAVIA.Common;
 using DBUtility;
 using Model;
-using Model.WltZenmefenModel;
+using static Model.RalmevelZenmefenModel;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

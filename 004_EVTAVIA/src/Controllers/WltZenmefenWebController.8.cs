@@ -1,6 +1,6 @@
 using DBUtility;
 using Model;
-using Model.WltZenmefenModel;
+using static Model.RalmevelZenmefenModel;
 using System;
 using System.Data;
 using System.Web;

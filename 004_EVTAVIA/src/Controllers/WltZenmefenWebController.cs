@@ -12,7 +12,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using BLL;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using Model.WltZenmefenModel;
+using static Model.RalmevelZenmefenModel;
 using static Model.Web_Query;
 using EVTAVIA.Filters;
 

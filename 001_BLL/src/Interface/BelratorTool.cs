@@ -32,7 +32,7 @@ namespace BLL.Interface
 
             try
             {
-                dtPara = da.GetServerDataParam(model.DBName);
+                dtPara = da.GetServerDataParam(model.DbName);
 
                 // Success needs more rows than GetServerParam.Row1, and only the row at
                 // GetServerParam.Row0 is returned as the payload.

@@ -28,7 +28,7 @@ namespace BLL.Interface
                 DataTable dt = new DataTable();
                 // The data layer is picked per call from EditionName, so each edition can run its
                 // own query.
-                dt = PhoneInterface(model.EDITIONNAME).GetBelrator_BTypeNote(model);
+                dt = PhoneInterface(model.EditionName).GetBelrator_BTypeNote(model);
                 // Reshapes the raw table by a column layout from the string table before it is
                 // sent out.
                 dt = new Mall.DataModify().CreateNewTable(dt, StringTable.GetString(6275));
@@ -49,7 +49,7 @@ namespace BLL.Interface
         {
             try
             {
-                return InterfaceHashObject(ErrorCode, StringTable.GetString(3422), "", "", PhoneInterface(model.EDITIONNAME).InsertData(model));
+                return InterfaceHashObject(ErrorCode, StringTable.GetString(3422), "", "", PhoneInterface(model.EditionName).InsertData(model));
             }
             catch (Exception)
             {
@@ -75,13 +75,13 @@ namespace BLL.Interface
         {
             try
             {
-                DataTable dt = PhoneInterface(model.EDITIONNAME).GetBTypeWaitBillGatherList(model);
+                DataTable dt = PhoneInterface(model.EditionName).GetBTypeWaitBillGatherList(model);
                 bool analyse;
                 // With the analysis flag set, analysis runs only when BTYPEID is empty or
                 // non-empty, as the configured constant chooses; without the flag, it follows a
                 // second constant being non-zero.
                 if (model.ISANALYSIS == StringTable.GetString(3422))
-                    analyse = (string.IsNullOrEmpty(model.BTYPEID) ? 1 : 0) == IntConstants.GetInt(9296);
+                    analyse = (string.IsNullOrEmpty(model.BTypeID) ? 1 : 0) == IntConstants.GetInt(9296);
                 else
                     analyse = IntConstants.GetInt(9300) != 0;
                 if (analyse)
@@ -92,7 +92,7 @@ namespace BLL.Interface
                     {
                         // Keeps only rows whose customer column equals the requested BTYPEID,
                         // compared as strings.
-                        var NewDataRow_List = dt.AsEnumerable().Where(T => T[StringTable.GetString(6590)].ToString() == model.BTYPEID).ToList();
+                        var NewDataRow_List = dt.AsEnumerable().Where(T => T[StringTable.GetString(6590)].ToString() == model.BTypeID).ToList();
                         if (NewDataRow_List.Count > IntConstants.GetInt(9308))
                         {
                             // Only one row, at a configured index, is checked for the bill number
@@ -135,7 +135,7 @@ namespace BLL.Interface
             DataTable dt = new DataTable();
             try
             {
-                dt = PhoneInterface(model.EDITIONNAME).LossCustomerReport(model);
+                dt = PhoneInterface(model.EditionName).LossCustomerReport(model);
                 WarningCode = StringTable.GetString(3422);
                 msg = StringTable.GetString(19742);
                 // Only a non-empty result is reversed and reshaped; otherwise a fresh empty table
@@ -173,7 +173,7 @@ namespace BLL.Interface
             try
             {
                 DataTable dt = new DataTable();
-                dt = PhoneInterface(model.EDITIONNAME).GetBillGatherData(model);
+                dt = PhoneInterface(model.EditionName).GetBillGatherData(model);
                 dt = new Mall.DataModify().CreateNewTable(dt, StringTable.GetString(6469));
                 return InterfaceHashObject(ErrorCode, StringTable.GetString(3422), "", "", dt);
             }

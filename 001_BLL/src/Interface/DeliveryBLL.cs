@@ -44,7 +44,7 @@ namespace BLL.Interface
                 {
                     appType = StringTable.GetString(3422);
                 }
-                model.RelateID = FilterTools.GetStorageFilter(phoneModel, model.DBName, model.AppType, model.RelateID, appType, StringTable.GetString(24504), ref storageID);
+                model.RelateID = FilterTools.GetStorageFilter(phoneModel, model.DbName, model.AppType, model.RelateID, appType, StringTable.GetString(24504), ref storageID);
                 model.StorageID = storageID;
                 DataTable dispatchBillList = DispatchBillHelper.GetSaleBillDispatchData(phoneModel, model);
                 dispatchBillList = bll.GetSerialNumberGoods(dispatchBillList, Convert.ToInt32(model.PageIndex) - IntConstants.GetInt(6268));
@@ -71,15 +71,15 @@ namespace BLL.Interface
                 string returnGathering = StringTable.GetString(3422);
                 if (model.Mode == StringTable.GetString(3422))
                 {
-                    GetModeWorkFlowSortNum(model.DBName, (Steps)IntConstants.GetInt(6272), StringTable.GetString(24532), model, new SubmitSaleBillDispatchGatheringData(), new SubmitBSBillBackModel(), new SubmitBsGatheringModel(), ref returnData, ref returnGathering, ref billData, ref returnBsBillBack);
+                    GetModeWorkFlowSortNum(model.DbName, (Steps)IntConstants.GetInt(6272), StringTable.GetString(24532), model, new SubmitSaleBillDispatchGatheringData(), new SubmitBSBillBackModel(), new SubmitBsGatheringModel(), ref returnData, ref returnGathering, ref billData, ref returnBsBillBack);
                 }
                 else if (model.Mode == StringTable.GetString(4050))
                 {
-                    GetModeWorkFlowSortNum(model.DBName, (Steps)IntConstants.GetInt(6276), StringTable.GetString(24532), model, new SubmitSaleBillDispatchGatheringData(), new SubmitBSBillBackModel(), new SubmitBsGatheringModel(), ref returnData, ref returnGathering, ref billData, ref returnBsBillBack);
+                    GetModeWorkFlowSortNum(model.DbName, (Steps)IntConstants.GetInt(6276), StringTable.GetString(24532), model, new SubmitSaleBillDispatchGatheringData(), new SubmitBSBillBackModel(), new SubmitBsGatheringModel(), ref returnData, ref returnGathering, ref billData, ref returnBsBillBack);
                 }
                 else if (model.Mode == StringTable.GetString(24563))
                 {
-                    GetModeWorkFlowSortNum(model.DBName, (Steps)IntConstants.GetInt(6280), StringTable.GetString(24532), model, new SubmitSaleBillDispatchGatheringData(), new SubmitBSBillBackModel(), new SubmitBsGatheringModel(), ref returnData, ref returnGathering, ref billData, ref returnBsBillBack);
+                    GetModeWorkFlowSortNum(model.DbName, (Steps)IntConstants.GetInt(6280), StringTable.GetString(24532), model, new SubmitSaleBillDispatchGatheringData(), new SubmitBSBillBackModel(), new SubmitBsGatheringModel(), ref returnData, ref returnGathering, ref billData, ref returnBsBillBack);
                 }
                 bool status = DispatchBillHelper.PosteSubmitSaleBillDispatchData(PhoneModelTools.GetPhoneInterfaceModel(model.AppType), model);
                 return WebLogicTools.ReturnMsg(new ReturnModel(), StringTable.GetString(3422), "", "", returnData);
@@ -102,16 +102,16 @@ namespace BLL.Interface
             SubmitSaleBillDispatchData returnData = new SubmitSaleBillDispatchData();
             DispatchData returnGatherData = new DispatchData();
             returnData.Data = new List<DispatchData>();
-            string billTypeName = DispatchBillHelper.GetBillTypeName(model.BillType, model.DBName);
+            string billTypeName = DispatchBillHelper.GetBillTypeName(model.BillType, model.DbName);
             returnData.Mode = StringTable.GetString(24566);
             returnGatherData.BillType = model.BillType;
             returnGatherData.BillID = model.BillID;
             returnGatherData.SortNum = IntConstants.GetInt(6284);
             returnGatherData.CreateTime = DateTime.Now.ToString(StringTable.GetString(24569));
-            returnData.DBName = model.DBName;
+            returnData.DbName = model.DbName;
             returnData.AppType = model.AppType;
             returnData.EmpID = model.EmpID;
-            returnGatherData.BillNumber = DispatchBillHelper.GetBillNumber(PhoneModelTools.GetPhoneInterfaceModel(model.AppType), model.DBName, model.BillID, billTypeName, model.BillType, model.AppType);
+            returnGatherData.BillNumber = DispatchBillHelper.GetBillNumber(PhoneModelTools.GetPhoneInterfaceModel(model.AppType), model.DbName, model.BillID, billTypeName, model.BillType, model.AppType);
             returnData.Data.Add(returnGatherData);
             try
             {
@@ -119,7 +119,7 @@ namespace BLL.Interface
                 string returnGathering = StringTable.GetString(3422);
                 List<DispatchData> billData = new List<DispatchData>();
                 string returnBsBillBack = "";
-                GetModeWorkFlowSortNum(model.DBName, (Steps)IntConstants.GetInt(6288), StringTable.GetString(24532), new SubmitSaleBillDispatchData(), model, new SubmitBSBillBackModel(), new SubmitBsGatheringModel(), ref returnToLisetDatas, ref returnGathering, ref billData, ref returnBsBillBack);
+                GetModeWorkFlowSortNum(model.DbName, (Steps)IntConstants.GetInt(6288), StringTable.GetString(24532), new SubmitSaleBillDispatchData(), model, new SubmitBSBillBackModel(), new SubmitBsGatheringModel(), ref returnToLisetDatas, ref returnGathering, ref billData, ref returnBsBillBack);
                 if (returnGathering == StringTable.GetString(4050))
                 {
                     bool status = DispatchBillHelper.PosteSubmitSaleBillDispatchData(PhoneModelTools.GetPhoneInterfaceModel(model.AppType), returnData);
@@ -224,7 +224,7 @@ namespace BLL.Interface
                         SaveDispatchBills(modelBSBillBack, modelBSBillBack.EmpID, dispatchList, StringTable.GetString(30440));
                         model = new SubmitSaleBillDispatchData();
                         model.AppType = modelBSBillBack.AppType;
-                        model.DBName = modelBSBillBack.DBName;
+                        model.DbName = modelBSBillBack.DBName;
                         model.EmpID = modelBSBillBack.EmpID;
                         model.Mode = StringTable.GetString(24563);
                         if (DispatchMode == StringTable.GetString(24532))
@@ -232,7 +232,7 @@ namespace BLL.Interface
                             model.Data = dispatchList.Where(T => T.BillType != StringTable.GetString(31577)).ToList();
                             SubmitSaleBillDispatchData receiptModel = new SubmitSaleBillDispatchData();
                             receiptModel.AppType = modelBSBillBack.AppType;
-                            receiptModel.DBName = modelBSBillBack.DBName;
+                            receiptModel.DbName = modelBSBillBack.DBName;
                             receiptModel.EmpID = modelBSBillBack.EmpID;
                             receiptModel.Mode = StringTable.GetString(24563);
                             receiptModel.Data = dispatchList.Where(T => T.BillType == StringTable.GetString(31577)).ToList();
@@ -281,7 +281,7 @@ namespace BLL.Interface
                         {
                             modelBsGathering = new SubmitBsGatheringModel();
                             modelBsGathering.AppType = modelGathering.AppType;
-                            modelBsGathering.DBName = modelGathering.DBName;
+                            modelBsGathering.DbName = modelGathering.DbName;
                             modelBsGathering.EmpID = modelGathering.EmpID;
                             modelBsGathering.Remark = "";
                             modelBsGathering.BillID = modelGathering.BillID;
@@ -329,7 +329,7 @@ namespace BLL.Interface
         {
             List<DispatchData> dispatchList = new List<DispatchData>();
             modelBSBillBack.EmpID = model.EmpID;
-            modelBSBillBack.DBName = model.DBName;
+            modelBSBillBack.DBName = model.DbName;
             modelBSBillBack.AppType = model.AppType;
             for (int p = 0; p < model.Data.Count; p++)
             {
@@ -350,7 +350,7 @@ namespace BLL.Interface
             {
                 DispatchBill dispatchBill = new DispatchBill();
                 dispatchBill.AppType = modelBSBillBack.AppType;
-                dispatchBill.DBName = modelBSBillBack.DBName;
+                dispatchBill.DbName = modelBSBillBack.DBName;
                 string empName = DapperExtensions.ExecuteSingle<string>(context, "", string.Format(empSql), new { EmpID = empID }, null, null, CommandType.Text);
                 SubmitBill submitBill = new SubmitBill();
                 foreach (DispatchData billOrder in dispatchList)
@@ -385,7 +385,7 @@ namespace BLL.Interface
         private void SubmitBillGathering(DispatchBillPubClass dispatchBillPub, SubmitSaleBillDispatchData model, DispatchData billItem)
         {
             SubmitSaleBillDispatchGatheringData modelGathering = new SubmitSaleBillDispatchGatheringData();
-            modelGathering.DBName = model.DBName;
+            modelGathering.DbName = model.DbName;
             modelGathering.EmpID = model.EmpID;
             modelGathering.AppType = model.AppType;
             modelGathering.BillID = billItem.BillID;
@@ -401,7 +401,7 @@ namespace BLL.Interface
         {
             SubmitBsGatheringModel modelBsGathering = new SubmitBsGatheringModel();
             modelBsGathering.AppType = model.AppType;
-            modelBsGathering.DBName = model.DBName;
+            modelBsGathering.DbName = model.DbName;
             modelBsGathering.EmpID = model.EmpID;
             modelBsGathering.Remark = "";
             modelBsGathering.BillID = billItem.BillID;

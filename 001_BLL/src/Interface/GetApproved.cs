@@ -15,7 +15,7 @@ namespace BLL.Interface
         /// </summary>
         public DataTable GetData(GetBillDateorPersonRootObject UPback)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = DB_PhoneInterface(UPback.editionname);
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = DB_PhoneInterface(UPback.EditionName);
             DataTable TempTable = new DataTable();
             TempTable = ExtensionClass.ExchangeTitleDescribe(PhoneInterface.dtGetLast7DayBills_UserViewRole(UPback));
             return TempTable;
@@ -144,20 +144,20 @@ namespace BLL.Interface
         /// </summary>
         public RALMEVEL.HashObject.HashObject IsNoApproved(GetApprovedRootObject model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = DB_PhoneInterface(model.editionname);
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = DB_PhoneInterface(model.EditionName);
             // billcode is overwritten with the mapped table name. Unlike the audit methods, there
             // is no fallback to the raw value, so an unmapped code stays as GetTableName returned
             // it.
-            model.billcode = GetTableName(model.billcode, model.dbname);
+            model.BillCode = GetTableName(model.BillCode, model.DbName);
             // Missing dates default to the whole current calendar year. For example, in 2024 the
             // range becomes 2024-01-01 to 2024-12-31.
-            if (STring.IsNullOrEmpty(model.begindate))
+            if (STring.IsNullOrEmpty(model.BeginDate))
             {
-                model.begindate = DateTime.Now.Year.ToString() + "-01-01";
+                model.BeginDate = DateTime.Now.Year.ToString() + "-01-01";
             }
-            if (STring.IsNullOrEmpty(model.enddate))
+            if (STring.IsNullOrEmpty(model.EndDate))
             {
-                model.enddate = DateTime.Now.Year.ToString() + "-12-31";
+                model.EndDate = DateTime.Now.Year.ToString() + "-12-31";
             }
             DataTable TempTable = new DataTable();
             TempTable = PhoneInterface.IsNoApproved(model);
@@ -183,16 +183,16 @@ namespace BLL.Interface
         /// </summary>
         public RALMEVEL.HashObject.HashObject GetAuditBillQty(GetAuditBillQty model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = DB_PhoneInterface(model.editionname);
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = DB_PhoneInterface(model.EditionName);
 
             // Same whole-current-year default as IsNoApproved.
-            if (STring.IsNullOrEmpty(model.begindate))
+            if (STring.IsNullOrEmpty(model.BeginDate))
             {
-                model.begindate = DateTime.Now.Year.ToString() + "-01-01";
+                model.BeginDate = DateTime.Now.Year.ToString() + "-01-01";
             }
-            if (STring.IsNullOrEmpty(model.enddate))
+            if (STring.IsNullOrEmpty(model.EndDate))
             {
-                model.enddate = DateTime.Now.Year.ToString() + "-12-31";
+                model.EndDate = DateTime.Now.Year.ToString() + "-12-31";
             }
             DataTable TempTable = new DataTable();
             TempTable = PhoneInterface.GetAuditBillQty(model);//获取移动审核参数

@@ -438,7 +438,7 @@ namespace BLL.Interface
             DispatchMessPublic data = new DispatchMessPublic();
 	        data.userCode = model.userCode;
 	        data.strCompId = GetConnstrng(model);
-	        data.BillId = model.BillId;
+	        data.BillID = model.BillID;
 	        data.TASK_CODE = model.AppDoc;
 	        data.EditChName = model.userChineseName;
 	        data.UserName = model.userName;
@@ -452,8 +452,8 @@ namespace BLL.Interface
 	            messageType = 6,
 	            weixinSend = 0,
 	            smsSend = 0,
-	            billId = model.BillId,
-	            docNo = GetDispatchDocNo(DA, model.BillId, model.userCode),
+	            billId = model.BillID,
+	            docNo = GetDispatchDocNo(DA, model.BillID, model.userCode),
 	            @operator = model.userCode,
 	            sellId = GetConnstrng(model),
 	            msgId = ""
@@ -465,8 +465,8 @@ namespace BLL.Interface
 				messageType = 7,
 				weixinSend = 0,
 				smsSend = 0,
-				billId = model.BillId,
-				docNo = GetDispatchDocNo(DA, model.BillId, model.userCode),
+				billId = model.BillID,
+				docNo = GetDispatchDocNo(DA, model.BillID, model.userCode),
 				@operator = model.userCode,
 				sellId = GetConnstrng(model),
 				msgId = ""

@@ -23,7 +23,7 @@ namespace BLL.Interface
         public HashObject InsertPTypeInfo(PTypeRootObject Model)
         {
             //创建基础类
-            BasePhoneInterface Get_BasePhoneInterface = this.Init_BasePhoneInterface(Model.dbname);
+            BasePhoneInterface Get_BasePhoneInterface = this.Init_BasePhoneInterface(Model.DbName);
             //保存原始单据
             SubmitBill submit = new SubmitBill();
 
@@ -31,8 +31,8 @@ namespace BLL.Interface
 
             // The log record is filled with the caller's identity before the try, so both the
             // success log and the exception log carry the same user and database.
-            files.UserID = Model.userid;
-            files.DbName = Model.dbname;
+            files.UserID = Model.UserID;
+            files.DbName = Model.DbName;
             files.UserName = Model.username;
             // orgposid starts at this value and is only overwritten in the final branch. The
             // duplicate branches and an exception leave it here, and it is sent back to the client
@@ -52,12 +52,12 @@ namespace BLL.Interface
                 string tm10 = StringTable.GetString(37356);
                 // The lookup type depends on a fixed-length prefix of the database name. A dbname
                 // shorter than that prefix makes Substring throw, which the catch below reports.
-                if ((Model.dbname.Substring(IntConstants.GetInt(7964), IntConstants.GetInt(7968)).Equals(StringTable.GetString(3468)) ? 1 : 0) == IntConstants.GetInt(7972))
+                if ((Model.DbName.Substring(IntConstants.GetInt(7964), IntConstants.GetInt(7968)).Equals(StringTable.GetString(3468)) ? 1 : 0) == IntConstants.GetInt(7972))
                 {
                     tm10 = StringTable.GetString(37359);
                 }
                 //判断是否重复
-                int nameRep = PublicDal.IsExistValue(Get_BasePhoneInterface, Model.userid, tm10, Model.parid);
+                int nameRep = PublicDal.IsExistValue(Get_BasePhoneInterface, Model.UserID, tm10, Model.ParID);
                 // NameIncrease is called even when nameRep already shows a conflict, so its
                 // database work happens on every request.
                 string tempName = PublicDal.NameIncrease(Get_BasePhoneInterface, Model);
@@ -105,14 +105,14 @@ namespace BLL.Interface
                     if (orgposid == StringTable.GetString(3422))
                     {
                         //给空仓位补默认仓位
-                        bool xx = PublicDal.SetPCode(Get_BasePhoneInterface, Model.userid, StringTable.GetString(3486));
-                        bool yy = PublicDal.SetProductPCode(Get_BasePhoneInterface, Model.userid, StringTable.GetString(37356), Model.username, Model.parid, Common.DecodeObject(res[StringTable.GetString(4317)]));
+                        bool xx = PublicDal.SetPCode(Get_BasePhoneInterface, Model.UserID, StringTable.GetString(3486));
+                        bool yy = PublicDal.SetProductPCode(Get_BasePhoneInterface, Model.UserID, StringTable.GetString(37356), Model.username, Model.ParID, Common.DecodeObject(res[StringTable.GetString(4317)]));
                     }
                 }
                 files.LogType = StringTable.GetString(3422);
                 files.LogModule = StringTable.GetString(37475);
-                files.FullName = Model.fullname;
-                files.UserCode = Model.usercode;
+                files.FullName = Model.FullName;
+                files.UserCode = Model.UserCode;
                 // The log text follows the final orgposid, so a duplicate or name clash is logged
                 // with the non-success text.
                 files.LogContent = (orgposid == StringTable.GetString(3422)) ? StringTable.GetString(30884) : StringTable.GetString(30879);
@@ -122,8 +122,8 @@ namespace BLL.Interface
             {
                 files.LogType = StringTable.GetString(37492);
                 files.LogModule = StringTable.GetString(37475);
-                files.FullName = Model.fullname;
-                files.UserCode = Model.usercode;
+                files.FullName = Model.FullName;
+                files.UserCode = Model.UserCode;
                 files.LogContent = StringTable.GetString(37495) + oe.Message;
                 bool r = PublicDal.ArithmeticSubmitBill(submit, files);
                 msg = StringTable.GetString(37506);
@@ -145,14 +145,14 @@ namespace BLL.Interface
         public HashObject UpdatePTypeInfo(PTypeRootObject Model)
         {
             //创建基础类
-            BasePhoneInterface Get_BasePhoneInterface = this.Init_BasePhoneInterface(Model.dbname);
+            BasePhoneInterface Get_BasePhoneInterface = this.Init_BasePhoneInterface(Model.DbName);
             //保存原始单据
             SubmitBill submit = new SubmitBill();
             Dictionary<string, object> value = new Dictionary<string, object>();
             //日志单据
             Belrator_LogModel files = this.GetBelrator_LogModel();
-            files.UserID = Model.userid;
-            files.DbName = Model.dbname;
+            files.UserID = Model.UserID;
+            files.DbName = Model.DbName;
             files.UserName = Model.username;
 
             string orgposid = StringTable.GetString(3486);
@@ -167,15 +167,15 @@ namespace BLL.Interface
                 GraspBaseData graspBaseData = PublicDal.GetGraspBaseData();
                 // PTypes is replaced by the BaseDataLogic result before any checks, so later calls
                 // see the processed list.
-                Model.PTypes = graspBaseData.BaseDataLogic(Model.userid, Model.dbname, GraspBaseDataEnum.PTypes, Model.PTypes);
+                Model.PTypes = graspBaseData.BaseDataLogic(Model.UserID, Model.DbName, GraspBaseDataEnum.PTypes, Model.PTypes);
                 int nameRep;
                 // The typeid duplicate check runs only for databases with this name prefix. For
                 // others msgType keeps its default and only the parent check below applies.
-                if (Model.dbname.Substring(IntConstants.GetInt(8004), IntConstants.GetInt(8008)).Equals(StringTable.GetString(3468)))
+                if (Model.DbName.Substring(IntConstants.GetInt(8004), IntConstants.GetInt(8008)).Equals(StringTable.GetString(3468)))
                 {
                     msgType = StringTable.GetString(37356);
 
-                    nameRep = PublicDal.IsExistValue(Get_BasePhoneInterface, Model.userid, msgType, Model.typeid);
+                    nameRep = PublicDal.IsExistValue(Get_BasePhoneInterface, Model.UserID, msgType, Model.typeid);
                     // Same unsigned test as the insert path: negative results count as a conflict.
                     if ((uint)nameRep > (uint)IntConstants.GetInt(8012))
                     {
@@ -192,8 +192,8 @@ namespace BLL.Interface
                         }
                         files.LogType = StringTable.GetString(37492);
                         files.LogModule = StringTable.GetString(37562);
-                        files.FullName = Model.fullname;
-                        files.UserCode = Model.usercode;
+                        files.FullName = Model.FullName;
+                        files.UserCode = Model.UserCode;
                         files.LogContent = sid;
                         bool qh = PublicDal.ArithmeticSubmitBill(submit, files);
                         value.Add(StringTable.GetString(3595), msg2);
@@ -206,7 +206,7 @@ namespace BLL.Interface
                 string parentId = Model.typeid.Substring(IntConstants.GetInt(8020), Model.typeid.Length - IntConstants.GetInt(8024));
                 // An empty parent code means a top-level item, so the parent lookup is skipped and
                 // nameRep is set directly.
-                if (string.IsNullOrEmpty(parentId)) nameRep = IntConstants.GetInt(8028); else nameRep = PublicDal.IsExistValue(Get_BasePhoneInterface, Model.userid, msgType, parentId);
+                if (string.IsNullOrEmpty(parentId)) nameRep = IntConstants.GetInt(8028); else nameRep = PublicDal.IsExistValue(Get_BasePhoneInterface, Model.UserID, msgType, parentId);
                 if ((uint)nameRep > (uint)IntConstants.GetInt(8032))
                 {
                     orgposid = StringTable.GetString(3486);
@@ -231,8 +231,8 @@ namespace BLL.Interface
                 }
                 files.LogType = StringTable.GetString(3422);
                 files.LogModule = StringTable.GetString(37562);
-                files.FullName = Model.fullname;
-                files.UserCode = Model.usercode;
+                files.FullName = Model.FullName;
+                files.UserCode = Model.UserCode;
                 // Logged as a success with fixed text even when the branch above set a failure
                 // code.
                 files.LogContent = StringTable.GetString(37630);
@@ -244,8 +244,8 @@ namespace BLL.Interface
                 sid = StringTable.GetString(4826);
                 files.LogType = StringTable.GetString(37492);
                 files.LogModule = StringTable.GetString(37562);
-                files.FullName = Model.fullname;
-                files.UserCode = Model.usercode;
+                files.FullName = Model.FullName;
+                files.UserCode = Model.UserCode;
                 files.LogContent = sid;
                 bool se = PublicDal.ArithmeticSubmitBill(submit, files);
             }

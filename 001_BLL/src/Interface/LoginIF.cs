@@ -73,7 +73,7 @@ namespace BLL.Interface
             // user" rather than thrown.
             try
             {
-                BasePhoneInterface Get_BasePhoneInterface = this.Init_BasePhoneInterface(mode.dbname);
+                BasePhoneInterface Get_BasePhoneInterface = this.Init_BasePhoneInterface(mode.DbName);
                 return dal.IsLoginUser(Get_BasePhoneInterface, mode);
             }
             catch (Exception)

@@ -35,7 +35,7 @@ namespace BLL.Interface
                 entity.ID = Guid.NewGuid().ToString();
                 entity.FCollectName = UPback.GetPhoneAddressBookList[i];
                 entity.FCustomerCode = UPback.CustomerCode;
-                entity.CreateDate = DateTime.Now.ToString(StringTable.GetString(12815));
+                entity.Createdate = DateTime.Now.ToString(StringTable.GetString(12815));
                 //导入
                 belrator_Ptype.Add(UPback.DbName, entity);
             }

@@ -330,7 +330,7 @@ namespace BLL.Interface
         public HashObject GetUserLimits(UserLimits json)
         {
             BasePhoneInterface BllPhone = _BasePhoneInterface(json.EditionName);
-            DataTable dt = BllPhone.WX_GetUserLimits(json.LoginId, json.DBKey, json.TClass);
+            DataTable dt = BllPhone.WX_GetUserLimits(json.LoginID, json.DBKey, json.TClass);
 
             return ReturnResult("9228", "9228", "查询成功", "查询成功", dt);
         }
@@ -351,8 +351,8 @@ namespace BLL.Interface
             {
                 //判断安装日期是否为空，为空则表示不是ERP
                 NEWBelrator_VirtualData Virtual = new NEWBelrator_VirtualData();
-                string loginID = Virtual.GetVirtualDate(model.LoginId, VirtualName);
-                string gettime = Virtual.GetVirtualtime(model.LoginId, VirtualName);
+                string loginID = Virtual.GetVirtualDate(model.LoginID, VirtualName);
+                string gettime = Virtual.GetVirtualtime(model.LoginID, VirtualName);
                 DataTable dt;
                 List<Dictionary<string, object>> HsList;
                 Dictionary<string, object> HashObj;

@@ -18,7 +18,6 @@ using ClassLibraryMD;
 using DBUtility.PhoneInterface;
 using System.Net.Http;
 using Microsoft.VisualBasic;
-using EVTAVIA.Filters;
 
 namespace EVTAVIA.Controllers
 {

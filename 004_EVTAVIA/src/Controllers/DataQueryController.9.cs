@@ -6,7 +6,6 @@ using System.Web.Security;
 using System.Data.SqlClient;
 using System.IO;
 using Model;
-using Model.Sys;
 using BLL;
 using DBUtility;
 using NPOI.HSSF.Util;

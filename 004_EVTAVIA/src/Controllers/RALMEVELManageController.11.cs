@@ -1,6 +1,5 @@
 using BLL;
 using DBUtility;
-using Model.Sys;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -9,7 +8,6 @@ using System.Web.Mvc;
 using Model;
 using EVTAVIA.App_Start;
 using Newtonsoft.Json.Converters;
-using EVTAVIA.Models;
 using System.Web.Http;
 
 namespace EVTAVIA.Controllers

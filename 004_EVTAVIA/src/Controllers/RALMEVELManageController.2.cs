@@ -4,7 +4,6 @@ using NPOI.SS.UserModel;
 using System;
 using System.Data;
 using System.Web.Mvc;
-using EVTAVIA.Filters;
 
 namespace EVTAVIA.Controllers
 {

@@ -8,8 +8,6 @@ using BLL;
 using static EVTAVIA.Common;
 using DBUtility;
 using Model;
-using Model.User;
-using EVTAVIA.Models;
 using Newtonsoft.Json;
 
 

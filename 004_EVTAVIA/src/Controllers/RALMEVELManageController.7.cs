@@ -9,9 +9,7 @@ using DBUtility;
 using DBUtility.Helper;
 using ClassLibraryMD;
 using DBUtility.WEBEditionName;
-using EVTAVIA.Filters;
 using System.Linq.Expressions;
-using EVTAVIA.Models;
 
 
 namespace EVTAVIA.Controllers

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using Microsoft.VisualBasic;
-using EVTAVIA.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Web;

@@ -19,7 +19,6 @@ namespace EVTAVIA.Controllers
     using static EVTAVIA.Common;
 
 
-    using EVTAVIA.Models;
 
     public partial class RalmevelDispatchController : BaseController
     {

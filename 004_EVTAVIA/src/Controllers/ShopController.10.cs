@@ -3,7 +3,6 @@ using System.Data;
 using Model;
 using static Model.Web_Query;
 using System.Web.Http;
-using EVTAVIA.Utils;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,5 +1,4 @@
 using DBUtility;
-using Model.Enums;
 using static Model.Web_Query;
 using System;
 using System.Data;

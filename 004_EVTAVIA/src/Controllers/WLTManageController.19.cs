@@ -11,7 +11,6 @@ using System.Net.NetworkInformation;
 using Quartz.Impl;
 using Quartz;
 using System.Data.SqlTypes;
-using EVTAVIA.Models;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,8 +1,6 @@
 using BLL;
 using DBUtility;
 using Model;
-using Model.ResultModel;
-using Model.ViewModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NPOI.HSSF.UserModel;

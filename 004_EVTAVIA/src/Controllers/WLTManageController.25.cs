@@ -1,7 +1,6 @@
 using System.Web.Mvc;
 using BLL;
 using Newtonsoft.Json;
-using EVTAVIA.Models;
 using Model;
 using DBUtility;
 namespace EVTAVIA.Controllers

@@ -2,8 +2,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.Models;
-using EVTAVIA.Utils;
 using Model;
 using System.Dynamic;
 using BLL;

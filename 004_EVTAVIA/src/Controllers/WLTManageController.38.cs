@@ -8,7 +8,6 @@ using System.Net.Mail;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 using EVTAVIA;
-using Model.Sys;
 
 namespace EVTAVIA.Controllers
 {

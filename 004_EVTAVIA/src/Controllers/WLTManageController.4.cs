@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Web.Http;
 using static EVTAVIA.Common;
-using EVTAVIA.Filters;
 using System.Web.Mvc;
 using System.Web.Security;
 using Newtonsoft.Json.Linq;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Web.Mvc;
 using DBUtility.Common;
-using Model.Enum;
 using System.Data;
 using System.Web;
 using System.IO;

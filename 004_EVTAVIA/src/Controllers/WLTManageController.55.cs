@@ -1,4 +1,3 @@
-using EVTAVIA.Models;
 using System;
 using System.IO;
 using System.Data;

@@ -5,7 +5,6 @@ using System.Web.Mvc;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using System.Data;
-using EVTAVIA.Models;
 using Newtonsoft.Json;
 using DBUtility.WEBEditionName;
 using DBUtility;

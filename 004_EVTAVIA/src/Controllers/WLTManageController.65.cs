@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using Model;
 using BLL;
 using System.Web.Mvc;
-using EVTAVIA.Models;
 using DBUtility;
 namespace EVTAVIA.Controllers
 {

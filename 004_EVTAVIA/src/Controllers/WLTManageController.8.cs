@@ -5,7 +5,6 @@ using Quartz;
 using Quartz.Impl;
 using Newtonsoft.Json.Linq;
 
-using EVTAVIA.Models;
 using static EVTAVIA.Common;
 using Singletons;
 

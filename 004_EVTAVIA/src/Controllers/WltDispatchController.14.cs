@@ -7,7 +7,6 @@ using Model;
 using DBUtility;
 using Newtonsoft.Json;
 using static Model.Web_Query;
-using Model.Sys;
 using static Model.JsonClass;
 using BLL;
 using Quartz;

@@ -6,7 +6,6 @@ using System.Web;
 using BaseHash;
 using ClassLibraryMD;
 using DBUtility;
-using Model.Common;
 using static Model.Web_Query;
 using static EVTAVIA.Common;
 using NPOI.SS.Formula.Functions;

@@ -10,9 +10,7 @@ using System.Data.OleDb;
 using BLL.Interface;
 using Newtonsoft.Json;
 using Model;
-using EVTAVIA.Models;
 using System.Net.Http.Headers;
-using Model.Enum;
 using static Model.JsonClass;
 using static Model.Web_Query;
 

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Http;
 using WLT_PAY;
-using EVTAVIA.Models;
 
 namespace EVTAVIA.Controllers
 {

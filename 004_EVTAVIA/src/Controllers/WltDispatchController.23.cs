@@ -10,7 +10,6 @@ using BLL;
 using DBUtility;
 using System.Data.OleDb;
 using ICSharpCode.SharpZipLib.Zip;
-using EVTAVIA.Utils;
 
 namespace EVTAVIA.Controllers
 {

@@ -14,7 +14,6 @@ using NPOI.HSSF.UserModel;
 using static EVTAVIA.Common;
 using Quartz;
 using Quartz.Impl;
-using EVTAVIA.Models;
 using static Model.Web_Query;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;

@@ -6,7 +6,6 @@ using static EVTAVIA.Common;
 using DBUtility;
 using DBUtility.WEBEditionName;
 using BLL;
-using Model.Sys;
 using Utility;
 
 using static EVTAVIA.Common;

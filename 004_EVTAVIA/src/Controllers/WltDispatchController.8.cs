@@ -5,7 +5,6 @@ using System.Web.Mvc;
 using Model;
 using Newtonsoft.Json;
 using System.Data;
-using Model.Common;
 using static EVTAVIA.Common;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;

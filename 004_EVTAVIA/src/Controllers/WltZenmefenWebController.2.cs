@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using BLL;
 using NPOI.SS.UserModel;
 using EVTAVIA;
-using EVTAVIA.Filters;
 using Newtonsoft.Json;
 using DBUtility;
 using static Model.RalmevelZenmefenModel;

@@ -13,7 +13,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.Models;
 
 namespace EVTAVIA.Controllers
 {

@@ -14,7 +14,6 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using static Model.RalmevelZenmefenModel;
 using static Model.Web_Query;
-using EVTAVIA.Filters;
 
 namespace EVTAVIA.Controllers
 {

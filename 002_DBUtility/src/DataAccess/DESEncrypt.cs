@@ -46,6 +46,12 @@ namespace DBUtility
             }
         }
 
+        /// <summary>The text encrypted with the default key.</summary>
+        public string UsrEncrypto(string text)
+        {
+            return Encrypt(text);
+        }
+
         public static string Decrypt(string text)
         {
             return Decrypt(text, DefaultKey);

@@ -76,5 +76,22 @@ namespace DBUtility
     /// <summary>The same calls under the names some callers use.</summary>
     public class DbHelperSQLP : DbHelperSQL { }
 
-    public class MSSQLHelper : DbHelperSQL { }
+    public class MSSQLHelper : DbHelperSQL
+    {
+        /// <summary>Fills the table with the query's rows on the program's own database and returns it.</summary>
+        public DataTable GetDataTable(string sql, DataTable table)
+        {
+            using (SqlDataAdapter adapter = new SqlDataAdapter(sql, ConnectionString))
+            {
+                adapter.Fill(table);
+            }
+            return table;
+        }
+
+        /// <summary>Runs the statement on the program's own database; the table is the caller's result holder.</summary>
+        public int ExecuteNonQuery(string sql, DataTable table)
+        {
+            return ExecuteSql(sql);
+        }
+    }
 }

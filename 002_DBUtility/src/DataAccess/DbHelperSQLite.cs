@@ -25,6 +25,30 @@ namespace DBUtility
             return Exec(connectionString, sql, parameters);
         }
 
+        /// <summary>Runs the statements followed by the version script, on the set connectionString.</summary>
+        public static int ExecuteSql(string sql, string versionScript)
+        {
+            return ExecuteSql(sql + ";\r\n" + versionScript);
+        }
+
+        /// <summary>The statement ended, for joining into one batch.</summary>
+        public static string GetCommandTextOfSplice(string sql)
+        {
+            return sql + ";\r\n";
+        }
+
+        /// <summary>A delete of the table's rows that match the condition ("and ..."), ended for joining into one batch.</summary>
+        public static string GetSpliceCommandTextForDelete(string tableName, string condition)
+        {
+            return GetCommandTextOfSplice("delete from " + tableName + " where 1=1 " + condition);
+        }
+
+        /// <summary>The query's result sets on the SQLite file of the connection string.</summary>
+        public static DataSet GetSQLiteDataSet(string sql, string connString)
+        {
+            return Query(connString, sql);
+        }
+
         public static int Exec(string connString, string sql, params SQLiteParameter[] parameters)
         {
             using (SQLiteConnection connection = new SQLiteConnection(connString))
@@ -37,6 +61,12 @@ namespace DBUtility
         public static object GetSingle(string sql, params SQLiteParameter[] parameters)
         {
             return ExecuteScalar(connectionString, CommandType.Text, sql, parameters);
+        }
+
+        /// <summary>The query's first value on the SQLite file of the connection string.</summary>
+        public static object GetSingle(string sql, string connString)
+        {
+            return ExecuteScalar(connString, CommandType.Text, sql);
         }
 
         public static object ExecuteScalar(string connString, CommandType commandType, string sql, params SQLiteParameter[] parameters)

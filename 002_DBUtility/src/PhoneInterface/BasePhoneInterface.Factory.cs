@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
@@ -26,6 +29,71 @@ namespace DBUtility.PhoneInterface
             BasePhoneInterface phoneInterface = (BasePhoneInterface)Activator.CreateInstance(type, true);
             phoneInterface.EditionName = EditionName;
             return phoneInterface;
+        }
+
+        /// <summary>
+        /// One page of a base-data list: count gets the whole list's row count, the page holds
+        /// pageSize rows from row pageIndex on (the callers pass the first row of the page).
+        /// </summary>
+        protected static DataTable PageRows(DataTable all, ref int count, int pageSize, int pageIndex)
+        {
+            count = all.Rows.Count;
+            DataTable page = all.Clone();
+            for (int i = Math.Max(pageIndex, 0); i < all.Rows.Count && i < pageIndex + pageSize; i++)
+            {
+                page.ImportRow(all.Rows[i]);
+            }
+            return page;
+        }
+
+        /// <summary>
+        /// Runs the account set's stored procedure of the member's name, with the request's
+        /// fields (or the member's arguments) as its parameters; the members no edition
+        /// implements read their data this way.
+        /// </summary>
+        protected static DataSet RunProcedure(string DbName, string procedure, object param)
+        {
+            using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DbName))
+            {
+                return db.ExecuteDataSet(procedure, param, commandType: CommandType.StoredProcedure);
+            }
+        }
+
+        protected static DataTable FirstTable(DataSet ds)
+        {
+            return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
+        }
+
+        /// <summary>A column of the first row of the procedure's last result (its totals), or "".</summary>
+        protected static string LastValue(DataSet ds, string column)
+        {
+            DataTable last = ds.Tables.Count > 0 ? ds.Tables[ds.Tables.Count - 1] : new DataTable();
+            return last.Rows.Count > 0 && last.Columns.Contains(column) ? Convert.ToString(last.Rows[0][column]) : "";
+        }
+
+        protected static Dictionary<string, object> FirstRow(DataSet ds)
+        {
+            Dictionary<string, object> row = new Dictionary<string, object>();
+            DataTable table = FirstTable(ds);
+            foreach (DataColumn column in table.Columns)
+            {
+                row[column.ColumnName] = table.Rows.Count > 0 ? table.Rows[0][column] : null;
+            }
+            return row;
+        }
+
+        /// <summary>
+        /// The EditionName of the account set whose database is DbName (the program's account-set list, Belrator_ZT).
+        /// </summary>
+        public static string GetAccountSetEditionName(string DbName)
+        {
+            using (SqlConnection conn = new SqlConnection(ConnectionStringProvider.GetConnection().GetConnectionString(ConnectionStringProvider.WltMasterDb)))
+            using (SqlCommand cmd = new SqlCommand("select top 1 EditionName from Belrator_ZT where SqlDatatBase=@DbName", conn))
+            {
+                cmd.Parameters.AddWithValue("@DbName", DbName ?? "");
+                conn.Open();
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
         }
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Collections;
 using Model;
 using static Model.JsonClass;
@@ -120,7 +121,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="LoginID"></param>
         /// <param name="CargoID"></param>
         /// <returns></returns>
-        public abstract DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID);
+        public virtual DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID)
+        {
+            DataSet ds = RunProcedure(DbName, "GetStockCargoReport", new { DbName, KTypeID_, LoginID, CargoID });
+            return FirstTable(ds);
+        }
         
         /// <summary>
         /// 客户分类应收统计月报
@@ -134,7 +139,15 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize"></param>
         /// <param name="pageIndex"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeBrandYSArApSumTotal(BTypeBrandYSArApSumTotal uPback, ref string sumBeforeTotal, ref string sumAddTotal, ref string sumReduceTotal, ref string sumTotal, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetBTypeBrandYSArApSumTotal(BTypeBrandYSArApSumTotal uPback, ref string sumBeforeTotal, ref string sumAddTotal, ref string sumReduceTotal, ref string sumTotal, ref int count, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(uPback.DbName, "GetBTypeBrandYSArApSumTotal", uPback);
+            sumBeforeTotal = LastValue(ds, "sumBeforeTotal");
+            sumAddTotal = LastValue(ds, "sumAddTotal");
+            sumReduceTotal = LastValue(ds, "sumReduceTotal");
+            sumTotal = LastValue(ds, "sumTotal");
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
         /// <summary>
         /// 客户分类应收统计分析表
         /// </summary>
@@ -147,7 +160,15 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize"></param>
         /// <param name="pageIndex"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeBrandYSArApTotal(BTypeBrandYSArApSumTotal uPback, ref string SumBeforeTotal, ref string SumAddTotal, ref string SumReduceTotal, ref string SumTotal, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetBTypeBrandYSArApTotal(BTypeBrandYSArApSumTotal uPback, ref string SumBeforeTotal, ref string SumAddTotal, ref string SumReduceTotal, ref string SumTotal, ref int count, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(uPback.DbName, "GetBTypeBrandYSArApTotal", uPback);
+            SumBeforeTotal = LastValue(ds, "SumBeforeTotal");
+            SumAddTotal = LastValue(ds, "SumAddTotal");
+            SumReduceTotal = LastValue(ds, "SumReduceTotal");
+            SumTotal = LastValue(ds, "SumTotal");
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
         /// <summary>
         /// 客户分类应收统计详情
         /// </summary>
@@ -157,7 +178,12 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize"></param>
         /// <param name="pageIndex"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeBrandYSArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetBTypeBrandYSArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(uPback.DbName, "GetBTypeBrandYSArApTotalDetail", uPback);
+            beforeTotal = LastValue(ds, "beforeTotal");
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
         /// <summary>
         /// 客户分类应付账款统计表月报
         /// </summary>
@@ -170,7 +196,15 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize"></param>
         /// <param name="pageIndex"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeBrandArApSumTotal(BTypeBrandYSArApSumTotal uPback, ref string sumBeforeTotal, ref string sumAddTotal, ref string sumReduceTotal, ref string sumTotal, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetBTypeBrandArApSumTotal(BTypeBrandYSArApSumTotal uPback, ref string sumBeforeTotal, ref string sumAddTotal, ref string sumReduceTotal, ref string sumTotal, ref int count, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(uPback.DbName, "GetBTypeBrandArApSumTotal", uPback);
+            sumBeforeTotal = LastValue(ds, "sumBeforeTotal");
+            sumAddTotal = LastValue(ds, "sumAddTotal");
+            sumReduceTotal = LastValue(ds, "sumReduceTotal");
+            sumTotal = LastValue(ds, "sumTotal");
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
         /// <summary>
         /// 客户分类应付账款统计分析表
         /// </summary>
@@ -183,7 +217,15 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize"></param>
         /// <param name="pageIndex"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeBrandArApTotal(BTypeBrandYSArApSumTotal uPback, ref string SumBeforeTotal, ref string SumAddTotal, ref string SumReduceTotal, ref string SumTotal, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetBTypeBrandArApTotal(BTypeBrandYSArApSumTotal uPback, ref string SumBeforeTotal, ref string SumAddTotal, ref string SumReduceTotal, ref string SumTotal, ref int count, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(uPback.DbName, "GetBTypeBrandArApTotal", uPback);
+            SumBeforeTotal = LastValue(ds, "SumBeforeTotal");
+            SumAddTotal = LastValue(ds, "SumAddTotal");
+            SumReduceTotal = LastValue(ds, "SumReduceTotal");
+            SumTotal = LastValue(ds, "SumTotal");
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
         /// <summary>
         /// 客户分类应付账款统计详情
         /// </summary>
@@ -193,7 +235,12 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize"></param>
         /// <param name="pageIndex"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeBrandArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetBTypeBrandArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(uPback.DbName, "GetBTypeBrandArApTotalDetail", uPback);
+            beforeTotal = LastValue(ds, "beforeTotal");
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
         /// <summary>
         /// 跨期单据是否存在 false：不存在 true:存在
         /// </summary>
@@ -201,7 +248,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="billtype">单据类型</param>
         /// <param name="vchcode">单据编码</param>
         /// <returns></returns>
-        public abstract bool ifoverExists(string DbName, string billtype, string vchcode);
+        public virtual bool ifoverExists(string DbName, string billtype, string vchcode)
+        {
+            DataSet ds = RunProcedure(DbName, "ifoverExists", new { DbName, billtype, vchcode });
+            return FirstTable(ds).Rows.Count > 0;
+        }
         /// <summary>
         /// 已使用单据是否存在 false：不存在 true:存在
         /// </summary>
@@ -209,7 +260,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="billtype">单据类型</param>
         /// <param name="vchcode">单据编码</param>
         /// <returns></returns>
-        public abstract bool ifusedExists(string DbName, string billtype, string vchcode);
+        public virtual bool ifusedExists(string DbName, string billtype, string vchcode)
+        {
+            DataSet ds = RunProcedure(DbName, "ifusedExists", new { DbName, billtype, vchcode });
+            return FirstTable(ds).Rows.Count > 0;
+        }
 
         /// <summary>
         /// 作废单据是否存在 false：不存在 true:存在
@@ -218,7 +273,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="billtype">单据类型</param>
         /// <param name="vchcode">单据编码</param>
         /// <returns></returns>
-        public abstract bool ifztExists(string DbName, string billtype, string vchcode);
+        public virtual bool ifztExists(string DbName, string billtype, string vchcode)
+        {
+            DataSet ds = RunProcedure(DbName, "ifztExists", new { DbName, billtype, vchcode });
+            return FirstTable(ds).Rows.Count > 0;
+        }
 
 
  
@@ -229,17 +288,29 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="UPback"></param>
         /// <returns></returns>
-        public abstract DataTable GetSerialBill(GetSerialBillRootObject UPback);
+        public virtual DataTable GetSerialBill(GetSerialBillRootObject UPback)
+        {
+            DataSet ds = RunProcedure(UPback.DbName, "GetSerialBill", UPback);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// Serial-number stock for one account, warehouse and product. Every id is passed as a
         /// string.
         /// </summary>
-        public abstract DataTable GetSerialStock(string DbName, string STypeID_, string KtypeId, string PtypeId);
+        public virtual DataTable GetSerialStock(string DbName, string STypeID_, string KtypeId, string PtypeId)
+        {
+            DataSet ds = RunProcedure(DbName, "GetSerialStock", new { DbName, STypeID_, KtypeId, PtypeId });
+            return FirstTable(ds);
+        }
         /// <summary>
         /// Online serial-number trace. The filters come in one request object.
         /// </summary>
-        public abstract DataTable GetSerialTrackOnLine(GetSerialTrackOnLineRootObject model);
+        public virtual DataTable GetSerialTrackOnLine(GetSerialTrackOnLineRootObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetSerialTrackOnLine", model);
+            return FirstTable(ds);
+        }
 
 
 
@@ -262,14 +333,24 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize"></param>
         /// <param name="pageIndex"></param>
         /// <returns></returns>
-        public abstract DataTable GetLinearList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, string DbName,int NotZero, ref int count, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal);
+        public virtual DataTable GetLinearList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, string DbName,int NotZero, ref int count, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
+        {
+            DataSet ds = RunProcedure(DbName, "GetLinearList", new { EditionName, SortID, KTypeID_, PTypeID_, STypeID_, j, UserId, DbName, NotZero });
+            SumQty = LastValue(ds, "SumQty");
+            SumTotal = LastValue(ds, "SumTotal");
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
 
         /// <summary>
         /// 库存统计表
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetPTypeStockQty(GetPTypeStockQtyObject back);
+        public virtual DataTable GetPTypeStockQty(GetPTypeStockQtyObject back)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetPTypeStockQty", back);
+            return FirstTable(ds);
+        }
 
 
 
@@ -278,7 +359,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetBatchPTypeStockQty(GetBatchPTypeStockQtyObject back);
+        public virtual DataTable GetBatchPTypeStockQty(GetBatchPTypeStockQtyObject back)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetBatchPTypeStockQty", back);
+            return FirstTable(ds);
+        }
 
 
         /// <summary>
@@ -288,7 +373,13 @@ namespace DBUtility.PhoneInterface
         /// <param name="SumQty"></param>
         /// <param name="SumTotal"></param>
         /// <returns></returns>
-        public abstract DataTable GetXNStockReport(GetXNStockReportRootObject Model, ref string SumQty, ref string SumTotal);
+        public virtual DataTable GetXNStockReport(GetXNStockReportRootObject Model, ref string SumQty, ref string SumTotal)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "GetXNStockReport", Model);
+            SumQty = LastValue(ds, "SumQty");
+            SumTotal = LastValue(ds, "SumTotal");
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 应收应付账款统计表
@@ -296,7 +387,12 @@ namespace DBUtility.PhoneInterface
         /// <param name="model">方法的参数</param>
         /// <param name="beforedata">参数描述</param>
         /// <returns></returns>
-        public abstract DataTable GetReceivableList(GetReceivableListReportRootObject model, ref decimal beforedata);
+        public virtual DataTable GetReceivableList(GetReceivableListReportRootObject model, ref decimal beforedata)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetReceivableList", model);
+            decimal.TryParse(LastValue(ds, "beforedata"), out beforedata);
+            return FirstTable(ds);
+        }
 
 
 
@@ -307,7 +403,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="model">方法的参数</param>
         /// <param name="beforedata">参数描述</param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeAPTotalReport(GetBTypeAPTotalReportRootObject model);
+        public virtual DataTable GetBTypeAPTotalReport(GetBTypeAPTotalReportRootObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetBTypeAPTotalReport", model);
+            return FirstTable(ds);
+        }
 
 
 
@@ -319,7 +419,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName">数据库名称</param>
         /// <param name="LoginID">登录用户ID</param>
         /// <returns></returns>
-        public abstract DataTable GetAuditBillQty(Model.JsonClass.GetAuditBillQty model);
+        public virtual DataTable GetAuditBillQty(Model.JsonClass.GetAuditBillQty model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetAuditBillQty", model);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 是否已审核
@@ -329,7 +433,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="OperatorId"></param>
         /// <param name="BillNumberId"></param>
         /// <returns></returns>
-        public abstract bool IsAudit(string DbName, string editionname, string STypeID_, string OperatorId, string BillNumberId, string BillType,string AudExplain);
+        public virtual bool IsAudit(string DbName, string editionname, string STypeID_, string OperatorId, string BillNumberId, string BillType,string AudExplain)
+        {
+            DataSet ds = RunProcedure(DbName, "IsAudit", new { DbName, editionname, STypeID_, OperatorId, BillNumberId, BillType, AudExplain });
+            return FirstTable(ds).Rows.Count > 0;
+        }
 
         //单据制单日期修改接口
 
@@ -337,35 +445,55 @@ namespace DBUtility.PhoneInterface
         /// Stock receivables total for one account and warehouse, scoped to the login id. The ids
         /// are strings.
         /// </summary>
-        public abstract DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid);
+        public virtual DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid)
+        {
+            DataSet ds = RunProcedure(DbName, "GetStockARTotalReport", new { DbName, stypeid, KTypeID_, Loginid });
+            return FirstTable(ds);
+        }
         /// <summary>
         /// 首页显示查看附件
         /// </summary>
         /// <param name="DbName"></param>
         /// <param name="BillNumberID"></param>
         /// <returns></returns>
-        public abstract DataTable GetBillLookFujin(string DbName, string BillNumberID);
+        public virtual DataTable GetBillLookFujin(string DbName, string BillNumberID)
+        {
+            DataSet ds = RunProcedure(DbName, "GetBillLookFujin", new { DbName, BillNumberID });
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 采购统计商品分析报表
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetProcurementGoodsStat(GetProcurementGoodsStatObject back);
+        public virtual DataTable GetProcurementGoodsStat(GetProcurementGoodsStatObject back)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetProcurementGoodsStat", back);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 采购统计供应商分析报表
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetProcurementSupplierStat(GetProcurementSupplierStatObject back);
+        public virtual DataTable GetProcurementSupplierStat(GetProcurementSupplierStatObject back)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetProcurementSupplierStat", back);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 采购统计详情
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetProcurementDetailStat(GetProcurementDetailObject back);
+        public virtual DataTable GetProcurementDetailStat(GetProcurementDetailObject back)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetProcurementDetailStat", back);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 单据扫描重分配
@@ -388,7 +516,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize">页数</param>
         /// <param name="pageIndex">页码</param>
         /// <returns></returns>
-        public abstract DataTable GetVipCard(string DbName, string VipCardCode, string VipCardName, string VipCardPhone, string BeginDate, string EndDate, string STypeID_, string CardType, string CardZT, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetVipCard(string DbName, string VipCardCode, string VipCardName, string VipCardPhone, string BeginDate, string EndDate, string STypeID_, string CardType, string CardZT, ref int count, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(DbName, "GetVipCard", new { DbName, VipCardCode, VipCardName, VipCardPhone, BeginDate, EndDate, STypeID_, CardType, CardZT });
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
 
 
         /// <summary>
@@ -403,7 +535,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize">页数</param>
         /// <param name="pageIndex">页码</param>
         /// <returns></returns>
-        public abstract DataTable GetVipCardConsumption(string DbName, string VipCardID, string LoginId, string BeginDate, string EndDate, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetVipCardConsumption(string DbName, string VipCardID, string LoginId, string BeginDate, string EndDate, ref int count, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(DbName, "GetVipCardConsumption", new { DbName, VipCardID, LoginId, BeginDate, EndDate });
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
         
 
         /// <summary>
@@ -411,7 +547,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="Model"></param>
         /// <returns></returns>
-        public abstract DataTable GetPhotoList(GetPhotoListObject Model, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetPhotoList(GetPhotoListObject Model, ref int count, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "GetPhotoList", Model);
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
 
 
 
@@ -422,7 +562,13 @@ namespace DBUtility.PhoneInterface
         /// <param name="Success"></param>
         /// <param name="MsgType"></param>
         /// <param name="Detail"></param>
-        public abstract void GraspBillRedAccount(GraspBillRedAccountModel gbram, ref string Success, ref string MsgType, ref string Detail);
+        public virtual void GraspBillRedAccount(GraspBillRedAccountModel gbram, ref string Success, ref string MsgType, ref string Detail)
+        {
+            DataSet ds = RunProcedure(gbram.DbName, "GraspBillRedAccount", gbram);
+            Success = LastValue(ds, "Success");
+            MsgType = LastValue(ds, "MsgType");
+            Detail = LastValue(ds, "Detail");
+        }
         #endregion
 
         #region 拜访记录相关接口
@@ -449,7 +595,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="Condition">查询条件，模糊编码名称备注</param>
         /// <param name="CountNub">条数</param>
         /// <returns></returns>
-        public abstract DataTable GetDocuments(string DbName, string ClassID, string Condition, string CountNub);
+        public virtual DataTable GetDocuments(string DbName, string ClassID, string Condition, string CountNub)
+        {
+            DataSet ds = RunProcedure(DbName, "GetDocuments", new { DbName, ClassID, Condition, CountNub });
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 获取单据图像
@@ -462,7 +612,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="BillTypeID">单据类型（销售出库：XSCK;退货入库:XSTH;进货入库:CGRK;采购退货:THCK;凭证查看：PZCK）</param>
         /// <param name="FileID">文件ID</param>
         /// <returns></returns>
-        public abstract DataTable GetGraspBillFile(string DbName, string IsBusiness, string LoginID, string BillID, string BillType, string BillTypeID, string FileID);
+        public virtual DataTable GetGraspBillFile(string DbName, string IsBusiness, string LoginID, string BillID, string BillType, string BillTypeID, string FileID)
+        {
+            DataSet ds = RunProcedure(DbName, "GetGraspBillFile", new { DbName, IsBusiness, LoginID, BillID, BillType, BillTypeID, FileID });
+            return FirstTable(ds);
+        }
     
          /// <summary>
          /// Daily sales list, returned as typed objects instead of a DataTable.
@@ -475,14 +629,22 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetCollectionTotalSumReport(GetCollectionTotalSumReportObj back);
+        public virtual DataTable GetCollectionTotalSumReport(GetCollectionTotalSumReportObj back)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetCollectionTotalSumReport", back);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 收款统计-明细报表
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataSet GetCollectionTotalDetailReport(GetCollectionTotalSumReportObj back);
+        public virtual DataSet GetCollectionTotalDetailReport(GetCollectionTotalSumReportObj back)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetCollectionTotalDetailReport", back);
+            return ds;
+        }
 
 
         /// <summary>
@@ -490,63 +652,93 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeDaySaleSumReport(GetBTypeDaySaleModel Model);
+        public virtual DataTable GetBTypeDaySaleSumReport(GetBTypeDaySaleModel Model)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "GetBTypeDaySaleSumReport", Model);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 往来单位日销售统计报表详情
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeDaySaleDetailReport(GetBTypeDaySaleModel Model);
+        public virtual DataTable GetBTypeDaySaleDetailReport(GetBTypeDaySaleModel Model)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "GetBTypeDaySaleDetailReport", Model);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 获取商品列表
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetPtypeList(PBSGetObject Model, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetPtypeList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
+        {
+            return PageRows(GetPTypeCYList(Model.DbName, ""), ref count, pageSize, pageIndex);
+        }
 
         /// <summary>
         /// 获取仓库列表
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetStockList(PBSGetObject Model, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetStockList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
+        {
+            return PageRows(GetStockCYList(Model.DbName, ""), ref count, pageSize, pageIndex);
+        }
 
         /// <summary>
         /// 获取客户列表
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetCustomerList(PBSGetObject Model, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetCustomerList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
+        {
+            return PageRows(GetBTypeCYList(Model.DbName, ""), ref count, pageSize, pageIndex);
+        }
 
         /// <summary>
         /// 获取职员列表
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetEmployeeList(PBSGetObject Model, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetEmployeeList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
+        {
+            return PageRows(GetEmployeeCYList(Model.DbName, ""), ref count, pageSize, pageIndex);
+        }
 
         /// <summary>
         /// 获取部门列表
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetDepartmentList(PBSGetObject Model, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetDepartmentList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
+        {
+            return PageRows(GetDepartmentCYList(Model.DbName, ""), ref count, pageSize, pageIndex);
+        }
 
         /// <summary>
         /// 获取账户列表
         /// </summary>
         /// <param name="UPback"></param>
         /// <returns></returns>
-        public abstract DataTable GetSTypeList(PBSGetObject UPback, ref int count, int pageSize, int pageIndex);
+        public virtual DataTable GetSTypeList(PBSGetObject UPback, ref int count, int pageSize, int pageIndex)
+        {
+            return PageRows(GetSTypeCYList(UPback.DbName, ""), ref count, pageSize, pageIndex);
+        }
 
         /// <summary>
         /// 获取往来单位详情信息
         /// </summary>
         /// <param name="Model"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeDetailInfo(GetBTypeDetailInfoObject Model);
+        public virtual DataTable GetBTypeDetailInfo(GetBTypeDetailInfoObject Model)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "GetBTypeDetailInfo", Model);
+            return FirstTable(ds);
+        }
 
 
 
@@ -563,7 +755,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName">账套名</param>
         /// <param name="Billtype">单据类型</param>
         /// <returns></returns>
-        public abstract bool IsAudit(string DbName, string Billtype);
+        public virtual bool IsAudit(string DbName, string Billtype)
+        {
+            DataSet ds = RunProcedure(DbName, "IsAudit", new { DbName, Billtype });
+            return FirstTable(ds).Rows.Count > 0;
+        }
         #endregion
 
         #region 配送单
@@ -582,7 +778,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="json"></param>
         /// <returns></returns>
-        public abstract DataTable GetOrderCallBodyList(GetOrderCallBodyList json);
+        public virtual DataTable GetOrderCallBodyList(GetOrderCallBodyList json)
+        {
+            DataSet ds = RunProcedure(json.DbName, "GetOrderCallBodyList", json);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 同行业收货单报表数据
@@ -591,13 +791,22 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize"></param>
         /// <param name="pageIndex"></param>
         /// <returns></returns>
-        public abstract DataTable GetCheckFillBillList(GetCheckFillBillListObject mode, int pageSize, int pageIndex);
+        public virtual DataTable GetCheckFillBillList(GetCheckFillBillListObject mode, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(mode.DbName, "GetCheckFillBillList", mode);
+            int count = 0;
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
         /// <summary>
         /// 同行查货单报表数据
         /// </summary>
         /// <param name="mode"></param>
         /// <returns></returns>
-        public abstract DataTable GetCheckFillBillDetail(GetCheckFillBillDetailObject mode);
+        public virtual DataTable GetCheckFillBillDetail(GetCheckFillBillDetailObject mode)
+        {
+            DataSet ds = RunProcedure(mode.DbName, "GetCheckFillBillDetail", mode);
+            return FirstTable(ds);
+        }
 
 
         /// <summary>
@@ -605,21 +814,40 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetCargoPTypeReport(GetCargoPTypeReportObject back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal);
+        public virtual DataTable GetCargoPTypeReport(GetCargoPTypeReportObject back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetCargoPTypeReport", back);
+            SumQty = LastValue(ds, "SumQty");
+            SumTotal = LastValue(ds, "SumTotal");
+            int count = 0;
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
 
         /// <summary>
         /// 库存预警报表
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetInventoryWarnReport(GetInventoryWarnReportObject back, int pageSize, int pageIndex);
+        public virtual DataTable GetInventoryWarnReport(GetInventoryWarnReportObject back, int pageSize, int pageIndex)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetInventoryWarnReport", back);
+            int count = 0;
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
 
         /// <summary>
         /// 仓库库区统计报表
         /// </summary>
         /// <param name="back"></param>
         /// <returns></returns>
-        public abstract DataTable GetStockKWTypeAreaReport(GetStockKWTypeAreaReport back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal);
+        public virtual DataTable GetStockKWTypeAreaReport(GetStockKWTypeAreaReport back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetStockKWTypeAreaReport", back);
+            SumQty = LastValue(ds, "SumQty");
+            SumTotal = LastValue(ds, "SumTotal");
+            int count = 0;
+            return PageRows(FirstTable(ds), ref count, pageSize, pageIndex);
+        }
         #endregion
 
         #region 月结相关接口
@@ -627,7 +855,11 @@ namespace DBUtility.PhoneInterface
         /// Opening-accounts check for an account record id. Unlike IsMonthProc, the result is a
         /// string rather than a bool, so callers must compare the returned text.
         /// </summary>
-        public abstract string IsOpeningAccounts(string DbName, int STypeRecID, string EditionName, string BillType,string BillID);
+        public virtual string IsOpeningAccounts(string DbName, int STypeRecID, string EditionName, string BillType,string BillID)
+        {
+            DataSet ds = RunProcedure(DbName, "IsOpeningAccounts", new { DbName, STypeRecID, EditionName, BillType, BillID });
+            return FirstTable(ds).Rows.Count > 0 ? Convert.ToString(FirstTable(ds).Rows[0][0]) : "";
+        }
         #endregion
 
         #region 往来单位带提交单据统计
@@ -636,7 +868,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeWaitBillGatherList(GetBTypeWaitBillGatherListModel model);
+        public virtual DataTable GetBTypeWaitBillGatherList(GetBTypeWaitBillGatherListModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetBTypeWaitBillGatherList", model);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 获取单据日汇总数据
@@ -646,7 +882,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="BillID">单据ID</param>
         /// <param name="BillType">单据类型</param>
         /// <returns></returns>
-        public abstract DataTable GetBillGatherData(GetBillGatherData model);
+        public virtual DataTable GetBillGatherData(GetBillGatherData model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetBillGatherData", model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 老板看板报表
@@ -700,7 +940,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetUserSignDataUserList(GetUserSignDataUserListObject model);
+        public virtual DataTable GetUserSignDataUserList(GetUserSignDataUserListObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetUserSignDataUserList", model);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 获取单个考勤详情数据
@@ -708,13 +952,22 @@ namespace DBUtility.PhoneInterface
         /// <param name="model"></param>
         /// <param name="SignCounts"></param>
         /// <returns></returns>
-        public abstract DataTable GetOneUserSignData(GetOneUserSignDataObject model, ref string SignCounts);
+        public virtual DataTable GetOneUserSignData(GetOneUserSignDataObject model, ref string SignCounts)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetOneUserSignData", model);
+            SignCounts = LastValue(ds, "SignCounts");
+            return FirstTable(ds);
+        }
         /// <summary>
         /// 获取往来单位分布地图上 GPS
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetAllCustomerGps(Model.JsonClass.PubInterModel model);
+        public virtual DataTable GetAllCustomerGps(Model.JsonClass.PubInterModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetAllCustomerGps", model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 完成产品生成单据云打印
@@ -724,12 +977,20 @@ namespace DBUtility.PhoneInterface
         /// <summary>
         /// 单据报表表头详情数据
         /// </summary>
-        public abstract DataTable GetBillReportOfBillHead(GetBillReportOfBillHeadObject model);
+        public virtual DataTable GetBillReportOfBillHead(GetBillReportOfBillHeadObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetBillReportOfBillHead", model);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 单据报表表体详情数据
         /// </summary>
-        public abstract DataTable GetBillReportOfBillBody(GetBillReportOfBillBodyObject model);
+        public virtual DataTable GetBillReportOfBillBody(GetBillReportOfBillBodyObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetBillReportOfBillBody", model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 单据二维码查询单据详情
@@ -739,7 +1000,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="Model"></param>
         /// <returns></returns>
-        public abstract DataTable GetBillListByQCode(GetBillListByQCodeModel Model);
+        public virtual DataTable GetBillListByQCode(GetBillListByQCodeModel Model)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "GetBillListByQCode", Model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 抓取商品成本价
@@ -753,13 +1018,21 @@ namespace DBUtility.PhoneInterface
         /// 生成单据管理查询单据表头数据源
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable GetManufactureBillQueryOfBillHead(GetManufactureBillQueryOfBillHead Model);
+        public virtual DataTable GetManufactureBillQueryOfBillHead(GetManufactureBillQueryOfBillHead Model)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "GetManufactureBillQueryOfBillHead", Model);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 生成单据管理查询单据表体数据源
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable GetManufactureBillQueryOfBillBody(GetManufactureBillQueryOfBillBody Model);
+        public virtual DataTable GetManufactureBillQueryOfBillBody(GetManufactureBillQueryOfBillBody Model)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "GetManufactureBillQueryOfBillBody", Model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 完工产品生成单据云打印
@@ -768,13 +1041,21 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="Model"></param>
         /// <returns></returns>
-        public abstract DataTable SubmitPickBillData(SubmitPickBillData Model);
+        public virtual DataTable SubmitPickBillData(SubmitPickBillData Model)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "SubmitPickBillData", Model);
+            return FirstTable(ds);
+        }
         /// <summary>
         /// 提交完成生成产品入库
         /// </summary>
         /// <param name="Model"></param>
         /// <returns></returns>
-        public abstract DataTable SubmitCompletionBillData(SubmitCompletionBillData Model);
+        public virtual DataTable SubmitCompletionBillData(SubmitCompletionBillData Model)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "SubmitCompletionBillData", Model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 实物对账报表（新）
@@ -783,7 +1064,13 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetStockReport(GetStockReportRootObject model, ref string ReferencePriceType, ref string ReferencePriceName);
+        public virtual DataTable GetStockReport(GetStockReportRootObject model, ref string ReferencePriceType, ref string ReferencePriceName)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetStockReport", model);
+            ReferencePriceType = LastValue(ds, "ReferencePriceType");
+            ReferencePriceName = LastValue(ds, "ReferencePriceName");
+            return FirstTable(ds);
+        }
         #endregion
         #region 实物对账报表(库区)
         /// <summary>
@@ -791,7 +1078,12 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetStockAreaReport(GetStockAreaReportRootObject model, ref string SumAuxUnitQty);
+        public virtual DataTable GetStockAreaReport(GetStockAreaReportRootObject model, ref string SumAuxUnitQty)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetStockAreaReport", model);
+            SumAuxUnitQty = LastValue(ds, "SumAuxUnitQty");
+            return FirstTable(ds);
+        }
         #endregion
         #region 客户结账
 
@@ -812,7 +1104,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="begindate"></param>
         /// <param name="enddate"></param>
         /// <returns></returns>
-        public abstract DataTable GetTaskScheduleReport(GetTaskScheduleReportObject back, string begindate, string enddate);
+        public virtual DataTable GetTaskScheduleReport(GetTaskScheduleReportObject back, string begindate, string enddate)
+        {
+            DataSet ds = RunProcedure(back.DbName, "GetTaskScheduleReport", back);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 跑动客户报表
@@ -821,7 +1117,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable LossCustomerReport(LossCustomerReportObject model);
+        public virtual DataTable LossCustomerReport(LossCustomerReportObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "LossCustomerReport", model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 往来单位往来总额汇总(合计行)
@@ -837,14 +1137,22 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable BillHeadGetPTypeBySerial(BillHeadGetPTypeBySerialRootObject model);
+        public virtual DataTable BillHeadGetPTypeBySerial(BillHeadGetPTypeBySerialRootObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "BillHeadGetPTypeBySerial", model);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 序列号录入 检查序列号是否存在
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable BillBodyPTypeCheckSerial(BillBodyPTypeCheckSerialObject back);
+        public virtual DataTable BillBodyPTypeCheckSerial(BillBodyPTypeCheckSerialObject back)
+        {
+            DataSet ds = RunProcedure(back.DbName, "BillBodyPTypeCheckSerial", back);
+            return FirstTable(ds);
+        }
 
         #endregion
 
@@ -854,14 +1162,22 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="Model"></param>
         /// <returns></returns>
-        public abstract DataTable GetPTypeStockCargoQty(GetPTypeStockCargoQtyObject model);
+        public virtual DataTable GetPTypeStockCargoQty(GetPTypeStockCargoQtyObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetPTypeStockCargoQty", model);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 有库存库区
         /// </summary>
         /// <param name="Model"></param>
         /// <returns></returns>
-        public abstract DataTable GetStockHasQtyCargoList(GetStockHasQtyCargoList model);
+        public virtual DataTable GetStockHasQtyCargoList(GetStockHasQtyCargoList model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetStockHasQtyCargoList", model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 客户分类进出统计报表
@@ -873,14 +1189,22 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize"></param>
         /// <param name="pageIndex"></param>
         /// <returns></returns>
-        public abstract Dictionary<string, object> GetBTypeBusinessReport(GetBTypeBusinessReportObject model);
+        public virtual Dictionary<string, object> GetBTypeBusinessReport(GetBTypeBusinessReportObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetBTypeBusinessReport", model);
+            return FirstRow(ds);
+        }
 
         /// <summary>
         /// 客户服务关怀30天贸易明细报表
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetBTypeBusinessThirtyDayReport(GetBTypeBusinessReportObject model);
+        public virtual DataTable GetBTypeBusinessThirtyDayReport(GetBTypeBusinessReportObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetBTypeBusinessThirtyDayReport", model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 工作台往来单位综合数据
@@ -892,7 +1216,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="pageSize"></param>
         /// <param name="pageIndex"></param>
         /// <returns></returns>
-        public abstract Dictionary<string, object> GetWorkBenchBTypeColligateData(GetWorkBenchBTypeColligateDataObject model);
+        public virtual Dictionary<string, object> GetWorkBenchBTypeColligateData(GetWorkBenchBTypeColligateDataObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetWorkBenchBTypeColligateData", model);
+            return FirstRow(ds);
+        }
         #endregion
 
         #region 往来单位商品借用统计报表接口
@@ -901,7 +1229,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract Dictionary<string, object> GetBTypeLendPTypeReport(GetBTypeLendPTypeReportObject model);
+        public virtual Dictionary<string, object> GetBTypeLendPTypeReport(GetBTypeLendPTypeReportObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetBTypeLendPTypeReport", model);
+            return FirstRow(ds);
+        }
         #endregion
 
         #region 派单退单接口
@@ -912,7 +1244,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetSaleBillDispatchData(GetSaleBillDispatchData model);
+        public virtual DataTable GetSaleBillDispatchData(GetSaleBillDispatchData model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetSaleBillDispatchData", model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region  更改调度单状态
@@ -947,7 +1283,13 @@ namespace DBUtility.PhoneInterface
         /// 单据签批详情
         /// </summary>
         /// <param name="model"></param>
-        public abstract RALMEVEL.HashObject.HashObject GetSignDetailBySignID(GetSignDetailBySignID model);
+        public virtual RALMEVEL.HashObject.HashObject GetSignDetailBySignID(GetSignDetailBySignID model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetSignDetailBySignID", model);
+            RALMEVEL.HashObject.HashObject row = new RALMEVEL.HashObject.HashObject();
+            foreach (KeyValuePair<string, object> item in FirstRow(ds)) row.Add(item.Key, item.Value);
+            return row;
+        }
 
         #endregion
 
@@ -957,14 +1299,22 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetUserPlatformReportFieldData(GetUserPlatformReportFieldDataObject Model);
+        public virtual DataTable GetUserPlatformReportFieldData(GetUserPlatformReportFieldDataObject Model)
+        {
+            DataSet ds = RunProcedure(Model.DbName, "GetUserPlatformReportFieldData", Model);
+            return FirstTable(ds);
+        }
         #endregion
         #region  检查登录用户是否合法
         /// <summary>
         /// 检查登录用户是否合法
         /// </summary>
         /// <param name="model"></param>
-        public abstract bool IsLoginUser(RootObject mode);
+        public virtual bool IsLoginUser(RootObject mode)
+        {
+            DataSet ds = RunProcedure(mode.DbName, "IsLoginUser", mode);
+            return FirstTable(ds).Rows.Count > 0;
+        }
         #endregion
 
 
@@ -985,7 +1335,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetDispatchBillStatusList(GetDispatchBillStatusListModel model);
+        public virtual DataTable GetDispatchBillStatusList(GetDispatchBillStatusListModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetDispatchBillStatusList", model);
+            return FirstTable(ds);
+        }
 
         #endregion
         #region 配送单二期
@@ -1060,14 +1414,22 @@ namespace DBUtility.PhoneInterface
         /// 配送拆分单
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable[] GetDispatchPercentageByEmployee(GetDispatchPercentageByEmployee model);
+        public virtual DataTable[] GetDispatchPercentageByEmployee(GetDispatchPercentageByEmployee model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetDispatchPercentageByEmployee", model);
+            return ds.Tables.Cast<DataTable>().ToArray();
+        }
 
         /// <summary>
         /// 配送拆分单单据详情
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetDispatchPercentageBillList(GetDispatchPercentageByEmployee model);
+        public virtual DataTable GetDispatchPercentageBillList(GetDispatchPercentageByEmployee model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetDispatchPercentageBillList", model);
+            return FirstTable(ds);
+        }
 
         /// <summary>
         /// 配送拆分单页面查询条件
@@ -1082,7 +1444,11 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public abstract DataTable GetDispatchPerformanceReport(GetDispatchPerformanceReportModel model);
+        public virtual DataTable GetDispatchPerformanceReport(GetDispatchPerformanceReportModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetDispatchPerformanceReport", model);
+            return FirstTable(ds);
+        }
         #endregion
 
         #region 配送退单

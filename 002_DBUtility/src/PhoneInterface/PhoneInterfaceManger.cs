@@ -17,9 +17,8 @@ namespace DBUtility.PhoneInterface
             {
                 //如果该类已经实例化则直接返回，否则实例化该类
                 // Version is the account set's database name: build its edition, with a helper on that database.
-                string editionName = GraspBaseData.GetEditionName();
-                BasePhoneInterface phoneInterface = BasePhoneInterface.GetPhoneInterface(editionName);
-                phoneInterface.PhoneDbHelper = new DbHelperSQL(editionName, Version);
+                BasePhoneInterface phoneInterface = BasePhoneInterface.GetPhoneInterface(BasePhoneInterface.GetAccountSetEditionName(Version));
+                phoneInterface.PhoneDbHelper = new DbHelperSQL(PubConstant.ConnectionString, Version);
                 lock (obj)
                 {
                     if (operClassesDict.Keys.Contains(Version) == false)

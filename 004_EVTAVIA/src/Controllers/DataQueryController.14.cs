@@ -199,6 +199,10 @@ namespace EVTAVIA.Controllers
 			public string Map_Type { get; set; }
 			public string HasDayMileage { get; set; }
 			public string HasAddress { get; set; }
+		    public string BillId { get; set; }
+		    public string Stamp { get; set; }
+		    public string SubmitType { get; set; }
+		    public string SysId { get; set; }
 		}
 	}
 }

@@ -125,6 +125,8 @@ namespace EVTAVIA.Controllers
             /// 价格名称
             /// </summary>
             public string FullName { get; set; }
+            public string WLTStatus { get; set; }
+            public string WLTTypeId { get; set; }
         }
 
         /// <summary>
@@ -187,6 +189,8 @@ namespace EVTAVIA.Controllers
             /// 数据
             /// </summary>
             public object Data { get; set; }
+            public string msg { get; set; }
+            public string ret { get; set; }
         }
 
         /// <summary>
@@ -258,6 +262,17 @@ namespace EVTAVIA.Controllers
             /// 蓝牙打印样式JSON
             /// </summary>
             public string StyleJson { get; set; }
+            public string AttributeValue { get; set; }
+            public string ColumnWidth { get; set; }
+            public string DocumentType { get; set; }
+            public string Enabled { get; set; }
+            public string FontID { get; set; }
+            public string FontSize { get; set; }
+            public string LineCount { get; set; }
+            public string OperateType { get; set; }
+            public string ParentSysID { get; set; }
+            public string PreDeviationValue { get; set; }
+            public string PrintStyle { get; set; }
         }
 
         /// <summary>
@@ -301,6 +316,10 @@ namespace EVTAVIA.Controllers
                     return _mustInput;
                 }
             }
+            public string ControlName { get; set; }
+            public string ControlText { get; set; }
+            public string ControlType { get; set; }
+            public string ControlValue { get; set; }
         }
 
         /// <summary>
@@ -313,6 +332,7 @@ namespace EVTAVIA.Controllers
             /// </summary>
             [JsonProperty("ptypeid")]
             public string ptypeid { get; set; }
+            public string ptypeIds { get; set; }
         }
 
         /// <summary>
@@ -325,6 +345,7 @@ namespace EVTAVIA.Controllers
             /// </summary>
             [JsonProperty("ktypeid")]
             public string ktypeid { get; set; }
+            public string ktypeIds { get; set; }
         }
 
         /// <summary>
@@ -337,6 +358,7 @@ namespace EVTAVIA.Controllers
             /// </summary>
             [JsonProperty("btypeid")]
             public string btypeid { get; set; }
+            public string btypeIds { get; set; }
         }
 
         /// <summary>
@@ -349,6 +371,7 @@ namespace EVTAVIA.Controllers
             /// </summary>
             [JsonProperty("etypeid")]
             public string etypeid { get; set; }
+            public string etypeIds { get; set; }
         }
 
         /// <summary>
@@ -361,6 +384,7 @@ namespace EVTAVIA.Controllers
             /// </summary>
             [JsonProperty("ptypeid")]
             public string ptypeid { get; set; }
+            public string brandCode { get; set; }
         }
 
         /// <summary>
@@ -384,6 +408,7 @@ namespace EVTAVIA.Controllers
             /// 单据ID
             /// </summary>
             public string BillNumberID { get; set; }
+            public string promCode { get; set; }
         }
 
         /// <summary>
@@ -500,6 +525,29 @@ namespace EVTAVIA.Controllers
             /// 满足员工
             /// </summary>
             public List<employeeData> EmployeeData { get; set; }
+            public string ADUser { get; set; }
+            public string CompTaxrate { get; set; }
+            public string CustomerScope { get; set; }
+            public string DateStep { get; set; }
+            public string EffectEndDate { get; set; }
+            public string EffectStartDate { get; set; }
+            public string GiftType { get; set; }
+            public string IsHVIPCustomer { get; set; }
+            public string IsOnlyEleCusResult { get; set; }
+            public string IsUse { get; set; }
+            public string MaxSum { get; set; }
+            public string MaxSum_float { get; set; }
+            public string Name { get; set; }
+            public string ODescription { get; set; }
+            public string ProductScope { get; set; }
+            public string PromoRule { get; set; }
+            public string Ruleid { get; set; }
+            public string SaleActivity { get; set; }
+            public string btypedata { get; set; }
+            public string employeedata { get; set; }
+            public string ptypedata { get; set; }
+            public string ptypedata2 { get; set; }
+            public string stockdata { get; set; }
         }
 
         /// <summary>
@@ -581,6 +629,7 @@ namespace EVTAVIA.Controllers
             /// 备注
             /// </summary>
             public string COMMENT { get; set; }
+            public string values { get; set; }
         }
 
         /// <summary>
@@ -607,6 +656,7 @@ namespace EVTAVIA.Controllers
             /// 商品数量合计
             /// </summary>
             public decimal SONNUM { get; set; }
+            public string values { get; set; }
         }
 
         /// <summary>
@@ -633,6 +683,7 @@ namespace EVTAVIA.Controllers
             /// 商品数量合计
             /// </summary>
             public decimal SONNUM { get; set; }
+            public string values { get; set; }
         }
 
         /// <summary>
@@ -690,6 +741,11 @@ namespace EVTAVIA.Controllers
             /// 审核人员
             /// </summary>
             public string CheckUserList { get; set; }
+            public string DailyFields { get; set; }
+            public string SuperName { get; set; }
+            public string Text { get; set; }
+            public string UserID { get; set; }
+            public string UsersOfStyle { get; set; }
         }
 
         /// <summary>
@@ -727,6 +783,11 @@ namespace EVTAVIA.Controllers
             /// </summary>
             /// <date>2021-05-17</date>
             public string MustInput { get; set; }
+            public string IsNeedActualSeconds { get; set; }
+            public string ModuleID { get; set; }
+            public string ModuleIdenty { get; set; }
+            public string ModuleUrl { get; set; }
+            public string StyleID { get; set; }
         }
 
         /// <summary>
@@ -743,6 +804,8 @@ namespace EVTAVIA.Controllers
             /// 是否查询班组使用的平台样式(0否 1是)
             /// </summary>
             public string IsTeam { get; set; }
+            public string UserDeptGuid { get; set; }
+            public string UserId { get; set; }
         }
 
         /// <summary>
@@ -774,6 +837,9 @@ namespace EVTAVIA.Controllers
             /// 审核人员
             /// </summary>
             public string CheckUserList { get; set; }
+            public string StyleState { get; set; }
+            public string StyleType { get; set; }
+            public string UserPlatformStyleOfUser { get; set; }
         }
 
         /// <summary>
@@ -790,6 +856,8 @@ namespace EVTAVIA.Controllers
             /// 是否查询班组使用的平台样式(0否 1是)
             /// </summary>
             public string IsTeam { get; set; }
+            public string IsCanRedact { get; set; }
+            public string StyleName { get; set; }
         }
 
         public class UserModel
@@ -1729,6 +1797,8 @@ namespace EVTAVIA.Controllers
             /// </summary>
             /// <date>2020-02-16</date>
             public string RightID { get; set; }
+            public decimal CenterID { get; set; }
+            public string RuleType { get; set; }
         }
     }
 }

@@ -77,6 +77,13 @@ namespace EVTAVIA.Controllers
             /// 页容量
             /// </summary>
             public int PageSize { get; set; }
+            public string beginDate { get; set; }
+            public string endDate { get; set; }
+            public string orderField { get; set; }
+            public string orderType { get; set; }
+            public string renterName { get; set; }
+            public string role { get; set; }
+            public string salesman { get; set; }
         }
         /// <summary>
         /// 获取人员提成报表返回数据
@@ -176,6 +183,14 @@ namespace EVTAVIA.Controllers
             /// 总计
             /// </summary>
             public decimal SumPercentage { get; set; }
+            public decimal amounts { get; set; }
+            public string bankname { get; set; }
+            public decimal experiencenum { get; set; }
+            public string id { get; set; }
+            public string renterName { get; set; }
+            public string salesman { get; set; }
+            public decimal totalenergynum { get; set; }
+            public decimal totalworkingnum { get; set; }
         }
 
         /// <summary>
@@ -197,6 +212,21 @@ namespace EVTAVIA.Controllers
             /// 提成方案的高级计算方式
             /// </summary>
             public string PercentageWay { get; set; }
+            public string BeginTime { get; set; }
+            public string ContractNum { get; set; }
+            public string ContractorId { get; set; }
+            public string EndTime { get; set; }
+            public string KeyWord { get; set; }
+            public string MonthDate { get; set; }
+            public int PageIndex { get; set; }
+            public string ProjectId { get; set; }
+            public string ProjectName { get; set; }
+            public string SiteId { get; set; }
+            public string Status { get; set; }
+            public string TeamId { get; set; }
+            public string TeamName { get; set; }
+            public string Type { get; set; }
+            public string WorkerName { get; set; }
         }
         /// <summary>
         /// 获取人员提成明细返回数据
@@ -264,6 +294,15 @@ namespace EVTAVIA.Controllers
             /// 人员提成报表列表
             /// </summary>
             public IEnumerable<GetPercentageRuleDetailModel> BodyList { get; set; }
+            public decimal PercentBlf { get; set; }
+            public decimal PercentHec { get; set; }
+            public decimal PercentHg { get; set; }
+            public decimal PercentPmgx { get; set; }
+            public decimal PercentQt { get; set; }
+            public decimal PercentTotal { get; set; }
+            public decimal PercentYq { get; set; }
+            public decimal PercentZh { get; set; }
+            public decimal PercentZytj { get; set; }
         }
 
         /// <summary>

@@ -53,6 +53,7 @@ namespace EVTAVIA.Controllers
         {
             public string Method { get; set; }
             public string ReqData { get; set; }
+            public string Data { get; set; }
         }
 
         public class ZENMEFENSysData
@@ -68,6 +69,13 @@ namespace EVTAVIA.Controllers
             public string WeChatAppID { get; set; }
             public string UseZmRalmevelWeChatAppID { get; set; }
             public string WeChatAppSecret { get; set; }
+            public string PCMacAddress { get; set; }
+            public string RegisterEndTime { get; set; }
+            public string RegisterStatus { get; set; }
+            public string ServerIP { get; set; }
+            public string WeChatAppKey { get; set; }
+            public string WeChatAppToken { get; set; }
+            public object WeChatAppUri { get; set; }
         }
 
         public class ZENMEFENUserModel
@@ -115,6 +123,8 @@ namespace EVTAVIA.Controllers
         {
             public WeChatPCInfoModel ServerData { get; set; }
             public WeChatPCZTModel AccountData { get; set; }
+            public object PCInfo { get; set; }
+            public object PCZT { get; set; }
         }
 
         public class WeChatPCInfoModel
@@ -137,6 +147,18 @@ namespace EVTAVIA.Controllers
             public string State { get; set; }
             public string IsStop { get; set; }
             public string Deleted { get; set; }
+            public string HasBuy { get; set; }
+            public string ImageUrl { get; set; }
+            public string IsLimit { get; set; }
+            public string LoginPCMac { get; set; }
+            public string PCMACaddress { get; set; }
+            public string RegisterEndTime { get; set; }
+            public string RegisterStatus { get; set; }
+            public string SerBigVer { get; set; }
+            public string ServerIP { get; set; }
+            public string ServiceEndTIme { get; set; }
+            public string WechatAccount { get; set; }
+            public string WochatVer { get; set; }
         }
         public class WeChatPCZTModel
         {
@@ -149,6 +171,22 @@ namespace EVTAVIA.Controllers
             public string State { get; set; }
             public string Deleted { get; set; }
             public string ConnectionKey { get; set; }
+            public string Courier { get; set; }
+            public string DesCode { get; set; }
+            public string Dispatcher { get; set; }
+            public string LoginCode { get; set; }
+            public string LoginMessage { get; set; }
+            public string LoginPCMac { get; set; }
+            public string LoginState { get; set; }
+            public string Person { get; set; }
+            public string RegisterStatus { get; set; }
+            public string RegisterTime { get; set; }
+            public string Sender { get; set; }
+            public string SubNumber { get; set; }
+            public string WechatID { get; set; }
+            public string WechatNickName { get; set; }
+            public string WechatVersion { get; set; }
+            public string istate { get; set; }
         }
 
         public class SaveZenmefenPaySetModel
@@ -159,6 +197,12 @@ namespace EVTAVIA.Controllers
             public string ServiceChargeType { get; set; }
             public string ServiceCharge { get; set; }
             public string GraspATypeID { get; set; }
+            public string Account { get; set; }
+            public string BankID { get; set; }
+            public string BankUserID { get; set; }
+            public string ExecSql { get; set; }
+            public string UseWeChatPay { get; set; }
+            public string isAccessCash { get; set; }
         }
     }
 }

@@ -38,6 +38,7 @@ namespace EVTAVIA.Controllers
             /// 如果已配载车辆则不能进行配载
             /// </summary>
             public string BillStatus { get; set; }
+            public string isChecked { get; set; }
         }
         #region 一车装载装多个单配载
         // 配载提交的json文件
@@ -149,6 +150,8 @@ namespace EVTAVIA.Controllers
             /// 2-预派完成，3-动态配载确认完成
             /// </summary>
             public string Priority { get; set; }
+            public string loadBillId { get; set; }
+            public string loadingStatus { get; set; }
         }
         #endregion
         #region 计算里程
@@ -242,6 +245,8 @@ namespace EVTAVIA.Controllers
             /// rather than from request JSON.
             /// </summary>
             public Array DeviceImeis { get; set; }
+            public string ImeiList { get; set; }
+            public string SelectImeis { get; set; }
         }
         /// <summary>
         /// All fields are strings, including AllMileage and Power, so totalling mileage across
@@ -276,6 +281,8 @@ namespace EVTAVIA.Controllers
             /// </summary>
             public string Imeis { get; set; }
             public Array DeviceImeis { get; set; }
+            public object BillCode { get; set; }
+            public object tracking_number { get; set; }
         }
         /// <summary>
         /// 获取历史轨迹
@@ -307,6 +314,12 @@ namespace EVTAVIA.Controllers
             /// 如：20150202_093644yyyyMMdd_HHmmss + 20150202_094059
             /// </summary>
             public string TimeStamp { get; set; }
+            public string beginTime { get; set; }
+            public string carnumber { get; set; }
+            public string currentTime { get; set; }
+            public string endTime { get; set; }
+            public string queryDate { get; set; }
+            public string type { get; set; }
         }
         /// <summary>
         /// Map_Type defaults to "0", so raw coordinates come back unless "1" is set explicitly.
@@ -337,6 +350,11 @@ namespace EVTAVIA.Controllers
             /// </summary>
             public string Key { get; set; }
             public string RandamStr { get; set; }
+            public string appKey { get; set; }
+            public string beginTime { get; set; }
+            public string endTime { get; set; }
+            public string requestId { get; set; }
+            public string trackData { get; set; }
         }
         #endregion
         #endregion

@@ -8,7 +8,7 @@ namespace Model
         /// <summary>
         /// 查询提成报表 in
         /// </summary>
-        public class GetPercentageReportInputDto : PubInterModel
+        public partial class GetPercentageReportInputDto : PubInterModel
         {
             /// <summary>
             /// Only the sort fields get defaults here; GraspUserID, STypeID, UserID, the dates and
@@ -67,7 +67,7 @@ namespace Model
         /// <summary>
         /// 获取提成报表
         /// </summary>
-        public class GetWorkerPercentageReportOutputDto
+        public partial class GetWorkerPercentageReportOutputDto
         {
             /// <summary>
             /// The totals are strings, not decimals, so the zero default comes from
@@ -116,7 +116,7 @@ namespace Model
         /// <summary>
         /// 获取配送绩效报表 单对象
         /// </summary>
-        public class WorkerPercentageReport
+        public partial class WorkerPercentageReport
         {
             /// <summary>
             /// Every field starts as empty text or a text zero, so a row with no commission still
@@ -178,7 +178,7 @@ namespace Model
         /// <summary>
         /// 提成规则 对象
         /// </summary>
-        public class GetPercentageRuleDetailModel
+        public partial class GetPercentageRuleDetailModel
         {
             /// <summary>
             /// Commission rule for one product. PercentageType defaults to 销售提成 (30); a delivery

@@ -966,7 +966,7 @@ namespace Model
         /// <summary>
         /// 查看审核情况
         /// </summary>
-        public class GetApprovedRootObject : PubInterModel
+        public partial class GetApprovedRootObject : PubInterModel
         {
             /// <summary>
             /// 消息类型

@@ -5,7 +5,7 @@ namespace Model
         /// <summary>
         /// 查询配送绩效报表 入参对象
         /// </summary>
-        public class GetDispatchPerformanceReportModel : PubInterModel
+        public partial class GetDispatchPerformanceReportModel : PubInterModel
         {
             /// <summary>
             /// Empty constructor, so every field here starts null, including SortParam and

@@ -17,7 +17,7 @@ namespace Model
             public string TopBuyPrice { get; set; }
         }
         //商品信息录入
-        public class PTypeRootObject : JsonClass.PubInterModel
+        public partial class PTypeRootObject : JsonClass.PubInterModel
         {
             /// <summary>
             /// PTypeRecID is an int, so a new entry that never sets it is sent as 0; set it only
@@ -553,7 +553,7 @@ namespace Model
         public string CountNub { get; set; }
     }
     //出差登记(导购）
-    public class GetBusinessTripDataObject : JsonClass.PubInterModel
+    public partial class GetBusinessTripDataObject : JsonClass.PubInterModel
     {
         public GetBusinessTripDataObject()
         {
@@ -589,7 +589,7 @@ namespace Model
         public string Type { get; set; }
 }
     //经营品种（商品）收藏
-    public class PtypeCollectionAddObject : JsonClass.PubInterModel
+    public partial class PtypeCollectionAddObject : JsonClass.PubInterModel
     {
         /// <summary>
         /// PTypeRecIDs is a list of int record IDs, not the string PTypeID codes used elsewhere.
@@ -793,7 +793,7 @@ namespace Model
         public string DateTime { get; set; }
 }
         //按商品展示每日销售
-        public class GetDaySalePTypeList : JsonClass.PubInterModel
+        public partial class GetDaySalePTypeList : JsonClass.PubInterModel
     {
         public GetDaySalePTypeList()
         {
@@ -821,7 +821,7 @@ namespace Model
 }
 
     //返回值
-    public class GetDaySalePTypeListOutputDto
+    public partial class GetDaySalePTypeListOutputDto
     {
         public GetDaySalePTypeListOutputDto()
         {
@@ -917,7 +917,7 @@ namespace Model
         public string CountNub { get; set; }
 }
     //按单位展示价格明细
-    public class GetDaySalePTypeUnitPriceDetailInputDto : JsonClass.PubInterModel
+    public partial class GetDaySalePTypeUnitPriceDetailInputDto : JsonClass.PubInterModel
     {
         /// <summary>
         /// DataType selects the lookup mode from the codes listed below, and all values go out as
@@ -996,7 +996,7 @@ namespace Model
         public string TaxTotal { get; set; }
     }
         //收款汇总表
-        public class GetCollectionTotalSumReportObj : JsonClass.PubInterModel
+        public partial class GetCollectionTotalSumReportObj : JsonClass.PubInterModel
     {
         public GetCollectionTotalSumReportObj()
         {
@@ -1053,7 +1053,7 @@ namespace Model
         public string Comment { get; set; }
 }
     //配送送货
-    public class DispatchBill : JsonClass.PubInterModel
+    public partial class DispatchBill : JsonClass.PubInterModel
     {
         /// <summary>
         /// The int record IDs below default to 0 when they are not assigned, so an unset record ID
@@ -1296,7 +1296,7 @@ namespace Model
         public string DispatchDate { get; set; }
     }
     //配送留言
-    public class DispatchMessPublic : JsonClass.PubInterModel
+    public partial class DispatchMessPublic : JsonClass.PubInterModel
     {
         //回复人ID
         public string DispatchUserID { get; set; } = "";
@@ -1351,7 +1351,7 @@ namespace Model
     public string BillID { get; set; }
 }
     //线路配车---线路单据
-    public class OrderCallList : JsonClass.PubInterModel
+    public partial class OrderCallList : JsonClass.PubInterModel
     {
         /// <summary>
         /// The date bounds are strings, so the caller must format them the way the server expects.

@@ -23,7 +23,7 @@ namespace Model
         /// This is a filter set for the receivables and payables summary by brand. The fields are
         /// all strings and are passed through without parsing.
         /// </summary>
-        public class BTypeBrandYSArApSumTotal : PubInterModel
+        public partial class BTypeBrandYSArApSumTotal : PubInterModel
         {
             public BTypeBrandYSArApSumTotal()
             {
@@ -41,7 +41,7 @@ namespace Model
         /// This has the same filters as the summary request above, minus NotZero, and is used for
         /// the detail view.
         /// </summary>
-        public class BTypeBrandYSArApTotalDetail : PubInterModel
+        public partial class BTypeBrandYSArApTotalDetail : PubInterModel
         {
             public BTypeBrandYSArApTotalDetail()
             {
@@ -58,7 +58,7 @@ namespace Model
         /// This class carries the procurement goods statistics filters. Condition is the free-text
         /// search, which GetProcurementSupplierStatObject does not have.
         /// </summary>
-        public class GetProcurementGoodsStatObject:PubInterModel
+        public partial class GetProcurementGoodsStatObject:PubInterModel
         {
             public GetProcurementGoodsStatObject()
             {
@@ -86,7 +86,7 @@ namespace Model
             public int NotZero { get;set; }
             public string Condition { get; set; }
         }
-        public class GetProcurementSupplierStatObject : PubInterModel
+        public partial class GetProcurementSupplierStatObject : PubInterModel
         {
             public GetProcurementSupplierStatObject()
             {
@@ -111,7 +111,7 @@ namespace Model
         /// SortID selects the category used for filtering, and the other filters match the
         /// procurement statistics classes.
         /// </summary>
-        public class GetProcurementDetailObject:PubInterModel
+        public partial class GetProcurementDetailObject:PubInterModel
         {
             public GetProcurementDetailObject()
             {
@@ -130,7 +130,7 @@ namespace Model
             public int NotZero { get; set; }
             public string Condition { get; set; }
         }
-        public class GetPhotoListObject : PubInterModel
+        public partial class GetPhotoListObject : PubInterModel
         {
             public GetPhotoListObject()
             {
@@ -161,7 +161,7 @@ namespace Model
         /// <summary>
         /// 获取用户权限
         /// </summary>
-        public class UserLimits : PubInterModel
+        public partial class UserLimits : PubInterModel
         {
             public UserLimits()
             {
@@ -175,7 +175,7 @@ namespace Model
         /// <summary>
         /// 业务资料统一获取数据类
         /// </summary>
-        public class PBSGetObject : PubInterModel
+        public partial class PBSGetObject : PubInterModel
         {
             public PBSGetObject()
             { }
@@ -778,7 +778,7 @@ namespace Model
         /// <summary>
         /// 订货下单获取商品库存接口
         /// </summary>
-        public class GetPTypeStockQtyObject : PubInterModel
+        public partial class GetPTypeStockQtyObject : PubInterModel
         {
             public GetPTypeStockQtyObject()
             { }
@@ -826,7 +826,7 @@ namespace Model
         /// <summary>
         /// 批量获取商品库存
         /// </summary>
-        public class GetBatchPTypeStockQtyObject : PubInterModel
+        public partial class GetBatchPTypeStockQtyObject : PubInterModel
         {
             public GetBatchPTypeStockQtyObject()
             { }
@@ -970,7 +970,7 @@ namespace Model
         /// <summary>
         /// 获取异常补单列表
         /// </summary>
-        public class GetCheckFillBillListObject : PubInterModel
+        public partial class GetCheckFillBillListObject : PubInterModel
         {
             public GetCheckFillBillListObject()
             {
@@ -1041,7 +1041,7 @@ namespace Model
         /// <summary>
         /// 货位查询接口
         /// </summary>
-        public class GetStockCargoAreaReportObject : PubInterModel
+        public partial class GetStockCargoAreaReportObject : PubInterModel
         {
             public GetStockCargoAreaReportObject()
             { }
@@ -1149,7 +1149,7 @@ namespace Model
             public DateTime BillDate { get; set; }
 
         }
-        public class GetBTypeWaitBillGatherListModel : PubInterModel
+        public partial class GetBTypeWaitBillGatherListModel : PubInterModel
         {
             public GetBTypeWaitBillGatherListModel()
             { }
@@ -1209,7 +1209,7 @@ namespace Model
             /// <summary>
             /// 完成任务单  api:GetOrderReportOfUser	
             /// </summary>
-            public class GetOrderReportOfBTypeObject : PubInterModel
+            public partial class GetOrderReportOfBTypeObject : PubInterModel
             {
             public GetOrderReportOfBTypeObject()
             {
@@ -1226,7 +1226,7 @@ namespace Model
             public string SortType { get; set; }//		排序方式
             public string HasUserOver { get; set; }//	是否已经结束
         }
-        public class GetOrderReportOfPTypeObject : PubInterModel
+        public partial class GetOrderReportOfPTypeObject : PubInterModel
         {
             public GetOrderReportOfPTypeObject()
             {
@@ -1243,7 +1243,7 @@ namespace Model
             public string SortType { get; set; }//		排序方式
             public string HasUserOver { get; set; }//	是否已经结束
         }
-        public class GetOrderReportOfETypeObject : PubInterModel
+        public partial class GetOrderReportOfETypeObject : PubInterModel
         {
             public GetOrderReportOfETypeObject()
             {
@@ -1350,7 +1350,7 @@ namespace Model
         /// <summary>
         /// GetTaskScheduleReport::API  任务进度状态
         /// </summary>
-        public class GetTaskScheduleReportObject : PubInterModel
+        public partial class GetTaskScheduleReportObject : PubInterModel
         {
             public GetTaskScheduleReportObject()
             {
@@ -1371,7 +1371,7 @@ namespace Model
             public string SortType { get; set; }	//	排序方式 为1是代表倒序
         }
         //API：GetLossCustomerReport   
-        public class LossCustomerReportObject : PubInterModel
+        public partial class LossCustomerReportObject : PubInterModel
         {
             public LossCustomerReportObject()
             {
@@ -1409,7 +1409,7 @@ namespace Model
         /// <summary>
         /// GetBTypeAPARTotal
         /// </summary>
-        public class GetBTypeAPARTotalObject : PubInterModel
+        public partial class GetBTypeAPARTotalObject : PubInterModel
         {
             public GetBTypeAPARTotalObject()
             { }

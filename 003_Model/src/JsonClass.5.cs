@@ -97,7 +97,7 @@ namespace Model
         }
         #endregion
 
-        public class GetBTypeBusinessReportObject : JsonClass.PubInterModel
+        public partial class GetBTypeBusinessReportObject : JsonClass.PubInterModel
         {
             public GetBTypeBusinessReportObject() { }
             public string STypeIDs { get; set; }
@@ -110,7 +110,7 @@ namespace Model
             public string BeginDate { get; set; }
             public string EndDate { get; set; }
         }
-        public class GetBTypeVisitDetailData : JsonClass.PubInterModel
+        public partial class GetBTypeVisitDetailData : JsonClass.PubInterModel
         {
             public GetBTypeVisitDetailData() { }
             public string BTypeID { get; set; }
@@ -440,7 +440,7 @@ namespace Model
         #endregion
 
         #region 低于最低销售价时需要密码验证（Start）20250106----------------------------------------
-        public class SaleBillBelowMinSalePriceOfPasswordModel : JsonClass.PubInterModel
+        public partial class SaleBillBelowMinSalePriceOfPasswordModel : JsonClass.PubInterModel
         {
             public SaleBillBelowMinSalePriceOfPasswordModel() { }
             public string Password { get; set; }
@@ -449,7 +449,7 @@ namespace Model
 
         #region 配送发货（Start）20230709
         #region 发货签收
-        public class GetSaleBillDispatchData : JsonClass.PubInterModel
+        public partial class GetSaleBillDispatchData : JsonClass.PubInterModel
         {
             public GetSaleBillDispatchData() { }
             public string BillType { get; set; }
@@ -467,7 +467,7 @@ namespace Model
             public string BillTypeAndDraft { get; set; }
         }
         #region 签收、取消签收、核验、取消核验、回实物仓
-        public class SubmitSaleBillDispatchData : JsonClass.PubInterModel
+        public partial class SubmitSaleBillDispatchData : JsonClass.PubInterModel
         {
             public SubmitSaleBillDispatchData() { }
             /// <summary>
@@ -498,7 +498,7 @@ namespace Model
         #endregion
 
         #region 生成收款单
-        public class SubmitSaleBillDispatchGatheringData : JsonClass.PubInterModel
+        public partial class SubmitSaleBillDispatchGatheringData : JsonClass.PubInterModel
         {
             public SubmitSaleBillDispatchGatheringData() { }
             public string BillType { get; set; }
@@ -519,7 +519,7 @@ namespace Model
         #endregion
 
         #region 取消配送发货单
-        public class SubmitSaleBillDispatchCancel : JsonClass.PubInterModel
+        public partial class SubmitSaleBillDispatchCancel : JsonClass.PubInterModel
         {
             public SubmitSaleBillDispatchCancel() { }
             public string BillType { get; set; }
@@ -528,7 +528,7 @@ namespace Model
         }
         #endregion
 
-        public class DispatchData
+        public partial class DispatchData
         {
             public DispatchData() { }
             public string BillType { get; set; }
@@ -597,7 +597,7 @@ namespace Model
         }
         #endregion
         #region 单据总表（Start）
-        public class GetBillReportOfBillListObject : JsonClass.PubInterModel
+        public partial class GetBillReportOfBillListObject : JsonClass.PubInterModel
         {
             /// <summary>
             /// These start at 0, so a request that omits them arrives as 0 instead of failing. In
@@ -657,7 +657,7 @@ namespace Model
             public string AccountState { get; set; }
         }
 
-        public class GetBillListByQCodeModel : JsonClass.PubInterModel
+        public partial class GetBillListByQCodeModel : JsonClass.PubInterModel
         {
             public GetBillListByQCodeModel() { }
             public string BillType { get; set; }
@@ -667,7 +667,7 @@ namespace Model
         #endregion
 
         #region 配送单总表（Start）
-        public class GetDispatchBillListModel : JsonClass.PubInterModel
+        public partial class GetDispatchBillListModel : JsonClass.PubInterModel
         {
             public GetDispatchBillListModel() { }
             public string IsBusiness { get; set; }
@@ -714,7 +714,7 @@ namespace Model
         }
         #endregion
         #region 装车单据（Start）
-        public class GetDispatchCarLoadBillListModel : JsonClass.PubInterModel
+        public partial class GetDispatchCarLoadBillListModel : JsonClass.PubInterModel
         {
             public GetDispatchCarLoadBillListModel() { }
             public string BeginDate { get; set; }
@@ -726,7 +726,7 @@ namespace Model
         }
         #endregion
         #region 配送单据汇总（Start）
-        public class GetDispatchBillStatusListModel : JsonClass.PubInterModel
+        public partial class GetDispatchBillStatusListModel : JsonClass.PubInterModel
         {
             public GetDispatchBillStatusListModel() { }
             public string DispatchStatus { get; set; }
@@ -950,7 +950,7 @@ namespace Model
             public string lodeID { get; set; }
             public string STypeID { get; set; }
         }
-        public class GetBTypeHasDataImageType : JsonClass.PubInterModel//用于是销售还是终端
+        public partial class GetBTypeHasDataImageType : JsonClass.PubInterModel//用于是销售还是终端
         {
             public GetBTypeHasDataImageType() { }
             /// <summary>

@@ -171,7 +171,7 @@ namespace Model
         /// <summary>
         /// 获取我的某一天日报记录:(报单接口)
         /// </summary>
-        public class GetMyDailyReportOfOneDay : JsonClass.PubInterModel
+        public partial class GetMyDailyReportOfOneDay : JsonClass.PubInterModel
         {
             /// <summary>
             /// 单据日期
@@ -220,7 +220,7 @@ namespace Model
         /// <summary>
         /// 查询日报列表:(URI:api/DailyReport/GetDailyReport)
         /// </summary>
-        public class GetDailyReport : JsonClass.PubInterModel
+        public partial class GetDailyReport : JsonClass.PubInterModel
         {
             /// <summary>
             /// 报单类型(第一层过滤) 为空取全部
@@ -247,7 +247,7 @@ namespace Model
         /// <summary>
         /// 按个人统计查询: (URI:api/DailyReport/GetPersonDailyList)
         /// </summary>
-        public class GetPersonDailyList : JsonClass.PubInterModel
+        public partial class GetPersonDailyList : JsonClass.PubInterModel
         {
            
             /// <summary>
@@ -1904,7 +1904,7 @@ namespace Model
         /// <summary>
         /// 商品每日销售统计
         /// </summary>
-        public class GetBTypeDaySaleModel : JsonClass.PubInterModel
+        public partial class GetBTypeDaySaleModel : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作人ID
@@ -2077,7 +2077,7 @@ namespace Model
         /// <summary>
         /// 获取配送流程单据流程详情(URI: api / DispatchApi/ GetDispatchBillCourse)
         /// </summary>
-        public class GetDispatchBillCourse : JsonClass.PubInterModel
+        public partial class GetDispatchBillCourse : JsonClass.PubInterModel
         {
             /// <summary>
             /// 单据类型(变量:BillType):27配送路单
@@ -2246,7 +2246,7 @@ namespace Model
         /// <summary>
         /// 配送运营接口(URI:api/DispatchApi/GetDispatchGiveBackGoodsReportModel)
         /// </summary>
-        public class GetDispatchGiveBackGoodsReportModel : JsonClass.PubInterModel
+        public partial class GetDispatchGiveBackGoodsReportModel : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作人ID
@@ -2293,7 +2293,7 @@ namespace Model
         /// <summary>
         /// 获取配送回货统计信息(URI:api/DispatchApi/GetDispatchGiveBackIndexModel)
         /// </summary>
-        public class GetDispatchGiveBackIndexModel : JsonClass.PubInterModel
+        public partial class GetDispatchGiveBackIndexModel : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作人ID

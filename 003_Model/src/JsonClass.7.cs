@@ -11,7 +11,7 @@ namespace Model
         /// <summary>
         /// 信息提交结算
         /// </summary>
-        public class SubmitBsGatheringModel : PubInterModel
+        public partial class SubmitBsGatheringModel : PubInterModel
         {
             /// <summary>
             /// 业务唯一ID
@@ -183,7 +183,7 @@ namespace Model
         /// <summary>
         /// 门店配送申请单列表入参模型
         /// </summary>
-        public class GetStoreDeliveryApplyOfBillListModel : PubInterModel
+        public partial class GetStoreDeliveryApplyOfBillListModel : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -296,7 +296,7 @@ namespace Model
         /// <summary>
         /// 门店铺货单列表入参模型
         /// </summary>
-        public class GetStoreDeliveryOfBillList : PubInterModel
+        public partial class GetStoreDeliveryOfBillList : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -868,7 +868,7 @@ namespace Model
         /// <summary>
         /// 日志表模型
         /// </summary>
-        public class Belrator_LogModel : PubInterModel
+        public partial class Belrator_LogModel : PubInterModel
         {
             /// <summary>
             /// 操作时间
@@ -990,7 +990,7 @@ namespace Model
         /// <summary>
         /// 获取司机销售账入参
         /// </summary>
-        public class GetUserDispatchAccountReportModel : PubInterModel
+        public partial class GetUserDispatchAccountReportModel : PubInterModel
         {
             /// <summary>
             /// 门店编码
@@ -1023,7 +1023,7 @@ namespace Model
         /// <summary>
         /// 获取配送员明细查询入参
         /// </summary>
-        public class GetUserDispatchAccountDetailReportModel : PubInterModel
+        public partial class GetUserDispatchAccountDetailReportModel : PubInterModel
         {
             /// <summary>
             /// 门店编码
@@ -1165,7 +1165,7 @@ namespace Model
         /// <summary>
         /// 获取商品陈列计划列表模型入参模型
         /// </summary>
-        public class GetCommodityDisplayPlanListModel : PubInterModel
+        public partial class GetCommodityDisplayPlanListModel : PubInterModel
         {
             /// <summary>
             /// 查询数量
@@ -1220,7 +1220,7 @@ namespace Model
         /// <summary>
         /// 获取商品陈列计划数据详情模型入参模型
         /// </summary>
-        public class GetCommodityDisplayPlanDataModel : PubInterModel
+        public partial class GetCommodityDisplayPlanDataModel : PubInterModel
         {
             /// <summary>
             /// 陈列计划单据
@@ -1425,7 +1425,7 @@ namespace Model
         /// <summary>
         /// 签商品陈列计划 - 新增陈列协议
         /// </summary>
-        public class SubmitSignAnCommodityDisplayAgreementModel : PubInterModel
+        public partial class SubmitSignAnCommodityDisplayAgreementModel : PubInterModel
         {
             /// <summary>
             /// 陈列协议：新增传空为新增
@@ -1523,7 +1523,7 @@ namespace Model
         /// <summary>
         /// 获取商品陈列协议列表模型入参模型
         /// </summary>
-        public class GetCommodityDisplayAgreementListModel : PubInterModel
+        public partial class GetCommodityDisplayAgreementListModel : PubInterModel
         {
             /// <summary>
             /// 查询数量
@@ -1581,7 +1581,7 @@ namespace Model
         /// <summary>
         /// 获取商品陈列协议数据详情模型入参模型
         /// </summary>
-        public class GetCommodityDisplayAgreementDataModel : PubInterModel
+        public partial class GetCommodityDisplayAgreementDataModel : PubInterModel
         {
             /// <summary>
             /// Display agreement to load. There is no XML comment here. Judging by the other
@@ -1784,7 +1784,7 @@ namespace Model
         /// <summary>
         /// 获取陈列协议合同费用申请单行信息
         /// </summary>
-        public class GetCommodityDisplayAgreementChargeBillDataModel : PubInterModel
+        public partial class GetCommodityDisplayAgreementChargeBillDataModel : PubInterModel
         {
             /// <summary>
             /// 费用申请单
@@ -1949,7 +1949,7 @@ namespace Model
         /// <summary>
         /// 获取陈列协议合同费用申请单表头信息
         /// </summary>
-        public class GetCommodityDisplayAgreementChargeBodyDataModel : PubInterModel
+        public partial class GetCommodityDisplayAgreementChargeBodyDataModel : PubInterModel
         {
             /// <summary>
             /// 陈列协议ID
@@ -1966,7 +1966,7 @@ namespace Model
         /// <summary>
         /// 提交商品陈列兑现申请-费用申请单
         /// </summary>
-        public class SubmitCommodityDisplayAgreementChargeBillModel : PubInterModel
+        public partial class SubmitCommodityDisplayAgreementChargeBillModel : PubInterModel
         {
             /// <summary>
             /// 费用申请单
@@ -2158,7 +2158,7 @@ namespace Model
         /// <summary>
         /// 提交商品陈列检查 - 检查信息
         /// </summary>
-        public class SubmitCommodityDisplayAgreementInspectionBillModel : PubInterModel
+        public partial class SubmitCommodityDisplayAgreementInspectionBillModel : PubInterModel
         {
             /// <summary>
             /// 检查信息
@@ -2317,7 +2317,7 @@ namespace Model
         /// <summary>
         /// 查询供应商有效协议数量入参模型
         /// </summary>
-        public class GetBTypeValidDisplayAgreementCountModel : PubInterModel
+        public partial class GetBTypeValidDisplayAgreementCountModel : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -2341,7 +2341,7 @@ namespace Model
         /// <summary>
         /// 查询供应商有效协议数量出参模型
         /// </summary>
-        public class BackBTypeValidDisplayAgreementCountModel
+        public partial class BackBTypeValidDisplayAgreementCountModel
         {
             /// <summary>
             /// 供应商编码

@@ -778,7 +778,7 @@ namespace Model
         /// <summary>
         /// Class BillList.
         /// </summary>
-        public class BillList
+        public partial class BillList
         {
             /// <summary>
             /// Initializes a new instance of the <see cref="BillList"/> class.
@@ -2379,7 +2379,7 @@ namespace Model
         /// One payment line of a bill. The amount is sent as a string in PayTotal, so parsing and
         /// rounding take place wherever it is read.
         /// </summary>
-        public class BillPayList
+        public partial class BillPayList
         {
             /// <summary>
             /// Gets or sets the bill identifier.
@@ -2485,7 +2485,7 @@ namespace Model
         /// Receivable or payable line tied to a bill. The PTypeRecID, PTypeID and GatherQty fields
         /// are strings here, though PTypeRecID is an int in BillList.
         /// </summary>
-        public class BillGatherDataList
+        public partial class BillGatherDataList
         {
             /// <summary>
             /// Gets or sets the bill identifier.

@@ -1197,7 +1197,7 @@ namespace Model
 
 
     }
-    public class Belrator_FunctionHelpDescription
+    public partial class Belrator_FunctionHelpDescription
     {
         public string FunctionName { get; set; }    //功能名称(标识名)
         public string TitleName { get; set; }       //标题名-即，界面名称
@@ -1328,7 +1328,7 @@ namespace Model
 
         public string PushType { get; set; }
     }
-    public class Belrator_PtypeCollectionEntity
+    public partial class Belrator_PtypeCollectionEntity
     {
         public string Nub { get; set; }
 

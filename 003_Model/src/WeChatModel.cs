@@ -5,14 +5,14 @@ namespace Model
     /// <summary>
     /// 微信操作模块
     /// </summary>
-    public class WeChatModel
+    public partial class WeChatModel
     {
         #region 商客通保存登录者信息
 
         /// <summary>
         /// 商客通基本参数
         /// </summary>
-        public class GetUserData
+        public partial class GetUserData
         {
             /// <summary>
             /// Every field starts as null and nothing here validates or trims values, so a caller

@@ -1122,7 +1122,7 @@ namespace Model
         /// <summary>
         /// Inherits its members from PubInterModel in addition to the bill fields below.
         /// </summary>
-        public class SubmitBSBillBackModel : PubInterModel
+        public partial class SubmitBSBillBackModel : PubInterModel
         {
             public SubmitBSBillBackModel()
             {

@@ -78,6 +78,12 @@ namespace BLL
         internal static string TOString(object value) { return Convert.ToString(value); }
     }
 
+    internal static class StrConvert
+    {
+        /// <summary>A comma-separated value list as a quoted SQL list ('a','b').</summary>
+        internal static string StrToChartString(string column, string value, string alias) { return "'" + (value ?? "").Replace("'", "''").Replace(",", "','") + "'"; }
+    }
+
     internal static class IntConverter
     {
         internal static int ToInt(string value) { return Convert.ToInt32(value); }

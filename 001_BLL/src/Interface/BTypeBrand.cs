@@ -28,7 +28,7 @@ namespace BLL.Interface
         /// </summary>
         public DataTable GetBTypeBrandYSTotal(BTypeBrandYSTotal  UPback)
         {
-            BasePhoneInterface bpi = BaseQueryCheck(UPback.GetBase());
+            BasePhoneInterface bpi = BaseQueryCheck(UPback.EditionName);
             return bpi.GetBTypeBrandYSTotal(UPback);
         }
         #endregion
@@ -43,7 +43,7 @@ namespace BLL.Interface
         /// </summary>
         public HashObjectList GetBTypeBrandYSArApSumTotal(BTypeBrandYSArApSumTotal UPback)
         {
-            BasePhoneInterface bpi = BaseQueryCheck(UPback.GetBase());
+            BasePhoneInterface bpi = BaseQueryCheck(UPback.EditionName);
 
             HashObjectList hol = new HashObjectList();
 
@@ -51,7 +51,7 @@ namespace BLL.Interface
             // The page index from the caller is 1-based, so the row offset is (index - 1) *
             // PageSize; index 3 with a page size of 20 starts at row 40. int.Parse throws on a
             // null or non-numeric index, and index 0 gives a negative offset.
-            int MinRow = (int.Parse(UPback.GetPageIndex()) - int.Parse("1")) * PageSize;
+            int MinRow = (int.Parse(UPback.CountNub) - int.Parse("1")) * PageSize;
 
             // TotalRecord starts at -1 and is passed by ref so the query can fill it in; the
             // totals below likewise start at "0" and keep that value unless the query sets them.
@@ -64,7 +64,7 @@ namespace BLL.Interface
             DataTable dt = bpi.GetBTypeBrandYSArApSumTotal(UPback, ref BrandArea, ref ArAPType, ref CurrencyName, ref ClassName, ref TotalRecord, PageSize, MinRow);
 
             // GetPageCount takes the zero-based page index, the same (index - 1) used for MinRow.
-            dt = GetPageCount(this, dt, int.Parse(UPback.GetPageIndex()) - int.Parse("1"));
+            dt = GetPageCount(this, dt, int.Parse(UPback.CountNub) - int.Parse("1"));
 
             HashObject hoTemp = HashObject.GetNewLists();
             hoTemp.Add("data", HashObject.NewByDataTable(dt));
@@ -88,12 +88,12 @@ namespace BLL.Interface
         /// </summary>
         public HashObjectList GetBTypeBrandYSArApTotal(BTypeBrandYSArApSumTotal UPback)
         {
-            BasePhoneInterface bpi = BaseQueryCheck(UPback.GetBase());
+            BasePhoneInterface bpi = BaseQueryCheck(UPback.EditionName);
 
         
 
             int PageSize = NewPageSize;
-            int MinRow = (int.Parse(UPback.GetPageIndex()) - int.Parse("1")) * PageSize;
+            int MinRow = (int.Parse(UPback.CountNub) - int.Parse("1")) * PageSize;
             int TotalRecord = int.Parse("-1");
 
             string SellTypeArea = "0";
@@ -101,19 +101,19 @@ namespace BLL.Interface
             string ArApRetMoneyTotal = "0";
             string BillNum = "0";
 
-            if (string.IsNullOrEmpty(UPback.GetCurrencyName()) == false)
+            if (string.IsNullOrEmpty(UPback.CurrencyName) == false)
 			{
 			     // The currency list is rewritten on UPback before the query runs, because the
 			     // query reads UPback; moving this after line 93 would send the unconverted list.
 			     // The name 人民币 is swapped for "2" first, then the list is passed to
 			     // StrToChartString.
-			     UPback.SetKeyOK(StrConvert.StrToChartString("CurrencyName", UPback.GetCurrencyName().Replace("人民币", "2"), "CurrencyName")); 
+			     UPback.CurrencyName = StrConvert.StrToChartString("CurrencyName", UPback.CurrencyName.Replace("人民币", "2"), "CurrencyName");
 			}
 
 
 
             DataTable dt = bpi.GetBTypeBrandYSArApTotal(UPback, ref SellTypeArea, ref ArAPMoneyTotal, ref ArApRetMoneyTotal, ref BillNum, ref TotalRecord, PageSize, MinRow);
-            dt = GetPageCount(this, dt, int.Parse(UPback.GetPageIndex()) - int.Parse("1"));
+            dt = GetPageCount(this, dt, int.Parse(UPback.CountNub) - int.Parse("1"));
             HashObjectList hol = new HashObjectList();
 
             HashObject hoTemp = HashObject.GetNewLists();
@@ -139,27 +139,27 @@ namespace BLL.Interface
         /// </summary>
         public HashObjectList GetBTypeBrandYSArApTotalDetail(BTypeBrandYSArApTotalDetail UPback)
         {
-            BasePhoneInterface bpi = BaseQueryCheck(UPback.GetBase());
+            BasePhoneInterface bpi = BaseQueryCheck(UPback.EditionName);
 
             HashObjectList hol = new HashObjectList();
 
             int PageSize = NewPageSize;
-            int MinRow = (int.Parse(UPback.GetPageIndex()) - int.Parse("1")) * PageSize;
+            int MinRow = (int.Parse(UPback.CountNub) - int.Parse("1")) * PageSize;
 
             int TotalRecord = int.Parse("-1");
             string LastMoney = "0";
 
           
-			if (string.IsNullOrEmpty(UPback.GetCurrencyName()) == false)
+			if (string.IsNullOrEmpty(UPback.CurrencyName) == false)
 			{
 			     // As in the other currency-filtered queries, the conversion must be stored
 			     // through SetKeyOK before the query call below reads UPback. An empty or null
 			     // currency list skips it and leaves the key as it was.
-			     UPback.SetKeyOK(StrConvert.StrToChartString("CurrencyName", UPback.GetCurrencyName().Replace("人民币", "2"), "CurrencyName")); 
+			     UPback.CurrencyName = StrConvert.StrToChartString("CurrencyName", UPback.CurrencyName.Replace("人民币", "2"), "CurrencyName");
 			}
             DataTable dt = bpi.GetBTypeBrandYSArApTotalDetail(UPback, ref LastMoney, ref TotalRecord, PageSize, MinRow);
 
-            dt = GetPageCount(this, dt, int.Parse(UPback.GetPageIndex()) - int.Parse("1"));
+            dt = GetPageCount(this, dt, int.Parse(UPback.CountNub) - int.Parse("1"));
 
             HashObject hoTemp = HashObject.GetNewLists();
             hoTemp.Add("data", HashObject.NewByDataTable(dt));
@@ -179,12 +179,12 @@ namespace BLL.Interface
         /// </summary>
         public HashObjectList GetBTypeBrandArApSumTotal(BTypeBrandYSArApSumTotal UPback)
         {
-            BasePhoneInterface bpi = BaseQueryCheck(UPback.GetBase());
+            BasePhoneInterface bpi = BaseQueryCheck(UPback.EditionName);
 
             HashObjectList hol = new HashObjectList();
 
             int PageSize = NewPageSize;
-            int MinRow = (int.Parse(UPback.GetPageIndex()) - int.Parse("1")) * PageSize;
+            int MinRow = (int.Parse(UPback.CountNub) - int.Parse("1")) * PageSize;
 
             int TotalRecord = int.Parse("-1");
             string BrandArea = "0";
@@ -198,7 +198,7 @@ namespace BLL.Interface
             HashObject hoTemp = HashObject.GetNewLists();
             // The DataTable is paged before it is copied into the result; copying it first would
             // pack the unpaged rows.
-            dt = GetPageCount(this, dt, int.Parse(UPback.GetPageIndex()) - int.Parse("1"));
+            dt = GetPageCount(this, dt, int.Parse(UPback.CountNub) - int.Parse("1"));
             hoTemp.Add("data", HashObject.NewByDataTable(dt));
             hoTemp.Add("TotalRecord", BrandArea);
             hoTemp.Add("ArAPType", ArAPType);
@@ -222,10 +222,10 @@ namespace BLL.Interface
         /// </summary>
         public HashObjectList GetBTypeBrandArApTotal(BTypeBrandYSArApSumTotal UPback)
         {
-            BasePhoneInterface bpi = BaseQueryCheck(UPback.GetBase());         
+            BasePhoneInterface bpi = BaseQueryCheck(UPback.EditionName);         
 
             int PageSize = NewPageSize;
-            int MinRow = (int.Parse(UPback.GetPageIndex()) - int.Parse("1")) * PageSize;
+            int MinRow = (int.Parse(UPback.CountNub) - int.Parse("1")) * PageSize;
             int TotalRecord = int.Parse("-1");
 
             string SellTypeArea = "0";
@@ -233,14 +233,14 @@ namespace BLL.Interface
             string ArApRetMoneyTotal = "0";
             string BillNum = "0";
 
-            if (string.IsNullOrEmpty(UPback.GetCurrencyName()) == false)
+            if (string.IsNullOrEmpty(UPback.CurrencyName) == false)
 			{
 			     // The conversion has to stay ahead of the query call, which reads UPback.
-			     UPback.SetKeyOK(StrConvert.StrToChartString("CurrencyName", UPback.GetCurrencyName().Replace("人民币", "2"), "CurrencyName")); 
+			     UPback.CurrencyName = StrConvert.StrToChartString("CurrencyName", UPback.CurrencyName.Replace("人民币", "2"), "CurrencyName");
 			}
 
             DataTable dt = bpi.GetBTypeBrandArApTotal(UPback, ref SellTypeArea, ref ArAPMoneyTotal, ref ArApRetMoneyTotal, ref BillNum, ref TotalRecord, PageSize, MinRow);
-            dt = GetPageCount(this, dt, int.Parse(UPback.GetPageIndex()) - int.Parse("1"));
+            dt = GetPageCount(this, dt, int.Parse(UPback.CountNub) - int.Parse("1"));
             HashObjectList hol = new HashObjectList();
 
             HashObject hoTemp = HashObject.GetNewLists();
@@ -266,24 +266,24 @@ namespace BLL.Interface
         /// </summary>
         public HashObjectList GetBTypeBrandArApTotalDetail(BTypeBrandYSArApTotalDetail UPback)
         {
-            BasePhoneInterface bpi = BaseQueryCheck(UPback.GetBase());
+            BasePhoneInterface bpi = BaseQueryCheck(UPback.EditionName);
 
             HashObjectList hol = new HashObjectList();
 
             int PageSize = NewPageSize;
-            int MinRow = (int.Parse(UPback.GetPageIndex()) - int.Parse("1")) * PageSize;
+            int MinRow = (int.Parse(UPback.CountNub) - int.Parse("1")) * PageSize;
 
             int TotalRecord = int.Parse("-1");
             string LastMoney = "0";
 
-            if (string.IsNullOrEmpty(UPback.GetCurrencyName()) == false)
+            if (string.IsNullOrEmpty(UPback.CurrencyName) == false)
 			{
-			   UPback.SetKeyOK(StrConvert.StrToChartString("CurrencyName", UPback.GetCurrencyName().Replace("人民币", "2"), "CurrencyName")); 
+			   UPback.CurrencyName = StrConvert.StrToChartString("CurrencyName", UPback.CurrencyName.Replace("人民币", "2"), "CurrencyName");
 			}
 
             DataTable dt = bpi.GetBTypeBrandArApTotalDetail(UPback, ref LastMoney, ref TotalRecord, PageSize, MinRow);
 
-            dt = GetPageCount(this, dt, int.Parse(UPback.GetPageIndex()) - int.Parse("1"));
+            dt = GetPageCount(this, dt, int.Parse(UPback.CountNub) - int.Parse("1"));
 
             HashObject hoTemp = HashObject.GetNewLists();
             hoTemp.Add("data", HashObject.NewByDataTable(dt));

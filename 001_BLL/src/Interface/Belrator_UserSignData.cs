@@ -323,7 +323,7 @@ namespace BLL.Interface
                 // The edition is worked out from the request model by GetEditonByDBName, not
                 // passed in, so the model must carry enough to pick the database edition before
                 // any DAL call runs.
-                BasePhoneInterface basepi = BasePhoneInterface.GetPhoneInterface(Model.Belrator_UserSignData.GetEditonByDBName(model));
+                BasePhoneInterface basepi = BasePhoneInterface.GetPhoneInterface(GetEditonByDBName(model));
 
                 // Check-out, visit submission and storage for offline data all happen in this
                 // single DAL call. This layer only wraps its result, so the order of those steps
@@ -353,7 +353,7 @@ namespace BLL.Interface
         {
             try
             {
-                BasePhoneInterface basepi = BasePhoneInterface.GetPhoneInterface(Model.Belrator_UserSignData.GetEditonByDBName(model));
+                BasePhoneInterface basepi = BasePhoneInterface.GetPhoneInterface(GetEditonByDBName(model));
                 // The DAL result is placed in the envelope as returned, with no conversion in this
                 // layer.
                 var dt = AccbelratorDAL.BelratorUserSignData.GetUserSignDataUserList(basepi, model);
@@ -381,7 +381,7 @@ namespace BLL.Interface
                 // value. The DAL may overwrite it through ref, and its final value is returned to
                 // the caller beside the data.
                 string strerr = StringTable.GetString(3486);
-                BasePhoneInterface basepi = BasePhoneInterface.GetPhoneInterface(Model.Belrator_UserSignData.GetEditonByDBName(model));
+                BasePhoneInterface basepi = BasePhoneInterface.GetPhoneInterface(GetEditonByDBName(model));
                 var dt = AccbelratorDAL.BelratorUserSignData.GetOneUserSignData(basepi, model, ref strerr);
 
                 var listret = new HashObject();
@@ -409,7 +409,7 @@ namespace BLL.Interface
                 // strerr is set but never passed on or read in this method, so it has no effect on
                 // the result.
                 string strerr = StringTable.GetString(3486);
-                BasePhoneInterface basepi = BasePhoneInterface.GetPhoneInterface(Model.Belrator_UserSignData.GetEditonByDBName(model));
+                BasePhoneInterface basepi = BasePhoneInterface.GetPhoneInterface(GetEditonByDBName(model));
                 var dt = AccbelratorDAL.BelratorUserSignData.GetAllCustomerGps(basepi, model);
                 var listret = AccmodelForstrTool.returnSuccessProject(StringTable.GetString(3422), "", "", dt);
 
@@ -432,7 +432,7 @@ namespace BLL.Interface
         {
             try
             {
-                var basepi = BasePhoneInterface.GetPhoneInterface(Model.Belrator_UserSignData.GetEditonByDBName(model));
+                var basepi = BasePhoneInterface.GetPhoneInterface(GetEditonByDBName(model));
 
                 // The result is typed as DataTable here. The envelope serializes it as is.
                 DataTable dt = AccbelratorDAL.BelratorUserSignData.GetUserSignLodeList(basepi, model);
@@ -456,7 +456,7 @@ namespace BLL.Interface
         {
             try
             {
-                BasePhoneInterface basepi = BasePhoneInterface.GetPhoneInterface(Model.Belrator_UserSignData.GetEditonByDBName(model));
+                BasePhoneInterface basepi = BasePhoneInterface.GetPhoneInterface(GetEditonByDBName(model));
                 // The sign type is read from the model inside the DAL, so this method does no
                 // filtering of its own.
                 DataTable dt = AccbelratorDAL.BelratorUserSignData.GetBaiduSignTripBySignType(basepi, model);
@@ -478,7 +478,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public HashObject GetListBySignType(Model.JsonClass.GetBaiduSignBySignTypeRootObject UPback)
         {
-            var basepi = BasePhoneInterface.GetPhoneInterface(Model.Belrator_UserSignData.GetEditonByDBName(UPback));
+            var basepi = BasePhoneInterface.GetPhoneInterface(GetEditonByDBName(UPback));
             // Unlike the JSON-model methods above, this one and GetSignDetailBySignID have no
             // try/catch. DAL exceptions reach the caller, and the DAL builds the HashObject
             // itself.
@@ -491,7 +491,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public HashObject GetSignDetailBySignID(Model.JsonClass.GetSignDetailBySignID UPback)
         {
-            var basepi = BasePhoneInterface.GetPhoneInterface(Model.Belrator_UserSignData.GetEditonByDBName(UPback));
+            var basepi = BasePhoneInterface.GetPhoneInterface(GetEditonByDBName(UPback));
 
             return AccbelratorDAL.BelratorUserSignData.GetSignDetailBySignID(basepi,UPback);
         }

@@ -27,6 +27,8 @@ namespace BLL.Interface
         protected static string GetConnstrng(PubInterModel model) { return model.EditionName; }
         protected static string GetCompanyNameFromModel(PubInterModel model) { return model.EditionName; }
         protected static string GetIPCode(PubInterModel model) { return model.EditionName; }
+        // The EditionName of the account set whose database the request names.
+        protected static string GetEditonByDBName(PubInterModel model) { return BasePhoneInterface.GetAccountSetEditionName(model.DbName); }
 
         // The phone's standard reply.
         protected static HashObject CreateStandardHashObject() { return new HashObject(); }

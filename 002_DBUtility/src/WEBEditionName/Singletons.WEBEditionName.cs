@@ -11,6 +11,11 @@ using static Model.Web_Query;
 // framework, project or model call, written from its call sites. Partial, like the part's shared ones.
 namespace Singletons
 {
+    internal static partial class StringArrayFactory
+    {
+        internal static string[] CreateArray(int length) { return new string[length]; }
+    }
+
     internal static partial class InstanceHolder1027
     {
         internal static int Invoke<T>(List<T> list) { return list.Count; }

@@ -240,3 +240,20 @@ namespace BLL.PhoneBLL
         public static string JSONGetLoginID(GetPTypeInfoListObject model) { return model.CountNub; }
     }
 }
+
+namespace RALMEVEL.HashObject
+{
+    /// <summary>Makes the result object a reply is written into.</summary>
+    public static class InterfaceFactory
+    {
+        public static HashObject GetResult() { return new HashObject(); }
+    }
+}
+
+namespace RALMEVEL.ERPBLL.ERPCommon
+{
+    public static class ERPConst
+    {
+        public const int One = 1;
+    }
+}

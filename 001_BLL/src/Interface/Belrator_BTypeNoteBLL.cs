@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using WLT.HashObject;
+using RALMEVEL.HashObject;
 
 namespace BLL.Interface
 {

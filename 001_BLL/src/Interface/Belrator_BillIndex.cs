@@ -2,7 +2,7 @@ using static Model.JsonClass;
 using System.Collections.Generic;
 using System.Data;
 using Singletons;
-using WLT.HashObject;
+using RALMEVEL.HashObject;
 
 namespace BLL.Interface
 {

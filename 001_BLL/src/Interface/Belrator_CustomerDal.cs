@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using DBUtility;
 using static Model.JsonClass;
-using WLT.HashObject;
+using RALMEVEL.HashObject;
 using DBUtility.PhoneInterface;
 using System.Text;
 using Newtonsoft.Json;

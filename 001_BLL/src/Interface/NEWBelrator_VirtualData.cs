@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Web;
-using WLT.HashObject;
+using RALMEVEL.HashObject;
 
 namespace BLL.Interface
 {

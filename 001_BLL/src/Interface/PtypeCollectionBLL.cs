@@ -2,7 +2,7 @@ using DBUtility.PhoneInterface;
 using Singletons;
 using System;
 using System.Data;
-using WLT.HashObject;
+using RALMEVEL.HashObject;
 using Model;
 using System.Text;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Data;
 using static Model.WeChatModel;
 using DBUtility.PhoneInterface;
-using WLT.HashObject;
+using RALMEVEL.HashObject;
 using static Model.JsonClass;
 
 namespace BLL.Interface

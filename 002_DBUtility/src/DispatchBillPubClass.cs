@@ -28,7 +28,7 @@ namespace DBUtility
            /// Returns true only when the statement affects at least one row; database errors are
            /// rethrown after rollback rather than reported as false.
            /// </summary>
-           public bool SaveDispatchBillCourse(Belrator_DispatchBillCourse Model)
+           public bool Belrator_SaveDispatchBillCourse(Belrator_DispatchBillCourse Model)
            {
                 // Null or blank bill numbers are passed through unchanged, so the replace below
                 // never runs on null.

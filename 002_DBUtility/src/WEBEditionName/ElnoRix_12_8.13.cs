@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
         {
             DataTable data = new DataTable();
             string where = string.Empty;
-            var obj = new BaseWEBEditionName();
+            var obj = this;
             string returnDBname = obj.DBNameSelectForGYSForCT(DBName, "s_CollectiondispatchBill");
             if (model.dispatchflag == 0 || model.dispatchflag == 2) //订单类型（0为出货明细，1是订单明细，2是随车开单）
             {

@@ -3,11 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using Maticsoft.CMBO;
-using Maticsoft.CMBO.BillingTable;
-using Maticsoft.Common;
-using Maticsoft.DBUtility;
-using Maticsoft.DBUtility.BillingTable;
 using static Model.JsonClass;
 using Singletons;
 

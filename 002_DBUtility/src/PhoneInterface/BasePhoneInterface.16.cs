@@ -10,7 +10,6 @@ using System.Web;
 using BaseHash;
 using RALMEVEL.HashObject;
 using RALMEVEL.Script;
-using RALMEVEL.ORM;
 using System.Data.Common;
 
 namespace DBUtility.PhoneInterface

@@ -9,7 +9,6 @@ using Model;
 using static Model.JsonClass;
 using System.Collections;
 using System.Data.Common;
-using ClassLibraryMD;
 
 namespace DBUtility.PhoneInterface
 {

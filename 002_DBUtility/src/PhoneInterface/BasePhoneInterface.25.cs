@@ -1,6 +1,7 @@
 using static Model.JsonClass;
 using System;
 using System.Data;
+using RALMEVEL.HashObject;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

@@ -12,7 +12,6 @@ using static Model.JsonClass;
 using System.Web;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
-using ClassLibraryMD;
 
 namespace DBUtility.PhoneInterface
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using static Model.OrderClassModel;
+using static Model.RalmevelZenmefenModel;
 
 namespace DBUtility.PhoneInterface
 {

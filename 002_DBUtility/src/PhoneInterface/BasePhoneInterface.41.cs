@@ -10,7 +10,6 @@ using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using static Model.JsonClass;
-using CMAPIHelper;
 using Model;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Reflection;

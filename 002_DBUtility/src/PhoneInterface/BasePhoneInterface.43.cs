@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using static Model.JsonClass;
-using static Model.VipJsonClass;
-using static Model.WeChatUpWeiXiuJiLu;
 
 namespace DBUtility.PhoneInterface
 {

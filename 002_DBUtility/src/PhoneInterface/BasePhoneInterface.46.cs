@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using System.Web;
 using static Model.JsonClass;
 using DBUtility;
-using ClassLibraryMD;
 using System.Runtime.Caching;
 using System.Collections.Concurrent;
 namespace DBUtility.PhoneInterface

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Web;
 using log4net;
 using static Model.JsonClass;
-using Model.JsonClass.Output;
 using Singletons;
 
 namespace DBUtility.PhoneInterface

@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
 using Singletons;
+using WLT_PAY;
 
 namespace DBUtility.PhoneInterface
 {
@@ -16,7 +17,7 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     public partial class Belrator_GraspPayAccountDAL
     {
-        private WltProductVersion wltver;
+        private RalmevelProductVersion wltver;
         private string redistcode;
         private bool t;
         /// <summary>
@@ -24,7 +25,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public Belrator_GraspPayAccountDAL()
         {
-            wltver = new WltProductVersion();
+            wltver = new RalmevelProductVersion();
             redistcode = WLTPubClass.PCHardWareInfo;
             t = IntConstants.GetInt(302792) != 0;
         }

@@ -9,17 +9,15 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web;
 using Model;
-using CMAPIHelper;
 using System.Web.Security;
 using Newtonsoft.Json;
 using System.IO;
 using System.Data.SqlTypes;
 
 using System.Runtime.CompilerServices;
-using DapperExtensions;
 
 using System.IO.Compression;
-using CM = CMAPIHelper;
+using CM = DBUtility.CMAPIHelper;
 
 namespace DBUtility.PhoneInterface
 {

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 
-using CMAPIHelper;
 
 using Model;
 using static Model.JsonClass;

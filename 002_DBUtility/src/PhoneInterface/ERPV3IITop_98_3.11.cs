@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using DapperExtensions;
 using static Model.JsonClass;
 using Singletons;
 

@@ -1,5 +1,4 @@
 using log4net;
-using Maticsoft.DBUtility;
 using static Model.JsonClass;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using System.Data.OleDb;
 using System.Runtime.Caching;
 using System.Web;
 using Model;
-using CMAPIHelper;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using zlib;

@@ -8,7 +8,6 @@ using DBUtility;
 using System.Data.Common;
 using System.Web;
 using Ionic.Zip;
-using CMAPIHelper;
 using static Model.JsonClass;
 
 using log4net;

@@ -1,4 +1,3 @@
-using CMAPIHelper;
 using Microsoft.CSharp.RuntimeBinder;
 using Model;
 using static Model.JsonClass;

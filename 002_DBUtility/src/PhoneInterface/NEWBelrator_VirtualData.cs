@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
         {
             RegistryUrl = RALMEVELPubClass.wltzcurl1 + RALMEVELPubClass.wltzcurl2;
         }
-        public RalmevelSystemData.Belrator_Data GetBelrator_Data(string VirtualPathName)
+        public Model.RalmevelSystemData.Belrator_Data GetBelrator_Data(string VirtualPathName)
         {
             RalmevelSystemData.Belrator_Data result = new RalmevelSystemData.Belrator_Data();
           

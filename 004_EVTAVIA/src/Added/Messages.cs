@@ -109,3 +109,13 @@ namespace EVTAVIA
         public static string GetTranslationWords(string words) => words;
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>Outcome flags as the card-gate service writes them ("True"/"False").</summary>
+    public static class SystemCore
+    {
+        public const string Success = "True";
+        public const string Fail = "False";
+    }
+}

@@ -105,7 +105,7 @@ namespace BLL
     {
         internal static class Constant
         {
-            internal static class NumStr { internal const string NUM_1 = "1", NUM_ZERO_STR = "0", NUM_EMPTY_STR = ""; }
+            internal static class NumStr { internal const string NUM_1 = "1", NUM_ZERO_STR = "0", NUM_EMPTY_STR = "", NUM_10028_STR = "10028"; }
         }
         internal static class ReturnKey { internal const string NAME = "NAME", PAGEINFO = "PAGEINFO"; }
     }
@@ -160,5 +160,67 @@ namespace BLL
     internal static class DispatchBillHelper
     {
         internal static DataTable GetSaleBillDispatchData(BasePhoneInterface p, Model.JsonClass.GetSaleBillDispatchData m) { return p.GetSaleBillDispatchData(m); }
+    }
+}
+
+namespace BLL
+{
+    /// <summary>The program's error log, as the business layer names it.</summary>
+    internal static class PubConstant
+    {
+        internal static readonly PubLog log = new PubLog();
+        internal class PubLog { internal void ErrorLog(string message) { LogHelper.Error(message); } }
+    }
+
+    internal static class ErrorConst { internal const string ERROR_RESULT_CODE_10146 = "10146"; }
+
+    /// <summary>A context on the account set's database.</summary>
+    internal class BLLCommonServices
+    {
+        internal DbContext GetPosDBApp(string dbName) { return DbContext.Create(dbName); }
+    }
+
+    internal static class SystemConfig
+    {
+        /// <summary>The most records one list holds: all of them.</summary>
+        internal static int nMaxRecord = int.MaxValue;
+    }
+
+    internal static class PublicMethod { internal const int First_Record = 1; }
+
+    /// <summary>First letters of the pinyin of Chinese text (GB2312 code ranges); other characters stay.</summary>
+    internal static class SpellerNew
+    {
+        private static readonly int[] starts = { 45217, 45253, 45761, 46318, 46826, 47010, 47297, 47614, 48119, 49062, 49324, 49896, 50371, 50614, 50622, 50906, 51387, 51446, 52218, 52698, 52980, 53689, 54481, 55290 };
+        private const string letters = "ABCDEFGHJKLMNOPQRSTWXYZ";
+
+        internal static string GetFirstPinyin(string text)
+        {
+            var sb = new System.Text.StringBuilder();
+            var gb = System.Text.Encoding.GetEncoding("GB2312");
+            foreach (char c in text ?? "")
+            {
+                byte[] b = gb.GetBytes(c.ToString());
+                int code = b.Length == 2 ? b[0] * 256 + b[1] : 0;
+                int i = starts.Length - 1;
+                while (i >= 0 && code < starts[i]) i--;
+                sb.Append(code >= starts[0] && code < 55290 && i < letters.Length ? letters[i] : c);
+            }
+            return sb.ToString();
+        }
+    }
+}
+
+namespace Mall
+{
+    internal class DataModify
+    {
+        /// <summary>A copy of the table under the given name.</summary>
+        internal System.Data.DataTable CreateNewTable(System.Data.DataTable dt, string tableName)
+        {
+            System.Data.DataTable copy = dt.Copy();
+            copy.TableName = tableName;
+            return copy;
+        }
     }
 }

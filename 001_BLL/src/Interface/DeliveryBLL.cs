@@ -182,7 +182,7 @@ namespace BLL.Interface
             sbSql.AppendFormat(StringTable.GetString(24601));
             using (DbContext context = new BLLCommonServices().GetPosDBApp(DBName))
             {
-                dt = context.ExecuteDataTable(sbSql.ToString(), new { DispatchMode, SetpName = Enum.GetName(typeof(Steps), SetpName) }, null, null, CommandType.Text);
+                dt = context.ExecuteDataTable(sbSql.ToString(), new { DispatchMode, SetpName = System.Enum.GetName(typeof(Steps), SetpName) }, null, null, CommandType.Text);
             }
             List<DispatchData> dispatchList = new List<DispatchData>();
             string sortNumColumn = StringTable.GetString(29401);

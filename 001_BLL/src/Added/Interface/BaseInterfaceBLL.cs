@@ -20,9 +20,12 @@ namespace BLL.Interface
         protected static BasePhoneInterface CreateBaseDALInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         protected static BasePhoneInterface PhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         protected static BasePhoneInterface _BasePhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
-        protected BasePhoneInterface Init_BasePhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+        // The edition of the account set on the database dbName, with its database helper.
+        protected BasePhoneInterface Init_BasePhoneInterface(string dbName) { return PhoneInterfaceManger.getPhoneInterfaceVersion(dbName); }
         protected static BasePhoneInterface DB_PhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         protected static BasePhoneInterface GetPhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+        protected static BasePhoneInterface BaseQueryCheck(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
+        protected const bool DEFAULT_VALUE_TRUE = true;
         // The edition name a request model carries.
         protected static string GetConnstrng(PubInterModel model) { return model.EditionName; }
         protected static string GetCompanyNameFromModel(PubInterModel model) { return model.EditionName; }
@@ -40,6 +43,15 @@ namespace BLL.Interface
             ho.Add("ResData", resData);
             return ho;
         }
+        protected ReturnModel ErrorCode { get { return new ReturnModel(); } }
+        protected static HashObject InterfaceHashObject(ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }
+        protected static HashObject GetBackReturnValue(string success, string msgType, string detail, object resData) { return new ReturnModel().GetReturnObject(success, msgType, detail, resData); }
+        // The data-layer calls that take the account set's edition first.
+        protected static class baldal
+        {
+            internal static string InsertVipCard(BasePhoneInterface p, string dbName, Model.InsertVip back) { return p.InsertVipCard(dbName, back); }
+        }
+        protected Belrator_LogModel GetBelrator_LogModel() { return new Belrator_LogModel(); }
         protected static HashObject ReturnResult(string code, string success, string msgType, string detail, object resData) { return SetSucessHashObject(new HashObject(), success, msgType, detail, resData); }
         protected static HashObject PhoneReturnXJ(ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }
         protected static HashObject PhoneCreateHashObject(ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }
@@ -50,6 +62,7 @@ namespace BLL.Interface
         // Page cuts (page numbers are zero-based here).
         protected static DataTable GetPageCount(BaseInterfaceBLL bll, DataTable dt, int page) { return bll.GetPageTable(dt, page); }
         protected static DataTable JsonDataTable(BaseInterfaceBLL bll, DataTable dt, int page) { return bll.GetPageTable(dt, page); }
+        public DataTable GetSerialNumberGoods(DataTable dt, int page) { return GetPageTable(dt, page); }
         protected DataTable AddRowNum(DataTable dt, int page) { return GetPageTable(dt, page); }
         protected DataTable ReverseData(DataTable dt, int page) { return GetPageTable(dt, page); }
         protected DataTable GetDataTablePagingAfter(DataTable dt, int page) { return GetPageTable(dt, page); }

@@ -91,7 +91,7 @@ namespace DBUtility
            /// </summary>
            public bool SubmitBillDispatchData(SubmitBillDispatchDataModel Model)
            {
-                BasePhoneInterface basePhoneInterface = new BasePhoneInterface(Model.UploadType);
+                BasePhoneInterface basePhoneInterface = BasePhoneInterface.GetPhoneInterface(Model.EditionName);
                 if(string.Equals(Model.PublicSite, StringResources.GetString(46100), StringComparison.OrdinalIgnoreCase))
                     Model.PlantCode = StringResources.GetString(102679);
                 else

@@ -21,7 +21,7 @@ namespace Model
         /// <summary>
         /// 按往来单位统计返回对象
         /// </summary>
-        public class GetATypeTotalReportRootObject : PubInterModel
+        public partial class GetATypeTotalReportRootObject : PubInterModel
         {
             /// <summary>
             /// The empty constructor adds nothing beyond the implicit one. Keep it parameterless:
@@ -57,7 +57,7 @@ namespace Model
         /// <summary>
         /// 按往来历史统计
         /// </summary>
-        public class GetATypeTotalDetailReportRootObject : PubInterModel
+        public partial class GetATypeTotalDetailReportRootObject : PubInterModel
         {
             /// <summary>
             /// Same parameterless constructor as the summary report. HasDraft again defaults to 0
@@ -100,7 +100,7 @@ namespace Model
         /// <summary>
         /// 单品销售统计
         /// </summary>
-        public class GetPTypeSaleReportRootObject : PubInterModel
+        public partial class GetPTypeSaleReportRootObject : PubInterModel
         {
             /// <summary>
             /// Parameterless constructor, needed by anything that creates this type without
@@ -174,7 +174,7 @@ namespace Model
         /// <summary>
         /// 获取销售明细统计
         /// </summary>
-        public class GetSaleDetailReportRootObject : PubInterModel
+        public partial class GetSaleDetailReportRootObject : PubInterModel
         {
             /// <summary>
             /// Parameterless constructor. This mirrors the single-product report but has no
@@ -240,7 +240,7 @@ namespace Model
         /// <summary>
         /// 订货入库统计(返回日月汇总数据)
         /// </summary>
-        public class GetPTypeHistorySaleReportObject:PubInterModel
+        public partial class GetPTypeHistorySaleReportObject:PubInterModel
         {
             /// <summary>
             /// Parameterless constructor. Unlike the neighbouring report types, these ID members
@@ -551,7 +551,7 @@ namespace Model
         /// Version and ZTCode are both strings with no default, so they are null when the request
         /// leaves them out.
         /// </summary>
-        public class UpdateWltDatabaseRootObject:PubInterModel
+        public partial class UpdateWltDatabaseRootObject:PubInterModel
         {
             /// <summary>
             /// 是否需要增量小时数
@@ -583,7 +583,7 @@ namespace Model
         /// the key is missing, so callers iterating it must check for null first. IsBigUnit is an
         /// int, so leaving it out gives 0, which means smallest-package prices.
         /// </summary>
-        public class GetPTypeImageRootListObject:PubInterModel
+        public partial class GetPTypeImageRootListObject:PubInterModel
         {
             /// <summary>
             /// 列表
@@ -683,7 +683,7 @@ namespace Model
         /// <summary>
         /// 上传图片文件
         /// </summary>
-        public class UploadImageRootObject:PubInterModel
+        public partial class UploadImageRootObject:PubInterModel
         {
             /// <summary>
             /// 列表
@@ -779,7 +779,7 @@ namespace Model
         /// <summary>
         /// 利润列表细节
         /// </summary>
-        public class UploadImageBillindexList
+        public partial class UploadImageBillindexList
         {
             /// <summary>
             /// Parameterless constructor. Every member is a string, including the Deleted and
@@ -835,7 +835,7 @@ namespace Model
         /// <summary>
         /// 获取通知公告
         /// </summary>
-        public class GetComNoticeRootObject:PubInterModel
+        public partial class GetComNoticeRootObject:PubInterModel
         {
             /// <summary>
             /// 获取消息条数
@@ -955,7 +955,7 @@ namespace Model
         /// <summary>
         /// 公国唯一的
         /// </summary>
-        public class ZtUniqueRootObject : PubInterModel
+        public partial class ZtUniqueRootObject : PubInterModel
         {
             /// <summary>
             /// 版本
@@ -1039,7 +1039,7 @@ namespace Model
         /// <summary>
         /// 获取提交审批数量
         /// </summary>
-        public class GetAuditBillQty : PubInterModel
+        public partial class GetAuditBillQty : PubInterModel
         {
             /// <summary>
             /// 草稿
@@ -2126,7 +2126,7 @@ namespace Model
         /// <summary>
         /// 登录
         /// </summary>
-        public class LoginRootObject:PubInterModel
+        public partial class LoginRootObject:PubInterModel
         {
             /// <summary>
             /// Parameterless constructor. Beyond the inherited members, the only field is PassWord.
@@ -2144,7 +2144,7 @@ namespace Model
         /// <summary>
         /// 费用统计
         /// </summary>
-        public class GetCostReportRootObject : PubInterModel
+        public partial class GetCostReportRootObject : PubInterModel
         {
             /// <summary>
             /// 单据所属类型 P1000销售   P1005采购
@@ -2186,7 +2186,7 @@ namespace Model
         /// <summary>
         /// 鸽通
         /// </summary>
-        public class PigeonRootObject : PubInterModel
+        public partial class PigeonRootObject : PubInterModel
         {
             /// <summary>
             /// Imie码

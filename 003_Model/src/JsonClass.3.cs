@@ -169,7 +169,7 @@ namespace Model
             public string SortID { get; set; }
         }
         //定时拜访计划
-        public class BaiFangRootObject : JsonClass.PubInterModel
+        public partial class BaiFangRootObject : JsonClass.PubInterModel
         {
             public BaiFangRootObject()
             {
@@ -208,7 +208,7 @@ namespace Model
         }
     
     //获取客户
-    public class GetBTypeVisitListRootObject : JsonClass.PubInterModel
+    public partial class GetBTypeVisitListRootObject : JsonClass.PubInterModel
     {
         public GetBTypeVisitListRootObject()
         {
@@ -265,7 +265,7 @@ namespace Model
         public string MemoTypeID { get; set; }
     }
     //客户备忘录录入
-    public class InsertBTypeNoteRootObject : JsonClass.PubInterModel
+    public partial class InsertBTypeNoteRootObject : JsonClass.PubInterModel
     {
         /// <summary>
         /// NoteID decides between insert and update, so leave it empty for a new note and reuse the
@@ -289,7 +289,7 @@ namespace Model
         public string NoteID { get; set; }
     }
     //客户备忘录录完成
-    public class FinishBTypeNoteRootObject : JsonClass.PubInterModel
+    public partial class FinishBTypeNoteRootObject : JsonClass.PubInterModel
     {
         public FinishBTypeNoteRootObject()
         {
@@ -300,7 +300,7 @@ namespace Model
         public string Comment { get; set; }
     }
         //销售报表
-        public class GetEmployeeSaleReportRootObject : JsonClass.PubInterModel
+        public partial class GetEmployeeSaleReportRootObject : JsonClass.PubInterModel
     {
         /// <summary>
         /// NotZero is an int and is sent as 0 when never set; SortParam carries a column name and
@@ -335,7 +335,7 @@ namespace Model
         public string SortType { get; set; }
     }
         //修改密码
-        public class LogUpdatePwdRootObject : JsonClass.PubInterModel
+        public partial class LogUpdatePwdRootObject : JsonClass.PubInterModel
     {
         public LogUpdatePwdRootObject()
         {
@@ -346,7 +346,7 @@ namespace Model
         public string NewPassWord { get; set; }
     }
         //录入客户录入
-        public class MyCustomerNetworkRootObject : JsonClass.PubInterModel
+        public partial class MyCustomerNetworkRootObject : JsonClass.PubInterModel
     {
         public MyCustomerNetworkRootObject()
         {
@@ -376,7 +376,7 @@ namespace Model
 }
 
         //联系客户
-        public class MyCustomerCommunicateRootObject : JsonClass.PubInterModel
+        public partial class MyCustomerCommunicateRootObject : JsonClass.PubInterModel
     {
         public MyCustomerCommunicateRootObject()
         {
@@ -612,7 +612,7 @@ namespace Model
         public string LoginId { get; set; }
     }
     //会员充值查询
-    public class VipCardRechargeObject : JsonClass.PubInterModel
+    public partial class VipCardRechargeObject : JsonClass.PubInterModel
     {
         public VipCardRechargeObject()
         {
@@ -629,7 +629,7 @@ namespace Model
         public string CountNub { get; set; }
     }
     //会员消费查询
-    public class VipCardConsumptionObject : JsonClass.PubInterModel
+    public partial class VipCardConsumptionObject : JsonClass.PubInterModel
     {
         public VipCardConsumptionObject()
         {
@@ -660,7 +660,7 @@ namespace Model
         public string CountNub { get; set; }
     }
     //调取单据附件
-    public class GetBillLookFujinObject : JsonClass.PubInterModel
+    public partial class GetBillLookFujinObject : JsonClass.PubInterModel
     {
         public GetBillLookFujinObject()
         {
@@ -669,7 +669,7 @@ namespace Model
         public string BillNumberID { get; set; }
     }
     //文档查询
-    public class GetDocuments : JsonClass.PubInterModel
+    public partial class GetDocuments : JsonClass.PubInterModel
     {
         /// <summary>
         /// CountNub takes "All" for every row; otherwise the server default of 20 applies, so the
@@ -688,7 +688,7 @@ namespace Model
         //全部传All默认20
         public string CountNub { get; set; }
     }
-    public class GetDocumentClass : JsonClass.PubInterModel
+    public partial class GetDocumentClass : JsonClass.PubInterModel
     {
         public GetDocumentClass()
         {
@@ -698,7 +698,7 @@ namespace Model
         public string ParID { get; set; }
     }
     //获取单据抓取列表
-    public class GraspBillFileList : JsonClass.PubInterModel
+    public partial class GraspBillFileList : JsonClass.PubInterModel
     {
         public GraspBillFileList()
         {
@@ -723,7 +723,7 @@ namespace Model
         public string FileMode { get; set; }
     }
     //附件抓取
-    public class GraspBillFile : JsonClass.PubInterModel
+    public partial class GraspBillFile : JsonClass.PubInterModel
     {
         public GraspBillFile()
         {
@@ -741,7 +741,7 @@ namespace Model
         public string FileID { get; set; }
 }
     //拜访签到拍照
-    public class PhotoReply : JsonClass.PubInterModel
+    public partial class PhotoReply : JsonClass.PubInterModel
     {
         public PhotoReply()
         {
@@ -760,7 +760,7 @@ namespace Model
         /// <summary>
         /// 终端查询图片
         /// </summary>
-        public class PhotoReplyList : JsonClass.PubInterModel
+        public partial class PhotoReplyList : JsonClass.PubInterModel
     {
         public PhotoReplyList()
         {
@@ -774,7 +774,7 @@ namespace Model
         /// <summary>
         /// 登录获取服务器时间
         /// </summary>
-        public class GetDateTime : JsonClass.PubInterModel
+        public partial class GetDateTime : JsonClass.PubInterModel
     {
         public GetDateTime()
         {
@@ -784,7 +784,7 @@ namespace Model
     /// <summary>
     /// This holds the server time as a string; any parsing into a date is left to the caller.
     /// </summary>
-    public class ServerTime
+    public partial class ServerTime
     {
         public ServerTime()
         {
@@ -1338,7 +1338,7 @@ namespace Model
     public string ImageBase64 { get; set; }
 }
     //获取配送单据详情
-    public class GetDispatchBillDetailObject : JsonClass.PubInterModel
+    public partial class GetDispatchBillDetailObject : JsonClass.PubInterModel
 {
     public GetDispatchBillDetailObject()
     {
@@ -1408,7 +1408,7 @@ namespace Model
         public string BillID { get; set; }
 }
     //邀约客户主页应收款应付账统计（拜访-客户-客户应收统计接口）
-    public class BTypeARAPTotalBalance : JsonClass.PubInterModel
+    public partial class BTypeARAPTotalBalance : JsonClass.PubInterModel
     {
         public BTypeARAPTotalBalance()
         {

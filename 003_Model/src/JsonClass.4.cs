@@ -148,7 +148,7 @@ namespace Model
             public string SortType { get; set; }
              
         }
-        public class GetSignTotalDataObject : PubInterModel
+        public partial class GetSignTotalDataObject : PubInterModel
         {
             public GetSignTotalDataObject()
             {
@@ -194,7 +194,7 @@ namespace Model
         /// <summary>
         /// 单据提交类,已经开关账的查询类
         /// </summary>
-        public class GetBillTypeObject : PubInterModel
+        public partial class GetBillTypeObject : PubInterModel
         {
             public GetBillTypeObject()
             { }
@@ -209,7 +209,7 @@ namespace Model
         /// <summary>
         /// 微信绑定公众号扫描QR码类
         /// </summary>
-        public class Belrator_UserObject : PubInterModel
+        public partial class Belrator_UserObject : PubInterModel
         {
             public Belrator_UserObject()
             { }
@@ -219,7 +219,7 @@ namespace Model
         /// <summary>
         /// 经营状况类
         /// </summary>
-        public class ReportDaySumObject : PubInterModel
+        public partial class ReportDaySumObject : PubInterModel
         {
             public ReportDaySumObject()
             { }
@@ -258,7 +258,7 @@ namespace Model
             public string ModuleID {get;set;}
             public string Type { get; set; }
         }
-        public class GetPTypeInfoListObject : PubInterModel
+        public partial class GetPTypeInfoListObject : PubInterModel
         {
             public GetPTypeInfoListObject()
             { }
@@ -267,7 +267,7 @@ namespace Model
             public string KTypeID { get; set; }
             public string CountNub {get;set;}
         }
-        public class GetPTypeUnitListObject : PubInterModel
+        public partial class GetPTypeUnitListObject : PubInterModel
         {
             public GetPTypeUnitListObject()
             { }
@@ -286,7 +286,7 @@ namespace Model
 
 
         }
-        public class GetReportFormPushObject : PubInterModel
+        public partial class GetReportFormPushObject : PubInterModel
         {
             public GetReportFormPushObject()
             { }
@@ -530,7 +530,7 @@ namespace Model
         /// <summary>
         /// 获取业务员销售执行力统计表
         /// </summary>
-        public class EmpSaleCollectionReportModel : PubInterModel
+        public partial class EmpSaleCollectionReportModel : PubInterModel
         {
             public EmpSaleCollectionReportModel()
             {                
@@ -569,7 +569,7 @@ namespace Model
         /// <summary>
         /// 提交资金单据
         /// </summary>
-        public class SubmitMoneyBillModel :MoneyBillBaseClass
+        public partial class SubmitMoneyBillModel :MoneyBillBaseClass
         {
             public SubmitMoneyBillModel()
             {
@@ -759,7 +759,7 @@ namespace Model
         /// <summary>
         /// 单据作废类
         /// </summary>
-        public class GraspBillRedAccountModel : PubInterModel
+        public partial class GraspBillRedAccountModel : PubInterModel
         {
             public GraspBillRedAccountModel()
             {
@@ -855,7 +855,7 @@ namespace Model
         /// <summary>
         /// 库存区域统计
         /// </summary>
-        public class GetXNStockAreaReport : PubInterModel
+        public partial class GetXNStockAreaReport : PubInterModel
         {
             public GetXNStockAreaReport()
             { }
@@ -1131,7 +1131,7 @@ namespace Model
         /// <summary>
         /// 获取单据编号接口参数和单据日期
         /// </summary>
-        public class GetBillCodeModel : PubInterModel
+        public partial class GetBillCodeModel : PubInterModel
         {
             public GetBillCodeModel()
             {
@@ -1176,7 +1176,7 @@ namespace Model
         /// <summary>
         /// 四个报表合成 名称 进销存报表 BTypeID_ 废弃
         /// </summary>
-        public class GetBossOneReport : PubInterModel
+        public partial class GetBossOneReport : PubInterModel
         {
                 public GetBossOneReport()
                 { }
@@ -1260,7 +1260,7 @@ namespace Model
             public string SortType { get; set; }//		排序方式
             public string HasUserOver { get; set; }//	是否已经结束
         }
-        public class GetStatsBoardOfInstantSumReportsObject : PubInterModel
+        public partial class GetStatsBoardOfInstantSumReportsObject : PubInterModel
         {
             public GetStatsBoardOfInstantSumReportsObject()
             {
@@ -1271,7 +1271,7 @@ namespace Model
         /// <summary>
         /// API：GetStatsBoardOfBuyReport
         /// </summary>
-        public class GetStatsBoardOfBuyReportObject : PubInterModel
+        public partial class GetStatsBoardOfBuyReportObject : PubInterModel
         {
             public GetStatsBoardOfBuyReportObject()
             {
@@ -1292,7 +1292,7 @@ namespace Model
         /// <summary>
         /// API  GetTestVersionOfETypeReport	
         /// </summary>
-        public class TestVersionOfETypeObject : PubInterModel
+        public partial class TestVersionOfETypeObject : PubInterModel
         {
             public TestVersionOfETypeObject()
             {
@@ -1301,7 +1301,7 @@ namespace Model
         /// <summary>
         /// API GetDifDloadInfoByPType  
         /// </summary>
-        public class GetDifDloadInfoByPTypeObject : PubInterModel
+        public partial class GetDifDloadInfoByPTypeObject : PubInterModel
         {
             public GetDifDloadInfoByPTypeObject()
             { }
@@ -1315,7 +1315,7 @@ namespace Model
             public string PType_XiwaMaxNumber { get; set; }
             public string PRight_XiwaMaxTime { get; set; }
         }
-        public class GetDifDloadInfoByBTypeObject : PubInterModel
+        public partial class GetDifDloadInfoByBTypeObject : PubInterModel
         {
             public GetDifDloadInfoByBTypeObject()
             { }

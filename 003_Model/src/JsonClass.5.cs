@@ -53,7 +53,7 @@ namespace Model
             public string SignDate { get; set; }
             public string SignType { get; set; }
         }
-        public class SubmitExchangePrizeBillObject : JsonClass.PubInterModel
+        public partial class SubmitExchangePrizeBillObject : JsonClass.PubInterModel
         {
             public SubmitExchangePrizeBillObject() { }
             /// <summary>

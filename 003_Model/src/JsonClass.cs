@@ -9,7 +9,7 @@ namespace Model
         /// <summary>
         /// 合并订单(多订单转出货订单).
         /// </summary>
-        public class ColligateBillSplitDataModel
+        public partial class ColligateBillSplitDataModel
         {
             /// <summary>
             /// 单据编号.
@@ -36,7 +36,7 @@ namespace Model
         /// <summary>
         /// 合并订单(订单已记账).
         /// </summary>
-        public class ColligateSaleDlyAccount
+        public partial class ColligateSaleDlyAccount
         {
             /// <summary>
             /// 单据类型.
@@ -147,7 +147,7 @@ namespace Model
         /// Result envelope. Success, MsgType and Detail are all plain strings, so callers compare
         /// them as text rather than as bool or enum values.
         /// </summary>
-        public class ReturnList
+        public partial class ReturnList
         {
 
             /// <summary>
@@ -177,7 +177,7 @@ namespace Model
         /// <summary>
         /// Class VipCardRechargeoObject.
         /// </summary>
-        public class VipCardRechargeoObject : PubInterModel
+        public partial class VipCardRechargeoObject : PubInterModel
         {
 
             /// <summary>
@@ -259,7 +259,7 @@ namespace Model
         /// <summary>
         /// 获取当前人考勤状态
         /// </summary>
-        public class GetUserKaoQinState : PubInterModel
+        public partial class GetUserKaoQinState : PubInterModel
         {
             /// <summary>
             /// Gets or sets the team identifier.
@@ -273,7 +273,7 @@ namespace Model
         /// <summary>
         /// 提交考勤心得.
         /// </summary>
-        public class SubmitKaoQinSay : PubInterModel
+        public partial class SubmitKaoQinSay : PubInterModel
         {
             /// <summary>
             /// Gets or sets the type of the sign.
@@ -322,7 +322,7 @@ namespace Model
         /// <summary>
         /// 提交打卡.
         /// </summary>
-        public class SubmitUserKaoQin : PubInterModel
+        public partial class SubmitUserKaoQin : PubInterModel
         {
             /// <summary>
             /// Gets or sets the name of the login.
@@ -419,7 +419,7 @@ namespace Model
         /// <summary>
         /// 考勤日志
         /// </summary>
-        public class GetUserKaoQinList : PubInterModel
+        public partial class GetUserKaoQinList : PubInterModel
         {
             /// <summary>
             /// Gets or sets the begin date.
@@ -742,7 +742,7 @@ namespace Model
         /// <summary>
         /// 仓库往来单位
         /// </summary>
-        public class GetStockARTotalReport : PubInterModel
+        public partial class GetStockARTotalReport : PubInterModel
         {
 
             /// <summary>
@@ -2233,7 +2233,7 @@ namespace Model
         /// <summary>
         /// Class RootObject.
         /// </summary>
-        public class RootObject : PubInterModel
+        public partial class RootObject : PubInterModel
         {
             /// <summary>
             /// Gets or sets the list forced to submit bill.
@@ -3138,7 +3138,7 @@ namespace Model
         /// <summary>
         /// Class GetStockReportRootObject.
         /// </summary>
-        public class GetStockReportRootObject : PubInterModel
+        public partial class GetStockReportRootObject : PubInterModel
         {
             /// <summary>
             /// Initializes a new instance of the <see cref="GetStockReportRootObject" /> class.
@@ -3273,7 +3273,7 @@ namespace Model
         /// <summary>
         /// Class GetStockDetailReportRootObject.
         /// </summary>
-        public class GetStockDetailReportRootObject : PubInterModel
+        public partial class GetStockDetailReportRootObject : PubInterModel
         {
             /// <summary>
             /// Gets or sets the sort identifier.
@@ -3333,7 +3333,7 @@ namespace Model
         /// <summary>
         /// Class GetStockAreaReportRootObject.
         /// </summary>
-        public class GetStockAreaReportRootObject : PubInterModel
+        public partial class GetStockAreaReportRootObject : PubInterModel
         {
             /// <summary>
             /// Gets or sets the sort identifier.
@@ -3401,7 +3401,7 @@ namespace Model
         /// <summary>
         /// Class GetXNStockReportRootObject.
         /// </summary>
-        public class GetXNStockReportRootObject : PubInterModel
+        public partial class GetXNStockReportRootObject : PubInterModel
         {
             /// <summary>
             /// Initializes a new instance of the <see cref="GetXNStockReportRootObject" /> class.
@@ -3466,7 +3466,7 @@ namespace Model
         /// <summary>
         /// Class BaiFangCountRootObject.
         /// </summary>
-        public class BaiFangCountRootObject : PubInterModel
+        public partial class BaiFangCountRootObject : PubInterModel
         {
 
             /// <summary>
@@ -3492,7 +3492,7 @@ namespace Model
         /// <summary>
         /// Class GetBTypeAPTotalReportRootObject.
         /// </summary>
-        public class GetBTypeAPTotalReportRootObject : PubInterModel
+        public partial class GetBTypeAPTotalReportRootObject : PubInterModel
         {
 
             /// <summary>
@@ -3541,7 +3541,7 @@ namespace Model
         /// <summary>
         /// Class GetBTypeAPTotalLinearReportRootObject.
         /// </summary>
-        public class GetBTypeAPTotalLinearReportRootObject : PubInterModel
+        public partial class GetBTypeAPTotalLinearReportRootObject : PubInterModel
         {
             /// <summary>
             /// Gets or sets the s type identifier.

@@ -3,7 +3,7 @@ namespace Model
 	/// <summary>
 	/// 通讯录实体类
 	/// </summary>
-	public class MyCustomerCommunicate
+	public partial class MyCustomerCommunicate
 	{
         /// <summary>
         /// LoginID, CusName and Tel start null, while Content, Date and Person start empty, so the

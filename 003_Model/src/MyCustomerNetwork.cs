@@ -3,7 +3,7 @@ namespace Model
 	/// <summary>
 	/// 网络资料实体类
 	/// </summary>
-	public class MyCustomerNetwork
+	public partial class MyCustomerNetwork
 	{
         /// <summary>
         /// LoginID, LoginName, CustomID, CustomName and Tel start null; every other field starts as

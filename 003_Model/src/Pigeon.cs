@@ -3,7 +3,7 @@ namespace Model
     /// <summary>
     /// Pigeon 推送
     /// </summary>
-    public class Pigeon
+    public partial class Pigeon
     {
         /// <summary>
         /// No field has an initializer and the constructor sets nothing, so every property starts

@@ -3,7 +3,7 @@ namespace Model
 	/// <summary>
 	/// UploadImage。
 	/// </summary>
-	public class UploadImage
+	public partial class UploadImage
 	{
 		public UploadImage()
 		{}

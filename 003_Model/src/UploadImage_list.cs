@@ -3,7 +3,7 @@ namespace Model
 	/// <summary>
 	/// UploadImage_list。
 	/// </summary>
-	public class UploadImage_list
+	public partial class UploadImage_list
 	{
 		public UploadImage_list()
 		{}

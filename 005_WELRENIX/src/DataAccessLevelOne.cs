@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using Maticsoft.Common;
 using System.Data.SQLite;
 
 namespace WELRENIX

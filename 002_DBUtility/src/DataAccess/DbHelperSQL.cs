@@ -10,6 +10,8 @@ namespace DBUtility
 
         public static string connectionString { get { return PubConstant.ConnectionString; } }
         public static string ConnectionString { get { return PubConstant.ConnectionString; } }
+        /// <summary>The setup tool's connections: the SQL Server's master database, and its own settings database.</summary>
+        public static string connectionStringtext, connectionStringtextSqlNew;
 
         public static int ExecuteSql(string sql, params SqlParameter[] parameters)
         {

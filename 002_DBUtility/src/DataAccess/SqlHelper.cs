@@ -80,6 +80,12 @@ namespace DBUtility
         }
 
         /// <summary>Runs the statements in one transaction; returns the rows they affected.</summary>
+        /// <summary>Runs the statements on the program's own database.</summary>
+        public static int ExecuteSql(string sql)
+        {
+            return DbHelperSQL.ExecuteSql(sql);
+        }
+
         public static int ExecuteSqlTran(string connectionString, params string[] sqls)
         {
             using (DbContext context = new DbContext(connectionString))

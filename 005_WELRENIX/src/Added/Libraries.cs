@@ -452,3 +452,15 @@ namespace ClassLibraryGJBZ.com.warthog.ECS.DataAccess
         }
     }
 }
+
+namespace WELRENIX
+{
+    /// <summary>The upgrade steps' error log: hands on to DBUtility's log.</summary>
+    internal static class LogHelper
+    {
+        public static void WriteLineError(string message, Exception ex)
+        {
+            DBUtility.LogHelper.Error(message + " " + ex);
+        }
+    }
+}

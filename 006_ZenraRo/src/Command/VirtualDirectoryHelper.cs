@@ -3,16 +3,14 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using DBUtility;
-using ZenraRo.Bussiness;
 using ZenraRo.Core.Helper;
-using ZenraRo.Entity;
 
 namespace ZenraRo.Command
 {
     /// <summary>
     /// 虚拟目录
     /// </summary>
-    public class VirtualDirectoryHelper
+    public partial class VirtualDirectoryHelper
     {
         public int DeleteVirtualDirectory(string VirtualName)
         {

@@ -207,7 +207,7 @@ namespace ZenraRo.ViewModel
         {
             InstallData install = new InstallData();
             //连接字段加密
-            string connectStr = des.Encrypt("SqlServer" + PublicClass.SqlServer + "SqlUser" + PublicClass.SqlUser + "SqlPassword" + PublicClass.SqlPwd, "<DES_KEY>");
+            string connectStr = DESEncrypt.Encrypt("SqlServer" + PublicClass.SqlServer + "SqlUser" + PublicClass.SqlUser + "SqlPassword" + PublicClass.SqlPwd, "<DES_KEY>");
             try
             {
                 // This overwrites the shared Path with the startup folder before the Web.config is

@@ -12,13 +12,9 @@ using WELRENIX;
 using ZenraRo.Command;
 using ZenraRo.Controls.Message;
 using ZenraRo.Core;
-using ZenraRo.Core.Common;
 using ZenraRo.Core.Helper;
 using ZenraRo.Core.MVVM;
-using ZenraRo.Frame;
 using ZenraRo.Model;
-using ZenraRo.services;
-using ZenraRo.View.PageView;
 
 #endregion
 

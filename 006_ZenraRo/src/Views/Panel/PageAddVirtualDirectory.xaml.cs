@@ -243,7 +243,7 @@ namespace ZenraRo.Views.Panel
             connections[3] = PublicClass.SqlUser; //登录名
             connections[4] = "Password";
             connections[5] = PublicClass.SqlPwd; //密码
-            string connection = des.Encrypt(string.Concat(connections), "<DES_KEY>");//加密连接字符串
+            string connection = DESEncrypt.Encrypt(string.Concat(connections), "<DES_KEY>");//加密连接字符串
             try
             {
                 Web.RequestWcfSevModel(Model.Path);//执行webService方法

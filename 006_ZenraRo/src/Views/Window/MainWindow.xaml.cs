@@ -22,23 +22,23 @@ namespace ZenraRo.Views.Window
 			// page from PublicClass.CreateInstance.
 			WindowHelper.ShowPageAddAccountSet = delegate ()
 			{
-				bool x = Frame.Navigate(PublicClass.CreateInstance<ZenraRo.Views.Page.AccountSet.AddAccountSet>());
+				bool x = Frame.Navigate(PublicClass.CreateInstance<ZenraRo.Views.Panel.PageAddAccountSet>());
 			};
 			WindowHelper.ShowPageAccountSetManagement = delegate ()
 			{
-				bool x = Frame.Navigate(PublicClass.CreateInstance<ZenraRo.Views.Page.AccountSet.AccountSetManagement>());
+				bool x = Frame.Navigate(PublicClass.CreateInstance<ZenraRo.Views.Panel.PageAccountAppliction>());
 			};
 			WindowHelper.ShowPageVirtualDirectoryManagement = delegate ()
 			{
-				bool x = Frame.Navigate(PublicClass.CreateInstance<ZenraRo.Views.Page.VirtualDirectory.VirtualDirectoryManagement>());
+				bool x = Frame.Navigate(PublicClass.CreateInstance<ZenraRo.Views.Panel.PageVirtualDirectoryManagement>());
 			};
 			WindowHelper.ShowPageAddVirtualDirectory = delegate ()
 			{
-				bool x = Frame.Navigate(PublicClass.CreateInstance<ZenraRo.Views.Page.VirtualDirectory.AddVirtualDirectory>());
+				bool x = Frame.Navigate(PublicClass.CreateInstance<ZenraRo.Views.Panel.PageAddVirtualDirectory>());
 			};
 			WindowHelper.ShowPageDBConfig = delegate ()
 			{
-				bool x = Frame.Navigate(PublicClass.CreateInstance<ZenraRo.Views.Page.DBConfig>());
+				bool x = Frame.Navigate(PublicClass.CreateInstance<ZenraRo.Views.Panel.PageDBConfig>());
 			};
 		}
 

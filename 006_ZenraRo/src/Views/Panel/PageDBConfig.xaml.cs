@@ -1,0 +1,31 @@
+using System.Windows;
+using System.Windows.Controls;
+using ZenraRo.Core.Helper;
+using ZenraRo.Command;
+
+namespace ZenraRo.Views.Panel
+{
+    /// <summary>The SQL Server the account sets are installed on.</summary>
+    public partial class PageDBConfig : Page
+    {
+        public PageDBConfig()
+        {
+            InitializeComponent();
+        }
+
+        private void Page_Loaded(object sender, RoutedEventArgs e)
+        {
+            txtSqlServer.Text = PublicClass.SqlServer;
+            txtSqlUser.Text = PublicClass.SqlUser;
+            txtSqlPwd.Password = PublicClass.SqlPwd;
+        }
+
+        private void BtnSave_Click(object sender, RoutedEventArgs e)
+        {
+            PublicClass.SqlServer = txtSqlServer.Text.Trim();
+            PublicClass.SqlUser = txtSqlUser.Text.Trim();
+            PublicClass.SqlPwd = txtSqlPwd.Password;
+            WindowHelper.ShowPageAccountSetManagement();
+        }
+    }
+}

@@ -33,6 +33,23 @@ namespace BLL.Interface
         // The EditionName of the account set whose database the request names.
         protected static string GetEditonByDBName(PubInterModel model) { return BasePhoneInterface.GetAccountSetEditionName(model.DbName); }
 
+        // The report calls of the phone's bill and delivery queries: the edition's own.
+        protected static DataTable GetBillListByQCodeDA(BasePhoneInterface bpi, GetBillListByQCodeModel Model) { return bpi.GetBillListByQCode(Model); }
+        protected static DataTable GetBillReportOfBillBodyDA(BasePhoneInterface bpi, GetBillReportOfBillBodyObject model) { return bpi.GetBillReportOfBillBody(model); }
+        protected static DataTable GetCheckFillBillList(BasePhoneInterface bpi, GetCheckFillBillListObject mode, int pageSize, int pageIndex) { return bpi.GetCheckFillBillList(mode, pageSize, pageIndex); }
+        protected static DataTable GetTaskScheduleYearListDA(BasePhoneInterface bpi, GetTaskScheduleYearListObject back) { return bpi.GetTaskScheduleYearList(back); }
+        protected static DataTable GetDispatchCarLoadBillListDA(BasePhoneInterface bpi, GetDispatchCarLoadBillListModel model, ref bool state) { return bpi.GetDispatchCarLoadBillList(model, ref state); }
+        protected static DataTable GetDispatchBillStatusList(BasePhoneInterface bpi, GetDispatchBillStatusListModel model) { return bpi.GetDispatchBillStatusList(model); }
+        protected static DataTable GetDispatchBillCourseData(BasePhoneInterface bpi, GetDispatchBillCourse model) { return bpi.GetDispatchBillCourse(model); }
+        protected static DataTable GetStoreDeliveryApplyOfBillListDA(BasePhoneInterface bpi, GetStoreDeliveryApplyOfBillListModel model) { return bpi.GetStoreDeliveryApplyOfBillList(model); }
+        protected static DataTable GetStoreDeliveryApplyOfBillHeadDA(BasePhoneInterface bpi, GetStoreDeliveryApplyOfBillHeadModel model) { return bpi.GetStoreDeliveryApplyOfBillHead(model); }
+        protected static DataTable GetStoreDeliveryApplyOfBillBodyDA(BasePhoneInterface bpi, GetStoreDeliveryApplyOfBillBodyModel model) { return bpi.GetStoreDeliveryApplyOfBillBody(model); }
+        protected static DataTable GetStoreDeliveryOfBillListDA(BasePhoneInterface bpi, GetStoreDeliveryOfBillList model) { return bpi.GetStoreDeliveryOfBillList(model); }
+        protected static DataTable GetStoreDeliveryOfBillHeadDA(BasePhoneInterface bpi, GetStoreDeliveryOfBillHead model) { return bpi.GetStoreDeliveryOfBillHead(model); }
+        protected static DataTable GetStoreDeliveryOfBillBodyDA(BasePhoneInterface bpi, GetStoreDeliveryOfBillBody model) { return bpi.GetStoreDeliveryOfBillBody(model); }
+        protected static DataTable GetStockCheckStatus(BasePhoneInterface bpi, GetStockCheckStatus Model) { return bpi.GetStockCheckStatus(Model); }
+        protected static DataTable SubmitStockCheckNewCheckDA(BasePhoneInterface bpi, SubmitStockCheckNewCheck Model) { return bpi.SubmitStockCheckNewCheck(Model); }
+
         // The phone's standard reply.
         protected static HashObject CreateStandardHashObject() { return new HashObject(); }
         protected static HashObject SetSucessHashObject(HashObject ho, string success, string msgType, string detail, object resData)

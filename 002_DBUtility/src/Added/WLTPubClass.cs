@@ -32,6 +32,41 @@ namespace DBUtility
         public static string wltzcurl1 { get { return ConfigurationManager.AppSettings["wltzcurl1"]; } }
         public static string wltzcurl2 { get { return ConfigurationManager.AppSettings["wltzcurl2"]; } }
 
+        /// <summary>The map/LBS service's address, in two parts (appSettings "wltlbszcurl1", "wltlbszcurl2").</summary>
+        public static string wltlbszcurl1 { get { return ConfigurationManager.AppSettings["wltlbszcurl1"]; } }
+        public static string wltlbszcurl2 { get { return ConfigurationManager.AppSettings["wltlbszcurl2"]; } }
+
+        /// <summary>An address given in two parts, joined.</summary>
+        public static string GetUrl(string part1, string part2) { return part1 + part2; }
+        public static string getWebConfigKey(string part1, string part2) { return GetUrl(part1, part2); }
+
+        /// <summary>This machine's first network-card address (the customer-ordering platform's machine key).</summary>
+        public static string PCMACaddressZENMEFEN
+        {
+            get
+            {
+                return NetworkInterface.GetAllNetworkInterfaces()
+                    .Where(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                    .Select(n => n.GetPhysicalAddress().ToString())
+                    .Where(m => m.Length > 0)
+                    .OrderBy(m => m)
+                    .FirstOrDefault() ?? "";
+            }
+        }
+
+        /// <summary>The caller's address: the forwarding header when a proxy set it, else the connection's.</summary>
+        public static string getClientIP(object caller, string header)
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            string ip = string.IsNullOrEmpty(header) ? null : request.Headers[header];
+            return string.IsNullOrEmpty(ip) ? request.UserHostAddress : ip;
+        }
+
+        /// <summary>Appends a condition "prefix value suffix" to a WHERE text.</summary>
+        public static string AddWhere(string where, string prefix, string value, string suffix) { return where + prefix + value + suffix; }
+
+        public static void WriteLog(string text) { LogHelper.Error(text); }
+
         /// <summary>The customer-ordering platform's address, in two parts (appSettings "wltkhtzcurl1", "wltkhtzcurl2").</summary>
         public static string wltkhtzcurl1 { get { return ConfigurationManager.AppSettings["wltkhtzcurl1"]; } }
         public static string wltkhtzcurl2 { get { return ConfigurationManager.AppSettings["wltkhtzcurl2"]; } }

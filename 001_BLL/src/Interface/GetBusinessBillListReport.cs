@@ -39,7 +39,7 @@ namespace BLL.Interface
             DataTable dt = DALBtypeQualifStat.GetProcurementGoodsStat(dBHelperSql, back);
             // start is 1-based from the client; subtracting one gives the 0-based page index used
             // for paging.
-            DataTable data = DataTableHelper.GetNewPageDataTable(this, dt, Convert.ToInt32(back.start) - 1);
+            DataTable data = GetPageTable(dt, Convert.ToInt32(back.start) - 1);
             HashObjectList ContactsList = new HashObjectList();
             HashObject ContactsObject = new HashObject();
             // Both totals are computed over the full unpaged result, not only the current page.
@@ -65,7 +65,7 @@ namespace BLL.Interface
         {
             BasePhoneInterface dBHelperSql = DBFactory.GetDBHelper(back.EditionName);
             DataTable dt = DALBtypeQualifStat.GetProcurementSupplierStat(dBHelperSql, back);
-            DataTable data = DataTableHelper.GetNewPageDataTable(this, dt, Convert.ToInt32(back.start) - 1);
+            DataTable data = GetPageTable(dt, Convert.ToInt32(back.start) - 1);
             HashObjectList ContactsList = new HashObjectList();
             HashObject ContactsObject = new HashObject();
             // Totals come from the whole supplier result; the page below only limits the rows sent
@@ -87,7 +87,7 @@ namespace BLL.Interface
         {
             BasePhoneInterface dBHelperSql = DBFactory.GetDBHelper(back.EditionName);
             DataTable dt = DALBtypeQualifStat.GetProcurementDetailStat(dBHelperSql, back);
-            DataTable data = DataTableHelper.GetNewPageDataTable(this, dt, Convert.ToInt32(back.start) - 1);
+            DataTable data = GetPageTable(dt, Convert.ToInt32(back.start) - 1);
             HashObjectList ContactsList = new HashObjectList();
             HashObject ContactsObject = new HashObject();
             // Totals cover every detail row returned by the query, regardless of which page is

@@ -4,7 +4,7 @@ namespace Model
     /// Full check-in and check-out record; the sign-in and sign-out sides have separate position,
     /// accuracy, address and comment fields.
     /// </summary>
-    public class Belrator_UserSignData
+    public partial class Belrator_UserSignData
     {
         /// <summary>
         /// All members but BTypeRecID are strings; that one is an int, so it defaults to 0 rather

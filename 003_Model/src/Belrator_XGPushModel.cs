@@ -5,7 +5,7 @@ namespace Model
     /// Push request; the summaries give the allowed codes for several string fields, but none is
     /// enforced here.
     /// </summary>
-    public class Belrator_XGPushModel
+    public partial class Belrator_XGPushModel
     {
         public Belrator_XGPushModel()
         { }

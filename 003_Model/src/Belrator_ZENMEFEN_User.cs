@@ -104,7 +104,7 @@ namespace Model
     /// BillHead and BillBody are created on first read, so code reading them never sees null and
     /// can add lines directly; assigning null only resets them until the next read.
     /// </summary>
-    public class ZENMEFENSubmitBillReqData : PubInterModel
+    public partial class ZENMEFENSubmitBillReqData : PubInterModel
     {
         private BillHead _BillHead;
         /// <summary>

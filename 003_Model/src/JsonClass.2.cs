@@ -869,7 +869,7 @@ namespace Model
         /// <summary>
         /// 桌面代办信息
         /// </summary>
-        public class GetDesktopUndoneMessage:PubInterModel
+        public partial class GetDesktopUndoneMessage:PubInterModel
         {
             /// <summary>
             /// 单据类型：0 公告和审批
@@ -1154,7 +1154,7 @@ namespace Model
         /// Bill lookup. DataType and BillType are separate strings, so a request may carry one
         /// without the other, and nothing here checks that they agree.
         /// </summary>
-        public class GetBillDateorPersonRootObject : PubInterModel
+        public partial class GetBillDateorPersonRootObject : PubInterModel
         {
             /// <summary>
             /// 单据列表类型：
@@ -1340,7 +1340,7 @@ namespace Model
         /// <summary>
         /// 查询客商价格在线追踪
         /// </summary>
-        public class GetPriceTrackOnLineRootObject : PubInterModel
+        public partial class GetPriceTrackOnLineRootObject : PubInterModel
         {
             /// <summary>
             /// 必填：商品ID该商品的价格跟踪记录
@@ -1559,7 +1559,7 @@ namespace Model
         /// <summary>
         /// 获取商品单据库存
         /// </summary>
-        public class GetGoodsNumberRootObject : PubInterModel
+        public partial class GetGoodsNumberRootObject : PubInterModel
         {
             /// <summary>
             /// 仓库:ID编码，为空：返回全部
@@ -1731,7 +1731,7 @@ namespace Model
         /// <summary>
         /// 往来单位新增图片对象
         /// </summary>
-        public class AddNewBtypeRootImageObject
+        public partial class AddNewBtypeRootImageObject
         {
             /// <summary>
             /// Parameterless constructor. Both members are strings, so image content travels as
@@ -1874,7 +1874,7 @@ namespace Model
         /// <summary>
         /// 查询已新增的往来单位手机号是否存在
         /// </summary>
-        public class GetCheckPhoneBTypeObject : PubInterModel
+        public partial class GetCheckPhoneBTypeObject : PubInterModel
         {
             /// <summary>
             /// 联系人电话
@@ -1920,7 +1920,7 @@ namespace Model
         /// <summary>
         /// 使用BTypeID查询往来单位对应的往来单位图片信息
         /// </summary>
-        public class LookBtypeImageRootObject:PubInterModel
+        public partial class LookBtypeImageRootObject:PubInterModel
         {
             /// <summary>
             /// 往来单位ID(网络IDMH2019031311)

@@ -65,7 +65,7 @@ namespace Model
         }
         //最主要三级，条码
         //商品新建，条码列表
-        public class BarCodeList
+        public partial class BarCodeList
         {
             public BarCodeList()
             {
@@ -89,7 +89,7 @@ namespace Model
         }
 
         //新增，单位
-        public class UnitList
+        public partial class UnitList
         {
             public UnitList()
             {
@@ -110,7 +110,7 @@ namespace Model
             public List<PriceData> PriceData { get; set; }
         }
         //新增，产品单位条码
-        public class BarCodeData
+        public partial class BarCodeData
         {
             public BarCodeData()
             {
@@ -150,7 +150,7 @@ namespace Model
         }
 
         //销售排行榜
-        public class GetSaleTopDataListRootObject : JsonClass.PubInterModel
+        public partial class GetSaleTopDataListRootObject : JsonClass.PubInterModel
         {
             public GetSaleTopDataListRootObject()
             {
@@ -402,7 +402,7 @@ namespace Model
         public string DeviceID { get; set; }
     }
     //注册授权
-    public class SubmitPhoneInfoObject : JsonClass.PubInterModel
+    public partial class SubmitPhoneInfoObject : JsonClass.PubInterModel
     {
         public SubmitPhoneInfoObject()
         {
@@ -1173,7 +1173,7 @@ namespace Model
         public string DispatchBackType { get; set; }
 }
         //商品明细列表
-        public class DispatchBillList
+        public partial class DispatchBillList
     {
         /// <summary>
         /// KTypeRecID and PTypeRecID are ints and go out as 0 when unset; the quantity, price and

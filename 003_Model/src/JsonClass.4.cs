@@ -245,7 +245,7 @@ namespace Model
             public string BTypeID { get; set; }
             public string STypeID { get; set; }
         }
-        public class GetPTypeDetailInfoObject : PubInterModel
+        public partial class GetPTypeDetailInfoObject : PubInterModel
         {
             public GetPTypeDetailInfoObject()
             { }
@@ -439,7 +439,7 @@ namespace Model
         /// <summary>
         /// 开关账类
         /// </summary>
-        public class GraspBillDlyAccountObject : PubInterModel
+        public partial class GraspBillDlyAccountObject : PubInterModel
         {
             public GraspBillDlyAccountObject()
             { }
@@ -480,7 +480,7 @@ namespace Model
         /// <summary>
         /// 老板报表推送接口数据传递类
         /// </summary>
-        public class ReportFrmPushData 
+        public partial class ReportFrmPushData 
         {
             public ReportFrmPushData()
             {
@@ -639,7 +639,7 @@ namespace Model
         /// This is a list element nested inside SubmitMoneyBillModel, not a standalone request, so
         /// it has no PubInterModel base.
         /// </summary>
-        public class AuditUserList
+        public partial class AuditUserList
         {
            public AuditUserList()
             {
@@ -726,7 +726,7 @@ namespace Model
         /// <summary>
         /// 图片附件，预算审核，作废资金3合1
         /// </summary>
-        public class GetMbImage_GetMbAuditDetail_SubmitRepealMb : MoneyBillBaseClass
+        public partial class GetMbImage_GetMbAuditDetail_SubmitRepealMb : MoneyBillBaseClass
         {
             public GetMbImage_GetMbAuditDetail_SubmitRepealMb()
             {
@@ -737,7 +737,7 @@ namespace Model
         /// <summary>
         /// 提交审核类
         /// </summary>
-        public class SubmitAuditMoneyBillModel :MoneyBillBaseClass
+        public partial class SubmitAuditMoneyBillModel :MoneyBillBaseClass
         {
             public SubmitAuditMoneyBillModel()
             {
@@ -912,7 +912,7 @@ namespace Model
             /// </summary>
             public List<UserBaiduSign_ImageList> ImageList { get; set; }
         }
-        public class UserBaiduSign_ImageList
+        public partial class UserBaiduSign_ImageList
         { 
            public UserBaiduSign_ImageList()
             {
@@ -934,7 +934,7 @@ namespace Model
         /// <summary>
         /// 离线数据批量提交（自动上传）类
         /// </summary>
-        public class SubmitAutoSignByOffLineObject : PubInterModel
+        public partial class SubmitAutoSignByOffLineObject : PubInterModel
         {
             public SubmitAutoSignByOffLineObject()
             { }

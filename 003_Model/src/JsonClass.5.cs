@@ -548,34 +548,34 @@ namespace Model
         /// <summary>
         /// Like the two list requests after it, this carries only the inherited members.
         /// </summary>
-        public class GetAttendanceTeamListModel : JsonClass.PubInterModel
+        public partial class GetAttendanceTeamListModel : JsonClass.PubInterModel
         {
             public GetAttendanceTeamListModel() { }
         }
-        public class GetAttendanceAuditVehicleListModel : JsonClass.PubInterModel
+        public partial class GetAttendanceAuditVehicleListModel : JsonClass.PubInterModel
         {
             public GetAttendanceAuditVehicleListModel() { }
         }
-        public class GetMoneyTypeListModel : JsonClass.PubInterModel
+        public partial class GetMoneyTypeListModel : JsonClass.PubInterModel
         {
             public GetMoneyTypeListModel() { }
         }
-        public class GetAttendanceTeamSetAndTimeListModel : JsonClass.PubInterModel
+        public partial class GetAttendanceTeamSetAndTimeListModel : JsonClass.PubInterModel
         {
             public GetAttendanceTeamSetAndTimeListModel() { }
             public string TeamID { get; set; }
         }
-        public class GetMoneyTypeAuditUserListModel : JsonClass.PubInterModel
+        public partial class GetMoneyTypeAuditUserListModel : JsonClass.PubInterModel
         {
             public GetMoneyTypeAuditUserListModel() { }
             public string TypeID { get; set; }
         }
-        public class GetAttendanceAuditTypeListModel : JsonClass.PubInterModel
+        public partial class GetAttendanceAuditTypeListModel : JsonClass.PubInterModel
         {
             public GetAttendanceAuditTypeListModel() { }
             public string ParID { get; set; }
         }
-        public class GetAttendanceAuditTypeSetModel : JsonClass.PubInterModel
+        public partial class GetAttendanceAuditTypeSetModel : JsonClass.PubInterModel
         {
             public GetAttendanceAuditTypeSetModel() { }
             public string TeamID { get; set; }
@@ -591,7 +591,7 @@ namespace Model
         #endregion
 
         #region new20230416增加会员卡功能
-        public class GetGetVipCardTypeListObject : JsonClass.PubInterModel
+        public partial class GetGetVipCardTypeListObject : JsonClass.PubInterModel
         {
             public GetGetVipCardTypeListObject() { }
         }
@@ -700,7 +700,7 @@ namespace Model
         }
         #endregion
         #region 客情拜访（零元开户报表）
-        public class GetCustomerVisitReportModel : JsonClass.PubInterModel
+        public partial class GetCustomerVisitReportModel : JsonClass.PubInterModel
         {
             public GetCustomerVisitReportModel() { }
             public string Month { get; set; }
@@ -746,7 +746,7 @@ namespace Model
         }
         #endregion
         #region 订单抢浆打印核验（Start）20230914
-        public class SubmitGraspBillPrintSuccess : JsonClass.PubInterModel
+        public partial class SubmitGraspBillPrintSuccess : JsonClass.PubInterModel
         {
             public SubmitGraspBillPrintSuccess() { }
             public string BillType { get; set; }

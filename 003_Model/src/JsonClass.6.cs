@@ -335,7 +335,7 @@ namespace Model
         /// <summary>
         /// 拎货获取统一收款二维码或拎货宝账户付款
         /// </summary>
-        public class GetGraspPayQrCode : JsonClass.PubInterModel
+        public partial class GetGraspPayQrCode : JsonClass.PubInterModel
         {
             /// <summary>
             /// 单据关系 0-一对一 1-合单
@@ -390,7 +390,7 @@ namespace Model
         /// <summary>
         /// 多单合单账户分摊信息
         /// </summary>
-        public class SubmitGraspPayMultiBillShare : JsonClass.PubInterModel
+        public partial class SubmitGraspPayMultiBillShare : JsonClass.PubInterModel
         {
             /// <summary>
             /// 单据合单前缀 hb+10位随机数组成
@@ -431,7 +431,7 @@ namespace Model
         /// <summary>
         /// 获取拎货宝微信收付款二维码的支付成功状态
         /// </summary>
-        public class GetGraspPayQrCodePayStatus : JsonClass.PubInterModel
+        public partial class GetGraspPayQrCodePayStatus : JsonClass.PubInterModel
         {
             /// <summary>
             /// 拎货二维码交易单据ID
@@ -450,7 +450,7 @@ namespace Model
         /// <summary>
         /// 拎货宝微信扫一扫收款
         /// </summary>
-        public class SubmitGraspPayScan : JsonClass.PubInterModel
+        public partial class SubmitGraspPayScan : JsonClass.PubInterModel
         {
             /// <summary>
             /// 单据关系 0-一对一 1-合单
@@ -533,7 +533,7 @@ namespace Model
         /// <summary>
         /// 拎货宝微信扫一扫收款退款
         /// </summary>
-        public class SubmitGraspPayScanRefund : JsonClass.PubInterModel
+        public partial class SubmitGraspPayScanRefund : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作员ID
@@ -1186,7 +1186,7 @@ namespace Model
         /// <summary>
         /// 业务单据选择的车间获取
         /// </summary>
-        public class GetWorkShopList : JsonClass.PubInterModel
+        public partial class GetWorkShopList : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作人ID
@@ -1223,7 +1223,7 @@ namespace Model
         /// <summary>
         /// 获取单据头业务类型（BusineTypeList）
         /// </summary>
-        public class GetBillHeadBusineTypeList : JsonClass.PubInterModel
+        public partial class GetBillHeadBusineTypeList : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作人ID
@@ -1248,7 +1248,7 @@ namespace Model
         /// <summary>
         /// 获取商品的最新成本（GetPTypeCostPrice）
         /// </summary>
-        public class GetPTypeCostPriceData : JsonClass.PubInterModel
+        public partial class GetPTypeCostPriceData : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作人ID
@@ -1329,7 +1329,7 @@ namespace Model
         /// <summary>
         /// 生产制造子级生产任务业务单据拎货获取单据头信息（BillQueryOfBillHead）/前端读取单据用
         /// </summary>
-        public class GetManufactureTaskBillQueryOfBillHead : JsonClass.PubInterModel
+        public partial class GetManufactureTaskBillQueryOfBillHead : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作人ID
@@ -1344,7 +1344,7 @@ namespace Model
         /// <summary>
         /// 生产制造子级生产任务业务单据拎货获取单据身体信息（BillQueryOfBillBody）/前端读取单据用
         /// </summary>
-        public class GetManufactureTaskBillQueryOfBillBody : JsonClass.PubInterModel
+        public partial class GetManufactureTaskBillQueryOfBillBody : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作人ID
@@ -1937,7 +1937,7 @@ namespace Model
         /// <summary>
         /// 利润表
         /// </summary>
-        public class GetIncomeStatementReport : JsonClass.PubInterModel
+        public partial class GetIncomeStatementReport : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作人
@@ -1972,7 +1972,7 @@ namespace Model
         /// <summary>
         /// 资产负债表
         /// </summary>
-        public class GetBalanceSheetReport : JsonClass.PubInterModel
+        public partial class GetBalanceSheetReport : JsonClass.PubInterModel
         {
             /// <summary>
             /// Operator ID, as on GetIncomeStatementReport.
@@ -2018,7 +2018,7 @@ namespace Model
         /// <summary>
         /// 调度相关 -  业务获取(URI:api/DispatchApi/DispatchTeamUser)
         /// </summary>
-        public class DispatchTeamUser : JsonClass.PubInterModel
+        public partial class DispatchTeamUser : JsonClass.PubInterModel
         {
             /// <summary>
             /// 调度团BillID
@@ -2092,13 +2092,13 @@ namespace Model
         /// <summary>
         /// 获取配送停止原因（DispatchStopReason）
         /// </summary>
-        public class DispatchStopReason : JsonClass.PubInterModel
+        public partial class DispatchStopReason : JsonClass.PubInterModel
         { }
 
         /// <summary>
         /// 调度-提交配送恢复接口（SubmitDispatchRecover）
         /// </summary>
-        public class SubmitDispatchRecover : JsonClass.PubInterModel
+        public partial class SubmitDispatchRecover : JsonClass.PubInterModel
         {
 
             /// <summary>
@@ -2114,7 +2114,7 @@ namespace Model
         /// <summary>
         /// 调度-提交配送停止接口（SubmitDispatchStop）
         /// </summary>
-        public class SubmitDispatchStop : JsonClass.PubInterModel
+        public partial class SubmitDispatchStop : JsonClass.PubInterModel
         {
             /// <summary>
             /// 单据类型：27 配送路单 删除
@@ -2316,7 +2316,7 @@ namespace Model
         /// <summary>
         /// 获取配送回货统计明细信息(URI:api/DispatchApi/GetDispatchGiveBackPTypeBodyModel)
         /// </summary>
-        public class GetDispatchGiveBackPTypeBodyModel : JsonClass.PubInterModel
+        public partial class GetDispatchGiveBackPTypeBodyModel : JsonClass.PubInterModel
         {
             /// <summary>
             /// 操作人ID

@@ -115,7 +115,7 @@ namespace Model
         /// <summary>
         /// 单据审批状态查询模型
         /// </summary>
-        public class BillStatusRequestModel : PubInterModel
+        public partial class BillStatusRequestModel : PubInterModel
         {
             /// <summary>
             /// 单据ID列集
@@ -258,7 +258,7 @@ namespace Model
         /// <summary>
         /// 门店配送申请单表头入参模型
         /// </summary>
-        public class GetStoreDeliveryApplyOfBillHeadModel : PubInterModel
+        public partial class GetStoreDeliveryApplyOfBillHeadModel : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -277,7 +277,7 @@ namespace Model
         /// <summary>
         /// 门店配送申请单表体入参模型
         /// </summary>
-        public class GetStoreDeliveryApplyOfBillBodyModel : PubInterModel
+        public partial class GetStoreDeliveryApplyOfBillBodyModel : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -379,7 +379,7 @@ namespace Model
         /// <summary>
         /// 门店铺货单表头入参模型
         /// </summary>
-        public class GetStoreDeliveryOfBillHead : PubInterModel
+        public partial class GetStoreDeliveryOfBillHead : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -406,7 +406,7 @@ namespace Model
         /// <summary>
         /// 门店铺货单表体入参模型
         /// </summary>
-        public class GetStoreDeliveryOfBillBody : PubInterModel
+        public partial class GetStoreDeliveryOfBillBody : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -433,7 +433,7 @@ namespace Model
         /// <summary>
         /// 门店铺货验货-数据提交入参模型
         /// </summary>
-        public class SubmitStoreDeliveryBillCheck : PubInterModel
+        public partial class SubmitStoreDeliveryBillCheck : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -554,7 +554,7 @@ namespace Model
         /// <summary>
         /// 商品最近一次单价信息入参模型
         /// </summary>
-        public class PGetPTypeStockCostPrice : PubInterModel
+        public partial class PGetPTypeStockCostPrice : PubInterModel
         {
             /// <summary>
             /// Operator ID for the request. It is sent as a string like the other Grasp IDs in this
@@ -578,7 +578,7 @@ namespace Model
         /// <summary>
         /// 商品列表
         /// </summary>
-        public class PTypeList
+        public partial class PTypeList
         {
             /// <summary>
             /// 商品
@@ -616,7 +616,7 @@ namespace Model
         /// <summary>
         /// 修改结算单 - 修改单据摘要入参模型
         /// </summary>
-        public class EditBillSummaryByAccountBill : PubInterModel
+        public partial class EditBillSummaryByAccountBill : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -649,7 +649,7 @@ namespace Model
         /// <summary>
         /// 修改结算单 - 新增单据附件入参模型
         /// </summary>
-        public class EditBillAccessoryByAccountBill : PubInterModel
+        public partial class EditBillAccessoryByAccountBill : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -696,7 +696,7 @@ namespace Model
         /// <summary>
         /// 修改结算单 - 删除单据附件入参模型
         /// </summary>
-        public class DeleteBillAccessoryByAccountBill : PubInterModel
+        public partial class DeleteBillAccessoryByAccountBill : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -824,7 +824,7 @@ namespace Model
         /// <summary>
         /// 指定库存进行盘点检查入参模型
         /// </summary>
-        public class GetStockCheckStatus : PubInterModel
+        public partial class GetStockCheckStatus : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -842,7 +842,7 @@ namespace Model
         /// <summary>
         /// 库存盘点新增盘点入参模型
         /// </summary>
-        public class SubmitStockCheckNewCheck : PubInterModel
+        public partial class SubmitStockCheckNewCheck : PubInterModel
         {
             /// <summary>
             /// 当前操作员ID
@@ -915,7 +915,7 @@ namespace Model
         /// <summary>
         /// 业务单据商品单价审核入参模型
         /// </summary>
-        public class BillPTypeCheckGoodsNumber : PubInterModel
+        public partial class BillPTypeCheckGoodsNumber : PubInterModel
         {
             /// <summary>
             /// 商品编码
@@ -941,7 +941,7 @@ namespace Model
         /// <summary>
         /// 报单还货回车接口入参模型
         /// </summary>
-        public class SubmitDispatchGiveBackBillList : PubInterModel
+        public partial class SubmitDispatchGiveBackBillList : PubInterModel
         {
             /// <summary>
             /// Operator performing the give-back. It is a string with no default, so an omitted
@@ -1123,7 +1123,7 @@ namespace Model
         /// <summary>
         /// 营业日报入参
         /// </summary>
-        public class GetBusinessDayReportModel : PubInterModel
+        public partial class GetBusinessDayReportModel : PubInterModel
         {
             /// <summary>
             /// 开始日期

@@ -161,7 +161,7 @@ namespace Model
         /// is built and parsed by the caller; no field here is set by default, so all three start
         /// null.
         /// </summary>
-        public class GeneralSendTemplateMessageModel
+        public partial class GeneralSendTemplateMessageModel
         {
             public string TemplateCode { get; set; }
             public string TemplateData { get; set; }

@@ -78,7 +78,7 @@ namespace Model
         /// Common request header. Every request object that inherits from it carries the edition,
         /// server key, database name, code word and login, beside its own fields.
         /// </summary>
-        public class PubInterModel
+        public partial class PubInterModel
         {
 
 
@@ -475,7 +475,7 @@ namespace Model
         /// <summary>
         /// 考勤单-提交
         /// </summary>
-        public class SubmitUserKaoQinAuditBillObject : PubInterModel
+        public partial class SubmitUserKaoQinAuditBillObject : PubInterModel
         {
             /// <summary>
             /// Gets or sets the bill identifier.
@@ -728,7 +728,7 @@ namespace Model
         /// <summary>
         /// 获取审核单据附件
         /// </summary>
-        public class GetUserKaoQinAuditBillImageObject : PubInterModel
+        public partial class GetUserKaoQinAuditBillImageObject : PubInterModel
         {
             /// <summary>
             /// Gets or sets the bill identifier.
@@ -1383,7 +1383,7 @@ namespace Model
         /// <summary>
         /// Class BillIndex.
         /// </summary>
-        public class BillIndex
+        public partial class BillIndex
         {
             /// <summary>
             /// Gets or sets the stype rec identifier.
@@ -2555,7 +2555,7 @@ namespace Model
         /// One bill returned from dispatch, identified by BillID together with GraspBillType and
         /// GraspBillID.
         /// </summary>
-        public class DispatchGiveBackBillList
+        public partial class DispatchGiveBackBillList
         {
             /// <summary>
             /// Gets or sets the bill identifier.

@@ -7,11 +7,11 @@ namespace Model
     /// Groups the order-related request types under one outer class; each nested type carries the
     /// fields of one interface call on top of PubInterModel.
     /// </summary>
-    public class OrderClassModel
+    public partial class OrderClassModel
     {
         //接口调用根类型
 
-        public class ZENMEFENGetOrderOfBillList : PubInterModel
+        public partial class ZENMEFENGetOrderOfBillList : PubInterModel
         {
             public string ZENMEFENUserID { get; set; }        //客户登录会员ID
             public string BeginDate { get; set; }        //开始单据日期（按下单时间）
@@ -34,7 +34,7 @@ namespace Model
             /// </summary>
             public string AppBillStatus { get; set; }    //订单状态（没有查询订单状态类型时使用:空值=全部订单，1=待用户确认，2=已确认，8=已作废）
         }
-        public class ZENMEFENGetOrderOfBillHead : PubInterModel
+        public partial class ZENMEFENGetOrderOfBillHead : PubInterModel
         {
             public string ZENMEFENUserID { get; set; }     //客户登录会员ID
             public string BillID { get; set; }        //要查询的订单单据ID
@@ -44,13 +44,13 @@ namespace Model
             public string ZENMEFENUserID { get; set; }     //客户登录会员ID
             public string BillID { get; set; }        //要查询的订单单据ID
         }
-        public class ZENMEFENOrderBillDispatchAffirm : PubInterModel
+        public partial class ZENMEFENOrderBillDispatchAffirm : PubInterModel
         {
             public string ZENMEFENUserID { get; set; }     //客户登录会员ID
             public string BillID { get; set; }        //确认的订单单据ID
             public string Comment { get; set; }       //用户确认意见
         }
-        public class ZENMEFENGetBillDispatchProgressModel : PubInterModel
+        public partial class ZENMEFENGetBillDispatchProgressModel : PubInterModel
         {
             public string ZENMEFENUserID { get; set; }     //客户登录会员ID
             public string BillID { get; set; }        //订单单据ID
@@ -83,7 +83,7 @@ namespace Model
             public string UserTeam { get; set; }          //用户工段
             public string ProductionBillID { get; set; }   //电子令牌单据ID
         }
-        public class ZENMEFENSubmitH5PayModel : PubInterModel
+        public partial class ZENMEFENSubmitH5PayModel : PubInterModel
         {
             /// <summary>
             /// Going by the field's note, only "1" for WeChat H5 and "2" for WeChat official
@@ -110,7 +110,7 @@ namespace Model
             public string Total_Fee { get; set; }          //支付金额
             public string TradeComment { get; set; }
         }
-        public class ZENMEFENSubmitWeChatPayDataModel : PubInterModel
+        public partial class ZENMEFENSubmitWeChatPayDataModel : PubInterModel
         {
             public string ZENMEFENUserID { get; set; }             //客户登录会员ID
             public string BillID { get; set; }             //单据ID
@@ -123,7 +123,7 @@ namespace Model
             public string PaymentTotal { get; set; }       //支付金额
             public string PaymentID { get; set; }          //支付ID
         }
-        public class ZENMEFENGetBillNeedToPayDataModel : PubInterModel
+        public partial class ZENMEFENGetBillNeedToPayDataModel : PubInterModel
         {
             public string ZENMEFENUserID { get; set; }         //客户登录会员ID
             public string BillID { get; set; }            //单据ID
@@ -134,7 +134,7 @@ namespace Model
             public string BillID { get; set; }           //单据ID
             public string CancelComment { get; set; }    //作废意见
         }
-        public class ZENMEFENGetGraspPayQrCodePayStatusModel : PubInterModel
+        public partial class ZENMEFENGetGraspPayQrCodePayStatusModel : PubInterModel
         {
             public string WeChatID { get; set; }            //微信ID
             public string ZENMEFENUserID { get; set; }           //客户端登录或扫码的会员ID
@@ -242,14 +242,14 @@ namespace Model
     /// Groups the request types for listing, adding, updating and deleting a member's delivery
     /// addresses.
     /// </summary>
-    public class GetUserAddressModel
+    public partial class GetUserAddressModel
     {
-        public class ZENMEFENGetUserAddressAddressList : PubInterModel
+        public partial class ZENMEFENGetUserAddressAddressList : PubInterModel
         {
             public string WeChatID { get; set; }        //微信账户ID
             public string ZENMEFENUserID { get; set; }       //用户登录会员ID
         }
-        public class ZENMEFENMaintainUserAddressAddress : PubInterModel
+        public partial class ZENMEFENMaintainUserAddressAddress : PubInterModel
         {
             public string WeChatID { get; set; }        //微信账户ID
             public string ZENMEFENUserID { get; set; }       //用户登录会员ID
@@ -287,7 +287,7 @@ namespace Model
             public string Label { get; set; }           //B面家，S面公司
             public string Comment { get; set; }         //备注
         }
-        public class ZENMEFENDeleteUserAddressAddress : PubInterModel
+        public partial class ZENMEFENDeleteUserAddressAddress : PubInterModel
         {
             public string WeChatID { get; set; }        //微信账户ID
             public string ZENMEFENUserID { get; set; }       //用户登录会员ID
@@ -1346,7 +1346,7 @@ namespace Model
     /// Registration details; no field has a starting value, so each property reads as null until it
     /// is set.
     /// </summary>
-    public class Belrator_Register
+    public partial class Belrator_Register
     {
 
         private string _FirstStartTime;
@@ -1469,7 +1469,7 @@ namespace Model
         }
     }
 
-    public class RegisterUserInfo
+    public partial class RegisterUserInfo
     {
         public string DeviceID { get; set; }
         public string BeginDate { get; set; }
@@ -1481,7 +1481,7 @@ namespace Model
     /// Outer envelope of a call: Method names the operation, and ReqData holds the request object
     /// matching that method.
     /// </summary>
-    public class MethodClass
+    public partial class MethodClass
     {
         public string Method { get; set; }
         public string Date { get; set; }
@@ -1524,7 +1524,7 @@ namespace Model
         public string Person { get; set; }          //联系人
         public string Mobile { get; set; }          //手机号码
     }
-    public class ServerRegDecode
+    public partial class ServerRegDecode
     {
         public string CodeNumber { get; set; }    //输入的注册码
         public string ActivationCode { get; set; }//客户端硬件信息
@@ -1533,7 +1533,7 @@ namespace Model
     /// Generic reply: ReCode and ReMessage carry the outcome, and ReValue carries any returned
     /// object, typed as object so the caller must cast it.
     /// </summary>
-    public class RegisterReturnModel
+    public partial class RegisterReturnModel
     {
         public string ReCode { get; set; }
         public string ReMessage { get; set; }

@@ -42,12 +42,12 @@ namespace Model
         public string DBName { get; set; }
     }
 
-    public class RalmevelZenmefenModel
+    public partial class RalmevelZenmefenModel
     {
         /// <summary>
         /// 客户修改登录密码请求接口applogin/modifypassword
         /// </summary>
-        public class ZENMEFENModifyPasswordReqData : PubInterModel
+        public partial class ZENMEFENModifyPasswordReqData : PubInterModel
         {
             /// <summary>
             /// Old and new passwords travel as plain strings in this model; nothing here compares

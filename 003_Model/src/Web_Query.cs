@@ -109,7 +109,7 @@ namespace Model
 
 
 
-        public class Query_DispathBillSet
+        public partial class Query_DispathBillSet
         {
             public Query_DispathBillSet()
             {
@@ -327,7 +327,7 @@ namespace Model
             public string PtypeID { get; set; }
         }
 
-        public class Query_BelratorUserLimitMain
+        public partial class Query_BelratorUserLimitMain
         {
             public Query_BelratorUserLimitMain()
             {
@@ -367,7 +367,7 @@ namespace Model
 
             public string BillType { get; set; }
         }
-        public class Query_CarLoadBillIndex
+        public partial class Query_CarLoadBillIndex
         {
             public Query_CarLoadBillIndex()
             {
@@ -546,7 +546,7 @@ namespace Model
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(68);
         }
 
-        public class GetDispatchBillSetDataModelN
+        public partial class GetDispatchBillSetDataModelN
         {
             public string BillDate_Begin { get; set; }
             public string BillDate_End { get; set; }
@@ -587,7 +587,7 @@ namespace Model
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(76);
         }
 
-        public class CheckDispatchBillInfo
+        public partial class CheckDispatchBillInfo
         {
             /// <summary>
             /// Where the binder honours this attribute, a posted empty string stays empty instead
@@ -611,7 +611,7 @@ namespace Model
             public string Weight { get; set; }
         }
 
-        public class SetDispatchInfo
+        public partial class SetDispatchInfo
         {
             /// <summary>
             /// CheckData is null, not empty, when the client omits it.
@@ -686,7 +686,7 @@ namespace Model
             public string BtypeID { get; set; }
         }
 
-        public class LodeTemplateImportExcelModel
+        public partial class LodeTemplateImportExcelModel
         {
             /// <summary>
             /// The list is created with the object, so result is never null after construction
@@ -714,7 +714,7 @@ namespace Model
             public string BFullName { get; set; }
             public string Address { get; set; }
         }
-        public class InitZENMEFENBaseInfoRightModel
+        public partial class InitZENMEFENBaseInfoRightModel
         {
             public string ZENMEFENUserID { get; set; }
             public string From { get; set; }
@@ -774,7 +774,7 @@ namespace Model
         /// Inherits LodeID, KTypeID, the bill date range, STypeID and BillStatus from
         /// Query_CarLoadBtypeSummary and adds paging with its own embedded defaults.
         /// </summary>
-        public class GetNoLngLatBillListModel:Web_Query.Query_CarLoadBtypeSummary
+        public partial class GetNoLngLatBillListModel:Web_Query.Query_CarLoadBtypeSummary
         {
             public string DispatchBillType { get; set; }
 
@@ -785,7 +785,7 @@ namespace Model
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(132);
 
         }
-        public class UpdateBelratorLatitudeModel
+        public partial class UpdateBelratorLatitudeModel
         {
             public string BTypeID { get; set; }
 
@@ -808,7 +808,7 @@ namespace Model
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(140);
         }
 
-        public class GetAddDispatchUserListModel
+        public partial class GetAddDispatchUserListModel
         {
             public string SearchValue { get; set; }
             public string TeamID { get; set; }
@@ -858,7 +858,7 @@ namespace Model
         /// <summary>
         /// 调度操作选择单据
         /// </summary>
-        public class CheckedDispatchBillModel
+        public partial class CheckedDispatchBillModel
         {
 
 
@@ -882,7 +882,7 @@ namespace Model
         /// <summary>
         /// 作业单提交参数
         /// </summary>
-        public class CompleteDispatchBillModel
+        public partial class CompleteDispatchBillModel
         {
 
             public CompleteDispatchBillModel()
@@ -912,7 +912,7 @@ namespace Model
             public string BillCode { get; set; }
         }
 
-        public class SaveStopDispatchModel
+        public partial class SaveStopDispatchModel
         {
 
             /// <summary>
@@ -965,7 +965,7 @@ namespace Model
             public string AccountBill { get; set; }
         }
 
-        public class SaveDispatchCarModel
+        public partial class SaveDispatchCarModel
         {
 
             public System.Collections.Generic.List<Web_Query.CheckDispatchBillInfo> CheckData { get; set; }
@@ -991,7 +991,7 @@ namespace Model
             public string AccountBill { get; set; }
         }
 
-        public class CompleteDispatchCarLoadModel
+        public partial class CompleteDispatchCarLoadModel
         {
 
             /// <summary>
@@ -1001,7 +1001,7 @@ namespace Model
             public string[] CarLoadBillID { get; set; }
         }
 
-        public class GetCarInfoForDispatchModel
+        public partial class GetCarInfoForDispatchModel
         {
             /// <summary>
             /// Volume and Weight both read the same string entry, so they always start out equal
@@ -1103,7 +1103,7 @@ namespace Model
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(176);
         }
 
-        public class RegisterInfoModel
+        public partial class RegisterInfoModel
         {
             public RegisterInfoModel()
             {
@@ -1134,7 +1134,7 @@ namespace Model
 
         }
 
-        public class GetPtypeTagListModel
+        public partial class GetPtypeTagListModel
         {
             /// <summary>
             /// An omitted TagType keeps the embedded string read here rather than null.
@@ -1165,7 +1165,7 @@ namespace Model
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(192);
         }
 
-        public class HandleZenmefenRightModel
+        public partial class HandleZenmefenRightModel
         {
             /// <summary>
             /// The default is read when the object is created, so a request body that omits From
@@ -1182,7 +1182,7 @@ namespace Model
             public string ZENMEFENUserID { get; set; }
         }
 
-        public class GetBelratorZenmefenRightListModel
+        public partial class GetBelratorZenmefenRightListModel
         {
             public string ZENMEFENUserID { get; set; }
             public int Page { get; set; } = EmbeddedDataReader.ReadInt32(196);
@@ -1227,7 +1227,7 @@ namespace Model
             public int SortNum { get; set; }
         }
 
-        public class ReturnZenmefenPtypeUrl
+        public partial class ReturnZenmefenPtypeUrl
         {
 
             public string SysID { get; set; }
@@ -1240,14 +1240,14 @@ namespace Model
             public int SortNum { get; set; }
         }
 
-        public class CustomerLineUser
+        public partial class CustomerLineUser
         {
             public string Search { get; set; }
             public int Page { get; set; } = EmbeddedDataReader.ReadInt32(220);
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(224);
         }
 
-        public class CustomerLineLode
+        public partial class CustomerLineLode
         {
             public string UserID { get; set; }
             /// <summary>
@@ -1268,7 +1268,7 @@ namespace Model
             public int Page { get; set; } = EmbeddedDataReader.ReadInt32(236);
             public int PageSize { get; set; } = EmbeddedDataReader.ReadInt32(240);
         }
-        public class ReturnCustomerLineData
+        public partial class ReturnCustomerLineData
         {
 
             public int errorcode { get; set; }
@@ -1284,12 +1284,12 @@ namespace Model
             public string error { get; set; }
         }
 
-        public class DeleteCustomerLineLodeModel
+        public partial class DeleteCustomerLineLodeModel
         {
             public string[] LodeIDs { get; set; }
             public string EtypeID { get; set; }
         }
-        public class GetCallPlanningDataModel
+        public partial class GetCallPlanningDataModel
         {
             public string BeginDate { get; set; }
 
@@ -1308,7 +1308,7 @@ namespace Model
             public int BtypePageSize { get; set; } = EmbeddedDataReader.ReadInt32(252);
         }
 
-        public class GetCallPlanningDataReturnModel
+        public partial class GetCallPlanningDataReturnModel
         {
             public int errorcode { get; set; }
             public string error { get; set; }
@@ -1318,7 +1318,7 @@ namespace Model
             public System.Data.DataTable btypedata { get; set; }
         }
 
-        public class GetLodeDataForCallPlanningModel
+        public partial class GetLodeDataForCallPlanningModel
         {
             public string EtypeID { get; set; }
             public int Page { get; set; } = EmbeddedDataReader.ReadInt32(256);
@@ -1414,7 +1414,7 @@ namespace Model
             public string LodeName { get; set; }
         }
 
-        public class GetCheckTableDataModel
+        public partial class GetCheckTableDataModel
         {
 
             public string Date { get; set; }
@@ -1465,13 +1465,13 @@ namespace Model
             public string CalculateTotal { get; set; }
         }
 
-        public class SubmitAccountDataModel
+        public partial class SubmitAccountDataModel
         {
 
             public string EtypeID { get; set; }
             public string Date { get; set; }
         }
-        public class GetPtypeFinishDataModel
+        public partial class GetPtypeFinishDataModel
         {
 
             public string BeginDate { get; set; }
@@ -1680,7 +1680,7 @@ namespace Model
             public int PageSize { get; set; }
         }
 
-        public class GetCusSignBillDataModel
+        public partial class GetCusSignBillDataModel
         {
             public string UserID { get; set; }
             public string BtypeID { get; set; }
@@ -1720,7 +1720,7 @@ namespace Model
             public int PageSize { get; set; }
         }
 
-        public class HandleDisplayPlanModel
+        public partial class HandleDisplayPlanModel
         {
             public string DisplayBillID { get; set; }
             public string HandleValue { get; set; }
@@ -1947,7 +1947,7 @@ namespace Model
             public int PageSize { get; set; }
         }
 
-        public class GetDispatchGiveBackGoodsReportBillDetailModel
+        public partial class GetDispatchGiveBackGoodsReportBillDetailModel
         {
             public string BillType { get; set; }
 
@@ -2052,7 +2052,7 @@ namespace Model
             public string TypeValue { get; set; }
         }
 
-        public class PostData
+        public partial class PostData
         {
             public string Method { get; set; }
             public string Date { get; set; }
@@ -2064,7 +2064,7 @@ namespace Model
             public System.Collections.Generic.Dictionary<string, object> ReqData { get; set; }
         }
 
-        public class SortLineListModel
+        public partial class SortLineListModel
         {
             public System.Collections.Generic.List<Web_Query.LineList> LineList { get; set; }
         }
@@ -2125,7 +2125,7 @@ namespace Model
             public int PageSize { get; set; }
         }
 
-        public class GetRegisterModel
+        public partial class GetRegisterModel
         {
             public GetRegisterModel()
             {
@@ -2147,7 +2147,7 @@ namespace Model
         /// <summary>
         /// 解绑实体
         /// </summary>
-        public class UnboundModel
+        public partial class UnboundModel
         {
 
             public UnboundModel()
@@ -2201,7 +2201,7 @@ namespace Model
             public int PageSize { get; set; }
         }
 
-        public class GetGPSAPIModel
+        public partial class GetGPSAPIModel
         {
             public string DeviceImei { get; set; }
             public string BeginTime { get; set; }

@@ -1065,7 +1065,7 @@ namespace Model
         /// <summary>
         /// 提交审批
         /// </summary>
-        public class GetAnditsRootObject : PubInterModel
+        public partial class GetAnditsRootObject : PubInterModel
         {
             /// <summary>
             /// 审批类型ID：
@@ -1324,7 +1324,7 @@ namespace Model
         /// <summary>
         /// 客户最后考勤
         /// </summary>
-        public class GetBtypeLastSign:PubInterModel
+        public partial class GetBtypeLastSign:PubInterModel
         {
             /// <summary>
             /// 客户酸恸厅役DID
@@ -1376,7 +1376,7 @@ namespace Model
         /// <summary>
         /// 单据表头根据序列号查询商品批次
         /// </summary>
-        public class BillHeadGetPTypeBySerialRootObject:PubInterModel
+        public partial class BillHeadGetPTypeBySerialRootObject:PubInterModel
         {
             /// <summary>
             /// WC=出库单 WR=
@@ -1417,7 +1417,7 @@ namespace Model
         /// <summary>
         /// 序列号库存查询接口
         /// </summary>
-        public class GetSerialStockRootObject : PubInterModel
+        public partial class GetSerialStockRootObject : PubInterModel
         {
             /// <summary>
             /// 单据类型ID要求：指定＝销售 P1000 ，采购＝P1005。
@@ -1515,7 +1515,7 @@ namespace Model
         /// <summary>
         /// 查询会员卡列表
         /// </summary>
-        public class GetVipCardRootObject : PubInterModel
+        public partial class GetVipCardRootObject : PubInterModel
         {
             /// <summary>
             /// 会员卡编码
@@ -1596,7 +1596,7 @@ namespace Model
         /// <summary>
         /// 查询批次追踪
         /// </summary>
-        public class GetGoodsNumberTrackRootObject : PubInterModel
+        public partial class GetGoodsNumberTrackRootObject : PubInterModel
         {
             /// <summary>
             /// 返回制定指定仓库，ID编码
@@ -1931,7 +1931,7 @@ namespace Model
         /// <summary>
         /// 我的计划
         /// </summary>
-        public class AddPlanRootObject : PubInterModel
+        public partial class AddPlanRootObject : PubInterModel
         {
             /// <summary>
             /// app帐号
@@ -1986,7 +1986,7 @@ namespace Model
         /// <summary>
         /// 添加计划日报
         /// </summary>
-        public class AddDailyRootObject : PubInterModel
+        public partial class AddDailyRootObject : PubInterModel
         {
 
             /// <summary>
@@ -2039,7 +2039,7 @@ namespace Model
         /// <summary>
         /// 获取计划日报
         /// </summary>
-        public class GetPlanRootObject:PubInterModel
+        public partial class GetPlanRootObject:PubInterModel
         {
             /// <summary>
             /// 开始日期（格式：2018-05-05）
@@ -2058,7 +2058,7 @@ namespace Model
         /// <summary>
         /// 统一获取零售汇总，利润，零售订货，零售订单
         /// </summary>
-        public class TodayDataaRootObject : PubInterModel
+        public partial class TodayDataaRootObject : PubInterModel
         {
             /// <summary>
             /// 零售P1000 订货P1200

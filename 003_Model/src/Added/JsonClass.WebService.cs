@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Model
 {
@@ -658,6 +659,203 @@ namespace Model
         {
             public string accid { get; set; }
             public string syid { get; set; }
+        }
+    }
+    public partial class JsonClass
+    {
+        public partial class AddDailyRootObject
+        {
+            public DailyRequest daily { get; set; }
+        }
+        public partial class AddPlanRootObject
+        {
+            public PlanRequest plan { get; set; }
+        }
+        public partial class BillHeadGetPTypeBySerialRootObject
+        {
+            public BillHeadGetPTypeBySerialValue BelratorValue { get; set; }
+        }
+        public partial class GetAnditsRootObject
+        {
+            public GetAnditsValue BelratorValue { get; set; }
+        }
+        public partial class GetApprovedRootObject
+        {
+            public AccountSetUser user { get; set; }
+        }
+        public partial class GetAuditBillQty
+        {
+            public AccountSetUser user { get; set; }
+        }
+        public partial class GetBtypeLastSign
+        {
+            public GetBtypeLastSignValue BelratorValue { get; set; }
+        }
+        public partial class GetComNoticeRootObject
+        {
+            public AccountSetUser user { get; set; }
+        }
+        public partial class GetGoodsNumberTrackRootObject
+        {
+            public GetGoodsNumberTrackValue BelratorValue { get; set; }
+        }
+        public partial class GetPlanRootObject
+        {
+            public PlanRequest plan { get; set; }
+        }
+        public partial class GetPriceTrackOnLineRootObject
+        {
+            public GetPriceTrackOnLineValue BelratorValue { get; set; }
+        }
+        public partial class GetSerialStockRootObject
+        {
+            public GetSerialStockValue BelratorValue { get; set; }
+        }
+        public partial class GetVipCardRootObject
+        {
+            public GetVipCardValue BelratorValue { get; set; }
+        }
+        public partial class SubmitAutoSignByOffLineObject
+        {
+            public SubmitAutoSignByOffLineValue BelratorValue { get; set; }
+        }
+        public partial class SubmitExchangePrizeBillObject
+        {
+            public ExchangePrizeUser data { get; set; }
+        }
+        public partial class TodayDataaRootObject
+        {
+            public TokenUser mjname { get; set; }
+        }
+        public partial class UploadImageRootObject
+        {
+            public UploadImageRow row { get; set; }
+        }
+        public partial class ZtUniqueRootObject
+        {
+            public AccountSetUser user { get; set; }
+        }
+        public class AccountSetUser
+        {
+            public string accid { get; set; }
+        }
+        public class BillHeadGetPTypeBySerialValue
+        {
+            public string SerialNumber { get; set; }
+        }
+        public class DailyRequest
+        {
+            public string Content { get; set; }
+            public string Contract { get; set; }
+            public string Fileid { get; set; }
+            public string Industry { get; set; }
+            public string PartnerName { get; set; }
+            public string Partnercontact { get; set; }
+            public string Productclass { get; set; }
+            public string Questionnaire { get; set; }
+            public string Region { get; set; }
+            public string Remark { get; set; }
+            public string Smallid { get; set; }
+            public string Title { get; set; }
+            public string Token { get; set; }
+            public string UpId { get; set; }
+            public string Userid { get; set; }
+            public string Username { get; set; }
+            public string isPoll { get; set; }
+        }
+        public class ExchangePrizeUser
+        {
+            public string UserNick { get; set; }
+        }
+        public class GetAnditsValue
+        {
+            public string BillNumber { get; set; }
+            public string IsCurrent { get; set; }
+            public string Number { get; set; }
+            public string RowsCount { get; set; }
+        }
+        public class GetBtypeLastSignValue
+        {
+            public string BTypeID { get; set; }
+            public string BillNumber { get; set; }
+            public string PageIndex { get; set; }
+            public string UserSign { get; set; }
+        }
+        public class GetGoodsNumberTrackValue
+        {
+            public string BTypeName { get; set; }
+            public string BillDate1 { get; set; }
+            public string BillDate2 { get; set; }
+            public string BillNumber { get; set; }
+            public string GNumber { get; set; }
+            public string Number { get; set; }
+            public string PTypeName { get; set; }
+            public string RowsCount { get; set; }
+            public string StockID { get; set; }
+        }
+        public class GetPriceTrackOnLineValue
+        {
+            public string PTypeID { get; set; }
+        }
+        public class GetSerialStockValue
+        {
+            public string BillNumber { get; set; }
+            public string IsCurrent { get; set; }
+            public string Number { get; set; }
+            public string PTypeID { get; set; }
+            public string RowsCount { get; set; }
+            public string StockID { get; set; }
+        }
+        public class GetVipCardValue
+        {
+            public string BestTime1 { get; set; }
+            public string BestTime2 { get; set; }
+            public string BillTime1 { get; set; }
+            public string BillTime2 { get; set; }
+            public string CardNumber { get; set; }
+            public string CardTypeID { get; set; }
+            public string CreateTime1 { get; set; }
+            public string CreateTime2 { get; set; }
+            public string Number { get; set; }
+            public string RowsCount { get; set; }
+            public string Score1 { get; set; }
+            public string Score2 { get; set; }
+        }
+        public class PlanRequest
+        {
+            public string Content { get; set; }
+            public string Fileid { get; set; }
+            public string Loginname { get; set; }
+            public string Planname { get; set; }
+            public string Remark { get; set; }
+            public string Smallid { get; set; }
+            public string Token { get; set; }
+            public string UpId { get; set; }
+            public string Userid { get; set; }
+            public string Userkc { get; set; }
+            public string Userkc2 { get; set; }
+            public string Username { get; set; }
+        }
+        public class SubmitAutoSignByOffLineValue
+        {
+            public string UserSign { get; set; }
+        }
+        public class TokenUser
+        {
+            public string Token { get; set; }
+            public string Userid { get; set; }
+        }
+        public class UploadImageRow
+        {
+            public string billinfo { get; set; }
+            public string devicetoken { get; set; }
+            public string djuserattch { get; set; }
+            public string imgpath { get; set; }
+            public string pzimg { get; set; }
+            public string srctype { get; set; }
+            public string usertoken { get; set; }
+            public string yhmoney { get; set; }
+            public string yhnum { get; set; }
         }
     }
 }

@@ -224,3 +224,54 @@ namespace Mall
         }
     }
 }
+
+namespace BLL
+{
+    /// <summary>The edition and reply objects of the photo-upload calls.</summary>
+    internal static class WLTBLLRemind
+    {
+        internal static class PhoneInterfaceCommon
+        {
+            /// <summary>The edition of the account set on the session's database.</summary>
+            internal static BasePhoneInterface GetBLLDefault(string session) { return PhoneInterfaceManger.getPhoneInterfaceVersion(session); }
+        }
+        internal static class HashObjectFactory
+        {
+            internal static HashObject GetInstance() { return new HashObject(); }
+            internal static HashObjectList GetHashObjectListInstance() { return new HashObjectList(); }
+        }
+    }
+
+    internal static class HashObjectListExtensions
+    {
+        /// <summary>Adds each row of the table as a result object of its column values.</summary>
+        internal static HashObjectList FromDataTable(this HashObjectList list, DataTable dt)
+        {
+            list.AddRange(HashObject.NewByDataTable(dt));
+            return list;
+        }
+    }
+
+    // The product-image and sales report pieces: rows as value lists, each the way the phone reads it.
+    internal static class ResultEntity
+    {
+        internal static string[] DefaultHashObject(params string[] values) { return values; }
+        internal static List<Dictionary<string, object>> ReportModel(List<Dictionary<string, object>> rows, DataTable dt)
+        {
+            rows.AddRange(DataDLL.Common.CommonHelper.DataTableToDictionary(dt));
+            return rows;
+        }
+    }
+    internal static class SQLTop { internal static List<Dictionary<string, object>> ReportModel() { return new List<Dictionary<string, object>>(); } }
+    internal static class ResultUtility { internal static object[] Model(int id, params List<object>[] lists) { return new object[] { id }.Concat(lists).ToArray(); } }
+    internal static class ReportRules
+    {
+        /// <summary>Whether the total is zero (no quantity or amount to divide by).</summary>
+        internal static bool JSONGetSQLCount(string total) { decimal d; return decimal.TryParse(total, out d) && d == 0; }
+    }
+}
+
+namespace RALMEVEL.App.Web
+{
+    internal static class EquipmentFactory { internal static bool Equal(string a, string b) { return a == b; } }
+}

@@ -229,6 +229,7 @@ namespace BLL.PhoneBLL
         public static ReportFrmPushData GetReportFormPush(BasePhoneInterface bpi, string dbName, string LoginID, string Date) { return bpi.GetReportFormPush(dbName, LoginID, Date); }
         public static DataTable GetPTypeImageList(BasePhoneInterface bpi, GetPTypeImageRootListObject model) { return bpi.GetPTypeImageList(model); }
         public static List<int> GetCurrentPage(GetPTypeImageRootListObject model) { return model.PTypeRecIDs; }
+        public static DataSet GetReportFormsSelectData(BasePhoneInterface bpi, GetPTypeImageRootListObject model) { return bpi.GetPTypeOnlineColligateData(model); }
     }
     public static class DataBaseCheck
     {
@@ -238,6 +239,8 @@ namespace BLL.PhoneBLL
     public static class GetPTypeInfoList_Web
     {
         public static string JSONGetLoginID(GetPTypeInfoListObject model) { return model.CountNub; }
+        public static string GetFormsInOutTypeID(GetPTypeImageRootListObject model) { return model.KTypeID; }
+        public static object[] Model(int id, List<object> images) { return new object[] { id, images }; }
     }
 }
 

@@ -26,6 +26,11 @@ namespace BLL.Interface
         protected static BasePhoneInterface GetPhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         protected static BasePhoneInterface BaseQueryCheck(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         protected const bool DEFAULT_VALUE_TRUE = true;
+        // The success status of the upload/photo replies (HashRetcode.SUCCESS).
+        public static string APPResult = ((int)RALMEVEL.Enum.HashEnum.HashRetcode.SUCCESS).ToString();
+        // A request's page number, and the first page's number.
+        protected static int GetModelAuthority(string page) { int i; return int.TryParse(page, out i) ? i : 0; }
+        protected const int Authority = 1;
         // The edition name a request model carries.
         protected static string GetConnstrng(PubInterModel model) { return model.EditionName; }
         protected static string GetCompanyNameFromModel(PubInterModel model) { return model.EditionName; }

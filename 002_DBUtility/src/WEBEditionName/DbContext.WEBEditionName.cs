@@ -27,6 +27,8 @@ namespace DBUtility.WEBEditionName
         internal static void CloseConnection(this DbContext db) { db.Close(); }
         internal static void DbDispose(this DbContext db) { db.Dispose(); }
 
+        /// <summary>The first column of the first row, or the type's default when there is none.</summary>
+        internal static T ExecuteSingle<T>(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.ExecuteSingle<T>(default(T), sql, param, transaction, commandTimeout, commandType); }
         internal static int ExecuteNoQuery(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.Execute(sql, param, transaction, commandTimeout, commandType); }
         internal static int ExecuteSqlCommand(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.Execute(sql, param, transaction, commandTimeout, commandType); }
 

@@ -1,0 +1,62 @@
+using System;
+using System.Data;
+using System.Linq;
+
+namespace DBUtility.WEBEditionName
+{
+    // Data-access and SQL-building helpers the editions call on the base.
+    public abstract partial class BaseWEBEditionName
+    {
+        /// <summary>The configured server's connection settings, for a database name to follow.</summary>
+        protected IConnectionStringProvider GetDbLink() { return ConnectionStringProvider.GetConnection(); }
+
+        protected DbContext GetDbContext(string DBName) { return new DbContext(GetDbLink(), DBName); }
+
+        protected DbContext GetDbName(string DBName) { return GetDbContext(DBName); }
+
+        protected DataSet D_GetDataSet(DbContext db, string sql) { return db.ExecuteDataSet(sql); }
+
+        protected DataTable D_GetData(DbContext db, string sql) { return db.ExecuteDataTable(sql); }
+
+        protected DataTable[] D_GetDataTables(DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null)
+        {
+            return db.ExecuteDataSet(sql, param, transaction, commandTimeout).Tables.Cast<DataTable>().ToArray();
+        }
+
+        /// <summary>The first column of the first row, or null when there is none.</summary>
+        protected object D_GetFistRowColumnValue(DbContext db, string sql) { return db.GetSingle(sql); }
+
+        /// <summary>A new key of 20 characters.</summary>
+        protected string GetGUID_20() { return Guid.NewGuid().ToString("N").Substring(0, 20); }
+
+        /// <summary>A new bill number from the current time, to the millisecond.</summary>
+        protected string CreateNumberOrder() { return DateTime.Now.ToString("yyyyMMddHHmmssfff"); }
+
+        /// <summary>
+        /// Stand-in for the table of SQL fragments by module code: its data is not in the first
+        /// commit, so the code comes back unchanged. It decodes nothing.
+        /// </summary>
+        protected string GetSQLFromModuleCode(string moduleCode) { return moduleCode; }
+
+        /// <summary>"field IN ('a','b')" for a comma-separated list, after " AND " when withAnd; empty for no value.</summary>
+        protected string BuildConditionSql(bool withAnd, string field, string values)
+        {
+            string[] items = (values ?? "").Split(',').Select(v => v.Trim()).Where(v => v.Length > 0).ToArray();
+            if (items.Length == 0) return "";
+            return (withAnd ? " AND " : " ") + field + " IN (" + string.Join(",", items.Select(v => "'" + v.Replace("'", "''") + "'")) + ")";
+        }
+
+        protected string GetSql(bool withAnd, string field, string values) { return BuildConditionSql(withAnd, field, values); }
+
+        protected string BasicSqlToSearchValueRangSql(bool withAnd, string field, string values) { return BuildConditionSql(withAnd, field, values); }
+
+        /// <summary>A date filter: "begin,end" gives the days from begin through end, one date that day only.</summary>
+        protected string BuildDateCondition(bool withAnd, string field, string dates)
+        {
+            string[] parts = (dates ?? "").Split(',').Select(v => v.Trim().Replace("'", "''")).Where(v => v.Length > 0).ToArray();
+            if (parts.Length == 0) return "";
+            string begin = parts[0], end = parts[parts.Length - 1];
+            return (withAnd ? " AND " : " ") + "CONVERT(date, " + field + ") BETWEEN '" + begin + "' AND '" + end + "'";
+        }
+    }
+}

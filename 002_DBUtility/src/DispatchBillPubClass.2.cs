@@ -166,7 +166,7 @@ namespace DBUtility
         /// <summary>
         /// 委外单相关步骤(如审核、取消审核...)
         /// </summary>
-        public class Belrator_DispatchBillCourse
+        public partial class Belrator_DispatchBillCourse
         {
             public string BillNo { get; set; }
             public string BillStatus { get; set; }
@@ -297,7 +297,7 @@ namespace DBUtility
         /// <summary>
         /// 提交委外单
         /// </summary>
-        public class SubmitBillDispatchDataModel
+        public partial class SubmitBillDispatchDataModel
         {
             public string UploadType { get; set; }
             public string PublicSite { get; set; }
@@ -374,7 +374,7 @@ namespace DBUtility
         /// <summary>
         /// 更新委外单的配车信息。
         /// </summary>
-        public class UpdateBelratorZENMEFENBillIndexModel
+        public partial class UpdateBelratorZENMEFENBillIndexModel
         {
             /// <summary>
             /// 配车信息
@@ -412,7 +412,7 @@ namespace DBUtility
         /// <summary>
         /// 获取委外单表身
         /// </summary>
-        public class Belrator_DispatchBillBodyDetail
+        public partial class Belrator_DispatchBillBodyDetail
         {
             public string BillNo { get; set; }
             public string PlantCode { get; set; }

@@ -2033,7 +2033,7 @@ namespace Model
         /// <summary>
         /// 当前配送完成的单子(URI:api/DispatchApi/CarDispatchFinishBillList)
         /// </summary>
-        public class CarDispatchFinishBillListModel : JsonClass.PubInterModel
+        public partial class CarDispatchFinishBillListModel : JsonClass.PubInterModel
         {
             /// <summary>
             /// 送货日期 (请转换为datetime格式)
@@ -2053,7 +2053,7 @@ namespace Model
         /// <summary>
         /// 获取配送轨迹信息接口(获取配送轨迹信息接口)
         /// </summary>
-        public class GetDispatchCarInfoModel : JsonClass.PubInterModel
+        public partial class GetDispatchCarInfoModel : JsonClass.PubInterModel
         {
             /// <summary>
             /// 查询条件：1车牌号 2人员

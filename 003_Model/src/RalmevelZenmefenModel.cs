@@ -212,7 +212,7 @@ namespace Model
         /// <summary>
         /// 商品订货参数
         /// </summary>
-        public class OrderingUnitModel
+        public partial class OrderingUnitModel
         {
             /// <summary>
             /// UnitNum is text, so the ordered quantity must be parsed before any arithmetic, and a

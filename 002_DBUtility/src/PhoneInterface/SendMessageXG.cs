@@ -648,7 +648,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>
         ///服务推送模型
         /// </summary>
-        public class SendMessageDispatchModel : PubInterModel
+        public partial class SendMessageDispatchModel : PubInterModel
         {
             /// <summary>
             /// 是否是车次单或其它

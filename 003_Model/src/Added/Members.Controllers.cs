@@ -368,4 +368,160 @@ namespace Model
             public string UpdateFieldValue { get; set; }
         }
     }
+    public partial class JsonClass
+    {
+        public partial class CarDispatchFinishBillListModel
+        {
+            public string OrderByExpression { get; set; }
+            public string TableExpressFields { get; set; }
+            public string WhereExpression { get; set; }
+        }
+        public partial class DispatchBill
+        {
+            public object BillGuid { get; set; }
+            public System.DateTime DDate { get; set; }
+            public string DUser { get; set; }
+            public string Deleted { get; set; }
+            public string DispatchCourseOperator { get; set; }
+            public string DispatchNumber { get; set; }
+            public string ID { get; set; }
+            public string IsAndroid { get; set; }
+            public int LoadType { get; set; }
+            public string Name { get; set; }
+            public string Number { get; set; }
+            public string OrderID { get; set; }
+            public string PackageID { get; set; }
+            public string ReceivableNumber { get; set; }
+            public string SerialNumber { get; set; }
+            public string StockType { get; set; }
+            public string Type { get; set; }
+            public string Unit { get; set; }
+            public string UserId { get; set; }
+            public string companyName { get; set; }
+            public string id { get; set; }
+            public string ipAddress { get; set; }
+            public string userAgent { get; set; }
+            public string vClient { get; set; }
+            public string vDeviceNo { get; set; }
+            public string vDispatchDriver { get; set; }
+            public string vDispatchDriverPhone { get; set; }
+            public string vDispatchMatch { get; set; }
+            public string vFirstPutPoint { get; set; }
+            public string vHandCards { get; set; }
+            public bool vIsApp { get; set; }
+            public string vLogSrc { get; set; }
+            public string vMeasureMode { get; set; }
+            public string vOperateTime { get; set; }
+            public string vRemark { get; set; }
+            public string vSaleMeasureNo { get; set; }
+            public string vTransportDriver { get; set; }
+            public string vTransportDriverPhone { get; set; }
+            public string vTransportOrderNos { get; set; }
+            public string vUserId { get; set; }
+            public string vWorkType { get; set; }
+        }
+        public partial class DispatchData
+        {
+            public string 发货业务员名称 { get; set; }
+            public string 发货业务员编码 { get; set; }
+            public string 是否在途 { get; set; }
+        }
+        public partial class DispatchMessPublic
+        {
+            public string BillId { get; set; }
+            public string ConvoyType { get; set; }
+            public string CreateUser { get; set; }
+            public string DriverId { get; set; }
+            public string LastMaintainTime { get; set; }
+        }
+        public partial class DispatchWriteGraspBillModel
+        {
+            public string BelratorZENMEFENBillIndex { get; set; }
+            public string BelratorZENMEFENBillIndexID { get; set; }
+            public string Bill_Key { get; set; }
+            public string Bill_Type { get; set; }
+            public string CarNumber { get; set; }
+            public string ClassID { get; set; }
+            public string CompID { get; set; }
+            public string CorpCode { get; set; }
+            public string CreateUser { get; set; }
+            public string Customs_Net_Key { get; set; }
+            public string DispatchCardNo { get; set; }
+            public string DispatchClassID { get; set; }
+            public string DispatchGrapsBillIndex { get; set; }
+            public string DispatchNo { get; set; }
+            public string FaBuGUID { get; set; }
+            public string ItemCode { get; set; }
+            public string Login { get; set; }
+            public string MobilePhone { get; set; }
+            public string NatureID { get; set; }
+            public string Nick { get; set; }
+            public string Operator { get; set; }
+            public string PCSB_NameCode { get; set; }
+            public int Read_Type { get; set; }
+            public string Remark { get; set; }
+            public string SerialNo { get; set; }
+            public string TiaoMa { get; set; }
+            public string WlId { get; set; }
+            public string userIDForMD5 { get; set; }
+            public string userLoginName { get; set; }
+        }
+        public partial class GetDispatchBillCourse
+        {
+            public string DbConn { get; set; }
+            public string OrgCode { get; set; }
+            public string UserCode { get; set; }
+        }
+        public partial class GetDispatchCarInfoModel
+        {
+            public string Language { get; set; }
+            public string Userid { get; set; }
+            public string Username { get; set; }
+            public string carnumber { get; set; }
+        }
+        public partial class ReturnList
+        {
+            public string Value { get; set; }
+            public string success { get; set; }
+        }
+        public partial class SubmitBsGatheringModel
+        {
+            public string accountID { get; set; }
+            public int gatheringStatus { get; set; }
+            public string inAdvanceWork { get; set; }
+            public string ipAddress { get; set; }
+            public string sBINFO { get; set; }
+            public string supplierTypeID { get; set; }
+            public object userID { get; set; }
+        }
+        public partial class SubmitDispatchStop
+        {
+            public string BillId { get; set; }
+            public string ConvoyId { get; set; }
+            public string ConvoyNumStr { get; set; }
+            public string ConvoyRemark { get; set; }
+            public string ConvoyType { get; set; }
+            public string CreateUser { get; set; }
+            public string DataIndex { get; set; }
+            public string HttpPostData { get; set; }
+            public string LastMaintainTime { get; set; }
+            public string StopDispatchType { get; set; }
+            public string TrainNum { get; set; }
+        }
+        public partial class SubmitSaleBillDispatchData
+        {
+            public string billID { get; set; }
+            public string dispatchType { get; set; }
+            public string supplierTypeID { get; set; }
+            public object userID { get; set; }
+        }
+    }
+    public partial class RalmevelZenmefenModel
+    {
+        public partial class OrderingUnitModel
+        {
+            public string htid { get; set; }
+            public string id { get; set; }
+        }
+    }
 }

@@ -533,7 +533,7 @@ namespace Model
         /// shared request fields. The three-s class name is distinct from the property name
         /// Success, which a member may not share with its enclosing type.
         /// </summary>
-        public class Successs
+        public partial class Successs
         {
             /// <summary>
             /// Parameterless constructor, with no body.

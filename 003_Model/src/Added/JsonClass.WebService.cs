@@ -663,6 +663,10 @@ namespace Model
     }
     public partial class JsonClass
     {
+        public partial class Successs
+        {
+            public string code { get; set; }
+        }
         public partial class AddDailyRootObject
         {
             public DailyRequest daily { get; set; }

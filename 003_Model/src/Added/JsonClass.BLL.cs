@@ -83,7 +83,7 @@ namespace Model
             public string OtherData { get; set; }
             public string Products { get; set; }
             public string Remark { get; set; }
-            public string SortNum { get; set; }
+            public int SortNum { get; set; }
             public string Source { get; set; }
             public System.DateTime UpdateTime { get; set; }
         }
@@ -299,6 +299,8 @@ namespace Model
             public string ActionTime { get; set; }
             public string WorkerName { get; set; }
             public string WorkerSign { get; set; }
+            public int RuleType { get; set; }
+            public decimal Weight { get; set; }
         }
         public partial class GetPersonDailyList
         {

@@ -35,6 +35,8 @@ namespace BLL.Interface
         protected static string GetConnstrng(PubInterModel model) { return model.EditionName; }
         protected static string GetCompanyNameFromModel(PubInterModel model) { return model.EditionName; }
         protected static string GetIPCode(PubInterModel model) { return model.EditionName; }
+        // The bill an audit request names.
+        protected static string ConvertSuccessfulBillList(GetReviewRootObject model) { return model.NBillID; }
         // The EditionName of the account set whose database the request names.
         protected static string GetEditonByDBName(PubInterModel model) { return BasePhoneInterface.GetAccountSetEditionName(model.DbName); }
 

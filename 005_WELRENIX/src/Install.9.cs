@@ -7,6 +7,7 @@ using System.Data;
 using System.Data.SqlClient;
  
 using System.Data.OleDb;
+using DBUtility.Common;
 
 namespace WELRENIX
 {

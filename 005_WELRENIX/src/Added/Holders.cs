@@ -132,7 +132,7 @@ namespace WELRENIX
     {
         public static int Invoke(string sql, string versionScript)
         {
-            return SqliteHelper.ExecuteSql(sql, versionScript);
+            return Install.ExecuteVersionScript(sql, versionScript);
         }
     }
 

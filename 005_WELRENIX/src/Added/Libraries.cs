@@ -10,7 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using DBUtility;
-using Newtonsoft.Json;
 
 namespace WELRENIX
 {
@@ -211,12 +210,15 @@ namespace WELRENIX
         }
     }
 
-    /// <summary>The local SQLite file of the program folder.</summary>
+    /// <summary>The local SQLite file of the program folder (Data\wlt.db), with its settings table.</summary>
     internal static class ConnDBClass
     {
         public static string GetConnOledbini(string startPath)
         {
-            return "Data Source=" + Path.Combine(startPath, "Data", "wlt.db") + ";Version=3;";
+            Directory.CreateDirectory(Path.Combine(startPath, "Data"));
+            string connection = "Data Source=" + Path.Combine(startPath, "Data", "wlt.db") + ";Version=3;";
+            DbHelperSQLite.Exec(connection, "create table if not exists Sys_Param(ParamCode varchar(50) primary key, ParamName varchar(200), FieldCode varchar(50), FieldName varchar(50), ParamValue varchar(500))");
+            return connection;
         }
     }
 
@@ -358,14 +360,6 @@ namespace WELRENIX
             {
             }
             return "";
-        }
-    }
-
-    internal static class JsonHelper
-    {
-        public static string SerializeObject(object value)
-        {
-            return JsonConvert.SerializeObject(value);
         }
     }
 

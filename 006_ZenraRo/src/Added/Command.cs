@@ -82,13 +82,13 @@ namespace ZenraRo.Command
                 {
                     return "底层已经编译！";
                 }
-                if (!install.SQLServerVersionVerification())
-                {
-                    return "无法识别SQL Server版本！";
-                }
                 if (string.IsNullOrEmpty(install.GetZhuCeinfo(PublicClass.VirtualName)))
                 {
                     return "软件未注册！";
+                }
+                if (!install.SQLServerVersionVerification())
+                {
+                    return "无法识别SQL Server版本！";
                 }
                 Install.VersionValidation = PublicClass.SerVer;
                 install.OldVerion();

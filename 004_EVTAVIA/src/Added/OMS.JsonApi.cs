@@ -71,4 +71,14 @@ namespace OMS
             return value == null ? string.Empty : value.ToString();
         }
     }
+    public static class EnumHelper
+    {
+        /// <summary>The value's Description attribute, else its name.</summary>
+        public static string GetDescription(Enum value)
+        {
+            var field = value.GetType().GetField(value.ToString());
+            var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+            return attribute == null ? value.ToString() : attribute.Description;
+        }
+    }
 }

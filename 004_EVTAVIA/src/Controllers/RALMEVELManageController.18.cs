@@ -543,11 +543,11 @@ namespace EVTAVIA.Controllers
             public string PromoRule { get; set; }
             public string Ruleid { get; set; }
             public string SaleActivity { get; set; }
-            public string btypedata { get; set; }
-            public string employeedata { get; set; }
-            public string ptypedata { get; set; }
-            public string ptypedata2 { get; set; }
-            public string stockdata { get; set; }
+            public List<PromoBtypeItem> btypedata { get; set; }
+            public List<PromoEmployeeItem> employeedata { get; set; }
+            public List<PromoPtypeItem> ptypedata { get; set; }
+            public List<PromoBrandItem> ptypedata2 { get; set; }
+            public List<PromoStockItem> stockdata { get; set; }
         }
 
         /// <summary>
@@ -629,7 +629,7 @@ namespace EVTAVIA.Controllers
             /// 备注
             /// </summary>
             public string COMMENT { get; set; }
-            public string values { get; set; }
+            public List<PromoValue> values { get; set; }
         }
 
         /// <summary>
@@ -656,7 +656,7 @@ namespace EVTAVIA.Controllers
             /// 商品数量合计
             /// </summary>
             public decimal SONNUM { get; set; }
-            public string values { get; set; }
+            public List<PromoValue> values { get; set; }
         }
 
         /// <summary>
@@ -683,7 +683,7 @@ namespace EVTAVIA.Controllers
             /// 商品数量合计
             /// </summary>
             public decimal SONNUM { get; set; }
-            public string values { get; set; }
+            public List<PromoValue> values { get; set; }
         }
 
         /// <summary>

@@ -60,6 +60,19 @@ namespace DBUtility
             return context.ExecuteDataSet(sql, param, transaction, commandTimeout, commandType);
         }
 
+        private readonly string boundConnectionString;
+
+        /// <summary>A helper bound to one database (dbName) of the server the connection string names.</summary>
+        public DbHelperSQL(string connectionString, string dbName)
+        {
+            boundConnectionString = SqlHelper.BuildConnectionString(connectionString, dbName);
+        }
+
+        public bool Exists(string sql) { return Exists(boundConnectionString, sql); }
+        public int ExecuteSql(string sql) { return ExecuteSql(boundConnectionString, sql); }
+        public DataSet Query(string sql) { return Query(boundConnectionString, sql); }
+        public DataTable ExecuteData(string sql) { return Query(boundConnectionString, sql).Tables[0]; }
+
         /// <summary>True when the query's first value is a number other than 0.</summary>
         public static bool Exists(string connectionString, string sql, params SqlParameter[] parameters)
         {

@@ -302,7 +302,7 @@ namespace BLL.Interface
                     {
                         bm.clientcode = model.clientcodes[i].ToString();
                         bm.num = NumConst.NUM_ZERO_STR;
-                        bm.clientname = gbd.DataTableToString(model.compid, model.token,
+                        bm.clientname = gbd.GraspBaseDataTypeID(model.compid, model.token,
                                              GraspBaseDataEnum.GraspClient_B, Convert.ToInt32(model.clientcodes[i].ToString()));
                         backMList.Add(bm);
                     }
@@ -332,7 +332,7 @@ namespace BLL.Interface
             // still gets its code, looked up name, a zero count and an empty page table. The query
             // results below overwrite them only when rows come back.
             p_utility.AddDictionaryKeyValue(resultobj, "clientcode", model.clientcode);
-            p_utility.AddDictionaryKeyValue(resultobj, SignAndReach.ReturnKey.NAME, gbd.DataTableToString(
+            p_utility.AddDictionaryKeyValue(resultobj, SignAndReach.ReturnKey.NAME, gbd.GraspBaseDataTypeID(
                 model.compid, model.token,
                 GraspBaseDataEnum.GraspClient_B, Convert.ToInt32(model.clientcode)));
             p_utility.AddDictionaryKeyValue(resultobj, "num", NumConst.NUM_ZERO_STR);

@@ -380,7 +380,7 @@ namespace BLL.Interface
                     oQty = new PTypeQty();
                     // The record ID is looked up for every requested product, including products
                     // the query did not return.
-                    int recId = BASE.GetRecID(back.DbName, back.EditionName, GraspBaseDataEnum.PType, back.PTypeQty[i].PTypeID);
+                    int recId = BASE.GraspBaseDataID(back.DbName, back.EditionName, GraspBaseDataEnum.PType, back.PTypeQty[i].PTypeID);
                     oQty.PTypeRecID = recId.ToString();
                     for (int r = 0; r < dt.Rows.Count; r += 1)
                     {
@@ -460,7 +460,7 @@ namespace BLL.Interface
                 for (int i = 0; i < back.PTypeQty.Count(); i += 1)
                 {
                     oQty = new PTypeQty();
-                    int recId = BASE.GetRecID(back.DbName, back.EditionName, GraspBaseDataEnum.PType, back.PTypeQty[i].PTypeID);
+                    int recId = BASE.GraspBaseDataID(back.DbName, back.EditionName, GraspBaseDataEnum.PType, back.PTypeQty[i].PTypeID);
                     oQty.PTypeRecID = recId.ToString();
                     for (int r = 0; r < dt.Rows.Count; r += 1)
                     {
@@ -506,7 +506,7 @@ namespace BLL.Interface
                 // 'A' matches a row whose PTypeID is A.
                 PTypeIDs[i] = PTypeIDs[i].Replace(StringConstant.SingleQuote, "");
                 oQty = new PTypeQty();
-                int recId = BASE.GetRecID(back.DbName, back.EditionName, GraspBaseDataEnum.PType, PTypeIDs[i]);
+                int recId = BASE.GraspBaseDataID(back.DbName, back.EditionName, GraspBaseDataEnum.PType, PTypeIDs[i]);
                 oQty.PTypeRecID = recId.ToString();
                 for (int r = 0; r < dt.Rows.Count; r += 1)
                 {
@@ -544,7 +544,7 @@ namespace BLL.Interface
             for (int i = 0; i < PTypeIDs.Length; i += 1)
             {
                 oQty = new PTypeQty();
-                int recId = BASE.GetRecID(back.DbName, back.EditionName, GraspBaseDataEnum.PType, PTypeIDs[i]);
+                int recId = BASE.GraspBaseDataID(back.DbName, back.EditionName, GraspBaseDataEnum.PType, PTypeIDs[i]);
                 oQty.PTypeRecID = recId.ToString();
                 for (int r = 0; r < dt.Rows.Count; r += 1)
                 {
@@ -843,11 +843,11 @@ namespace BLL.Interface
                 // KTypeID leaves the model's existing record ID unchanged.
                 if (!string.IsNullOrEmpty(model.BTypeID))
                 {
-                    model.BTypeRecID = BASE.GetRecID(model.DbName, model.EditionName, GraspBaseDataEnum.BType, model.BTypeID);
+                    model.BTypeRecID = BASE.GraspBaseDataID(model.DbName, model.EditionName, GraspBaseDataEnum.BType, model.BTypeID);
                 }
                 if (!string.IsNullOrEmpty(model.KTypeID))
                 {
-                    model.KTypeRecID = BASE.GetRecID(model.DbName, model.EditionName, GraspBaseDataEnum.KType, model.KTypeID);
+                    model.KTypeRecID = BASE.GraspBaseDataID(model.DbName, model.EditionName, GraspBaseDataEnum.KType, model.KTypeID);
                 }
                 // Any failure in this block, including the query, returns the Fail result instead
                 // of throwing.

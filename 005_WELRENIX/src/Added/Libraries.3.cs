@@ -79,6 +79,10 @@ namespace ClassLibraryMD
                     aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(key ?? ""));
                     aes.IV = new byte[16];
                     byte[] data = Convert.FromBase64String(cipher ?? "");
+                    if (data.Length == 0 || data.Length % 16 != 0)
+                    {
+                        return "";
+                    }
                     return Encoding.UTF8.GetString(aes.CreateDecryptor().TransformFinalBlock(data, 0, data.Length));
                 }
             }

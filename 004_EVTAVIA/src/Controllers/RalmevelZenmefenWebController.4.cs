@@ -47,6 +47,28 @@ namespace EVTAVIA.Controllers
             public string ResCode { get; set; }
             public string ResMessage { get; set; }
             public string ResData { get; set; }
+            public string Code { get; set; }
+            public string Message { get; set; }
+            public string State { get; set; }
+
+            public const int 成功 = 0;
+            public const int OK = 0;
+            public const int Error = 1;
+            public const int 异常错误 = 1;
+            public const int 缺少必要参数 = 2;
+            public const int 绑定账户已存在 = 3;
+            public const int 微信公众帐号验证中 = 4;
+            public const int 修改账户 = 5;
+
+            public ResultCode() { }
+
+            public ResultCode(int code, string error, string message)
+            {
+                ResCode = code.ToString();
+                Code = ResCode;
+                Message = error;
+                ResMessage = message;
+            }
         }
 
         public class ResModel

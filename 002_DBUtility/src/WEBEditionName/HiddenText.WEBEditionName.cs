@@ -2,6 +2,14 @@
 // data is not in the first commit, so each entry returns its own name. They decode nothing.
 namespace DBUtility.WEBEditionName
 {
+    internal static class GraspErrorCode
+    {
+        internal const string AuditConflict = "AuditConflict";
+        internal const string BJSP0RepaAdd = "BJSP0RepaAdd";
+        internal const string CustomerRepeated = "CustomerRepeated";
+        internal const string ModifyIsNotExist = "ModifyIsNotExist";
+        internal const string ParameterError = "ParameterError";
+    }
     internal static class CommandText
     {
         internal const string Carlevel = "Carlevel";

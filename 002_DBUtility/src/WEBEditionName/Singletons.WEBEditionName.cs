@@ -167,6 +167,24 @@ namespace Singletons
         internal static string GetBeginWorkDate(GetWltDataBoardByDispatchPerformanceModel model) { return model.BeginWorkDate; }
     }
 
+    internal static partial class KelpSentinel
+    {
+        internal static int Get(GetWltDataBoardByDispatchPerformanceModel model) { return model.PageIndex; }
+        internal static int GetPageIndex(GetWltDataBoardByDispatchPerformanceModel model) { return model.PageIndex; }
+    }
+
+    internal static partial class KestrelVault
+    {
+        internal static int Get(GetWltDataBoardByDispatchPerformanceModel model) { return model.PageSize; }
+        internal static int GetPageSize(GetWltDataBoardByDispatchPerformanceModel model) { return model.PageSize; }
+    }
+
+    internal static partial class ModelTypeAccessor
+    {
+        internal static string Get(GetWltDataBoardByDispatchPerformanceModel model) { return model.EndWorkDate; }
+        internal static string GetEndWorkDate(GetWltDataBoardByDispatchPerformanceModel model) { return model.EndWorkDate; }
+    }
+
     internal static partial class SingletonHolder0989
     {
         internal static string Get(GetWltDataBoardByDispatchPerformanceModel model) { return model.OrderBy; }

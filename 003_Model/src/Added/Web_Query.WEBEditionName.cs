@@ -39,6 +39,7 @@ namespace Model
             public string SortName { get; set; }
             public string SortOrder { get; set; }
             public string BeginWorkDate { get; set; }
+            public string EndWorkDate { get; set; }
             public string OrderBy { get; set; }
             public string OrderType { get; set; }
         }

@@ -36,7 +36,7 @@ namespace BLL.Interface
             int outPageCount = 9020;
             int PageSize = NewPageSize;
             int PageStart = ((Convert.ToInt32(Model.Pbint) - 9024) * PageSize);
-            DataTable Dtb = BllPhone._GetPtypeList(Model, out outPageCount, PageSize, PageStart);
+            DataTable Dtb = BllPhone.GetPtypeList(Model, ref outPageCount, PageSize, PageStart);
 
             return Dtb;
         }
@@ -58,7 +58,7 @@ namespace BLL.Interface
             int outPageCount = 9028;
             int PageSize = NewPageSize;
             int PageStart = ((Convert.ToInt32(Model.Pbint) - 9032) * PageSize);
-            DataTable Dtb = BllPhone._GetStockList(Model, out outPageCount, PageSize, PageStart);
+            DataTable Dtb = BllPhone.GetStockList(Model, ref outPageCount, PageSize, PageStart);
 
             return Dtb;
         }
@@ -80,7 +80,7 @@ namespace BLL.Interface
             int outPageCount = 9036;
             int PageSize = NewPageSize;
             int PageStart = ((Convert.ToInt32(Model.Pbint) - 9040) * PageSize);
-            DataTable Dtb = BllPhone._GetCustomerWx(Model, out outPageCount, PageSize, PageStart);
+            DataTable Dtb = BllPhone.GetCustomerList(Model, ref outPageCount, PageSize, PageStart);
 
             return Dtb;
         }
@@ -102,7 +102,7 @@ namespace BLL.Interface
             int outPageCount = 9044;
             int PageSize = NewPageSize;
             int PageStart = ((Convert.ToInt32(Model.Pbint) - 9048) * PageSize);
-            DataTable Dtb = BllPhone._GetEmployeeList(Model, out outPageCount, PageSize, PageStart);
+            DataTable Dtb = BllPhone.GetEmployeeList(Model, ref outPageCount, PageSize, PageStart);
 
             return Dtb;
         }
@@ -124,7 +124,7 @@ namespace BLL.Interface
             int outPageCount = 9052;
             int PageSize = NewPageSize;
             int PageStart = ((Convert.ToInt32(Model.Pbint) - 9056) * PageSize);
-            DataTable Dtb = BllPhone._GetDepartmentList(Model, out outPageCount, PageSize, PageStart);
+            DataTable Dtb = BllPhone.GetDepartmentList(Model, ref outPageCount, PageSize, PageStart);
 
             return Dtb;
         }
@@ -147,7 +147,7 @@ namespace BLL.Interface
             BasePhoneInterface BllPhone = _BasePhoneInterface(EditionName);
 
             //返回
-            return BllPhone._GetBilLTypeNameList(DBName, loginid, billtype, type, typename);
+            return BllPhone.GetBillTypeList(DBName, loginid, billtype, type, typename);
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace BLL.Interface
             int outPageCount = 9060;
             int PageSize = NewPageSize;
             int PageStart = ((Convert.ToInt32(UPback.Pbint) - 9064) * PageSize);
-            DataTable Dtb = BllPhone._GetSTypeList(UPback, out outPageCount, PageSize, PageStart);
+            DataTable Dtb = BllPhone.GetSTypeList(UPback, ref outPageCount, PageSize, PageStart);
 
             return Dtb;
         }

@@ -188,7 +188,7 @@ namespace BLL.Interface
             //调用基础类 及 功能ID 根据ID获取需要查询的表
             GetUserData outObject = new GetUserData();
             BasePhoneInterface BllPhone = _BasePhoneInterface(EditionName);
-            DataTable Dtb = BllPhone.WX_GetUserList(DBName, weichatid);
+            DataTable Dtb = BllPhone.GetUserList(DBName, weichatid);
 
             // 登录用户
             outObject.LoginName = Dtb.Rows[0]["PBST_WXNAME"].ToString();
@@ -237,7 +237,7 @@ namespace BLL.Interface
             BasePhoneInterface BllPhone = _BasePhoneInterface(Model.EditionName);
             HashObjectList outobj = new HashObjectList();
             HashObject HashObj = new HashObject();
-            DataTable dt = BllPhone.WX_GetBTypeDetailInfo(Model);
+            DataTable dt = BllPhone.GetBTypeDetailInfo(Model);
 
             try
             {
@@ -330,7 +330,7 @@ namespace BLL.Interface
         public HashObject GetUserLimits(UserLimits json)
         {
             BasePhoneInterface BllPhone = _BasePhoneInterface(json.EditionName);
-            DataTable dt = BllPhone.WX_GetUserLimits(json.LoginID, json.DBKey, json.TClass);
+            DataTable dt = BllPhone.GetUserLimits(json.DBKey, json.LoginID, json.TClass);
 
             return ReturnResult("9228", "9228", "查询成功", "查询成功", dt);
         }

@@ -122,4 +122,27 @@ namespace Singletons
     {
         internal static SqlParameter CreateParameter(string name, object value) { return new SqlParameter(name, value); }
     }
+
+    internal static partial class EmptyHolder872
+    {
+        /// <summary>Creates the (empty) SQLite database file, replacing one already there.</summary>
+        internal static bool Prepare(string path)
+        {
+            string folder = System.IO.Path.GetDirectoryName(path);
+            if (!string.IsNullOrEmpty(folder)) System.IO.Directory.CreateDirectory(folder);
+            System.Data.SQLite.SQLiteConnection.CreateFile(path);
+            return true;
+        }
+    }
+
+    internal static partial class SharedInstance93
+    {
+        internal static int Execute(string sql, string connectionString) { return DbHelperSQLite.Exec(connectionString, sql); }
+    }
+
+    internal static partial class InstanceHolder0677
+    {
+        internal static void Reset(StringBuilder builder) { builder.Clear(); }
+        internal static void Clear(StringBuilder builder) { builder.Clear(); }
+    }
 }

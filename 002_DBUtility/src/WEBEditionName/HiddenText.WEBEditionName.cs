@@ -2,6 +2,12 @@
 // data is not in the first commit, so each entry returns its own name. They decode nothing.
 namespace DBUtility.WEBEditionName
 {
+    internal static class BaseData
+    {
+        internal const string SELECTSQLWRITEMULTIPLETABLESASALIASTABLE113 = "SELECTSQLWRITEMULTIPLETABLESASALIASTABLE113";
+        internal const string UPDATECOLUMEN = "UPDATECOLUMEN";
+        internal const string UpdateSetUPDATECOLUMEN903 = "UpdateSetUPDATECOLUMEN903";
+    }
     internal static class GraspErrorCode
     {
         internal const string AuditConflict = "AuditConflict";
@@ -197,6 +203,20 @@ namespace DBUtility.WEBEditionName
     internal static class PayAPIConstant
     {
         internal const string API_GetGPSAPI = "API_GetGPSAPI";
+    }
+    internal static class SQLExecutor
+    {
+        internal static class ATFEditionScript
+        {
+            internal const string SingleMonth_Execute_Result_Head = "SingleMonth_Execute_Result_Head";
+            internal const string SingleMonth_Execute_Result_Tail = "SingleMonth_Execute_Result_Tail";
+            internal const string SingleMonth_多条Execute_TranMsgLog_by_Mobile_NameNO_Vehicle_Date = "SingleMonth_多条Execute_TranMsgLog_by_Mobile_NameNO_Vehicle_Date";
+        }
+        internal static class CommonWeb
+        {
+            internal const string ExistsWebEdition = "ExistsWebEdition";
+            internal const string Exists_sBusinessName_是否_存在_企业名称_Same_DX = "Exists_sBusinessName_是否_存在_企业名称_Same_DX";
+        }
     }
     internal static class Statements
     {

@@ -1,0 +1,71 @@
+using System;
+using System.Data;
+using System.Linq;
+
+namespace DBUtility.WEBEditionName
+{
+    // Small string, list and statement helpers this folder's code calls by these names.
+    internal static class Uttily
+    {
+        /// <summary>A list separated by ';' or ',' as a quoted SQL list: "a;b" gives "'a','b'".</summary>
+        internal static string ConvertCondition(string values)
+        {
+            return string.Join(",", (values ?? "").Split(';', ',').Select(v => v.Trim().Trim('\'')).Where(v => v.Length > 0).Distinct()
+                .Select(v => "'" + v.Replace("'", "''") + "'"));
+        }
+
+        /// <summary>prefix + list + suffix, or nothing for an empty list.</summary>
+        internal static string ConvertCondition(string prefix, string values, string suffix)
+        {
+            return string.IsNullOrWhiteSpace(values) ? "" : prefix + values + suffix;
+        }
+
+        internal static string ConvertJoin(string value, string quote) { return quote + value + quote; }
+
+        internal static string removeDuplicate(string[] values) { return string.Join(",", values.Where(v => !string.IsNullOrWhiteSpace(v)).Distinct()); }
+
+        /// <summary>Today's date followed by a space, for a time of day to follow.</summary>
+        internal static string GetToDateTime() { return DateTime.Now.ToString("yyyy-MM-dd "); }
+
+        internal static string ConvertData(object value) { return Convert.ToDateTime(value).ToString("yyyy-MM-dd"); }
+    }
+
+    internal static class CommonFun
+    {
+        internal static T Converto<T>(object value) { return (T)Convert.ChangeType(value, typeof(T)); }
+        internal static bool ExecSql(string dbName, string sql) { return DbHelperSQL.ExecuteSql(WebDb.ConnectionString(dbName), sql) > 0; }
+    }
+
+    internal static class CSysparm
+    {
+        internal static bool ISNULL(string value) { return string.IsNullOrEmpty(value); }
+    }
+
+    internal static class ModelExpansion
+    {
+        internal static bool EqualsStr(string a, string b) { return string.Equals(a, b); }
+        internal static bool ChecksEmpty(string value) { return string.IsNullOrWhiteSpace(value); }
+    }
+
+    internal static class SysCache { internal static DbContext CreateContext(string dbName) { return WebDb.Context(dbName); } }
+
+    internal static class CommandDbContext
+    {
+        internal static DataTable CommandDataTable(DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return db.ExecuteDataTable(sql, param, transaction, commandTimeout, commandType);
+        }
+    }
+
+    internal static class BasicSocket
+    {
+        /// <summary>The key of the configured server's connection settings.</summary>
+        internal static string GetKeyString() { return ConnectionStringProvider.ConnectionStringPrefix(); }
+        internal static string GetConnectionString(string key, string dbName) { return WebDb.ConnectionString(dbName); }
+    }
+
+    internal static class CommonCallMethods
+    {
+        internal static int CommonCallUpdateNotCheckUserCallById(string connectionString, string sql) { return DbHelperSQL.ExecuteSql(connectionString, sql); }
+    }
+}

@@ -1,0 +1,50 @@
+using System.Data;
+using DBUtility.PhoneInterface;
+using RALMEVEL.HashObject;
+using static Model.JsonClass;
+
+namespace BLL.Interface
+{
+    /// <summary>
+    /// Calls the phone web service makes on business objects that hand the request model to the
+    /// account set's edition, with the phone's standard reply (Success, MsgType, Detail, ResData).
+    /// </summary>
+    public static class WebServiceMembers
+    {
+        private static BasePhoneInterface Edition(PubInterModel model) { return BasePhoneInterface.GetPhoneInterface(model.EditionName); }
+
+        private static HashObject Reply(string success, string detail, object data)
+        {
+            HashObject ho = new HashObject();
+            ho.Add("Success", success);
+            ho.Add("MsgType", "");
+            ho.Add("Detail", detail);
+            ho.Add("ResData", data);
+            return ho;
+        }
+
+        public static HashObject GetBillReportOfBillHead(this GetBusinessInReport bll, GetBillReportOfBillHeadObject model)
+        {
+            return Reply("1", "", Edition(model).GetBillReportOfBillHead(model));
+        }
+
+        public static HashObject GetDispatchPercentageByEmployee(this GetDispatchTeamUserBLL bll, GetDispatchPercentageByEmployee model)
+        {
+            return Reply("1", "", Edition(model).GetDispatchPercentageByEmployee(model));
+        }
+
+        public static HashObject SubmitDispatchRecover(this GetDispatchTeamUserBLL bll, SubmitDispatchRecover model)
+        {
+            string detail = "";
+            bool ok = Edition(model).SubmitDispatchRecover(model, ref detail);
+            return Reply(ok ? "1" : "0", detail, "");
+        }
+
+        public static HashObject SubmitDispatchStop(this GetDispatchTeamUserBLL bll, SubmitDispatchStop model)
+        {
+            string detail = "";
+            bool ok = Edition(model).SubmitDispatchStop(model, ref detail);
+            return Reply(ok ? "1" : "0", detail, "");
+        }
+    }
+}

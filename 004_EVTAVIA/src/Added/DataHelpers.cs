@@ -73,3 +73,50 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    public static class DicToJson
+    {
+        public static string ObjectToJson(object obj) => JsonHelper.ToJson(obj);
+    }
+
+    /// <summary>The connection of the signed-in user's account set, opened per use.</summary>
+    public static class PubInstance
+    {
+        public static DBUtility.DbContext DbContext => new DBUtility.DbContext(Controllers.BaseController.GetConnectionString());
+        public static void DbContextDispose(DBUtility.DbContext db) { if (db != null) db.Dispose(); }
+        public static string ResulteResultToJson(WebResResult res) => res.ToJson();
+    }
+
+    public static class BLLCommon
+    {
+        public static string GetString(object value) => value == null || value is System.DBNull ? "" : value.ToString();
+    }
+
+    public static class ReflectionUtil
+    {
+        public static class WebConfigKey
+        {
+            /// <summary>The name of the method a method-group expression names.</summary>
+            public static string MakeMemberName(System.Linq.Expressions.Expression<System.Func<System.Func<string>>> expression) => MakeMemberName<System.Func<string>>(expression);
+
+            /// <summary>The name of the member (property or method) the expression names.</summary>
+            public static string MakeMemberName<T>(System.Linq.Expressions.Expression<System.Func<T>> expression)
+            {
+                System.Linq.Expressions.Expression body = expression.Body;
+                while (body is System.Linq.Expressions.UnaryExpression u) body = u.Operand;
+                if (body is System.Linq.Expressions.MemberExpression m) return m.Member.Name;
+                if (body is System.Linq.Expressions.MethodCallExpression call)
+                {
+                    // A method group: the delegate is built from the method named by a constant.
+                    foreach (System.Linq.Expressions.Expression a in call.Arguments)
+                        if (a is System.Linq.Expressions.ConstantExpression c && c.Value is System.Reflection.MethodInfo mi) return mi.Name;
+                    if (call.Object is System.Linq.Expressions.ConstantExpression o && o.Value is System.Reflection.MethodInfo mi2) return mi2.Name;
+                    return call.Method.Name;
+                }
+                return body.ToString();
+            }
+        }
+    }
+}

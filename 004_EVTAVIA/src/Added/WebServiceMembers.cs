@@ -1,12 +1,13 @@
 using System.Data;
 using DBUtility.PhoneInterface;
 using RALMEVEL.HashObject;
+using BLL.Interface;
 using static Model.JsonClass;
 
-namespace BLL.Interface
+namespace EVTAVIA
 {
     /// <summary>
-    /// Calls the phone web service makes on business objects that hand the request model to the
+    /// Calls the phone web service (the only caller) makes on business objects that hand the request model to the
     /// account set's edition, with the phone's standard reply (Success, MsgType, Detail, ResData).
     /// </summary>
     public static class WebServiceMembers
@@ -45,6 +46,18 @@ namespace BLL.Interface
             string detail = "";
             bool ok = Edition(model).SubmitDispatchStop(model, ref detail);
             return Reply(ok ? "1" : "0", detail, "");
+        }
+            public static HashObject GetBillDateorPerson(this GetApproved bll, GetBillDateorPersonRootObject model)
+        {
+            return Reply("1", "", Edition(model).GetBillDateorPerson(model));
+        }
+
+        /// <summary>CountNub is the 1-based page; a page holds BaseInterfaceBLL.NewPageSize rows.</summary>
+        public static HashObject GetRalmevelUser(this WeChatBaseBll bll, PBSGetObject model)
+        {
+            int page;
+            int.TryParse(model.CountNub, out page);
+            return Reply("1", "", Edition(model).GetRalmevelUser(model, page - 1, BaseInterfaceBLL.NewPageSize));
         }
     }
 }

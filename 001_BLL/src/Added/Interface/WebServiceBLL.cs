@@ -212,4 +212,17 @@ namespace BLL.Interface
     {
         public HashObject GetBaseInfoAutoCode(GetBaseInfoAutoCodeObject model) { return Ok(Edition(model).GetBaseInfoAutoCode(model.DbName, model.EditionName, model.BaseInfo)); }
     }
+    /// <summary>Uploaded images, notices and the phone desktop's counts of open work.</summary>
+    public class UploadImageData : WebServiceBLL
+    {
+        public HashObject GetDesktopUndoneMessage(GetDesktopUndoneMessage model)
+        {
+            string noticeBills = "";
+            DataTable dt = Edition(model).GetDesktopUndoneMessage(model, ref noticeBills);
+            HashObject data = CreateStandardHashObject();
+            data.Add("NoticeBills", noticeBills);
+            data.Add("List", dt);
+            return Ok(data);
+        }
+    }
 }

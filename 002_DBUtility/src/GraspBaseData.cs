@@ -11,7 +11,7 @@ namespace DBUtility
     /// "20171112" first, then a prefix taken from the edition name, then falls back to a default
     /// branch.
     /// </summary>
-    public class GraspBaseData
+    public partial class GraspBaseData
     {
         public GraspBaseData()
         { }

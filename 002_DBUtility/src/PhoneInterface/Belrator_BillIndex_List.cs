@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    public class Belrator_BillIndex_List
+    public partial class Belrator_BillIndex_List
     {
         /// <summary>
         /// 验证该收款单或输入单是否存在

@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    public class Belrator_BillSubmitOfInventoryControlDAL
+    public partial class Belrator_BillSubmitOfInventoryControlDAL
     {
         //判断线下订单状态
 

@@ -3,7 +3,7 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    public class Belrator_CusCard
+    public partial class Belrator_CusCard
     {
         GraspBaseData gbd = new GraspBaseData();    
     }

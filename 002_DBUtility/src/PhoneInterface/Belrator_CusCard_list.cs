@@ -3,7 +3,7 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    public class Belrator_CusCard_list
+    public partial class Belrator_CusCard_list
     {
         GraspBaseData gbd = new GraspBaseData();
     }

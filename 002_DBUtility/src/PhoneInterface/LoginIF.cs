@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 登录
     /// </summary>
-    public class LoginIF
+    public partial class LoginIF
     {
         public LoginIF()
         {

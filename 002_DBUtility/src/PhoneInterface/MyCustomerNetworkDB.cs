@@ -6,7 +6,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 集客网络
     /// </summary>
-    public class MyCustomerNetworkDB
+    public partial class MyCustomerNetworkDB
     {
         public MyCustomerNetworkDB()
         {

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    public class Pigeon
+    public partial class Pigeon
     {
         public Pigeon() { }
         #region  BasicMethod

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    public class Plan
+    public partial class Plan
     {
         public Plan() { }
 

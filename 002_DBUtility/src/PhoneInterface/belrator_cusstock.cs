@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using DBUtility; 
 namespace DBUtility.PhoneInterface
 {
-	public class belrator_cusstock
+	public partial class belrator_cusstock
 	{
 		public belrator_cusstock()
 		{}

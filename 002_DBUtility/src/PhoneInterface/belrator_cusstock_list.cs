@@ -5,7 +5,7 @@ namespace DBUtility.PhoneInterface
 	/// <summary>
 	/// Declares no members beyond the empty default constructor.
 	/// </summary>
-	public class belrator_cusstock_list
+	public partial class belrator_cusstock_list
 	{
 		public belrator_cusstock_list()
 		{}

@@ -79,10 +79,6 @@ namespace Model
         public string ID { get; set; }
     }
 
-    public class ZENMEFENSubmitOrderPTypeJoinShoppingCart : JsonClass.PubInterModel
-    {
-    }
-
     public class ZENMEFENBtypeInfoModel
     {
         public string DecryptDbName { get; set; }
@@ -98,10 +94,6 @@ namespace Model
         public ZENMEFENBtypeInfoModel ZENMEFENBtypeInfo { get; set; }
         public string ZENMEFENUserId { get; set; }
         public string GUIDlist { get; set; }
-    }
-
-    public class BelratorUpdateCustomerObject : JsonClass.PubInterModel
-    {
     }
 
     /// <summary>The amounts of an AR/AP print (receipts, returns, write-offs, prepayments).</summary>

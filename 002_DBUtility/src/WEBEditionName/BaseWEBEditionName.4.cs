@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
                 catch (Exception Info)
                 {
 
-                    if (DbTest.IsInTransaction())
+                    if (DbTest.IsInTransaction)
                     {
                         DbTest.RollbackTransaction();
                     }
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
                 catch (Exception Info)
                 {
 
-                    if (DbT.IsInTransaction())
+                    if (DbT.IsInTransaction)
                     {
                         DbT.RollbackTransaction();
                     }

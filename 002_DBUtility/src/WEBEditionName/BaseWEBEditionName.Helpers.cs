@@ -38,12 +38,24 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         protected string GetSQLFromModuleCode(string moduleCode) { return moduleCode; }
 
+        protected string GetSQLFromModuleCode(string moduleCode, params object[] args) { return string.Format(GetSQLFromModuleCode(moduleCode), args); }
+
         /// <summary>"field IN ('a','b')" for a comma-separated list, after " AND " when withAnd; empty for no value.</summary>
         protected string BuildConditionSql(bool withAnd, string field, string values)
         {
             string[] items = (values ?? "").Split(',').Select(v => v.Trim()).Where(v => v.Length > 0).ToArray();
             if (items.Length == 0) return "";
             return (withAnd ? " AND " : " ") + field + " IN (" + string.Join(",", items.Select(v => "'" + v.Replace("'", "''") + "'")) + ")";
+        }
+
+        protected string GetInWhereSql(bool withAnd, string field, string values) { return BuildConditionSql(withAnd, field, values); }
+
+        /// <summary>"(f1 LIKE '%v%' OR f2 LIKE '%v%')" over the comma-separated fields, after " AND " when withAnd.</summary>
+        protected string GetLikeSql(bool withAnd, string fields, string value)
+        {
+            if (string.IsNullOrWhiteSpace(value)) return "";
+            string pattern = "'%" + value.Trim().Replace("'", "''") + "%'";
+            return (withAnd ? " AND " : " ") + "(" + string.Join(" OR ", fields.Split(',').Select(f => f.Trim() + " LIKE " + pattern)) + ")";
         }
 
         protected string GetSql(bool withAnd, string field, string values) { return BuildConditionSql(withAnd, field, values); }

@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
 			DbContext dbContext = DBHelper.CreateContext(DBName);
 			try
 			{
-				result = dbContext.Query(text, null, null, commandTimeout, CommandType.Text);
+				result = dbContext.ExecuteDataTable(text, null, null, commandTimeout, CommandType.Text);
 				return result;
 			}
 			finally
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
 				string text2 = string.Format(" SELECT COUNT(*) FROM (SELECT wa.Id FROM Web_Authentication_User wai INNER JOIN Web_Authentication wa ON wai.UidMain = wa.uid LEFT JOIN web_zenmefen_authorise wta ON wai.UidMain = wta.userid WHERE wai.Status = 1{0}) temp", text);
 				Total = dbContext.ExecuteSingle<int>(0, text2, param, null, commandTimeout, CommandType.Text);
 				string text3 = string.Format("SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY wta.id DESC) AS RowNumber, wa.Name1 AS 企业名称, wa.Code AS 企业编码, wta.id AS 企业ID, wa.Id AS 组织ID, wai.NameCode AS 用户名称, wai.NameCode AS 登录账号, CONVERT(varchar, wai.UidMain, 120) AS 用户ID FROM Web_Authentication_User wai INNER JOIN Web_Authentication wa ON wai.UidMain = wa.uid LEFT JOIN web_zenmefen_authorise wta ON wai.UidMain = wta.userid WHERE wai.Status = 1{0}) temp WHERE RowNumber BETWEEN {1} AND {2}", text, (Page - 1) * PageSize + 1, Page * PageSize);
-				return dbContext.Query(text3, param, null, commandTimeout, CommandType.Text);
+				return dbContext.ExecuteDataTable(text3, param, null, commandTimeout, CommandType.Text);
 			}
 			finally
 			{
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
 					"RIGHT JOIN IC_Inventory_Base_CodeView Base ON Base.ItemCode = vDetailC.ItemCode " +
 					"WHERE {0} AND vDetailC.SSType = '{1}'";
 				string sql = string.Format(api, text2, text);
-				DataTable dataTable = dbContext.Query(sql, new
+				DataTable dataTable = dbContext.ExecuteDataTable(sql, new
 				{
 					Vchcode,
 					BillTypeID
@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName
 					}
 				}
 				text3 += ") t_Tmp1 WHERE t_Tmp1.CtCode <> '' GROUP BY t_Tmp1.CtCode";
-				dtSum = dbContext.Query(text3, null, null, commandTimeout, CommandType.Text);
+				dtSum = dbContext.ExecuteDataTable(text3, null, null, commandTimeout, CommandType.Text);
 				return dataTable;
 			}
 			finally

@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
                 total = _IDB.ExecuteSingle<int>(sql1, obj);
                 sql = string.Format(@"select * from ( " + sql2 + "{0}) as TB where TB.rownumber>={1} and TB.rownumber<={2}", sql, (data.page - 1) * data.rows + 1, data.page * data.rows);
 
-                return _IDB.Query(sql, obj);
+                return _IDB.ExecuteDataTable(sql, obj);
             }
         }
 
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
                 total = _IDB.ExecuteSingle<int>(sqls, obj);
                 sql = string.Format(@"select * from ( " + sql1 + " {0} ) as TB where TB.rownumber>={1} and TB.rownumber<={2}", sql, (data.page - 1) * data.rows + 1, data.page * data.rows);
 
-                return _IDB.Query(sql, obj);
+                return _IDB.ExecuteDataTable(sql, obj);
             }
         }
 
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
             using (DbContext _IDB = DapperHelperFactory.DapperHelper(null, DBName))
             {
                 string sql = "Select * from TMS_MoneyBillAtype";
-               return _IDB.Query(sql, null, commandType: CommandType.Text);
+               return _IDB.ExecuteDataTable(sql, null, commandType: CommandType.Text);
             }
         }
         public override DataTable GetCashAtypeList(string DBName)
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
             using (DbContext _IDB = DapperHelperFactory.DapperHelper(null, DBName))
             {
                 string sql = "Select * from TMS_CashAtype";
-                return _IDB.Query(sql, null, commandType: CommandType.Text);
+                return _IDB.ExecuteDataTable(sql, null, commandType: CommandType.Text);
             }
         }
     }

@@ -68,4 +68,37 @@ namespace DBUtility.WEBEditionName
     {
         internal static int CommonCallUpdateNotCheckUserCallById(string connectionString, string sql) { return DbHelperSQL.ExecuteSql(connectionString, sql); }
     }
+
+    internal static class StringSqlExtensions
+    {
+        internal static bool IsNullOrEmpty(this string value) { return string.IsNullOrEmpty(value); }
+        internal static bool IsNullOrWhiteSpace(this string value) { return string.IsNullOrWhiteSpace(value); }
+        internal static bool IsNotNullOrEmpty(this string value) { return !string.IsNullOrEmpty(value); }
+        internal static bool IfEmpty(this string value) { return string.IsNullOrEmpty(value); }
+        internal static bool IfNoEmpty(this string value) { return !string.IsNullOrEmpty(value); }
+        internal static string AppendToString(this string value, string more) { return value + more; }
+        internal static string FormatArg(this string format, params object[] args) { return string.Format(format, args); }
+        internal static object NullToDBNull(this string value) { return (object)value ?? DBNull.Value; }
+
+        /// <summary>The value with its quotes doubled, cut to maxLength characters.</summary>
+        internal static string PreventSQLInject(this string value, int maxLength = int.MaxValue)
+        {
+            if (value == null) return null;
+            if (value.Length > maxLength) value = value.Substring(0, maxLength);
+            return value.Replace("'", "''");
+        }
+
+        /// <summary>The statements run one after the other.</summary>
+        internal static string AddMoreSQLByNext(this string sql, string next) { return string.IsNullOrEmpty(sql) ? next : sql + ";" + next; }
+
+        /// <summary>One page of the query's rows in orderField order (page counts from 1).</summary>
+        internal static string GetPagingString(this string sql, string orderField, int pageSize, int page)
+        {
+            return "SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY " + orderField + ") AS RowNum, t.* FROM (" + sql + ") t) p WHERE p.RowNum BETWEEN "
+                + ((page - 1) * pageSize + 1) + " AND " + (page * pageSize);
+        }
+
+        /// <summary>The query's rows, one column, for counting them.</summary>
+        internal static string GetAllRecordCountSql(this string sql, string field) { return "SELECT t." + field + " FROM (" + sql + ") t"; }
+    }
 }

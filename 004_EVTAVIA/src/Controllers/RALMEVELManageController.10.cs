@@ -14,6 +14,7 @@ using BLL;
 using NPOI.HSSF.UserModel;
 using Newtonsoft.Json;
 using DBUtility;
+using LogHelper = DBUtility.LogHelper;
 
 namespace EVTAVIA.Controllers
 {

@@ -9,6 +9,7 @@ using DBUtility.Common;
 using Model;
 using Newtonsoft.Json;
 using System.Data;
+using LogHelper = DBUtility.LogHelper;
 
 namespace EVTAVIA.Controllers
 {

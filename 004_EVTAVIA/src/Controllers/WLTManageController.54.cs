@@ -9,6 +9,7 @@ using DBUtility.WEBEditionName;
 using System.IO;
 using Newtonsoft.Json;
 using DBUtility;
+using LogHelper = DBUtility.LogHelper;
 
 
 namespace EVTAVIA.Controllers

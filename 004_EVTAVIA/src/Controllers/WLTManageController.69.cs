@@ -10,6 +10,7 @@ using DBUtility;
 using BLL;
 using Quartz;
 using Quartz.Impl.AdoJobStore;
+using LogHelper = DBUtility.LogHelper;
 
 namespace EVTAVIA.Controllers
 {

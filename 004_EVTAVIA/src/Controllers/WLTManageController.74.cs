@@ -6,6 +6,7 @@ using System.Web.UI;
 using BLL;
 using DBUtility;
 using Model;
+using LogHelper = DBUtility.LogHelper;
 
 namespace EVTAVIA.Controllers
 {

@@ -77,8 +77,8 @@ namespace BLL.Config
 
     public static class ResultCommon
     {
-        /// <summary>The reply to a request whose conditions are missing.</summary>
-        public static HashObject LakeCondition
+        /// <summary>The reply, as JSON text, to a request whose conditions are missing.</summary>
+        public static string LakeCondition
         {
             get
             {
@@ -87,7 +87,7 @@ namespace BLL.Config
                 ho.Add("MsgType", "");
                 ho.Add("Detail", "");
                 ho.Add("ResData", "");
-                return ho;
+                return JsonConvert.SerializeObject(ho);
             }
         }
     }

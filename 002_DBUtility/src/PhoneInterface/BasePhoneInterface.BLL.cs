@@ -70,5 +70,94 @@ namespace DBUtility.PhoneInterface
             DataSet ds = RunProcedure(DbName, "IfDlyndxOrder", new { DbName, billtype, vchcode });
             return AccountSetProcedure.First(ds).Rows.Count > 0;
         }
+        public virtual System.Data.DataTable GetBillReportOfBillList(Model.JsonClass.GetBillReportOfBillListObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetBillReportOfBillList", model);
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual void ExecTran(Model.JsonClass.GetDispatchBillListModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "ExecTran", model);
+        }
+        public virtual System.Data.DataTable GetOrderCallList(Model.JsonClass.OrderCallList model, int PageSize, int PageIndex)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetOrderCallList", AccountSetProcedure.With(model, new { PageSize, PageIndex }));
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual bool GetCheckDownLoadState(Model.JsonClass.GetCheckDownLoadStateObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetCheckDownLoadState", model);
+            return AccountSetProcedure.First(ds).Rows.Count > 0;
+        }
+        public virtual System.Data.DataTable GetOrderReportOfBType(Model.JsonClass.GetOrderReportOfBTypeObject model, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetOrderReportOfBType", model);
+            PageSize = AccountSetProcedure.First(ds).Rows.Count;
+            PageIndex = AccountSetProcedure.First(ds).Rows.Count;
+            iCount = AccountSetProcedure.LastValue(ds, "iCount");
+            iNum = AccountSetProcedure.LastValue(ds, "iNum");
+            iMoney = AccountSetProcedure.LastValue(ds, "iMoney");
+            iWTMoney = AccountSetProcedure.LastValue(ds, "iWTMoney");
+            iWeight = AccountSetProcedure.LastValue(ds, "iWeight");
+            iVolume = AccountSetProcedure.LastValue(ds, "iVolume");
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual System.Data.DataTable GetOrderReportOfPType(Model.JsonClass.GetOrderReportOfPTypeObject model, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetOrderReportOfPType", model);
+            PageSize = AccountSetProcedure.First(ds).Rows.Count;
+            PageIndex = AccountSetProcedure.First(ds).Rows.Count;
+            iCount = AccountSetProcedure.LastValue(ds, "iCount");
+            iNum = AccountSetProcedure.LastValue(ds, "iNum");
+            iMoney = AccountSetProcedure.LastValue(ds, "iMoney");
+            iWTMoney = AccountSetProcedure.LastValue(ds, "iWTMoney");
+            iWeight = AccountSetProcedure.LastValue(ds, "iWeight");
+            iVolume = AccountSetProcedure.LastValue(ds, "iVolume");
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual System.Data.DataTable GetOrderReportOfEType(Model.JsonClass.GetOrderReportOfETypeObject model, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetOrderReportOfEType", model);
+            PageSize = AccountSetProcedure.First(ds).Rows.Count;
+            PageIndex = AccountSetProcedure.First(ds).Rows.Count;
+            iCount = AccountSetProcedure.LastValue(ds, "iCount");
+            iNum = AccountSetProcedure.LastValue(ds, "iNum");
+            iMoney = AccountSetProcedure.LastValue(ds, "iMoney");
+            iWTMoney = AccountSetProcedure.LastValue(ds, "iWTMoney");
+            iWeight = AccountSetProcedure.LastValue(ds, "iWeight");
+            iVolume = AccountSetProcedure.LastValue(ds, "iVolume");
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual System.Data.DataTable GetSalesDetail(Model.JsonClass.GetTaskScheduleReportObject model, string p2, string p3)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetSalesDetail", AccountSetProcedure.With(model, new { p2, p3 }));
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual System.Data.DataTable GetSendMsgObjArray(Model.JsonClass.DispatchMessPublic data)
+        {
+            DataSet ds = RunProcedure(data.DbName, "GetSendMsgObjArray", data);
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual System.Data.DataTable GetCCMsgObjArray(Model.JsonClass.DispatchMessPublic data)
+        {
+            DataSet ds = RunProcedure(data.DbName, "GetCCMsgObjArray", data);
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual bool DeleteDispatchBill(Model.JsonClass.GetBillListByQCodeModel model, ref int DeleteCount)
+        {
+            DataSet ds = RunProcedure(model.DbName, "DeleteDispatchBill", model);
+            DeleteCount = AccountSetProcedure.First(ds).Rows.Count;
+            return AccountSetProcedure.First(ds).Rows.Count > 0;
+        }
+        public virtual bool SavechechBill(Model.JsonClass.SubmitStockCheckNewCheck model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "SavechechBill", model);
+            return AccountSetProcedure.First(ds).Rows.Count > 0;
+        }
+        public virtual System.Data.DataTable GetStockDateCheck(Model.JsonClass.GetStockCheckStatus model, string EndDate)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetStockDateCheck", AccountSetProcedure.With(model, new { EndDate }));
+            return AccountSetProcedure.First(ds);
+        }
     }
 }

@@ -57,6 +57,21 @@ namespace BLL.Interface
         protected static DataTable GetStockCheckStatus(BasePhoneInterface bpi, GetStockCheckStatus Model) { return bpi.GetStockCheckStatus(Model); }
         protected static DataTable SubmitStockCheckNewCheckDA(BasePhoneInterface bpi, SubmitStockCheckNewCheck Model) { return bpi.SubmitStockCheckNewCheck(Model); }
 
+        protected static DataTable GetBillReportOfBillListDA(BasePhoneInterface bpi, GetBillReportOfBillListObject model) { return bpi.GetBillReportOfBillList(model); }
+        protected static void ExecTran(BasePhoneInterface bpi, GetDispatchBillListModel model) { bpi.ExecTran(model); }
+        protected static DataTable GetOrderCallList(BasePhoneInterface bpi, OrderCallList model, int PageSize, int PageIndex) { return bpi.GetOrderCallList(model, PageSize, PageIndex); }
+        protected static bool GetCheckDownLoadStateDA(BasePhoneInterface bpi, GetCheckDownLoadStateObject model) { return bpi.GetCheckDownLoadState(model); }
+        protected static DataTable GetOrderReportOfBTypeDA(BasePhoneInterface bpi, GetOrderReportOfBTypeObject model, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume) { return bpi.GetOrderReportOfBType(model, ref PageSize, ref PageIndex, ref iCount, ref iNum, ref iMoney, ref iWTMoney, ref iWeight, ref iVolume); }
+        protected static DataTable GetOrderReportOfPTypeDA(BasePhoneInterface bpi, GetOrderReportOfPTypeObject model, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume) { return bpi.GetOrderReportOfPType(model, ref PageSize, ref PageIndex, ref iCount, ref iNum, ref iMoney, ref iWTMoney, ref iWeight, ref iVolume); }
+        protected static DataTable GetOrderReportOfETypeDA(BasePhoneInterface bpi, GetOrderReportOfETypeObject model, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume) { return bpi.GetOrderReportOfEType(model, ref PageSize, ref PageIndex, ref iCount, ref iNum, ref iMoney, ref iWTMoney, ref iWeight, ref iVolume); }
+        protected static DataTable GetSalesDetail(BasePhoneInterface bpi, GetTaskScheduleReportObject model, string p2, string p3) { return bpi.GetSalesDetail(model, p2, p3); }
+        protected static DataTable GetSendMsgObjArray(BasePhoneInterface bpi, DispatchMessPublic data) { return bpi.GetSendMsgObjArray(data); }
+        protected static DataTable GetCCMsgObjArray(BasePhoneInterface bpi, DispatchMessPublic data) { return bpi.GetCCMsgObjArray(data); }
+        protected static bool DeleteDispatchBill(BasePhoneInterface bpi, GetBillListByQCodeModel model, ref int DeleteCount) { return bpi.DeleteDispatchBill(model, ref DeleteCount); }
+        protected static bool SavechechBill(BasePhoneInterface bpi, SubmitStockCheckNewCheck model) { return bpi.SavechechBill(model); }
+        protected static DataTable GetStockDateCheck(BasePhoneInterface bpi, GetStockCheckStatus model, string EndDate) { return bpi.GetStockDateCheck(model, EndDate); }
+        protected static bool SubmitStoreDeliveryBillCheckDA(BasePhoneInterface bpi, SubmitStoreDeliveryBillCheck model, ref string fMsgId, ref string fMsgLog) { return bpi.SaveDeliveryBillCheck(model); }
+
         // The phone's standard reply.
         protected static HashObject CreateStandardHashObject() { return new HashObject(); }
         protected static HashObject SetSucessHashObject(HashObject ho, string success, string msgType, string detail, object resData)

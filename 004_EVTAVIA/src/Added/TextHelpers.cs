@@ -107,3 +107,12 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    public static class FuncPrintRePortPagesc
+    {
+        /// <summary>A request value (form or query string) as text; empty when absent.</summary>
+        public static string GetStringValue(System.Web.Mvc.Controller controller, string name) => controller.Request[name] ?? "";
+    }
+}

@@ -521,8 +521,8 @@ namespace Model
             public string Password { get; set; }
             public string Phone { get; set; }
             public string Types { get; set; }
-            public string UserCode { get; set; }
-            public string UserId { get; set; }
+            public object UserCode { get; set; }
+            public object UserId { get; set; }
             public string Version { get; set; }
         }
         public partial class ReportDaySumObject
@@ -613,7 +613,7 @@ namespace Model
         }
         public partial class UploadImageRootObject
         {
-            public string BillIndexList { get; set; }
+            public List<UploadImageBillindexList> BillIndexList { get; set; }
             public string accid { get; set; }
             public string syid { get; set; }
         }
@@ -780,7 +780,7 @@ namespace Model
         }
         public class GetBtypeLastSignValue
         {
-            public string BTypeID { get; set; }
+            public int BTypeID { get; set; }
             public string BillNumber { get; set; }
             public string PageIndex { get; set; }
             public string UserSign { get; set; }

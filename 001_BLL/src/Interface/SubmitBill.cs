@@ -11,7 +11,7 @@ namespace BLL.Interface
 	/// forward unchanged to the phone-interface data class, others resolve an edition-specific
 	/// interface first.
 	/// </summary>
-	public class SubmitBill : BaseInterfaceBLL
+	public partial class SubmitBill : BaseInterfaceBLL
 	{
 		/// <summary>
 		/// Created once per instance in the constructor and shared by every pass-through method

@@ -9,6 +9,37 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     public partial class SubmitBill
     {
+        public Tuple<int, string> SubmitColligateBill(string DbName, string BillNumberID)
+        {
+            DataSet ds = AccountSetProcedure.Run(DbName, "SubmitColligateBill", new { DbName, BillNumberID });
+            return Tuple.Create(AccountSetProcedure.First(ds).Rows.Count, AccountSetProcedure.FirstCell(ds));
+        }
+        public Tuple<bool, string> SubmitQuickSaleBillCheck(Model.JsonClass.RootObject back)
+        {
+            DataSet ds = AccountSetProcedure.Run(back.DbName, "SubmitQuickSaleBillCheck", new { back.DbName, back.EditionName, back.BillNumberID, back.QuickSaleBillType });
+            return Tuple.Create(AccountSetProcedure.First(ds).Rows.Count > 0, AccountSetProcedure.FirstCell(ds));
+        }
+        public Tuple<bool, string, string, string> PassBill(string DbName, string VchCode, string BillType, string BillTypeID)
+        {
+            DataSet ds = AccountSetProcedure.Run(DbName, "PassBill", new { DbName, VchCode, BillType, BillTypeID });
+            return Tuple.Create(AccountSetProcedure.First(ds).Rows.Count > 0, AccountSetProcedure.LastValue(ds, "Success"), AccountSetProcedure.LastValue(ds, "MsgType"), AccountSetProcedure.LastValue(ds, "Detail"));
+        }
+        public void CMPJDelData(string DbName, string BillNumberID)
+        {
+            AccountSetProcedure.Run(DbName, "CMPJDelData", new { DbName, BillNumberID });
+        }
+        public void AddLog(Model.JsonClass.Belrator_LogModel log, string DbName)
+        {
+            AccountSetProcedure.Run(DbName, "AddLog", log);
+        }
+        public void SaveLog(Model.JsonClass.Belrator_LogModel log)
+        {
+            AccountSetProcedure.Run(log.DbName, "SaveLog", log);
+        }
+        public RALMEVEL.HashObject.HashObject GetOrSetBill(Model.JsonClass.DispatchBill bill)
+        {
+            return AccountSetProcedure.Row(AccountSetProcedure.Run(bill.DbName, "GetOrSetBill", bill));
+        }
 
         public System.Data.DataTable HHPosting(string DbName, string LoginID, string vchcode, string BillIndexType, string editionname)
         {

@@ -629,7 +629,7 @@ namespace Model
             public string LabelCode { get; set; }
             public string ORGANIZATION_ID { get; set; }
             public string SELECT_DATE { get; set; }
-            public string User { get; set; }
+            public UserData User { get; set; }
             public string UserName { get; set; }
             public string oracleDBName { get; set; }
             public string social { get; set; }
@@ -641,7 +641,7 @@ namespace Model
         {
             public string LabelCode { get; set; }
             public string ORGANIZATION_ID { get; set; }
-            public string User { get; set; }
+            public UserData User { get; set; }
             public string oracleDBName { get; set; }
         }
     }
@@ -659,11 +659,11 @@ namespace Model
         public partial class GetDaySalePTypeList
         {
             public string areatypeid { get; set; }
-            public string belongDate { get; set; }
+            public System.DateTime belongDate { get; set; }
             public string codeids { get; set; }
             public string companyguid { get; set; }
             public int deviceid { get; set; }
-            public string endDate { get; set; }
+            public System.DateTime endDate { get; set; }
             public int machineid { get; set; }
             public string ptypecat { get; set; }
             public string ptypecat2ids { get; set; }
@@ -709,7 +709,7 @@ namespace Model
     {
         public partial class GetDesktopUndoneMessage
         {
-            public string MainParams { get; set; }
+            public MainParamsData MainParams { get; set; }
         }
     }
     public partial class JsonClass
@@ -994,13 +994,13 @@ namespace Model
             public string UID { get; set; }
             public string UnitID { get; set; }
             public string Vendor { get; set; }
-            public string Where { get; set; }
+            public WhereData Where { get; set; }
             public string beginDate { get; set; }
             public string cloth { get; set; }
             public string date { get; set; }
             public string days { get; set; }
             public string eTime { get; set; }
-            public string endDate { get; set; }
+            public System.DateTime endDate { get; set; }
             public int interface_id { get; set; }
             public string locale { get; set; }
             public string realName { get; set; }
@@ -1017,7 +1017,7 @@ namespace Model
         {
             public string EMPID { get; set; }
             public string ETypeID { get; set; }
-            public string Field { get; set; }
+            public FieldData Field { get; set; }
             public string LoginId { get; set; }
             public string Mode { get; set; }
             public string SType { get; set; }
@@ -1072,7 +1072,7 @@ namespace Model
             public string UserCode { get; set; }
             public string UserID { get; set; }
             public string WhCode { get; set; }
-            public string data { get; set; }
+            public RequestPartData data { get; set; }
         }
     }
     public partial class JsonClass
@@ -1174,7 +1174,7 @@ namespace Model
             public string KeyWord { get; set; }
             public string KeyWordType { get; set; }
             public string Language { get; set; }
-            public string accpower { get; set; }
+            public AccpowerData accpower { get; set; }
             public string auth { get; set; }
             public string busCarID { get; set; }
             public string buscarID { get; set; }
@@ -1187,7 +1187,7 @@ namespace Model
             public string month { get; set; }
             public int reportType { get; set; }
             public int requestType { get; set; }
-            public string searchDate { get; set; }
+            public SearchDateData searchDate { get; set; }
             public string userID { get; set; }
             public string year { get; set; }
             public string 啄木鸟拨号工作组名称 { get; set; }
@@ -1203,7 +1203,7 @@ namespace Model
             public string IsShowMoreTypes { get; set; }
             public string Language { get; set; }
             public string UserID { get; set; }
-            public string accpower { get; set; }
+            public AccpowerData accpower { get; set; }
             public string auth { get; set; }
             public string consignDriver { get; set; }
             public string consignVehicle { get; set; }
@@ -1216,7 +1216,7 @@ namespace Model
             public string month { get; set; }
             public int reportType { get; set; }
             public int requestType { get; set; }
-            public string searchDate { get; set; }
+            public SearchDateData searchDate { get; set; }
             public string userID { get; set; }
             public string vehicleOwner { get; set; }
             public string year { get; set; }
@@ -1265,7 +1265,7 @@ namespace Model
         public partial class GraspBillDlyAccountObject
         {
             public string BillNum { get; set; }
-            public string BillObject { get; set; }
+            public BillObjectData BillObject { get; set; }
             public string EditSrc { get; set; }
             public string IfUseFinalPrice { get; set; }
         }
@@ -1289,8 +1289,8 @@ namespace Model
     {
         public partial class InsertBTypeNoteRootObject
         {
-            public string InsertDetail { get; set; }
-            public string MainParams { get; set; }
+            public InsertDetailData InsertDetail { get; set; }
+            public MainParamsData MainParams { get; set; }
         }
     }
     public partial class JsonClass
@@ -1378,11 +1378,11 @@ namespace Model
     {
         public partial class RootObject
         {
-            public string BillIndex { get; set; }
+            public BillIndex BillIndex { get; set; }
             public List<BillPayList> BillPay { get; set; }
             public string BillType { get; set; }
             public string DataCenterID { get; set; }
-            public string data { get; set; }
+            public RequestPartData data { get; set; }
         }
     }
     public partial class JsonClass
@@ -1519,7 +1519,7 @@ namespace Model
         public partial class SubmitStoreDeliveryBillCheck
         {
             public List<dynamic> BillDetail { get; set; }
-            public string BillMaster { get; set; }
+            public BillMasterData BillMaster { get; set; }
             public string BillType { get; set; }
             public string DBName { get; set; }
         }
@@ -1703,7 +1703,7 @@ namespace Model
     }
     public partial class ServerRegDecode
     {
-        public string data { get; set; }
+        public RequestPartData data { get; set; }
         public string finger { get; set; }
     }
     public partial class ZENMEFENSubmitBillReqData
@@ -1714,5 +1714,80 @@ namespace Model
         public string KTypeID { get; set; }
         public string RecID { get; set; }
         public string orderinfo { get; set; }
+    }
+
+    // Parts of the requests above that the data layer reads member by member.
+    public class BillMasterData
+    {
+        public string BarCodeSN { get; set; }
+        public string BillID { get; set; }
+        public string Checker { get; set; }
+        public string ConsignProcessStatus { get; set; }
+        public string DBRecordStamp { get; set; }
+        public string Period { get; set; }
+        public string StubId { get; set; }
+        public string UseCouponStatus { get; set; }
+    }
+
+    public class RequestPartData
+    {
+        public string AssessType { get; set; }
+        public string BillParam { get; set; }
+        public string Comment { get; set; }
+    }
+
+    public class MainParamsData
+    {
+        public string DbName { get; set; }
+        public string LoginID { get; set; }
+        public string SingleComTypeID { get; set; }
+    }
+
+    public class InsertDetailData
+    {
+        public string BTypeID { get; set; }
+        public string CLDID { get; set; }
+        public string ClothingTypeID { get; set; }
+        public string Comment { get; set; }
+        public string DeptID { get; set; }
+        public string TaskName { get; set; }
+    }
+
+    public class WhereData
+    {
+        public string key { get; set; }
+        public string val { get; set; }
+    }
+
+    public class AccpowerData
+    {
+        public string CompanyID { get; set; }
+    }
+
+    public class SearchDateData
+    {
+        public string byMonth { get; set; }
+        public string datFrom { get; set; }
+        public string datTo { get; set; }
+        public string month { get; set; }
+        public string year { get; set; }
+    }
+
+    public class FieldData
+    {
+        public string changetype { get; set; }
+    }
+
+    public class BillObjectData
+    {
+        public string BilltypeID { get; set; }
+        public string RelationID { get; set; }
+        public string vchcode { get; set; }
+    }
+
+    public class UserData
+    {
+        public string database { get; set; }
+        public string userCode { get; set; }
     }
 }

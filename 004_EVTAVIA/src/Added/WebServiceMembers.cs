@@ -59,5 +59,16 @@ namespace EVTAVIA
             int.TryParse(model.CountNub, out page);
             return Reply("1", "", Edition(model).GetRalmevelUser(model, page - 1, BaseInterfaceBLL.NewPageSize));
         }
+            /// <summary>The customer's day-settlement summary (the edition's GetBTypeDaySaleSumReport).</summary>
+        public static HashObject GetDaySaleReport(this GetDaySaleList bll, GetBTypeDaySaleModel model)
+        {
+            return Reply("1", "", Edition(model).GetBTypeDaySaleSumReport(model));
+        }
+
+        /// <summary>The customer's day-settlement details (the edition's GetBTypeDaySaleDetailReport).</summary>
+        public static HashObject GetDaySaleDetailReport(this GetDaySaleList bll, GetBTypeDaySaleModel model)
+        {
+            return Reply("1", "", Edition(model).GetBTypeDaySaleDetailReport(model));
+        }
     }
 }

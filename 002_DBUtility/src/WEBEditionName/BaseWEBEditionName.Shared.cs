@@ -1841,7 +1841,7 @@ from
   SY_BA18
 where
     (1=2)");
-                return _context.ExecuteReader(sqlString, null, null, null, System.Data.CommandType.Text);
+                return _context.ExecuteDataTable(sqlString, null, null, null, System.Data.CommandType.Text);
 
             }
             finally
@@ -1871,7 +1871,7 @@ where
                 string DynSql = string.Format(StringResources.GetString(1761767), new object[0]);
 
                 //生成条件查询语句
-                DataTable HearDT = connection.ExecuteReader(DynSql, null, null, null, CommandType.Text);
+                DataTable HearDT = connection.ExecuteDataTable(DynSql, null, null, null, CommandType.Text);
 
 
                 // With no board configuration rows, the empty table created above is returned and
@@ -1925,7 +1925,7 @@ where
                     PageArgs[4] = Page * PageSize;
                     DynSql = string.Format(StringResources.GetString(1764623), PageArgs);
 
-                    DT_Back = connection.ExecuteReader(DynSql, Parameters, null, null, CommandType.Text);
+                    DT_Back = connection.ExecuteDataTable(DynSql, Parameters, null, null, CommandType.Text);
                 }
                 return DT_Back;
             }

@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
                         sqlWhere += string.Format("1486416" + EscapeSqlText(item.PtypeCode) + "419990" + EscapeSqlText(item.BarCode) + "419990" + EscapeSqlText(item.UnitBarCode) + "419990" + EscapeSqlText(item.UnitBarCode) + "1486654");
                     }
                     string sqlString = string.Format(@"select BA01,BA0101,BA0151,BD01,BD08,BD09,BD13,BD90,BD10 from BD03 join BA01 on BD01 = BA0101 where BD00 = {2}  {0}  {1}", sqlWhere, EscapeSqlText(data.Sort), PriceTypeId);
-                    return _context.ExecuteReader(sqlString, null, null, null, System.Data.CommandType.Text);
+                    return _context.ExecuteDataTable(sqlString, null, null, null, System.Data.CommandType.Text);
                 }
             }
             finally
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
             {
               string _idList = string.Join(",", CarBillID.TrimEnd(',').Split(',').Select(id => "'" + EscapeSqlText(id.Trim()) + "'").ToArray());
               string  _sql = string.Format("SELECT * FROM ETYPE_BA09 WHERE ID IN({0}) ", _idList);
-            return _context.ExecuteReader(_sql, null, null, null, System.Data.CommandType.Text);
+            return _context.ExecuteDataTable(_sql, null, null, null, System.Data.CommandType.Text);
             }
         }
 

@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             {
                 DataTable dt;
                 var sq = string.Format(StringResources.GetString(1761767));
-                dt = db.ExecuteReader(sq, null, null, commandTimeout, CommandType.Text);
+                dt = db.ExecuteDataTable(sq, null, null, commandTimeout, CommandType.Text);
                 if (dt.Columns.Count <= 0)
                 {
                     return res;
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
                 var count = string.Format(StringResources.GetString(5234970), OPField, OPConfig, where);
                 Total = db.ExecuteSingle<int>(0, count, null, null, commandTimeout, CommandType.Text);
                 var restsql = string.Format(StringResources.GetString(5236722), OPField, OPConfig, where, (Page - 1) * PageSize + 1, Page * PageSize);
-                res = db.ExecuteReader(restsql, null, null, commandTimeout, CommandType.Text);
+                res = db.ExecuteDataTable(restsql, null, null, commandTimeout, CommandType.Text);
             }
             finally
             {

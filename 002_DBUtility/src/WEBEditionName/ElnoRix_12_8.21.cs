@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
 														                                                                        END
                                                                                                     )
                                                                         )";
-                Result = context.ExecuteReader(SqlStr, new { AgreementBillID, InspectionBillID, DisplayBillID }, null, null, CommandType.Text);
+                Result = context.ExecuteDataTable(SqlStr, new { AgreementBillID, InspectionBillID, DisplayBillID }, null, null, CommandType.Text);
                 if (Result.Rows.Count > 0)
                 {
                     // The detail column is added only when rows exist, so an empty result keeps

@@ -39,6 +39,29 @@ namespace DBUtility.WEBEditionName
     internal static class CSysparm
     {
         internal static bool ISNULL(string value) { return string.IsNullOrEmpty(value); }
+
+        /// <summary>The name of a statement variable.</summary>
+        internal static string p(string name) { return "@" + name; }
+    }
+
+    internal static class CMy
+    {
+        /// <summary>
+        /// The statement (first item) after declarations of its variables: each variable name is followed
+        /// by its value; a last name without a value returns the identity the statement made.
+        /// </summary>
+        internal static string JO(string[] parts)
+        {
+            var sql = new System.Text.StringBuilder();
+            int i = 1;
+            for (; i + 1 < parts.Length; i += 2)
+            {
+                sql.Append("DECLARE ").Append(parts[i]).Append(" NVARCHAR(MAX) = N'").Append(parts[i + 1]).Append("';\n");
+            }
+            sql.Append(parts[0]);
+            if (i < parts.Length) sql.Append("\nSELECT SCOPE_IDENTITY() AS [").Append(parts[i].TrimStart('@')).Append("];");
+            return sql.ToString();
+        }
     }
 
     internal static class ModelExpansion

@@ -35,6 +35,19 @@ namespace Model
     }
     public partial class Web_Query
     {
+        public class PtypePriceCodeItem
+        {
+            public string ptypecode { get; set; }
+            public string PtypeCode { get; set; }
+            public string BarCode { get; set; }
+            public string UnitBarCode { get; set; }
+        }
+        public class PtypePriceTypeItem
+        {
+            public string pricetype { get; set; }
+            public string ptypeid { get; set; }
+            public string isvalid { get; set; }
+        }
         public partial class CallPlanningExcelDataModel
         {
             public string Action { get; set; }
@@ -166,9 +179,9 @@ namespace Model
         }
         public partial class GetPtypePriceByPriceTypeModel
         {
-            public string PtypeCode { get; set; }
-            public string PtypeInfoByPriceType { get; set; }
-            public string Ptypelist { get; set; }
+            public List<PtypePriceCodeItem> PtypeCode { get; set; }
+            public List<PtypePriceTypeItem> PtypeInfoByPriceType { get; set; }
+            public List<PtypePriceCodeItem> Ptypelist { get; set; }
             public string Sort { get; set; }
             public string hashtag { get; set; }
             public string loadingsystemid { get; set; }

@@ -148,6 +148,13 @@ namespace BLL
         internal static Dictionary<string, object> GetCommodityDisplayAgreementData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayAgreementDataModel m) { return p.GetCommodityDisplayAgreementData(m); }
         internal static Dictionary<string, object> GetCommodityDisplayAgreementChargeBillData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayAgreementChargeBillDataModel m) { return p.GetCommodityDisplayAgreementChargeBillData(m); }
         internal static Dictionary<string, object> GetCommodityDisplayAgreementChargeBodyData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayAgreementChargeBodyDataModel m) { return p.GetCommodityDisplayAgreementChargeBodyData(m); }
+        internal static System.Data.DataTable GetCommodityDisplayPlanList(BasePhoneInterface bpi, Model.JsonClass.GetCommodityDisplayPlanListModel model) { return bpi.GetCommodityDisplayPlanList(model); }
+        internal static bool IsSignAnCommodityDisplayAgreement(BasePhoneInterface bpi, Model.JsonClass.SubmitSignAnCommodityDisplayAgreementModel model) { return bpi.IsSignAnCommodityDisplayAgreement(model); }
+        internal static System.Data.DataTable GetCommodityDisplayAgreementList(BasePhoneInterface bpi, Model.JsonClass.GetCommodityDisplayAgreementListModel model) { return bpi.GetCommodityDisplayAgreementList(model); }
+        internal static bool SubmitCDAChargeBillIsRepeat(BasePhoneInterface bpi, Model.JsonClass.SubmitCommodityDisplayAgreementChargeBillModel model) { return bpi.SubmitCDAChargeBillIsRepeat(model); }
+        internal static bool SubmitCommodityDisplayAgreementChargeBill(BasePhoneInterface bpi, Model.JsonClass.SubmitCommodityDisplayAgreementChargeBillModel model) { return bpi.SubmitCommodityDisplayAgreementChargeBill(model); }
+        internal static bool SubmitCommodityDisplayAgreementInspectionBill(BasePhoneInterface bpi, Model.JsonClass.SubmitCommodityDisplayAgreementInspectionBillModel model) { return bpi.SubmitCommodityDisplayAgreementInspectionBill(model); }
+        internal static System.Data.DataTable GetValidDataCount_sum(BasePhoneInterface bpi, Model.JsonClass.GetBTypeValidDisplayAgreementCountModel model) { return bpi.GetValidDataCount_sum(model); }
         internal static DataTable GetPageEntryRowCount(Interface.BaseInterfaceBLL bll, DataTable dt, int page) { return bll.GetPageTable(dt, page); }
     }
 
@@ -159,6 +166,9 @@ namespace BLL
 
     internal static class DispatchBillHelper
     {
+        internal static bool PosteSubmitSaleBillDispatchData(BasePhoneInterface bpi, Model.JsonClass.SubmitSaleBillDispatchData model) { return bpi.PosteSubmitSaleBillDispatchData(model); }
+        internal static string GetBillNumber(BasePhoneInterface bpi, string DbName, string BillID, string billTypeName, string BillType, string AppType) { return bpi.GetBillNumber(DbName, BillID, billTypeName, BillType, AppType); }
+        internal static bool PosteSubmitSaleBillDispatchCancel(BasePhoneInterface bpi, Model.JsonClass.SubmitSaleBillDispatchCancel model, ref string returnData) { return bpi.PosteSubmitSaleBillDispatchCancel(model, ref returnData); }
         internal static DataTable GetSaleBillDispatchData(BasePhoneInterface p, Model.JsonClass.GetSaleBillDispatchData m) { return p.GetSaleBillDispatchData(m); }
     }
 }
@@ -274,4 +284,22 @@ namespace BLL
 namespace RALMEVEL.App.Web
 {
     internal static class EquipmentFactory { internal static bool Equal(string a, string b) { return a == b; } }
+}
+
+namespace BLL
+{
+    // The data calls of delivery filters and product entry: the edition's own.
+    internal static class FilterTools
+    {
+        internal static string GetStorageFilter(BasePhoneInterface bpi, string DbName, string AppType, string RelateID, string appType, string p5, ref string storageID) { return bpi.GetStorageFilter(DbName, AppType, RelateID, appType, p5, ref storageID); }
+    }
+    internal static class PublicDal
+    {
+        internal static string NameIncrease(BasePhoneInterface bpi, Model.JsonClass.PTypeRootObject model) { return bpi.NameIncrease(model); }
+        internal static string GetCKByBillNo(BasePhoneInterface bpi, Model.JsonClass.PTypeRootObject model) { return bpi.GetCKByBillNo(model); }
+    }
+    internal static class MySqlDal
+    {
+        internal static System.Collections.Generic.List<object> GetRepetitionInfo(BasePhoneInterface bpi, Model.JsonClass.PTypeRootObject model) { return bpi.GetRepetitionInfo(model); }
+    }
 }

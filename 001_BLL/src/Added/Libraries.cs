@@ -92,6 +92,8 @@ namespace DataDLL.report
         public DataTable GetStockKWTypeAreaReport(BasePhoneInterface bpi, GetStockKWTypeAreaReport back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal) { return bpi.GetStockKWTypeAreaReport(back, pageSize, pageIndex, ref SumQty, ref SumTotal); }
         public DataTable GetPTypeStockCargoQtyObject(BasePhoneInterface bpi, GetPTypeStockCargoQtyObject model) { return bpi.GetPTypeStockCargoQty(model); }
         public DataTable GetStockHasQtyCargoList(BasePhoneInterface bpi, GetStockHasQtyCargoList model) { return bpi.GetStockHasQtyCargoList(model); }
+        public System.Data.DataTable GetXNPTypeStockQty(BasePhoneInterface bpi, Model.JsonClass.GetPTypeStockQtyObject model) { return bpi.GetXNPTypeStockQty(model); }
+        public System.Data.DataTable GetPayableListReport(BasePhoneInterface bpi, Model.JsonClass.GetReceivableListReportRootObject model, ref decimal totalAmount) { return bpi.GetPayableListReport(model, ref totalAmount); }
         public List<PTypeList> GetPTypeStockCostPrice(BasePhoneInterface bpi, PGetPTypeStockCostPrice model) { return bpi.GetPTypeStockCostPrice(model); }
     }
 
@@ -192,6 +194,12 @@ namespace AccbelratorDAL
         public static DataTable GetAllCustomerGps(BasePhoneInterface bpi, PubInterModel model) { return bpi.GetAllCustomerGps(model); }
         public static DataTable GetUserSignLodeList(BasePhoneInterface bpi, GetUserSignLodeList model) { return bpi.GetUserSignLodeList(model); }
         public static DataTable GetBaiduSignTripBySignType(BasePhoneInterface bpi, GetBaiduSignTripBySignType model) { return bpi.GetBaiduSignTripBySignType(model); }
+        public static bool TodayExists(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData Signing) { return bpi.TodayExists(DbName, Signing); }
+        public static string GetBetweenTime(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData model) { return bpi.GetBetweenTime(DbName, model); }
+        public static void SelectBtypeAddress(BasePhoneInterface bpi, string DbName, int BTypeRecID, string Longitude, string Latitude, string Address) { bpi.SelectBtypeAddress(DbName, BTypeRecID, Longitude, Latitude, Address); }
+        public static string GetLoadTime(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData model) { return bpi.GetLoadTime(DbName, model); }
+        public static System.Data.DataSet GetBtypeLastSign(BasePhoneInterface bpi, string DbName, string sqlstr, string SignType) { return bpi.GetBtypeLastSign(DbName, sqlstr, SignType); }
+        public static RALMEVEL.HashObject.HashObject GetListBySignType(BasePhoneInterface bpi, Model.JsonClass.GetBaiduSignBySignTypeRootObject model) { return bpi.GetListBySignType(model); }
         public static HashObject GetSignDetailBySignID(BasePhoneInterface bpi, GetSignDetailBySignID model) { return bpi.GetSignDetailBySignID(model); }
     }
 }

@@ -159,5 +159,117 @@ namespace DBUtility.PhoneInterface
             DataSet ds = RunProcedure(model.DbName, "GetStockDateCheck", AccountSetProcedure.With(model, new { EndDate }));
             return AccountSetProcedure.First(ds);
         }
+        public virtual bool TodayExists(string DbName, Model.Belrator_UserSignData Signing)
+        {
+            DataSet ds = RunProcedure(DbName, "TodayExists", AccountSetProcedure.With(Signing, new { DbName }));
+            return AccountSetProcedure.First(ds).Rows.Count > 0;
+        }
+        public virtual string GetBetweenTime(string DbName, Model.Belrator_UserSignData model)
+        {
+            DataSet ds = RunProcedure(DbName, "GetBetweenTime", AccountSetProcedure.With(model, new { DbName }));
+            return AccountSetProcedure.FirstCell(ds);
+        }
+        public virtual void SelectBtypeAddress(string DbName, int BTypeRecID, string Longitude, string Latitude, string Address)
+        {
+            DataSet ds = RunProcedure(DbName, "SelectBtypeAddress", new { DbName, BTypeRecID, Longitude, Latitude, Address });
+        }
+        public virtual string GetLoadTime(string DbName, Model.Belrator_UserSignData model)
+        {
+            DataSet ds = RunProcedure(DbName, "GetLoadTime", AccountSetProcedure.With(model, new { DbName }));
+            return AccountSetProcedure.FirstCell(ds);
+        }
+        public virtual System.Data.DataSet GetBtypeLastSign(string DbName, string sqlstr, string SignType)
+        {
+            DataSet ds = RunProcedure(DbName, "GetBtypeLastSign", new { DbName, sqlstr, SignType });
+            return ds;
+        }
+        public virtual RALMEVEL.HashObject.HashObject GetListBySignType(Model.JsonClass.GetBaiduSignBySignTypeRootObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetListBySignType", model);
+            return AccountSetProcedure.Row(ds);
+        }
+        public virtual string GetStorageFilter(string DbName, string AppType, string RelateID, string appType, string p5, ref string storageID)
+        {
+            DataSet ds = RunProcedure(DbName, "GetStorageFilter", new { DbName, AppType, RelateID, appType, p5 });
+            storageID = AccountSetProcedure.LastValue(ds, "storageID");
+            return AccountSetProcedure.FirstCell(ds);
+        }
+        public virtual bool PosteSubmitSaleBillDispatchData(Model.JsonClass.SubmitSaleBillDispatchData model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "PosteSubmitSaleBillDispatchData", model);
+            return AccountSetProcedure.First(ds).Rows.Count > 0;
+        }
+        public virtual string GetBillNumber(string DbName, string BillID, string billTypeName, string BillType, string AppType)
+        {
+            DataSet ds = RunProcedure(DbName, "GetBillNumber", new { DbName, BillID, billTypeName, BillType, AppType });
+            return AccountSetProcedure.FirstCell(ds);
+        }
+        public virtual bool PosteSubmitSaleBillDispatchCancel(Model.JsonClass.SubmitSaleBillDispatchCancel model, ref string returnData)
+        {
+            DataSet ds = RunProcedure(model.DbName, "PosteSubmitSaleBillDispatchCancel", model);
+            returnData = AccountSetProcedure.LastValue(ds, "returnData");
+            return AccountSetProcedure.First(ds).Rows.Count > 0;
+        }
+        public virtual string NameIncrease(Model.JsonClass.PTypeRootObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "NameIncrease", model);
+            return AccountSetProcedure.FirstCell(ds);
+        }
+        public virtual System.Collections.Generic.List<object> GetRepetitionInfo(Model.JsonClass.PTypeRootObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetRepetitionInfo", model);
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<object>>(Newtonsoft.Json.JsonConvert.SerializeObject(AccountSetProcedure.First(ds)));
+        }
+        public virtual string GetCKByBillNo(Model.JsonClass.PTypeRootObject model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetCKByBillNo", model);
+            return AccountSetProcedure.FirstCell(ds);
+        }
+        public virtual System.Data.DataTable GetCommodityDisplayPlanList(Model.JsonClass.GetCommodityDisplayPlanListModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetCommodityDisplayPlanList", model);
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual bool IsSignAnCommodityDisplayAgreement(Model.JsonClass.SubmitSignAnCommodityDisplayAgreementModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "IsSignAnCommodityDisplayAgreement", model);
+            return AccountSetProcedure.First(ds).Rows.Count > 0;
+        }
+        public virtual System.Data.DataTable GetCommodityDisplayAgreementList(Model.JsonClass.GetCommodityDisplayAgreementListModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetCommodityDisplayAgreementList", model);
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual bool SubmitCDAChargeBillIsRepeat(Model.JsonClass.SubmitCommodityDisplayAgreementChargeBillModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "SubmitCDAChargeBillIsRepeat", model);
+            return AccountSetProcedure.First(ds).Rows.Count > 0;
+        }
+        public virtual bool SubmitCommodityDisplayAgreementChargeBill(Model.JsonClass.SubmitCommodityDisplayAgreementChargeBillModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "SubmitCommodityDisplayAgreementChargeBill", model);
+            return AccountSetProcedure.First(ds).Rows.Count > 0;
+        }
+        public virtual bool SubmitCommodityDisplayAgreementInspectionBill(Model.JsonClass.SubmitCommodityDisplayAgreementInspectionBillModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "SubmitCommodityDisplayAgreementInspectionBill", model);
+            return AccountSetProcedure.First(ds).Rows.Count > 0;
+        }
+        public virtual System.Data.DataTable GetValidDataCount_sum(Model.JsonClass.GetBTypeValidDisplayAgreementCountModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetValidDataCount_sum", model);
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual System.Data.DataTable GetXNPTypeStockQty(Model.JsonClass.GetPTypeStockQtyObject model)
+        {
+            DataSet ds = RunProcedure(model.DBName, "GetXNPTypeStockQty", model);
+            return AccountSetProcedure.First(ds);
+        }
+        public virtual System.Data.DataTable GetPayableListReport(Model.JsonClass.GetReceivableListReportRootObject model, ref decimal totalAmount)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetPayableListReport", model);
+            totalAmount = AccountSetProcedure.LastDecimal(ds, "totalAmount");
+            return AccountSetProcedure.First(ds);
+        }
     }
 }

@@ -122,21 +122,21 @@ namespace DBUtility.PhoneInterface
         public partial class SendMessageDispatchModel
         {
             public string ActType { get; set; }
-            public string AppType { get; set; }
+            public int AppType { get; set; }
             public int BillType { get; set; }
             public string ClassID { get; set; }
             public string CloudServer { get; set; }
             public string ContentData { get; set; }
             public string CorpCode { get; set; }
             public string CusMsgToken { get; set; }
-            public string InfoType { get; set; }
-            public string MessageType { get; set; }
+            public int InfoType { get; set; }
+            public int MessageType { get; set; }
             public int MsgType { get; set; }
             public string NickName { get; set; }
             public string PCSB_NameCode { get; set; }
             public int PlatformType { get; set; }
             public string ProductCategory { get; set; }
-            public string PushType { get; set; }
+            public int PushType { get; set; }
             public string SendCompID { get; set; }
             public string SendPhone { get; set; }
             public string SendRealName { get; set; }

@@ -3,6 +3,7 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using DBUtility; 
+using SQLHelper = DBUtility.SqlHelper;
 namespace DBUtility.PhoneInterface
 {
 	public partial class belrator_cusstock

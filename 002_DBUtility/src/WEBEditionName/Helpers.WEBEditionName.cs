@@ -124,4 +124,38 @@ namespace DBUtility.WEBEditionName
         /// <summary>The query's rows, one column, for counting them.</summary>
         internal static string GetAllRecordCountSql(this string sql, string field) { return "SELECT t." + field + " FROM (" + sql + ") t"; }
     }
+
+    internal static class ObjHelper
+    {
+        internal static bool IsEmpty(object value) { return value == null || value is DBNull || Convert.ToString(value).Trim().Length == 0; }
+        internal static bool Eq(object a, object b) { return string.Equals(Convert.ToString(a), Convert.ToString(b)); }
+    }
+
+    internal static class DataFactory { internal static DbContext CreateDataAccess(string dbName) { return WebDb.Context(dbName); } }
+
+    // The program's local SQLite files, one per account set, under App_Data.
+    internal static class Utils { internal static string GetDbPath(string dbName) { return System.IO.Path.Combine(SQLiteHelper.DataDirectory, dbName + ".db"); } }
+
+    internal static class _ObbebexByDBName
+    {
+        internal static string GetSQLite3MallForDB(string dbName) { return "Data Source=" + System.IO.Path.Combine(SQLiteHelper.DataDirectory, dbName + "_Mall.db"); }
+    }
+
+    /// <summary>
+    /// Stand-in for the table of SQL text by number: its data is not in the first commit, so each
+    /// entry's text is its number. It decodes nothing.
+    /// </summary>
+    internal sealed class WEBSqlNameFactory
+    {
+        internal sealed class SqlEntry { internal string SqlContent; }
+        internal static WEBSqlNameFactory GetInstance() { return new WEBSqlNameFactory(); }
+        internal SqlEntry V5GetAgent(int key) { return new SqlEntry { SqlContent = key.ToString() }; }
+    }
+
+    internal static class Com
+    {
+        /// <summary>Stand-in for the table of status messages by key: the key comes back unchanged.</summary>
+        internal static string GetStatu_String(string key) { return key; }
+        internal static string GetCNLForDTFI() { return "yyyy-MM-dd HH:mm:ss"; }
+    }
 }

@@ -2,6 +2,11 @@
 // data is not in the first commit, so each entry returns its own name. They decode nothing.
 namespace DBUtility.WEBEditionName
 {
+    internal static class DbTypePublic
+    {
+        internal const string Device = "Device";
+        internal const string MainType = "MainType";
+    }
     internal static class BaseData
     {
         internal const string SELECTSQLWRITEMULTIPLETABLESASALIASTABLE113 = "SELECTSQLWRITEMULTIPLETABLESASALIASTABLE113";

@@ -225,4 +225,14 @@ namespace BLL.Interface
             return Ok(data);
         }
     }
+    /// <summary>Customer visits and visit reports.</summary>
+    public class Belrator_EmBaiCusPlann : WebServiceBLL
+    {
+        public HashObject GetBTypeVisitReport(GetCustomerVisitReportModel model) { return Ok(new DBUtility.PhoneInterface.Belrator_UserKaoQin().GetCustomerVisitReportByBType(model)); }
+    }
+
+    /// <summary>The visit business object under the name the web service creates it by.</summary>
+    public class Belrator_EmBaiCusPlannDal : Belrator_EmBaiCusPlann
+    {
+    }
 }

@@ -268,7 +268,7 @@ namespace BLL
         internal static string[] DefaultHashObject(params string[] values) { return values; }
         internal static List<Dictionary<string, object>> ReportModel(List<Dictionary<string, object>> rows, DataTable dt)
         {
-            rows.AddRange(DataDLL.Common.CommonHelper.DataTableToDictionary(dt));
+            rows.AddRange(DataDLL.Common.CommonHelper.DataTableToList(dt));
             return rows;
         }
     }

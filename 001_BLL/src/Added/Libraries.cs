@@ -57,9 +57,15 @@ namespace DataDLL.Common
     {
         public static DataTable Create_DataTable() { return new DataTable(); }
         public static string DataTableToJSON(DataTable dt) { return Newtonsoft.Json.JsonConvert.SerializeObject(dt); }
-        public static List<Dictionary<string, object>> DataTableToDictionary(DataTable dt)
+        /// <summary>Each row as its column values.</summary>
+        public static List<Dictionary<string, object>> DataTableToList(DataTable dt)
         {
             return dt.Rows.Cast<DataRow>().Select(r => dt.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => r[c] == DBNull.Value ? null : r[c])).ToList();
+        }
+        /// <summary>The first row as its column values (empty when the table has no row).</summary>
+        public static Dictionary<string, object> DataTableToDictionary(DataTable dt)
+        {
+            return DataTableToList(dt).FirstOrDefault() ?? new Dictionary<string, object>();
         }
         /// <summary>The phone's standard reply (Success, MsgType, Detail, ResData).</summary>
         public static HashObject DataTableToHashObject(DataTable unused, string success, string msgType, string detail, object resData)
@@ -224,7 +230,7 @@ namespace BLL.Auth
     /// <summary>The rows of a report as the list the phone shows.</summary>
     public class Public
     {
-        public List<Dictionary<string, object>> GetJunorList(DataTable dt) { return DataDLL.Common.CommonHelper.DataTableToDictionary(dt); }
+        public List<Dictionary<string, object>> GetJunorList(DataTable dt) { return DataDLL.Common.CommonHelper.DataTableToList(dt); }
     }
 }
 

@@ -271,5 +271,20 @@ namespace DBUtility.PhoneInterface
             totalAmount = AccountSetProcedure.LastDecimal(ds, "totalAmount");
             return AccountSetProcedure.First(ds);
         }
+        public virtual System.Collections.Generic.List<Model.JsonClass.GetPercentageRuleDetailModel> GetWorkerPercentageReport(Model.JsonClass.GetPercentageReportInputDto model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetWorkerPercentageReport", model);
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<Model.JsonClass.GetPercentageRuleDetailModel>>(Newtonsoft.Json.JsonConvert.SerializeObject(FirstTable(ds)));
+        }
+        public virtual Model.JsonClass.ReturnList AddBTypeVisit(string DbName, string EditionName, string begindate, string enddate, string BillDate, string BillNumberID, string UserID, string UserName, System.Collections.Generic.List<Model.JsonClass.AddBTypeVisitLisit> Visitplan, string IsHighModle, string Name)
+        {
+            DataSet ds = RunProcedure(DbName, "AddBTypeVisit", new { DbName, EditionName, begindate, enddate, BillDate, BillNumberID, UserID, UserName, Visitplan = Newtonsoft.Json.JsonConvert.SerializeObject(Visitplan), IsHighModle, Name });
+            return new Model.JsonClass.ReturnList { Success = LastValue(ds, "Success"), MsgType = LastValue(ds, "MsgType"), Detail = LastValue(ds, "Detail") };
+        }
+        public virtual Model.JsonClass.ReturnList GetVisitNotSign(Model.JsonClass.VisitNotSign model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "GetVisitNotSign", model);
+            return new Model.JsonClass.ReturnList { Success = LastValue(ds, "Success"), MsgType = LastValue(ds, "MsgType"), Detail = LastValue(ds, "Detail") };
+        }
     }
 }

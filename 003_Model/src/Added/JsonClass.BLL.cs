@@ -132,7 +132,7 @@ namespace Model
         public partial class GetBTypeAPARTotalObject
         {
             public string KTypeID { get; set; }
-            public string KTypeRecID { get; set; }
+            public int KTypeRecID { get; set; }
         }
         public partial class GetBTypeBusinessReportObject
         {
@@ -301,6 +301,20 @@ namespace Model
             public string WorkerSign { get; set; }
             public int RuleType { get; set; }
             public decimal Weight { get; set; }
+            public string OtherType2 { get; set; }
+            public decimal GoodQuantity { get; set; }
+            public decimal SampleQuantity { get; set; }
+            public decimal GoodsRateOne { get; set; }
+            public decimal GoodsRateTwo { get; set; }
+            public decimal GoodsRateThree { get; set; }
+            public decimal SampleRateOne { get; set; }
+            public decimal SampleRateTwo { get; set; }
+            public decimal SampleRateThree { get; set; }
+            public decimal RateOne { get; set; }
+            public decimal RateTwo { get; set; }
+            public decimal RateThree { get; set; }
+            public decimal GoodsWeight { get; set; }
+            public decimal SampleWeight { get; set; }
         }
         public partial class GetPersonDailyList
         {

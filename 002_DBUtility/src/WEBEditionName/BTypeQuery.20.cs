@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                 DbContext db = DbContexts.DefaultDB.CreateContext(DbName);
                 try
                 {
-                    result = db.Query<PTypePlanData>(strSql: strSql.ToString(), param: param).ToList();
+                    result = db.Query<PTypePlanData>(sql: strSql.ToString(), param: param).ToList();
                 }
                 finally
                 {
@@ -170,7 +170,7 @@ WHERE (a.HBillTypeCode = @InspectionBillID AND a.HBillGUID = @DisplayBillID AND 
           OR (a.HBillTypeCode = @InspectionBillID AND  a.HBillGUID = @HBillTypeCode AND a.HType = @DisplayBillID)
    ";
 
-                dt = db.ExecuteDataTable(strSql: sql, param: parm, commandType: CommandType.Text);
+                dt = db.ExecuteDataTable(sql: sql, param: parm, commandType: CommandType.Text);
                 // With no rows, the HAgreementQuantity column is never added and Conform stays 0,
                 // so callers must not assume the column exists.
                 if (dt.Rows.Count > 0)

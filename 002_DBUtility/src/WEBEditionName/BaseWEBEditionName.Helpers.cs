@@ -14,6 +14,8 @@ namespace DBUtility.WEBEditionName
 
         protected DbContext GetDbName(string DBName) { return GetDbContext(DBName); }
 
+        protected DbContext GetDBContext(string DBName) { return GetDbContext(DBName); }
+
         protected DataSet D_GetDataSet(DbContext db, string sql) { return db.ExecuteDataSet(sql); }
 
         protected DataTable D_GetData(DbContext db, string sql) { return db.ExecuteDataTable(sql); }

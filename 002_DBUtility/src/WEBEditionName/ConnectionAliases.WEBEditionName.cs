@@ -196,6 +196,34 @@ namespace DBUtility.WEBEditionName
         internal static void WriteLog(string editionName, string method, Exception ex) { LogHelper.Error(editionName, method, ex.ToString()); }
     }
 
+    /// <summary>A context on one database of the configured server.</summary>
+    internal class DapperDBContext : DbContext
+    {
+        internal DapperDBContext(string dbName) : base(WebDb.Server, dbName) { }
+    }
+
+    internal static class DbContexts
+    {
+        internal static class DefaultDB { internal static DbContext CreateContext(string DBName) { return WebDb.Context(DBName); } }
+    }
+
+    internal static class SqlHelpV2
+    {
+        internal static int ExecuteNonQuery(string dbName, CommandType commandType, string sql, object param = null)
+        {
+            using (DbContext db = WebDb.Context(dbName)) { return db.Execute(sql, param, null, null, commandType); }
+        }
+    }
+
+    internal static class ErrLog
+    {
+        internal static void Log(string editionName, string method, Exception ex) { LogHelper.Error(editionName, method, ex.ToString()); }
+    }
+
+    internal static class WebConvertHelper { internal static int IntConvert(string value) { return WebDb.ToInt(value); } }
+
+    internal enum HBillTypeCode { cn_ChangeV5_2 }
+
     internal enum WriteTypeEnum { Fright, GoodsPayment, CDues, Over_the_road }
     internal enum DispatchAccountTermTypeEnum { Each_trailer, All_Access }
 }

@@ -29,6 +29,8 @@ namespace DBUtility.WEBEditionName
 
         /// <summary>The first column of the first row, or the type's default when there is none.</summary>
         internal static T ExecuteSingle<T>(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.ExecuteSingle<T>(default(T), sql, param, transaction, commandTimeout, commandType); }
+        internal static object ExecuteScalar(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.ExecuteScalar<object>(sql, param, transaction, commandTimeout, commandType); }
+        internal static int ExecuteCommand(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.Execute(sql, param, transaction, commandTimeout, commandType); }
         internal static int ExecuteNoQuery(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.Execute(sql, param, transaction, commandTimeout, commandType); }
         internal static int ExecuteSqlCommand(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.Execute(sql, param, transaction, commandTimeout, commandType); }
 

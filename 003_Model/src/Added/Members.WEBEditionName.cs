@@ -72,7 +72,7 @@ namespace Model
             public string BaseLineID { get; set; }
             public string BtypeCode { get; set; }
             public string BtypeName { get; set; }
-            public string IsOrder { get; set; }
+            public bool IsOrder { get; set; }
             public int PageIndex { get; set; }
             public string SearchType { get; set; }
             public string TypeId { get; set; }
@@ -97,7 +97,7 @@ namespace Model
         }
         public partial class GetBtypeDataForCallPlanningModel
         {
-            public string IsOrder { get; set; }
+            public bool IsOrder { get; set; }
             public int PageIndex { get; set; }
             public string Search { get; set; }
             public string SearchType { get; set; }

@@ -18,7 +18,7 @@ namespace EVTAVIA.Controllers
 
             DataTable dt = DtoWLTNoticeSettings.GetList(" where 1=1 ");
             DataTable dt2 = DtoWLTLog4NetSettings.GetList(" where 1=1 ");
-            string json = DataToJson(dt2);
+            string json = DataToJson.DataToJson(dt2);
             string json2 = "";
             DataTable dt3 = DtoWLTOAAPIConfig.GetList(" where 1=1 ");
             // Only the first configuration row is read. With no rows, json2 stays empty and the

@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
                     IsOK = false;
                     // Rollback is guarded by HasTransaction because the failure may come from
                     // BeginTransaction itself, before any transaction exists.
-                    if (context.HasTransaction) context.Rollback();
+                    if (context.IsInTransaction) context.Rollback();
                     // Rethrowing with "throw ex" resets the stack trace to this line; callers see
                     // the exception rather than a false return, so the false result is returned
                     // only when no exception escapes.

@@ -1727,7 +1727,7 @@ isnull(mobile,'') as mobile,isnull(conman,'') as conman,isnull(BankCard,'') as B
                 {
                     // The check lets the original exception be rethrown even when the error
                     // happened before or after the transaction was open.
-                    if (db.IsOpenTransaction)
+                    if (db.IsInTransaction)
                     {
                         db.RollbackTrans();
                     }

@@ -9,12 +9,6 @@ namespace DBUtility.WEBEditionName
     /// </summary>
     internal static class DbContextAliases
     {
-        extension(DbContext db)
-        {
-            internal bool HasTransaction { get { return db.IsInTransaction; } }
-            internal bool IsOpenTransaction { get { return db.IsInTransaction; } }
-        }
-
         internal static IDbTransaction BeginAffair(this DbContext db) { return db.BeginTransaction(); }
         internal static IDbTransaction BeginTrans(this DbContext db) { return db.BeginTransaction(); }
         internal static void CommitAffair(this DbContext db) { db.Commit(); }

@@ -6,7 +6,6 @@ using System.Data.SQLite;
 //DBUtility.Helper 操作处理类
 
 //LINQ公共类库
-using ClassLibraryMD;
 
 //json.net
 using Newtonsoft.Json;

@@ -1623,7 +1623,7 @@ namespace Model
         /// <summary>
         /// 新增往来单位
         /// </summary>
-        public class AddNewBtypeRootObject : PubInterModel
+        public partial class AddNewBtypeRootObject : PubInterModel
         {
             /// <summary>
             /// 单据ID(必要,24RSK2KQ3V5NJ22Z)

@@ -35,7 +35,7 @@ namespace Model
         public string Fmtclientid { get; set; }
     }
 
-    public class ZENMEFENGetSysConfigModel : JsonClass.PubInterModel
+    public partial class ZENMEFENGetSysConfigModel : JsonClass.PubInterModel
     {
         public string ReqMark { get; set; }
     }

@@ -32,8 +32,8 @@ namespace BLL.CodeClass.PhoneClass
 
             ZENMEFENModifyPasswordReqData req = JsonConvert.DeserializeObject<ZENMEFENModifyPasswordReqData>(jsonData.ToString());
 
-            BasePhoneInterface baseReq = new BasePhoneInterface(req.sourcecode);
-            BaseWEBEditionName baseRes = new BaseWEBEditionName(req.sourcecode);
+            BasePhoneInterface baseReq = BasePhoneInterface.GetPhoneInterface(req.sourcecode);
+            BaseWEBEditionName baseRes = WEBEditionNameFactory.Create(req.sourcecode);
 
             if (baseReq.CheckToken(req, ref ret, ref msg))
             {
@@ -55,7 +55,7 @@ namespace BLL.CodeClass.PhoneClass
             ZENMEFENLoginGetInfoReqData reqModel = JsonConvert.DeserializeObject<ZENMEFENLoginGetInfoReqData>(jsonData.ToString());
             reqModel.activityID = reqModel.Imei;
 
-            BasePhoneInterface baseReq = new BasePhoneInterface(reqModel.sourcecode);
+            BasePhoneInterface baseReq = BasePhoneInterface.GetPhoneInterface(reqModel.sourcecode);
             ZenmefenPublicMethod method = new ZenmefenPublicMethod();
 
             Belrator_ZENMEFEN_User zenmefenUser = new Belrator_ZENMEFEN_User();
@@ -176,7 +176,7 @@ namespace BLL.CodeClass.PhoneClass
 
             if (string.Equals(ret, "S100"))
             {
-                string typeId = baseReq.GetTypeIdByUserCode(reqModel.usercode, StringTable.GetString(54301));
+                string typeId = baseReq.GetTypeIDByUserCode(reqModel.usercode, StringTable.GetString(54301));
                 DataTable sysTable = baseReq.ZENMEFENGetSysConifg(reqModel, ref ret, ref msg);
                 if (sysTable.Rows.Count > 0)
                 {
@@ -223,7 +223,7 @@ namespace BLL.CodeClass.PhoneClass
 
             ZENMEFENGetUnBoundBTypeModel model = JsonConvert.DeserializeObject<ZENMEFENGetUnBoundBTypeModel>(jsonData.ToString());
 
-            BasePhoneInterface baseReq = new BasePhoneInterface(model.sourcecode);
+            BasePhoneInterface baseReq = BasePhoneInterface.GetPhoneInterface(model.sourcecode);
 
             ZENMEFENLoginGetInfoReqData req = new ZENMEFENLoginGetInfoReqData();
 
@@ -257,7 +257,7 @@ namespace BLL.CodeClass.PhoneClass
 
             BindBTypeModel bindModel = JsonConvert.DeserializeObject<BindBTypeModel>(jsonData.ToString());
 
-            BasePhoneInterface baseReq = new BasePhoneInterface(bindModel.sourcecode);
+            BasePhoneInterface baseReq = BasePhoneInterface.GetPhoneInterface(bindModel.sourcecode);
 
             if (string.IsNullOrEmpty(bindModel.UnionId))
             {
@@ -437,7 +437,7 @@ namespace BLL.CodeClass.PhoneClass
 
             ZENMEFENGetUserAddressAddressList model = JsonConvert.DeserializeObject<ZENMEFENGetUserAddressAddressList>(jsonData.ToString());
 
-            BasePhoneInterface baseReq = new BasePhoneInterface(model.sourcecode);
+            BasePhoneInterface baseReq = BasePhoneInterface.GetPhoneInterface(model.sourcecode);
 
 
             //查询KHT用户地址表
@@ -461,7 +461,7 @@ namespace BLL.CodeClass.PhoneClass
 
             ZENMEFENMaintainUserAddressAddress model = JsonConvert.DeserializeObject<ZENMEFENMaintainUserAddressAddress>(jsonData.ToString());
 
-            BasePhoneInterface baseReq = new BasePhoneInterface(model.sourcecode);
+            BasePhoneInterface baseReq = BasePhoneInterface.GetPhoneInterface(model.sourcecode);
 
 
             bool retValue = baseReq.ZENMEFENMaintainUserAddress(model, ref ret, ref msg);
@@ -482,7 +482,7 @@ namespace BLL.CodeClass.PhoneClass
 
             ZENMEFENDeleteUserAddressAddress model = JsonConvert.DeserializeObject<ZENMEFENDeleteUserAddressAddress>(jsonData.ToString());
 
-            BasePhoneInterface baseReq = new BasePhoneInterface(model.sourcecode);
+            BasePhoneInterface baseReq = BasePhoneInterface.GetPhoneInterface(model.sourcecode);
 
 
             bool retValue = baseReq.ZENMEFENDeleteUserAddress(model, ref ret, ref msg);
@@ -506,7 +506,7 @@ namespace BLL.CodeClass.PhoneClass
 
             ZENMEFENGetSysConfigModel model = JsonConvert.DeserializeObject<ZENMEFENGetSysConfigModel>(jsonData.ToString());
 
-            BasePhoneInterface baseReq = new BasePhoneInterface(model.sourcecode);
+            BasePhoneInterface baseReq = BasePhoneInterface.GetPhoneInterface(model.sourcecode);
 
             ZENMEFENLoginGetInfoReqData req = new ZENMEFENLoginGetInfoReqData();
 

@@ -28,6 +28,15 @@ namespace DBUtility.WEBEditionName
         /// <summary>The first column of the first row, or null when there is none.</summary>
         protected object D_GetFistRowColumnValue(DbContext db, string sql) { return db.GetSingle(sql); }
 
+        /// <summary>A comma-separated list as a quoted SQL list: "a,b" gives "'a','b'".</summary>
+        protected string ToInList(string values) { return Uttily.ConvertCondition(values); }
+
+        /// <summary>A command timeout in seconds from its setting; none when the setting is empty or not a number.</summary>
+        protected int? ToCommandTimeout(string seconds) { int value; return int.TryParse(seconds, out value) ? value : (int?)null; }
+
+        /// <summary>The result of a save as JSON: its message and, when given, its data.</summary>
+        protected string JsonHandle(string msg, object data = null) { return Newtonsoft.Json.JsonConvert.SerializeObject(new { msg, data }); }
+
         /// <summary>A new key of 20 characters.</summary>
         protected string GetGUID_20() { return Guid.NewGuid().ToString("N").Substring(0, 20); }
 

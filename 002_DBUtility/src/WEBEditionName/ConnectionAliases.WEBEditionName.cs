@@ -222,6 +222,24 @@ namespace DBUtility.WEBEditionName
 
     internal static class WebConvertHelper { internal static int IntConvert(string value) { return WebDb.ToInt(value); } }
 
+    internal enum EnumCommandType { CMDText = 1, CMDStoredProcedure = 4 }
+
+    internal static class SysConfigService { internal static string RecordSqlTimeOut { get { return ConfigurationManager.AppSettings["RecordSqlTimeOut"]; } } }
+
+    /// <summary>Statements on one database of the configured server (the request's connection selector names that server too).</summary>
+    internal static class SQLHelper
+    {
+        internal static DataTable Query(string connectionSelector, string dbName, string sql, object param, int commandType)
+        {
+            using (DbContext db = WebDb.Context(dbName)) { return db.ExecuteDataTable(sql, param, null, null, (CommandType)commandType); }
+        }
+
+        internal static DataTable Query(DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return db.ExecuteDataTable(sql, param, transaction, commandTimeout, commandType);
+        }
+    }
+
     internal enum HBillTypeCode { cn_ChangeV5_2 }
 
     internal enum WriteTypeEnum { Fright, GoodsPayment, CDues, Over_the_road }

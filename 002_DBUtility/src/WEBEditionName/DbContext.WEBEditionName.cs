@@ -25,6 +25,9 @@ namespace DBUtility.WEBEditionName
         internal static T ExecuteSingle<T>(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.ExecuteSingle<T>(default(T), sql, param, transaction, commandTimeout, commandType); }
         internal static object ExecuteScalar(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.ExecuteScalar<object>(sql, param, transaction, commandTimeout, commandType); }
         internal static int ExecuteCommand(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.Execute(sql, param, transaction, commandTimeout, commandType); }
+        internal static DataSet QuerySql(this DbContext db, string sql, object param = null) { return db.ExecuteDataSet(sql, param); }
+        internal static object QueryScalar(this DbContext db, string sql, object param = null) { return db.GetSingle(sql, param); }
+        internal static DataTable Query4DataTable(this DbContext db, string sql, object param = null) { return db.ExecuteDataTable(sql, param); }
         internal static int ExecuteNoQuery(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.Execute(sql, param, transaction, commandTimeout, commandType); }
         internal static int ExecuteSqlCommand(this DbContext db, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return db.Execute(sql, param, transaction, commandTimeout, commandType); }
 

@@ -14,7 +14,6 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Data.SqlClient;
 using Dapper;
-using ClassLibraryMD;
 using DBUtility.PhoneInterface;
 using System.Net.Http;
 using Microsoft.VisualBasic;

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Web;
 using System.Web.Mvc;
-using ClassLibraryMD;
 using DBUtility;
 using NPOI.HSSF.Util;
 using static Model.Web_Query;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.Script.Serialization;
 using System.Text.RegularExpressions;
 using System.Net.Http;
-using Utility;
 using DBUtility;
 using Newtonsoft.Json;
 

@@ -6,8 +6,6 @@ using System.Data;
 using Model;
 using BLL;
 using DBUtility;
-using DBUtility.Helper;
-using ClassLibraryMD;
 using DBUtility.WEBEditionName;
 using System.Linq.Expressions;
 

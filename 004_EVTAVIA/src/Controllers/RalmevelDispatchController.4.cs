@@ -8,7 +8,6 @@ using Model;
 using DBUtility;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using Tools;
 using EVTAVIA.App_Start;
 using System.Web.Script.Serialization;
 using NPOI.SS.UserModel;

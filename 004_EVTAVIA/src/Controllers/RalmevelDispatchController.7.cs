@@ -6,7 +6,6 @@ using System.Runtime.Serialization.Json;
 using System.Web;
 using System.Web.Mvc;
 using EVTAVIA;
-using Tools;
 using Model;
 using BLL;
 using Newtonsoft.Json;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Web;
 using System.Web.Mvc;
 using DBUtility;
-using Maticsoft.Common;
 using static Model.Web_Query;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;

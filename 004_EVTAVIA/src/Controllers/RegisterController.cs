@@ -17,7 +17,7 @@ namespace EVTAVIA.Controllers
     {
         public DataTable BindDdl = null;
         JsonHelper DataToJson = new JsonHelper();
-        WltProductVersion wltver = new WltProductVersion();
+        RalmevelProductVersion wltver = new RalmevelProductVersion();
         string address = WLTPubClass.GetUrl(WLTPubClass.wltzcurl1, WLTPubClass.wltzcurl2);
         public RegisterController()
         {

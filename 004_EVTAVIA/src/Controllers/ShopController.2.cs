@@ -14,7 +14,6 @@ using DBUtility.Common;
 using Model;
 using System.Data.Common;
 using System.Web.Services;
-using Helper;
 using System.IO;
 using NPOI.SS.Formula.Functions;
 using Microsoft.VisualBasic;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Web.Mvc;
-using Utility;
 using System.Data;
 using System.Data.SqlClient;
 using Newtonsoft.Json;

@@ -10,7 +10,6 @@ using System.IO;
 using Microsoft.VisualBasic;
 using System.Runtime;
 using DBUtility;
-using ClassLibraryMD;
 
 
 namespace EVTAVIA.Controllers

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Web.Mvc;
 using BLL;
 using DBUtility;
-using Maticsoft.Common;
 
 namespace EVTAVIA.Controllers
 {

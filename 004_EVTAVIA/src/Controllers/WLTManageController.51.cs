@@ -1,5 +1,4 @@
 using BLL;
-using ClassLibraryMD;
 using DBUtility;
 using Model;
 using Newtonsoft.Json;

@@ -8,14 +8,12 @@ using BLL;
 using Model;
 using DBUtility;
 using ICSharpCode.SharpZipLib.Zip;
-using Maticsoft.Common;
 using System.Data.SqlClient;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.POIFS.FileSystem;
 using NPOI.SS.UserModel;
 using System.Transactions;
-using ClassLibraryMD;
 using Newtonsoft.Json;
 using Singletons;
 

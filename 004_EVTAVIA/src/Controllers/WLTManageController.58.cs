@@ -11,7 +11,6 @@ using Model;
 using System.Data.OleDb;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
-using ClassLibraryMD;
 using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers{

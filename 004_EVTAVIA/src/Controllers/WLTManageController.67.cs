@@ -1,7 +1,6 @@
 using Model;
 using System;
 using System.Data;
-using ClassLibraryMD;
 using System.Linq.Expressions;
 using System.Web;
 using System.Web.Http;

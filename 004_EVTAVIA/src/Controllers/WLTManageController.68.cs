@@ -9,7 +9,7 @@ namespace EVTAVIA.Controllers
 {
     public partial class WLTManageController : BaseController
     {
-        private DBUtility.WltProductVersion wltver;
+        private DBUtility.RalmevelProductVersion wltver;
         private string redistcode;
         /// <summary>
         /// 获取绑卡用户列表

@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using System.IO;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using ClassLibraryMD;
 using NPOI.HSSF.Util;
 using NPOI.Util;
 using System.Security.Cryptography;

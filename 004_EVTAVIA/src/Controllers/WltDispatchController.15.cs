@@ -4,12 +4,10 @@ using System.Web.Mvc;
 using Quartz.Util;
 using System.Web;
 using BaseHash;
-using ClassLibraryMD;
 using DBUtility;
 using static Model.Web_Query;
 using static EVTAVIA.Common;
 using NPOI.SS.Formula.Functions;
-using DbDataAccess_wlt = DBUtility.DataAccess_wlt;
 using System.Collections.Generic;
 
 namespace EVTAVIA.Controllers

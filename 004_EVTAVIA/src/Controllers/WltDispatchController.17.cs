@@ -1,5 +1,4 @@
 using DBUtility;
-using Helper;
 using Model;
 using static Model.Web_Query;
 using Newtonsoft.Json;

@@ -15,7 +15,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using ClassLibraryMD;
 using System.Web.Http;
 
 namespace EVTAVIA.Controllers

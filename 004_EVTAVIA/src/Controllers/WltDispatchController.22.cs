@@ -8,7 +8,6 @@ using NPOI.SS.UserModel;
 using System.Web.Http;
 using static Model.Web_Query;
 using NPOI.HSSF.Util;
-using ClassLibraryMD;
 
 using System.IO;
 using Newtonsoft.Json;
@@ -20,7 +19,6 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 
 using System.Web;
-using ClassLibraryMD;
 using static Model.Web_Query;
 using System.Data;
 

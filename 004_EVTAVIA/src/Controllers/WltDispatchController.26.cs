@@ -3,7 +3,6 @@ using System.Web.Mvc;
 using static Model.Web_Query;
 using System.Data;
 using System.IO;
-using String = OMS.Common.String;
 using System.Web;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.Util;

@@ -9,7 +9,6 @@ using BaseHash;
 using System.Data;
 using System.IO;
 using DBUtility;
-using ClassLibraryMD;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 

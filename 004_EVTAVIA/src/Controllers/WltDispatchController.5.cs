@@ -6,7 +6,6 @@ using static EVTAVIA.Common;
 using DBUtility;
 using DBUtility.WEBEditionName;
 using BLL;
-using Utility;
 
 using static EVTAVIA.Common;
 namespace EVTAVIA.Controllers

@@ -4,7 +4,6 @@ using System.Web.Security;
 using DBUtility;
 using Model;
 using System.Collections.Generic;
-using ClassLibraryMD;
 using System.Data;
 using Newtonsoft.Json;
 using System.Data.SqlClient;

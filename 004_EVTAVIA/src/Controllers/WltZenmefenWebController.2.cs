@@ -21,7 +21,7 @@ namespace EVTAVIA.Controllers
 {
     public partial class WltZenmefenWebController : BaseController
     {
-        public string HandleZENMEFENUserLimit(Model.WltZenmefenModel.HandleZENMEFENUserLimitModel model)
+        public string HandleZENMEFENUserLimit(Model.RalmevelZenmefenModel.HandleZENMEFENUserLimitModel model)
         {
             try
             {

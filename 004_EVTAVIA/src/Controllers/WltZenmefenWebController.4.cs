@@ -6,7 +6,6 @@ using System.Xml;
 using Model;
 using Newtonsoft.Json;
 
-using StringHelper = DBUtility.StringHelper;
 using WLTPubClass = DBUtility.WLTPubClass;
 using JsonHelper = DBUtility.Common.JsonHelper;
 using static EVTAVIA.Controllers.RalmevelZenmefenWebController;

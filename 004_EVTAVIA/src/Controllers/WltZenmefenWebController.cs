@@ -5,7 +5,6 @@ using System.Web.Mvc;
 using DBUtility;
 using System.Data;
 using Model;
-using Tools;
 using System.Security.Cryptography;
 using System.Data.SqlClient;
 using ICSharpCode.SharpZipLib.Zip;

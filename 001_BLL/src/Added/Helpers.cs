@@ -154,7 +154,7 @@ namespace BLL
         internal static bool SubmitCDAChargeBillIsRepeat(BasePhoneInterface bpi, Model.JsonClass.SubmitCommodityDisplayAgreementChargeBillModel model) { return bpi.SubmitCDAChargeBillIsRepeat(model); }
         internal static bool SubmitCommodityDisplayAgreementChargeBill(BasePhoneInterface bpi, Model.JsonClass.SubmitCommodityDisplayAgreementChargeBillModel model) { return bpi.SubmitCommodityDisplayAgreementChargeBill(model); }
         internal static bool SubmitCommodityDisplayAgreementInspectionBill(BasePhoneInterface bpi, Model.JsonClass.SubmitCommodityDisplayAgreementInspectionBillModel model) { return bpi.SubmitCommodityDisplayAgreementInspectionBill(model); }
-        internal static System.Data.DataTable GetValidDataCount_sum(BasePhoneInterface bpi, Model.JsonClass.GetBTypeValidDisplayAgreementCountModel model) { return bpi.GetValidDataCount_sum(model); }
+        internal static System.Data.DataTable GetValidDataCount_sum(BasePhoneInterface bpi, Model.JsonClass.GetBTypeValidDisplayAgreementCountModel model) { return bpi.GetBTypeValidDisplayAgreementCount(model); }
         internal static DataTable GetPageEntryRowCount(Interface.BaseInterfaceBLL bll, DataTable dt, int page) { return bll.GetPageTable(dt, page); }
     }
 
@@ -168,7 +168,7 @@ namespace BLL
     {
         internal static bool PosteSubmitSaleBillDispatchData(BasePhoneInterface bpi, Model.JsonClass.SubmitSaleBillDispatchData model) { return bpi.PosteSubmitSaleBillDispatchData(model); }
         internal static string GetBillNumber(BasePhoneInterface bpi, string DbName, string BillID, string billTypeName, string BillType, string AppType) { return bpi.GetBillNumber(DbName, BillID, billTypeName, BillType, AppType); }
-        internal static bool PosteSubmitSaleBillDispatchCancel(BasePhoneInterface bpi, Model.JsonClass.SubmitSaleBillDispatchCancel model, ref string returnData) { return bpi.PosteSubmitSaleBillDispatchCancel(model, ref returnData); }
+        internal static bool PosteSubmitSaleBillDispatchCancel(BasePhoneInterface bpi, Model.JsonClass.SubmitSaleBillDispatchCancel model, ref string returnData) { return bpi.SubmitSaleBillDispatchCancel(model, ref returnData); }
         internal static DataTable GetSaleBillDispatchData(BasePhoneInterface p, Model.JsonClass.GetSaleBillDispatchData m) { return p.GetSaleBillDispatchData(m); }
     }
 }

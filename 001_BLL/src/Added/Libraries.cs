@@ -200,12 +200,14 @@ namespace AccbelratorDAL
         public static DataTable GetAllCustomerGps(BasePhoneInterface bpi, PubInterModel model) { return bpi.GetAllCustomerGps(model); }
         public static DataTable GetUserSignLodeList(BasePhoneInterface bpi, GetUserSignLodeList model) { return bpi.GetUserSignLodeList(model); }
         public static DataTable GetBaiduSignTripBySignType(BasePhoneInterface bpi, GetBaiduSignTripBySignType model) { return bpi.GetBaiduSignTripBySignType(model); }
-        public static bool TodayExists(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData Signing) { return bpi.TodayExists(DbName, Signing); }
-        public static string GetBetweenTime(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData model) { return bpi.GetBetweenTime(DbName, model); }
+        public static bool TodayExists(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData Signing) { return bpi.TodayUserSignDataExists(DbName, Signing); }
+        public static string GetBetweenTime(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData model) { return bpi.GetUserSignBetweenTime(DbName, model); }
         public static void SelectBtypeAddress(BasePhoneInterface bpi, string DbName, int BTypeRecID, string Longitude, string Latitude, string Address) { bpi.SelectBtypeAddress(DbName, BTypeRecID, Longitude, Latitude, Address); }
-        public static string GetLoadTime(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData model) { return bpi.GetLoadTime(DbName, model); }
+        public static string GetLoadTime(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData model) { return bpi.GetUserSignLoadTime(DbName, model); }
         public static System.Data.DataSet GetBtypeLastSign(BasePhoneInterface bpi, string DbName, string sqlstr, string SignType) { return bpi.GetBtypeLastSign(DbName, sqlstr, SignType); }
-        public static RALMEVEL.HashObject.HashObject GetListBySignType(BasePhoneInterface bpi, Model.JsonClass.GetBaiduSignBySignTypeRootObject model) { return bpi.GetListBySignType(model); }
+        public static RALMEVEL.HashObject.HashObject GetListBySignType(BasePhoneInterface bpi, Model.JsonClass.GetBaiduSignBySignTypeRootObject model) { return bpi.GetListByUserSignType(model); }
+        public static string[] GetDstance(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData model) { return bpi.GetUserSignDataDstance(DbName, model); }
+        public static DataTable GetTotalSignDataDal(BasePhoneInterface bpi, string EditionName, string DbName, string BeginDate, string EndDate, string LoginID, string UserID) { return bpi.GetSignTotalDatadal(EditionName, DbName, BeginDate, EndDate, LoginID, UserID); }
         public static HashObject GetSignDetailBySignID(BasePhoneInterface bpi, GetSignDetailBySignID model) { return bpi.GetSignDetailBySignID(model); }
     }
 }

@@ -221,7 +221,7 @@ namespace BLL.Interface
 
             //查询通用账套下的用户
             BasePhoneInterface BllPhone = _BasePhoneInterface(Model.Pbstr);
-            DataTable Dtb = BllPhone.WX_GetWltUser(Model, PageStart, outPageCount);
+            DataTable Dtb = BllPhone.GetRalmevelUser(Model, PageStart, outPageCount);
 
             return Dtb;
         }

@@ -34,11 +34,6 @@ namespace DBUtility.PhoneInterface
             DataSet ds = RunProcedure(model.DbName, "GetBelrator_BTypeNote", model);
             return AccountSetProcedure.First(ds);
         }
-        public virtual System.Data.DataTable WX_GetWltUser(Model.JsonClass.PBSGetObject model, int PageStart, int outPageCount)
-        {
-            DataSet ds = RunProcedure(model.DbName, "WX_GetWltUser", AccountSetProcedure.With(model, new { PageStart, outPageCount }));
-            return AccountSetProcedure.First(ds);
-        }
         public virtual System.Data.DataSet WX_GetPTypeDetailInfo(Model.JsonClass.GetPTypeDetailInfoObject model, out System.Data.DataTable dt1)
         {
             DataSet ds = RunProcedure(model.DBName, "WX_GetPTypeDetailInfo", model);
@@ -143,12 +138,6 @@ namespace DBUtility.PhoneInterface
             DataSet ds = RunProcedure(data.DbName, "GetCCMsgObjArray", data);
             return AccountSetProcedure.First(ds);
         }
-        public virtual bool DeleteDispatchBill(Model.JsonClass.GetBillListByQCodeModel model, ref int DeleteCount)
-        {
-            DataSet ds = RunProcedure(model.DbName, "DeleteDispatchBill", model);
-            DeleteCount = AccountSetProcedure.First(ds).Rows.Count;
-            return AccountSetProcedure.First(ds).Rows.Count > 0;
-        }
         public virtual bool SavechechBill(Model.JsonClass.SubmitStockCheckNewCheck model)
         {
             DataSet ds = RunProcedure(model.DbName, "SavechechBill", model);
@@ -159,34 +148,14 @@ namespace DBUtility.PhoneInterface
             DataSet ds = RunProcedure(model.DbName, "GetStockDateCheck", AccountSetProcedure.With(model, new { EndDate }));
             return AccountSetProcedure.First(ds);
         }
-        public virtual bool TodayExists(string DbName, Model.Belrator_UserSignData Signing)
-        {
-            DataSet ds = RunProcedure(DbName, "TodayExists", AccountSetProcedure.With(Signing, new { DbName }));
-            return AccountSetProcedure.First(ds).Rows.Count > 0;
-        }
-        public virtual string GetBetweenTime(string DbName, Model.Belrator_UserSignData model)
-        {
-            DataSet ds = RunProcedure(DbName, "GetBetweenTime", AccountSetProcedure.With(model, new { DbName }));
-            return AccountSetProcedure.FirstCell(ds);
-        }
         public virtual void SelectBtypeAddress(string DbName, int BTypeRecID, string Longitude, string Latitude, string Address)
         {
             DataSet ds = RunProcedure(DbName, "SelectBtypeAddress", new { DbName, BTypeRecID, Longitude, Latitude, Address });
-        }
-        public virtual string GetLoadTime(string DbName, Model.Belrator_UserSignData model)
-        {
-            DataSet ds = RunProcedure(DbName, "GetLoadTime", AccountSetProcedure.With(model, new { DbName }));
-            return AccountSetProcedure.FirstCell(ds);
         }
         public virtual System.Data.DataSet GetBtypeLastSign(string DbName, string sqlstr, string SignType)
         {
             DataSet ds = RunProcedure(DbName, "GetBtypeLastSign", new { DbName, sqlstr, SignType });
             return ds;
-        }
-        public virtual RALMEVEL.HashObject.HashObject GetListBySignType(Model.JsonClass.GetBaiduSignBySignTypeRootObject model)
-        {
-            DataSet ds = RunProcedure(model.DbName, "GetListBySignType", model);
-            return AccountSetProcedure.Row(ds);
         }
         public virtual string GetStorageFilter(string DbName, string AppType, string RelateID, string appType, string p5, ref string storageID)
         {
@@ -203,12 +172,6 @@ namespace DBUtility.PhoneInterface
         {
             DataSet ds = RunProcedure(DbName, "GetBillNumber", new { DbName, BillID, billTypeName, BillType, AppType });
             return AccountSetProcedure.FirstCell(ds);
-        }
-        public virtual bool PosteSubmitSaleBillDispatchCancel(Model.JsonClass.SubmitSaleBillDispatchCancel model, ref string returnData)
-        {
-            DataSet ds = RunProcedure(model.DbName, "PosteSubmitSaleBillDispatchCancel", model);
-            returnData = AccountSetProcedure.LastValue(ds, "returnData");
-            return AccountSetProcedure.First(ds).Rows.Count > 0;
         }
         public virtual string NameIncrease(Model.JsonClass.PTypeRootObject model)
         {
@@ -254,11 +217,6 @@ namespace DBUtility.PhoneInterface
         {
             DataSet ds = RunProcedure(model.DbName, "SubmitCommodityDisplayAgreementInspectionBill", model);
             return AccountSetProcedure.First(ds).Rows.Count > 0;
-        }
-        public virtual System.Data.DataTable GetValidDataCount_sum(Model.JsonClass.GetBTypeValidDisplayAgreementCountModel model)
-        {
-            DataSet ds = RunProcedure(model.DbName, "GetValidDataCount_sum", model);
-            return AccountSetProcedure.First(ds);
         }
         public virtual System.Data.DataTable GetXNPTypeStockQty(Model.JsonClass.GetPTypeStockQtyObject model)
         {

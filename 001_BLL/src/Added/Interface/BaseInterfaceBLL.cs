@@ -67,7 +67,7 @@ namespace BLL.Interface
         protected static DataTable GetSalesDetail(BasePhoneInterface bpi, GetTaskScheduleReportObject model, string p2, string p3) { return bpi.GetSalesDetail(model, p2, p3); }
         protected static DataTable GetSendMsgObjArray(BasePhoneInterface bpi, DispatchMessPublic data) { return bpi.GetSendMsgObjArray(data); }
         protected static DataTable GetCCMsgObjArray(BasePhoneInterface bpi, DispatchMessPublic data) { return bpi.GetCCMsgObjArray(data); }
-        protected static bool DeleteDispatchBill(BasePhoneInterface bpi, GetBillListByQCodeModel model, ref int DeleteCount) { return bpi.DeleteDispatchBill(model, ref DeleteCount); }
+        protected static bool DeleteDispatchBill(BasePhoneInterface bpi, GetBillListByQCodeModel model, ref int DeleteCount) { return bpi.DispatchBillCancel(model, ref DeleteCount); }
         protected static bool SavechechBill(BasePhoneInterface bpi, SubmitStockCheckNewCheck model) { return bpi.SavechechBill(model); }
         protected static DataTable GetStockDateCheck(BasePhoneInterface bpi, GetStockCheckStatus model, string EndDate) { return bpi.GetStockDateCheck(model, EndDate); }
         protected static bool SubmitStoreDeliveryBillCheckDA(BasePhoneInterface bpi, SubmitStoreDeliveryBillCheck model, ref string fMsgId, ref string fMsgLog) { return bpi.SaveDeliveryBillCheck(model); }

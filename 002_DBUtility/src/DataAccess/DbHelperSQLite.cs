@@ -97,7 +97,7 @@ namespace DBUtility
     public class SqliteHelper : DbHelperSQLite { }
 
     /// <summary>The same calls on a SQLite file given by its path.</summary>
-    public class SQLiteHelper : DbHelperSQLite
+    public partial class SQLiteHelper : DbHelperSQLite
     {
         /// <summary>The folder of the program's local SQLite files (App_Data under the program's folder).</summary>
         public static string DataDirectory { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data"); } }

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 namespace DBUtility
 {
     /// <summary>ADO.NET calls on SQL Server by connection string.</summary>
-    public static class SqlHelper
+    public static partial class SqlHelper
     {
         /// <summary>The configured server connection string, without its database.</summary>
         public static string ConnectionString { get { return ConnectionStringProvider.ConnectionStringPrefix(); } }

@@ -44,5 +44,15 @@ namespace DBUtility
         {
             return Convert.ToString(value);
         }
+
+        /// <summary>Saves a base64 image of the account set as App_Data/Images/&lt;database&gt;/&lt;name&gt;.jpg; the result holds the file's name first.</summary>
+        public object[] SaveImage(string base64Image, string name, string DbName)
+        {
+            string folder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "Images", DbName ?? "");
+            System.IO.Directory.CreateDirectory(folder);
+            string fileName = name + ".jpg";
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, fileName), Convert.FromBase64String(base64Image));
+            return new object[] { fileName };
+        }
     }
 }

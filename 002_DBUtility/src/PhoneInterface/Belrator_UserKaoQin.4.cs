@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
 				now = DateTime.Now;
 				string recordTime = now.ToString(StringResources.GetString(12150949));
 
-				if ((this.Get_PrivilegeList_User(DbName, LoginID, TeamID) ? 1 : 0) == IntConstants.GetInt(304892))
+				if ((this.ifloginids(DbName, LoginID, TeamID) ? 1 : 0) == IntConstants.GetInt(304892))
 				{
 					Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
 					SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(152972));
@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
 					}
 				}
 
-				if (this.isOrgan(DbName, dmStartTime, LoginID, SignType, TeamID, TimeID))
+				if (this.GetIfQian(DbName, dmStartTime, LoginID, SignType, TeamID, TimeID))
 				{
 					Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
 					SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(46367));
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
 					return JsonTemp;
 				}
 
-				DataTable udt = this.GetPubUserInfoByPhoneNum(DbName, PhoneNum, dmStartTime);
+				DataTable udt = this.GetLoginid(DbName, PhoneNum, dmStartTime);
 				if (udt.Rows.Count > IntConstants.GetInt(304904))
 				{
 					if (udt.Rows[IntConstants.GetInt(304908)][IntConstants.GetInt(304912)].ToString() != LoginID)
@@ -76,10 +76,10 @@ namespace DBUtility.PhoneInterface
 					}
 				}
 
-				string timeZone = this.GetBranchTimeZone();
-				if ((this.Check_privilege_FoldedDelegated(DbName, timeZone, TeamID) ? 1 : 0) == IntConstants.GetInt(304920))
+				string timeZone = this.Week();
+				if ((this.IsWeekAttendanceValid(DbName, timeZone, TeamID) ? 1 : 0) == IntConstants.GetInt(304920))
 				{
-					if ((this.HaveDelegatedDataReview(DbName, dmStartTime, TeamID) ? 1 : 0) == IntConstants.GetInt(304924))
+					if ((this.ifdates(DbName, dmStartTime, TeamID) ? 1 : 0) == IntConstants.GetInt(304924))
 					{
 						Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
 						SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(152958));
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
 				}
 				else
 				{
-					if (this.HaveAnyDelegatedDataReview(DbName, dmStartTime, TeamID))
+					if (this.ifdatesjiaban(DbName, dmStartTime, TeamID))
 					{
 						Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
 						SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(152958));

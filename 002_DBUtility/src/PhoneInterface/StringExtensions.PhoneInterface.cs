@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
         internal static string FormatTo(this string format, params object[] args) { return string.Format(format, args); }
 
         /// <summary>The value as a whole number, or defaultValue when it is not one.</summary>
-        internal static int ToInt(this string value, int defaultValue)
+        internal static int ToInt(this string value, int defaultValue = 0)
         {
             int result;
             return int.TryParse(value, out result) ? result : defaultValue;

@@ -1766,7 +1766,7 @@ namespace Model
 
     public class SearchDateData
     {
-        public string byMonth { get; set; }
+        public bool byMonth { get; set; }
         public string datFrom { get; set; }
         public string datTo { get; set; }
         public string month { get; set; }

@@ -206,6 +206,7 @@ namespace AccbelratorDAL
         public static string GetLoadTime(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData model) { return bpi.GetUserSignLoadTime(DbName, model); }
         public static System.Data.DataSet GetBtypeLastSign(BasePhoneInterface bpi, string DbName, string sqlstr, string SignType) { return bpi.GetBtypeLastSign(DbName, sqlstr, SignType); }
         public static RALMEVEL.HashObject.HashObject GetListBySignType(BasePhoneInterface bpi, Model.JsonClass.GetBaiduSignBySignTypeRootObject model) { return bpi.GetListByUserSignType(model); }
+        public static int Add(BasePhoneInterface bpi, string LoginID, string DbName, Model.Belrator_UserSignData model) { return bpi.BelratorUserSignDataAdd(LoginID, DbName, model); }
         public static string[] GetDstance(BasePhoneInterface bpi, string DbName, Model.Belrator_UserSignData model) { return bpi.GetUserSignDataDstance(DbName, model); }
         public static DataTable GetTotalSignDataDal(BasePhoneInterface bpi, string EditionName, string DbName, string BeginDate, string EndDate, string LoginID, string UserID) { return bpi.GetSignTotalDatadal(EditionName, DbName, BeginDate, EndDate, LoginID, UserID); }
         public static HashObject GetSignDetailBySignID(BasePhoneInterface bpi, GetSignDetailBySignID model) { return bpi.GetSignDetailBySignID(model); }

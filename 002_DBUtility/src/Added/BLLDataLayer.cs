@@ -239,6 +239,12 @@ namespace DBUtility
 {
     public partial class DispatchBillPubClass
     {
+        public string SubmitBSBillBack(Model.Web_Query.SubmitBSBillBackModel modelBSBillBack, ref System.Collections.Generic.List<Model.JsonClass.DispatchData> dispatchList)
+        {
+            DataSet ds = AccountSetProcedure.Run(modelBSBillBack.DBName, "SubmitBSBillBack", modelBSBillBack);
+            dispatchList = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<Model.JsonClass.DispatchData>>(Newtonsoft.Json.JsonConvert.SerializeObject(AccountSetProcedure.First(ds)));
+            return AccountSetProcedure.LastValue(ds, "Success");
+        }
 
         public System.Collections.Generic.List<Model.JsonClass.ReturnResData> GetModeWorkFlow(Model.JsonClass.SubmitSaleBillDispatchData model)
         {

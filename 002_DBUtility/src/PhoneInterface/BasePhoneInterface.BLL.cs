@@ -244,5 +244,10 @@ namespace DBUtility.PhoneInterface
             DataSet ds = RunProcedure(model.DbName, "GetVisitNotSign", model);
             return new Model.JsonClass.ReturnList { Success = LastValue(ds, "Success"), MsgType = LastValue(ds, "MsgType"), Detail = LastValue(ds, "Detail") };
         }
+        public virtual int BelratorUserSignDataAdd(string LoginID, string DbName, Model.Belrator_UserSignData model)
+        {
+            DataSet ds = RunProcedure(DbName, "BelratorUserSignDataAdd", AccountSetProcedure.With(model, new { LoginID }));
+            return AccountSetProcedure.First(ds).Rows.Count;
+        }
     }
 }

@@ -15,6 +15,7 @@ namespace BLL
     internal static class Common
     {
         internal static string DecodeObject(object value) { return Convert.ToString(value); }
+        internal static HashObject DataReturnClient(Interface.ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }
 
         internal static class XmlHelp
         {
@@ -295,6 +296,10 @@ namespace BLL
     }
     internal static class PublicDal
     {
+        /// <summary>Writes the bill's operation log (the bill layer's GetOpertion).</summary>
+        internal static bool ArithmeticSubmitBill(Interface.SubmitBill submit, Model.JsonClass.Belrator_LogModel log) { return submit.GetOpertion(log); }
+        internal static Interface.ReturnModel GetJosnCollectionAnd50() { return new Interface.ReturnModel(); }
+        internal static GraspBaseData GetGraspBaseData() { return new GraspBaseData(); }
         internal static string NameIncrease(BasePhoneInterface bpi, Model.JsonClass.PTypeRootObject model) { return bpi.NameIncrease(model); }
         internal static string GetCKByBillNo(BasePhoneInterface bpi, Model.JsonClass.PTypeRootObject model) { return bpi.GetCKByBillNo(model); }
     }

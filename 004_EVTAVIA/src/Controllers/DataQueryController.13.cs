@@ -6,6 +6,7 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
+using WLT_PAY;
 
 namespace EVTAVIA.Controllers
 {
@@ -42,7 +43,7 @@ namespace EVTAVIA.Controllers
                         graspPayData.Add("Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                         graspPayData.Add("Data", str);
 
-                        var result = JsonConvert.DeserializeObject<RALMEVEL_PAY.ResultMsg>(Request(addresslbs + "v37.web/api/QRCodeConfirm/GetBatckTrackingModel", graspPayData));
+                        var result = JsonConvert.DeserializeObject<WLT_PAY.ResultMsg>(Request(addresslbs + "v37.web/api/QRCodeConfirm/GetBatckTrackingModel", graspPayData));
                         if (result.rel == "True")
                         {
                             list.msg = result.msg;
@@ -137,7 +138,7 @@ namespace EVTAVIA.Controllers
                         graspPayData.Add("Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                         graspPayData.Add("Data", str);
 
-                        var rel = JsonConvert.DeserializeObject<RALMEVEL_PAY.ResultMsg>(Request(addresslbs + "v37.web/api/QRCodeConfirm/GetBatckTrackingModel", graspPayData));
+                        var rel = JsonConvert.DeserializeObject<WLT_PAY.ResultMsg>(Request(addresslbs + "v37.web/api/QRCodeConfirm/GetBatckTrackingModel", graspPayData));
                         if (rel.msg == SystemParam.Existimei)
                         {
                             result = SystemParam.CanNotOpen_IMEI;

@@ -33,20 +33,20 @@ namespace EVTAVIA.Controllers
             ResponseData responseData = new ResponseData() { Code = 0 };
             try
             {
-                var returnData = new RALMEVEL_PAY.GraspPayData() { };
+                var returnData = new WLT_PAY.GraspPayData() { };
                 returnData.Add(Common.SetParam.Retrieval_P9, Business_ID);//机构号
                 returnData.Add(Common.SetParam.Retrieval_F37, Date);//查询日期
                 returnData.Add(Common.SetParam.Retrieval_R9, TradeBillID);//交易单号
                 returnData.Add(Common.SetParam.Retrieval_R8, !String.IsNullOrEmpty(Pay_Type) ? Pay_Type : "");//支付方式
                 returnData.Add(Common.SetParam.Retrieval_R10, String.IsNullOrEmpty(Status) ? "" : Status);//交易状态
-                var queryResult = RALMEVEL_PAY.GraspPayAction.PayGetAccountData(returnData, RALMEVEL_PAY.GraspPayAction.PayTypeEnum.个收交易流水);
+                var queryResult = WLT_PAY.GraspPayAction.PayGetAccountData(returnData, WLT_PAY.GraspPayAction.PayTypeEnum.个收交易流水);
                 if (queryResult.Status == "success")
                 {
                     if (queryResult.Data != null)
                     {
                         if (!string.IsNullOrEmpty(queryResult.Data.GraspRetrieval))
                         {
-                            List<RALMEVEL_PAY.ResultPayGetAccountData> data = JsonConvert.DeserializeObject<List<RALMEVEL_PAY.ResultPayGetAccountData>>(queryResult.Data.GraspRetrieval.Value);
+                            List<WLT_PAY.ResultPayGetAccountData> data = JsonConvert.DeserializeObject<List<WLT_PAY.ResultPayGetAccountData>>(queryResult.Data.GraspRetrieval.Value);
                             // An empty list skips the lookup loop but still returns a sum and
                             // count of zero.
                             if (data.Count > 0)
@@ -79,11 +79,11 @@ namespace EVTAVIA.Controllers
                             return JsonConvert.SerializeObject(new { code = 0, data = result, allAmt = allAmt, count = data.Count });
                         }
                         // The gateway answered but carried no records.
-                        return JsonConvert.SerializeObject(new { code = 0, allAmt = 0, data = new List<RALMEVEL_PAY.ResultPayGetAccountData>(), count = 0 });
+                        return JsonConvert.SerializeObject(new { code = 0, allAmt = 0, data = new List<WLT_PAY.ResultPayGetAccountData>(), count = 0 });
                     }
                     // This empty reply has no allAmt field, unlike the one above, so clients must
                     // not rely on it being present.
-                    return JsonConvert.SerializeObject(new { code = 0, data = new List<RALMEVEL_PAY.ResultPayGetAccountData>(), count = 0 });
+                    return JsonConvert.SerializeObject(new { code = 0, data = new List<WLT_PAY.ResultPayGetAccountData>(), count = 0 });
                 }
                 else
                 {

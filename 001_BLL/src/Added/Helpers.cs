@@ -308,3 +308,17 @@ namespace BLL
         internal static System.Collections.Generic.List<object> GetRepetitionInfo(BasePhoneInterface bpi, Model.JsonClass.PTypeRootObject model) { return bpi.GetRepetitionInfo(model); }
     }
 }
+
+namespace BLL
+{
+    internal static class CommonRecurveConvert
+    {
+        /// <summary>A JSON array of rows as a table named tableName.</summary>
+        internal static DataTable DataTableFromJavaScript(string json, string tableName)
+        {
+            DataTable dt = string.IsNullOrEmpty(json) ? new DataTable() : JsonConvert.DeserializeObject<DataTable>(json);
+            dt.TableName = tableName;
+            return dt;
+        }
+    }
+}

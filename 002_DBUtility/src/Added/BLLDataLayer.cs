@@ -9,6 +9,13 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     public partial class SubmitBill
     {
+        public string GetGraspBillBaseInfoPermission(Model.JsonClass.GetGraspBillBaseInfoPermissionReqModel model, ref int BillApplyControlInt)
+        {
+            DataSet ds = AccountSetProcedure.Run(model.DbName, "GetGraspBillBaseInfoPermission", model);
+            int control;
+            if (int.TryParse(AccountSetProcedure.LastValue(ds, "BillApplyControlInt"), out control)) BillApplyControlInt = control;
+            return AccountSetProcedure.FirstCell(ds);
+        }
         public Tuple<int, string> SubmitColligateBill(string DbName, string BillNumberID)
         {
             DataSet ds = AccountSetProcedure.Run(DbName, "SubmitColligateBill", new { DbName, BillNumberID });

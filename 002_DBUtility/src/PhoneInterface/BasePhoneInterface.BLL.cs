@@ -249,5 +249,14 @@ namespace DBUtility.PhoneInterface
             DataSet ds = RunProcedure(DbName, "BelratorUserSignDataAdd", AccountSetProcedure.With(model, new { LoginID }));
             return AccountSetProcedure.First(ds).Rows.Count;
         }
+        public virtual Model.JsonClass.SubmitCheckControlItem ForcedToSubmitBill(Model.JsonClass.SubmitCheckModel model)
+        {
+            DataSet ds = RunProcedure(model.DbName, "ForcedToSubmitBill", model);
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.SubmitCheckControlItem>(Newtonsoft.Json.JsonConvert.SerializeObject(AccountSetProcedure.Row(ds)));
+        }
+        public virtual string GetRALMEVEL_LogBillCode(string DBName, string BillID, string BIllTypeID, string BillType, string EditTionName)
+        {
+            return AccountSetProcedure.FirstCell(RunProcedure(DBName, "GetRALMEVEL_LogBillCode", new { DBName, BillID, BIllTypeID, BillType, EditTionName }));
+        }
     }
 }

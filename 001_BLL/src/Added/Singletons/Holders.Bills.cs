@@ -56,5 +56,8 @@ namespace Singletons
         internal static bool Invoke(BasePhoneInterface p, string dbName, string workBenchID, string serverTime, string eventID, string text, string eventDetailID) { return p.SaveBelrator_UserSignLinkEvent(dbName, workBenchID, serverTime, eventID, text, eventDetailID); }
     }
     internal static class InstanceHolder492 { internal static bool Invoke(BasePhoneInterface p, Belrator_LogModel m) { return p.GetOpertion(m); } }
+    internal static class SingletonHolder137 { internal static SubmitCheckControlItem Invoke(BasePhoneInterface p, SubmitCheckModel m) { return p.ForcedToSubmitBill(m); } }
+    internal static class SingletonHolder0372 { internal static string Invoke(BasePhoneInterface p, string dbName, string billID, string billTypeID, string billType, string editionName) { return p.GetRALMEVEL_LogBillCode(dbName, billID, billTypeID, billType, editionName); } }
+    internal static class Marker98 { internal static string Invoke(DBUtility.PhoneInterface.SubmitBill dal, GetGraspBillBaseInfoPermissionReqModel m, ref int control) { return dal.GetGraspBillBaseInfoPermission(m, ref control); } }
     internal static class SingletonHolder0993 { internal static int Invoke(BLL.Interface.Belrator_BillIndex b, DispatchBill m) { return b.Insert_DispatchBillIndex(m); } }
 }

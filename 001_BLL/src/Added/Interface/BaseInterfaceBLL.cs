@@ -31,8 +31,9 @@ namespace BLL.Interface
         // A request's page number, and the first page's number.
         protected static int GetModelAuthority(string page) { int i; return int.TryParse(page, out i) ? i : 0; }
         protected const int Authority = 1;
+        // The account set (database) a request model names.
+        protected static string GetConnstrng(PubInterModel model) { return model.DbName; }
         // The edition name a request model carries.
-        protected static string GetConnstrng(PubInterModel model) { return model.EditionName; }
         protected static string GetCompanyNameFromModel(PubInterModel model) { return model.EditionName; }
         protected static string GetIPCode(PubInterModel model) { return model.EditionName; }
         // The bill an audit request names.
@@ -91,6 +92,8 @@ namespace BLL.Interface
             internal static string InsertVipCard(BasePhoneInterface p, string dbName, Model.InsertVip back) { return p.InsertVipCard(dbName, back); }
         }
         protected Belrator_LogModel GetBelrator_LogModel() { return new Belrator_LogModel(); }
+        // An exception of a phone call, written to the error log under the account set and the call.
+        protected static void Check_Error(string dbName, string apiMethodName, string content) { LogHelper.Error(dbName, apiMethodName, content); }
         protected static HashObject ReturnResult(string code, string success, string msgType, string detail, object resData) { return SetSucessHashObject(new HashObject(), success, msgType, detail, resData); }
         protected static HashObject PhoneReturnXJ(ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }
         protected static HashObject PhoneCreateHashObject(ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }
@@ -155,13 +158,13 @@ namespace BLL.Interface
     public class PhoneReturnModel : ReturnModel { }
 
     /// <summary>
-    /// The edition class of an account set opened from its edition name; it stands wherever a
-    /// BasePhoneInterface is wanted.
+    /// The edition class of the account set on a database, with its database helper; it stands
+    /// wherever a BasePhoneInterface is wanted.
     /// </summary>
     public class PhoneAction
     {
         private readonly BasePhoneInterface edition;
-        public PhoneAction(string editionName) { edition = BasePhoneInterface.GetPhoneInterface(editionName); }
+        public PhoneAction(string dbName) { edition = PhoneInterfaceManger.getPhoneInterfaceVersion(dbName); }
         public static implicit operator BasePhoneInterface(PhoneAction action) { return action.edition; }
     }
 }

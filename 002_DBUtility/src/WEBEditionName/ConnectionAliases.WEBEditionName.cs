@@ -245,3 +245,47 @@ namespace DBUtility.WEBEditionName
     internal enum WriteTypeEnum { Fright, GoodsPayment, CDues, Over_the_road }
     internal enum DispatchAccountTermTypeEnum { Each_trailer, All_Access }
 }
+
+namespace DBUtility
+{
+    /// <summary>A DbHelperSQL bound to one database that also answers single values.</summary>
+    internal sealed class BoundDbHelperSQL : DbHelperSQL
+    {
+        internal readonly string BoundConnectionString;
+
+        internal BoundDbHelperSQL(string dbName) : base(WEBEditionName.WebDb.ConnectionString(dbName), dbName)
+        {
+            BoundConnectionString = SqlHelper.BuildConnectionString(WEBEditionName.WebDb.ConnectionString(dbName), dbName);
+        }
+
+        internal object ExecuteScalar(string sql) { return GetSingle(BoundConnectionString, sql); }
+        internal int Update(string sql) { return ExecuteSql(sql); }
+        internal int QueryCountBySql(string sql) { return WEBEditionName.WebDb.ToInt(GetSingle(BoundConnectionString, sql)); }
+    }
+
+    /// <summary>Statements on one account-set database through a bound DbHelperSQL, and SQL text pieces.</summary>
+    internal static class sqlhelper
+    {
+        internal static DbHelperSQL CR(string dbName) { return new BoundDbHelperSQL(dbName); }
+        internal static int ExecuteNonquerysql(DbHelperSQL helper, string sql) { return helper.ExecuteSql(sql); }
+        internal static System.Data.DataSet fillDataSet(DbHelperSQL helper, string sql) { return helper.Query(sql); }
+        internal static object ExecuteScalar(DbHelperSQL helper, string sql) { return ((BoundDbHelperSQL)helper).ExecuteScalar(sql); }
+
+        /// <summary>A value as a quoted SQL literal.</summary>
+        internal static string constr(string value) { return value == null ? "NULL" : "'" + value.Replace("'", "''") + "'"; }
+
+        internal static string forDel(string table, string where) { return "DELETE FROM " + table + " WHERE " + where; }
+    }
+
+    internal static class DbHelperSQLAliases
+    {
+        internal static int ExecuteNonquerysql(this DbHelperSQL helper, string sql) { return helper.ExecuteSql(sql); }
+        internal static object ExecuteScalar(this DbHelperSQL helper, string sql) { return ((BoundDbHelperSQL)helper).ExecuteScalar(sql); }
+    }
+}
+
+namespace DBUtility.WEBEditionName
+{
+    internal static class FactoryDbHelper { internal static BoundDbHelperSQL GetDBHelper(string dbName) { return new BoundDbHelperSQL(dbName); } }
+    internal static class ConParameter { internal static BoundDbHelperSQL DbContextObj(string dbName) { return new BoundDbHelperSQL(dbName); } }
+}

@@ -261,4 +261,31 @@ namespace DBUtility.WEBEditionName
             }
         }
     }
+
+    internal partial class ERPA8Top_98_3
+    {
+        private const string invDeptEmployeeForSP = "invDeptEmployeeForSP";
+        private const string HRDeptEmployee = "HRDeptEmployee";
+        private const string GetEmployeeAllByDeptID = "GetEmployeeAllByDeptID";
+        private const string and = "and";
+        private const string Equal = "Equal";
+        private const string GreaterOrEqual = "GreaterOrEqual";
+        private const string ConditionEnd = "ConditionEnd";
+        private const string dbersa8ArchiveMainBillDate = "dbersa8ArchiveMainBillDate";
+        private const string dbersa8ArchiveMainUseDate = "dbersa8ArchiveMainUseDate";
+        private const string dbersa8alterUserIDForTop8Table = "dbersa8alterUserIDForTop8Table";
+        private const string dbersa8atBillTypeForTop8Table = "dbersa8atBillTypeForTop8Table";
+        private const string dbersa8cBodyMemoForTop8Table = "dbersa8cBodyMemoForTop8Table";
+        private const string dbersa8ExplainNameForTop8Table = "dbersa8ExplainNameForTop8Table";
+        private const string dbersa8cHeadTypeForTop8Table = "dbersa8cHeadTypeForTop8Table";
+        private const string dbersa8cIsTempForTop8Table = "dbersa8cIsTempForTop8Table";
+        private const string dbersa8mergeFlagForTop8Table = "dbersa8mergeFlagForTop8Table";
+        private const string dbersa8cAccountForTop8Table = "dbersa8cAccountForTop8Table";
+        private const string StrCountByArchiveMainAll = "StrCountByArchiveMainAll";
+        private const string StrGetMoneyBillList = "StrGetMoneyBillList";
+        private const string StrGetTypeidValue = "StrGetTypeidValue";
+        private const string isErpUser = "isErpUser";
+        private const string GetNumByBUserCodeJoin = "GetNumByBUserCodeJoin";
+        private const string StrGetNumByBUserCodeChildNote = "StrGetNumByBUserCodeChildNote";
+    }
 }

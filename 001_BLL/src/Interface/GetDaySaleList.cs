@@ -157,7 +157,7 @@ namespace BLL.Interface
 
                 // The detail report is queried again here to build the account grouping list that
                 // is returned next to the totals.
-                DataSet set = basePhoneInterface.GetBTypeDaySaleDetailReport(BackObj);
+                DataSet set = basePhoneInterface.GetCollectionTotalDetailReport(BackObj);
                 List<ATypeGatherList> ATL = new List<ATypeGatherList>();
                 // Only the first table of the set is read. When it has no rows, ATL stays an empty
                 // list rather than null.

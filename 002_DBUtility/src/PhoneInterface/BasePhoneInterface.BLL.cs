@@ -258,5 +258,17 @@ namespace DBUtility.PhoneInterface
         {
             return AccountSetProcedure.FirstCell(RunProcedure(DBName, "GetRALMEVEL_LogBillCode", new { DBName, BillID, BIllTypeID, BillType, EditTionName }));
         }
+        public virtual System.Collections.Generic.List<dynamic> GetDaySalePTypeList(Model.JsonClass.GetDaySalePTypeList model)
+        {
+            DataTable table = FirstTable(RunProcedure(model.DbName, "GetDaySalePTypeList", model));
+            System.Collections.Generic.List<dynamic> rows = new System.Collections.Generic.List<dynamic>();
+            foreach (DataRow row in table.Rows)
+            {
+                System.Collections.Generic.IDictionary<string, object> item = new System.Dynamic.ExpandoObject();
+                foreach (DataColumn column in table.Columns) item[column.ColumnName] = row[column] == System.DBNull.Value ? null : row[column];
+                rows.Add(item);
+            }
+            return rows;
+        }
     }
 }

@@ -231,6 +231,8 @@ namespace Model
         {
             public string CounterSum { get; set; }
             public string DayTurnover { get; set; }
+            /// <summary>The day's product rows, with the columns the sales query returns.</summary>
+            public List<dynamic> DataList { get; set; }
         }
         public partial class GetDaySalePTypeUnitPriceDetailInputDto
         {

@@ -156,6 +156,7 @@ namespace BLL
         internal static bool SubmitCommodityDisplayAgreementChargeBill(BasePhoneInterface bpi, Model.JsonClass.SubmitCommodityDisplayAgreementChargeBillModel model) { return bpi.SubmitCommodityDisplayAgreementChargeBill(model); }
         internal static bool SubmitCommodityDisplayAgreementInspectionBill(BasePhoneInterface bpi, Model.JsonClass.SubmitCommodityDisplayAgreementInspectionBillModel model) { return bpi.SubmitCommodityDisplayAgreementInspectionBill(model); }
         internal static System.Data.DataTable GetValidDataCount_sum(BasePhoneInterface bpi, Model.JsonClass.GetBTypeValidDisplayAgreementCountModel model) { return bpi.GetBTypeValidDisplayAgreementCount(model); }
+        internal static DataTable[] GetValidDatas(BasePhoneInterface bpi, Model.JsonClass.GetBTypeValidDisplayAgreementCountModel model) { return bpi.GetBTypeValidDisplayAgreementData(model); }
         internal static DataTable GetPageEntryRowCount(Interface.BaseInterfaceBLL bll, DataTable dt, int page) { return bll.GetPageTable(dt, page); }
     }
 

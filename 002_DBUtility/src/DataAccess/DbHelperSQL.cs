@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 namespace DBUtility
 {
     /// <summary>SQL Server calls on the program's own database (PubConstant.ConnectionString) or a given connection.</summary>
-    public class DbHelperSQL
+    public partial class DbHelperSQL
     {
         protected DbHelperSQL() { }
 

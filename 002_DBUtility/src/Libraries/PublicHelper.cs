@@ -8,6 +8,12 @@ namespace DBUtility
     /// <summary>The program's data helper that the phone data classes hold (connections, queries, messages).</summary>
     public class PublicHelper
     {
+        /// <summary>The services the data classes look up (their database contexts).</summary>
+        internal static class IocManage
+        {
+            internal static T Get<T>() where T : class { return new PhoneInterface.DataDBService() as T; }
+        }
+
         public static PublicHelper getInstance()
         {
             return new PublicHelper();

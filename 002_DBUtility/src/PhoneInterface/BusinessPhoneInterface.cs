@@ -5,7 +5,7 @@ using static Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
-    class BusinessPhoneInterface : CMPJ_19_0
+    partial class BusinessPhoneInterface : CMPJ_19_0
     {
 
         #region

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    class LegacyPhoneExporter : AccessoryBillPhoneInterface
+    partial class LegacyPhoneExporter : AccessoryBillPhoneInterface
     {
         public LegacyPhoneExporter()
         { }

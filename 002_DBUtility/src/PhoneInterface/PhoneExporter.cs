@@ -6,7 +6,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 工厂模式4.23更新
     /// </summary>
-    class CMPJ_19_0 : LegacyPhoneExporter
+    partial class CMPJ_19_0 : LegacyPhoneExporter
     {
         public CMPJ_19_0()
         {

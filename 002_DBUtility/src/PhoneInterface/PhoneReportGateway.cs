@@ -5,7 +5,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    class PhoneReportGateway : CMPJ_19_0
+    partial class PhoneReportGateway : CMPJ_19_0
     {
         #region Constructor
 

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
       /// 3.13.0 改变详情时要把商品名称和编码传过来
       /// 增加按单据条码提交单据接口
       /// </summary>
-    class ElnoRix_13_0 : ElnoRix_12_9 //3.12.9
+    partial class ElnoRix_13_0 : ElnoRix_12_9 //3.12.9
     {
         public ElnoRix_13_0()
         {
@@ -184,7 +184,7 @@ ORDER BY ");
     /// <summary>
     /// 3.12.9 3.13.3 (3.3.0基本一样2017-05-24)
     /// </summary>
-    class PhoneJobBase : ElnoRix_12_8
+    partial class PhoneJobBase : ElnoRix_12_8
     {
         public PhoneJobBase()
         {

@@ -233,4 +233,57 @@ namespace Singletons
         internal static object Create(string BillNumber, string BillDate, DataTable Data) { return Build(BillNumber, BillDate, Data); }
         internal static object Invoke(string BillNumber, string BillDate, DataTable Data) { return Build(BillNumber, BillDate, Data); }
     }
+
+    // GetDispatchGiveBackGoodsReport: the report model's filters in their declared order.
+    internal static partial class SingletonHolder1105 { internal static string GetValue(GetDispatchGiveBackGoodsReportDataModel model) { return model.GiveBackBeginDate; } }
+    internal static partial class InstanceHolder7 { internal static string GetValue(GetDispatchGiveBackGoodsReportDataModel model) { return model.GiveBackEndDate; } }
+    internal static partial class InstanceHolder1369 { internal static string GetValue(GetDispatchGiveBackGoodsReportDataModel model) { return model.DeliveryUserID; } }
+    internal static partial class Holder0792 { internal static string GetValue(GetDispatchGiveBackGoodsReportDataModel model) { return model.GiveBackType; } }
+    internal static partial class ValueReader03 { internal static string GetValue(GetDispatchGiveBackGoodsReportDataModel model) { return model.BackPTypeMode; } }
+    internal static partial class Holder1364 { internal static int GetValue(GetDispatchGiveBackGoodsReportDataModel model) { return model.Page; } }
+    internal static partial class SingletonHolder0936 { internal static int GetValue(GetDispatchGiveBackGoodsReportDataModel model) { return model.PageSize; } }
+
+    // The uploaded-image lists: the fields in the order the readable list (BaseWEBEditionName.14) fills them.
+    internal static partial class InstanceHolder243 { internal static void Set(Belrator_UpimageModel item, string value) { item.name = value; } }
+    internal static partial class InstanceHolder0666 { internal static void Set(Belrator_UpimageModel item, string value) { item.typeName = value; } }
+    internal static partial class SingletonHolder1279 { internal static void Set(Belrator_UpimageModel item, string value) { item.type = value; } }
+    internal static partial class SingletonHolder0367 { internal static void Set(Belrator_UpimageModel item, string value) { item.EmpID = value; } }
+    internal static partial class SingletonHolder0797 { internal static void Set(Belrator_UpimageModel item, List<Belrator_UpimageDetaModel> details) { item.imgDeta = details; } }
+    internal static partial class SingletonHolder002 { internal static void Set(Belrator_UpimageDetaModel detail, string value) { detail.entry_id = value; } }
+    internal static partial class Holder008 { internal static void Set(Belrator_UpimageDetaModel detail, string value) { detail.data_id = value; } }
+    internal static partial class SingletonHolder0665 { internal static void Set(Belrator_UpimageDetaModel detail, string value) { detail.sid = value; } }
+    internal static partial class SingletonHolder0909 { internal static void Set(Belrator_UpimageDetaModel detail, string value) { detail.moduleName = value; } }
+    internal static partial class InstanceHolder0314 { internal static void Set(Belrator_UpimageDetaModel detail, string value) { detail.fddate = value; } }
+    internal static partial class SharedHolder012 { internal static void Set(Belrator_UpimageDetaModel detail, string value) { detail.eTypeid = value; } }
+    internal static partial class SharedHolder131 { internal static void Set(Belrator_UpimageDetaModel detail, string value) { detail.pagetype = value; } }
+
+    internal static partial class InstanceHolder384
+    {
+        /// <summary>A new key for the record the edition is about to write.</summary>
+        internal static string GetValue(BaseWEBEditionName edition) { return Guid.NewGuid().ToString(); }
+    }
+
+    internal static partial class CedarLedger
+    {
+        /// <summary>Saves an uploaded picture (base64) as folder/remark/fileName and gives the saved file's path.</summary>
+        internal static string Translate(BaseWEBEditionName edition, string folder, string remark, string fileName, string base64)
+        {
+            string directory = System.IO.Path.Combine(folder, remark);
+            System.IO.Directory.CreateDirectory(directory);
+            string path = System.IO.Path.Combine(directory, fileName);
+            System.IO.File.WriteAllBytes(path, Convert.FromBase64String(base64));
+            return path;
+        }
+    }
+
+    internal static partial class StaticHolder060
+    {
+        /// <summary>The first column of the first row as text, within the timeout in seconds.</summary>
+        internal static string GetValue(string connectionString, string sql, int commandTimeout)
+        {
+            using (DbContext db = new DbContext(connectionString)) { return Convert.ToString(db.ExecuteSingle<object>(null, sql, null, null, commandTimeout)); }
+        }
+
+        internal static object Invoke(DbHelperSQL helper, string sql, int commandTimeout) { return ((BoundDbHelperSQL)helper).ExecuteScalar(sql); }
+    }
 }

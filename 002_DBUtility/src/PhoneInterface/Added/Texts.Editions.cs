@@ -220,6 +220,23 @@ namespace DBUtility.PhoneInterface
         internal const string DispatchMsg = "DispatchMsg";
         internal static class BillPayType { internal const string 驾校充值 = "驾校充值"; }
     }
+    internal static class Function
+    {
+        internal const string ImageListTable = "ImageListTable";
+        internal const string ImageListCol = "ImageListCol";
+        internal const string ImageListContentTbale = "ImageListContentTbale";
+        internal const string ImageListContentCol = "ImageListContentCol";
+        internal const string ImageListPath = "ImageListPath";
+        internal const string ImageListPathTable = "ImageListPathTable";
+        internal const string ImageListPathID = "ImageListPathID";
+        internal const string ImageListTableNew = "ImageListTableNew";
+        internal const string ImageListTableNewPID = "ImageListTableNewPID";
+        internal const string BarcodePrintFItemID = "BarcodePrintFItemID";
+        internal const string CargoIDNotUsed = "CargoIDNotUsed";
+        internal const string SEItem = "SEItem";
+        internal const string SEICNumber = "SEICNumber";
+    }
+
     internal static class ChType
     {
         internal enum DbTableType { Base, Other }

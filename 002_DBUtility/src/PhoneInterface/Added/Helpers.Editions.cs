@@ -1,0 +1,105 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json;
+
+// Small value, text and table helpers that the edition classes call under these names. Each forwards to
+// the framework call its name and call sites show.
+namespace DBUtility.PhoneInterface
+{
+    internal static class CommonUtil
+    {
+        internal static DateTime GetNowTime { get { return DateTime.Now; } }
+        internal static string ToString(object value) { return Convert.ToString(value); }
+        internal static double ToDouble(object value) { double result; return double.TryParse(Convert.ToString(value), out result) ? result : 0; }
+        internal static long ToLong(object value) { long result; return long.TryParse(Convert.ToString(value), out result) ? result : 0; }
+        internal static DateTime GetDate(string value) { DateTime result; return DateTime.TryParse(value, out result) ? result : DateTime.MinValue; }
+    }
+    internal static class CommonType { internal static int StringToInt32(string value) { int result; return int.TryParse(value, out result) ? result : 0; } }
+    internal static class DataParsing { internal static string ObjectToString(object value) { return Convert.ToString(value); } }
+    internal static class DataModule
+    {
+        internal enum SqlExceptionType { SQL_SERVER_WARNING, SQL_SERVER_ERROR, OTHER }
+        internal static string ToStr(object value) { return Convert.ToString(value); }
+        internal static string EncodeBase64(string text) { return Convert.ToBase64String(Encoding.UTF8.GetBytes(text ?? string.Empty)); }
+        /// <summary>A SQL Server message of severity 10 or lower is a warning.</summary>
+        internal static SqlExceptionType getSqlExceptionType(Exception ex)
+        {
+            SqlException sql = ex as SqlException;
+            if (sql == null) return SqlExceptionType.OTHER;
+            return sql.Class <= 10 ? SqlExceptionType.SQL_SERVER_WARNING : SqlExceptionType.SQL_SERVER_ERROR;
+        }
+        internal static class Json { internal static class JsonHelper { internal static string JsonSerilizer<T>(T value) { return JsonConvert.SerializeObject(value); } } }
+    }
+    internal static class ModelHandler<T> { internal static string ToJson(T model) { return JsonConvert.SerializeObject(model); } }
+    internal static class StringHelper
+    {
+        internal static bool IsNullOrEmpty(string value) { return string.IsNullOrEmpty(value); }
+        internal static string StringFormat(string format, params object[] args) { return string.Format(format, args); }
+    }
+    internal static class CommonUtility { internal static bool IsEmptyOrNull(object value) { return string.IsNullOrEmpty(Convert.ToString(value)); } }
+    internal static class RegularHelper { internal static bool IsNumber(string value) { return !string.IsNullOrEmpty(value) && Regex.IsMatch(value, @"^\d+$"); } }
+    internal static class Check
+    {
+        internal static bool isContains(string text, string value) { return (text ?? string.Empty).Contains(value ?? string.Empty); }
+        internal static bool IsNumberic(string value) { double result; return double.TryParse(value, out result); }
+        internal static string toSqlLike(string value) { return "%" + (value ?? string.Empty).Replace("'", "''") + "%"; }
+        /// <summary>No SQL condition.</summary>
+        internal static string NoSql() { return string.Empty; }
+    }
+    internal static class AppCommon
+    {
+        internal const string DateFormat_yyyyMMdd = "yyyyMMdd";
+        /// <summary>The month of today and of yesterday, as the monthly order tables name them.</summary>
+        internal static string GetTodayOfMonth() { return DateTime.Today.ToString("yyyyMM"); }
+        internal static string GetYesterdayOfMonth() { return DateTime.Today.AddDays(-1).ToString("yyyyMM"); }
+        /// <summary>The database of an area: its code.</summary>
+        internal static string GetRegionalHostForCode(object areaCode) { return Convert.ToString(areaCode); }
+    }
+    /// <summary>The message text of a help code (hidden text: the key's digits).</summary>
+    internal static class MessageHelper { internal static string GetHelpCode(int code) { return code.ToString(); } }
+    internal static class Comm { internal static string DESEncrypt(string text) { return DBUtility.DESEncrypt.Encrypt(text); } }
+    internal static class JSONhelper { internal static Dictionary<string, object> GetDicTable() { return new Dictionary<string, object>(); } }
+    internal static class CommonFun
+    {
+        internal static void AddColumn(DataTable table, string name, string defaultValue) { table.Columns.Add(name, typeof(string)).DefaultValue = defaultValue; }
+    }
+    internal static class Singleton113
+    {
+        internal static int Count(ICollection items) { return items.Count; }
+        internal static int GetLength(ICollection items) { return items.Count; }
+    }
+    /// <summary>An aggregate over a table's rows (DataTable.Compute).</summary>
+    internal static class RelayNovember
+    {
+        internal static object Compute(DataTable table, string expression, string filter) { return table.Compute(expression, filter); }
+        internal static object ToJson(DataTable table, string expression, string filter) { return table.Compute(expression, filter); }
+    }
+    internal static class ProjecttConfig { internal static string GetTableName(string name) { return name; } }
+    internal static class ConfigSettings { internal static class Instance { internal static IConnectionStringProvider CommandTimeOut { get { return PhoneDb.Server; } } } }
+    internal enum Isdb { 停用 = 0, 启用 = 1 }
+    internal enum EnumReportType { 日报 = 0, 月报 = 1, 年报 = 2 }
+    internal static class ASModel
+    {
+        internal static class Success { internal const string True = "1"; internal const string False = "0"; }
+        internal static class MsgType { internal const string true_const = "true"; internal const string false_const = "false"; internal const string error_const = "error"; }
+    }
+    internal static class Const
+    {
+        internal const string STR_REPEAL = "STR_REPEAL";
+        internal const string S_INSTRUCTION_ERROR = "S_INSTRUCTION_ERROR";
+        internal const string S_SRTING_Reset = "S_SRTING_Reset";
+        internal const string S_SRTING_Set = "S_SRTING_Set";
+        internal static string GetSqlServerHelper(string dbName) { return PhoneDb.ConnectionString(dbName); }
+    }
+}
+
+namespace Basic.Framework.Configuration
+{
+    internal static class AppConfigHelper { internal static string GetAppSetting(string name) { return ConfigurationManager.AppSettings[name]; } }
+}

@@ -9,7 +9,7 @@ namespace DBUtility
     /// One open connection to one account-set database (SQL Server) with its optional transaction.
     /// Also an IDbConnection, so Dapper's calls run on it directly.
     /// </summary>
-    public class DbContext : IDbConnection
+    public partial class DbContext : IDbConnection
     {
         public SqlConnection Connection { get; private set; }
         public IDbTransaction Transaction { get; private set; }

@@ -286,4 +286,56 @@ namespace Singletons
 
         internal static object Invoke(DbHelperSQL helper, string sql, int commandTimeout) { return ((BoundDbHelperSQL)helper).ExecuteScalar(sql); }
     }
+
+    // BatchSave of the customer batch savers: the customer fields in the places the readable
+    // CustomerBatchSaver3 uses them (same statements and keys).
+    internal static partial class CustomerCodeReader { internal static string Invoke(UpdateCustomerModel item) { return item.LoginId; } }
+    internal static partial class InstanceHolder1142 { internal static string Invoke(UpdateCustomerModel item) { return item.SaveType; } }
+    internal static partial class Holder029 { internal static string Invoke(UpdateCustomerModel item) { return item.ParentUserCode; } }
+    internal static partial class SelfHolder031 { internal static string Invoke(UpdateCustomerModel item) { return item.AreaFullName; } }
+    internal static partial class Marker003 { internal static string Invoke(UpdateCustomerModel item) { return item.FullName; } }
+    internal static partial class InstanceHolder47 { internal static string Invoke(UpdateCustomerModel item) { return item.UserCode; } }
+    internal static partial class SelfHolder1142 { internal static string Invoke(UpdateCustomerModel item) { return item.Tel; } }
+    internal static partial class SingletonHolder712 { internal static string Invoke(UpdateCustomerModel item) { return item.Address; } }
+    internal static partial class Singleton064 { internal static string Invoke(UpdateCustomerModel item) { return item.Person; } }
+    internal static partial class InstanceHolder0912 { internal static string Invoke(UpdateCustomerModel item) { return item.EMail; } }
+    internal static partial class SingletonHolder472 { internal static string Invoke(UpdateCustomerModel item) { return item.Comment; } }
+    internal static partial class SelfHolder106 { internal static string Invoke(UpdateCustomerModel item) { return item.PriceLevel; } }
+    internal static partial class InstanceHolder149 { internal static string Invoke(UpdateCustomerModel item) { return item.CreditTotal; } }
+    internal static partial class SingletonHolder0702 { internal static string Invoke(UpdateCustomerModel item) { return item.TaxNumber; } }
+    internal static partial class SingletonHolder0613 { internal static string Invoke(UpdateCustomerModel item) { return item.BankAccount; } }
+    internal static partial class SingletonHolder0049 { internal static string Invoke(UpdateCustomerModel item) { return item.Longitude; } }
+    internal static partial class BeaconAlpha { internal static string Invoke(UpdateCustomerModel item) { return item.Latitude; } }
+    internal static partial class SingletonHolder0857 { internal static string Invoke(UpdateCustomerModel item) { return item.Province; } }
+    internal static partial class SingletonHolder0116 { internal static string Invoke(UpdateCustomerModel item) { return item.City; } }
+    internal static partial class InstanceHolder0469 { internal static string Invoke(UpdateCustomerModel item) { return item.District; } }
+    internal static partial class StateMachineHolder { internal static string Invoke(UpdateCustomerModel item) { return item.Street; } }
+    internal static partial class SingletonHolder10810 { internal static string Invoke(UpdateCustomerModel item) { return item.TagIds; } }
+    internal static partial class SingletonHolder0775 { internal static string Invoke(UpdateCustomerModel item) { return item.Memo; } }
+    internal static partial class SingletonHolder1143 { internal static string Invoke(UpdateCustomerModel item) { return item.EtypeId; } }
+    internal static partial class InstanceHolder40 { internal static string Invoke(UpdateCustomerModel item) { return item.TypeId; } }
+    internal static partial class Cinder { internal static string Invoke(UpdateCustomerModel item) { return item.IsStop; } }
+    internal static partial class InstanceHolder100 { internal static void Invoke(UpdateCustomerModel item, string value) { item.ParId = value; } }
+    internal static partial class StaticHolder095 { internal static void Invoke(UpdateCustomerModel item, string value) { item.AreaTypeId = value; } }
+    internal static partial class SingletonHolder0594 { internal static void Invoke(UpdateCustomerModel item, string value) { item.UserCode = value; } }
+    internal static partial class InstanceHolder0712 { internal static JsonClass.SubmitAddOrEditBtype Invoke() { return new JsonClass.SubmitAddOrEditBtype(); } }
+    internal static partial class MarkerType126 { internal static void Invoke(JsonClass.SubmitAddOrEditBtype btype, string value) { btype.TypeId = value; } }
+    internal static partial class InstanceHolder673 { internal static void Invoke(JsonClass.SubmitAddOrEditBtype btype, string value) { btype.Address = value; } }
+    internal static partial class Marker120 { internal static void Invoke(JsonClass.SubmitAddOrEditBtype btype, string value) { btype.FullName = value; } }
+    internal static partial class InstanceHolder252 { internal static void Invoke(JsonClass.SubmitAddOrEditBtype btype, string value) { btype.Memo = value; } }
+    internal static partial class SingletonHolder0794 { internal static void Invoke(JsonClass.SubmitAddOrEditBtype btype, string value) { btype.EtypeId = value; } }
+    internal static partial class SingletonHolder1443 { internal static void Invoke(JsonClass.SubmitAddOrEditBtype btype, string value) { btype.IsAdd = value; } }
+
+    internal static partial class InstanceHolder0113
+    {
+        /// <summary>Runs the stored procedure with the named values as its parameters.</summary>
+        internal static DataSet Invoke(string connectionString, string procedure, DataTable table, Dictionary<string, object> parameters)
+        {
+            var dynamicParameters = new Dapper.DynamicParameters();
+            foreach (var pair in parameters) dynamicParameters.Add(pair.Key, pair.Value);
+            using (DbContext db = new DbContext(connectionString)) { return db.ExecuteDataSet(procedure, dynamicParameters, null, null, CommandType.StoredProcedure); }
+        }
+    }
+
+    internal static partial class InstanceHolder1045 { internal static DataTable Invoke(DataSet set) { return set.Tables[0]; } }
 }

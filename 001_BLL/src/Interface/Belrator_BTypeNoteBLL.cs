@@ -8,7 +8,7 @@ using RALMEVEL.HashObject;
 
 namespace BLL.Interface
 {
-    public class Belrator_BTypeNoteBLL : BaseInterfaceBLL
+    public partial class Belrator_BTypeNoteBLL : BaseInterfaceBLL
     {
         /// <summary>
         /// Static, so one dictionary is shared by every instance and thread; Dictionary is not

@@ -10,7 +10,7 @@ namespace BLL.Interface
     /// Thin pass-through over the data layer: every method forwards its arguments unchanged to one
     /// fixed DBUtility instance, so checks and transactions live there, not here.
     /// </summary>
-    public class Belrator_BillIndex:BaseInterfaceBLL
+    public partial class Belrator_BillIndex:BaseInterfaceBLL
     {
         /// <summary>
         /// One data-access object per BLL instance, created with the object and never replaced;

@@ -3,7 +3,7 @@ namespace BLL.Interface
     // <summary>
     // 销售单据主表
     // </summary>
-    public class Belrator_BillIndex_List:BaseInterfaceBLL
+    public partial class Belrator_BillIndex_List:BaseInterfaceBLL
     {
         /// <summary>
         /// The data-layer instance is fixed at construction; EditionName is passed per call instead

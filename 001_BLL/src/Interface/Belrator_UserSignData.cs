@@ -18,7 +18,7 @@ namespace BLL.Interface
     /// <summary>
     /// Belrator_UserSignData
     /// </summary>
-    public class Belrator_UserSignData : BaseInterfaceBLL
+    public partial class Belrator_UserSignData : BaseInterfaceBLL
     {
         public Belrator_UserSignData()
         {

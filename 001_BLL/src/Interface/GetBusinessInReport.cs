@@ -9,7 +9,7 @@ using RALMEVEL.HashObject;
 
 namespace BLL.Interface
 {
-	public class GetBusinessInReport : BaseInterfaceBLL
+	public partial class GetBusinessInReport : BaseInterfaceBLL
 	{
 		public GetBusinessInReport()
 		{

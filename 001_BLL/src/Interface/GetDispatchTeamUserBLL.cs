@@ -7,7 +7,7 @@ using System.Data;
 
 namespace BLL.Interface
 {
-    public class GetDispatchTeamUserBLL : BaseInterfaceBLL
+    public partial class GetDispatchTeamUserBLL : BaseInterfaceBLL
     {
 
         /// <summary>

@@ -222,6 +222,9 @@ namespace DBUtility.WEBEditionName
 
     internal static class WebConvertHelper { internal static int IntConvert(string value) { return WebDb.ToInt(value); } }
 
+    internal static class BillPubFactory { internal static DispatchBillPubClass Invoke() { return new DispatchBillPubClass(); } }
+    internal static class DispatchBillService { internal static DispatchBillPubClass getInstance() { return new DispatchBillPubClass(); } }
+
     internal enum EnumCommandType { CMDText = 1, CMDStoredProcedure = 4 }
 
     internal static class SysConfigService { internal static string RecordSqlTimeOut { get { return ConfigurationManager.AppSettings["RecordSqlTimeOut"]; } } }

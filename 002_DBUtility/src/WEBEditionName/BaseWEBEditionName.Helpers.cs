@@ -12,6 +12,10 @@ namespace DBUtility.WEBEditionName
 
         protected DbContext GetDbContext(string DBName) { return new DbContext(GetDbLink(), DBName); }
 
+        protected IConnectionStringProvider GetConnectString { get { return GetDbLink(); } }
+
+        protected IConnectionStringProvider CreateOledbConnection() { return GetDbLink(); }
+
         protected DbContext GetDbName(string DBName) { return GetDbContext(DBName); }
 
         protected DbContext GetDBContext(string DBName) { return GetDbContext(DBName); }

@@ -45,6 +45,11 @@ namespace DBUtility.WEBEditionName
     }
     internal static class DapperHelperFactory { internal static DbContext DapperHelper(IConnectionStringProvider provider, string dbName) { return WebDb.Context(provider, dbName); } }
     internal static class DapperUtils { internal static DbContext getDefaultContext(string dbName) { return WebDb.Context(dbName); } }
+    internal static class Base_DBFactorys
+    {
+        internal static IConnectionStringProvider getOperateDBConnName() { return WebDb.Server; }
+        internal static DbContext GetOperateDBAccess(IConnectionStringProvider provider, string dbName) { return WebDb.Context(provider, dbName); }
+    }
     internal static class ConnectionProvider { internal static DbContext GetDbContext(IConnectionStringProvider provider, string dbName) { return WebDb.Context(provider, dbName); } }
     internal static class DatabaseConnect { internal static DbContext GetDataBase(IConnectionStringProvider provider, string dbName) { return WebDb.Context(provider, dbName); } }
     internal static class ContextFactory { internal static DbContext CreateContext(IConnectionStringProvider provider, string dbName) { return WebDb.Context(provider, dbName); } }

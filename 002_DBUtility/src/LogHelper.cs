@@ -5,7 +5,7 @@ namespace DBUtility
     using System.Collections;
     using System.IO;
 
-    public class LogHelper
+    public partial class LogHelper
     {
         /// <summary>
         /// Every overload writes through this one named logger, so log4net settings for that logger

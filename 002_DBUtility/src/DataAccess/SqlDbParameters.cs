@@ -3,7 +3,7 @@ using Dapper;
 namespace DBUtility
 {
     /// <summary>Named parameters of one SQL statement, handed to the DbContext calls.</summary>
-    public class SqlDbParameters : DynamicParameters
+    public partial class SqlDbParameters : DynamicParameters
     {
         public void AddSqlDbParameter(string name, object value)
         {

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public DataTable GetUserDispatchAccountReport(GetUserDispatchAccountReportModel model)
+        public override DataTable GetUserDispatchAccountReport(GetUserDispatchAccountReportModel model)
         {
             // Returned empty if neither request type 1 nor 2 builds a query.
             DataTable dt = new DataTable();

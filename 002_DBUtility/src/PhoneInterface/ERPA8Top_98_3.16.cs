@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model">model</param>
         /// <returns>司机挂靠公司车辆客车</returns>
-        public DataTable GetUserDispatchAccountReport(GetUserDispatchAccountReportModel model)
+        public override DataTable GetUserDispatchAccountReport(GetUserDispatchAccountReportModel model)
         {
             DataTable dt = new DataTable();
             string timeWhere = string.Empty;

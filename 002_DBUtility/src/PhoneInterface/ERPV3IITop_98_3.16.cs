@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>
         /// 获取配送账期交账汇总报表方法
         /// </summary>
-        public System.Data.DataTable GetUserDispatchAccountReport(Model.JsonClass.GetUserDispatchAccountReportModel model)
+        public override System.Data.DataTable GetUserDispatchAccountReport(Model.JsonClass.GetUserDispatchAccountReportModel model)
         {
             System.Data.DataTable resultDataTable = new System.Data.DataTable();
             string condition = string.Empty;

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="model">参数</param>
         /// <returns>数据表</returns>
-        public DataTable GetUserDispatchAccountReport(GetUserDispatchAccountReportModel model)
+        public override DataTable GetUserDispatchAccountReport(GetUserDispatchAccountReportModel model)
         {
             DataTable dt = new DataTable();
 

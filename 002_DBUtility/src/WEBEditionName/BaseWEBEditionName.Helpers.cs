@@ -41,6 +41,8 @@ namespace DBUtility.WEBEditionName
         /// <summary>The result of a save as JSON: its message and, when given, its data.</summary>
         protected string JsonHandle(string msg, object data = null) { return Newtonsoft.Json.JsonConvert.SerializeObject(new { msg, data }); }
 
+        private static string EscapeLiteral(string value) { return value == null ? string.Empty : value.Replace("'", "''"); }
+
         /// <summary>A new key of 20 characters.</summary>
         protected string GetGUID_20() { return Guid.NewGuid().ToString("N").Substring(0, 20); }
 

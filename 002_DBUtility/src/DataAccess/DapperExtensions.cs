@@ -9,7 +9,7 @@ namespace DBUtility
     /// Dapper calls over a connection or a DbContext; on a DbContext a call without its own
     /// transaction joins the context's open transaction.
     /// </summary>
-    public static class DapperExtensions
+    public static partial class DapperExtensions
     {
         private static IDbTransaction Tran(IDbConnection cnn, IDbTransaction transaction)
         {

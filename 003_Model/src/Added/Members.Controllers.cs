@@ -223,8 +223,8 @@ namespace Model
             public string emptelno { get; set; }
             public string emptelxno { get; set; }
             public string loginname { get; set; }
-            public string page { get; set; }
-            public string rows { get; set; }
+            public int page { get; set; }
+            public int rows { get; set; }
         }
         public partial class GetUserDispatchAccountReportModel
         {

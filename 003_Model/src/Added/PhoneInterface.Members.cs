@@ -1694,9 +1694,20 @@ namespace Model
     {
         public string errid { get; set; }
         public string result { get; set; }
+        public string state { get; set; }
+        public string message { get; set; }
+        public string Code { get; set; }
+        public string Message { get; set; }
+        public object Data { get; set; }
+        public string code { get; set; }
+        public string msg { get; set; }
+        public object data { get; set; }
     }
     public partial class RegisterUserInfo
     {
+        public string reempno { get; set; }
+        public string restate { get; set; }
+        public string remachine { get; set; }
         public string InLine { get; set; }
         public string PCID { get; set; }
         public string UniqueID { get; set; }

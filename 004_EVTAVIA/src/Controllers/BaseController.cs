@@ -13,7 +13,7 @@ namespace EVTAVIA.Controllers
     /// connection and the outside addresses. Its methods are protected, so that none of them
     /// answers as an action.
     /// </summary>
-    public class BaseController : Controller
+    public partial class BaseController : Controller
     {
         #region 登录用户
         private WebUser currentUser;

@@ -521,7 +521,7 @@ namespace EVTAVIA.Controllers
                 {
                     term = term + string.Format(string.Concat(" and emptelxno like '%", model.emptelxno.Trim().Replace("'", "''"), "%'"));
                 }
-                if (DBUtility.WLTVersion.OfflineVersion == true)
+                if (DBUtility.RALMEVELVersion.OfflineVersion == true)
                 {
                     this.readataVirual();
                 }

@@ -88,6 +88,30 @@ namespace DBUtility.PhoneInterface
 
     public partial class SendMessageXG
     {
+        /// <summary>Pushes the dispatch message to each receiver of the table (its first column).</summary>
+        public void SendInformation(DataTable receivers, SendMessageDispatchModel model)
+        {
+            foreach (DataRow row in receivers.Rows)
+            {
+                Model.Belrator_XGPushModel message = XGPush.CreateMessage();
+                message.DBName = model.DBName;
+                message.Receiver = Convert.ToString(row[0]);
+                message.Title = model.LoginName;
+                message.Content = model.DispatchStopContent;
+                new XGPush().PushSingleAccount(message);
+            }
+        }
+
+        /// <summary>Push is configured for the type (and receiver and name) in the account set.</summary>
+        public bool Belrator_MessagePushConfigMain(string DBName, string PushType, string Module, string Receiver, string PushName)
+        {
+            using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
+            {
+                return db.Exists("select count(1) from Belrator_MessagePushConfig where PushType=@PushType and (@Module='' or Module=@Module) and Receiver=@Receiver and PushName=@PushName and IsPush=1",
+                    new { PushType, Module = Module ?? "", Receiver, PushName });
+            }
+        }
+
         /// <summary>Tells the approvers that an attendance audit bill was revoked.</summary>
         internal static void Initialize_UserKaoQinExamineAppRevokedBills(SendMessageXG sender, string billID, string teamID, string submitUserID, string state, string allAudit, string dbName, string editionName, string ztCode)
         {

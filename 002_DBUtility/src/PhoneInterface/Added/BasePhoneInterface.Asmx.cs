@@ -14,5 +14,46 @@ namespace DBUtility.PhoneInterface
         public virtual DataTable CarDispatchFinishBillList(CarDispatchFinishBillListModel model) { return FirstTable(RunProcedure(model.DbName, "CarDispatchFinishBillList", model)); }
 
         public virtual DataTable DispatchUserGetBill(DispatchUserGetBillObject model) { return FirstTable(RunProcedure(model.DbName, "DispatchUserGetBill", model)); }
+
+        public virtual DataTable GetMoneyBillList(GetMoneyBillListModel model) { return FirstTable(RunProcedure(model.DbName, "GetMoneyBillList", model)); }
+        public virtual DataTable GetMySubmitMoneyBillList(CostApprovalRequestModel model) { return FirstTable(RunProcedure(model.DbName, "GetMySubmitMoneyBillList", model)); }
+        public virtual DataTable GetMyApprovalMoneyBillList(CostApprovalRequestModel model) { return FirstTable(RunProcedure(model.DbName, "GetMyApprovalMoneyBillList", model)); }
+        public virtual DataTable GetUserKaoQinAuditBillList(GetUserKaoQinAuditBillListObject model) { return FirstTable(RunProcedure(model.DbName, "GetUserKaoQinAuditBillList", model)); }
+        public virtual DataTable GetMySubmitWorkflowBillList(WorkflowRequestModel model) { return FirstTable(RunProcedure(model.DbName, "GetMySubmitWorkflowBillList", model)); }
+        public virtual DataTable GetMyApprovalWorkflowBillList(WorkflowRequestModel model) { return FirstTable(RunProcedure(model.DbName, "GetMyApprovalWorkflowBillList", model)); }
+        public virtual DataTable GetWorkflowBillStatus(BillStatusRequestModel model) { return FirstTable(RunProcedure(model.DbName, "GetWorkflowBillStatus", model)); }
+        public virtual DataTable GetManufactureTaskBillQueryOfBillList(GetManufactureTaskBillQueryOfBillList model) { return FirstTable(RunProcedure(model.DbName, "GetManufactureTaskBillQueryOfBillList", model)); }
+        public virtual DataTable SubmitPickBillDataByGraspGM(SubmitPickBillDataByGraspGM model) { return FirstTable(RunProcedure(model.DbName, "SubmitPickBillDataByGraspGM", model)); }
+        public virtual DataTable SubmitCompletionBillDataByGraspGM(SubmitCompletionBillDataByGraspGM model) { return FirstTable(RunProcedure(model.DbName, "SubmitCompletionBillDataByGraspGM", model)); }
+        public virtual DataTable GetBossReport_NEW(GetBossOneReport model) { return FirstTable(RunProcedure(model.DbName, "GetBossReport_NEW", model)); }
+        public virtual DataTable GetCustomerVisitReportByUser(GetCustomerVisitReportModel model) { return FirstTable(RunProcedure(model.DbName, "GetCustomerVisitReportByUser", model)); }
+        public virtual DataTable GetOrderDesignDetByUserIdAndMonth(GetEmpVisitDataRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetOrderDesignDetByUserIdAndMonth", model)); }
+        public virtual DataTable GetBTypeImageList(LookBtypeImageRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetBTypeImageList", model)); }
+        public virtual DataTable GetStatsBoardOfInstantSumReports(GetStatsBoardOfInstantSumReportsObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfInstantSumReports", model)); }
+        public virtual DataTable GetStatsBoardOfARAPTotalReport(GetStatsBoardOfInstantSumReportsObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfARAPTotalReport", model)); }
+        public virtual DataTable GetStatsBoardOfBTypeSaleTopReport(GetStatsBoardOfInstantSumReportsObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfBTypeSaleTopReport", model)); }
+        public virtual DataTable GetStatsBoardOfBuyReport(GetStatsBoardOfBuyReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfBuyReport", model)); }
+        public virtual DataTable GetStatsBoardOfBuyTrendReport(GetStatsBoardOfBuyReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfBuyTrendReport", model)); }
+        public virtual DataTable GetStatsBoardOfSaleReport(GetStatsBoardOfBuyReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfSaleReport", model)); }
+        public virtual DataTable GetStatsBoardOfSaleTrendReport(GetStatsBoardOfBuyReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfSaleTrendReport", model)); }
+        public virtual DataTable GetStatsBoardOfPTypeSaleTopReport(GetStatsBoardOfBuyReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfPTypeSaleTopReport", model)); }
+        public virtual DataTable GetStatsBoardOfLossCustomerReport(GetStatsBoardOfBuyReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfLossCustomerReport", model)); }
+        public virtual DataTable GetStatsBoardOfSaleDataReport(GetStatsBoardOfBuyReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfSaleDataReport", model)); }
+        public virtual DataTable GetStatsBoardOfBusinessAccountReport(GetStatsBoardOfBuyReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfBusinessAccountReport", model)); }
+        public virtual DataTable GetStatsBoardOfETypeSaleReport(GetStatsBoardOfBuyReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfETypeSaleReport", model)); }
+        public virtual DataTable GetStatsBoardOfETypeVisitReport(GetStatsBoardOfETypeVistReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetStatsBoardOfETypeVisitReport", model)); }
+        public virtual DataTable GetDifDloadInfoByPType(GetDifDloadInfoByPTypeObject model) { return FirstTable(RunProcedure(model.DbName, "GetDifDloadInfoByPType", model)); }
+        public virtual DataTable GetDifDloadInfoByBType(GetDifDloadInfoByBTypeObject model) { return FirstTable(RunProcedure(model.DbName, "GetDifDloadInfoByBType", model)); }
+        public virtual DataTable GetBTypeHideConfigDetail(GetBTypeHideConfigDetailModel model) { return FirstTable(RunProcedure(model.DbName, "GetBTypeHideConfigDetail", model)); }
+        public virtual DataTable GetATypeTotalReport(GetATypeTotalReportRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetATypeTotalReport", model)); }
+        public virtual DataTable GetATypeDetailTotalReport(GetATypeTotalDetailReportRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetATypeDetailTotalReport", model)); }
+        public virtual DataTable GetPTypeHistorySaleReport(GetPTypeHistorySaleReportObject model) { return FirstTable(RunProcedure(model.DbName, "GetPTypeHistorySaleReport", model)); }
+        public virtual DataTable BillSubmitGraspCloudPrint(BillSubmitGraspCloudPrintModel.Root model) { return FirstTable(RunProcedure(model.DbName, "BillSubmitGraspCloudPrint", model)); }
+        public virtual DataTable GetUserCloudPrintTeamPrinterList(GetUserCloudPrintTeamPrinterListObj model) { return FirstTable(RunProcedure(model.DbName, "GetUserCloudPrintTeamPrinterList", model)); }
+        public virtual DataTable GetSaleAllReport(GetPTypeSaleReportRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetSaleAllReport", model)); }
+        public virtual DataTable GetSaleEmployeeAllReport(GetEmployeeSaleReportRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetSaleEmployeeAllReport", model)); }
+        public virtual DataTable GetSaleDPTAllReport(GetPTypeSaleReportRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetSaleDPTAllReport", model)); }
+        public virtual DataTable BillSubmitOfInventoryControl(BillSubmitOfInventoryControlObject model) { return FirstTable(RunProcedure(model.DbName, "BillSubmitOfInventoryControl", model)); }
+        public virtual bool SubmitAuditUserKaoQinAuditBill(SubmitAuditUserKaoQinAuditBillObject model) { return FirstTable(RunProcedure(model.DbName, "SubmitAuditUserKaoQinAuditBill", model)).Rows.Count > 0; }
     }
 }

@@ -1,0 +1,88 @@
+using System.Data;
+using DBUtility;
+using DBUtility.PhoneInterface;
+using Model;
+using static Model.JsonClass;
+using Course = DBUtility.DispatchBillPubClass.Belrator_DispatchBillCourse;
+using IndexModel = DBUtility.DispatchBillPubClass.UpdateBelratorZENMEFENBillIndexModel;
+using SendModel = DBUtility.PhoneInterface.SendMessageXG.SendMessageDispatchModel;
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>A bill's id and type handed to a statement as its @BillID and @BillType parameters.</summary>
+    public class StringPair<TFirst, TSecond>
+    {
+        public StringPair(TFirst billID, TSecond billType) { BillID = billID; BillType = billType; }
+        public TFirst BillID { get; private set; }
+        public TSecond BillType { get; private set; }
+    }
+}
+
+// More of the obfuscator's helper classes that the edition classes call (see Singletons.PhoneInterface.cs):
+// each creates an object, forwards to one project call, or reads or sets one member of the object it is
+// handed. Where a setter's member is not named by its call site, it follows the order in which the
+// call sites set the members and the order in which the class declares them.
+namespace Singletons
+{
+    // The dispatch-cancel request: its bill id and type, and the step it cancels.
+    internal static partial class InstanceHolder1434 { internal static string GetValue(SubmitSaleBillDispatchCancel model) { return model.BillID; } }
+    internal static partial class Holder036 { internal static string GetValue(SubmitSaleBillDispatchCancel model) { return model.BillType; } }
+    internal static partial class InstanceHolder444 { internal static string GetValue(SubmitSaleBillDispatchCancel model) { return model.CancelStep; } }
+    internal static partial class SharedHolder064 { internal static StringPair<string, string> CreatePair(string billID, string billType) { return new StringPair<string, string>(billID, billType); } }
+
+    // The dispatch course record: database, bill type and id, code, step, role, user, content, comment.
+    internal static partial class BillPubFactory { internal static DispatchBillPubClass Create() { return new DispatchBillPubClass(); } }
+    internal static partial class IrisCatalog { internal static Course Create() { return new Course(); } }
+    internal static partial class SingletonHolder81 { internal static void SetValue(Course item, string value) { item.DbName = value; } }
+    internal static partial class InstanceHolder0967 { internal static void SetValue(Course item, string value) { item.BillType = value; } }
+    internal static partial class Marker078 { internal static void SetValue(Course item, string value) { item.BillID = value; } }
+    internal static partial class InstanceHolder0334 { internal static void SetValue(Course item, string value) { item.BillCode = value; } }
+    internal static partial class SingletonHolder1344 { internal static void SetValue(Course item, DispatchBillPubClass.Steps value) { item.StepEnum = value; } }
+    internal static partial class InstanceHolder0293 { internal static void SetValue(Course item, string value) { item.UserRole = value; } }
+    internal static partial class SchemaRegistryHolder { internal static void SetValue(Course item, string value) { item.UserID = value; } }
+    internal static partial class ReplicationLogHolder { internal static void SetValue(Course item, string value) { item.Content = value; } }
+    internal static partial class SaltGeneratorHolder { internal static void SetValue(Course item, string value) { item.Comment = value; } }
+    internal static partial class Holder1232 { internal static bool Invoke(DispatchBillPubClass dispatch, Course item) { return dispatch.Belrator_SaveDispatchBillCourse(item); } }
+
+    // The bill index update: database, bill type and id, dispatch type.
+    internal static partial class IndexModelFactory { internal static IndexModel Create() { return new IndexModel(); } }
+    internal static partial class SelfHolder0382 { internal static void SetValue(IndexModel item, string value) { item.DbName = value; } }
+    internal static partial class SingletonHolder0635 { internal static void SetValue(IndexModel item, string value) { item.BillType = value; } }
+    internal static partial class InstanceHolder0877 { internal static void SetValue(IndexModel item, string value) { item.BillID = value; } }
+    internal static partial class InstanceHolder1176 { internal static void SetValue(IndexModel item, string value) { item.DispatchType = value; } }
+    internal static partial class Cupola { internal static bool Invoke(DispatchBillPubClass dispatch, IndexModel item) { return dispatch.UpdateBelratorZENMEFENBillIndex(item); } }
+
+    // The bill write-back: its bill id and type and explanation.
+    internal static partial class BirchQueue { internal static DispatchWriteGraspBillModel Create() { return new DispatchWriteGraspBillModel(); } }
+    internal static partial class InstanceHolder109 { internal static void SetValue(DispatchWriteGraspBillModel item, string value) { item.GraspBillID = value; } }
+    internal static partial class Holder0973 { internal static void SetValue(DispatchWriteGraspBillModel item, string value) { item.BillType = value; } }
+    internal static partial class SingletonHolder0656 { internal static void SetValue(DispatchWriteGraspBillModel item, string value) { item.Explain = value; } }
+    internal static partial class SingletonHolder1137 { internal static bool Invoke(DispatchBillPubClass dispatch, DispatchWriteGraspBillModel item) { return dispatch.DispatchWriteGraspBill(item); } }
+
+    // The recipients of the dispatch notice.
+    internal static partial class AmberQueue { internal static BasePhoneInterface Create(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); } }
+    internal static partial class Holder0532 { internal static DispatchMessPublic Create() { return new DispatchMessPublic(); } }
+    internal static partial class SingletonHolder6 { internal static void SetValue(DispatchMessPublic item, string value) { item.BillID = value; } }
+    internal static partial class SingletonHolder0859 { internal static void SetValue(DispatchMessPublic item, string value) { item.Content = value; } }
+    internal static partial class SingletonHolder0794 { internal static void SetValue(DispatchMessPublic item, string value) { item.DispatchUserID = value; } }
+    internal static partial class InstanceHolder56 { internal static void SetValue(DispatchMessPublic item, string value) { item.BillCode = value; } }
+    internal static partial class InstanceHolder11612 { internal static void SetValue(DispatchMessPublic item, string value) { item.BillType = value; } }
+    internal static partial class MapleSlot { internal static DataTable Invoke(BasePhoneInterface phone, DispatchMessPublic item) { return phone.GetSendMsgObjArray(item); } }
+
+    // The chat notice: its four kinds, the user, the text, the account set and the edition.
+    internal static partial class InstanceHolder0643
+    {
+        internal static SendModel Create() { return new SendModel(); }
+        internal static SendModel CreateModel() { return new SendModel(); }
+    }
+    internal static partial class SingletonHolder0164 { internal static void SetValue(SendModel item, int value) { item.carBillOrOther = value; } internal static void Set(SendModel item, int value) { item.carBillOrOther = value; } }
+    internal static partial class SingletonHolder0783 { internal static void SetValue(SendModel item, int value) { item.isEtypeOrMore = value; } internal static void Set(SendModel item, int value) { item.isEtypeOrMore = value; } }
+    internal static partial class SingletonHolder68 { internal static void SetValue(SendModel item, int value) { item.state = value; } internal static void Set(SendModel item, int value) { item.state = value; } }
+    internal static partial class InstanceHolder24 { internal static void SetValue(SendModel item, int value) { item.editUserOrDate = value; } internal static void Set(SendModel item, int value) { item.editUserOrDate = value; } }
+    internal static partial class InstanceHolder722 { internal static void SetValue(SendModel item, string value) { item.LoginID = value; } internal static void Set(SendModel item, string value) { item.LoginID = value; } }
+    internal static partial class SharedHolder018 { internal static void SetValue(SendModel item, string value) { item.LoginName = value; } internal static void Set(SendModel item, string value) { item.LoginName = value; } }
+    internal static partial class SingletonHolder0985 { internal static void SetValue(SendModel item, string value) { item.DbName = value; } internal static void Set(SendModel item, string value) { item.DbName = value; } }
+    internal static partial class SingletonHolder0294 { internal static void SetValue(SendModel item, string value) { item.EditionName = value; } internal static void Set(SendModel item, string value) { item.EditionName = value; } }
+    internal static partial class InstanceHolder0202 { internal static void SetValue(SendModel item, string value) { item.DispatchStopContent = value; } internal static void Set(SendModel item, string value) { item.DispatchStopContent = value; } }
+    internal static partial class DispatchSender { internal static void Send(SendMessageXG sender, DataTable recipients, SendModel item) { sender.SendMessage(recipients, item); } }
+}

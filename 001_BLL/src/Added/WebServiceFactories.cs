@@ -6,7 +6,7 @@ using RALMEVEL.HashObject;
 namespace BLL
 {
     /// <summary>Creates the business objects the phone web service calls.</summary>
-    public static class BllFactory
+    public static partial class BllFactory
     {
         public static AddBtypeBLL AddBtypeBLL() { return new AddBtypeBLL(); }
         public static BaseInterfaceBLL BaseInterfaceBLL() { return new BaseInterfaceBLL(); }
@@ -23,7 +23,7 @@ namespace BLL
     }
 
     /// <summary>Creates the business objects the phone web service calls, one factory class each.</summary>
-    public static class DALFactory
+    public static partial class DALFactory
     {
         public static class BusinessBillListReportFactory
         {

@@ -12,7 +12,7 @@ namespace BLL.Interface
     /// Thin pass-through to the inventory control DAL for submitting stock bills; each call opens
     /// its own work against DbName and none are grouped here.
     /// </summary>
-    public class Belrator_BillSubmitOfInventoryControlBLL : BaseInterfaceBLL
+    public partial class Belrator_BillSubmitOfInventoryControlBLL : BaseInterfaceBLL
     {
         /// <summary>
         /// One DAL instance per BLL instance, shared by every method below.

@@ -21,7 +21,7 @@ namespace BLL.Interface
     }
 
     /// <summary>Manufacturing: picking, completion, workshops and cost prices.</summary>
-    public class ManufactureBillQueryBLL : WebServiceBLL
+    public partial class ManufactureBillQueryBLL : WebServiceBLL
     {
         public HashObject GetBillHeadBusineTypeList(GetBillHeadBusineTypeList model) { return Ok(Edition(model).GetBillHeadBusineTypeList(model)); }
         public HashObject GetManufactureBillQueryOfBillHead(GetManufactureBillQueryOfBillHead model) { return Ok(Edition(model).GetManufactureBillQueryOfBillHead(model)); }
@@ -35,7 +35,7 @@ namespace BLL.Interface
     }
 
     /// <summary>Mobile payment; the data layer talks to the payment gateway.</summary>
-    public class Belrator_GraspPayAccount : WebServiceBLL
+    public partial class Belrator_GraspPayAccount : WebServiceBLL
     {
         private readonly Belrator_GraspPayAccountDAL dal = new Belrator_GraspPayAccountDAL();
 
@@ -74,7 +74,7 @@ namespace BLL.Interface
     }
 
     /// <summary>Expense bills: entry, images, audit details, status and repeal.</summary>
-    public class MoneyBill : WebServiceBLL
+    public partial class MoneyBill : WebServiceBLL
     {
         public HashObject SubmitMoneyBill(SubmitMoneyBillModel model)
         {
@@ -119,18 +119,18 @@ namespace BLL.Interface
     /// <summary>Goods numbers; the query is declared on the base class because it carries the class's name.</summary>
     public class GetGoodsNumber : GoodsNumberBLL { }
 
-    public abstract class GoodsNumberBLL : WebServiceBLL
+    public abstract partial class GoodsNumberBLL : WebServiceBLL
     {
         public HashObject GetGoodsNumber(GetGoodsNumberRootObject model) { return Ok(Edition(model).GetGoodsNumber(model)); }
     }
 
-    public class GetVipCard : WebServiceBLL
+    public partial class GetVipCard : WebServiceBLL
     {
         public HashObject GetVipCardTypeList(GetGetVipCardTypeListObject model) { return Ok(Edition(model).GetVipCardTypeList(model)); }
     }
 
     /// <summary>Balance sheet and income statement.</summary>
-    public class GetOneBossReport : WebServiceBLL
+    public partial class GetOneBossReport : WebServiceBLL
     {
         public HashObject GetBalanceSheetReport(GetBalanceSheetReport model) { return Ok(Edition(model).GetBalanceSheetReport(model)); }
         public HashObject GetIncomeStatementReport(GetIncomeStatementReport model) { return Ok(Edition(model).GetIncomeStatementReport(model)); }
@@ -153,7 +153,7 @@ namespace BLL.Interface
     }
 
     /// <summary>Customer checks and workbench data.</summary>
-    public class AddBtypeBLL : WebServiceBLL
+    public partial class AddBtypeBLL : WebServiceBLL
     {
         public HashObject GetCheckPhoneBType(GetCheckPhoneBTypeObject model) { return Ok(Edition(model).GetCheckPhoneBType(model)); }
         public HashObject GetBTypeLendPTypeReport(GetBTypeLendPTypeReportObject model) { return Ok(Edition(model).GetBTypeLendPTypeReport(model)); }
@@ -179,7 +179,7 @@ namespace BLL.Interface
         }
     }
     /// <summary>Attendance teams, audit types, attendance audit bills and expense types (DBUtility.PhoneInterface.Belrator_UserKaoQin).</summary>
-    public class Belrator_UserKaoQin : WebServiceBLL
+    public partial class Belrator_UserKaoQin : WebServiceBLL
     {
         private readonly DBUtility.PhoneInterface.Belrator_UserKaoQin dal = new DBUtility.PhoneInterface.Belrator_UserKaoQin();
 
@@ -213,7 +213,7 @@ namespace BLL.Interface
         public HashObject GetBaseInfoAutoCode(GetBaseInfoAutoCodeObject model) { return Ok(Edition(model).GetBaseInfoAutoCode(model.DbName, model.EditionName, model.BaseInfo)); }
     }
     /// <summary>Uploaded images, notices and the phone desktop's counts of open work.</summary>
-    public class UploadImageData : WebServiceBLL
+    public partial class UploadImageData : WebServiceBLL
     {
         public HashObject GetDesktopUndoneMessage(GetDesktopUndoneMessage model)
         {
@@ -226,7 +226,7 @@ namespace BLL.Interface
         }
     }
     /// <summary>Customer visits and visit reports.</summary>
-    public class Belrator_EmBaiCusPlann : WebServiceBLL
+    public partial class Belrator_EmBaiCusPlann : WebServiceBLL
     {
         public HashObject GetBTypeVisitReport(GetCustomerVisitReportModel model) { return Ok(new DBUtility.PhoneInterface.Belrator_UserKaoQin().GetCustomerVisitReportByBType(model)); }
     }

@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using Newtonsoft.Json;
 using System.Linq.Expressions;
 using System.Data.SQLite;
+using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using System.Data.SqlTypes;
 
@@ -92,7 +93,7 @@ namespace DBUtility.WEBEditionName
             // Only the procedure name is put into the SQL text, and the user name and password go
             // in as parameters.
             string strSql = $"EXEC {StoreProcedure.storedProcedure[(int)StoredProcedureId.LoginStudents]} @UserName,@Password";
-            using (var db = new DbContext().CreateNetConnection( DBname)) 
+            using (var db = DbContext.Create(DBname)) 
             {
                 dt = CommandDbContext.CommandDataTable(db, strSql, new { UserName=username,Password=password}, null, null, CommandType.Text);
             }
@@ -122,7 +123,7 @@ namespace DBUtility.WEBEditionName
             string ret = string.Empty;
             try
             {
-                using (var db = new DbContext().CreateNetConnection( DbName))
+                using (var db = DbContext.Create(DbName))
                 {
                     ret = db.ExecuteSingle<string>("", StoreProcedure.storedProcedure[(int)StoredProcedureId.GetTableLimit], new { limit = limitNum,idObject = idObj,loginID=loginId },null, null, CommandType.StoredProcedure);
                 }
@@ -169,7 +170,7 @@ namespace DBUtility.WEBEditionName
                 // in as a parameter, so callers must pass real identifiers.
                 string sqlq = "select count(*) from " + DbTable + " where " + DbColumn + " = @DbValue";
                 int existCount = 0;
-                using (var db = new DbContext().CreateNetConnection(DbName))
+                using (var db = DbContext.Create(DbName))
                 {
                     DataTable countDt = CommandDbContext.CommandDataTable(db, sqlq, new { DbValue = DbValue }, null, null, CommandType.Text);
                     if (countDt != null && countDt.Rows.Count > 0)

@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             and bi.FBillImageTypeID in(select FSCBillImageTypeID from T_PM_BillImageTypeMap where FWrapTypeID=fbill.FUse)
             left join T_Base_User fu on fu.FID=bi.FCreatorID where 1=1 {0}", strWhere, field);
 
-            using (DbContext context = new DbContext().CreateContext(DBName))
+            using (DbContext context = DbContext.Create(DBName))
             {
                 object obb = new
                 {
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetCarLoadBillInfoExcel(string carloadbillid, string LoginID, string DBName)
         {
-            using (DbContext context = new DbContext().CreateContext(DBName))
+            using (DbContext context = DbContext.Create(DBName))
             {
                 string sql = string.Format(@"select sql from (select dbo.f_GetFeeldWhereSqlForDepAndCom('め',FID,'',1)as sql from T_Base_User where fid={0})a", LoginID);
 
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
                             WHERE cls.FBillID=@billID) caillN on 1=1
                              where FBillID=@billID", tableName);
 
-            using (DbContext context = new DbContext().CreateContext(DBName))
+            using (DbContext context = DbContext.Create(DBName))
             {
                 object obb = new
                 {
@@ -202,7 +202,7 @@ namespace DBUtility.WEBEditionName
                 parameters[4] = " FROM (SELECT cls.FVolume AS FVolume,cls.FLoad AS FLoad) AS cl) AS rates WHERE cls.FBillID=@BillID";
                 strSql = string.Concat(parameters);
 
-                using (DbContext context = new DbContext().CreateContext(DBName))
+                using (DbContext context = DbContext.Create(DBName))
                 {
                     object obb = new
                     {
@@ -216,7 +216,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetCarLoadSourceBillStatusInfo(string CarLoadBillID, string DBName)
         {
-            using (DbContext context = new DbContext().CreateContext(DBName))
+            using (DbContext context = DbContext.Create(DBName))
             {
                 object obb = new
                 {

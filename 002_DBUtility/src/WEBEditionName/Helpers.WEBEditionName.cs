@@ -158,4 +158,36 @@ namespace DBUtility.WEBEditionName
         internal static string GetStatu_String(string key) { return key; }
         internal static string GetCNLForDTFI() { return "yyyy-MM-dd HH:mm:ss"; }
     }
+
+    internal static class ConvertUtil
+    {
+        internal static bool ObjectToBoolean(object value) { bool result; string text = Convert.ToString(value); return bool.TryParse(text, out result) ? result : text == "1"; }
+    }
+
+    internal static class StringUtils { internal static string GetDbString(object value) { return value == null || value is DBNull ? "" : Convert.ToString(value); } }
+    internal static class ConvertFactory { internal static object ToDbNull(string value) { return string.IsNullOrEmpty(value) ? (object)DBNull.Value : value; } }
+    internal static class DataTableToUpDate { internal static int ToInt32(object value) { return Convert.ToInt32(value); } }
+    internal static class EmptyEntity { internal static DataTable DataTable() { return new DataTable(); } }
+    internal static class EnumHelper { internal static string GetDescription(string value) { return value; } }
+    internal static class DateTimeHelper { internal const string formatDateTime = "yyyy-MM-dd HH:mm:ss"; }
+
+    internal static class CommonMethod
+    {
+        /// <summary>"[table.]field IN ('a','b')" for a comma-separated value, after " AND " when withAnd; empty for no value.</summary>
+        internal static string GetWhere(BaseWEBEditionName edition, bool withAnd, string table, string field, string values)
+        {
+            string list = Uttily.ConvertCondition((values ?? "").Replace(';', ','));
+            if (list.Length == 0) return "";
+            return (withAnd ? " AND " : " ") + (string.IsNullOrEmpty(table) ? "" : table + ".") + field + " IN (" + list + ")";
+        }
+    }
+
+    internal static class DBUtilityHelper
+    {
+        /// <summary>Runs a statement (it names its database itself) on the configured server.</summary>
+        internal static DataTable QueryDataBySql(string sql, CommandType commandType)
+        {
+            using (DbContext db = WebDb.Context(ConnectionStringProvider.MasterDb)) { return db.ExecuteDataTable(sql, null, null, null, commandType); }
+        }
+    }
 }

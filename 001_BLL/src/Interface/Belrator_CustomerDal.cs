@@ -15,7 +15,7 @@ namespace BLL.Interface
     /// <summary>
     /// 客户BLL类
     /// </summary>
-    public class Belrator_CustomerDal : BaseInterfaceBLL
+    public partial class Belrator_CustomerDal : BaseInterfaceBLL
     {
         #region 商业拜访刻
 

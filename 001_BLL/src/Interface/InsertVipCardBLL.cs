@@ -3,7 +3,7 @@ using Model;
 
 namespace BLL.Interface
 {
-   public class InsertVipCardBLL:BaseInterfaceBLL
+   public partial class InsertVipCardBLL :BaseInterfaceBLL
    {
        /// <summary>
        /// DbName picks the account set's edition and connection, and is passed on to the data layer

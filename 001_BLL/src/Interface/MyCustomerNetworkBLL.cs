@@ -2,7 +2,7 @@ using DBUtility.PhoneInterface;
 
 namespace BLL.Interface
 {
-    public class MyCustomerNetworkBLL:BaseInterfaceBLL
+    public partial class MyCustomerNetworkBLL :BaseInterfaceBLL
     {
         private readonly MyCustomerNetworkDB dal = new MyCustomerNetworkDB();
 

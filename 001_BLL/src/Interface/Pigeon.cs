@@ -5,7 +5,7 @@ namespace BLL.Interface
     /// <summary>
     /// Pigeon
     /// </summary>
-    public class Pigeon : BaseInterfaceBLL
+    public partial class Pigeon : BaseInterfaceBLL
     {
         /// <summary>
         /// Each method passes straight to the data layer with no checks here.

@@ -11,7 +11,7 @@ namespace BLL.Interface
     /// <summary>
     /// 商品收藏数据处理类
     /// </summary>
-    public class PtypeCollectionBLL : BaseInterfaceBLL
+    public partial class PtypeCollectionBLL : BaseInterfaceBLL
     {
         public PtypeCollectionBLL()
         {

@@ -11,7 +11,7 @@ namespace BLL.Interface
     /// Business logic for the app's today figures, daily business report and help-link settings;
     /// every method returns the standard success wrapper.
     /// </summary>
-    public class TodayData : BaseInterfaceBLL
+    public partial class TodayData : BaseInterfaceBLL
     {
         public TodayData() { }
 

@@ -55,5 +55,9 @@ namespace DBUtility.PhoneInterface
         public virtual DataTable GetSaleDPTAllReport(GetPTypeSaleReportRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetSaleDPTAllReport", model)); }
         public virtual DataTable BillSubmitOfInventoryControl(BillSubmitOfInventoryControlObject model) { return FirstTable(RunProcedure(model.DbName, "BillSubmitOfInventoryControl", model)); }
         public virtual bool SubmitAuditUserKaoQinAuditBill(SubmitAuditUserKaoQinAuditBillObject model) { return FirstTable(RunProcedure(model.DbName, "SubmitAuditUserKaoQinAuditBill", model)).Rows.Count > 0; }
+        public virtual DataTable GetCostReport(GetCostReportRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetCostReport", model)); }
+        public virtual DataTable VipCardRecharge(string DbName, object recharge) { return FirstTable(RunProcedure(DbName, "VipCardRecharge", recharge)); }
+        public virtual DataTable GetBSignList(string DbName, int BTypeID, int PagedCount, int PageIndex, int YfMethod) { return FirstTable(RunProcedure(DbName, "GetBSignList", new { BTypeID, PagedCount, PageIndex, YfMethod })); }
+        public virtual DataTable GetVisit(string DbName, string LoginName) { return FirstTable(RunProcedure(DbName, "GetVisit", new { LoginName })); }
     }
 }

@@ -50,6 +50,20 @@ namespace DBUtility.WEBEditionName
         internal static IConnectionStringProvider getOperateDBConnName() { return WebDb.Server; }
         internal static DbContext GetOperateDBAccess(IConnectionStringProvider provider, string dbName) { return WebDb.Context(provider, dbName); }
     }
+    internal static class ERPA8DataBase { internal static DbContext GetDBContext(string serverKey, string dbName) { return WebDb.Context(dbName); } }
+    internal static class ERPA8TopV98Context { internal static IConnectionStringProvider DbContextInstance() { return WebDb.Server; } }
+    internal static class DbCOMDB { internal static DbContext ParsingDBname(IConnectionStringProvider provider, string dbName) { return WebDb.Context(provider, dbName); } }
+    internal sealed class DBManger
+    {
+        internal static DBManger GetLocalInstance() { return new DBManger(); }
+        internal DbContext GetContext(string dbName) { return WebDb.Context(dbName); }
+    }
+    internal static class ERPA8Base_98_3
+    {
+        internal static DataTable GetBillListTop(DbContext db, string sql, CommandType commandType) { using (db) { return db.ExecuteDataTable(sql, null, null, null, commandType); } }
+    }
+    internal static class QueryOrder { internal static string OrderByDesc(string field) { return " ORDER BY " + field + " DESC"; } }
+
     internal static class ConnectionProvider { internal static DbContext GetDbContext(IConnectionStringProvider provider, string dbName) { return WebDb.Context(provider, dbName); } }
     internal static class DatabaseConnect { internal static DbContext GetDataBase(IConnectionStringProvider provider, string dbName) { return WebDb.Context(provider, dbName); } }
     internal static class ContextFactory { internal static DbContext CreateContext(IConnectionStringProvider provider, string dbName) { return WebDb.Context(provider, dbName); } }

@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
 			string KgH = string.Empty;
 			string kgW = string.Empty;
 			string skgVolume = string.Empty;
-            using (Model.DbContext db1 = ERPA8DataBase.GetDBContext("X9", DBName))
+            using (DbContext db1 = ERPA8DataBase.GetDBContext("X9", DBName))
             {
                 string sqlSelO = string.Format(StringResources.GetString(214708), billid);
                 dtSelDistinct = db1.ExecuteStoreQuery<DataTable>(CommandType.Text, sqlSelO, null);

@@ -1,3 +1,4 @@
+using System;
 // Stand-ins for the tables of SQL text, table and column names this folder reads by name: their
 // data is not in the first commit, so each entry returns its own name. They decode nothing.
 namespace DBUtility.WEBEditionName
@@ -287,5 +288,12 @@ namespace DBUtility.WEBEditionName
         private const string isErpUser = "isErpUser";
         private const string GetNumByBUserCodeJoin = "GetNumByBUserCodeJoin";
         private const string StrGetNumByBUserCodeChildNote = "StrGetNumByBUserCodeChildNote";
+    }
+
+    internal enum StoredProcedureId { LoginStudents, GetTableLimit }
+
+    internal static class StoreProcedure
+    {
+        internal static readonly string[] storedProcedure = Enum.GetNames(typeof(StoredProcedureId));
     }
 }

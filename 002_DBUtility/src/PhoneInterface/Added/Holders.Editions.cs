@@ -81,8 +81,67 @@ namespace Singletons
     internal static partial class InstanceHolder24 { internal static void SetValue(SendModel item, int value) { item.editUserOrDate = value; } internal static void Set(SendModel item, int value) { item.editUserOrDate = value; } }
     internal static partial class InstanceHolder722 { internal static void SetValue(SendModel item, string value) { item.LoginID = value; } internal static void Set(SendModel item, string value) { item.LoginID = value; } }
     internal static partial class SharedHolder018 { internal static void SetValue(SendModel item, string value) { item.LoginName = value; } internal static void Set(SendModel item, string value) { item.LoginName = value; } }
-    internal static partial class SingletonHolder0985 { internal static void SetValue(SendModel item, string value) { item.DbName = value; } internal static void Set(SendModel item, string value) { item.DbName = value; } }
+    internal static partial class SingletonHolder0985 { internal static void SetValue(SendModel item, string value) { item.DBName = value; } internal static void Set(SendModel item, string value) { item.DBName = value; } }
     internal static partial class SingletonHolder0294 { internal static void SetValue(SendModel item, string value) { item.EditionName = value; } internal static void Set(SendModel item, string value) { item.EditionName = value; } }
     internal static partial class InstanceHolder0202 { internal static void SetValue(SendModel item, string value) { item.DispatchStopContent = value; } internal static void Set(SendModel item, string value) { item.DispatchStopContent = value; } }
-    internal static partial class DispatchSender { internal static void Send(SendMessageXG sender, DataTable recipients, SendModel item) { sender.SendMessage(recipients, item); } }
+}
+
+namespace Singletons
+{
+    internal static partial class TimerCallbackHolder
+    {
+        internal static string GetRemark(SubmitSaleBillDispatchCancel model) { return model.LoginID; }
+        internal static string GetRemark(SubmitExchangePrizeBillObject model) { return model.LoginID; }
+    }
+    internal static partial class SingletonHolder1434 { internal static void Dispose2(System.IDisposable item) { item.Dispose(); } }
+
+    // The sign-in record queries: the user, the date range and the sign type.
+    internal static partial class Holder1472 { internal static string GetCompanyId(GetUserSignLodeList model) { return model.UserID; } }
+    internal static partial class InstanceHolder0024 { internal static string GetUid(GetUserSignLodeList model) { return model.SignDate; } }
+    internal static partial class SingletonHolder0082 { internal static string GetCompanyId(GetBaiduSignTripBySignType model) { return model.UserID; } }
+    internal static partial class InstanceHolder0728 { internal static string GetFuzId(GetBaiduSignTripBySignType model) { return model.BeginDate; } }
+    internal static partial class SingletonHolder1186 { internal static string GetUserId(GetBaiduSignTripBySignType model) { return model.EndDate; } }
+    internal static partial class SignTypeReader { internal static string GetSignType(GetBaiduSignTripBySignType model) { return model.SignType; } }
+    internal static partial class InstanceHolder14213 { internal static string Get(GetBaiduSignBySignTypeRootObject model) { return model.UserID; } }
+    internal static partial class InstanceHolder224 { internal static string Get(GetBaiduSignBySignTypeRootObject model) { return model.BeginDate; } }
+    internal static partial class InstanceHolder1202 { internal static string Get(GetBaiduSignBySignTypeRootObject model) { return model.EndDate; } }
+    internal static partial class InstanceHolder078 { internal static string Get(GetBaiduSignBySignTypeRootObject model) { return model.SignType; } }
+
+    // The prize-exchange bill: its index fields in the order the bill declares them, and its rows.
+    internal static partial class BillWrapper { internal static Voucher_BillIndex Invoke(SubmitExchangePrizeBillObject model) { return model.BillIndex; } }
+    internal static partial class Holder46 { internal static string Invoke(Voucher_BillIndex bill) { return bill.BillID; } }
+    internal static partial class Token055 { internal static string Invoke(Voucher_BillIndex bill) { return bill.BillType; } }
+    internal static partial class InstanceHolder0938 { internal static string Invoke(Voucher_BillIndex bill) { return bill.DeviceID; } }
+    internal static partial class SingletonHolder0818 { internal static string Invoke(Voucher_BillIndex bill) { return bill.CreateTime; } }
+    internal static partial class Singleton055 { internal static string Invoke(Voucher_BillIndex bill) { return bill.BillCode; } }
+    internal static partial class InstanceHolder0562 { internal static string Invoke(Voucher_BillIndex bill) { return bill.BillDate; } }
+    internal static partial class SingletonHolder0522 { internal static string Invoke(Voucher_BillIndex bill) { return bill.ETypeID; } }
+    internal static partial class BillFieldReader { internal static string Invoke(Voucher_BillIndex bill) { return bill.SignByWorkBenchID; } }
+    internal static partial class InstanceHolder12411 { internal static string Invoke(Voucher_BillIndex bill) { return bill.BillSumQty; } }
+    internal static partial class InstanceHolder0486 { internal static string Invoke(Voucher_BillIndex bill) { return bill.BillSumTotal; } }
+    internal static partial class Singleton060 { internal static string Invoke(Voucher_BillIndex bill) { return bill.Explain; } }
+    internal static partial class IrisStore { internal static string Invoke(Voucher_BillIndex bill) { return bill.Comment; } }
+    internal static partial class SelfHolder0412 { internal static System.Collections.Generic.List<Voucher_BillBody> Invoke(SubmitExchangePrizeBillObject model) { return model.BillBody; } }
+    internal static partial class InstanceHolder0652 { internal static int Invoke(System.Collections.Generic.List<Voucher_BillBody> rows) { return rows.Count; } }
+    internal static partial class InstanceHolder0659 { internal static Voucher_BillBody Invoke(System.Collections.Generic.List<Voucher_BillBody> rows, int index) { return rows[index]; } }
+    internal static partial class SingletonHolder0828 { internal static string Invoke(Voucher_BillBody row) { return row.BillID; } }
+    internal static partial class SingletonHolder1159 { internal static string Invoke(Voucher_BillBody row) { return row.RowNum; } }
+    internal static partial class MarkerType037 { internal static string Invoke(Voucher_BillBody row) { return row.TicketID; } }
+    internal static partial class Token059 { internal static string Invoke(Voucher_BillBody row) { return row.TicketCode; } }
+    internal static partial class Holder0362 { internal static string Invoke(Voucher_BillBody row) { return row.Qty; } }
+    internal static partial class InstanceHolder1297 { internal static string Invoke(Voucher_BillBody row) { return row.Comment; } }
+
+    // Lists of statements, run together in one transaction.
+    internal static partial class SharedHolder118
+    {
+        internal static System.Collections.Generic.List<string> Call() { return new System.Collections.Generic.List<string>(); }
+        internal static System.Collections.Generic.List<string> CreateList() { return new System.Collections.Generic.List<string>(); }
+    }
+    internal static partial class SharedInstance94
+    {
+        internal static void Invoke(System.Collections.Generic.List<string> list, string item) { list.Add(item); }
+        internal static void Add(System.Collections.Generic.List<string> list, string item) { list.Add(item); }
+    }
+    internal static partial class InstanceHolder85 { internal static object Invoke(string connectionString, System.Collections.Generic.List<string> sqls) { return SqlHelper.ExecuteSqlTran(connectionString, sqls.ToArray()); } }
+    internal static partial class DicTypeFormat { internal static string GetSafeType(PrintARAP model) { return model.theType; } }
 }

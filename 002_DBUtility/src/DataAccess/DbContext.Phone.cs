@@ -33,7 +33,8 @@ namespace DBUtility
         public void DbConnectionClose() { Close(); }
 
         /// <summary>The first column of the first row, or the type's default when there is none.</summary>
-        public T ExecuteSingle<T>(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteSingle<T>(default(T), sql, param, transaction, commandTimeout, commandType); }
+        public T ExecuteSingle<T>(string sql, object param) { return ExecuteSingle<T>(default(T), sql, param); }
+        public T ExecuteSingle<T>(string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return ExecuteSingle<T>(default(T), sql, param, transaction, commandTimeout, commandType); }
 
         // Statements whose result is one table.
         public DataTable FindEntityList(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }

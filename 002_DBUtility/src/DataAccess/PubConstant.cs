@@ -1,6 +1,6 @@
 namespace DBUtility
 {
-    public static class PubConstant
+    public static partial class PubConstant
     {
         /// <summary>The connection of the program's own database on the configured server.</summary>
         public static string ConnectionString { get { return GetConnectionString(); } }

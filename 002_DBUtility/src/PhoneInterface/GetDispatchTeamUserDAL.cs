@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
         public HashObject GetDispatchTeamUserInfo(DispatchTeamUser model)
         {
             // Resolved outside the try, so a failure here is neither logged nor converted.
-            BasePhoneInterface bpi = ERPInterfaceHelper.GetBasePhoneInterface(model.SysID);
+            BasePhoneInterface bpi = ERPInterfaceHelper.GetBasePhoneInterface(model.EditionName);
             try
             {
                 return DBHelper.ExecuteHashTableProc(ERPInterface.GetErpDataSource(), CommonReturnParams.SUCCESS_C,

@@ -59,5 +59,10 @@ namespace DBUtility.PhoneInterface
         public virtual DataTable VipCardRecharge(string DbName, object recharge) { return FirstTable(RunProcedure(DbName, "VipCardRecharge", recharge)); }
         public virtual DataTable GetBSignList(string DbName, int BTypeID, int PagedCount, int PageIndex, int YfMethod) { return FirstTable(RunProcedure(DbName, "GetBSignList", new { BTypeID, PagedCount, PageIndex, YfMethod })); }
         public virtual DataTable GetVisit(string DbName, string LoginName) { return FirstTable(RunProcedure(DbName, "GetVisit", new { LoginName })); }
+        public virtual DataTable GetDispatchShareUrl(GetDispatchShareUrlObject model) { return FirstTable(RunProcedure(model.DbName, "GetDispatchShareUrl", model)); }
+        public virtual DataTable GetComNotice(GetComNoticeRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetComNotice", model)); }
+        public virtual bool NoticeRead(NoticeRead model) { return FirstTable(RunProcedure(model.DbName, "NoticeRead", model)).Rows.Count > 0; }
+        public virtual DataTable GetNoticeMessageCount(GetNoticeMessageCount model) { return FirstTable(RunProcedure(model.DbName, "GetNoticeMessageCount", model)); }
+        public virtual DataTable SubmitEditBillSummaryByAccountBill(EditBillSummaryByAccountBill model) { return FirstTable(RunProcedure(model.DbName, "SubmitEditBillSummaryByAccountBill", model)); }
     }
 }

@@ -97,6 +97,9 @@ namespace DBUtility.PhoneInterface
     {
         /// <summary>A context on the account set (sub-tenant) database.</summary>
         internal static DbContext Dispense(int kind, string dbName) { return new DbContext(ConnectionStringProvider.GetConnection(), dbName); }
+        internal static DataTable ExecuteDataTable(string connectionString, CommandType commandType, string sql, params System.Data.SqlClient.SqlParameter[] parameters) { return SqlHelper.ExecuteDataTable(connectionString, commandType, sql, parameters); }
+        internal static object ExecuteScalar(string connectionString, CommandType commandType, string sql, params System.Data.SqlClient.SqlParameter[] parameters) { return SqlHelper.ExecuteScalar(connectionString, commandType, sql, parameters); }
+        internal static int ExecuteNonQuery(string connectionString, CommandType commandType, string sql, params System.Data.SqlClient.SqlParameter[] parameters) { return SqlHelper.ExecuteNonQuery(connectionString, commandType, sql, parameters); }
     }
 
     internal static class PhoneDbContextExtensions

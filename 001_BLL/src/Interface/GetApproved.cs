@@ -8,7 +8,7 @@ namespace BLL.Interface
     /// <summary>
     /// 获取审核单据并且单据审核方法
     /// </summary>
-    public class GetApproved : BaseInterfaceBLL
+    public class GetApproved : ApprovedBLL
     {
         /// <summary>
         /// 获取待审核的单据列表

@@ -9,7 +9,7 @@ namespace BLL.Interface
     /// account-set list and checks read them; a server key limits them to the account sets
     /// registered under that ConnectionKey.
     /// </summary>
-    public class TestZT : BaseInterfaceBLL
+    public partial class TestZT : BaseInterfaceBLL
     {
         public DataTable GetZTList()
         {

@@ -63,6 +63,5 @@ namespace DBUtility.PhoneInterface
         public virtual DataTable GetComNotice(GetComNoticeRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetComNotice", model)); }
         public virtual bool NoticeRead(NoticeRead model) { return FirstTable(RunProcedure(model.DbName, "NoticeRead", model)).Rows.Count > 0; }
         public virtual DataTable GetNoticeMessageCount(GetNoticeMessageCount model) { return FirstTable(RunProcedure(model.DbName, "GetNoticeMessageCount", model)); }
-        public virtual DataTable SubmitEditBillSummaryByAccountBill(EditBillSummaryByAccountBill model) { return FirstTable(RunProcedure(model.DbName, "SubmitEditBillSummaryByAccountBill", model)); }
     }
 }

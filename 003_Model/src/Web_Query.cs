@@ -1214,7 +1214,7 @@ namespace Model
             public string Value { get; set; }
         }
 
-        public class FileData
+        public partial class FileData
         {
             public string Type { get; set; }
             public string SysID { get; set; }

@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             }
             catch (Exception ex)
             {
-                LogHelper.WriteLog(EditionName, "GetPercentagePTypePlanClassList Exception", ex);
+                LogHelper.Error(EditionName, "GetPercentagePTypePlanClassList", ex.ToString());
             }
             return list;
         }

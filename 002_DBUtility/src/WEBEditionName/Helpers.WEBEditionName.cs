@@ -102,9 +102,10 @@ namespace DBUtility.WEBEditionName
         internal static string AppendToString(this string value, string more) { return value + more; }
         internal static string FormatArg(this string format, params object[] args) { return string.Format(format, args); }
         internal static object NullToDBNull(this string value) { return (object)value ?? DBNull.Value; }
+        internal static int ToInt(this string value) { return WebDb.ToInt(value); }
 
         /// <summary>The value with its quotes doubled, cut to maxLength characters.</summary>
-        internal static string PreventSQLInject(this string value, int maxLength = int.MaxValue)
+        internal static string PreventSQLInject(this string value, int maxLength = int.MaxValue, string fieldName = null)
         {
             if (value == null) return null;
             if (value.Length > maxLength) value = value.Substring(0, maxLength);

@@ -35,6 +35,10 @@ namespace Model
     }
     public partial class Web_Query
     {
+        public partial class FileData
+        {
+            public string FileName { get; set; }
+        }
         public class PtypePriceCodeItem
         {
             public string ptypecode { get; set; }
@@ -73,7 +77,7 @@ namespace Model
             public string BtypeCode { get; set; }
             public string BtypeName { get; set; }
             public bool IsOrder { get; set; }
-            public int PageIndex { get; set; }
+            public int? PageIndex { get; set; }
             public string SearchType { get; set; }
             public string TypeId { get; set; }
         }
@@ -98,7 +102,7 @@ namespace Model
         public partial class GetBtypeDataForCallPlanningModel
         {
             public bool IsOrder { get; set; }
-            public int PageIndex { get; set; }
+            public int? PageIndex { get; set; }
             public string Search { get; set; }
             public string SearchType { get; set; }
             public string VenCusName { get; set; }
@@ -107,7 +111,7 @@ namespace Model
         public partial class GetCallPlanningByBillIDModel
         {
             public string IsGap { get; set; }
-            public int PageIndex { get; set; }
+            public int? PageIndex { get; set; }
             public string ReadingBillID { get; set; }
             public string WinBillID { get; set; }
         }

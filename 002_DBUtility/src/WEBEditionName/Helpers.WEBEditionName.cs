@@ -191,4 +191,31 @@ namespace DBUtility.WEBEditionName
             using (DbContext db = WebDb.Context(ConnectionStringProvider.MasterDb)) { return db.ExecuteDataTable(sql, null, null, null, commandType); }
         }
     }
+
+    internal static class PubClass
+    {
+        /// <summary>The configured server's connection string, for a DbHelperSQL bound to one of its databases.</summary>
+        internal static string ConnectionString { get { return WebDb.ConnectionString(ConnectionStringProvider.MasterDb); } }
+
+        private static readonly int[] starts = { 45217, 45253, 45761, 46318, 46826, 47010, 47297, 47614, 48119, 49062, 49324, 49896, 50371, 50614, 50622, 50906, 51387, 51446, 52218, 52698, 52980, 53689, 54481, 55290 };
+        private const string letters = "ABCDEFGHJKLMNOPQRSTWXYZ";
+
+        /// <summary>The first letters of the pinyin of Chinese text (GB2312 code ranges); other characters stay.</summary>
+        internal static string GetSpellCode(string text)
+        {
+            var sb = new System.Text.StringBuilder();
+            var gb = System.Text.Encoding.GetEncoding("GB2312");
+            foreach (char c in text ?? "")
+            {
+                byte[] b = gb.GetBytes(c.ToString());
+                int code = b.Length == 2 ? b[0] * 256 + b[1] : 0;
+                int i = starts.Length - 1;
+                while (i >= 0 && code < starts[i]) i--;
+                sb.Append(code >= starts[0] && code < 55290 && i < letters.Length ? letters[i] : c);
+            }
+            return sb.ToString();
+        }
+    }
+
+    internal static class SystemCommon { internal static string GetNameSpell(string text) { return PubClass.GetSpellCode(text); } }
 }

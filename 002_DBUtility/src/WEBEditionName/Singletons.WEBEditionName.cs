@@ -338,4 +338,6 @@ namespace Singletons
     }
 
     internal static partial class InstanceHolder1045 { internal static DataTable Invoke(DataSet set) { return set.Tables[0]; } }
+
+    internal static partial class InstanceHolder12010 { internal static string Invoke(string text) { return PubClass.GetSpellCode(text); } }
 }

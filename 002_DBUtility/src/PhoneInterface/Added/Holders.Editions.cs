@@ -145,3 +145,117 @@ namespace Singletons
     internal static partial class InstanceHolder85 { internal static object Invoke(string connectionString, System.Collections.Generic.List<string> sqls) { return SqlHelper.ExecuteSqlTran(connectionString, sqls.ToArray()); } }
     internal static partial class DicTypeFormat { internal static string GetSafeType(PrintARAP model) { return model.theType; } }
 }
+
+namespace Singletons
+{
+    // The bill accessories (attachments) of an account bill: the request names its table (base64 text),
+    // the account bill and code list, and carries the files as base64 text.
+    internal static partial class CedarCatalog
+    {
+        internal static string Get(EditBillAccessoryByAccountBill model) { return model.AttachmentLocation; }
+        internal static string GetId(EditBillAccessoryByAccountBill model) { return model.AttachmentLocation; }
+        internal static string GetValue(EditBillAccessoryByAccountBill model) { return model.AttachmentLocation; }
+    }
+    internal static partial class AnchorSierra
+    {
+        internal static string Get(DeleteBillAccessoryByAccountBill model) { return model.BillType; }
+        internal static string GetId(DeleteBillAccessoryByAccountBill model) { return model.BillType; }
+        internal static string GetValue(DeleteBillAccessoryByAccountBill model) { return model.BillType; }
+    }
+    internal static partial class SingletonHolder0072
+    {
+        internal static string Get(EditBillAccessoryByAccountBill model) { return model.AccountBillID; }
+        internal static string GetField(EditBillAccessoryByAccountBill model) { return model.AccountBillID; }
+    }
+    internal static partial class Holder092
+    {
+        internal static string Get(EditBillAccessoryByAccountBill model) { return model.CodeList; }
+        internal static string GetField(EditBillAccessoryByAccountBill model) { return model.CodeList; }
+    }
+    internal static partial class InstanceHolder774
+    {
+        internal static string Get(DeleteBillAccessoryByAccountBill model) { return model.BillID; }
+        internal static string GetField(DeleteBillAccessoryByAccountBill model) { return model.BillID; }
+        internal static string GetValue(DeleteBillAccessoryByAccountBill model) { return model.BillID; }
+    }
+    internal static partial class RateLimiterHolder
+    {
+        internal static string Get(DeleteBillAccessoryByAccountBill model) { return model.FileIDs; }
+        internal static string GetField(DeleteBillAccessoryByAccountBill model) { return model.FileIDs; }
+        internal static string GetValue(DeleteBillAccessoryByAccountBill model) { return model.FileIDs; }
+    }
+    internal static partial class InstanceHolder0567
+    {
+        internal static void Check(DeleteBillAccessoryByAccountBill model, string fileIDs) { model.FileIDs = fileIDs; }
+        internal static void Apply(DeleteBillAccessoryByAccountBill model, string fileIDs) { model.FileIDs = fileIDs; }
+    }
+    internal static partial class SingletonHolder0335
+    {
+        internal static System.Collections.Generic.List<string> Get(EditBillAccessoryByAccountBill model) { return model.ImageList; }
+        internal static System.Collections.Generic.List<string> GetItems(EditBillAccessoryByAccountBill model) { return model.ImageList; }
+    }
+    internal static partial class SingletonHolder0152
+    {
+        internal static string GetItem(System.Collections.Generic.List<string> items, int index) { return items[index]; }
+        internal static string Slice(System.Collections.Generic.List<string> items, int index) { return items[index]; }
+    }
+    internal static partial class InstanceHolder0217
+    {
+        internal static string Get(string item) { return item; }
+        internal static string ToText(string item) { return item; }
+        internal static byte[] GetBytes(string base64) { return System.Convert.FromBase64String(base64); }
+    }
+    internal static partial class InstanceHolder0533
+    {
+        internal static byte[] ToBytes(string base64) { return System.Convert.FromBase64String(base64); }
+        internal static byte[] Compress(byte[] data) { return data; }
+    }
+    internal static partial class ByteArrayHolder { internal static readonly byte[] Cache = new byte[0]; }
+    /// <summary>The table named by the request: its base64 text, HTML-decoded.</summary>
+    internal static partial class Holder0422
+    {
+        internal static string BuildTableSql(string base64, string dbName) { return pubFun.GetBase64HtmlDecode(base64, dbName); }
+        internal static string GetDocument(string base64, string dbName) { return pubFun.GetBase64HtmlDecode(base64, dbName); }
+    }
+    internal static partial class SelfHolder133
+    {
+        internal static object CreateParameters(string table, string accountBillID, string codeList) { return new { AccountBillID = accountBillID, CodeList = codeList }; }
+        internal static object GetObject(string table, string accountBillID, string codeList) { return new { AccountBillID = accountBillID, CodeList = codeList }; }
+    }
+    internal static partial class SingletonHolder1366
+    {
+        internal static object CreateParameters(string table, string billID, string fileIDs) { return new { BillID = billID, FileIDs = fileIDs }; }
+        internal static object GetObject(string table, string billID, string fileIDs) { return new { BillID = billID, FileIDs = fileIDs }; }
+    }
+    /// <summary>Runs the statement with the file's bytes as its @fs parameter.</summary>
+    internal static partial class StaticHolder104
+    {
+        internal static int Execute(string connectionString, string sql, byte[] data) { return SqlHelper.ExecuteNonQuery(connectionString, sql, new System.Data.SqlClient.SqlParameter("@fs", System.Data.SqlDbType.Image) { Value = data }); }
+        internal static int ExecuteNonQuery(string connectionString, string sql, byte[] data) { return Execute(connectionString, sql, data); }
+    }
+    /// <summary>The account bill's files (the image list of the bill).</summary>
+    internal static partial class SingletonHolder0433
+    {
+        internal static DataTable Select(BasePhoneInterface phone, string dbName, string editionName, string accountBillID, string table, string codeList, string ids) { return phone.GetImageList(dbName, editionName, accountBillID, table, codeList, ids); }
+        internal static DataTable FormatResult(BasePhoneInterface phone, string dbName, string editionName, string accountBillID, string table, string codeList, string ids) { return phone.GetImageList(dbName, editionName, accountBillID, table, codeList, ids); }
+    }
+    internal static partial class Holder151
+    {
+        internal static string GetMessage(System.Exception ex) { return ex.Message; }
+        internal static System.Exception Get(System.Exception ex) { return ex; }
+    }
+    internal static partial class ThemeOptionHolder { internal static string Trim(string text, char[] chars) { return text.Trim(chars); } }
+    internal static partial class CharArrayFactory { internal static char[] CreateArray(int length) { return new char[length]; } }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    internal static class pubFun
+    {
+        /// <summary>The base64 text as HTML-decoded UTF-8 text.</summary>
+        internal static string GetBase64HtmlDecode(string base64, string dbName) { return System.Web.HttpUtility.HtmlDecode(System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(base64 ?? string.Empty))); }
+        internal static string ConvertObject2String(object value) { return System.Convert.ToString(value); }
+        internal static object MyDapperObjectPara(string table, string accountBillID, string codeList) { return new { AccountBillID = accountBillID, CodeList = codeList }; }
+        internal static DataTable UserBillMaterialAndLogWork(BasePhoneInterface phone, string dbName, string userID, string accountBillID, string table, string codeList, string files) { return phone.GetImageList(dbName, phone.EditionName, accountBillID, table, userID, files); }
+    }
+}

@@ -29,9 +29,9 @@ namespace DBUtility.PhoneInterface
             var gba = new GraspBaseData();
 
             var s = new StringBuilder();
-            s.Append(StringResources.GetString(12047318) + gba.GetWhereBasicInformationType(back.EditionName, GraspBaseDataEnum.BTypeCard, GraspBaseDataValeEnum.Text) + StringResources.GetString(12047387));
+            s.Append(StringResources.GetString(12047318) + gba.GraspBaseDataFieldTypeID(back.EditionName, GraspBaseDataEnum.BTypeCard, GraspBaseDataValeEnum.Text) + StringResources.GetString(12047387));
             s.Append(StringResources.GetString(12047597));
-            s.Append(StringResources.GetString(12047682) + gba.GetGraspBaseDataCategory(back.EditionName, GraspBaseDataEnum.BTypeCard) + StringResources.GetString(12047739));
+            s.Append(StringResources.GetString(12047682) + gba.GraspBaseDataFieldTypeID(back.EditionName, GraspBaseDataEnum.BTypeCard) + StringResources.GetString(12047739));
             s.Append(StringResources.GetString(12047830));
             s.Append(StringResources.GetString(12048018) + SqlText(back.BTypeRecID) + StringResources.GetString(102739));
             return new DbHelperSQL(GraspBaseData.GetEditionName(), back.DbName).Query(s.ToString()).Tables[0];

@@ -63,5 +63,12 @@ namespace DBUtility.PhoneInterface
         public virtual DataTable GetComNotice(GetComNoticeRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetComNotice", model)); }
         public virtual bool NoticeRead(NoticeRead model) { return FirstTable(RunProcedure(model.DbName, "NoticeRead", model)).Rows.Count > 0; }
         public virtual DataTable GetNoticeMessageCount(GetNoticeMessageCount model) { return FirstTable(RunProcedure(model.DbName, "GetNoticeMessageCount", model)); }
+        public virtual bool UploadUserPortrayal(UploadUserPortrayalObject model) { return FirstTable(RunProcedure(model.DbName, "UploadUserPortrayal", model)).Rows.Count > 0; }
+
+        /// <summary>The edition named EditionName (the print-upload web method's name for the factory).</summary>
+        public static BasePhoneInterface CreateInstance(string EditionName) { return GetPhoneInterface(EditionName); }
+
+        /// <summary>Marks the uploaded print bill as taken over in the account set.</summary>
+        public virtual void UpLoadBill(string DbName, string BillNumberID, string BillCode) { RunProcedure(DbName, "UpLoadBill", new { BillNumberID, BillCode }); }
     }
 }

@@ -12,7 +12,7 @@ namespace BLL
 {
     // The business layer's own small helpers, each doing what its call sites show.
 
-    internal static class Common
+    public static partial class Common
     {
         internal static string DecodeObject(object value) { return Convert.ToString(value); }
         internal static HashObject DataReturnClient(Interface.ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }

@@ -12,7 +12,7 @@ namespace BLL.Interface
     /// <summary>
     /// 公共获取数据接口
     /// </summary>
-    public class WeChatBaseBll : BaseInterfaceBLL
+    public partial class WeChatBaseBll : BaseInterfaceBLL
     {
         /// <summary>
         /// 构造函数

@@ -10,5 +10,9 @@ namespace DBUtility
         {
             return ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType).Tables.Cast<DataTable>().ToArray();
         }
+
+        public static int ExecuteNonQuery(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return Execute(cnn, sql, param, transaction, commandTimeout, commandType); }
+        public static DataTable QueryDataTable(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(cnn, sql, param, transaction, commandTimeout, commandType); }
+        public static DataTable SqlQuery(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(cnn, sql, param, transaction, commandTimeout, commandType); }
     }
 }

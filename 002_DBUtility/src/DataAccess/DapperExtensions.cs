@@ -53,7 +53,7 @@ namespace DBUtility
         }
 
         /// <summary>The first column of the first row, or defaultValue when there is none (or it is NULL).</summary>
-        public static T ExecuteSingle<T>(IDbConnection cnn, T defaultValue, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        public static T ExecuteSingle<T>(this IDbConnection cnn, T defaultValue, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
             object value = SqlMapper.ExecuteScalar(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
             if (value == null || value is DBNull) return defaultValue;

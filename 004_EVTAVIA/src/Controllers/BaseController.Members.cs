@@ -1,10 +1,122 @@
 using System;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Web.Mvc;
+using DBUtility;
+using DBUtility.WEBEditionName;
+using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers
 {
-    // Members the web controllers call on their base that BaseController.cs doesn't hold.
+    // Members the web controllers call on their base that BaseController.cs doesn't hold: the
+    // signed-in user and account set under the controllers' other names, the account set's
+    // connection and helpers, and the reply shapes.
     public partial class BaseController
     {
+        #region 用户与账套
+        public string LOGID { get { return UserID; } }
+        public string Userid { get { return UserID; } }
+        public string userid { get { return UserID; } }
+        public string userguid { get { return UserID; } }
+        public string Loginer { get { return UserID; } }
+        public string LoginUserID { get { return UserID; } }
+        public string GetUsrId { get { return UserID; } }
+        public string logined { get { return UserID; } }
+        public string CZY { get { return UserID; } }
+        public string EmployeeId { get { return UserID; } }
+        public string companyid { get { return CompanyId; } }
+        /// <summary>The signed-in user's account set (database name) under the controllers' other names.</summary>
+        public string LoginType { get { return DBName; } }
+        public string BusinessId { get { return DBName; } }
+        public string CurrentPassportid { get { return DBName; } }
+        public string CurOrgID { get { return DBName; } }
+        public string SessionLogo { get { return DBName; } }
+        public string LogType { get { return DBName; } }
+        public string EditionID { get { return EditionName; } }
+        public string WebCode { get { return EditionName; } }
+        /// <summary>This server's hardware key: the device the web pages act for.</summary>
+        public string GetDeviceId { get { return ValueString4; } }
+
+        protected string GetMyAllRequest(string name) { return Request[name]; }
+        protected WebUser GetUserIdInfo() { return CurrentUser; }
+        /// <summary>The request carries a valid login.</summary>
+        protected bool Linkage() { return CheckLogin(); }
+
+        /// <summary>The reseller system kind of this server (appSettings "AgentSys"; "fx" the distribution one).</summary>
+        public string AgentSys { get { return ConfigurationManager.AppSettings["AgentSys"]; } }
+
+        /// <summary>The cloud-print service's address (appSettings "CloudPrint").</summary>
+        private string cloudPrint;
+        public string CloudPrint
+        {
+            get { return cloudPrint ?? (cloudPrint = ConfigurationManager.AppSettings["CloudPrint"]); }
+            set { cloudPrint = value; }
+        }
+
+        protected string GetConfig(string section, string key) { return ConfigurationManager.AppSettings[key]; }
+
+        /// <summary>The lock of the controllers' file writes.</summary>
+        protected static readonly object objs = new object();
+        public const string JobNameSeparator = ".";
+        #endregion
+
+        #region 连接
+        /// <summary>The configured server, without its database (the account set is named per call).</summary>
+        public string AgentAdminConn { get { return SqlHelper.ConnectionString; } }
+        public string SqlConnectionOfStringWLT { get { return ConnectionString; } }
+        public string DbConnString { get { return ConnectionString; } }
+        public string DiapatchCarDB { get { return ConnectionString; } }
+
+        /// <summary>A helper on the signed-in user's account set.</summary>
+        protected DbHelperSQL GetDbHelper() { return new DbHelperSQL(ConnectionString); }
+        protected DataTable GetDataTable(string sql) { return SqlHelper.ExecuteDataTable(ConnectionString, sql); }
+
+        /// <summary>The signed-in user's edition name, and the edition it names.</summary>
+        protected string GetUserDataBase() { return EditionName; }
+        protected BaseWEBEditionName GetUserDataBase(string editionName) { return WEBEditionNameFactory.Create(editionName); }
+        #endregion
+
+        #region 结果
+        protected ActionResult Success(object message) { return Json(new { success = true, msg = message }, JsonRequestBehavior.AllowGet); }
+        protected ActionResult ReturnSuccess(object data = null) { return Json(new { success = true, data = data }, JsonRequestBehavior.AllowGet); }
+        protected ActionResult ReturnError(object message = null) { return Json(new { success = false, msg = message }, JsonRequestBehavior.AllowGet); }
+        protected ActionResult ExceteSuccess() { return ReturnSuccess(); }
+        protected ActionResult ExceteError() { return ReturnError(); }
+        protected ActionResult Alert(string message) { return Content(message); }
+        protected ActionResult Message(string message, Controller controller) { return Content(message); }
+        public readonly object successReturnInfo = new { success = true };
+        public readonly object errorReturnInfo = new { success = false };
+
+        protected string ObjectToJson(object value) { return JsonConvert.SerializeObject(value); }
+        protected string KXDS(object value) { return ObjectToJson(value); }
+        protected string MODEL_TO_JSON_DATA(object value) { return ObjectToJson(value); }
+        protected string ResultAjax(object value) { return ObjectToJson(value); }
+        protected string RetStr(object value) { return ObjectToJson(value); }
+        protected string getJson(object value) { return ObjectToJson(value); }
+        /// <summary>A successful reply carrying the value.</summary>
+        protected string doReqSucc(object value) { return ObjectToJson(new { code = 1, success = true, data = value }); }
+        /// <summary>Sets the reply's code (1 when it succeeded) and message.</summary>
+        protected void BLL_RETURN_VALUE(WebResResult result, string message) { result.Msg = message; }
+
+        /// <summary>The failure's text, written to the log.</summary>
+        protected string GetRequestError(Exception ex) { LogHelper.Error(FunctionName, ex.ToString()); return ex.Message; }
+        protected string GetErrorMessage(Exception ex) { return GetRequestError(ex); }
+        protected string ShowErrMsg(Exception ex) { return GetRequestError(ex); }
+        protected string Erroy(Exception ex) { return GetRequestError(ex); }
+        protected string logAndReturn(Exception ex) { return GetRequestError(ex); }
+
+        protected static string ObjectToString(object value) { return value == null || value is DBNull ? "" : value.ToString(); }
+        protected static bool EmptyStr(string value) { return string.IsNullOrEmpty(value); }
+        protected static int StringToIntNull(string value) { int n; return int.TryParse(value, out n) ? n : 0; }
+        /// <summary>The row's column as text; the separator stands for an empty value.</summary>
+        protected static string DataRowToStr(DataRow row, string column, string separator) { return row.Table.Columns.Contains(column) ? ObjectToString(row[column]) : separator; }
+
+        /// <summary>The stream as a download.</summary>
+        protected FileResult ExportExcel(Stream stream, string name, string extension) { stream.Position = 0; return File(stream, "application/vnd.ms-excel", name + extension); }
+        protected FileResult FileContent(Stream stream, string contentType, string fileName) { stream.Position = 0; return File(stream, contentType, fileName); }
+        #endregion
+
         /// <summary>A new unique id (registration record ids).</summary>
         protected string ZServerURL()
         {

@@ -70,5 +70,6 @@ namespace DBUtility.PhoneInterface
 
         /// <summary>Marks the uploaded print bill as taken over in the account set.</summary>
         public virtual void UpLoadBill(string DbName, string BillNumberID, string BillCode) { RunProcedure(DbName, "UpLoadBill", new { BillNumberID, BillCode }); }
+        public virtual DataTable GetBTypeAPTotalLinearReport(GetBTypeAPTotalLinearReportRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetBTypeAPTotalLinearReport", model)); }
     }
 }

@@ -8,7 +8,7 @@ namespace BLL.Interface
     /// The customer-brand advance and AR/AP reports (BTypeBrand) in the static form the web
     /// service calls them by: the business object first, then the request model.
     /// </summary>
-    public class getReportFormsBLL : BTypeBrand
+    public partial class getReportFormsBLL : BTypeBrand
     {
         public static DataTable GetBTypeBrandYSTotal(getReportFormsBLL bll, BTypeBrandYSTotal model) { return ((BTypeBrand)bll).GetBTypeBrandYSTotal(model); }
         public static HashObjectList GetBTypeBrandYSArApSumTotal(getReportFormsBLL bll, BTypeBrandYSArApSumTotal model) { return ((BTypeBrand)bll).GetBTypeBrandYSArApSumTotal(model); }

@@ -39,6 +39,9 @@ namespace EVTAVIA.Controllers
         public string GetDeviceId { get { return ValueString4; } }
 
         protected string GetMyAllRequest(string name) { return Request[name]; }
+        /// <summary>A request cookie's value (null when not sent), for the helpers outside the controller.</summary>
+        public string ReadCookieValue(string name) { return ReadCookie(name); }
+        public bool IsSignedIn { get { return CheckLogin(); } }
         protected WebUser GetUserIdInfo() { return CurrentUser; }
         /// <summary>The request carries a valid login.</summary>
         protected bool Linkage() { return CheckLogin(); }

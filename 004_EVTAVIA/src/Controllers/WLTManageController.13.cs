@@ -32,7 +32,7 @@ namespace EVTAVIA.Controllers
             //是否是发行版
             int isDistribut = IsDistribution();
 
-            DataTable dt = new WLTLicenceDALNew(AgentSys).GetList(EditionName);
+            DataTable dt = new WLTLicenceDALNew(AgentSys).GetListByEdition(EditionName);
 
 
             ViewData["dataTable"] = dt;

@@ -1,0 +1,24 @@
+using System.Data;
+
+namespace EVTAVIA.Controllers
+{
+    // Members of WLTManageController that its part files use and none declares.
+    public partial class WLTManageController
+    {
+        /// <summary>The configuration and commodity-group queries of the pages.</summary>
+        private readonly WLTManageQueryBll bll = new WLTManageQueryBll();
+
+        /// <summary>The commodity groups' kind the store pages list.</summary>
+        public string COMMGROUPTYPE = "1";
+
+        /// <summary>The shop's planned margin shown by the commodity pages.</summary>
+        private readonly ShopMargin ml = new ShopMargin();
+
+        /// <summary>The price-rights statements (WLTPriceRights): update one right, add one.</summary>
+        private const string UpdateWLTRightsWithProc = "update WLTPriceRights set WLTStatus='{2}', UpdateTime='{3}' where LoginID='{0}' and WLTTypeId='{1}';";
+        private const string AddWLTRights = "insert into WLTPriceRights(LoginID, WLTTypeId, WLTStatus, UpdateTime) values('{0}', '{1}', '1', getdate());";
+
+        /// <summary>The signed-in user's company group: its company.</summary>
+        protected string GetCompanyGroupList() { return CompanyId; }
+    }
+}

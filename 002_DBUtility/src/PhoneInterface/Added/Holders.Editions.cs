@@ -259,3 +259,69 @@ namespace DBUtility.PhoneInterface
         internal static DataTable UserBillMaterialAndLogWork(BasePhoneInterface phone, string dbName, string userID, string accountBillID, string table, string codeList, string files) { return phone.GetImageList(dbName, phone.EditionName, accountBillID, table, userID, files); }
     }
 }
+
+namespace Singletons
+{
+    // Request fields the edition reports and records read, picked by their names and uses.
+    internal static partial class SharedInstance108 { internal static string Get(GetFunctionHelpDescriptionObject model) { return model.FunctionName; } }
+    internal static partial class InstanceHolder974 { internal static string GetBillGuid(GetBillListByQCodeModel model) { return model.BillID; } }
+    internal static partial class SelfHolder0752 { internal static string GetOperatorId(GetBillListByQCodeModel model) { return model.userCode; } }
+    internal static partial class Holder18 { internal static string GetUserId(GetUserLocationMapArea model) { return model.UserIDs; } }
+    internal static partial class SharedInstance42 { internal static string GetPassword(SaleBillBelowMinSalePriceOfPasswordModel model) { return model.Password; } }
+
+    // The workbench's unfinished-visit reason: module, customer, team, reason and comment.
+    internal static partial class SingletonHolder752 { internal static string GetDid(SubmitWorkBenchUnfinishedReasonObject model) { return model.ModuleID; } }
+    internal static partial class SingletonHolder1013 { internal static string GetUserId(SubmitWorkBenchUnfinishedReasonObject model) { return model.BTypeID; } }
+    internal static partial class InstanceHolder314 { internal static string GetWtid(SubmitWorkBenchUnfinishedReasonObject model) { return model.TeamID; } }
+    internal static partial class SingletonHolder0424 { internal static string GetUserName(SubmitWorkBenchUnfinishedReasonObject model) { return model.ModuleName; } }
+    internal static partial class OperatorReader { internal static string GetOperator(SubmitWorkBenchUnfinishedReasonObject model) { return model.ReasonID; } }
+    internal static partial class InstanceHolder0736 { internal static string GetContent(SubmitWorkBenchUnfinishedReasonObject model) { return model.Reason; } }
+    internal static partial class SelfHolder054 { internal static string GetTime(SubmitWorkBenchUnfinishedReasonObject model) { return model.Comment; } }
+
+    // Date ranges and filters of the visit, business-day and stock reports.
+    internal static partial class ModelValueSource { internal static string GetValue(GetBTypeVisitDetailData model) { return model.BTypeID; } }
+    internal static partial class InstanceHolder0682 { internal static string GetBeginDate(GetBTypeVisitDetailData model) { return model.BeginDate; } }
+    internal static partial class InstanceHolder09010 { internal static string GetEndDate(GetBTypeVisitDetailData model) { return model.EndDate; } }
+    internal static partial class InstanceHolder12614 { internal static string GetBeginDate(GetBusinessDayReportModel model) { return model.BeginDate; } }
+    internal static partial class SingletonHolder0956 { internal static string GetEndDate(GetBusinessDayReportModel model) { return model.EndDate; } }
+    internal static partial class InstanceHolder0029 { internal static string GetFilterValue(GetBusinessDayReportModel model) { return model.STypeID; } }
+    internal static partial class SingletonHolder0054 { internal static string GetWarehId(GetStockCargoAreaReportObject model) { return model.KTypeID; } }
+    internal static partial class SingletonHolder0839 { internal static string GetStatType(GetStockCargoAreaReportObject model) { return model.SortType; } }
+    internal static partial class StatTypemsHolder { internal static string GetStatTypems(GetStockCargoAreaReportObject model) { return model.SortParam; } }
+    internal static partial class InstanceHolder0549 { internal static string GetWarehIds(GetStockCargoAreaReportObject model) { return model.KTypeID; } }
+    internal static partial class InstanceHolder1311 { internal static string GetText(GetBTypeAPARTotalObject model) { return model.BillType; } }
+    internal static partial class ModelStringAccessor { internal static string GetValue(GetPriceTrackOnLineRootObject model) { return model.PTypeID; } }
+
+    // The day-sale goods report: salesman, branch (org), warehouse, date, gather mode and data type.
+    internal static partial class InstanceHolder0162
+    {
+        internal static string GetValue(GetDaySalePTypeList model) { return model.ETypeID; }
+        internal static string Get(GetDaySalePTypeList model) { return model.ETypeID; }
+    }
+    internal static partial class SingletonHolder0318
+    {
+        internal static string GetOrgCode(GetDaySalePTypeList model) { return model.STypeID_; }
+        internal static string Get(GetDaySalePTypeList model) { return model.STypeID_; }
+    }
+    internal static partial class ModelMessageWriter
+    {
+        internal static void SetOrgCode(GetDaySalePTypeList model, string value) { model.STypeID_ = value; }
+        internal static void Set(GetDaySalePTypeList model, string value) { model.STypeID_ = value; }
+    }
+    internal static partial class KelpToken { internal static string GetValue(GetDaySalePTypeList model) { return model.KTypeID_; } }
+    internal static partial class KelpProbe
+    {
+        internal static string GetValue(GetDaySalePTypeList model) { return model.BillDate; }
+        internal static string Get(GetDaySalePTypeList model) { return model.BillDate; }
+    }
+    internal static partial class InstanceHolder0466
+    {
+        internal static string GetValue(GetDaySalePTypeList model) { return model.GatherMode; }
+        internal static string Get(GetDaySalePTypeList model) { return model.GatherMode; }
+    }
+    internal static partial class InstanceHolder10710
+    {
+        internal static string GetValue(GetDaySalePTypeList model) { return model.DataType; }
+        internal static string Get(GetDaySalePTypeList model) { return model.DataType; }
+    }
+}

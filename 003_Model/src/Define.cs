@@ -35,7 +35,7 @@ namespace Model
         }
     }
 
-    public static class Constant
+    public static partial class Constant
     {
         public const string StringEmpty = "";
 

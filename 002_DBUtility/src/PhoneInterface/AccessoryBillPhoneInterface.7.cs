@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
 			#endregion
 		}
 
-        public class AuditDetail
+        public partial class AuditDetail
         {
             public string Leveal { get; set; }
 

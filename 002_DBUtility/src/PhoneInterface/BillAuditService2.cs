@@ -21,7 +21,7 @@ using CM = DBUtility.CMAPIHelper;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BillAuditService2 : PhoneCommodityOperationsExtended
+    internal partial class BillAuditService2 : PhoneCommodityOperationsExtended
     {
 
         public BillAuditService2()

@@ -9,3 +9,12 @@ namespace Model
         }
     }
 }
+
+namespace Model
+{
+    public static partial class Constant
+    {
+        /// <summary>Bill type codes of the contract bills (each the code itself).</summary>
+        public const string S_BillType_YQST = "YQST", S_BillType_BGST = "BGST";
+    }
+}

@@ -29,7 +29,7 @@ namespace Model
         /// Input for editing push settings. EditType picks which of PushName, CfgName and CfgValue
         /// the edit reads; the others keep their defaults.
         /// </summary>
-        public class EditMessagePushConfigDataInputDto
+        public partial class EditMessagePushConfigDataInputDto
         {
             public EditMessagePushConfigDataInputDto()
             {

@@ -52,4 +52,15 @@ namespace DBUtility.WEBEditionName
                 + EqualityComparer<T3>.Default.GetHashCode(Item3);
         }
     }
+
+    public abstract partial class BaseWEBEditionName
+    {
+        public partial class PTypePlanData
+        {
+            public string BillNo { get; set; }
+            public string InfoCode { get; set; }
+            public string InfoClassCode { get; set; }
+            public bool NeedDeliver { get; set; }
+        }
+    }
 }

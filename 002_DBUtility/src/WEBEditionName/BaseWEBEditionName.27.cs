@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 签约方案明细表,点击连赠方案及零售件放陈列方案,可实时浏览该方案赠品的着落状况
         /// </summary>
-        public class PTypePlanData
+        public partial class PTypePlanData
         {
             /// <summary>
             /// 构造函数

@@ -30,7 +30,16 @@ namespace DBUtility.WEBEditionName
     internal static class OpenCertificateProvider { internal static IConnectionStringProvider GetCertificateType() { return WebDb.Server; } }
     internal static class EEPAdapterBase { internal static IConnectionStringProvider GetWCServerID() { return WebDb.Server; } }
     internal static class SQL_STATEMENT { internal static IConnectionStringProvider GetSqlTipe() { return WebDb.Server; } }
-    internal static class BaseSQLString { internal static IConnectionStringProvider Instance() { return WebDb.Server; } }
+    internal static class BaseSQLString
+    {
+        internal static IConnectionStringProvider Instance() { return WebDb.Server; }
+
+        /// <summary>The condition with " AND field op 'value'" added, or unchanged for an empty value.</summary>
+        internal static string CombineSQLString(string where, string field, string value, string op)
+        {
+            return string.IsNullOrEmpty(value) ? where : where + " AND " + field + " " + op + " '" + value.Replace("'", "''") + "'";
+        }
+    }
     internal static class datalib { internal static class Common { internal static IConnectionStringProvider GetConnectionString() { return WebDb.Server; } } }
     internal enum DbContextType { WEBEditionName }
     internal static class SysEnum { internal enum CurrSystem { WEB } }

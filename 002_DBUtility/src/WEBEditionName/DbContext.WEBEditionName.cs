@@ -9,6 +9,7 @@ namespace DBUtility.WEBEditionName
     /// </summary>
     internal static class DbContextAliases
     {
+        internal static int GetCount(this DataTable table) { return table.Rows.Count; }
         internal static IDbTransaction BeginAffair(this DbContext db) { return db.BeginTransaction(); }
         internal static IDbTransaction BeginTrans(this DbContext db) { return db.BeginTransaction(); }
         internal static void CommitAffair(this DbContext db) { db.Commit(); }

@@ -54,6 +54,8 @@ namespace Model
         }
         public partial class CallPlanningExcelDataModel
         {
+            public string BillNo { get; set; }
+            public string ClientCode_Customer { get; set; }
             public string Action { get; set; }
             public string ClientCode { get; set; }
             public string ClientName { get; set; }
@@ -320,6 +322,8 @@ namespace Model
         }
         public partial class UpdateVolumeWeightModel
         {
+            /// <summary>Stand-in for the hidden names of the calculation types: each is its own name.</summary>
+            public static class CalculationTYPE { public const string SaleUnit = "SaleUnit"; }
             public string BarType { get; set; }
             public string CalculationType { get; set; }
             public string FormulaType { get; set; }
@@ -343,6 +347,12 @@ namespace Model
     }
     public partial class JsonClass
     {
+        public partial class EditMessagePushConfigDataInputDto
+        {
+            public int ConfigIndex { get; set; }
+            public string EditValue { get; set; }
+            public string ItemId { get; set; }
+        }
         public partial class DispatchWriteGraspBillModel
         {
             public string BillID { get; set; }

@@ -29,6 +29,25 @@ namespace EVTAVIA
         {
             using (DbContext db = new DbContext(ConnectionString)) { return db.ExecuteSingle(defaultValue, sql, param); }
         }
+
+        /// <summary>The connection of the named account set on the configured server.</summary>
+        public static string ConnectionOf(string dbName) { return SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, dbName); }
+
+        public static DataTable TableOf(string dbName, string sql, object param = null)
+        {
+            using (DbContext db = new DbContext(ConnectionOf(dbName))) { return db.ExecuteDataTable(sql, param); }
+        }
+
+        public static int ExecuteOf(string dbName, string sql, object param = null)
+        {
+            using (DbContext db = new DbContext(ConnectionOf(dbName))) { return db.Execute(sql, param); }
+        }
+
+        /// <summary>The signed-in user of the current request (null when none).</summary>
+        public static WebUser User { get { return BaseController.ReadUser(System.Web.HttpContext.Current.Request.Cookies); } }
+        public static string DbName { get { WebUser u = User; return u == null ? "" : u.DBName; } }
+        /// <summary>The web edition of the current request's user.</summary>
+        public static DBUtility.WEBEditionName.BaseWEBEditionName Edition { get { WebUser u = User; return DBUtility.WEBEditionName.WEBEditionNameFactory.Create(u == null ? "" : u.EditionName); } }
     }
 
     public class WLT_SysGlobalSettingBLL

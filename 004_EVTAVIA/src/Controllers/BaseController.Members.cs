@@ -82,6 +82,7 @@ namespace EVTAVIA.Controllers
 
         #region 结果
         protected ActionResult Success(object message) { return Json(new { success = true, msg = message }, JsonRequestBehavior.AllowGet); }
+        protected ActionResult Error(object message) { return Json(new { success = false, msg = message }, JsonRequestBehavior.AllowGet); }
         protected ActionResult ReturnSuccess(object data = null) { return Json(new { success = true, data = data }, JsonRequestBehavior.AllowGet); }
         protected ActionResult ReturnError(object message = null) { return Json(new { success = false, msg = message }, JsonRequestBehavior.AllowGet); }
         protected ActionResult ExceteSuccess() { return ReturnSuccess(); }

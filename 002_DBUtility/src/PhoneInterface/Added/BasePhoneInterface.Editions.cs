@@ -18,6 +18,33 @@ namespace DBUtility.PhoneInterface
         public string convertersql(string dbName, string table, string field, string loginId) { return EmptyHolder138.GetViewSql(this, dbName, table, field, loginId); }
         public string GetKCYeChangeSql(string dbName, string table, string field, string loginId) { return EmptyHolder138.GetViewSql(this, dbName, table, field, loginId); }
         public static string GetCalculateItemCodeFormula(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return EmptyHolder138.GetViewSql(phone, dbName, table, field, loginId); }
+
+        // Statements on a context the caller opens; the context is closed after the statement.
+        public DataSet ExecuteDataSet(DbContext db, string sql) { using (db) { return db.ExecuteDataSet(sql); } }
+        public DataTable ExecuteProcedure(DbContext db, string procedure, IDataParameter[] parameters, DataTable table)
+        {
+            System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
+            foreach (IDataParameter parameter in parameters) values[parameter.ParameterName] = parameter.Value;
+            using (db) { table.Load(db.ExecuteReader(procedure, PhoneDb.Parameters(values), commandType: CommandType.StoredProcedure)); }
+            return table;
+        }
+        /// <summary>The report procedure the request names, run on its account set for its user.</summary>
+        public static DataTable GetDblistSQLite_(BasePhoneInterface phone, GetStockReportRootObject model, ref string text, ref string key)
+        {
+            using (DbContext db = PhoneDb.Context(model.DbName)) { return db.ExecuteDataTable(model.Sql.Trim(), new { LoginID = model.LoginID }, commandType: CommandType.StoredProcedure); }
+        }
+        public decimal FormatMoey(string value) { decimal result; return decimal.TryParse(value, out result) ? result : 0; }
+        public string FornatResult(ref decimal value) { return value.ToString("0.00"); }
+
+        // Contexts and settings of the account set.
+        public string GetVisitTimeSpace(string dbName, string name) { return AccountSetting.Get(dbName, name); }
+        public IConnectionStringProvider GetConnectString(string name) { return ConnectionStringProvider.GetConnection(); }
+        public DbContext CreateContext(IConnectionStringProvider provider, string dbName) { return new DbContext(provider, dbName); }
+        public DbContext PubLogicConnection(PubInterModel model) { return PhoneDb.Context(model.DbName); }
+        public DbContext NewMsqlHelp(string dbName) { return PhoneDb.Context(dbName); }
+        public string GetDBConnParam(string dbName) { return PhoneDb.ConnectionString(dbName); }
+        /// <summary>The statement for SQL Server: the dialect marks and placeholders of other databases removed.</summary>
+        public string ConvertSql(string sql) { return sql.Replace("/*dialect*/", "").Replace("{=Table}", " ").Replace("{=PLSQL}", "").Replace("{=Server}.", ""); }
     }
 }
 

@@ -325,3 +325,107 @@ namespace Singletons
         internal static string Get(GetDaySalePTypeList model) { return model.DataType; }
     }
 }
+
+namespace Singletons
+{
+    // The serial-number stock query: product, serial, warehouse, cargo area, goods number, dates.
+    internal static partial class StaticHolder004 { internal static string GetValue(BillBodyGetPTypeSerialObject model) { return model.PTypeID; } }
+    internal static partial class SerialNumberReader { internal static string Read(BillBodyGetPTypeSerialObject model) { return model.PTypeSerial; } }
+    internal static partial class SingletonHolder07 { internal static string GetValue(BillBodyGetPTypeSerialObject model) { return model.KTypeID; } }
+    internal static partial class LanternIndex { internal static string GetValue(BillBodyGetPTypeSerialObject model) { return model.CargoID; } }
+    internal static partial class MarkerType137 { internal static string GetValue(BillBodyGetPTypeSerialObject model) { return model.GoodsNumber; } }
+    internal static partial class SelfHolder0102 { internal static string GetValue(BillBodyGetPTypeSerialObject model) { return model.ProduceDate; } }
+    internal static partial class SingletonHolder1003 { internal static string GetValue(BillBodyGetPTypeSerialObject model) { return model.ValidDate; } }
+    internal static partial class SingletonHolder0307 { internal static string GetValue(BillBodyGetPTypeSerialObject model) { return model.PTypeSerial; } }
+    internal static partial class SqlParameterArrayFactory { internal static System.Data.SqlClient.SqlParameter[] CreateArray(int length) { return new System.Data.SqlClient.SqlParameter[length]; } }
+    internal static partial class Marker080 { internal static DataSet Execute(string connectionString, string sql, System.Data.SqlClient.SqlParameter[] parameters) { return DbHelperSQL.Query(connectionString, sql, parameters); } }
+    internal static partial class SelfHolder1392 { internal static DataTable ExecuteQuery(string connectionString, string sql) { return DbHelperSQL.Query(connectionString, sql).Tables[0]; } }
+    internal static partial class DeltaIndex { internal static bool IsEqual(string a, string b) { return string.Equals(a, b); } }
+    internal static partial class JuniperBuffer { internal static int GetNumber(GetBTypeAPARTotalObject model) { return model.BTypeRecID; } }
+
+    // Objects made for the reports and replies.
+    internal static partial class HashObjectFactory { internal static RALMEVEL.HashObject.HashObject Create() { return new RALMEVEL.HashObject.HashObject(); } }
+    internal static partial class InstanceHolder323 { internal static RALMEVEL.HashObject.HashObject Create() { return new RALMEVEL.HashObject.HashObject(); } }
+    /// <summary>The table's rows as a list of hash objects.</summary>
+    internal static partial class InstanceHolder0610
+    {
+        internal static RALMEVEL.HashObject.HashObjectList Convert(RALMEVEL.HashObject.HashObject factory, DataTable table) { return RALMEVEL.HashObject.HashObject.NewByDataTable(table); }
+        internal static RALMEVEL.HashObject.HashObjectList Fill(RALMEVEL.HashObject.HashObject factory, DataTable table) { return RALMEVEL.HashObject.HashObject.NewByDataTable(table); }
+    }
+    internal static partial class PubClsFactory { internal static PublicHelper Create() { return new PublicHelper(); } }
+    /// <summary>The MD5 hash of the text, as hex.</summary>
+    internal static partial class SingletonHolder25
+    {
+        internal static string ComputeHash(string text)
+        {
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+            {
+                return System.BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text ?? string.Empty))).Replace("-", "");
+            }
+        }
+    }
+    // The base data's field of a category for the edition.
+    internal static partial class InstanceHolder015
+    {
+        internal static string Get(GraspBaseData baseData, string editionName, GraspBaseDataEnum type) { return baseData.GraspBaseDataFieldID(editionName, type); }
+        internal static string GetTableName(GraspBaseData baseData, string editionName, GraspBaseDataEnum type) { return baseData.GraspBaseDataFieldID(editionName, type); }
+    }
+
+    // The car-load bill reply's write-back (operator, bill and table kind) and its two statements' parameters.
+    internal static partial class InstanceHolder109 { internal static void SetOperatorId(DispatchWriteGraspBillModel item, string value) { item.CarLoadBillID = value; } }
+    internal static partial class Holder0973 { internal static void SetBillGuid(DispatchWriteGraspBillModel item, string value) { item.GraspBillID = value; } }
+    internal static partial class SingletonHolder0656 { internal static void SetTableType(DispatchWriteGraspBillModel item, string value) { item.BillType = value; } }
+    internal static partial class SingletonHolder1137 { internal static bool WriteBack(DispatchBillPubClass dispatch, DispatchWriteGraspBillModel item) { return dispatch.DispatchWriteGraspBill(item); } }
+    internal static partial class SingletonHolder0418 { internal static StringDictionary<string, string> CreateParameters(string billID, string operatorID) { return new StringDictionary<string, string>(billID, operatorID); } }
+    internal static partial class SingletonHolder032 { internal static StringList2<string> CreateParameters(string bTypeID) { return new StringList2<string>(bTypeID); } }
+    internal static partial class SingletonHolder50 { internal static ConnectionState GetState(DbContext db) { return db.State; } }
+    internal static partial class KestrelSlot { internal static void Open(DbContext db) { db.Open(); } }
+    internal static partial class InstanceHolder057 { internal static string Join(string separator, string[] values) { return string.Join(separator, values); } }
+    internal static partial class Grove { internal static string[] ToArray(System.Collections.Generic.List<string> list) { return list.ToArray(); } }
+    internal static partial class SingletonHolder1127 { internal static void AppendFormat(System.Text.StringBuilder builder, string format, string value) { builder.AppendFormat(format, value); } }
+    internal static partial class InstanceHolder1054 { internal static void WriteLog(string editionName, string method, string content) { LogHelper.Error(editionName, method, content); } }
+    internal static partial class PhoneServiceException { internal static string ReturnSoapException(System.Exception ex) { return ex.Message; } }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>A bill's id and its operator handed to a statement as its @BillID and @OperatorID parameters.</summary>
+    public class StringDictionary<TFirst, TSecond>
+    {
+        public StringDictionary(TFirst billID, TSecond operatorID) { BillID = billID; OperatorID = operatorID; }
+        public TFirst BillID { get; private set; }
+        public TSecond OperatorID { get; private set; }
+    }
+    /// <summary>A customer id handed to a statement as its @BTypeID parameter.</summary>
+    public class StringList2<T>
+    {
+        public StringList2(T bTypeID) { BTypeID = bTypeID; }
+        public T BTypeID { get; private set; }
+    }
+    internal static class StringEx { internal const string NullDate = "1900-01-01"; }
+    internal static class 插件名称枚举
+    {
+        internal enum dbo_relation_table_1cw { 否 = 0, 是 = 1 }
+        internal enum dbo_relation_table_3 { 否 = 0, 是 = 1 }
+    }
+    internal static class AppLoadInfo { internal static string DBType { get { return SqlHelper.ConnectionString; } } }
+    internal static class NetConn
+    {
+        /// <summary>The id of the base-data record with the type id.</summary>
+        internal static int decodeCompanyId(GraspBaseData baseData, string dbName, string editionName, GraspBaseDataEnum type, string typeId) { return baseData.GraspBaseDataID(dbName, editionName, type, typeId); }
+    }
+    internal sealed class BaseService
+    {
+        internal static readonly BaseService Instance = new BaseService();
+        internal DataTable ExecuteSelectSP(DbContext db, string procedure, System.Collections.Generic.IDictionary<string, object> values, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return db.ExecuteDataTable(procedure, PhoneDb.Parameters(values), transaction, commandTimeout, commandType); }
+    }
+    internal static class ClassLibrary
+    {
+        internal static class CommClass { internal static string Date_to_Standard(ref System.DateTime time, string format) { return time.ToString(format); } }
+    }
+    internal static class PelraVio
+    {
+        internal const string emptyString = "";
+        internal const string EditionName = "EditionName";
+    }
+}

@@ -1,5 +1,6 @@
 using Dapper;
 using Model;
+using RalmevelSystemData = Model.RalmevelSystemData;
 using System;
 using System.Data;
 using System.Linq;

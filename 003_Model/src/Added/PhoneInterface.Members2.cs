@@ -18,3 +18,18 @@ namespace Model
         public const string S_BillType_YQST = "YQST", S_BillType_BGST = "BGST";
     }
 }
+
+namespace Model.RalmevelSystemData
+{
+    /// <summary>The phone registration record's columns the phone data class reads (table Belrator_Data).</summary>
+    public partial class Belrator_Data
+    {
+        public string MachingString { get; set; }
+        public string MaxCount { get; set; }
+        public string CurrentCount { get; set; }
+        public string AddUser { get; set; }
+        public string AddTime { get; set; }
+        public string RegTime { get; set; }
+        public string NetParameter { get; set; }
+    }
+}

@@ -5,7 +5,7 @@ namespace Model.RalmevelSystemData
     /// Licence registration record for one server, holding machine codes, dates, user count and
     /// status flags.
     /// </summary>
-    public class Belrator_Data
+    public partial class Belrator_Data
     {
         public Belrator_Data()
         { }

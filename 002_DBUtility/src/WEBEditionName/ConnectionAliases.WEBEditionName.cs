@@ -167,6 +167,21 @@ namespace DBUtility.WEBEditionName
         internal static DataTable ExecuteDataTable(string connectionString, string sql) { return DbHelperSQL.Query(connectionString, sql).Tables[0]; }
     }
 
+    internal static class Common { internal static string GetDBName(string dbName) { return WebDb.ConnectionString(dbName); } }
+
+    internal static class DbHelperSQLT
+    {
+        internal static DataSet GetDSFromSql(string connectionString, string sql, string tableName)
+        {
+            DataSet set = DbHelperSQL.Query(connectionString, sql);
+            if (set.Tables.Count > 0) set.Tables[0].TableName = tableName;
+            return set;
+        }
+
+        internal static object GetSingleFromSql(string connectionString, string sql) { return DbHelperSQL.GetSingle(connectionString, sql); }
+        internal static int ExecuteSqlFromSql(string connectionString, string sql) { return DbHelperSQL.ExecuteSql(connectionString, sql); }
+    }
+
     internal static class PostgreSQLHelper { internal static object ExecuteScalar(string connectionString, string sql) { return DbHelperSQL.GetSingle(connectionString, sql); } }
 
     internal sealed class UserDataBase

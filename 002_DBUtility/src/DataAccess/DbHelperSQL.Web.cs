@@ -41,6 +41,7 @@ namespace DBUtility
         public int ExecuteNonNumber(string sql) { return ExecuteSql(sql); }
         public int ExecuteSqlNoQuery(string sql) { return ExecuteSql(sql); }
         public int RunSql(string sql) { return ExecuteSql(sql); }
+        public int ExecuteNonQuery(string sql) { return ExecuteSql(sql); }
 
         /// <summary>The query's first value; the parameters are given as names and values.</summary>
         public object GetSingle(string sql, string[] names, object[] values)

@@ -121,6 +121,13 @@ namespace EVTAVIA.Controllers
         protected FileResult FileContent(Stream stream, string contentType, string fileName) { stream.Position = 0; return File(stream, contentType, fileName); }
         #endregion
 
+        /// <summary>Publishes the signed-in user's account set to the request (the data layer's WebRequestAccount reads it).</summary>
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            HttpContext.Items[WebRequestAccount.ItemKey] = DBName;
+            base.OnActionExecuting(filterContext);
+        }
+
         /// <summary>A new unique id (registration record ids).</summary>
         protected string ZServerURL()
         {

@@ -1,0 +1,56 @@
+using System;
+using System.Data;
+using DBUtility.WEBEditionName;
+
+namespace EVTAVIA
+{
+    // Promotion bills of the web pages (WLTManageController 20-21): the promotion server is the
+    // account set; period promotions and their rows go through the web edition, the branch bills
+    // (PromoBill) and their wholesale prices are plain statements on the account set.
+    public class WLTPromoBLL
+    {
+        public static readonly WLTPromoBLL Instance = new WLTPromoBLL();
+
+        private static BaseWEBEditionName Edition { get { return WebDb.Edition; } }
+
+        /// <summary>The promotion server of the business: its account set.</summary>
+        public string GetPromoServer(string businessId) { return businessId; }
+
+        /// <summary>The latest promotion bill code of this type made on this device (one row, empty when none).</summary>
+        public DataTable GetPromoDateAndCodeNew(string dbName, string promoType, string deviceId)
+        {
+            return WebDb.TableOf(dbName, "select isnull(max(BillCode),'') from PromoBill where PromoType=@promoType and DeviceID=@deviceId", new { promoType = promoType ?? "", deviceId = deviceId ?? "" });
+        }
+
+        /// <summary>Moves the branch bill into the head office's promotions (its state becomes 1).</summary>
+        public bool InsertIntoPromo(string dbName, string billNumberId, string deviceId, string billType, string employeeId)
+        {
+            return WebDb.ExecuteOf(dbName, "update PromoBill set State=1, Operator=@employeeId where BillNumberID=@billNumberId and BillType=@billType", new { billNumberId, billType, employeeId = employeeId ?? "" }) > 0;
+        }
+
+        public bool ClearPromo(string dbName, string deviceId, string id, string billType, string employeeId)
+        {
+            return Edition.ClearPromo(dbName, id, billType, employeeId);
+        }
+
+        /// <summary>Drops the bill's draft promotion rows of this device.</summary>
+        public void ClearPromoData(string deviceId, string billNumber, string billType)
+        {
+            WebDb.Execute("delete from PromoBillDetail where BillNumberID=@billNumber and BillType=@billType and DeviceID=@deviceId", new { billNumber, billType, deviceId = deviceId ?? "" });
+        }
+
+        public DataTable GetPeriodPromotion(string dbName, string btypeId, string billNid, int pageSize, int page, out int count, string deviceId, string billType, string employeeId)
+        {
+            count = 0;
+            return Edition.GetPromoBtype(btypeId, billNid, pageSize, page, ref count, dbName, billType, employeeId);
+        }
+
+        /// <summary>Sets the bill's wholesale price.</summary>
+        public bool SetPrices(string dbName, string price, string billNumberId, string deviceId, string billType, string employeeId)
+        {
+            decimal value;
+            if (!decimal.TryParse(price, out value)) return false;
+            return WebDb.ExecuteOf(dbName, "update PromoBill set WholesalePrice=@value where BillNumberID=@billNumberId and BillType=@billType", new { value, billNumberId = billNumberId ?? "", billType = billType ?? "" }) > 0;
+        }
+    }
+}

@@ -429,3 +429,97 @@ namespace DBUtility.PhoneInterface
         internal const string EditionName = "EditionName";
     }
 }
+
+namespace Singletons
+{
+    // UpdateBIllDispatchState's calls under this edition's names (see Holders.Added.cs).
+    internal static partial class SharedHolder105 { internal static string GetKind(GetDispatchBillListModel m) { return GetFlag(m); } }
+    internal static partial class SingletonHolder0497 { internal static string GetFlowId(GetDispatchBillListModel m) { return GetText(m); } }
+    internal static partial class EmptyHolder152 { internal static string GetValue(BasePhoneInterface phone, string dbName) { return GetConfigValue(phone, dbName); } }
+    internal static partial class SingletonHolder0855 { internal static string GetValue(BasePhoneInterface phone, string dbName) { return GetFirmValue(phone, dbName); } }
+    internal static partial class InstanceHolder0239 { internal static string Lookup(BasePhoneInterface phone, string loginId, string dbName) { return GetUserIds(phone, loginId, dbName); } }
+    internal static partial class MarkerType041 { internal static bool Handle(BasePhoneInterface phone, GetDispatchBillListModel model, string billId, string receiver) { return NotifyRefresh(phone, model, billId, receiver); } }
+    internal static partial class Vapor { internal static string GetPageType(SubmitGraspBillPrintSuccess m) { return m.BoardType; } }
+
+    // The goods picture query: warehouse, price type, branch and goods.
+    internal static partial class InstanceHolder1373 { internal static string GetToken(GetPTypeImageRootListObject m) { return GetValue(m); } }
+    internal static partial class InstanceHolder0776
+    {
+        internal static string GetValue(GetPTypeImageRootListObject m) { return m.PriceType; }
+        internal static string GetToken(GetPTypeImageRootListObject m) { return m.PriceType; }
+    }
+    internal static partial class InstanceHolder0579 { internal static string GetB1ProName(GetPTypeImageRootListObject m) { return GetValue(m); } }
+    internal static partial class SingletonHolder0543
+    {
+        internal static System.Collections.Generic.List<int> GetValue(GetPTypeImageRootListObject m) { return GetIds(m); }
+        internal static System.Collections.Generic.List<int> GetBrandId(GetPTypeImageRootListObject m) { return GetIds(m); }
+    }
+    /// <summary>A condition on a table's field ("and table.field='value'").</summary>
+    internal static partial class AmberIndex
+    {
+        internal static string AppendCondition(BasePhoneInterface phone, string table, string field, string value) { return string.Format(" and {0}.{1}='{2}'", table, field, (value ?? "").Replace("'", "''")); }
+        internal static string GetMemTermDataAuthSQL(BasePhoneInterface phone, string table, string field, string value) { return AppendCondition(phone, table, field, value); }
+    }
+    /// <summary>A condition on a field ("and field='value'").</summary>
+    internal static partial class SharedInstance41
+    {
+        internal static string AppendCondition(BasePhoneInterface phone, string field, string value) { return string.Format(" and {0}='{1}'", field, (value ?? "").Replace("'", "''")); }
+        internal static string GetTermDataAuthSQL(BasePhoneInterface phone, string field, string value) { return AppendCondition(phone, field, value); }
+        internal static string GetWhere(BasePhoneInterface phone, string field, string value) { return AppendCondition(phone, field, value); }
+    }
+    /// <summary>A context on the account set's database (the instance form of ContextFactory).</summary>
+    internal static partial class ContextFactory { internal static readonly DbContextFactory Instance = new DbContextFactory(); }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    public partial class SendMessageXG
+    {
+        public static SendMessageDispatchModel NewSendMessageDispatchModel() { return new SendMessageDispatchModel(); }
+        public void SendMessage(System.Data.DataTable receivers, SendMessageDispatchModel model) { SendInformation(receivers, model); }
+        /// <summary>Pushes the plan notice of a bill to the company's users.</summary>
+        public void PutPlanMessage(string billID, string title, string content, string companyID, string operation, string state, string dbName, string json, string remark)
+        {
+            Model.Belrator_XGPushModel message = XGPush.CreateMessage();
+            message.BillID = billID;
+            message.Title = title;
+            message.Content = content;
+            message.Receiver = companyID;
+            message.Operation = operation;
+            message.DBName = dbName;
+            message.Remark = remark;
+            new XGPush().PushSingleAccount(message);
+        }
+        public partial class SendMessageDispatchModel
+        {
+            public string BillId { get; set; }
+            public string BillCode { get; set; }
+            public string BillStatus { get; set; }
+            public string CompanyId { get; set; }
+            public string MessageContent { get; set; }
+            public int Messagestatus { get; set; }
+            public string NotificationMsg { get; set; }
+            public string isboechat { get; set; }
+        }
+    }
+    internal static class JsonTextExtensions
+    {
+        internal static string ToJSON(this Model.JsonClass.PubInterModel model) { return Newtonsoft.Json.JsonConvert.SerializeObject(model); }
+        internal static string ToJSON(this Model.JsonClass.GetMbImage_GetMbAuditDetail_SubmitRepealMb model) { return Newtonsoft.Json.JsonConvert.SerializeObject(model); }
+        internal static bool ToBool(this object value, string description) { string text = System.Convert.ToString(value); return text == "1" || string.Equals(text, "true", System.StringComparison.OrdinalIgnoreCase); }
+    }
+}
+
+namespace DBUtility
+{
+    public static partial class DBFactory
+    {
+        public static DbContext Context(string dbName) { return DbContext.Create(dbName); }
+        public static void EntityBack(DbContext db) { db.Dispose(); }
+        public static DbContext CreateGetDbContext(string server, string dbName) { return DbContext.Create(dbName); }
+    }
+    public partial class DbContext
+    {
+        public System.Data.DataTable SqlWithParams(string sql, object param = null, System.Data.IDbTransaction transaction = null, int? commandTimeout = null, System.Data.CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
+    }
+}

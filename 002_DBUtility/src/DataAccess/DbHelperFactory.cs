@@ -1,7 +1,7 @@
 namespace DBUtility
 {
     /// <summary>Hands out the data-access context of one account-set database and takes it back.</summary>
-    public class DbHelperFactory
+    public partial class DbHelperFactory
     {
         public static readonly DbHelperFactory Instance = new DbHelperFactory();
 

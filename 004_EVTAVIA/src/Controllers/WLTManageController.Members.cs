@@ -1,4 +1,6 @@
 using System.Data;
+using System.Web.Mvc;
+using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers
 {
@@ -17,6 +19,13 @@ namespace EVTAVIA.Controllers
         /// <summary>The price-rights statements (WLTPriceRights): update one right, add one.</summary>
         private const string UpdateWLTRightsWithProc = "update WLTPriceRights set WLTStatus='{2}', UpdateTime='{3}' where LoginID='{0}' and WLTTypeId='{1}';";
         private const string AddWLTRights = "insert into WLTPriceRights(LoginID, WLTTypeId, WLTStatus, UpdateTime) values('{0}', '{1}', '1', getdate());";
+
+        /// <summary>The customer pages' replies: the value as JSON, or a code and message.</summary>
+        protected new ActionResult ToJson(object value) { return Content(JsonConvert.SerializeObject(value), "application/json"); }
+        protected ActionResult ToJson(int code, string message) { return ToJson(new { code, msg = message }); }
+
+        /// <summary>The account set's connection and the running action's log name.</summary>
+        protected LoginInfo GetLoginInfo() { return new LoginInfo { LoginUserMySerach = ConnectionString, LoginUserMySerachXml = ConnectionString, mylogger = FunctionName }; }
 
         /// <summary>The signed-in user's company group: its company.</summary>
         protected string GetCompanyGroupList() { return CompanyId; }

@@ -1,0 +1,106 @@
+using System;
+using System.Data;
+using EVTAVIA.Controllers;
+
+namespace EVTAVIA
+{
+    // Customer master data of the web pages (WLTManageController 28-31): customer levels, their
+    // map positions and visit plans, on the signed-in user's account set.
+
+    /// <summary>The signed-in user's data-access settings as the customer pages name them.</summary>
+    public class LoginInfo
+    {
+        /// <summary>The account set's connection string.</summary>
+        public string LoginUserMySerach { get; set; }
+        public string LoginUserMySerachXml { get; set; }
+        /// <summary>The log name of the running action.</summary>
+        public string mylogger { get; set; }
+    }
+
+    public class Seller_BTypeSetting
+    {
+    }
+
+    /// <summary>The customers' purchase levels (Belrator_BTypeLeveal) and their map positions (btype).</summary>
+    public static class bTypeLevelStore
+    {
+        private static DataTable Table(string connectionString, string sql, object param = null)
+        {
+            using (DBUtility.DbContext db = new DBUtility.DbContext(connectionString)) { return db.ExecuteDataTable(sql, param); }
+        }
+
+        private static int Execute(string connectionString, string sql, object param = null)
+        {
+            using (DBUtility.DbContext db = new DBUtility.DbContext(connectionString)) { return db.Execute(sql, param); }
+        }
+
+        /// <summary>The levels as the download template lists them.</summary>
+        public static DataTable GetBtypeContentSs(string connectionString, string userId)
+        {
+            return Table(connectionString, "select UserCode, FullName, Comment from Belrator_BTypeLeveal order by UserCode");
+        }
+
+        /// <summary>Clears the map position of the customers the where clause names; success is their count.</summary>
+        public static bool UpdateCusBTypeLocation(string connectionString, string whereSql, string logName, ref int success)
+        {
+            success = Execute(connectionString, "update btype set Longitude='', Latitude=''" + whereSql);
+            return success > 0;
+        }
+
+        public static DataTable GetBTypeLeveal(string connectionString, string userId, int pagesize, int page, string parID, out int count)
+        {
+            DataTable all = Table(connectionString, "select * from Belrator_BTypeLeveal where isnull(ParID,'')=@parID order by UserCode", new { parID = parID ?? "" });
+            count = all.Rows.Count;
+            DataTable pageRows = all.Clone();
+            for (int i = (page - 1) * pagesize; i >= 0 && i < all.Rows.Count && i < page * pagesize; i++) pageRows.ImportRow(all.Rows[i]);
+            return pageRows;
+        }
+
+        public static string AddBTypeLevel(string connectionString, string parentTypeID, string fullName, string userCode, string comment)
+        {
+            return Execute(connectionString, "insert into Belrator_BTypeLeveal(TypeID, ParID, FullName, UserCode, Comment) values(newid(), @parentTypeID, @fullName, @userCode, @comment)",
+                new { parentTypeID = parentTypeID ?? "", fullName, userCode, comment }) > 0 ? "1" : "0";
+        }
+
+        public static string UpdateBTypeLevel(string connectionString, string typeID, string fullName, string userCode, string comment)
+        {
+            return Execute(connectionString, "update Belrator_BTypeLeveal set FullName=@fullName, UserCode=@userCode, Comment=@comment where TypeID=@typeID",
+                new { typeID, fullName, userCode, comment }) > 0 ? "1" : "0";
+        }
+
+        /// <summary>The parent of the level (the list one level up); empty at the top.</summary>
+        public static string BackBTypeLevel(string connectionString, string parid)
+        {
+            DataTable dt = Table(connectionString, "select isnull(ParID,'') from Belrator_BTypeLeveal where TypeID=@parid", new { parid = parid ?? "" });
+            return dt.Rows.Count == 0 ? "" : Convert.ToString(dt.Rows[0][0]);
+        }
+
+        /// <summary>Deletes the level when no customer uses it.</summary>
+        public static bool deleteANDvalidBTypeLeveleFromList(string companyId, string typeID)
+        {
+            return WebDb.Execute("delete from Belrator_BTypeLeveal where TypeID=@typeID and not exists(select 1 from btype where LevelID=@typeID)", new { typeID = typeID ?? "" }) > 0;
+        }
+    }
+
+    /// <summary>The sales visit plans (XSHD_Plan) of one company.</summary>
+    public class WLTManageBll
+    {
+        private readonly string companyCode;
+        public WLTManageBll(string companyCode) { this.companyCode = companyCode; }
+
+        /// <summary>Gives the customers' plans to the employees; 0 when the customers are in a plan already.</summary>
+        public int UpdatePlanCustomer(string customerCodes, string employeeCodes, WebUser user)
+        {
+            return WebDb.ExecuteOf(user.DBName, "update XSHD_Plan set EmployeeCode=@employeeCodes where CustomerCode=@customerCodes and isnull(EmployeeCode,'')=''", new { customerCodes = customerCodes ?? "", employeeCodes });
+        }
+
+        /// <summary>One page of the plans whose date has passed without a visit.</summary>
+        public DataTable GetOverdueVisitDataTable(int page, int pagesize, ref int total, WebUser user)
+        {
+            const string where = " from XSHD_Plan where RelateDate < convert(date, getdate()) and isnull(VisitState,0)=0";
+            total = Convert.ToInt32(WebDb.TableOf(user.DBName, "select count(1)" + where).Rows[0][0]);
+            return WebDb.TableOf(user.DBName, "select * from (select row_number() over(order by RelateDate) RowNo, *" + where + ") t where RowNo between @first and @last",
+                new { first = (page - 1) * pagesize + 1, last = page * pagesize });
+        }
+    }
+}

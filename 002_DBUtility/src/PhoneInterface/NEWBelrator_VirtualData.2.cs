@@ -202,7 +202,7 @@ namespace DBUtility.PhoneInterface
                                 mc.ver = StringResources.GetString(189370);
                                 // Same request body as in the catch and at 230. A change here must
                                 // be made in all three places.
-                                mc.pN = InstanceHolder1186.Format(wltver, string.Format(StringResources.GetString(189401), nowTime, DBUtility.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
+                                mc.pN = InstanceHolder1186.Format(wltver, string.Format(StringResources.GetString(189401), nowTime, DESEncrypt.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
                                 mc.proN = serverRegDecode;
 
                                 string jsonStr = HttpHandler.ClassToJson(mc);
@@ -235,7 +235,7 @@ namespace DBUtility.PhoneInterface
                             MethodClass mc = new MethodClass();
                             mc.has = nowTime;
                             mc.ver = StringResources.GetString(189370);
-                            mc.pN = InstanceHolder1186.Format(wltver, string.Format(StringResources.GetString(189401), nowTime, DBUtility.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
+                            mc.pN = InstanceHolder1186.Format(wltver, string.Format(StringResources.GetString(189401), nowTime, DESEncrypt.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
                             mc.proN = serverRegDecode;
 
                             string jsonStr = HttpHandler.ClassToJson(mc);
@@ -271,7 +271,7 @@ namespace DBUtility.PhoneInterface
                             MethodClass mc = new MethodClass();
                             mc.has = nowTime;
                             mc.ver = StringResources.GetString(189370);
-                            mc.pN = InstanceHolder1186.Format(wltver, string.Format(StringResources.GetString(189401), nowTime, DBUtility.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
+                            mc.pN = InstanceHolder1186.Format(wltver, string.Format(StringResources.GetString(189401), nowTime, DESEncrypt.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
                             mc.proN = serverRegDecode;
 
                             string jsonStr = HttpHandler.ClassToJson(mc);
@@ -341,7 +341,7 @@ namespace DBUtility.PhoneInterface
                         // When there is no local server connection there is nothing to upload, and
                         // the step counts as done.
                         bool isOk = true;
-                        if (DBUtility.isLocalServerConnection(this, DbName, StringResources.GetString(11801632)))
+                        if (isLocalServerConnection(DbName, StringResources.GetString(11801632)))
                         {
                             isOk = uploadDataFromRegistry(DbName, VirualPathName, registerReturnModel);
                         }

@@ -1577,7 +1577,7 @@ namespace Model
     {
         public string has { get; set; }
         public string pN { get; set; }
-        public Model.ServerRegDecode proN { get; set; }
+        public object proN { get; set; }
         public string ver { get; set; }
     }
     public partial class OrderClassModel
@@ -1714,7 +1714,7 @@ namespace Model
     }
     public partial class ServerRegDecode
     {
-        public RequestPartData data { get; set; }
+        public string data { get; set; }
         public string finger { get; set; }
     }
     public partial class ZENMEFENSubmitBillReqData

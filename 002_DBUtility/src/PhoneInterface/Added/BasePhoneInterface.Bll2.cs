@@ -57,6 +57,25 @@ namespace DBUtility.PhoneInterface
             return FirstTable(RunProcedure(model.DbName, "ProcessForcedSubmitBill", new { model.DbName, model.DBName, model.DlyAccount, model.BillNumberID, model.GraspBillID })).Rows.Count > 0;
         }
 
+        public virtual string GetBillTypeName(string DbName, string BillType) { return AccountSetProcedure.FirstCell(RunProcedure(DbName, "GetBillTypeName", new { DbName, BillType })); }
+
+        // Delivery reports on the edition's account set (PhoneInterfaceManger gives it PhoneDbHelper).
+        /// <summary>The condition on the sources (a quoted list, or 'ALL') the user may see; "" when none. msg gets the procedure's message.</summary>
+        public virtual string GetBillSourceSqlWhere(string userCode, string sources, string ordid, string sourceType, ref string msg)
+        {
+            DataSet ds = PhoneDbHelper.RunProcedure("GetBillSourceSqlWhere", new { userCode, sources, ordid, sourceType });
+            string m = AccountSetProcedure.LastValue(ds, "Msg");
+            if (m != "") msg = m;
+            return AccountSetProcedure.FirstCell(ds);
+        }
+        public virtual DataTable GetSalesData(string userCode, string dateDesc, string strTitle) { return FirstTable(PhoneDbHelper.RunProcedure("GetSalesData", new { userCode, dateDesc, strTitle })); }
+        public virtual string GetDispatchDocNo(string BillID, string userCode) { return AccountSetProcedure.FirstCell(PhoneDbHelper.RunProcedure("GetDispatchDocNo", new { BillID, userCode })); }
+        public virtual int CheckEqualSaleManInfo(string userCode)
+        {
+            int n;
+            return int.TryParse(AccountSetProcedure.FirstCell(PhoneDbHelper.RunProcedure("CheckEqualSaleManInfo", new { userCode })), out n) ? n : 0;
+        }
+
         // Product entry on the edition's account set (PhoneInterfaceManger gives it PhoneDbHelper).
         public virtual int IsExistValue(string UserID, string type, string value)
         {
@@ -228,6 +247,58 @@ namespace DBUtility
             return AccountSetProcedure.First(ds).Rows.Count > 0;
         }
     }
+}
 
-    public partial class NEWBelrator_VirtualDataLookup { }
+namespace DBUtility.PhoneInterface
+{
+    public partial class NEWBelrator_VirtualData
+    {
+        /// <summary>The virtual-directory records that match the condition (strWhere, as the caller writes it).</summary>
+        public List<Model.NEWBelrator_VirtualData> GetModelList(string DbName, string strWhere)
+        {
+            using (DbContext conn = new DbContext(DataBase.GetOneConNameFromCon(DataBase.PhoneConName), DbName))
+            {
+                return conn.Connection.Query<Model.NEWBelrator_VirtualData>("select * from NEWBelrator_VirtualData where " + strWhere).ToList();
+            }
+        }
+
+        /// <summary>The registration end date of the virtual directory ("" when it has none: not registered).</summary>
+        public string GetVirtualDate(string LoginID, string VirtualName) { return BelratorDataValue("RegisterEndTime", VirtualName); }
+
+        /// <summary>The last sign-in time recorded for the virtual directory.</summary>
+        public string GetVirtualtime(string LoginID, string VirtualName) { return BelratorDataValue("NowLoginDate", VirtualName); }
+
+        private static string BelratorDataValue(string column, string VirtualName)
+        {
+            using (DbContext conn = new DbContext(DataBase.GetOneConNameFromCon(DataBase.PhoneConName), "911TEST"))
+            {
+                DataTable dt = conn.ExecuteDataTable("select " + column + " from Belrator_Data where VirtualPathName=@VirtualPathName", new { VirtualPathName = VirtualName });
+                return dt.Rows.Count > 0 ? Convert.ToString(dt.Rows[0][0]) : "";
+            }
+        }
+    }
+}
+
+namespace DBUtility.WEBEditionName
+{
+    public abstract partial class BaseWEBEditionName
+    {
+        public partial class ResultCode
+        {
+            /// <summary>The status code.</summary>
+            public override string ToString() { return ResCode; }
+        }
+
+        /// <summary>Changes an ordering user's password on the customer-ordering platform (address): posts the method and its request.</summary>
+        public ResultCode ModifyPassword(string Method, string ReqData)
+        {
+            using (System.Net.WebClient client = new System.Net.WebClient())
+            {
+                client.Encoding = System.Text.Encoding.UTF8;
+                client.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
+                string response = client.UploadString(address + "api/khtweb", JsonConvert.SerializeObject(new ResModel { Method = Method, ReqData = ReqData }));
+                return JsonConvert.DeserializeObject<ResultCode>(response);
+            }
+        }
+    }
 }

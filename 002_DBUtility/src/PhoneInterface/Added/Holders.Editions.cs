@@ -523,3 +523,42 @@ namespace DBUtility
         public System.Data.DataTable SqlWithParams(string sql, object param = null, System.Data.IDbTransaction transaction = null, int? commandTimeout = null, System.Data.CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
     }
 }
+
+namespace Singletons
+{
+    // The driver's dispatch account report and its detail: account, user, branches, gathering state, bill type.
+    internal static partial class SharedHolder31 { internal static string GetChannelAccount(GetUserDispatchAccountReportModel m) { return m.ATypeID; } }
+    internal static partial class SingletonHolder0916 { internal static string GetUserAccountUid(GetUserDispatchAccountReportModel m) { return m.DeliveryUserID; } }
+    internal static partial class MarkerType031 { internal static string GetSupplierGuid(GetUserDispatchAccountReportModel m) { return m.STypeID; } }
+    internal static partial class SelfHolder0252 { internal static string GetWarehouseGuid(GetUserDispatchAccountReportModel m) { return m.BillGatheringStatus; } }
+    internal static partial class SharedHolder35 { internal static string GetChannelAccount(GetUserDispatchAccountDetailReportModel m) { return m.ATypeID; } }
+    internal static partial class InstanceHolder1492 { internal static string GetUserAccountUid(GetUserDispatchAccountDetailReportModel m) { return m.DeliveryUserID; } }
+    internal static partial class MarkerType142 { internal static string GetVisitAccountGuid(GetUserDispatchAccountDetailReportModel m) { return m.STypeID; } }
+    internal static partial class StaticHolder127 { internal static string GetWarehouseGuid(GetUserDispatchAccountDetailReportModel m) { return m.BillGatheringStatus; } }
+    internal static partial class SingletonHolder0127 { internal static string GetAccountDataSetGuid(GetUserDispatchAccountDetailReportModel m) { return m.ConditionFilterStatus; } }
+    internal static partial class SingletonHolder1217 { internal static string GetOrderCreateAccountGuid(GetUserDispatchAccountDetailReportModel m) { return m.BillType; } }
+    internal static partial class LogFormatter { internal static string GetValue(BasePhoneInterface phone, string dbName, string name) { return AccountSetting.Get(dbName, name); } }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    public partial class SendMessageXG
+    {
+        public partial class SendMessageDispatchModel
+        {
+            public int SendMode { get; set; }
+            public int Priority { get; set; }
+            public int Category { get; set; }
+            public string SysClient { get; set; }
+            public string Receiver { get; set; }
+            public string PhoneInterfaceProperty { get; set; }
+            public string Enterprise { get; set; }
+            public string TempPara { get; set; }
+        }
+    }
+    public abstract partial class BasePhoneInterface
+    {
+        /// <summary>The query's rows on the account set's database.</summary>
+        public DataTable GetDataTableByQueryText(string sql, string dbName) { using (DbContext db = PhoneDb.Context(dbName)) { return db.ExecuteDataTable(sql); } }
+    }
+}

@@ -99,3 +99,139 @@ namespace DBUtility
         public string RalmevelGetVerText(string text, string key) { return Encrypt(text, key); }
     }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>Posts to the registration server and reads its reply; an unreachable server throws.</summary>
+    internal static class HttpHandler
+    {
+        internal static string ClassToJson(object value) { return Newtonsoft.Json.JsonConvert.SerializeObject(value); }
+        internal static string SendPostRequest(string url, string body)
+        {
+            using (System.Net.WebClient client = new System.Net.WebClient())
+            {
+                client.Headers[System.Net.HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                return client.UploadString(url, body);
+            }
+        }
+    }
+
+    /// <summary>The text enciphered as the registration records keep it, and the comparison of two such texts.</summary>
+    internal static class JsonConv
+    {
+        internal static string DataHandling(RalmevelProductVersion version, string text, string key) { return version.RalmevelGetVerText(text, key); }
+        internal static bool DataCompareSame(string a, string b) { return string.Equals(a, b); }
+    }
+
+    /// <summary>This machine's registration records (Belrator_RegInfo) of a virtual directory.</summary>
+    internal static class DataSourcePluginDemo
+    {
+        private static int Update(string sql, object param) { using (DbContext db = DbContext.BulidRealTimeDB()) { return db.Execute(sql, param); } }
+
+        internal static int BelratorRegGetCredit(NEWBelrator_VirtualData data, string DbName, string path)
+        {
+            using (DbContext db = DbContext.BulidRealTimeDB())
+            {
+                object credit = db.GetSingle("select Credit from Belrator_RegInfo where VirtualName=@path", new { path });
+                int result;
+                return int.TryParse(Convert.ToString(credit), out result) ? result : 0;
+            }
+        }
+        internal static bool BelratorTokenUpadte(NEWBelrator_VirtualData data, string finger, string token, string path)
+        {
+            return Update("update Belrator_RegInfo set Token=@token where VirtualName=@path and Finger=@finger", new { token, path, finger }) > 0;
+        }
+        internal static bool BelratorChongqodate(NEWBelrator_VirtualData data, string DbName, string path)
+        {
+            return Update("update Belrator_RegInfo set FingerTime=getdate() where VirtualName=@path", new { path }) > 0;
+        }
+        /// <summary>Whole days from the date to now.</summary>
+        internal static int BelratorGetTime(DateTime now, DateTime date) { return (int)(now - date).TotalDays; }
+    }
+
+    internal static class ConnectionStringBuilder
+    {
+        /// <summary>The account set and virtual directory this server reports to the registration server.</summary>
+        internal static string BuildConnectionString(NEWBelrator_VirtualData data, string DbName, string path) { return DbName + ";" + path; }
+    }
+
+    internal static class DBNameRegister { internal static IConnectionStringProvider GetAppSettingName() { return ConnectionStringProvider.GetConnection(); } }
+
+    internal static class MIRAREX_DbHelperSQLP
+    {
+        internal static IConnectionStringProvider ConnectionStringsList() { return ConnectionStringProvider.GetConnection(); }
+        internal static string SaveStrList_ConnVir(IConnectionStringProvider provider, string DbName) { return provider.GetConnectionString(DbName); }
+        internal static DataTable GetDataTablegf(string connectionString, string sql) { return DbHelperSQL.Query(connectionString, sql).Tables[0]; }
+        internal static int ExecuteSql(string connectionString, string sql) { return DbHelperSQL.ExecuteSql(connectionString, sql); }
+    }
+
+    internal static class EfutilityHandle
+    {
+        internal static string IsgetDbName() { return ConnectionStringProvider.WltMasterDb; }
+        internal static DbContext CreateDbContext(string dbName, IConnectionStringProvider provider) { return new DbContext(provider ?? ConnectionStringProvider.GetConnection(), dbName); }
+    }
+
+    internal static class WLTCore
+    {
+        internal static class basehash
+        {
+            internal static string getEncryptHashString(RalmevelProductVersion version, string text, string key) { return version.RalmevelGetVerText(BaseHash.HashHelper.ComputeHash(text), key); }
+            internal static string decode(string text) { return DESEncrypt.Decrypt(text); }
+        }
+    }
+
+    /// <summary>The number a registration field holds (0 when it holds none).</summary>
+    internal static class WLTFieldSecret { internal static int BelratorFieldSecret(string value) { int result; return int.TryParse(value, out result) ? result : 0; } }
+
+    public partial class NEWBelrator_VirtualData
+    {
+        /// <summary>The product type of the phone logins (as GetIfRegister reads them).</summary>
+        private string wlttest = "PC13";
+
+        /// <summary>The configured server is this machine.</summary>
+        private static bool isLocalServerConnection(string DbName, string name)
+        {
+            string server = new System.Data.SqlClient.SqlConnectionStringBuilder(SqlHelper.ConnectionString ?? string.Empty).DataSource.ToLowerInvariant();
+            return server == "." || server == "(local)" || server.StartsWith("127.0.0.1") || server.StartsWith("localhost") || server.StartsWith(Environment.MachineName.ToLowerInvariant());
+        }
+
+        /// <summary>Keeps the registration server's answer in this machine's registration record of the directory.</summary>
+        private static bool uploadDataFromRegistry(string DbName, string path, Model.Belrator_Register model)
+        {
+            using (DbContext db = DbContext.BulidRealTimeDB())
+            {
+                return db.Execute("update Belrator_RegInfo set Finger=@finger,FingerTime=@fingerime,Token=@token,Credit=@credit,Status=@status,ProName=@proname where VirtualName=@path",
+                    new { model.finger, model.fingerime, model.token, model.credit, model.status, model.proname, path }) > 0;
+            }
+        }
+    }
+}
+
+namespace Singletons
+{
+    using DBUtility;
+    using DBUtility.PhoneInterface;
+
+    internal static partial class InstanceHolder1186 { internal static string Format(RalmevelProductVersion version, string text, string key) { return version.RalmevelGetVerText(text, key); } }
+    internal static partial class RsaHelperTypeHandle { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(BaseHash.RsaHelper).TypeHandle; } }
+    internal static partial class SingletonHolder0647 { internal static System.Xml.XmlDocument LoadXml(string url, string method, System.Collections.Generic.Dictionary<string, object> pars) { return WLTPubClass.QueryPostWebService(url, method, pars); } }
+    internal static partial class QualanoRegData { internal static DataTable BelratorRegGetValue(NEWBelrator_VirtualData data, string hardWareInfo, string path) { return new RalmevelProductVersion().GetRegInfo(hardWareInfo, path); } }
+    /// <summary>This machine's hardware identity (the value each registered user row carries).</summary>
+    internal static partial class InstanceHolder0117 { internal static string GetContextValue(NEWBelrator_VirtualData data) { return WLTPubClass.PCHardWareInfo; } }
+}
+
+namespace DBUtility
+{
+    public partial class RalmevelProductVersion
+    {
+        /// <summary>The registration record of this machine (and virtual directory), as GetRalmevelProductVersion reads it.</summary>
+        public DataTable GetRegInfo(string hardWareInfo, string virtualname)
+        {
+            using (DbContext context = DbContext.BulidRealTimeDB())
+            {
+                return context.ExecuteDataTable("SELECT * from [Belrator_RegInfo] WHERE HardWareInfo = @hw AND (@vn is null or VirtualName=@vn)",
+                    new { hw = Encrypt(hardWareInfo, "<key-1>"), vn = virtualname });
+            }
+        }
+    }
+}

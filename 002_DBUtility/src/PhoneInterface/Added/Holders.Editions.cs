@@ -526,17 +526,17 @@ namespace DBUtility
 
 namespace Singletons
 {
-    // The driver's dispatch account report and its detail: account, user, branches, gathering state, bill type.
-    internal static partial class SharedHolder31 { internal static string GetChannelAccount(GetUserDispatchAccountReportModel m) { return m.ATypeID; } }
-    internal static partial class SingletonHolder0916 { internal static string GetUserAccountUid(GetUserDispatchAccountReportModel m) { return m.DeliveryUserID; } }
+    // The driver's dispatch account report and its detail: date range, branches, delivery user, bill type, account.
+    internal static partial class SharedHolder31 { internal static string GetChannelAccount(GetUserDispatchAccountReportModel m) { return m.BeginDate; } }
+    internal static partial class SingletonHolder0916 { internal static string GetUserAccountUid(GetUserDispatchAccountReportModel m) { return m.EndDate; } }
     internal static partial class MarkerType031 { internal static string GetSupplierGuid(GetUserDispatchAccountReportModel m) { return m.STypeID; } }
-    internal static partial class SelfHolder0252 { internal static string GetWarehouseGuid(GetUserDispatchAccountReportModel m) { return m.BillGatheringStatus; } }
-    internal static partial class SharedHolder35 { internal static string GetChannelAccount(GetUserDispatchAccountDetailReportModel m) { return m.ATypeID; } }
-    internal static partial class InstanceHolder1492 { internal static string GetUserAccountUid(GetUserDispatchAccountDetailReportModel m) { return m.DeliveryUserID; } }
+    internal static partial class SelfHolder0252 { internal static string GetWarehouseGuid(GetUserDispatchAccountReportModel m) { return m.DeliveryUserID; } }
+    internal static partial class SharedHolder35 { internal static string GetChannelAccount(GetUserDispatchAccountDetailReportModel m) { return m.BeginDate; } }
+    internal static partial class InstanceHolder1492 { internal static string GetUserAccountUid(GetUserDispatchAccountDetailReportModel m) { return m.EndDate; } }
     internal static partial class MarkerType142 { internal static string GetVisitAccountGuid(GetUserDispatchAccountDetailReportModel m) { return m.STypeID; } }
-    internal static partial class StaticHolder127 { internal static string GetWarehouseGuid(GetUserDispatchAccountDetailReportModel m) { return m.BillGatheringStatus; } }
-    internal static partial class SingletonHolder0127 { internal static string GetAccountDataSetGuid(GetUserDispatchAccountDetailReportModel m) { return m.ConditionFilterStatus; } }
-    internal static partial class SingletonHolder1217 { internal static string GetOrderCreateAccountGuid(GetUserDispatchAccountDetailReportModel m) { return m.BillType; } }
+    internal static partial class StaticHolder127 { internal static string GetWarehouseGuid(GetUserDispatchAccountDetailReportModel m) { return m.DeliveryUserID; } }
+    internal static partial class SingletonHolder0127 { internal static string GetAccountDataSetGuid(GetUserDispatchAccountDetailReportModel m) { return m.BillType; } }
+    internal static partial class SingletonHolder1217 { internal static string GetOrderCreateAccountGuid(GetUserDispatchAccountDetailReportModel m) { return m.ATypeID; } }
     internal static partial class LogFormatter { internal static string GetValue(BasePhoneInterface phone, string dbName, string name) { return AccountSetting.Get(dbName, name); } }
 }
 

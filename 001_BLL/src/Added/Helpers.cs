@@ -146,6 +146,8 @@ namespace BLL
     internal static class BLL_Interface_CommodityDisplayPlan
     {
         internal static Dictionary<string, object> GetCommodityDisplayPlanData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayPlanDataModel m) { return p.GetCommodityDisplayPlanData(m); }
+        internal static bool SetTableStatus(DispatchBillPubClass d, string compid, string token, string id, string userid, string tableName) { return d.SetTableStatus(compid, token, id, userid, tableName); }
+        internal static bool VeryfySign(DispatchBillPubClass d, string compid, string token, string cpid, string atype, string widthsize, string heightsize, ref string reCode) { return d.VeryfySign(compid, token, cpid, atype, widthsize, heightsize, ref reCode); }
         internal static Dictionary<string, object> GetCommodityDisplayAgreementData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayAgreementDataModel m) { return p.GetCommodityDisplayAgreementData(m); }
         internal static Dictionary<string, object> GetCommodityDisplayAgreementChargeBillData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayAgreementChargeBillDataModel m) { return p.GetCommodityDisplayAgreementChargeBillData(m); }
         internal static Dictionary<string, object> GetCommodityDisplayAgreementChargeBodyData(BasePhoneInterface p, Model.JsonClass.GetCommodityDisplayAgreementChargeBodyDataModel m) { return p.GetCommodityDisplayAgreementChargeBodyData(m); }
@@ -164,10 +166,15 @@ namespace BLL
     {
         internal static DataTable GetPhotoList(BasePhoneInterface p, Model.JsonClass.GetPhotoListObject m, ref int count, int pageSize, int pageIndex) { return p.GetPhotoList(m, ref count, pageSize, pageIndex); }
         internal static DataTable GetBTypeHasDataImageType(BasePhoneInterface p, Model.JsonClass.GetBTypeHasDataImageType m) { return p.GetBTypeHasDataImageType(m); }
+        // The photo list's search conditions as text (the client shows them back): the bill number and session, and the picture type and creator.
+        internal static string SqlWhere(BasePhoneInterface p, string key, string picType, string userCode, string bTypeChar, string session, string sysType) { return Cond("DANHAO like '%{0}%'", key) + Cond("MDATABSESSION='{0}'", session) + Cond("MTABLENAME like '{0}%'", bTypeChar); }
+        internal static string FilterSqlWhere(BasePhoneInterface p, string key, string picType, string userCode, string bTypeChar, string session, string sysType) { return Cond("PICTYPE='{0}'", picType) + Cond("PICCREATORLIST like '%{0}%'", userCode); }
+        private static string Cond(string format, string value) { return string.IsNullOrEmpty(value) ? "" : " and " + string.Format(format, value.Replace("'", "''")); }
     }
 
     internal static class DispatchBillHelper
     {
+        internal static string GetBillTypeName(string BillType, string DbName) { return PhoneInterfaceManger.getPhoneInterfaceVersion(DbName).GetBillTypeName(DbName, BillType); }
         internal static bool PosteSubmitSaleBillDispatchData(BasePhoneInterface bpi, Model.JsonClass.SubmitSaleBillDispatchData model) { return bpi.PosteSubmitSaleBillDispatchData(model); }
         internal static string GetBillNumber(BasePhoneInterface bpi, string DbName, string BillID, string billTypeName, string BillType, string AppType) { return bpi.GetBillNumber(DbName, BillID, billTypeName, BillType, AppType); }
         internal static bool PosteSubmitSaleBillDispatchCancel(BasePhoneInterface bpi, Model.JsonClass.SubmitSaleBillDispatchCancel model, ref string returnData) { return bpi.SubmitSaleBillDispatchCancel(model, ref returnData); }
@@ -247,6 +254,10 @@ namespace BLL
             /// <summary>The edition of the account set on the session's database.</summary>
             internal static BasePhoneInterface GetBLLDefault(string session) { return PhoneInterfaceManger.getPhoneInterfaceVersion(session); }
         }
+        internal static class PhoneInterfaceManage
+        {
+            internal static Belrator_UpLoadImage_Reply Belrator_UpLoadImage_Reply() { return new Belrator_UpLoadImage_Reply(); }
+        }
         internal static class HashObjectFactory
         {
             internal static HashObject GetInstance() { return new HashObject(); }
@@ -300,6 +311,9 @@ namespace BLL
         /// <summary>Writes the bill's operation log (the bill layer's GetOpertion).</summary>
         internal static bool ArithmeticSubmitBill(Interface.SubmitBill submit, Model.JsonClass.Belrator_LogModel log) { return submit.GetOpertion(log); }
         internal static Interface.ReturnModel GetJosnCollectionAnd50() { return new Interface.ReturnModel(); }
+        internal static int IsExistValue(BasePhoneInterface bpi, string UserID, string type, string value) { return bpi.IsExistValue(UserID, type, value); }
+        internal static bool SetPCode(BasePhoneInterface bpi, string UserID, string PCode) { return bpi.SetPCode(UserID, PCode); }
+        internal static bool SetProductPCode(BasePhoneInterface bpi, string UserID, string type, string username, string ParID, string typeid) { return bpi.SetProductPCode(UserID, type, username, ParID, typeid); }
         internal static GraspBaseData GetGraspBaseData() { return new GraspBaseData(); }
         internal static string NameIncrease(BasePhoneInterface bpi, Model.JsonClass.PTypeRootObject model) { return bpi.NameIncrease(model); }
         internal static string GetCKByBillNo(BasePhoneInterface bpi, Model.JsonClass.PTypeRootObject model) { return bpi.GetCKByBillNo(model); }

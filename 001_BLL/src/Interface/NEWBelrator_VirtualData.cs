@@ -13,7 +13,7 @@ namespace BLL.Interface
     /// Passes each call to the data layer for a virtual machine's records, except GetZTCode, which
     /// reads the records here and shapes the code.
     /// </summary>
-    public class NEWBelrator_VirtualData : BaseInterfaceBLL
+    public partial class NEWBelrator_VirtualData : BaseInterfaceBLL
     {
         private readonly DBUtility.PhoneInterface.NEWBelrator_VirtualData dal = new DBUtility.PhoneInterface.NEWBelrator_VirtualData();
         public NEWBelrator_VirtualData()

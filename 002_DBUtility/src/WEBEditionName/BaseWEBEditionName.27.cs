@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// Plain carrier for a result. ResCode holds "1" or "-1" as a string, not a number.
         /// </summary>
-        public class ResultCode
+        public partial class ResultCode
         {
             /// <summary>
             /// 状态码 1：正确；-1：错误

@@ -18,7 +18,7 @@ namespace Model.UserMgtClassModel
         public string btypeid { get; set; }
         public string phone { get; set; }
         public string cuserid { get; set; }
-        public string istest { get; set; }
+        public bool istest { get; set; }
         public string activityID { get; set; }
         public string Imei { get; set; }
     }

@@ -65,7 +65,7 @@ namespace BLL.CodeClass.PhoneClass
 
             Model.UserMgtClassModel.ZENMEFENLoginGetInfoResData htres = new Model.UserMgtClassModel.ZENMEFENLoginGetInfoResData();
 
-            string macRet = method.Check_MAC(reqModel);
+            string macRet = method.GetBindZENMEFENUserStatus(reqModel);
             if (string.Equals(macRet, StringTable.GetString(4597)))
             {
                 msg = StringTable.GetString(53774);
@@ -137,7 +137,7 @@ namespace BLL.CodeClass.PhoneClass
                     };
                 }
 
-                if (method.SaveZenmefenUser(zenmefenUser))
+                if (method.AddZENMEFENUser(zenmefenUser))
                 {
                     ret = "S100";
                     htres.usercode = zenmefenUser.UserCode;
@@ -323,7 +323,7 @@ namespace BLL.CodeClass.PhoneClass
                     else
                     {
                         Dictionary<string, Object> resDict = new Dictionary<string, Object>();
-                        List<object> retData = baseReq.ZENMEFENAddNewBtype(new AddNewBtypeRootObject()
+                        List<object> retData = baseReq.AddBtype(new AddNewBtypeRootObject()
                         {
                             sourcecode = bindModel.sourcecode,
                             usercode = bindModel.usercode,
@@ -386,7 +386,7 @@ namespace BLL.CodeClass.PhoneClass
                 return responseMsg(StringTable.GetString(3486), StringTable.GetString(54876), "");
             }
 
-            if (method.SaveZenmefenUser(new Belrator_ZENMEFEN_User()
+            if (method.AddZENMEFENUser(new Belrator_ZENMEFEN_User()
             {
                 device = bindModel.device,
                 sourcecode = bindModel.sourcecode,
@@ -441,7 +441,7 @@ namespace BLL.CodeClass.PhoneClass
 
 
             //查询KHT用户地址表
-            DataTable dt = baseReq.ZENMEFENGetUserAddressList(model, ref ret, ref msg);
+            DataTable dt = baseReq.ZENMEFENGetUserAddressAddressList(model, ref ret, ref msg);
 
             return responseMsg(ret, msg, dt);
         }
@@ -464,7 +464,7 @@ namespace BLL.CodeClass.PhoneClass
             BasePhoneInterface baseReq = BasePhoneInterface.GetPhoneInterface(model.sourcecode);
 
 
-            bool retValue = baseReq.ZENMEFENMaintainUserAddress(model, ref ret, ref msg);
+            bool retValue = baseReq.ZENMEFENMaintainUserAddressAddress(model, ref ret, ref msg);
 
             return responseMsg(ret, msg, "");
         }
@@ -485,7 +485,7 @@ namespace BLL.CodeClass.PhoneClass
             BasePhoneInterface baseReq = BasePhoneInterface.GetPhoneInterface(model.sourcecode);
 
 
-            bool retValue = baseReq.ZENMEFENDeleteUserAddress(model, ref ret, ref msg);
+            bool retValue = baseReq.ZENMEFENDeleteUserAddressAddress(model, ref ret, ref msg);
 
             return responseMsg(ret, msg, "");
         }

@@ -46,6 +46,18 @@ namespace EVTAVIA
         {
             return WebDb.Edition.GetHolidayList(type, teamId, dbName);
         }
+
+        /// <summary>One page of the dunning records (tb_Collection) of the product filter; totalCount is their number.</summary>
+        public DataTable GetCollectionList(string adminId, Model.Web_Query.GetCollectionModel model, BaseController controller, ref int totalCount)
+        {
+            const string where = " from tb_Collection where (@name='' or PTypeName like '%' + @name + '%') and (@code='' or PTypeCode like '%' + @code + '%')";
+            object param = new { name = model.PTypeName ?? "", code = model.PTypeCode ?? "", first = (model.Page - 1) * model.PageSize + 1, last = model.Page * model.PageSize };
+            using (DbContext db = new DbContext(controller.ConnectionString))
+            {
+                totalCount = db.ExecuteSingle(0, "select count(1)" + where, param);
+                return db.ExecuteDataTable("select * from (select row_number() over(order by Nub desc) RowNo, *" + where + ") t where RowNo between @first and @last", param);
+            }
+        }
     }
 
     /// <summary>Automatic sign-in settings (AutoCheckInSetUp, AutoCheckInTimeSetUp) and people (AutoCheckInPerson).</summary>

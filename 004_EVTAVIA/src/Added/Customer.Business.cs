@@ -104,3 +104,46 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The account sets' data-access contexts.</summary>
+    public class CommonBLL
+    {
+        public static readonly CommonBLL Instance = new CommonBLL();
+
+        public DBUtility.DbContext GetDbHelper(string dbName) { return DBUtility.DbContext.Create(dbName); }
+    }
+
+    /// <summary>The customer changes sent from the phones, for review (through the web edition).</summary>
+    public class ModifyCustomerBLL
+    {
+        private readonly string companyId;
+        private ModifyCustomerBLL(string companyId) { this.companyId = companyId; }
+
+        public static ModifyCustomerBLL GetInstance(string companyId) { return new ModifyCustomerBLL(companyId); }
+
+        /// <summary>The departments of the account set (tb_sys_dept).</summary>
+        public DataTable GetDepartList(string dbName)
+        {
+            return WebDb.TableOf(dbName, "select * from tb_sys_dept where isdelete=0");
+        }
+
+        public DataTable GetModifyCustomerList(string datatype, string uploadLoginId, string auditState, string uploadState, string startDate, string endDate, string customerId, string loginUser, string dbName)
+        {
+            return WebDb.Edition.GetModifyCustomerList(datatype, uploadLoginId, auditState, uploadState, startDate, endDate, customerId, loginUser, dbName);
+        }
+    }
+}
+
+namespace BLL
+{
+    /// <summary>The system database of the signed-in user's web request.</summary>
+    public class tb_SetUp_Manage
+    {
+        public DBUtility.DbContext GetCurrSysDbContext(EVTAVIA.Controllers.BaseController controller)
+        {
+            return new DBUtility.DbContext(controller.ConnectionString);
+        }
+    }
+}

@@ -26,6 +26,7 @@ namespace EVTAVIA.Controllers
         public string CZY { get { return UserID; } }
         public string EmployeeId { get { return UserID; } }
         public string companyid { get { return CompanyId; } }
+        public string AdminId { get { return UserID; } }
         /// <summary>The signed-in user's account set (database name) under the controllers' other names.</summary>
         public string LoginType { get { return DBName; } }
         public string BusinessId { get { return DBName; } }

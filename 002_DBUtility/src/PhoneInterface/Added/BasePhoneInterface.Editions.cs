@@ -45,6 +45,14 @@ namespace DBUtility.PhoneInterface
         public string GetDBConnParam(string dbName) { return PhoneDb.ConnectionString(dbName); }
         /// <summary>The statement for SQL Server: the dialect marks and placeholders of other databases removed.</summary>
         public string ConvertSql(string sql) { return sql.Replace("/*dialect*/", "").Replace("{=Table}", " ").Replace("{=PLSQL}", "").Replace("{=Server}.", ""); }
+
+        // Small text and value helpers of the editions.
+        public string Appender(string[] parts) { return string.Concat(parts); }
+        public string ISNull(string value, string fallback) { return string.IsNullOrEmpty(value) ? fallback : value; }
+        public bool strEqual(string a, string b) { return string.Equals(a, b); }
+        public DbContext sqlContext(IConnectionStringProvider provider, string dbName) { return new DbContext(provider, dbName); }
+        public string AgentID(PubInterModel model) { return model.DbName; }
+        public string GetSystemSetting(string dbName, string name) { return AccountSetting.Get(dbName, name); }
     }
 }
 

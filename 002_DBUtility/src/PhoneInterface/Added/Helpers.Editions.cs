@@ -103,3 +103,49 @@ namespace Basic.Framework.Configuration
 {
     internal static class AppConfigHelper { internal static string GetAppSetting(string name) { return ConfigurationManager.AppSettings[name]; } }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    internal static class Log4NetHelper { internal static void Error(string content) { LogHelper.Error(content); } }
+    internal static class LogWriterHelper { internal static void WriteErrorLog(string content) { LogHelper.Error(content); } }
+    internal static class CatchClass { internal static void WriteLog(string title, string content) { LogHelper.Error(title, content); } }
+    internal static class FileLog { internal static void Log(string content) { LogHelper.Error(content); } }
+    internal static class WConsole { internal static void WriteLine(string content) { Console.WriteLine(content); } }
+    internal static class ExceptionExtensions
+    {
+        /// <summary>The messages of the exception and its inner exceptions, one per line.</summary>
+        internal static string AggregateMessages(Exception ex)
+        {
+            StringBuilder text = new StringBuilder();
+            for (Exception e = ex; e != null; e = e.InnerException) text.AppendLine(e.Message);
+            return text.ToString().TrimEnd();
+        }
+    }
+    internal static class DESCode { internal static string UniEncryPt(string text) { return DBUtility.DESEncrypt.Encrypt(text); } }
+    internal static class ZipUtil { internal static byte[] CompressImg(byte[] data) { return data; } }
+    internal static class ValueChecker
+    {
+        internal static bool IsNull(string value) { return string.IsNullOrEmpty(value); }
+        internal static bool IsZeroAsNull(string value) { return string.IsNullOrEmpty(value) || value == "0"; }
+    }
+    internal static class ResultFormatModel { internal static Dictionary<string, object> GetModel() { return new Dictionary<string, object>(); } }
+    internal static class ConnectionStringHelper { internal static IConnectionStringProvider ConnectionString() { return PhoneDb.Server; } }
+    internal static class DbConnectionFactory { internal static string CreateDbConnection(string dbName) { return PhoneDb.ConnectionString(dbName); } }
+    internal static class BaseDbContextFactory { internal static DbContext CreateBaseDbContext(string connectionString) { return new DbContext(connectionString); } }
+    internal sealed class SqlSugarHelper
+    {
+        internal static SqlSugarHelper GetInstance() { return new SqlSugarHelper(); }
+        internal DbContext GetDbContext(string dbName) { return PhoneDb.Context(dbName); }
+    }
+    internal enum SysType { Grasp }
+    internal static partial class Function
+    {
+        /// <summary>The database of the account set (its name) for the system.</summary>
+        internal static string GetDBName(SysType system, string dbName) { return dbName; }
+    }
+}
+
+namespace Singletons
+{
+    internal static partial class Holder0022 { internal static bool HasValue(ref int? value) { return value.HasValue; } }
+}

@@ -128,6 +128,9 @@ namespace DBUtility.PhoneInterface
     }
     internal static class ChMyTable
     {
+        internal const string cp = "cp";
+        internal const string ptype_barcode = "ptype_barcode";
+        internal const string ptype_barcode1 = "ptype_barcode1";
         internal const string ptypestockqty = "ptypestockqty";
     }
     internal static class StaticString
@@ -220,7 +223,7 @@ namespace DBUtility.PhoneInterface
         internal const string DispatchMsg = "DispatchMsg";
         internal static class BillPayType { internal const string 驾校充值 = "驾校充值"; }
     }
-    internal static class Function
+    internal static partial class Function
     {
         internal const string ImageListTable = "ImageListTable";
         internal const string ImageListCol = "ImageListCol";
@@ -235,6 +238,44 @@ namespace DBUtility.PhoneInterface
         internal const string CargoIDNotUsed = "CargoIDNotUsed";
         internal const string SEItem = "SEItem";
         internal const string SEICNumber = "SEICNumber";
+    }
+
+    internal static class CryptNoString
+    {
+        internal const string CTYPE_NO = "CTYPE_NO";
+        internal const string PINPAI = "PINPAI";
+    }
+    internal static class BillMaterialDal
+    {
+        internal const string CODELIBRARYDBNAME = "CODELIBRARYDBNAME";
+    }
+    internal static class BasicDicTypeConst
+    {
+        internal const string ARAPBill = "ARAPBill";
+    }
+    internal static class MgrTypeEnum
+    {
+        internal const string wms_ = "wms_";
+    }
+    internal static class Ranges
+    {
+        internal const string RangeN1 = "RangeN1";
+    }
+    internal static class StringHolder
+    {
+        internal const string Text = "Text";
+    }
+    internal static class state
+    {
+        internal const string tran_state_0 = "tran_state_0";
+    }
+    internal static class invoicetag_value
+    {
+        internal const string value_0 = "value_0";
+    }
+    internal static class DBName
+    {
+        internal const string Inventory = "Inventory";
     }
 
     internal static class ChType

@@ -42,6 +42,8 @@ namespace DBUtility
         public int ExecuteSqlNoQuery(string sql) { return ExecuteSql(sql); }
         public int RunSql(string sql) { return ExecuteSql(sql); }
         public int ExecuteNonQuery(string sql) { return ExecuteSql(sql); }
+        public int ExecteNonQuerySql(string sql) { return ExecuteSql(sql); }
+        public DataTable QueryList(string sql) { return ExecuteData(sql); }
 
         /// <summary>The query's first value; the parameters are given as names and values.</summary>
         public object GetSingle(string sql, string[] names, object[] values)

@@ -12,6 +12,7 @@ namespace DBUtility
         public static string LocalSqlServer { get { return ConnectionString; } }
 
         public static DbHelperSQL CreateHelper(string connectionString, string dbName) { return new DbHelperSQL(connectionString, dbName); }
+        public static int ExecuteSql(string connectionString, string sql, params SqlParameter[] parameters) { return ExecuteNonQuery(connectionString, sql, parameters); }
 
         public static DataSet Query(string connectionString, CommandType commandType, string sql, params SqlParameter[] parameters) { return ExecuteDataset(connectionString, commandType, sql, parameters); }
         public static DataSet Query(string connectionString, string sql, params SqlParameter[] parameters) { return ExecuteDataset(connectionString, sql, parameters); }

@@ -109,6 +109,9 @@ namespace EVTAVIA.Controllers
         protected string GetErrorMessage(Exception ex) { return GetRequestError(ex); }
         protected string ShowErrMsg(Exception ex) { return GetRequestError(ex); }
         protected string Erroy(Exception ex) { return GetRequestError(ex); }
+        protected string LogError(Exception ex) { return GetRequestError(ex); }
+        /// <summary>The debug switch of the site (appSettings "Debug"; 1 on).</summary>
+        protected int Debug { get { int n; return int.TryParse(ConfigurationManager.AppSettings["Debug"], out n) ? n : 0; } }
         protected string logAndReturn(Exception ex) { return GetRequestError(ex); }
 
         protected static string ObjectToString(object value) { return value == null || value is DBNull ? "" : value.ToString(); }

@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Configuration;
+using DBUtility;
 using System.Data.OleDb;
 using System.IO;
 using System.Linq;

@@ -85,7 +85,11 @@ namespace DBUtility.PhoneInterface
     internal static class DbConnectionStringCollection { internal static IConnectionStringProvider GetDefaultDb() { return PhoneDb.Server; } }
     internal static partial class DbContextManager { internal static DbContext GetDbContext(IConnectionStringProvider server, string dbName) { return new DbContext(server, dbName); } }
     internal static class BaseDALEntity { internal static DbContext GetDbContext(string connectionString) { return new DbContext(connectionString); } }
-    internal static class DbFactory { internal static DbContext GetDbContext(string connectionString) { return new DbContext(connectionString); } }
+    internal sealed class DbFactory
+    {
+        internal static DbContext GetDbContext(string connectionString) { return new DbContext(connectionString); }
+        internal string CreatConnectionString(string dbName) { return PhoneDb.ConnectionString(dbName); }
+    }
     internal static class DbProvider { internal static DbContext GetDbContext(string dbName) { return PhoneDb.Context(dbName); } }
     internal static class DbForupm { internal static DbContext ShareDB(string dbName) { return PhoneDb.Context(dbName); } }
     internal static class OracleDataDAL { internal static IConnectionStringProvider GetConnection() { return PhoneDb.Server; } }
@@ -246,5 +250,19 @@ namespace DBUtility.PhoneInterface
             return table;
         }
         internal static int BaseSaveT(DbContext db, string sql) { using (db) { return db.Execute(sql); } }
+        /// <summary>Runs the statements on the account set's database in one transaction.</summary>
+        internal static int BaseSaveListT(object project, string dbName, List<string> sqls) { return SqlHelper.ExecuteSqlTran(PhoneDb.ConnectionString(dbName), sqls.ToArray()); }
+    }
+
+    internal static partial class DBHelper
+    {
+        internal static DbContext GetDBString(IConnectionStringProvider server, string dbName) { return new DbContext(server, dbName); }
+        internal static string GetConnStr(IConnectionStringProvider server, string dbName) { return server.GetConnectionString(dbName); }
+        internal static DataTable FillDataTable(string connectionString, string sql, DataTable table) { return PhoneDb.Fill(connectionString, sql, table); }
+        internal static SqlDbParameters CreateSqlDbParameters() { return new SqlDbParameters(); }
+        /// <summary>No further condition: the statements already carry their own.</summary>
+        internal static string DbQuerySecureConditionStr(object[] values) { return string.Empty; }
+        internal static DataTable Exec(DbContext db, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return db.ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
+        internal static class SqlHelper { internal static DataTable ExecuteDataTable(string connectionString, string sql, params SqlParameter[] parameters) { return DBUtility.SqlHelper.ExecuteDataTable(connectionString, sql, parameters); } }
     }
 }

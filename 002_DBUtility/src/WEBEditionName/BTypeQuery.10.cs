@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
 			string isEnabled = GetZenmefenIsEnabled(BillType, DBName);
 			string empty = string.Empty;
 			empty = string.Format(Resources.CMBV_18_5.GetGraspFieldByBillTypeForZenmefen, isEnabled, BillType);
-			return GetDBContext(DBName).GetDataSet(empty).Tables[0];
+			return GetDBContext(DBName).GetDataSet(empty);
 		}
 
 		public override string GetDispatchSituation(string DBName, ref int dispatchedNum, ref int undistributedNum, ref int vehicleNum, ref int shippedNum, ref int unDistributionNum)

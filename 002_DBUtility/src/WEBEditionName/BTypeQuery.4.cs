@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             // greater than 0. Otherwise it takes the name of a parent type whose name starts with
             // '产线_', drops that prefix and turns '完成' into a space: '产线_A完成' gives 'A '. Only
             // types 0, 2 and 7 are listed, and a null type counts as 0.
-            return new DbContext(new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)), "SELECT  RelationalID , \r\n        RelationalCode ,\r\n        RelationalName ,\r\n        QuotePrice1 ,\r\n        QuotePrice2 ,\r\n        QuotePrice3 ,\r\n        QuotePrice4 ,\r\n        QuotePrice5 ,\r\n        QuotePrice6 ,\r\n        QuotePrice7 ,\r\n        QuotePrice8 ,\r\n        QuotePrice9 ,\r\n        QuotePrice10 ,\r\n        IsEnable ,\r\n        Remark ,\r\n        CreateID ,\r\n        CreateDate ,\r\n        LastUpdateBy ,\r\n        LastUpdateDate ,\r\n        RelationalType ,\r\n        ISNULL(BarCode,'') BarCode,\r\n         case when (select TOP 1 b.SubordinateID from Routing..T_Relation a inner join Routing..T_relation b on a.SubordinateID=b.ParentID where a.ParentID=T_Btype.RelationalID AND A.RelatedType = 0 AND A.RelataedID = B.RelataedID AND B.RelatedType = 1 AND A.SubordinateType = 3 AND B.SubordinateType = 4)>0 \r\n     then (select TOP 1 b.SubordinateID from Routing..T_Relation a inner join Routing..T_relation b on a.SubordinateID=b.ParentID where a.ParentID=T_Btype.RelationalID AND A.RelatedType = 0 AND A.RelataedID = B.RelataedID AND B.RelatedType = 1 AND A.SubordinateType = 3 AND B.SubordinateType = 4) \r\n else (select REPLACE(REPLACE(RelationalName,'产线_',''),'完成',' ')  from Routing..T_Btype where RelationalID in (select ParentID from Routing..T_Relation where SubordinateID=T_Btype.RelationalID ) and RelationalName like '产线_%') end LineID \r\nFROM    Routing..T_Btype where isnull(RelationalType,0) in(0,2,7) order by LineID").Tables[0];
+            return new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)).Query("SELECT  RelationalID , \r\n        RelationalCode ,\r\n        RelationalName ,\r\n        QuotePrice1 ,\r\n        QuotePrice2 ,\r\n        QuotePrice3 ,\r\n        QuotePrice4 ,\r\n        QuotePrice5 ,\r\n        QuotePrice6 ,\r\n        QuotePrice7 ,\r\n        QuotePrice8 ,\r\n        QuotePrice9 ,\r\n        QuotePrice10 ,\r\n        IsEnable ,\r\n        Remark ,\r\n        CreateID ,\r\n        CreateDate ,\r\n        LastUpdateBy ,\r\n        LastUpdateDate ,\r\n        RelationalType ,\r\n        ISNULL(BarCode,'') BarCode,\r\n         case when (select TOP 1 b.SubordinateID from Routing..T_Relation a inner join Routing..T_relation b on a.SubordinateID=b.ParentID where a.ParentID=T_Btype.RelationalID AND A.RelatedType = 0 AND A.RelataedID = B.RelataedID AND B.RelatedType = 1 AND A.SubordinateType = 3 AND B.SubordinateType = 4)>0 \r\n     then (select TOP 1 b.SubordinateID from Routing..T_Relation a inner join Routing..T_relation b on a.SubordinateID=b.ParentID where a.ParentID=T_Btype.RelationalID AND A.RelatedType = 0 AND A.RelataedID = B.RelataedID AND B.RelatedType = 1 AND A.SubordinateType = 3 AND B.SubordinateType = 4) \r\n else (select REPLACE(REPLACE(RelationalName,'产线_',''),'完成',' ')  from Routing..T_Btype where RelationalID in (select ParentID from Routing..T_Relation where SubordinateID=T_Btype.RelationalID ) and RelationalName like '产线_%') end LineID \r\nFROM    Routing..T_Btype where isnull(RelationalType,0) in(0,2,7) order by LineID").Tables[0];
 
         }
 
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
     WHERE   a.IsEnable = 0
             {0}
     ORDER BY a.ProdCode", new object[1]);
-            DataTable dtbtype = new DbContext(new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)), strApi).Tables[0];
+            DataTable dtbtype = new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)).Query(strApi).Tables[0];
             int count1 = 0;
             if (dtbtype.Rows.Count > 0)
             {
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
 ORDER BY a.ProdCode", strWhere, strWhere1, strWhere2);
             // count receives the whole unpaged result, so callers can take the total from its row
             // count.
-            count = new DbContext(new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)), strsql).Tables[0];
+            count = new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)).Query(strsql).Tables[0];
 
             // Paging numbers rows by ProdCode and takes the first pagesize rows whose number is
             // above pagesize * page, so page is zero-based. With pagesize 20, page 0 gives rows
@@ -177,7 +177,7 @@ ORDER BY a.ProdCode", strWhere, strWhere1, strWhere2);
 			)
 ) a)x where x.number >('{3}'* '{4}')", strWhere, strWhere1, strWhere2, pagesize, page);
 
-            return new DbContext(new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)), strSQL1).Tables[0];
+            return new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)).Query(strSQL1).Tables[0];
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ ORDER BY a.ProdCode", strWhere, strWhere1, strWhere2);
         /// <returns></returns>
         public override DataTable GetStockAll(string DBName)
         {
-            return new DbContext(new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)), "SELECT * FROM [Routing].dbo.[T_Stock] WHERE IsEnable=0 ").Tables[0];
+            return new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)).Query("SELECT * FROM [Routing].dbo.[T_Stock] WHERE IsEnable=0 ").Tables[0];
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ ORDER BY a.ProdCode", strWhere, strWhere1, strWhere2);
             }
 
 
-            DbContext context = new DbContext(new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)));
+            DbContext context = new DbContext(MyVariable.RoutingDBConnString(DBName));
             try
             {
                 string cmdText = string.Format(@"SELECT  a.EmployeeID , a.EmployeeName FROM  Routing..T_Employee a where a.IsEnable=0 {0}", strSQL);
@@ -283,10 +283,10 @@ ORDER BY a.ProdCode", strWhere, strWhere1, strWhere2);
             }
             // The count loads every matching row and counts them. Like the list below, it only
             // covers bills with BillState 0.
-            count = new DbContext(new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)), "SELECT  1 FROM Routing..T_MoneyBill a INNER JOIN T_MoneyBillMain b ON a.InterID = b.InterID INNER JOIN T_EmployeeType c ON b.CreateID = c.UserCode WHERE b.BillState = 0 " + strWhere).Tables[0].Rows.Count;
+            count = new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)).Query("SELECT  1 FROM Routing..T_MoneyBill a INNER JOIN T_MoneyBillMain b ON a.InterID = b.InterID INNER JOIN T_EmployeeType c ON b.CreateID = c.UserCode WHERE b.BillState = 0 " + strWhere).Tables[0].Rows.Count;
             // The list is ordered by newest CreateDate first. State shows the text for BillState 0
             // or 1, and any other value gives null.
-            return new DbContext(new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)), string.Format("SELECT  * FROM    ( SELECT a.* , b.BillCode , b.CreateID , b.BillDate , b.CreateDate , b.UserCode , b.UserDate , b.RelationalType , b.RelationalName , b.RelationalBillName , ( CASE b.BillState WHEN '0' THEN '开帐' WHEN '1' THEN '审核' END ) AS State , c.FullName FROM Routing..T_MoneyBill a INNER JOIN T_MoneyBillMain b ON a.InterID = b.InterID INNER JOIN T_EmployeeType c ON b.CreateID = c.UserCode WHERE b.BillState = 0 {1} )X ORDER BY CreateDate desc", (object)pagesize, strWhere, (object)page)).Tables[0];
+            return new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)).Query(string.Format("SELECT  * FROM    ( SELECT a.* , b.BillCode , b.CreateID , b.BillDate , b.CreateDate , b.UserCode , b.UserDate , b.RelationalType , b.RelationalName , b.RelationalBillName , ( CASE b.BillState WHEN '0' THEN '开帐' WHEN '1' THEN '审核' END ) AS State , c.FullName FROM Routing..T_MoneyBill a INNER JOIN T_MoneyBillMain b ON a.InterID = b.InterID INNER JOIN T_EmployeeType c ON b.CreateID = c.UserCode WHERE b.BillState = 0 {1} )X ORDER BY CreateDate desc", (object)pagesize, strWhere, (object)page)).Tables[0];
         }
 
         /// <summary>

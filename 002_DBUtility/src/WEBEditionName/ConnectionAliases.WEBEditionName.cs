@@ -184,7 +184,7 @@ namespace DBUtility.WEBEditionName
 
     internal static class PostgreSQLHelper { internal static object ExecuteScalar(string connectionString, string sql) { return DbHelperSQL.GetSingle(connectionString, sql); } }
 
-    internal sealed class UserDataBase
+    internal sealed partial class UserDataBase
     {
         internal static UserDataBase Instance() { return new UserDataBase(); }
         internal int ExecuteNonQuery(string connectionString, string sql) { return DbHelperSQL.ExecuteSql(connectionString, sql); }

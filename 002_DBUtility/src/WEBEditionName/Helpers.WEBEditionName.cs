@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
         }
     }
 
-    internal static class DBUtilityHelper
+    internal static partial class DBUtilityHelper
     {
         /// <summary>Runs a statement (it names its database itself) on the configured server.</summary>
         internal static DataTable QueryDataBySql(string sql, CommandType commandType)

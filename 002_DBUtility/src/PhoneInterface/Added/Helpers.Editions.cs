@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
+using static Model.JsonClass;
 
 // Small value, text and table helpers that the edition classes call under these names. Each forwards to
 // the framework call its name and call sites show.
@@ -148,4 +149,42 @@ namespace DBUtility.PhoneInterface
 namespace Singletons
 {
     internal static partial class Holder0022 { internal static bool HasValue(ref int? value) { return value.HasValue; } }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>Builds the sales-journal condition text: each value given adds "connector column op 'value'".</summary>
+    internal static class Agent
+    {
+        internal static string GetJsonToken(string value) { return value ?? string.Empty; }
+        /// <summary>The condition of a request starts empty.</summary>
+        internal static string GetJsonToken(PubInterModel model) { return string.Empty; }
+        internal static int ResultTryToInt32(string value) { int result; return int.TryParse(value, out result) ? result : 0; }
+        internal static string SalesJournalByDay(string condition, string connector, string op, string column, string value)
+        {
+            return string.IsNullOrEmpty(value) ? condition : string.Concat(condition, connector, column, op, "'", value.Replace("'", "''"), "'");
+        }
+    }
+    internal static class DBFunction
+    {
+        internal static string DBFunc(string condition) { return condition; }
+        internal static string DBORDERBY(string condition, string[] columns)
+        {
+            string[] given = Array.FindAll(columns, c => !string.IsNullOrEmpty(c));
+            return given.Length == 0 ? condition : condition + " order by " + string.Join(",", given);
+        }
+    }
+    internal static class DataTypeExtensions { internal static object Convert(object value) { return value ?? DBNull.Value; } }
+    internal static class CMApi
+    {
+        internal static class BizOp2 { internal static DbContext ClientDB(string dbName) { return PhoneDb.Context(dbName); } }
+    }
+}
+
+namespace DBUtility
+{
+    public partial class DbContext
+    {
+        public int ExecuteNonQueryStoreProcedure(string procedure, object param) { return Execute(procedure, param, commandType: CommandType.StoredProcedure); }
+    }
 }

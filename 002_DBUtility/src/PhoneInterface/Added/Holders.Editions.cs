@@ -562,3 +562,48 @@ namespace DBUtility.PhoneInterface
         public DataTable GetDataTableByQueryText(string sql, string dbName) { using (DbContext db = PhoneDb.Context(dbName)) { return db.ExecuteDataTable(sql); } }
     }
 }
+
+namespace Singletons
+{
+    // The day-sale goods report's settings and conditions.
+    internal static partial class SingletonHolder1086
+    {
+        /// <summary>The account set's database path setting (which sales tables the report reads).</summary>
+        internal static string GetCompanySetting(BasePhoneInterface phone, string dbName) { return AccountSetting.Get(dbName, "DBPath"); }
+        internal static string GetOrgDBPath(BasePhoneInterface phone, string dbName) { return AccountSetting.Get(dbName, "DBPath"); }
+    }
+    /// <summary>A condition on a table's field; a text value is quoted.</summary>
+    internal static partial class Holder0913
+    {
+        internal static string BuildCondition(BasePhoneInterface phone, bool isText, string table, string field, string value)
+        {
+            string safe = (value ?? "").Replace("'", "''");
+            return isText ? string.Format(" and {0}.{1}='{2}'", table, field, safe) : string.Format(" and {0}.{1}={2}", table, field, safe);
+        }
+        internal static string EnumToConditionSql(BasePhoneInterface phone, bool isText, string table, string field, string value) { return BuildCondition(phone, isText, table, field, value); }
+    }
+    /// <summary>The goods class codes the account set limits the report to (its setting).</summary>
+    internal static partial class PhoneNumberFormatter
+    {
+        internal static string Format(BasePhoneInterface phone, string dbName) { return AccountSetting.Get(dbName, "PTypeClassCodes"); }
+        internal static string Get(BasePhoneInterface phone, string dbName) { return Format(phone, dbName); }
+    }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>A query on an account set's database: a table's rows by condition or a full statement.</summary>
+    internal static class db
+    {
+        internal static DbQuery Factory(string dbName, string table) { return new DbQuery(dbName); }
+        internal static DbContext CreateIDbConnection(string dbName, string table) { return PhoneDb.Context(dbName); }
+    }
+    internal sealed class DbQuery
+    {
+        private readonly string dbName;
+        private DbContext context;
+        internal DbQuery(string dbName) { this.dbName = dbName; }
+        internal DbQuery WithConnection(DbContext connection) { context = connection; return this; }
+        internal DataTable FillDataTable(string sql) { using (DbContext c = context ?? PhoneDb.Context(dbName)) { return c.ExecuteDataTable(sql); } }
+    }
+}

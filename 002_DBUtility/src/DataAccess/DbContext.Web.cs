@@ -26,6 +26,29 @@ namespace DBUtility
         {
         }
 
+        /// <summary>The context of the account set of the running web request (WEBEditionName.WebRequestAccount).</summary>
+        public static DbContext GetDbContext(System.Web.HttpSessionStateBase session, System.Web.HttpRequestBase request) { return WEBEditionName.WebRequestAccount.Open(); }
+
+        /// <summary>The context of the account set of the running web request; the owner is the page that asks.</summary>
+        public DbContext(object owner)
+            : this(ConnectionStringProvider.GetConnection(), WEBEditionName.WebRequestAccount.DbName)
+        {
+        }
+
+        public DataTable GetDataTable(string sql, object param, CommandType commandType) { return ExecuteDataTable(sql, param, null, null, commandType); }
+
+        /// <summary>The first value of the statement; {0}, {1} ... in it stand for the arguments, bound as parameters.</summary>
+        public object ExecuteScalar(string sql, params object[] args)
+        {
+            Dapper.DynamicParameters parameters = new Dapper.DynamicParameters();
+            for (int i = 0; i < args.Length; i++)
+            {
+                sql = sql.Replace("{" + i + "}", "@p" + i);
+                parameters.Add("p" + i, args[i]);
+            }
+            return ExecuteScalar<object>(sql, parameters);
+        }
+
         public static DbContext CreateContexts(string connectionString, string user) { return new DbContext(connectionString); }
         public static DbContext DbContextWithSiteID(string connectionString, string siteId) { return new DbContext(connectionString, siteId); }
         /// <summary>The context of the account set (dbName) on the configured server; the link name is the server's own database.</summary>

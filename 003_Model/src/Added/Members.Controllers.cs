@@ -95,7 +95,7 @@ namespace Model
         }
         public partial class GetAddDispatchUserListModel
         {
-            public string PageIndex { get; set; }
+            public int PageIndex { get; set; }
             public string SearchKey { get; set; }
         }
         public partial class GetBelratorZenmefenRightListModel

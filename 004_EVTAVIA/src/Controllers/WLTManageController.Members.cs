@@ -10,6 +10,15 @@ namespace EVTAVIA.Controllers
         /// <summary>The configuration and commodity-group queries of the pages.</summary>
         private readonly WLTManageQueryBll bll = new WLTManageQueryBll();
 
+        /// <summary>The base-data lookups of the pages.</summary>
+        private readonly DBUtility.GraspBaseData graspBaseData = new DBUtility.GraspBaseData();
+
+        /// <summary>The company uses performance (lvyue) dispatch (Entity.IsLvyue).</summary>
+        protected bool GetIsLvyue(System.Web.HttpSessionStateBase session)
+        {
+            return WebDb.Single(0, "select isnull(IsLvyue,0) from Entity where code=@code", new { code = GetEntCode(session) ?? "" }) == 1;
+        }
+
         /// <summary>The commodity groups' kind the store pages list.</summary>
         public string COMMGROUPTYPE = "1";
 

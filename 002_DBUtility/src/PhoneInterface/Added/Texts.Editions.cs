@@ -286,3 +286,30 @@ namespace DBUtility.PhoneInterface
         internal enum SqlIsImport { Select }
     }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// The SQL text pieces the stock, rights and WeChat settings members build. The hidden pieces
+    /// (whose text is not in the first commit) return their own name; the joins are plain text joins.
+    /// </summary>
+    internal static class ChSqlText
+    {
+        internal static string UpdateOne(int mode) { return "UpdateOne" + mode; }
+        internal static string Convert(string flag) { return flag; }
+        internal static string GetUserLimits(string loginID) { return "GetUserLimits"; }
+        internal static string WeChatDigitConfiguration(string mode) { return "WeChatDigitConfiguration"; }
+        internal static string WeChatServerConfig(string mode) { return "WeChatServerConfig"; }
+        internal static string JoinAndWhere(string sql, string where) { return string.IsNullOrEmpty(where) ? sql : sql + " where " + where; }
+        /// <summary>The separated values as a quoted SQL list.</summary>
+        internal static string ConvertToSQLIn(string values, string separator, string quote)
+        {
+            string[] items = (values ?? string.Empty).Split(new[] { separator }, System.StringSplitOptions.RemoveEmptyEntries);
+            return string.Join(",", System.Array.ConvertAll(items, v => quote + v.Replace(quote, quote + quote) + quote));
+        }
+        internal static string InsertNameA(string table, string values) { return string.Format("insert into {0} values({1})", table, values); }
+        /// <summary>The parameter list of the three code columns (table code, code value, serial number).</summary>
+        internal static string GetSplitString(int count) { return string.Join(",", new[] { "@TableCode", "@CodeValue", "@SerialNumber" }, 0, System.Math.Min(count, 3)); }
+    }
+    internal static class CommonSqlTxt { internal static string ConvertFlg(string flag) { return flag; } }
+}

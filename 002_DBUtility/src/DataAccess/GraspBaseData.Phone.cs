@@ -7,5 +7,9 @@ namespace DBUtility
         public string GetTableName(string dbName, GraspBaseDataEnum type) { return type.ToString(); }
         /// <summary>The view of the category (named by the category).</summary>
         public string GetViewName(string dbName, GraspBaseDataEnum type) { return type.ToString(); }
+        /// <summary>The field of the category for the edition (GraspBaseDataFieldID).</summary>
+        public string GetQuestionMarks(string editionName, GraspBaseDataEnum type) { return GraspBaseDataFieldID(editionName, type); }
+        /// <summary>The id of the customer's record of the category (GraspBaseDataID).</summary>
+        public int GetCreateCustomerBillId(string dbName, string editionName, GraspBaseDataEnum type, string typeId) { return GraspBaseDataID(dbName, editionName, type, typeId); }
     }
 }

@@ -607,3 +607,31 @@ namespace DBUtility.PhoneInterface
         internal DataTable FillDataTable(string sql) { using (DbContext c = context ?? PhoneDb.Context(dbName)) { return c.ExecuteDataTable(sql); } }
     }
 }
+
+namespace Singletons
+{
+    // The sign records' image column and the reply object of the function list.
+    internal static partial class SharedInstance145 { internal static DataColumnCollection GetColumns(DataTable table) { return table.Columns; } }
+    internal static partial class InstanceHolder14311 { internal static bool Contains(DataColumnCollection columns, string name) { return columns.Contains(name); } }
+    internal static partial class Singleton021 { internal static DataColumn AddColumn(DataColumnCollection columns, string name, System.Type type) { return columns.Add(name, type); } }
+    internal static partial class DataTableTypeHolder { internal static System.RuntimeTypeHandle GetTypeHandle() { return typeof(DataTable).TypeHandle; } }
+    internal static partial class SharedHolder127 { internal static System.Type GetEncodedText(System.RuntimeTypeHandle handle) { return System.Type.GetTypeFromHandle(handle); } }
+    internal static partial class RowFieldSetter { internal static void SetValue(DataRow row, string column, object value) { row[column] = value; } }
+    internal static partial class InstanceHolder1188 { internal static string GetFieldName(GraspBaseData baseData, string editionName, GraspBaseDataEnum type) { return baseData.GraspBaseDataFieldTypeID(editionName, type); } }
+    /// <summary>Whether the user sees every record (the administrator).</summary>
+    internal static partial class SharedHolder85
+    {
+        internal static bool Check(PublicHelper helper, string dbName, string loginId) { return InstanceHolder03210.HasRight(null, dbName, loginId); }
+        internal static bool ContainTables(PublicHelper helper, string dbName, string loginId) { return InstanceHolder03210.HasRight(null, dbName, loginId); }
+    }
+    internal static partial class InstanceHolder0369 { internal static RALMEVEL.HashObject.HashObject Create() { return new RALMEVEL.HashObject.HashObject(); } }
+    internal static partial class InstanceHolder0264
+    {
+        internal static RALMEVEL.HashObject.HashObject Build(RALMEVEL.HashObject.HashObject result, string success, string msgType, string detail, RALMEVEL.HashObject.HashObject data) { return RALMEVEL.HashObject.HashObject.Create(result, success, msgType, detail, data); }
+    }
+    internal static partial class Holder019 { internal static System.Exception Wrap(System.Exception ex) { return new System.Exception(ex.Message, ex); } }
+
+    // The goods stock file for the phone: the account set's stock rows written to the local SQLite file.
+    internal static partial class InstanceHolder0539 { internal static DataTable Get(BasePhoneInterface phone, string dbName, string sql) { return DbHelperSQL.Query(PhoneDb.ConnectionString(dbName), sql).Tables[0]; } }
+    internal static partial class InstanceHolder0278 { internal static bool Execute(DataTable table, string tableName, string connectionString) { return SQLiteFill.SQLiteDataFill(table, tableName, connectionString); } }
+}

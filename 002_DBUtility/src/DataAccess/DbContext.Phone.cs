@@ -6,6 +6,9 @@ namespace DBUtility
     /// <summary>The context's calls under the names the phone edition classes use.</summary>
     public partial class DbContext
     {
+        /// <summary>A context on the connection string (the provider is SQL Server's).</summary>
+        public DbContext(System.Data.Common.DbProviderFactory provider, string connectionString) : this(connectionString) { }
+
         // Contexts on one database of the configured server.
         public static IConnectionStringProvider GetConnectionString() { return ConnectionStringProvider.GetConnection(); }
         public static DbContext CreateBase(string dbName) { return Create(dbName); }
@@ -44,8 +47,7 @@ namespace DBUtility
         public DataTable IEnumDataRow(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
         public DataTable ExecuteSqlTable(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
         public DataTable ExecuteSqlQuery(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
-        public DataTable ExecSqlDataTable(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
-        public DataTable ExecSqlDataTableArray(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
+        public DataTable ExecSqlDataTable(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? command_Type = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, command_Type); }
         public DataTable ExecuteCommand(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
         public DataTable SqlQueryTable(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
         public DataTable GetDataTable(string sql, object param, IDbTransaction transaction, bool buffered, CommandType? commandType) { return ExecuteDataTable(sql, param, transaction, null, commandType); }
@@ -55,6 +57,7 @@ namespace DBUtility
         // Statements whose result is several tables.
         public DataTable[] ExecuteDataTables(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataSet(sql, param, transaction, commandTimeout, commandType).Tables.Cast<DataTable>().ToArray(); }
         public DataTable[] ExecuteSetAdapter(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTables(sql, param, transaction, commandTimeout, commandType); }
+        public DataTable[] ExecSqlDataTableArray(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? command_Type = null) { return ExecuteDataTables(sql, param, transaction, commandTimeout, command_Type); }
         public DataTable[] ExecuteQuerySqlMulti(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTables(sql, param, transaction, commandTimeout, commandType); }
         public DataTable[] SqlQuery(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTables(sql, param, transaction, commandTimeout, commandType); }
         public DataTable[] GetDataSets(string sql, object param, IDbTransaction transaction, bool buffered, CommandType? commandType) { return ExecuteDataTables(sql, param, transaction, null, commandType); }

@@ -82,5 +82,6 @@ namespace DBUtility
 
         public int ExecNonQuery(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return Execute(sql, param, transaction, commandTimeout, commandType); }
         public int ExecuteBySql(string sql, object param = null) { return Execute(sql, param); }
+        public int DoSql(string sql, object param = null) { return Execute(sql, param); }
     }
 }

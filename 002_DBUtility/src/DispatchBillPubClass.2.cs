@@ -289,6 +289,8 @@ namespace DBUtility
             /// BsGathering
             /// </summary>
             BsGathering = 17,
+
+            Modify = 18,
         }
         #endregion
 

@@ -89,7 +89,7 @@ namespace DBUtility
         }
 
     /// <summary>The same calls under the names some callers use.</summary>
-    public class DbHelperSQLP : DbHelperSQL { }
+    public partial class DbHelperSQLP : DbHelperSQL { }
 
     public class MSSQLHelper : DbHelperSQL
     {

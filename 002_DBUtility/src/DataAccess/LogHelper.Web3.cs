@@ -1,0 +1,7 @@
+namespace DBUtility
+{
+    public partial class LogHelper
+    {
+        public static void WriteError(string content) { Error(content); }
+    }
+}

@@ -11,7 +11,7 @@ namespace EVTAVIA.Controllers
     /// "name$editionName$connectionKey$dBName$ztcode$pwd$systype$LimitGroupID$LimitAutoSync$guid".
     /// Where a call wants the account set by name, the user stands for its DBName.
     /// </summary>
-    public class WebUser
+    public partial class WebUser
     {
         public string ID { get; set; }
         public string UserName { get; set; }

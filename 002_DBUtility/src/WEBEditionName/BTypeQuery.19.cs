@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
                         {
                             Numbers = string.Format(string.Format(StringResources.GetString(1879213), EscapeSqlValue(item[StringResources.GetString(1880717)]), agreementBillIDSql), new object[IntConstants.GetInt(110732)]);
                             item[StringResources.GetString(1879108)] = EmptyChecksumHolder.FetchData(dbContext, Numbers, null, null, null, (CommandType)IntConstants.GetInt(110736));
-                            item[StringResources.GetString(1879147)] = InstanceHolder00510.Calculate(this, AgreementBillID, DisplayBillID, DBName, ref reliability, ObjectToStringConverter.Hash(item[StringResources.GetString(1880717)]));
+                            item[StringResources.GetString(1879147)] = GetDisCommPlanUnitQtyConform(AgreementBillID, DisplayBillID, DBName, ref reliability, ObjectToStringConverter.Hash(item[StringResources.GetString(1880717)]));
                             item[StringResources.GetString(1879198)] = reliability.ToString();
                         }
                         dic[StringResources.GetString(1845869)] = HarborSlot2.Create(

@@ -209,7 +209,7 @@ namespace DBUtility.WEBEditionName
                         string newId = "";
                         if (LumenStub.IntValueConverter(SingletonHolder1395.Invoke(resultTable)) > IntConstants.GetInt(117468))
                         {
-                            DbHelperSQL helper = SharedHolder100.Combine(MarkerType048.Combine(), DBName);
+                            DbHelperSQL helper = new DbHelperSQL(SharedHolder100.Combine(MarkerType048.Combine(), DBName));
                             string[] idSql = StringArrayFactory.CreateArray(IntConstants.GetInt(117472));
                             idSql[IntConstants.GetInt(117476)] = StringResources.GetString(434811);
                             idSql[IntConstants.GetInt(117480)] = InstanceHolder47.Invoke(item);

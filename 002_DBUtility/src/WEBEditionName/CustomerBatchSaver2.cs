@@ -204,7 +204,7 @@ namespace DBUtility.WEBEditionName
                         InstanceHolder702.LogError(Singleton095.Invoke(StringResources.GetString(3780469), InstanceHolder0097.Invoke(them), StringResources.GetString(3780486), InstanceHolder0097.Invoke(cudt)));
                         if (LumenStub.IntValueConverter(SingletonHolder1395.Invoke(cudt)) > IntConstants.GetInt(117956))
                         {
-                            DbHelperSQL helper = SharedHolder100.Combine(MarkerType048.Combine(), DBName);
+                            DbHelperSQL helper = new DbHelperSQL(SharedHolder100.Combine(MarkerType048.Combine(), DBName));
                             string[] idParts = StringArrayFactory.CreateArray(IntConstants.GetInt(117960));
                             idParts[IntConstants.GetInt(117964)] = StringResources.GetString(434811);
                             idParts[IntConstants.GetInt(117968)] = InstanceHolder47.Invoke(TableList[i]);

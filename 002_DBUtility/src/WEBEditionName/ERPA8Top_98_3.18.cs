@@ -203,7 +203,7 @@ namespace DBUtility.WEBEditionName
                             // num is passed by ref and changed for each row. The next line copies
                             // it into the row at once, so the two calls must stay in this order.
                             // Moving the copy would store a count from the wrong row.
-                            item4[StringResources.GetString(1879147)] = InstanceHolder482.Invoke(this, AgreementBillID, DisplayBillID, DBName, ref num, item4[StringResources.GetString(1880717)].ToString());
+                            item4[StringResources.GetString(1879147)] = GetDisCommPlanUnitQtyConform(AgreementBillID, DisplayBillID, DBName, ref num, item4[StringResources.GetString(1880717)].ToString());
                             // The stored value is num after this row's call. Since num is not
                             // reset between rows, a row whose call leaves num untouched keeps the
                             // previous row's value.

@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
                         {
                             subSql = string.Format(string.Format(StringResources.GetString(1879213), QuoteSqlValue(row[StringResources.GetString(1880717)]), agreementId));
                             row[StringResources.GetString(1879108)] = EmptyChecksumHolder.FetchData(context, subSql, null, null, timeoutSearch, CommandType.Text);
-                            row[StringResources.GetString(1879147)] = LoadPlanDetail(AgreementBillID, DisplayBillID, DBName, ref index, row[StringResources.GetString(1880717)].ToString());
+                            row[StringResources.GetString(1879147)] = GetDisCommPlanUnitQtyConform(AgreementBillID, DisplayBillID, DBName, ref index, row[StringResources.GetString(1880717)].ToString());
                             row[StringResources.GetString(1879198)] = index.ToString();
                         }
 

@@ -192,7 +192,7 @@ namespace DBUtility.WEBEditionName
         }
     }
 
-    internal static class PubClass
+    internal static partial class PubClass
     {
         /// <summary>The configured server's connection string, for a DbHelperSQL bound to one of its databases.</summary>
         internal static string ConnectionString { get { return WebDb.ConnectionString(ConnectionStringProvider.MasterDb); } }
@@ -217,5 +217,5 @@ namespace DBUtility.WEBEditionName
         }
     }
 
-    internal static class SystemCommon { internal static string GetNameSpell(string text) { return PubClass.GetSpellCode(text); } }
+    internal static partial class SystemCommon { internal static string GetNameSpell(string text) { return PubClass.GetSpellCode(text); } }
 }

@@ -196,7 +196,7 @@ namespace DBUtility.WEBEditionName
     }
     internal static class CaspianCoreConst
     {
-        internal const string Model_Char = "Model_Char";
+        internal const char Model_Char = ' '; // the character trimmed from a bill ID
     }
     internal static class PayConstant
     {

@@ -284,7 +284,7 @@ namespace Singletons
             using (DbContext db = new DbContext(connectionString)) { return Convert.ToString(db.ExecuteSingle<object>(null, sql, null, null, commandTimeout)); }
         }
 
-        internal static object Invoke(DbHelperSQL helper, string sql, int commandTimeout) { return ((BoundDbHelperSQL)helper).ExecuteScalar(sql); }
+        internal static object Invoke(DbHelperSQL helper, string sql, int commandTimeout) { return helper.GetSingle(sql, commandTimeout); }
     }
 
     // BatchSave of the customer batch savers: the customer fields in the places the readable

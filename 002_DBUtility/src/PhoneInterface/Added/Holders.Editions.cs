@@ -635,3 +635,35 @@ namespace Singletons
     internal static partial class InstanceHolder0539 { internal static DataTable Get(BasePhoneInterface phone, string dbName, string sql) { return DbHelperSQL.Query(PhoneDb.ConnectionString(dbName), sql).Tables[0]; } }
     internal static partial class InstanceHolder0278 { internal static bool Execute(DataTable table, string tableName, string connectionString) { return SQLiteFill.SQLiteDataFill(table, tableName, connectionString); } }
 }
+
+namespace Singletons
+{
+    internal static partial class SingletonHolder0604 { internal static System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>> CreateList() { return new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>(); } }
+    internal static partial class Holder1392 { internal static void Add(System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>> list, System.Collections.Generic.Dictionary<string, object> item) { list.Add(item); } }
+    internal static partial class SingletonHolder032 { internal static StringList2<string> CreateList(string bTypeID) { return new StringList2<string>(bTypeID); } }
+    internal static partial class InstanceHolder1092 { internal static System.Collections.Generic.List<GetDaySalePTypeListData> CreateList() { return new System.Collections.Generic.List<GetDaySalePTypeListData>(); } }
+    internal static partial class IntValueReader { internal static int GetValue(ref int? value) { return value.GetValueOrDefault(); } }
+    internal static partial class SingletonHolder0942 { internal static System.Guid Create() { return System.Guid.NewGuid(); } }
+    internal static partial class InstanceHolder127 { internal static string Normalize(string id) { return id.Replace("-", "").ToUpper(); } }
+    /// <summary>A single value of a statement on the connection.</summary>
+    internal static partial class HarborQueue { internal static object ExecuteScalar(string connectionString, string sql) { return DbHelperSQL.GetSingle(connectionString, sql); } }
+    internal static partial class Ember { internal static string GetValue(GetPTypeStockQtyObject model) { return model.DBTag; } }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>The base data of the account set (the same lookups as GraspBaseData).</summary>
+    public class CalmebexBaseData : GraspBaseData { }
+    internal static class SqlBuild { internal static DataTable GetDataTable(string connectionString, string sql, DataTable table) { return PhoneDb.Fill(connectionString, sql, table); } }
+    internal static class Erp_4YouEntities { internal static DbContext GetDbContext(IConnectionStringProvider server, string dbName) { return new DbContext(server, dbName); } }
+    internal static class Server { internal static IConnectionStringProvider ERPserver { get { return PhoneDb.Server; } } }
+}
+
+namespace Singletons
+{
+    internal static partial class InstanceHolder14412
+    {
+        internal static DataTable QueryForPage(string connectionString, string sql, DataTable table, System.Collections.Generic.Dictionary<string, object> options) { return ReturnPagedTable(connectionString, sql, table, options); }
+        internal static DataTable GetDataTable(DbContext db, string sql, DataTable table, System.Collections.Generic.Dictionary<string, object> options) { return ReturnPagedTable(db.ConnectionString, sql, table, options); }
+    }
+}

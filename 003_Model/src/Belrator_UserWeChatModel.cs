@@ -4,7 +4,7 @@ namespace Model
     /// Links a chat account to a company account set, named by both database name and account-set
     /// name.
     /// </summary>
-    public class Belrator_UserWeChatModel
+    public partial class Belrator_UserWeChatModel
     {
 
         public Belrator_UserWeChatModel()

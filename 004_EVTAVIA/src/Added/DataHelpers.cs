@@ -92,6 +92,14 @@ namespace EVTAVIA
     public static class BLLCommon
     {
         public static string GetString(object value) => value == null || value is System.DBNull ? "" : value.ToString();
+
+        /// <summary>Marks the WeChat assistant record deleted.</summary>
+        public static bool UpdateUserWeChat(DBUtility.WEBEditionName.BaseWEBEditionName edition, string dbName, string id)
+            => edition.SaveData("update Belrator_UserWeChat set IsDel = 1 where ID = '" + (id ?? "").Replace("'", "''") + "'", dbName);
+
+        /// <summary>Drops the group members of the WeChat assistant record.</summary>
+        public static bool DeleteUserWeChat(DBUtility.WEBEditionName.BaseWEBEditionName edition, string dbName, string id)
+            => edition.SaveData("delete from Belrator_UserWeChatMember where UserWeChatID = '" + (id ?? "").Replace("'", "''") + "'", dbName);
     }
 
     public static class ReflectionUtil

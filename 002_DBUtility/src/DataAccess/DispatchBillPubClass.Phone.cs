@@ -32,8 +32,9 @@ namespace DBUtility
             public string Work { get; set; }
             public string PhaseComment { get; set; }
             public string PhasePass { get; set; }
-            public string PhaseStep { get; set; }
-            public string SendTime { get; set; }
+            public Steps PhaseStep { get; set; }
+            public System.DateTime SendTime { get; set; }
+            public Steps SetFull { get; set; }
             public string SendUserID { get; set; }
         }
         public partial class Belrator_DispatchBillBodyDetail

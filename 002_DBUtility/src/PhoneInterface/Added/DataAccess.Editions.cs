@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
     internal sealed class DbHelper
     {
         internal static readonly DbHelper Instance = new DbHelper();
-        internal static DbContext GetConn(string dbName) { return PhoneDb.Context(dbName); }
+        internal static DbContext GetConn(string dbn) { return PhoneDb.Context(dbn); }
         internal DbContext CreateDbContext(string dbName) { return PhoneDb.Context(dbName); }
     }
     internal static class SqlDbContext { internal static DbContext Context { get { return new DbContext(PhoneDb.Server, null); } } }

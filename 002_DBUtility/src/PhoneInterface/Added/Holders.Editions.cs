@@ -605,6 +605,7 @@ namespace DBUtility.PhoneInterface
         internal DbQuery(string dbName) { this.dbName = dbName; }
         internal DbQuery WithConnection(DbContext connection) { context = connection; return this; }
         internal DataTable FillDataTable(string sql) { using (DbContext c = context ?? PhoneDb.Context(dbName)) { return c.ExecuteDataTable(sql); } }
+        internal int ExecuteNonQuery(string sql) { using (DbContext c = context ?? PhoneDb.Context(dbName)) { return c.Execute(sql); } }
     }
 }
 
@@ -665,5 +666,35 @@ namespace Singletons
     {
         internal static DataTable QueryForPage(string connectionString, string sql, DataTable table, System.Collections.Generic.Dictionary<string, object> options) { return ReturnPagedTable(connectionString, sql, table, options); }
         internal static DataTable GetDataTable(DbContext db, string sql, DataTable table, System.Collections.Generic.Dictionary<string, object> options) { return ReturnPagedTable(db.ConnectionString, sql, table, options); }
+    }
+}
+
+namespace Singletons
+{
+    // The car-load bill list near the phone: the bill's and the phone's position and the inventory time.
+    internal static partial class SelfHolder0632 { internal static string GetLatitude(GetDispatchCarLoadBillListModel m) { return m.Latitude; } }
+    internal static partial class SingletonHolder0387 { internal static string GetLongitude(GetDispatchCarLoadBillListModel m) { return m.Longitude; } }
+    internal static partial class InstanceHolder1164 { internal static string GetPhoneLongitude(GetDispatchCarLoadBillListModel m) { return m.PhoneLongitude; } }
+    internal static partial class KelpMarker { internal static string GetPhoneLatitude(GetDispatchCarLoadBillListModel m) { return m.PhoneLatitude; } }
+    internal static partial class SingletonHolder112 { internal static string GetInventoryTime(GetDispatchCarLoadBillListModel m) { return m.InventoryTime; } }
+    internal static partial class SelfHolder070
+    {
+        internal static ParameterSet5<string, string, string, string, string> CreateParameters(string latitude, string longitude, string phoneLongitude, string phoneLatitude, string inventoryTime)
+        {
+            return new ParameterSet5<string, string, string, string, string> { Latitude = latitude, Longitude = longitude, PhoneLongitude = phoneLongitude, PhoneLatitude = phoneLatitude, InventoryTime = inventoryTime };
+        }
+    }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>The positions and time handed to the car-load statement as its parameters.</summary>
+    public class ParameterSet5<T1, T2, T3, T4, T5>
+    {
+        public T1 Latitude { get; set; }
+        public T2 Longitude { get; set; }
+        public T3 PhoneLongitude { get; set; }
+        public T4 PhoneLatitude { get; set; }
+        public T5 InventoryTime { get; set; }
     }
 }

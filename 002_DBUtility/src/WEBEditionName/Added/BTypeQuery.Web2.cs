@@ -79,5 +79,19 @@ namespace DBUtility.WEBEditionName
         internal void SaveBtypeTag(JsonClass.SubmitAddOrEditBtype btype) { BtypeTagUpdater.UpdateBtypeUpdateTag(btype.DBName, btype.TypeId); }
 
         internal void SubmitBtype(JsonClass.SubmitAddOrEditBtype btype) { SaveBtypeTag(btype); }
+        /// <summary>"1" when the account set has users of the ordering platform, else "0".</summary>
+        private string GetZenmefenIsEnabled(string BillType, string DBName)
+        {
+            using (DbContext db = WebDb.Context(DBName)) { return db.ExecuteSingle<int>(0, "SELECT COUNT(1) FROM Belrator_ZENMEFEN_User") > 0 ? "1" : "0"; }
+        }
+
+        /// <summary>The table of the account-set database, named with its database.</summary>
+        private string GetTableName(string DBName, string table) { return SqlName(DBName) + ".dbo." + SqlName(table); }
+
+        /// <summary>
+        /// The product-property filter of the Ptype queries as two (flag, condition) pairs; the account
+        /// set keeps no such filter, so both pairs are empty and every product is taken.
+        /// </summary>
+        private string[] GetPTypePropertyByDBName(string DBName) { return new[] { "", "", "", "" }; }
     }
 }

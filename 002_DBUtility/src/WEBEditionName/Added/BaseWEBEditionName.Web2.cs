@@ -1,0 +1,17 @@
+using System.Configuration;
+
+namespace DBUtility.WEBEditionName
+{
+    public abstract partial class BaseWEBEditionName
+    {
+        /// <summary>
+        /// The date column a report of the bill kind filters on: setting InputDateField_&lt;kind&gt;, else the
+        /// bill date (BILLDATE).
+        /// </summary>
+        protected string GetInputDateField(string DBName, string billKind)
+        {
+            string field = ConfigurationManager.AppSettings["InputDateField_" + billKind];
+            return string.IsNullOrEmpty(field) ? "BILLDATE" : field;
+        }
+    }
+}

@@ -188,3 +188,32 @@ namespace DBUtility
         public int ExecuteNonQueryStoreProcedure(string procedure, object param) { return Execute(procedure, param, commandType: CommandType.StoredProcedure); }
     }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>The dispatch give-back report's statement parts: the store, the user, the procedure call text.</summary>
+    internal static class StaticMethod
+    {
+        internal static string GetStoreId(GetDispatchGiveBackGoodsReportModel model) { return model.STypeID; }
+        internal static string GetUserId(GetDispatchGiveBackGoodsReportModel model) { return model.DispatchUserID; }
+        internal static string GetProvText(string softVersion) { return softVersion ?? string.Empty; }
+        /// <summary>The procedure the request's query mode names.</summary>
+        internal static string GetSqlProcName(GetDispatchGiveBackGoodsReportModel model) { return model.QueryMode; }
+        /// <summary>The call of the procedure with the values as its quoted input parameters.</summary>
+        internal static string GetInParams(string procedure, string[] values)
+        {
+            return "exec " + procedure + " " + string.Join(",", Array.ConvertAll(values, v => "'" + (v ?? string.Empty).Replace("'", "''") + "'"));
+        }
+        internal static object GetProcParamData(GetDispatchGiveBackPTypeBodyModel model) { return new { model.BillID, model.DispatchID, model.GraspUserID }; }
+    }
+}
+
+namespace Singletons
+{
+    /// <summary>A table's field as a statement expression ("table.field").</summary>
+    internal static partial class SingletonHolder1239
+    {
+        internal static string Get(DBUtility.PublicHelper helper, string editionName, string table, string field) { return table + "." + field; }
+        internal static string GetFieldExpression(DBUtility.PublicHelper helper, string editionName, string table, string field) { return table + "." + field; }
+    }
+}

@@ -119,6 +119,11 @@ namespace EVTAVIA
         public static class LogHelper
         {
             public static void Error(string content) => DBUtility.LogHelper.Error(content);
+            public static void Error(string name, string content) => DBUtility.LogHelper.Error(name, content);
+            public static void LogMsg(string content) => DBUtility.LogHelper.Error(content);
+            public static void WriteLog(string content) => DBUtility.LogHelper.Error(content);
+            public static void WriteLogData(string name, string content) => DBUtility.LogHelper.Error(name, content);
+            public static string GetErrorResult(Exception ex) => DBUtility.LogHelper.GetErrorResult(ex);
         }
 
         /// <summary>The name of a job's log: its title and number.</summary>

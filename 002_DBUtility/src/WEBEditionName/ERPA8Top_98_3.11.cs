@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                 sl += string.Format(",{0}", sField[15]);
             }
             string sql = "";
-            DbContext db = GetDB(SQLHelper, DBName);
+            DbContext db = GetDBContext(DBName);
             try
             {
                 if (data.Type == "1")
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                 n += String.Format(" AND P.BrandPath like '{0}' ", model.BrandPath.Replace("'", "''"));
 
             }
-            DbContext db = GetDB(SQLHelper, DBName);
+            DbContext db = GetDBContext(DBName);
             try
             {
                 string _sql = "if object_id('tempdb.dbo.#usersalelist') is not null drop table #usersalelist;"

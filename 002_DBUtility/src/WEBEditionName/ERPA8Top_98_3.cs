@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetBelratorCarLoadBillDetailExcel(string billid, string DBName)
         {
-            using (Model.DbContext db = ERPA8DataBase.GetDBContext("X9", DBName))
+            using (DbContext db = ERPA8DataBase.GetDBContext("X9", DBName))
             {
                 var parameters = new DbParameter[] { new SqlParameter("@BillID", billid) };
                 string sql = @"sp_RN_LoadBillDetail";

@@ -249,7 +249,7 @@ SELECT * FROM tableSet  where 1=1 and is_Show!=0  ORDER BY sort ASC;
                     // limit passed is 30.
                     string text = string.Format(sql2, sql, (page - 1) * pageSize, page * pageSize);
                     int? type = null;
-                    DataTable[] tables = dbContext.ExecuteDataSet(text, null, null, type, CommandType.Text);
+                    DataTable[] tables = dbContext.ExecuteDataset(text, null, null, type, CommandType.Text);
                     if (tables.Count() > 0)
                     {
                         dt = tables[0];

@@ -200,7 +200,7 @@ namespace DBUtility.WEBEditionName
                 {
                     var parameter = carLoadBillID.NullToDBNull();
                     string sql = DBConfig.GetDBServer(GlobalValue.DBServerType).FuncBoolInt(CarLoadBillSqlConfig.CarLoadBillMerigeBill, CarLoadBillSqlConfig.BelratorFuncAddName, 1, CarLoadBillSqlConfig.CarLoadBillMerigeAndUnMerigeBill);
-                    return db.SqlQuery(sql, parameter, null, null, CommandType.Text);
+                    return db.SqlQuery(sql, parameter, null, null, CommandType.Text)[0];
                 }
         }
     }

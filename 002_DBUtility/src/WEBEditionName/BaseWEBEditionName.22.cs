@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
                 // Rows are requested as a 1-based inclusive range. PageIndex 3 with PageSize 20
                 // asks for rows 41 to 60.
                 object obj = PRF_SC_WltDataBoardByDeliveryReport(model, "Query_WltDataBoardByDeliveryReport", (model.PageIndex - 1) * model.PageSize + 1, model.PageIndex * model.PageSize, fiterStr, Type);
-                dts = jaltetia.ExecuteDataTable("Query_WltDataBoardByDeliveryReport", obj, null, null, CommandType.StoredProcedure);
+                dts = jaltetia.ExecuteDataset("Query_WltDataBoardByDeliveryReport", obj, null, null, CommandType.StoredProcedure);
                 if (dts.Count() > 0)
                 {
                     // Result sets are read by position: row count first, then the page rows, then
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                 // Unlike the other three reports, this builder takes the filter string before the
                 // page bounds, not after them.
                 object obj = PRF_SC_WltDataBoardByDeliveryDetailReport(model, "Query_WltDataBoardByDeliveryDetailReport", fiterStr, (model.PageIndex - 1) * model.PageSize + 1, model.PageIndex * model.PageSize, Type);
-                dts = jaltetia.ExecuteDataTable("Query_WltDataBoardByDeliveryDetailReport", obj, null, null, CommandType.StoredProcedure);
+                dts = jaltetia.ExecuteDataset("Query_WltDataBoardByDeliveryDetailReport", obj, null, null, CommandType.StoredProcedure);
                 if (dts.Count() > 0)
                 {
                     // The detail list uses the same positional layout: count, rows, quantity.
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
             {
                 // The page range is computed the same way as in the delivery report.
                 object obj = PRF_SC_WltDataBoardByDispatchReport(model, "Query_WltDataBoardByDispatchReport", (model.PageIndex - 1) * model.PageSize + 1, model.PageIndex * model.PageSize, fiterStr, Type);
-                dts = jaltetia.ExecuteDataTable("Query_WltDataBoardByDispatchReport", obj, null, null, CommandType.StoredProcedure);
+                dts = jaltetia.ExecuteDataset("Query_WltDataBoardByDispatchReport", obj, null, null, CommandType.StoredProcedure);
                 if (dts.Count() > 0)
                 {
                     // The result sets use the same positional layout as the delivery reports.
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             {
                 // The page range here is also 1-based and inclusive.
                 object obj = PRF_SC_WltDataBoardByDispatchDetailReport(model, "Query_WltDataBoardByDispatchDetailReport", (model.PageIndex - 1) * model.PageSize + 1, model.PageIndex * model.PageSize, fiterStr, Type);
-                dts = jaltetia.ExecuteDataTable("Query_WltDataBoardByDispatchDetailReport", obj, null, null, CommandType.StoredProcedure);
+                dts = jaltetia.ExecuteDataset("Query_WltDataBoardByDispatchDetailReport", obj, null, null, CommandType.StoredProcedure);
                 if (dts.Count() > 0)
                 {
                     Total = Convert.ToInt32(dts[0].Rows[0][0]);

@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
             DbContext m_dbc = DapperExtensions.GetInstance(DapperExtensions.GetConnectionString(), DBName);
             try
             {
-                dts = m_dbc.ExecuteDataSet(strSql, null ,null, null);
+                dts = m_dbc.ExecuteDataset(strSql, null ,null, null);
                 if (dts.Length > 0)
                 {
                     dt = dts[0];

@@ -1,5 +1,6 @@
 using Model;
 using static Model.JsonClass;
+using PushEditTypeEnum = Model.JsonClass.PushConfigItemEnum;
 using Singletons;
 using System;
 using System.Data;

@@ -2,6 +2,8 @@ using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Model;
+using WLT_PAY;
 
 
 

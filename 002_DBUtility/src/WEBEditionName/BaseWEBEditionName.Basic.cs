@@ -162,7 +162,7 @@ where BTYPEID='20052' " + sqlWhere + ")t where t.num between {0} and {1}", page 
             int getID = gbdModel.getStartingNumber(DBName, EditionName, GraspBaseDataEnum.isResolutionAddress_SetCode, btypeid);
             #endregion
             string sqlcommand = @"select id from TW_ATTACH_LATLONG where code='" + getID + "'";
-            DataTable table = WLT.Data.SQLData.ExecTable(DbContext.getContext(DBName).Execute(sqlcommand), 30);
+            DataTable table = DbContext.getContext(DBName).ExecuteDataTable(sqlcommand, null, null, 30);
             return table.Rows.Count;
         }
 

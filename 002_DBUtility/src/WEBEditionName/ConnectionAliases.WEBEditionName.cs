@@ -207,7 +207,7 @@ namespace DBUtility.WEBEditionName
         internal static DbContext WebDBconn(SysEnum.CurrSystem system, string dbName) { return WebDb.Context(dbName); }
     }
 
-    internal static class Util
+    internal static partial class Util
     {
         internal static int GetIntValue(object value) { return WebDb.ToInt(value); }
         internal static DataTable CreateAppDataTable() { return new DataTable(); }
@@ -227,7 +227,7 @@ namespace DBUtility.WEBEditionName
     internal static class EnumerableHelper { internal static string ToStr(object value) { return Convert.ToString(value); } }
     internal static class ptools { internal static bool IsEmpty(string value) { return string.IsNullOrEmpty(value); } }
 
-    internal static class ConfigHelper
+    internal static partial class ConfigHelper
     {
         internal static string Get(string key) { return ConfigurationManager.AppSettings[key]; }
         internal static string GetConfigString(string key) { return ConfigurationManager.AppSettings[key]; }

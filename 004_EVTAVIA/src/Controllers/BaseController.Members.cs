@@ -27,6 +27,28 @@ namespace EVTAVIA.Controllers
         public string EmployeeId { get { return UserID; } }
         public string companyid { get { return CompanyId; } }
         public string AdminId { get { return UserID; } }
+        public string CommUserID { get { return UserID; } }
+        public string CurOperateBOMID { get { return UserID; } }
+        public string WltDbName { get { return DBName; } }
+        protected string GetOP() { return UserName; }
+        protected string GetUserProjects() { return DBName; }
+        protected string UserAccounts() { return DBName; }
+        /// <summary>The signed-in user's settings key: the account set.</summary>
+        protected string GetPubXYK_UserConfig() { return DBName; }
+        /// <summary>The request's token (header "Token", else the form or query value).</summary>
+        public string RequestToken { get { return Request.Headers["Token"] ?? Request["Token"]; } }
+        /// <summary>The request body as text.</summary>
+        public string GetHttpPostData
+        {
+            get
+            {
+                Request.InputStream.Position = 0;
+                return new StreamReader(Request.InputStream).ReadToEnd();
+            }
+        }
+        /// <summary>The token the merchant messages are sent with (appSettings "MerchantMsgToken").</summary>
+        public string MerchantMsgToken { get { return ConfigurationManager.AppSettings["MerchantMsgToken"]; } }
+        public const string timeFormat = "yyyy-MM-dd HH:mm:ss";
         /// <summary>The signed-in user's account set (database name) under the controllers' other names.</summary>
         public string LoginType { get { return DBName; } }
         public string BusinessId { get { return DBName; } }
@@ -72,6 +94,13 @@ namespace EVTAVIA.Controllers
         public string DbConnString { get { return ConnectionString; } }
         public string DiapatchCarDB { get { return ConnectionString; } }
 
+        protected string GetConnStr(object sessionUser) { return ConnectionString; }
+        protected string OMSDB(string userId) { return ConnectionString; }
+        protected DbContext SetDbContext() { return new DbContext(ConnectionString); }
+        protected DbContext GetDbContext() { return new DbContext(ConnectionString); }
+        protected DbHelperSQL AppDbContext(string userCode) { return new DbHelperSQL(ConnectionString); }
+        protected static System.Collections.Generic.Dictionary<string, object> getNewDictionary() { return new System.Collections.Generic.Dictionary<string, object>(); }
+
         /// <summary>A helper on the signed-in user's account set.</summary>
         protected DbHelperSQL GetDbHelper() { return new DbHelperSQL(ConnectionString); }
         protected DataTable GetDataTable(string sql) { return SqlHelper.ExecuteDataTable(ConnectionString, sql); }
@@ -92,6 +121,16 @@ namespace EVTAVIA.Controllers
         protected ActionResult Message(string message, Controller controller) { return Content(message); }
         public readonly object successReturnInfo = new { success = true };
         public readonly object errorReturnInfo = new { success = false };
+
+        protected WebResResult ResClass() { return new WebResResult(); }
+        protected void log(string title, string action, string userId) { LogHelper.Error(action, title + " " + userId); }
+        protected void WriteWebVisitLog(string content, string name) { LogHelper.Error(name, content); }
+        public const string alterSuccessMsg = "修改成功";
+        public const string alterFailMsg = "修改失败";
+        public const string addSuccessMsg = "添加成功";
+        public const string addFailMsg = "添加失败";
+        public const string deleteSuccessMsg = "删除成功";
+        public const string paraNullMsg = "参数不能为空";
 
         protected string ObjectToJson(object value) { return JsonConvert.SerializeObject(value); }
         protected string KXDS(object value) { return ObjectToJson(value); }

@@ -53,6 +53,18 @@ namespace DBUtility.PhoneInterface
         public DbContext sqlContext(IConnectionStringProvider provider, string dbName) { return new DbContext(provider, dbName); }
         public string AgentID(PubInterModel model) { return model.DbName; }
         public string GetSystemSetting(string dbName, string name) { return AccountSetting.Get(dbName, name); }
+
+        // The channel's (account set's) database, connection and settings.
+        public string _GetErpDB(string dbName) { return dbName; }
+        public string _GetErpConnString(string dbName) { return PhoneDb.ConnectionString(dbName); }
+        public string GetConfigValue(string dbName, string name) { return AccountSetting.Get(dbName, name); }
+        public string GetFileDbName(string dbName) { return dbName; }
+        /// <summary>"and column in ('a','b')" for the comma-separated values; nothing when there are none.</summary>
+        public string GetInWhere(string column, string values)
+        {
+            if (string.IsNullOrEmpty(values)) return string.Empty;
+            return " and " + column + " in (" + ChSqlText.ConvertToSQLIn(values, ",", "'") + ")";
+        }
     }
 }
 

@@ -89,6 +89,7 @@ namespace DBUtility.PhoneInterface
     {
         internal static DbContext GetDbContext(string connectionString) { return new DbContext(connectionString); }
         internal string CreatConnectionString(string dbName) { return PhoneDb.ConnectionString(dbName); }
+        internal DbContext CreatDbContext(string dbName) { return PhoneDb.Context(dbName); }
     }
     internal static class DbProvider { internal static DbContext GetDbContext(string dbName) { return PhoneDb.Context(dbName); } }
     internal static class DbForupm { internal static DbContext ShareDB(string dbName) { return PhoneDb.Context(dbName); } }

@@ -9,6 +9,10 @@ namespace WLT_PAY
     {
         public void SetPayDataFOrVariable(string key, string value) { setValue(key, value); }
         public void SetString(string key, string value) { setValue(key, value); }
+        public void Add(string key, string value) { setValue(key, value); }
+
+        /// <summary>The request's extra fields.</summary>
+        public Dictionary<string, string> ExtFields { get; } = new Dictionary<string, string>();
         public void SetPayDataFOrVariable(string key, List<string> values) { setValue(key, string.Join(",", values)); }
 
         public string this[string key]
@@ -41,6 +45,9 @@ namespace WLT_PAY
         public object ResultData { get; set; }
         public string RetCode { get; set; }
         public string ErrMsg { get; set; }
+        public string msg { get; set; }
+        public string code { get; set; }
+        public bool success { get; set; }
     }
 
     /// <summary>One settlement record of the account.</summary>

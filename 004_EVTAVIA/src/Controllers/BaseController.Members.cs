@@ -30,6 +30,9 @@ namespace EVTAVIA.Controllers
         public string CommUserID { get { return UserID; } }
         public string CurOperateBOMID { get { return UserID; } }
         public string WltDbName { get { return DBName; } }
+        /// <summary>The account set's link name, and the signed-in user's nickname.</summary>
+        public string PCSB_NameCode { get { return DBName; } }
+        public string Nick { get { return UserName; } }
         protected string GetOP() { return UserName; }
         protected string GetUserProjects() { return DBName; }
         protected string UserAccounts() { return DBName; }

@@ -1,0 +1,7 @@
+namespace DBUtility
+{
+    public partial class SqlDbParameters
+    {
+        public void AddParameter(string name, object value) { Add(name, value); }
+    }
+}

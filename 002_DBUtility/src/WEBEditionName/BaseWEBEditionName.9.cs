@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
                 BasePort = DbHelperSQL.DataToString(Virtual,"BasePort");
             }
 
-                DataTable dt = DbHelperSQL.Query(DbName, "SELECT ID,Miaoshu,ZiduanValue,QuanxianType,CountryValue,ServerID,ServerName,ServerIP,ServerPort,ServerMemo,RejmShow,Friend,ErrorCount,GetCount,SetCount,BelongArea,BackColor,Title,Exeurl,szSeting,IsStop,IsEnd,LastUpdateTime,Memo from ServerManage WHERE (COALESCE (szSeting,'0') = '0') or  (szSeting LIKE '%" + (BasePort ?? "").Replace("'", "''") + "%')  ORDER BY ServerID ");
+                DataTable dt = DbHelperSQL.Query(WebDb.ConnectionString(DbName), "SELECT ID,Miaoshu,ZiduanValue,QuanxianType,CountryValue,ServerID,ServerName,ServerIP,ServerPort,ServerMemo,RejmShow,Friend,ErrorCount,GetCount,SetCount,BelongArea,BackColor,Title,Exeurl,szSeting,IsStop,IsEnd,LastUpdateTime,Memo from ServerManage WHERE (COALESCE (szSeting,'0') = '0') or  (szSeting LIKE '%" + (BasePort ?? "").Replace("'", "''") + "%')  ORDER BY ServerID ").Tables[0];
 
                 if (DbHelperSQL.ToInt32(dt.Rows.Count) > 0)
                 {
@@ -60,8 +60,8 @@ namespace DBUtility.WEBEditionName
         {
             string sqlwhere = "0";
             string sqlstring = "SELECT COUNT(1) FROM RegisterType WHERE (Cusercode = " + sqlwhere + ")";
-            DataTable dt = DbHelperSQL.Query(DbName, sqlstring);
-            return DataTableToUpDate.ToInt32(dt.Rows.Count) > 0 ? true : false;
+            DataTable dt = DbHelperSQL.Query(WebDb.ConnectionString(DbName), sqlstring).Tables[0];
+            return DataTableToUpDate.ToInt32(dt.Rows[0][0]) > 0 ? true : false;
         }
 
         #endregion
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
 
             string sqlstring = AllTree.ExecDrivess(Virtual.GetRegisterInfo, str, "0");
 
-            DataTable dt = DbHelperSQL.Query(DbName, sqlstring);
+            DataTable dt = DbHelperSQL.Query(WebDb.ConnectionString(DbName), sqlstring).Tables[0];
 
             return dt;
         }
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
                 "SQLChar",sqlchar};
             string sqlstring = UnityClass.SetSqlString(values);
 
-            return DbHelperSQL.ExecuteSql(DbName, sqlstring) >= 1 ? true : false;
+            return DbHelperSQL.ExecuteSql(WebDb.ConnectionString(DbName), sqlstring) >= 1 ? true : false;
         }
 
         #endregion
@@ -195,7 +195,7 @@ namespace DBUtility.WEBEditionName
 
             string sqlstring = UnityClass.SetSqlString(values);
 
-            return DbHelperSQL.ExecuteSql(DbName, sqlstring) >= 1 ? true : false;
+            return DbHelperSQL.ExecuteSql(WebDb.ConnectionString(DbName), sqlstring) >= 1 ? true : false;
         }
 
         #endregion
@@ -219,7 +219,7 @@ namespace DBUtility.WEBEditionName
             }
             string sqlstring = AllTree.ExecDrivess(Virtual.RejmShow, sqlchar, Virtual.isChinese == "1" ? "1" : "0");
 
-            DataTable dt = DbHelperSQL.Query(DbName, sqlstring);
+            DataTable dt = DbHelperSQL.Query(WebDb.ConnectionString(DbName), sqlstring).Tables[0];
             return dt;
         }
 

@@ -262,11 +262,6 @@ namespace WLT_PAY
         public string appid { get { return getValue("appid"); } set { setValue("appid", value); } }
         public string sign { get { return getValue("sign"); } set { setValue("sign", value); } }
     }
-
-    public partial class ResultMsg
-    {
-        public string code { get; set; }
-    }
 }
 
 namespace DBUtility

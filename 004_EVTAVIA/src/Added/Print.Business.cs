@@ -58,3 +58,12 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    public static class DataSetAddExtensions
+    {
+        /// <summary>Adds the table to the set's tables.</summary>
+        public static void Add(this System.Data.DataSet set, System.Data.DataTable table) { set.Tables.Add(table); }
+    }
+}

@@ -200,9 +200,14 @@ namespace DBUtility.WEBEditionName
     internal partial class KeyValueParams<TKey, TValue> : Dictionary<string, object>
     {
         public KeyValueParams() { }
+        public KeyValueParams(TKey key, TValue value) { Add(key, value); }
         public void Add(TKey key, TValue value) { this[Convert.ToString(key)] = value; }
     }
 
     /// <summary>Positional statement values ({0}, {1} ... in the statement).</summary>
-    internal class StringList<T> : List<T> { }
+    internal class StringList<T> : List<T>
+    {
+        public StringList() { }
+        public StringList(T item) { Add(item); }
+    }
 }

@@ -267,3 +267,16 @@ namespace DBUtility.PhoneInterface
         internal static class SqlHelper { internal static DataTable ExecuteDataTable(string connectionString, string sql, params SqlParameter[] parameters) { return DBUtility.SqlHelper.ExecuteDataTable(connectionString, sql, parameters); } }
     }
 }
+
+namespace DBUtility
+{
+    public partial class DataTableHelper
+    {
+        public static DataTable GetTableList() { return new DataTable(); }
+        /// <summary>One page of the statement's rows; the options hold the count flag, page index and page size in that order.</summary>
+        public static DataTable GetTableList(string connectionString, string sql, DataTable table, Dictionary<string, object> options)
+        {
+            return Singletons.InstanceHolder14412.ReturnPagedTable(connectionString, sql, table, options);
+        }
+    }
+}

@@ -59,16 +59,22 @@ namespace DBUtility.WEBEditionName
         }
     }
 
-    /// <summary>AES (ECB, PKCS7) of hex text under a text key; "" when either is missing.</summary>
+    /// <summary>
+    /// AES (ECB, PKCS7) of hex text under a text key; "" when either is missing. A setting that is not hex is
+    /// not encrypted: it is the address in two parts (as this machine's Web.config gives it), joined.
+    /// </summary>
     internal static class tool1
     {
         internal static string aesDecryptHex(string hex, string key)
         {
             if (string.IsNullOrEmpty(hex) || string.IsNullOrEmpty(key)) return "";
+            if (hex.Length % 2 != 0 || !Regex.IsMatch(hex, "^[0-9A-Fa-f]+$")) return hex + key;
             byte[] data = Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
             using (Aes aes = Aes.Create())
             {
-                aes.Key = Encoding.UTF8.GetBytes(key.PadRight(16).Substring(0, key.Length > 16 ? 32 : 16).PadRight(key.Length > 16 ? 32 : 16));
+                byte[] keyBytes = Encoding.UTF8.GetBytes(key), aesKey = new byte[keyBytes.Length > 16 ? 32 : 16];
+                Array.Copy(keyBytes, aesKey, Math.Min(keyBytes.Length, aesKey.Length));
+                aes.Key = aesKey;
                 aes.Mode = CipherMode.ECB;
                 aes.Padding = PaddingMode.PKCS7;
                 using (ICryptoTransform t = aes.CreateDecryptor()) { return Encoding.UTF8.GetString(t.TransformFinalBlock(data, 0, data.Length)); }

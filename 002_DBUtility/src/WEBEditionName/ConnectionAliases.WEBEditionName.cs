@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
         internal static int spSql(string connectionString, string sql) { return DbHelperSQL.ExecuteSql(connectionString, sql); }
     }
 
-    internal static class DBBaseData { internal static string GetConnstr() { return WebDb.ConnectionString(ConnectionStringProvider.MasterDb); } }
+    internal static partial class DBBaseData { internal static string GetConnstr() { return WebDb.ConnectionString(ConnectionStringProvider.MasterDb); } }
 
     internal static class DBSql
     {

@@ -35,8 +35,8 @@ namespace DBUtility.WEBEditionName
                 var param = new {
 
                     BTypeName = "%" + (data.BtypeName ?? "") + "%",
-                    StartRow = ((data.PageIndex ?? 0) - 1) * (data.PageSize ?? 0) + 1,
-                    EndRow = (data.PageIndex ?? 0) * (data.PageSize ?? 0)
+                    StartRow = ((data.PageIndex ?? 0) - 1) * data.PageSize + 1,
+                    EndRow = (data.PageIndex ?? 0) * data.PageSize
                 };
 
                 //查询总的行数
@@ -78,8 +78,8 @@ namespace DBUtility.WEBEditionName
             var param = new
             {
                 VenCusName = data.VenCusName ?? "",
-                StartRow = ((data.PageIndex ?? 0) - 1) * (data.PageSize ?? 0) + 1,
-                EndRow = (data.PageIndex ?? 0) * (data.PageSize ?? 0)
+                StartRow = ((data.PageIndex ?? 0) - 1) * data.PageSize + 1,
+                EndRow = (data.PageIndex ?? 0) * data.PageSize
             };
 
             string str = "";
@@ -176,8 +176,8 @@ namespace DBUtility.WEBEditionName
             var param = new
             {
                 WinBillID = data.WinBillID ?? "",
-                StartRow = ((data.PageIndex ?? 0) - 1) * (data.PageSize ?? 0) + 1,
-                EndRow = (data.PageIndex ?? 0) * (data.PageSize ?? 0)
+                StartRow = ((data.PageIndex ?? 0) - 1) * data.PageSize + 1,
+                EndRow = (data.PageIndex ?? 0) * data.PageSize
             };
 
             DbContext db = DbCOMDB.ParsingDBname(ERPA8TopV98Context.DbContextInstance(), DBName);

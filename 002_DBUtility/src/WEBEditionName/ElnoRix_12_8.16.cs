@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
 
         public override System.Data.DataTable GetWltCusPhoneSign(Model.Web_Query.GetWltCusPhoneSignModel data, ref int total, string DBName)
         {
-            using (DbContext ctx = Web_Query.getCon(Web_Query.getConnString(), DBName))
+            using (DbContext ctx = WebDb.Context(DBName))
             {
                 string extraCondition;
                 string whereCondition;

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override System.Data.DataTable GetCustomerLineBtypeData(CustomerLineBtype data, ref int Total, ref int ErrorCode, ref string Error, string DBName)
         {
-            using (Dapper.DbContext _db = new DataBaseService(connectionName).GetDB(DBName))
+            using (DbContext _db = new DataBaseService(connectionName).GetDB(DBName))
             {
                 string _search = string.Empty;
                 string _searchValue = string.Empty;
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
                             )
                             select * from  Tab where RowNumber >= @OffSet and RowNumber <= @PageSize";
 
-            using (Dapper.DbContext _db = new DataBaseService(connectionName).GetDB(DBName))
+            using (DbContext _db = new DataBaseService(connectionName).GetDB(DBName))
             {
                 Total = _db.ExecuteSingle<int>(_sqlCount, _parameters);
                 return _db.ExecuteTable(_sql, _parameters);
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
                 OffSet = (data.PageIndex - 1) * data.PageSize + 1,
                 PageSize = data.PageSize * data.PageIndex,
             };
-            using (Dapper.DbContext _db = new DataBaseService(connectionName).GetDB(DBName))
+            using (DbContext _db = new DataBaseService(connectionName).GetDB(DBName))
             {
                 string _search = string.Empty;
                 // Only a nonzero PageIndex applies the Gap filter and sets Total. With PageIndex 0
@@ -184,7 +184,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override int GetNumByUserCode(string BtypeCode, string BtypeName, string DBName)
         {
-            using (Dapper.DbContext _db = new DataBaseService(connectionName).GetDB(DBName))
+            using (DbContext _db = new DataBaseService(connectionName).GetDB(DBName))
             {
                 var _parameters = new
                 {

@@ -29,6 +29,7 @@ namespace DBUtility
 
         public DataSet Query(string sql, System.Data.SqlClient.SqlParameter parameter)
         {
+            if (parameter == null) return ExecuteDataSet(sql);
             SqlDbParameters parameters = new SqlDbParameters();
             parameters.Add(parameter.ParameterName, parameter.Value);
             return ExecuteDataSet(sql, parameters);

@@ -65,6 +65,20 @@ namespace DBUtility.PhoneInterface
             if (string.IsNullOrEmpty(values)) return string.Empty;
             return " and " + column + " in (" + ChSqlText.ConvertToSQLIn(values, ",", "'") + ")";
         }
+
+        /// <summary>The approved-bill check of the other machines: the account set's procedure of the member's name.</summary>
+        public virtual DataTable GetApproved(GetApprovedRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetApproved", model)); }
+
+        // The goods/customer tag statements of the barcode members (hidden SQL text: each returns its own name).
+        protected const string reductupdate = "reductupdate";
+        protected const string reduceaddsInfo = "reduceaddsInfo";
+        protected const string reductionpType = "reductionpType";
+        protected const string addpType = "addpType";
+        protected const string updatepTypeTag = "updatepTypeTag";
+        protected const string updatebTypeTag = "updatebTypeTag";
+        public System.Collections.Generic.List<string> CreateTemplist() { return new System.Collections.Generic.List<string>(); }
+        /// <summary>The project (edition) the batch is saved for.</summary>
+        public string SetCallingProject() { return EditionName; }
     }
 }
 

@@ -13,5 +13,8 @@ namespace DBUtility.WEBEditionName
             string field = ConfigurationManager.AppSettings["InputDateField_" + billKind];
             return string.IsNullOrEmpty(field) ? "BILLDATE" : field;
         }
+        /// <summary>The product versions of the commission plan's product bills: the real one and the official one.</summary>
+        public const string PROJECTVERREAL = "Real";
+        public const string PROJECTVEROFFICIAL = "Official";
     }
 }

@@ -21,5 +21,7 @@ namespace DBUtility.WEBEditionName
         {
             return (withOr ? " OR " : " AND ") + field + " IN (SELECT city_id FROM c_dp_store WHERE user_code = N'" + (userCode ?? "").Replace("'", "''") + "')";
         }
+        /// <summary>The connection string of the account set a bill kind's fields are read from.</summary>
+        protected string GetDB_CondString(string billType, string DBName) { return WebDb.ConnectionString(DBName); }
     }
 }

@@ -47,3 +47,39 @@ namespace EVTAVIA
     /// <summary>Whom a commission rule applies to.</summary>
     public enum PercentageDataTypeEnum { Employee = 1, Department = 2 }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>One shared instance of the type.</summary>
+    public static class ClsSingle<T> where T : new()
+    {
+        private static readonly T instance = new T();
+        public static T Instance() { return instance; }
+    }
+
+    /// <summary>
+    /// Stand-in for the program's table of hidden select statements: its data isn't in the first
+    /// commit, so a statement is returned as its key's digits (shared/DECISIONS.md, hidden values).
+    /// </summary>
+    public class InterfaceDB
+    {
+        public string GetSelectSqlString(int key) { return key.ToString(); }
+    }
+
+    /// <summary>The pages' texts by language key; a key without a translation stands for itself.</summary>
+    public class OMSTransHelper
+    {
+        public static readonly OMSTransHelper i18nInstance = new OMSTransHelper();
+        public string LangDictValue(string key) { return key; }
+    }
+
+    /// <summary>The replies of the print-group pages.</summary>
+    public class Submit
+    {
+        public static readonly Submit Default = new Submit();
+
+        public ResponseData GetResponseData() { return new ResponseData(); }
+        public ResponseData GetResponseData(string code, int count, string message) { return new ResponseData { Code = System.Convert.ToInt32(code), IntResult = count, Message = message }; }
+        public ResponseData GetResponseData(int code, System.Data.DataTable data) { return new ResponseData { Code = code, Data = data }; }
+    }
+}

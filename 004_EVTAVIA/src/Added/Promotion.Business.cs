@@ -54,3 +54,44 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The reply of the promotion pages' data calls (code 200 success, 300 failure).</summary>
+    public class AppApiResult
+    {
+        public int code { get; set; }
+        public string message { get; set; }
+        public object data { get; set; }
+
+        public string ToJson() { return Newtonsoft.Json.JsonConvert.SerializeObject(this); }
+    }
+
+    /// <summary>The signed-in company's passport as the promotion pages read it.</summary>
+    public static class CurrentPassportInfo
+    {
+        /// <summary>The company code of the current request's user.</summary>
+        public static string Comcode { get { EVTAVIA.Controllers.WebUser u = WebDb.User; return u == null ? "" : u.CompanyId; } }
+    }
+
+    /// <summary>The gift promotions' codes and buying conditions (PromoRule, PromoBuyRow) of an account set.</summary>
+    public static class RALMEVELOrderBLL
+    {
+        /// <summary>The latest promotion code of the type (one row, empty when none).</summary>
+        public static DataTable UpCodeAuto(string comcode, string promoType, string dbName)
+        {
+            return WebDb.TableOf(dbName, "select isnull(max(PromCode),'') PromCode from PromoRule where PromoType=@promoType", new { promoType = promoType ?? "" });
+        }
+
+        private static DataTable BuyRow(string promCode, string dbName, int row)
+        {
+            return WebDb.TableOf(dbName, "select * from PromoBuyRow where PromCode=@promCode and RowIndex=@row order by ItemCode", new { promCode = promCode ?? "", row });
+        }
+
+        public static DataTable GetPromoBuyRow0(string comcode, string promCode, string dbName) { return BuyRow(promCode, dbName, 0); }
+        public static DataTable GetPromoBuyRow1(string comcode, string promCode, string dbName) { return BuyRow(promCode, dbName, 1); }
+        public static DataTable GetPromoBuyRow2(string comcode, string promCode, string dbName) { return BuyRow(promCode, dbName, 2); }
+        public static DataTable GetPromoBuyRow3(string comcode, string promCode, string dbName) { return BuyRow(promCode, dbName, 3); }
+        public static DataTable GetPromoBuyRow4(string comcode, string promCode, string dbName) { return BuyRow(promCode, dbName, 4); }
+    }
+}

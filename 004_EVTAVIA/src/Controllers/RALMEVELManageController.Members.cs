@@ -7,5 +7,9 @@ namespace EVTAVIA.Controllers
     {
         /// <summary>A context on the signed-in user's account set (the business call that takes it disposes it).</summary>
         protected DbContext DbContext { get { return new DbContext(ConnectionString); } }
+        protected DbContext DataBaseConfigsingleton { get { return new DbContext(ConnectionString); } }
+
+        /// <summary>Writes the failure to the log.</summary>
+        protected void WriteLogQue(string title, string detail) { LogHelper.Error(title, detail); }
     }
 }

@@ -36,6 +36,7 @@ namespace DBUtility
         public void DbConnectionClose() { Close(); }
 
         /// <summary>The first column of the first row, or the type's default when there is none.</summary>
+        public T ExecuteSingle<T>(T defaultValue, string sql, object param, int commandTimeout, CommandType commandType) { return ExecuteSingle<T>(defaultValue, sql, param, null, commandTimeout, commandType); }
         public T ExecuteSingle<T>(string sql, object param) { return ExecuteSingle<T>(default(T), sql, param); }
         public T ExecuteSingle<T>(string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return ExecuteSingle<T>(default(T), sql, param, transaction, commandTimeout, commandType); }
 
@@ -52,7 +53,7 @@ namespace DBUtility
         public DataTable SqlQueryTable(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
         public DataTable GetDataTable(string sql, object param, IDbTransaction transaction, bool buffered, CommandType? commandType) { return ExecuteDataTable(sql, param, transaction, null, commandType); }
         /// <summary>Runs the procedure and closes the context.</summary>
-        public DataTable ExecSPDataTableWithClose(string procedure, object param = null) { using (this) { return ExecuteDataTable(procedure, param, commandType: CommandType.StoredProcedure); } }
+        public DataTable ExecSPDataTableWithClose(string procedure, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = CommandType.StoredProcedure) { using (this) { return ExecuteDataTable(procedure, param, transaction, commandTimeout, commandType); } }
 
         // Statements whose result is several tables.
         public DataTable[] ExecuteDataTables(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataSet(sql, param, transaction, commandTimeout, commandType).Tables.Cast<DataTable>().ToArray(); }
@@ -61,7 +62,7 @@ namespace DBUtility
         public DataTable[] ExecuteQuerySqlMulti(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTables(sql, param, transaction, commandTimeout, commandType); }
         public DataTable[] SqlQuery(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTables(sql, param, transaction, commandTimeout, commandType); }
         public DataTable[] GetDataSets(string sql, object param, IDbTransaction transaction, bool buffered, CommandType? commandType) { return ExecuteDataTables(sql, param, transaction, null, commandType); }
-        public DataTable[] ExecSPDataSetWithClose(string procedure, object param = null) { using (this) { return ExecuteDataTables(procedure, param, commandType: CommandType.StoredProcedure); } }
+        public DataTable[] ExecSPDataSetWithClose(string procedure, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = CommandType.StoredProcedure) { using (this) { return ExecuteDataTables(procedure, param, transaction, commandTimeout, commandType); } }
 
         // Statements whose result is the count of rows they touched.
         public int ExecuteProcedure(string procedure, object param = null, IDbTransaction transaction = null, int? commandTimeout = null) { return Execute(procedure, param, transaction, commandTimeout, CommandType.StoredProcedure); }

@@ -11,6 +11,7 @@ namespace DBUtility
     {
         public static int ExecuteNonquery(string connectionString, CommandType commandType, string sql, params SqlParameter[] parameters) { return ExecuteNonQuery(connectionString, commandType, sql, parameters); }
         public static DataSet ExecuteData(string connectionString, string sql, params SqlParameter[] parameters) { return ExecuteDataset(connectionString, sql, parameters); }
+        public static DataSet ExecuteDataSet(string connectionString, string sql, params SqlParameter[] parameters) { return ExecuteDataset(connectionString, sql, parameters); }
         /// <summary>The first row of the statement's result, or null when it has none.</summary>
         public static DataRow ExecuteDataRow(string connectionString, string sql, params SqlParameter[] parameters)
         {

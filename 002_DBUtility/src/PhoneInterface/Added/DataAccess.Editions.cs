@@ -280,3 +280,9 @@ namespace DBUtility
         }
     }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>The statements' time limit: SQL Server's default command timeout (seconds).</summary>
+    internal static class BaseData { internal const int CommandTimeout = 30; }
+}

@@ -125,11 +125,24 @@ namespace DBUtility.WEBEditionName
         }
     }
 
-    /// <summary>The web request's signed-in user, as the base controller publishes it (request item "LoginID").</summary>
+    /// <summary>The web request's signed-in user: the name (user ID) of its login ticket, "" when there is none.</summary>
     public sealed class WebRequestUser
     {
-        public const string ItemKey = "LoginID";
-        public string LoginId { get { HttpContext context = HttpContext.Current; return context == null ? "" : Convert.ToString(context.Items[ItemKey]); } }
+        public string LoginId
+        {
+            get
+            {
+                HttpContext context = HttpContext.Current;
+                HttpCookie cookie = context == null ? null : context.Request.Cookies[System.Web.Security.FormsAuthentication.FormsCookieName];
+                if (cookie == null || string.IsNullOrEmpty(cookie.Value)) return "";
+                try
+                {
+                    System.Web.Security.FormsAuthenticationTicket ticket = System.Web.Security.FormsAuthentication.Decrypt(cookie.Value);
+                    return ticket == null || ticket.Expired ? "" : ticket.Name;
+                }
+                catch (Exception) { return ""; }
+            }
+        }
     }
 
     internal interface IHashObject { T GetValue<T>(string key); }

@@ -216,7 +216,12 @@ namespace DBUtility.PhoneInterface
         internal static DataTable GetDataTable(string connectionString, string sql, params SqlParameter[] parameters) { return SqlHelper.ExecuteDataTable(connectionString, sql, parameters); }
         internal static bool Exists(string connectionString, string sql) { return DbHelperSQL.Exists(connectionString, sql); }
     }
-    internal static partial class SQLHelper { internal static DataSet TelreLorExecuteDataSet(string connectionString, string sql, params SqlParameter[] parameters) { return SqlHelper.ExecuteDataset(connectionString, sql, parameters); } }
+    internal static partial class SQLHelper
+    {
+        internal static DataSet TelreLorExecuteDataSet(string connectionString, string sql, params SqlParameter[] parameters) { return SqlHelper.ExecuteDataset(connectionString, sql, parameters); }
+        /// <summary>On the program's configured connection.</summary>
+        internal static DataSet TelreLorExecuteDataSet(string sql, SqlParameter[] parameters) { return SqlHelper.ExecuteDataset(DbHelperSQL.ConnectionString, sql, parameters); }
+    }
     internal static class DataAccessObject
     {
         internal static DataTable Query(DbContext db, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return db.ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }

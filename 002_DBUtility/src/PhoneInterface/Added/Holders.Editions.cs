@@ -647,7 +647,11 @@ namespace Singletons
     internal static partial class SingletonHolder0942 { internal static System.Guid Create() { return System.Guid.NewGuid(); } }
     internal static partial class InstanceHolder127 { internal static string Normalize(string id) { return id.Replace("-", "").ToUpper(); } }
     /// <summary>A single value of a statement on the connection.</summary>
-    internal static partial class HarborQueue { internal static object ExecuteScalar(string connectionString, string sql) { return DbHelperSQL.GetSingle(connectionString, sql); } }
+    internal static partial class HarborQueue
+    {
+        internal static object ExecuteScalar(string connectionString, string sql) { return DbHelperSQL.GetSingle(connectionString, sql); }
+        internal static object Execute(string connectionString, string sql) { return DbHelperSQL.GetSingle(connectionString, sql); }
+    }
     internal static partial class Ember { internal static string GetValue(GetPTypeStockQtyObject model) { return model.DBTag; } }
 }
 

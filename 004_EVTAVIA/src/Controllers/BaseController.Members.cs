@@ -33,6 +33,9 @@ namespace EVTAVIA.Controllers
         /// <summary>The account set's link name, and the signed-in user's nickname.</summary>
         public string PCSB_NameCode { get { return DBName; } }
         public string Nick { get { return UserName; } }
+        /// <summary>The user's workshop and product category as the login cookies carry them (empty when not sent).</summary>
+        public string WorkShop { get { return ReadCookie("WorkShop") ?? ""; } }
+        public string ProductCategory { get { return ReadCookie("ProductCategory") ?? ""; } }
         protected string GetOP() { return UserName; }
         protected string GetUserProjects() { return DBName; }
         protected string UserAccounts() { return DBName; }

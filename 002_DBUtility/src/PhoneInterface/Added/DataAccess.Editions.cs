@@ -291,3 +291,20 @@ namespace DBUtility.PhoneInterface
     /// <summary>The statements' time limit: SQL Server's default command timeout (seconds).</summary>
     internal static class BaseData { internal const int CommandTimeout = 30; }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>The goods list query's parts: the table of a kind (named by the kind) on the account set's database.</summary>
+    internal static class CSharpCode
+    {
+        internal static string TableList(string kind, string dbName) { return kind; }
+        internal static string FormattingTableList(string kind, string dbName) { return dbName; }
+        internal static DataTable QueryTableData(string dbName, string sql) { using (DbContext db = PhoneDb.Context(dbName)) { return db.ExecuteDataTable(sql); } }
+    }
+    internal static class UtilitySql { internal static string Parse(string sql) { return sql; } }
+    public abstract partial class BasePhoneInterface
+    {
+        /// <summary>Writes the table into the phone's local SQLite file.</summary>
+        public bool FillDataToSqlite(DataTable table, string tableName, string connectionString) { return SQLiteFill.SQLiteDataFill(table, tableName, connectionString); }
+    }
+}

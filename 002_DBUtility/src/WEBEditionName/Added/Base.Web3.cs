@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
-using System.Net;
-using System.Text;
-using System.Text.RegularExpressions;
 using System.Web;
-using Model;
 
 // The base edition's (BaseWEBEditionName*.cs) members and helpers that no file held, written from their callers.
 namespace DBUtility.WEBEditionName

@@ -30,6 +30,10 @@ namespace EVTAVIA.Controllers
         public string CommUserID { get { return UserID; } }
         public string CurOperateBOMID { get { return UserID; } }
         public string WltDbName { get { return DBName; } }
+        /// <summary>The signed-in dispatcher.</summary>
+        public DispatchLoginUser loginUser { get { return new DispatchLoginUser(CurrentUser); } }
+        public DispatchLoginUser CurUser { get { return loginUser; } }
+
         /// <summary>The account set's link name, and the signed-in user's nickname.</summary>
         public string PCSB_NameCode { get { return DBName; } }
         public string Nick { get { return UserName; } }

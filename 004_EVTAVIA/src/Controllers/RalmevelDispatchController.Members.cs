@@ -1,0 +1,9 @@
+namespace EVTAVIA.Controllers
+{
+    // Members of RalmevelDispatchController that its part files use and none declares.
+    public partial class RalmevelDispatchController
+    {
+        protected string GetConnection() { return ConnectionString; }
+        protected AppConfig GetAppConfig() { return new AppConfig(); }
+    }
+}

@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
                     rSql = $"SELECT customerno FROM customer WHERE relacustid = 1 and delstatus = 1 and isdeleted = 0 " +
                         $"AND CustomerID =@CustomerID ";
 
-                    customerno = rSql.ExecuteSingle<String>(new Dictionary<String, Object>
+                    customerno = conn.ExecuteSingle<String>(rSql, new Dictionary<String, Object>
                     {
                         { "@CustomerID", data.CustomerID}
                      });
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                         rSql = "SELECT CustomerID FROM customer WHERE relacustid = 1 and delstatus = 1 and isdeleted = 0 " +
                             "AND customerno =@customerno";
 
-                        CustomerId = rSql.ExecuteSingle<String>(new Dictionary<String, Object>{
+                        CustomerId = conn.ExecuteSingle<String>(rSql, new Dictionary<String, Object>{
                         { "@customerno", customerno }
                      });
                     }
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
                     rSql = $"SELECT customerno FROM customer WHERE relacustid = 1 and delstatus = 1 and isdeleted = 0 " +
                         $"AND AccountNo =@WithholdingAccount";
 
-                    customerno = rSql.ExecuteSingle<String>(new Dictionary<String, Object>{
+                    customerno = conn.ExecuteSingle<String>(rSql, new Dictionary<String, Object>{
                         { "@WithholdingAccount", data.WithholdingAccount }
                      });
                     if (!_commfun.IsNullOrEmpty(customerno))
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
                         rSql = "SELECT CustomerID FROM customer WHERE delstatus = 1 and isdeleted = 0 and relacustid = 1" +
                             "AND customerno =@customerno";
 
-                        CustomerId = rSql.ExecuteSingle<String>(new Dictionary<String, Object>{
+                        CustomerId = conn.ExecuteSingle<String>(rSql, new Dictionary<String, Object>{
                         { "@customerno", customerno }
                      });
                     }
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
                     rSql = $"SELECT customerno FROM customer WHERE relacustid = 1 and delstatus = 1 and isdeleted = 0 " +
                         $"AND CustomerName =@WithholdingAccountName";
 
-                    customerno = rSql.ExecuteSingle<String>(new Dictionary<String, Object>{
+                    customerno = conn.ExecuteSingle<String>(rSql, new Dictionary<String, Object>{
                         { "@WithholdingAccountName", data.WithholdingAccountName }
                      });
                     if (!_commfun.IsNullOrEmpty(customerno))
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                         rSql = "SELECT CustomerID FROM customer WHERE delstatus = 1 and isdeleted = 0 and relacustid = 1" +
                             "AND customerno =@customerno";
 
-                        CustomerId = rSql.ExecuteSingle<String>(new Dictionary<String, Object>{
+                        CustomerId = conn.ExecuteSingle<String>(rSql, new Dictionary<String, Object>{
                         { "@customerno", customerno }
                      });
                     }
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
                         {0} ", sqlWhere), data.page, data.rows, false, "FromAccount", WebSqlBuilder.DESC, "ss.s_createtime");
 
                     int bigDataTotal = 0;
-                    DataTable bigDataResult = conn.Query<DataTable>(
+                    DataTable bigDataResult = conn.QueryReader(
                         string.Format(@"{0} {1}", selectCountQuery, bigDataSelectQuery),
                         parameters, null, true, null, CommandType.Text)
                         .AfterExecuteQuery((reader) =>
@@ -230,7 +230,7 @@ namespace DBUtility.WEBEditionName
                 #endregion
 
                 int defaultTotal = 0;
-                DataTable defaultResult = conn.Query<DataTable>(string.Format(@"{0};{1}", sql1, selectDataQuery),
+                DataTable defaultResult = conn.QueryReader(string.Format(@"{0};{1}", sql1, selectDataQuery),
                     parameters, null, true, null, CommandType.Text)
                     .AfterExecuteQuery((reader) =>
                     {

@@ -30,6 +30,8 @@ namespace EVTAVIA.Controllers
         public string CommUserID { get { return UserID; } }
         public string CurOperateBOMID { get { return UserID; } }
         public string WltDbName { get { return DBName; } }
+        /// <summary>The company's customer id on the ordering platform: its company code.</summary>
+        public string zenmefenCustomerId { get { return CompanyId; } }
         /// <summary>The signed-in dispatcher.</summary>
         public DispatchLoginUser loginUser { get { return new DispatchLoginUser(CurrentUser); } }
         public DispatchLoginUser CurUser { get { return loginUser; } }

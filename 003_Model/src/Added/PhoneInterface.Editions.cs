@@ -20,4 +20,12 @@ namespace Model
             public string InventoryTime { get; set; }
         }
     }
+
+    /// <summary>The AR/AP bill totals the cloud print reads: received, paid and the balance.</summary>
+    public class CloudPrintARAP
+    {
+        public string YSAmt { get; set; }
+        public string SSAmt { get; set; }
+        public string SumAmt { get; set; }
+    }
 }

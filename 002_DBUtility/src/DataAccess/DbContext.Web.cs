@@ -29,6 +29,9 @@ namespace DBUtility
         /// <summary>The context of the account set of the running web request (WEBEditionName.WebRequestAccount).</summary>
         public static DbContext GetDbContext(System.Web.HttpSessionStateBase session, System.Web.HttpRequestBase request) { return WEBEditionName.WebRequestAccount.Open(); }
 
+        /// <summary>A context on the connection string; the web request's context goes with it.</summary>
+        public static DbContext GetDbContext(string connectionString, System.Web.HttpContextBase context) { return new DbContext(connectionString); }
+
         /// <summary>The context of the account set of the running web request; the owner is the page that asks.</summary>
         public DbContext(object owner)
             : this(ConnectionStringProvider.GetConnection(), WEBEditionName.WebRequestAccount.DbName)

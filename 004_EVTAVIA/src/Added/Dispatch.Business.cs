@@ -73,3 +73,71 @@ namespace EVTAVIA
         public DataTable GetGroupDetailList(string billId, AppConfig config) { return Table("wlt_hydepartdetail_group", billId); }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The signed-in user as the dispatch and configuration pages read it.</summary>
+    public class UserInfo
+    {
+        private readonly WebUser user;
+        private UserInfo(WebUser user) { this.user = user; }
+
+        /// <summary>The user's info; null when nobody is signed in.</summary>
+        public static UserInfo FromUser(WebUser user) { return user == null ? null : new UserInfo(user); }
+        public static UserInfo GetUserInfo(BaseController controller) { return FromUser(controller.CurrentUser); }
+        public static implicit operator UserInfo(WebUser user) { return FromUser(user); }
+
+        public string UserID { get { return user.ID; } }
+        public string UserName { get { return user.UserName; } }
+        /// <summary>The company the user belongs to.</summary>
+        public string RelationId { get { return user.CompanyId; } }
+        public string CompanyId { get { return user.CompanyId; } }
+        public string sonInfoID { get { return user.ID; } }
+        public string DBName { get { return user.DBName; } }
+        public int Year { get { return user.Year; } }
+    }
+
+    /// <summary>The dispatch pages' local (account-set) connection.</summary>
+    public static class WMS_TConfigHelper
+    {
+        public static string LocalConnString { get { return WebDb.ConnectionString; } }
+    }
+
+    /// <summary>Vehicle positions, loading-bill order, stop reasons and dispatch commissions (the account set's procedures).</summary>
+    public static class T_DispatchBll
+    {
+        private static DataTable Run(string procedure, object param)
+        {
+            using (DbContext db = new DbContext(WebDb.ConnectionString))
+            {
+                return db.ExecuteDataTable(procedure, param, null, null, CommandType.StoredProcedure);
+            }
+        }
+
+        public static DataTable GetLatitudeAndLongitude(System.Web.HttpContextBase context, string ktypeId, UserInfo user)
+        {
+            return Run("Belrator_GetLatitudeAndLongitude", new { KtypeID = ktypeId ?? "" });
+        }
+
+        public static DataTable GetCarLoadBillIndexSortInfo(System.Web.HttpContextBase context, string billId, UserInfo user)
+        {
+            return Run("Belrator_GetCarLoadBillIndexSortInfo", new { BillID = billId ?? "" });
+        }
+
+        public static DataTable GetDispatchStopReasonList(System.Web.HttpContextBase context, object model, UserInfo user, out int total)
+        {
+            DataTable dt = Run("Belrator_GetDispatchStopReasonList", null);
+            total = dt.Rows.Count;
+            return dt;
+        }
+
+        public static DataTable GetDispatchPercentageList(System.Web.HttpContextBase context, string beginDate, string endDate, string dispatchUserId, int page, int pageSize, UserInfo user, out int total)
+        {
+            DataTable all = Run("Belrator_GetDispatchPercentageList", new { BeginDate = beginDate, EndDate = endDate, DispatchUserID = dispatchUserId ?? "" });
+            total = all.Rows.Count;
+            DataTable rows = all.Clone();
+            for (int i = (page - 1) * pageSize; i >= 0 && i < all.Rows.Count && i < page * pageSize; i++) rows.ImportRow(all.Rows[i]);
+            return rows;
+        }
+    }
+}

@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.IO;
+using System.Web;
 using System.Web.Mvc;
 using DBUtility;
 using DBUtility.WEBEditionName;
@@ -32,6 +33,10 @@ namespace EVTAVIA.Controllers
         public string WltDbName { get { return DBName; } }
         /// <summary>The company's customer id on the ordering platform: its company code.</summary>
         public string zenmefenCustomerId { get { return CompanyId; } }
+        /// <summary>The request's context, and the signed-in user's info (null when nobody is signed in).</summary>
+        protected HttpContextBase Context { get { return HttpContext; } }
+        public UserInfo UserInfo { get { return EVTAVIA.UserInfo.FromUser(CurrentUser); } }
+
         /// <summary>The signed-in dispatcher.</summary>
         public DispatchLoginUser loginUser { get { return new DispatchLoginUser(CurrentUser); } }
         public DispatchLoginUser CurUser { get { return loginUser; } }

@@ -1,3 +1,4 @@
+using System.Data;
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -37,5 +38,43 @@ namespace EVTAVIA
     public static partial class DB
     {
         public static DBUtility.DbContext GetCurrentDb(System.Web.HttpRequestBase request) { return new DBUtility.DbContext(WebDb.ConnectionString); }
+    }
+}
+
+namespace EVTAVIA
+{
+    // Delivery payment collection and receipt return (DataQueryController 10): the account set's procedures, one page of their rows.
+    public static partial class DB
+    {
+        private static DataTable Page(DBUtility.DbContext db, string procedure, object param, ref int total, int page, int pageSize)
+        {
+            DataTable all;
+            using (db)
+            {
+                all = db.ExecuteDataTable(procedure, param, null, null, CommandType.StoredProcedure);
+            }
+            total = all.Rows.Count;
+            DataTable rows = all.Clone();
+            for (int i = (page - 1) * pageSize; i >= 0 && i < all.Rows.Count && i < page * pageSize; i++) rows.ImportRow(all.Rows[i]);
+            return rows;
+        }
+
+        /// <summary>The sale bills whose payment is to be collected (warehouse, branch, dates).</summary>
+        public static DataTable GetWltLiBangByBillGathering(DBUtility.DbContext db, string ktypeId, string stypeId, ref int total, int page, int pageSize, System.Web.Mvc.Controller controller, string beginDate, string endDate)
+        {
+            return Page(db, "Belrator_GetWltLiBangByBillGathering", new { KtypeID = ktypeId ?? "", StypeID = stypeId ?? "", BeginDate = beginDate, EndDate = endDate }, ref total, page, pageSize);
+        }
+
+        /// <summary>The purchase orders whose payment is to be collected.</summary>
+        public static DataTable GetWltLiBangByBuyOrderGathering(DBUtility.DbContext db, string ktypeId, string stypeId, ref int total, int page, int pageSize, System.Web.Mvc.Controller controller, string beginDate, string endDate)
+        {
+            return Page(db, "Belrator_GetWltLiBangByBuyOrderGathering", new { KtypeID = ktypeId ?? "", StypeID = stypeId ?? "", BeginDate = beginDate, EndDate = endDate }, ref total, page, pageSize);
+        }
+
+        /// <summary>The returned receipts of the bill.</summary>
+        public static DataTable GetWltLiBangByBillBackEntryData(DBUtility.DbContext db, string billCode, ref int total, int page, int pageSize, System.Web.Mvc.Controller controller)
+        {
+            return Page(db, "Belrator_GetWltLiBangByBillBackEntryData", new { BillCode = billCode ?? "" }, ref total, page, pageSize);
+        }
     }
 }

@@ -16,7 +16,8 @@ namespace DBUtility
         public static DbContext CreateDataBase(IConnectionStringProvider provider, string dbName) { return new DbContext(provider, dbName); }
         public static DbContext DbContextWithConnectionString(IConnectionStringProvider provider, string dbName) { return new DbContext(provider, dbName); }
         public static DbContext CreateContext(IConnectionStringProvider provider, string dbName) { return new DbContext(provider, dbName); }
-        public static DbContext CreateContext(string connectionString) { return new DbContext(connectionString); }
+        /// <summary>A context on the connection string, or on the configured server's database of that name.</summary>
+        public static DbContext CreateContext(string connectionStringOrDbName) { return (connectionStringOrDbName ?? "").Contains("=") ? new DbContext(connectionStringOrDbName) : Create(connectionStringOrDbName); }
         public static DbContext NewDB(string connectionString, string dbName) { return new DbContext(SqlHelper.BuildConnectionString(connectionString, dbName)); }
         /// <summary>The configured server's connection string ending in its database key, for a database name to follow.</summary>
         public static string ConnLogin { get { return (SqlHelper.ConnectionString ?? string.Empty).TrimEnd(';') + ";Initial Catalog="; } }

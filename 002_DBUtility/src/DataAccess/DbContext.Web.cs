@@ -52,6 +52,15 @@ namespace DBUtility
             return ExecuteScalar<object>(sql, parameters);
         }
 
+        /// <summary>
+        /// The context of the database on the server: the first argument is a connection string
+        /// (the database is the second) or the database's name (the second is the user it is for).
+        /// </summary>
+        public static DbContext CreateContext(string connectionOrDbName, string dbNameOrUser)
+        {
+            return (connectionOrDbName ?? "").Contains("=") ? new DbContext(connectionOrDbName, dbNameOrUser) : Create(connectionOrDbName);
+        }
+
         public static DbContext CreateContexts(string connectionString, string user) { return new DbContext(connectionString); }
         public static DbContext DbContextWithSiteID(string connectionString, string siteId) { return new DbContext(connectionString, siteId); }
         /// <summary>The context of the account set (dbName) on the configured server; the link name is the server's own database.</summary>

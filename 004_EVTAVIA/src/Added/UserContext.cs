@@ -72,6 +72,8 @@ namespace EVTAVIA
     public static class WebUtil
     {
         public static string ConnectString => BaseController.GetConnectionString();
+        /// <summary>The connection of the paged lists: the account set's.</summary>
+        public static string PagingSqlConnect => BaseController.GetConnectionString();
         public static string GetIP(Controller controller) => controller.Request.UserHostAddress;
     }
 

@@ -68,6 +68,8 @@ namespace EVTAVIA.Controllers
         public const string timeFormat = "yyyy-MM-dd HH:mm:ss";
         /// <summary>The signed-in user's account set (database name) under the controllers' other names.</summary>
         public string LoginType { get { return DBName; } }
+        public string DbLogType { get { return DBName; } }
+        public string base_dbType { get { return DBName; } }
         public string BusinessId { get { return DBName; } }
         public string CurrentPassportid { get { return DBName; } }
         public string CurOrgID { get { return DBName; } }

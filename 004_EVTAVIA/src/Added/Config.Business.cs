@@ -83,3 +83,63 @@ namespace EVTAVIA
         public ResponseData GetResponseData(int code, System.Data.DataTable data) { return new ResponseData { Code = code, Data = data }; }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>One page of a table's rows.</summary>
+    public class GetDataFunction
+    {
+        /// <summary>The page of the rows of the table matching the filter, in the given order (the first field when none); total is their count.</summary>
+        public DataTable GetPageData(string connectionString, int page, int pageSize, out int total, string table, string where, string fields, string order)
+        {
+            string filter = string.IsNullOrEmpty(where) ? "1=1" : where;
+            using (DBUtility.DbContext db = new DBUtility.DbContext(connectionString))
+            {
+                total = db.ExecuteSingle(0, "select count(1) from " + table + " where " + filter);
+                string sql = "select * from (select " + (string.IsNullOrEmpty(fields) ? "*" : fields) + ", row_number() over(order by " + (string.IsNullOrEmpty(order) ? "(select 0)" : order) + ") RowNo from " + table + " where " + filter + ") t where RowNo between @first and @last";
+                return db.ExecuteDataTable(sql, new { first = (page - 1) * pageSize + 1, last = page * pageSize });
+            }
+        }
+    }
+
+    public static class ResultBLL
+    {
+        public static AjaxTableResult<object> GetTableResult() { return new AjaxTableResult<object>(); }
+    }
+
+    public static class CookiesHelper
+    {
+        public static string GetCookieValue(string name)
+        {
+            System.Web.HttpCookie cookie = System.Web.HttpContext.Current.Request.Cookies[name];
+            return cookie == null ? null : cookie.Value;
+        }
+    }
+
+    public static class UtilHelper
+    {
+        /// <summary>The current month as yyyyMM.</summary>
+        public static string GetCurMonStr() { return System.DateTime.Now.ToString("yyyyMM"); }
+    }
+
+    /// <summary>The server connection the purchase pages use (the configured server, the database given per call).</summary>
+    public static class PubData
+    {
+        public static string conn { get { return DBUtility.SqlHelper.ConnectionString; } }
+    }
+
+    public static class DB_ConnStringHelper
+    {
+        public static string GetConnString() { return DBUtility.SqlHelper.ConnectionString; }
+    }
+
+    public static class ExceptionResultExtensions
+    {
+        /// <summary>The failure as the pages' JSON reply, written to the log.</summary>
+        public static string ToResultString(this System.Exception ex)
+        {
+            DBUtility.LogHelper.Error(ex.ToString());
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new { success = false, msg = ex.Message });
+        }
+    }
+}

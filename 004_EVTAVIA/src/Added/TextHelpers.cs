@@ -85,6 +85,8 @@ namespace EVTAVIA
     public static class Util
     {
         public static string SqlConnString() => BaseController.GetConnectionString();
+        /// <summary>The connection of the company's account set: the current request's.</summary>
+        public static string GetCompanyCon(string account) => BaseController.GetConnectionString();
         public static int ToInt(string s) { int i; return int.TryParse(s, out i) ? i : 0; }
 
         /// <summary>The whole numbers of a comma list, for an IN (...) clause; anything else is dropped.</summary>

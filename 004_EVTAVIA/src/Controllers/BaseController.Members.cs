@@ -69,6 +69,8 @@ namespace EVTAVIA.Controllers
         /// <summary>The signed-in user's account set (database name) under the controllers' other names.</summary>
         public string LoginType { get { return DBName; } }
         public string DbLogType { get { return DBName; } }
+        public string writeLogger { get { return DBName; } }
+        public string Accountman { get { return UserID; } }
         public string base_dbType { get { return DBName; } }
         public string BusinessId { get { return DBName; } }
         public string CurrentPassportid { get { return DBName; } }

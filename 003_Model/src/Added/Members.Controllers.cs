@@ -80,14 +80,14 @@ namespace Model
         public partial class CustomerLineLode
         {
             public string GridBtypeIntID { get; set; }
-            public string Rows { get; set; }
+            public int? Rows { get; set; }
             public string Stime { get; set; }
             public string customercode { get; set; }
         }
         public partial class CustomerLineUser
         {
             public string Name_Lk { get; set; }
-            public string Rows { get; set; }
+            public int? Rows { get; set; }
         }
         public partial class DeleteCustomerLineLodeModel
         {
@@ -250,7 +250,14 @@ namespace Model
         }
         public partial class LodeTemplateImportExcelModel
         {
-            public string LodeTemplateImportExcelList { get; set; }
+            public System.Collections.Generic.List<LodeTemplateImportExcelItem> LodeTemplateImportExcelList { get; set; }
+        }
+        /// <summary>One row of the imported delivery-line template: the line and the customer on it.</summary>
+        public partial class LodeTemplateImportExcelItem
+        {
+            public string LodeID { get; set; }
+            public string LodeName { get; set; }
+            public string BtypeID { get; set; }
         }
         public partial class PostData
         {
@@ -329,7 +336,13 @@ namespace Model
         }
         public partial class SortLineListModel
         {
-            public string SortLineList { get; set; }
+            public System.Collections.Generic.List<SortLineItem> SortLineList { get; set; }
+        }
+        /// <summary>A delivery line and its new position.</summary>
+        public partial class SortLineItem
+        {
+            public string LodeID { get; set; }
+            public int LodeSort { get; set; }
         }
         public partial class SubmitAccountDataModel
         {

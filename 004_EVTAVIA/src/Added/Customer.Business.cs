@@ -147,3 +147,23 @@ namespace BLL
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>Value checks and paging text of the delivery-line pages.</summary>
+    public static class DBUserCommon
+    {
+        public static bool IsObjectEmpty(object value) { return value == null || value is System.DBNull || string.IsNullOrWhiteSpace(value.ToString()); }
+
+        /// <summary>The paging clause that follows an ordered select; an invalid page or size sets the error code and adds nothing.</summary>
+        public static string DataReturnByPage(ref int errorCode, int page, int rows, string name)
+        {
+            if (page < 1 || rows < 1)
+            {
+                errorCode = 1;
+                return "";
+            }
+            return " OFFSET " + ((page - 1) * rows) + " ROWS FETCH NEXT " + rows + " ROWS ONLY";
+        }
+    }
+}

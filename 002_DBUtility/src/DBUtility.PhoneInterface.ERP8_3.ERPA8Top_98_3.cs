@@ -86,10 +86,9 @@ namespace DBUtility
                 }
                 catch (Exception Ex)
                 {
-                    // Any failure in the procedure call or the summing ends up here, and the
-                    // as-cast of DBNull.Value yields null, so callers get a null table and the ref
-                    // totals keep whatever they held before.
-                    return DBNull.Value as DataTable;
+                    // Any failure in the procedure call or the summing ends up here, so callers
+                    // get a null table and the ref totals keep whatever they held before.
+                    return null;
                 }
             }
             /// <summary>

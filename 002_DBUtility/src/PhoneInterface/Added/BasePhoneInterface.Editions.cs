@@ -79,6 +79,66 @@ namespace DBUtility.PhoneInterface
         public System.Collections.Generic.List<string> CreateTemplist() { return new System.Collections.Generic.List<string>(); }
         /// <summary>The project (edition) the batch is saved for.</summary>
         public string SetCallingProject() { return EditionName; }
+
+        // Members the editions call that no class holds: like the base's other such members they run
+        // the account set's procedure of the member's name with their arguments as its parameters
+        // (see BasePhoneInterface.Factory.cs), giving its first table, its first value or whether that
+        // value is set ("1"/"true").
+        protected static DataTable ProcTable(string dbName, string procedure, object param) { return FirstTable(RunProcedure(dbName, procedure, param)); }
+        protected static string ProcText(string dbName, string procedure, object param)
+        {
+            DataTable table = ProcTable(dbName, procedure, param);
+            return table.Rows.Count > 0 && table.Columns.Count > 0 ? System.Convert.ToString(table.Rows[0][0]) : string.Empty;
+        }
+        protected static bool ProcFlag(string dbName, string procedure, object param)
+        {
+            string value = ProcText(dbName, procedure, param);
+            return value == "1" || string.Equals(value, "true", System.StringComparison.OrdinalIgnoreCase);
+        }
+        public bool CheckAllowDisplayData(string comID, string userID) { return ProcFlag(comID, "CheckAllowDisplayData", new { UserID = userID }); }
+        public DataTable SearchPeopleGetPeopleBill(string billNo, string operatorName, string dbName) { return ProcTable(dbName, "SearchPeopleGetPeopleBill", new { BillNo = billNo, Operator = operatorName }); }
+        public string GetTableColumnName(string dbName, string tableName) { return ProcText(dbName, "GetTableColumnName", new { TableName = tableName }); }
+        public string ExistBaseModule(string dbName, string module) { return ProcText(dbName, "ExistBaseModule", new { Module = module }); }
+        public bool IsImportProCode(string value) { return value == "1" || string.Equals(value, "true", System.StringComparison.OrdinalIgnoreCase); }
+        public string GetOperatorName(string dispatchBillID, string dbName) { return ProcText(dbName, "GetOperatorName", new { DispatchBillID = dispatchBillID }); }
+        public string GetWarehouseCode(string mvCode, string dbName) { return ProcText(dbName, "GetWarehouseCode", new { MvCode = mvCode }); }
+        public string DelID(string dbName) { return ProcText(dbName, "DelID", null); }
+        public string GetKind(string dbName, string hostFilCode) { return ProcText(dbName, "GetKind", new { HostFilCode = hostFilCode }); }
+        public string GetPPPP(string dbName) { return ProcText(dbName, "GetPPPP", null); }
+        public string GetPriceArea(string dbName, string area, string priceType, string hostFilCode) { return ProcText(dbName, "GetPriceArea", new { Area = area, PriceType = priceType, HostFilCode = hostFilCode }); }
+        public void getFxlxByKh(string dbName, ref string kh, ref string fxlx)
+        {
+            DataTable table = ProcTable(dbName, "getFxlxByKh", new { kh });
+            if (table.Rows.Count > 0 && table.Columns.Count > 1) { kh = System.Convert.ToString(table.Rows[0][0]); fxlx = System.Convert.ToString(table.Rows[0][1]); }
+        }
+        public string GetCustomerId(string dbName, string whcode) { return ProcText(dbName, "GetCustomerId", new { whcode }); }
+        public DataTable getProductInfo(string funlist, string dbName, string whcode, DataTable table, string pType, string filter) { return ProcTable(dbName, "getProductInfo", new { funlist, whcode, PType = pType, Filter = filter }); }
+        public string GetXNWhereStr(string dbName, string table, string column, string varname) { return ProcText(dbName, "GetXNWhereStr", new { Table = table, Column = column, varname }); }
+        public string GetXNInvoicetag(string uid, string dbName) { return ProcText(dbName, "GetXNInvoicetag", new { uid }); }
+        public bool BarCodeIsRequireBatch(string dbName, string loginID) { return ProcFlag(dbName, "BarCodeIsRequireBatch", new { LoginID = loginID }); }
+        public bool UnsportInstockType(string dbName, string loginID) { return ProcFlag(dbName, "UnsportInstockType", new { LoginID = loginID }); }
+        public bool IsDepotOrDepWriteMode(string dbName, string loginID) { return ProcFlag(dbName, "IsDepotOrDepWriteMode", new { LoginID = loginID }); }
+        public bool IsPosWare(string dbName, string loginID) { return ProcFlag(dbName, "IsPosWare", new { LoginID = loginID }); }
+        public string GetPTypeListAll(string dbName) { return ProcText(dbName, "GetPTypeListAll", null); }
+        public bool GetConfigData(string dbName, string typeId, string maxNumber) { return ProcFlag(dbName, "GetConfigData", new { TypeID = typeId, MaxNumber = maxNumber }); }
+        public string SearchWarehouseOwner(string dbName, string kind) { return ProcText(dbName, "SearchWarehouseOwner", new { Kind = kind }); }
+        public string GetDispatchUserIds(string dbName, string showMoreTypes, string filter) { return ProcText(dbName, "GetDispatchUserIds", new { IsShowMoreTypes = showMoreTypes, Filter = filter }); }
+        public string CTypeIsInitIalCharacters(string dbName, string column, string brand, string cTypeNo) { return ProcText(dbName, "CTypeIsInitIalCharacters", new { Column = column, Brand = brand, CTypeNo = cTypeNo }); }
+        public string getopenid(string dbName, string key) { return ProcText(dbName, "getopenid", new { Key = key }); }
+        public string MakeSignTotalFormParamSql(string editionName, string dbName, string beginDate, string endDate, string userID, string loginID)
+        {
+            return ProcText(dbName, "MakeSignTotalFormParamSql", new { BeginDate = beginDate, EndDate = endDate, UserID = userID, LoginID = loginID });
+        }
+        public DataTable[] AsyncQueryMultiple(DbContext db, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return db.ExecuteDataTables(sql, param, transaction, commandTimeout, commandType); }
+
+        // Conditions of the reports.
+        /// <summary>"and column='value'" when the value is given.</summary>
+        public string GetWhereIsNull(string column, string value) { return string.IsNullOrEmpty(value) ? string.Empty : string.Format(" and {0}='{1}'", column, value.Replace("'", "''")); }
+        public string DateWhere(string column, string date) { return string.IsNullOrEmpty(date) ? string.Empty : string.Format(" and {0}>='{1}'", column, date.Replace("'", "''")); }
+        public string GetGoodsCodeWhere(string goodsCode, string companyCode) { return string.IsNullOrEmpty(goodsCode) ? string.Empty : string.Format(" and a.GoodsCode='{0}'", goodsCode.Replace("'", "''")); }
+        public string MoveWhere(string companyCode, string alias, string column, string value) { return string.IsNullOrEmpty(value) ? string.Empty : string.Format(" and {0}.{1}='{2}'", alias, column, value.Replace("'", "''")); }
+        public string strWComp(string rid, string pid) { return ProcText(pid, "strWComp", new { Rid = rid }); }
+        public string getT_CollectionUserInfoTable(string column, long groupId) { return string.Format(" and {0} in (select UserID from T_CollectionUserInfo where GroupID={1})", column, groupId); }
     }
 }
 

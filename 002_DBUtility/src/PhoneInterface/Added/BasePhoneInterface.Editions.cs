@@ -139,6 +139,13 @@ namespace DBUtility.PhoneInterface
         public string MoveWhere(string companyCode, string alias, string column, string value) { return string.IsNullOrEmpty(value) ? string.Empty : string.Format(" and {0}.{1}='{2}'", alias, column, value.Replace("'", "''")); }
         public string strWComp(string rid, string pid) { return ProcText(pid, "strWComp", new { Rid = rid }); }
         public string getT_CollectionUserInfoTable(string column, long groupId) { return string.Format(" and {0} in (select UserID from T_CollectionUserInfo where GroupID={1})", column, groupId); }
+
+        // The push settings and queries of the dispatch notice member.
+        public string GetXGUrl(string dbName) { return AccountSetting.Get(dbName, "XGUrl"); }
+        public string GetKeyByEncryKey(string dbName) { return AccountSetting.Get(dbName, "XGKey"); }
+        public DataTable QueryForMySql(string sql, string dbName) { using (DbContext db = PhoneDb.Context(dbName)) { return db.ExecuteDataTable(sql); } }
+        public string GetBillCode(string billID, string dbName) { return ProcText(dbName, "GetBillCode", new { BillID = billID }); }
+        public string GetSqlWhere(string dbName, string table, string field, string loginID) { return EmptyHolder138.GetViewSql(this, dbName, table, field, loginID); }
     }
 }
 

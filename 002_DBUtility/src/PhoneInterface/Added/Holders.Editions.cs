@@ -702,3 +702,19 @@ namespace DBUtility.PhoneInterface
         public T5 InventoryTime { get; set; }
     }
 }
+
+namespace Singletons
+{
+    /// <summary>Saves an accessory image the request carries; the result holds the saved file first.</summary>
+    internal static partial class InstanceHolder1312 { internal static object[] Process(PublicHelper helper, string image, string name, string dbName, int kind) { return helper.SaveImage(image, name, dbName); } }
+    internal static partial class SingletonHolder0259 { internal static object Decode(object[] values, int index) { return values[index]; } }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    internal static class BillIdTextExtensions
+    {
+        /// <summary>The comma-separated bill ids as a quoted SQL list.</summary>
+        internal static string ToReplaceToString(this string ids, string companyId) { return ChSqlText.ConvertToSQLIn(ids, ",", "'"); }
+    }
+}

@@ -167,3 +167,54 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>Promotion rows through the web edition.</summary>
+    public class PromotionBLL
+    {
+        private readonly string companyCode;
+        public PromotionBLL(string companyCode) { this.companyCode = companyCode; }
+
+        public bool DelPromoPtypeByID(string typeId, string billNumberId, string dbName, string billType, string userId)
+        {
+            return WebDb.Edition.DelPromoPtypeByID(typeId, billNumberId, dbName, billType, userId);
+        }
+    }
+
+    /// <summary>The customer records of the export page (WLT_INFO).</summary>
+    public class WLTINFO_BLL
+    {
+        private readonly EVTAVIA.Controllers.BaseController controller;
+        public WLTINFO_BLL(EVTAVIA.Controllers.BaseController controller) { this.controller = controller; }
+
+        /// <summary>The records matching the filter.</summary>
+        public object GetList(string where)
+        {
+            using (DBUtility.DbContext db = new DBUtility.DbContext(controller.ConnectionString))
+            {
+                return db.ExecuteDataTable("select * from WLT_INFO where " + where);
+            }
+        }
+    }
+
+    /// <summary>The shops of the signed-in user (Shop_Basic).</summary>
+    public static class cShop_Basic
+    {
+        public static DataTable GetBasicShopInfoByUserId(string userId)
+        {
+            return WebDb.Table("select * from Shop_Basic where UserID=@userId", new { userId = userId ?? "" });
+        }
+    }
+
+    /// <summary>The customer-change kinds (ModifyDType).</summary>
+    public static class ModifyDTypeBll
+    {
+        /// <summary>Deletes the kinds of the id list (quoted, comma separated, as the page builds it).</summary>
+        public static int DeleteDType(string userId, string quotedIds, string userName)
+        {
+            if (string.IsNullOrEmpty(quotedIds)) return 0;
+            return WebDb.Execute("delete from ModifyDType where ID in (" + quotedIds + ")");
+        }
+    }
+}

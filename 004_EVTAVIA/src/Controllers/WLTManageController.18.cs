@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Mvc;
+using DBUtility;
 using static EVTAVIA.Common;
 
 namespace EVTAVIA.Controllers

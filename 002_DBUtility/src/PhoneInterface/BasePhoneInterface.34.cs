@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
             string strSql = "usp_app_query_pubconfigs";
             using (DbContext tempConn = DbContext.GetDbContext(SqlServerDAL.ConnStringToDataBase(), Model.ReqMark))
             {
-                dT = tempConn.Query(strSql, null, null, null, CommandType.StoredProcedure);
+                dT = tempConn.Query(strSql, null, null, null, CommandType.StoredProcedure).Tables[0];
             }
             return dT;
         }
@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
             string strSql = string.Format("usp_app_query_merchant_config");
             using (DbContext tempConn = DbContext.GetDbContext(SqlServerDAL.ConnStringToDataBase(), Model.ReqMark))
             {
-                dT = tempConn.Query(strSql.ToString(), null, null, null, CommandType.StoredProcedure);
+                dT = tempConn.Query(strSql.ToString(), null, null, null, CommandType.StoredProcedure).Tables[0];
             }
             return dT;
         }
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             string strSql = string.Format("usp_app_query_User_Address");
             using (DbContext tempConn = DbContext.GetDbContext(SqlServerDAL.ConnStringToDataBase(), Model.ReqMark))
             {
-                dT = tempConn.Query(strSql, new { Model.ZENMEFENAddressId }, null, null, CommandType.StoredProcedure);
+                dT = tempConn.Query(strSql, new { Model.ZENMEFENAddressId }, null, null, CommandType.StoredProcedure).Tables[0];
             }
             return dT;
         }

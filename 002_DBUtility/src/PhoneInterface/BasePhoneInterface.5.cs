@@ -203,7 +203,7 @@ namespace DBUtility.PhoneInterface
                 limitSql = ChSqlText.JoinAndWhere("", ChSqlText.ConvertToSQLIn(limits, ",", "'"));
             }
             string selectSql = ChSqlText.JoinAndWhere(ChSqlText.GetUserLimits(loginID), limitSql);
-            return ContextFactory.CreateContext(dbName).Query(selectSql);
+            return ContextFactory.CreateContext(dbName).Query(selectSql).Tables[0];
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace DBUtility.PhoneInterface
         public DataTable WeChatDigitConfiguration(Model.JsonClass.PubInterModel model)
         { 
             string strSql = ChSqlText.WeChatDigitConfiguration(ChType.SqlIsImport.Select.ToString());
-            return ContextFactory.CreateContext(model.DBName).Query(strSql);
+            return ContextFactory.CreateContext(model.DBName).Query(strSql).Tables[0];
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace DBUtility.PhoneInterface
         public DataTable WeChatServerConfig(Model.JsonClass.PubInterModel model)
         {
             string strSql = ChSqlText.WeChatServerConfig(ChType.SqlIsImport.Select.ToString());
-            return ContextFactory.CreateContext(model.DBName).Query(strSql);
+            return ContextFactory.CreateContext(model.DBName).Query(strSql).Tables[0];
         }
 
     }

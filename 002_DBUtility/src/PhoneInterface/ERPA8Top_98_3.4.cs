@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
                     IDbTransaction t = db.BeginTransaction();
                     string sql = CMSql.GetNPPTypeStockQty;
                     var obj = new { val1 = back.varname, val2 = back.Pdate, val3 = back.CompanyCode, val4 = "", val5 = cusBatchStr, val6 = state.tran_state_0, val7 = invoicetag_value.value_0, val8 = "", val9 = "", val10 = "", val11 = StringEx.NullDate, val12 = "", val13 = "", val14 = "", val15 = back.Currency };
-                    dt = db.Query(sql, obj, t);
+                    dt = db.Query(sql, obj, t).Tables[0];
                     db.Commit();
                 }
                 catch (Exception)
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
                     IDbTransaction t = db.BeginTransaction();
                     string sql = CMSql.GetXNAreaStockreportSelector;
                     var dyobj = new { val1 = back.Currency, val2 = back.varname, val3 = "", val4 = "", val5 = back.CompanyCode, val6 = cusBatchStr, val7 = state.tran_state_0, val8 = invoicetag_value.value_0, val9 = "", val10 = "", val11 = back.OverDate, val12 = StringEx.NullDate, val13 = back.StartDate, val14 = back.uid, val15 = invoicetag, val16 = back.xn_areaclass };
-                    areaclass = db.Query(sql, dyobj, t);
+                    areaclass = db.Query(sql, dyobj, t).Tables[0];
                     db.Commit();
                 }
                 catch (Exception)

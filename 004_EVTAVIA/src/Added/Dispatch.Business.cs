@@ -141,3 +141,22 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The dispatch account report (through the web edition).</summary>
+    public static class DispatchReportBLL
+    {
+        /// <summary>The report columns the user chose ("|" separated codes).</summary>
+        public static string GetEnumValue(Model.Web_Query.GetUserDispatchAccountReportModel model) { return model.ColShow ?? ""; }
+
+        /// <summary>The report's rows of the account set; count is their number and sums gets the totals row.</summary>
+        public static DataTable GetUserDispatchAccountReportStatus(string companyId, Model.Web_Query.GetUserDispatchAccountReportModel model, System.Func<bool> isAdmin, WebUser account, out int count, out DataTable sums)
+        {
+            count = 0;
+            sums = new DataTable();
+            DBUtility.WEBEditionName.BaseWEBEditionName edition = DBUtility.WEBEditionName.WEBEditionNameFactory.Create(account.EditionName);
+            return edition.GetUserDispatchAccountReportdata(model, account.DBName, account.EditionName, ref count, ref sums);
+        }
+    }
+}

@@ -146,6 +146,11 @@ namespace DBUtility.PhoneInterface
         public DataTable QueryForMySql(string sql, string dbName) { using (DbContext db = PhoneDb.Context(dbName)) { return db.ExecuteDataTable(sql); } }
         public string GetBillCode(string billID, string dbName) { return ProcText(dbName, "GetBillCode", new { BillID = billID }); }
         public string GetSqlWhere(string dbName, string table, string field, string loginID) { return EmptyHolder138.GetViewSql(this, dbName, table, field, loginID); }
+
+        public string GetShopReceiver(string shop, string dbName) { return ProcText(dbName, "GetShopReceiver", new { Shop = shop }); }
+        public DataTable GetPurchaseHead(string dbName) { return ProcTable(dbName, "GetPurchaseHead", null); }
+        public DataTable GetOrderHead(string dbName) { return ProcTable(dbName, "GetOrderHead", null); }
+        public DataTable GeneratingPriceTypeTable(string dbName, PriceTypeIdList priceType) { return ProcTable(dbName, "GeneratingPriceTypeTable", new { PriceType = priceType.ToString() }); }
     }
 }
 

@@ -217,3 +217,72 @@ namespace Singletons
         internal static string GetFieldExpression(DBUtility.PublicHelper helper, string editionName, string table, string field) { return table + "." + field; }
     }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    public enum PriceTypeIdList { PStatus }
+    /// <summary>The organisation kinds the fee records name (hidden text: each returns its own name).</summary>
+    internal static class OrgType { internal const string Collection = "Collection"; }
+    internal static class EnumHelper { internal static T GetEnumText<T>(object value) { return (T)Enum.Parse(typeof(T), Convert.ToString(value), true); } }
+    /// <summary>A new order number: the time to the millisecond.</summary>
+    internal static class CommonFunc { internal static string GetOrderString() { return DateTime.Now.ToString("yyyyMMddHHmmssfff"); } }
+    internal static class IxtelinDataTableHelper { internal static string ToJson(object model) { return JsonConvert.SerializeObject(model); } }
+    internal static class ValuesHolder { internal static Dictionary<string, object> Values { get { return new Dictionary<string, object>(); } } }
+    internal static class DbConnectionHandle { internal static string Open(string dbName) { return PhoneDb.ConnectionString(dbName); } }
+    /// <summary>The request model as an XML parameter.</summary>
+    internal static class GwFilePath
+    {
+        internal static SqlParameter GetSqlParm(string name, object model)
+        {
+            System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(model.GetType());
+            using (System.IO.StringWriter writer = new System.IO.StringWriter())
+            {
+                serializer.Serialize(writer, model);
+                return new SqlParameter(name, SqlDbType.Xml) { Value = writer.ToString() };
+            }
+        }
+    }
+    /// <summary>The object's public properties as name/value pairs.</summary>
+    internal static class GlobalInstance
+    {
+        internal static Dictionary<string, object> PostFormat(object model)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            foreach (System.Reflection.PropertyInfo p in model.GetType().GetProperties()) values[p.Name] = p.GetValue(model, null);
+            return values;
+        }
+    }
+    internal static class BaseInfoData
+    {
+        internal static bool CheckBusiAroundShopPermssion(BasePhoneInterface phone, string dbName, string busiCode) { return phone.GetConfigValue(dbName, "BusiAroundShop" + busiCode) == "1"; }
+    }
+    /// <summary>Whether the account set's database holds the table (and, when given, its columns).</summary>
+    internal static class dataUtility
+    {
+        internal static bool QuIsTableExist(BasePhoneInterface phone, string dbName, string table, string schema)
+        {
+            using (DbContext db = PhoneDb.Context(dbName)) { return db.ExecuteScalar<int>("select count(1) from sys.tables where name=@table", new { table }) > 0; }
+        }
+        internal static bool QuIsTableExist(BasePhoneInterface phone, string dbName, string table, string schema, string columns, string other)
+        {
+            if (!QuIsTableExist(phone, dbName, table, schema)) return false;
+            using (DbContext db = PhoneDb.Context(dbName))
+            {
+                foreach (string column in (columns ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                    if (db.ExecuteScalar<int>("select count(1) from sys.columns where object_id=object_id(@table) and name=@column", new { table, column }) == 0) return false;
+            }
+            return true;
+        }
+    }
+    /// <summary>Statements on the configured connection with name/value parameters.</summary>
+    internal static class SqlMySqlHelper
+    {
+        internal static string ConnectionName { get { return DbHelperSQL.ConnectionString; } }
+        internal static Dapper.DynamicParameters GetCommandParams(object values)
+        {
+            IDictionary<string, object> pairs = values as IDictionary<string, object>;
+            return pairs != null ? PhoneDb.Parameters(pairs) : new Dapper.DynamicParameters(values);
+        }
+        internal static DataTable QueryDataTableBySqlText(string connectionString, string sql, object param) { using (DbContext db = new DbContext(connectionString)) { return db.ExecuteDataTable(sql, param); } }
+    }
+}

@@ -160,3 +160,42 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    public class WebApiResultService
+    {
+        public static readonly WebApiResultService Instance = new WebApiResultService();
+        public WebResResult CreateNewWebApiResult() { return new WebResResult(); }
+    }
+
+    /// <summary>The loading bills' source-bill states.</summary>
+    public static class CommonBll
+    {
+        /// <summary>
+        /// Marks the source bills needing no loading: the list is "$"-separated entries of
+        /// "type|code|id|" (or "type||code||id" after a replace keyword); 1 when any bill was updated, else 0.
+        /// </summary>
+        public static int UpdateCarLoadSourceBillStatus(DbContext db, string bills)
+        {
+            int count = 0;
+            using (db)
+            {
+                foreach (string entry in (bills ?? "").Split(new[] { '$' }, System.StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] parts = entry.Split(new[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
+                    if (parts.Length < 3) continue;
+                    count += db.Execute("update Belrator_CarLoadSourceBill set NoNeedCarLoad=1 where BillType=@type and BillCode=@code and BillID=@id",
+                        new { type = parts[parts.Length - 3], code = parts[parts.Length - 2], id = parts[parts.Length - 1] });
+                }
+            }
+            return count > 0 ? 1 : 0;
+        }
+    }
+
+    public partial class BLLFactory
+    {
+        /// <summary>The context of the account set.</summary>
+        public DbContext GetDbContext(string dbName) { return DbContext.Create(dbName); }
+    }
+}

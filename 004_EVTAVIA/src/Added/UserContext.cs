@@ -85,8 +85,9 @@ namespace EVTAVIA
         {
             public const string Success = "Success";
             public const string Faild = "Faild";
-            public const string CONSTDATA = "CONSTDATA";
-            public const string OTHERS = "OTHERS";
+            /// <summary>The status update's result before it runs, and its failure (it answers 1 when the bills were updated).</summary>
+            public const int CONSTDATA = 1;
+            public const int OTHERS = 0;
             public const string ReplaceKeyWord = "ReplaceKeyWord";
             public const string LoginAction = "LoginAction";
             public const string WexinController = "WexinController";

@@ -70,6 +70,7 @@ namespace EVTAVIA.Controllers
         public string LoginType { get { return DBName; } }
         public string DbLogType { get { return DBName; } }
         public string writeLogger { get { return DBName; } }
+        public string Account { get { return DBName; } }
         public string Accountman { get { return UserID; } }
         public string base_dbType { get { return DBName; } }
         public string BusinessId { get { return DBName; } }

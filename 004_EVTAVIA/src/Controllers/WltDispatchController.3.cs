@@ -122,7 +122,7 @@ namespace EVTAVIA.Controllers
                 {
                     foreach (var item in arrList)
                     {
-                        string[] arrsql ={ updateSql, "$", item.BillType, "|", item.BillCode, "|", item.BillID, "|" };
+                        string[] arrsql ={ updateSql, "$", item.billType, "|", item.accountBill, "|", item.vchcode, "|" };
                         updateSql = string.Concat(arrsql);
                     }
                     if (CommonBll.UpdateCarLoadSourceBillStatus(DbHelperFactory.Instance.GetDbHelper(base.Account), updateSql) == 1)

@@ -1,8 +1,22 @@
+using System.Linq;
 namespace DBUtility
 {
     /// <summary>The statement call under the name the phone edition classes use.</summary>
     public partial class DbHelperSQL
     {
         public static int ExecuteNonQuery(string connectionString, string sql) { return ExecuteSql(connectionString, sql); }
+    }
+}
+
+namespace DBUtility
+{
+    public partial class DbHelperSQL
+    {
+        /// <summary>Runs the procedure on the context; true when it ran.</summary>
+        public static bool RunProcedure(DbContext db, string procedure, System.Data.SqlClient.SqlParameter[] parameters)
+        {
+            using (db) { db.Execute(procedure, new Dapper.DynamicParameters(parameters.ToDictionary(p => p.ParameterName, p => p.Value)), commandType: System.Data.CommandType.StoredProcedure); }
+            return true;
+        }
     }
 }

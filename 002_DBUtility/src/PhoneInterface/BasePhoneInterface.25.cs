@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string con = SingletonHolder332.FormatMessage(StringResources.GetString(7411479), SharedInstance108.Get(Model), StringResources.GetString(7411713));
-                DataTable returndt = SelfHolder1112.Get(Marker126.Get(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(Model)), con));
+                DataTableCollection returndt = SelfHolder1112.Get(Marker126.Get(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(Model)), con));
                 return InstanceHolder11613.Get(returndt, IntConstants.GetInt(200776));
             }
             catch (Exception e)

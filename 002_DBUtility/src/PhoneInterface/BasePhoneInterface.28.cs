@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
         public bool MoneyBillDlyAccount(SubmitAuditMoneyBillModel m)
         {
             SqlParameter[] parms = { GwFilePath.GetSqlParm("@XML",m) };
-            DbHelperSQL dt = DbContext.CreateBase(m.dbName);
+            DbContext dt = DbContext.CreateBase(m.dbName);
             string procedure = "Sp_AccountCancelMoneyBill";
             bool isCan = DbHelperSQL.RunProcedure(dt, procedure, parms);
             // Returns the procedure runner's result unchanged.

@@ -148,8 +148,8 @@ namespace DBUtility.PhoneInterface
         public string GetSqlWhere(string dbName, string table, string field, string loginID) { return EmptyHolder138.GetViewSql(this, dbName, table, field, loginID); }
 
         public string GetShopReceiver(string shop, string dbName) { return ProcText(dbName, "GetShopReceiver", new { Shop = shop }); }
-        public DataTable GetPurchaseHead(string dbName) { return ProcTable(dbName, "GetPurchaseHead", null); }
-        public DataTable GetOrderHead(string dbName) { return ProcTable(dbName, "GetOrderHead", null); }
+        public string GetPurchaseHead(string dbName) { return ProcText(dbName, "GetPurchaseHead", null); }
+        public string GetOrderHead(string dbName) { return ProcText(dbName, "GetOrderHead", null); }
         public DataTable GeneratingPriceTypeTable(string dbName, PriceTypeIdList priceType) { return ProcTable(dbName, "GeneratingPriceTypeTable", new { PriceType = priceType.ToString() }); }
     }
 }

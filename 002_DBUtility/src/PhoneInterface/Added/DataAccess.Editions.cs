@@ -71,6 +71,8 @@ namespace DBUtility.PhoneInterface
     {
         /// <summary>The configured server's connection string ending in its database key, for a database name to follow.</summary>
         internal static string ConnectionString { get { return (SqlHelper.ConnectionString ?? string.Empty).TrimEnd(';') + ";Initial Catalog="; } }
+        /// <summary>The company code the program is configured with (its CompanyCode setting).</summary>
+        internal static string CompanyCode { get { return System.Configuration.ConfigurationManager.AppSettings["CompanyCode"]; } }
     }
     internal static class CurrentUserInfo { internal static string CurrentUserDatabase { get { return GlobalValue.ConnectionString; } } }
 
@@ -146,7 +148,9 @@ namespace DBUtility.PhoneInterface
         internal static DbContext GetConn(string dbn) { return PhoneDb.Context(dbn); }
         internal DbContext CreateDbContext(string dbName) { return PhoneDb.Context(dbName); }
     }
-    internal static class SqlDbContext { internal static DbContext Context { get { return new DbContext(PhoneDb.Server, null); } } }
+    internal static class SqlDbContext { internal static SqlDbContextSource Context { get { return new SqlDbContextSource(); } } }
+    /// <summary>Contexts on the configured server, one database at a time.</summary>
+    internal sealed class SqlDbContextSource { internal DbContext ChangeDatabase(string dbName) { return PhoneDb.Context(dbName); } }
 
     // Statements on a connection string or a context.
     internal static class DBHelperSQL

@@ -286,3 +286,18 @@ namespace DBUtility.PhoneInterface
         internal static DataTable QueryDataTableBySqlText(string connectionString, string sql, object param) { using (DbContext db = new DbContext(connectionString)) { return db.ExecuteDataTable(sql, param); } }
     }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    internal static class Common { internal static string ObjectToString(object value) { return Convert.ToString(value); } }
+    internal static class ModelDictionaryExtensions
+    {
+        /// <summary>The request's public properties as name/value pairs (the procedure's parameters).</summary>
+        internal static Dictionary<string, object> ToDictionary(this PubInterModel model) { return GlobalInstance.PostFormat(model); }
+    }
+}
+
+namespace Singletons
+{
+    internal static partial class RowValueReader { internal static object GetValue(object row, string columnName) { return ((DataRow)row)[columnName]; } }
+}

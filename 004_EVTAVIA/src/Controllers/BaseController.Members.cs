@@ -116,6 +116,10 @@ namespace EVTAVIA.Controllers
         public string DbConnString { get { return ConnectionString; } }
         public string DiapatchCarDB { get { return ConnectionString; } }
 
+        protected static RequestSession GetSession(BaseController controller) { return new RequestSession(controller); }
+
+        /// <summary>The database kind of the account sets.</summary>
+        protected static string GetDbTypesql(BaseController controller) { return "SqlServer"; }
         protected string GetConnStr(object sessionUser) { return ConnectionString; }
         protected string OMSDB(string userId) { return ConnectionString; }
         protected DbContext SetDbContext() { return new DbContext(ConnectionString); }

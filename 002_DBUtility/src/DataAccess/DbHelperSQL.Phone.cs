@@ -20,3 +20,18 @@ namespace DBUtility
         }
     }
 }
+
+namespace DBUtility
+{
+    public partial class DbHelperSQL
+    {
+        /// <summary>Fills the table with the procedure's rows; the values are its parameters.</summary>
+        public static System.Data.DataTable RunProcedure(string connectionString, string procedure, System.Data.DataTable table, System.Collections.Generic.IDictionary<string, object> values)
+        {
+            Dapper.DynamicParameters parameters = new Dapper.DynamicParameters();
+            foreach (System.Collections.Generic.KeyValuePair<string, object> pair in values) parameters.Add(pair.Key, pair.Value);
+            using (DbContext db = new DbContext(connectionString)) { table.Load(db.ExecuteReader(procedure, parameters, commandType: System.Data.CommandType.StoredProcedure)); }
+            return table;
+        }
+    }
+}

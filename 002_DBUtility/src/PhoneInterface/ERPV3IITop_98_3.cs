@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
             bool isClosed = false;
             string sql = string.Empty;
             System.Data.DataTable dt = new System.Data.DataTable();
-            if (Model.BillType == 350)
+            if (Model.BillType == "350")
             {
                 using (DbContext db = Erp_4YouEntities.GetDbContext(DAO.Cls_MyConnection.GetConnString(), DbName))
                 {

@@ -151,6 +151,17 @@ namespace DBUtility.PhoneInterface
         public string GetPurchaseHead(string dbName) { return ProcText(dbName, "GetPurchaseHead", null); }
         public string GetOrderHead(string dbName) { return ProcText(dbName, "GetOrderHead", null); }
         public DataTable GeneratingPriceTypeTable(string dbName, PriceTypeIdList priceType) { return ProcTable(dbName, "GeneratingPriceTypeTable", new { PriceType = priceType.ToString() }); }
+
+        // The goods detail member's client and price settings of the account set (its procedures).
+        public string ProducePhotoUrlPrefix(string dbName) { return ProcText(dbName, "ProducePhotoUrlPrefix", null); }
+        public void GetBuyClientListAndSellOrBuy(string dbName, ref string pTypeIDList, ref string sellOrBuy)
+        {
+            DataTable table = ProcTable(dbName, "GetBuyClientListAndSellOrBuy", new { PTypeIDList = pTypeIDList });
+            if (table.Rows.Count > 0 && table.Columns.Count > 1) { pTypeIDList = System.Convert.ToString(table.Rows[0][0]); sellOrBuy = System.Convert.ToString(table.Rows[0][1]); }
+        }
+        public string GetCustomerIDByClientID(string dbName, string clientID) { return ProcText(dbName, "GetCustomerIDByClientID", new { ClientID = clientID }); }
+        /// <summary>The user's group setting (the procedure of the member's name on the context).</summary>
+        public object Get_User_Group(string name, string userID, DbContext db) { return db.ExecuteScalar<object>("Get_User_Group", new { Name = name, UserID = userID }, commandType: CommandType.StoredProcedure); }
     }
 }
 

@@ -22,6 +22,16 @@ namespace DBUtility.PhoneInterface
             using (SqlDataAdapter adapter = new SqlDataAdapter(sql, connectionString)) { adapter.Fill(table); }
             return table;
         }
+        /// <summary>The account set's procedure (with the parameters), its first table and its first value.</summary>
+        internal static DataTable Proc(string dbName, string procedure, object param)
+        {
+            using (DbContext db = Context(dbName)) { return db.ExecuteDataTable(procedure, param, commandType: CommandType.StoredProcedure); }
+        }
+        internal static string ProcText(string dbName, string procedure, object param)
+        {
+            DataTable table = Proc(dbName, procedure, param);
+            return table.Rows.Count > 0 && table.Columns.Count > 0 ? Convert.ToString(table.Rows[0][0]) : string.Empty;
+        }
         internal static SqlParameter[] Parameters(IEnumerable<IDataParameter> parameters) { return parameters == null ? new SqlParameter[0] : parameters.Cast<SqlParameter>().ToArray(); }
         internal static DynamicParameters Parameters(IDictionary<string, object> values)
         {
@@ -48,6 +58,10 @@ namespace DBUtility.PhoneInterface
         internal static string GetConnString(string dbName) { return PhoneDb.ConnectionString(dbName); }
         internal static DataTable ExecuteDataTable(string sql, SqlParameter[] parameters, string connectionString) { return PhoneDb.Table(connectionString, sql, parameters); }
         internal static DataTable ExecuteDataTableProc(string procedure, SqlParameter[] parameters, string connectionString) { return PhoneDb.Table(connectionString, CommandType.StoredProcedure, procedure, parameters); }
+        internal static DataTable ExecuteDataTableProc(string procedure, IDictionary<string, object> values, string connectionString)
+        {
+            using (DbContext db = new DbContext(connectionString)) { return db.ExecuteDataTable(procedure, PhoneDb.Parameters(values), commandType: CommandType.StoredProcedure); }
+        }
     }
     internal static class DAO
     {

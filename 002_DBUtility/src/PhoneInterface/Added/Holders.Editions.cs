@@ -718,3 +718,29 @@ namespace DBUtility.PhoneInterface
         internal static string ToReplaceToString(this string ids, string companyId) { return ChSqlText.ConvertToSQLIn(ids, ",", "'"); }
     }
 }
+
+namespace Singletons
+{
+    internal static partial class Holder0782
+    {
+        /// <summary>The user's branch (org) codes: the account set's procedure GetOrgCodes.</summary>
+        internal static string GetOrgCodes(BasePhoneInterface phone, string dbName, string loginId) { return PhoneDb.ProcText(dbName, "GetOrgCodes", new { LoginID = loginId }); }
+        internal static string Resolve(BasePhoneInterface phone, string dbName, string loginId) { return GetOrgCodes(phone, dbName, loginId); }
+    }
+    internal static partial class Holder0212
+    {
+        /// <summary>The bill type's accessory account: the account set's procedure GetAccount.</summary>
+        internal static string GetAccount(string dbName, string billType) { return PhoneDb.ProcText(dbName, "GetAccount", new { BillType = billType }); }
+        internal static string GetDefault(string dbName, string billType) { return GetAccount(dbName, billType); }
+    }
+    internal static partial class Holder0422 { internal static string CreateParameter(string billId, string dbName) { return BuildContent(billId, dbName); } }
+    internal static partial class SharedHolder05 { internal static string Invoke(ZENMEFENGetPTypeDetailInfoByIDModel m) { return m.cChannel; } }
+    /// <summary>The customer's price list of the goods: the account set's procedure GetPriceList.</summary>
+    internal static partial class PriceListHolder
+    {
+        internal static DataTable Invoke(BasePhoneInterface phone, string detailType, string dbName, string clientId, DataTable priceList, string priceType, string filter)
+        {
+            return PhoneDb.Proc(dbName, "GetPriceList", new { DetailType = detailType, ClientID = clientId, PriceType = priceType, Filter = filter });
+        }
+    }
+}

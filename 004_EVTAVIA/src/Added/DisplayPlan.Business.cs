@@ -95,3 +95,70 @@ namespace EVTAVIA
         public System.Data.DataTable Sql_GetCashAtypeList(string dbType) { return Accounts(""); }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The connection key the display-plan pages name their account set by.</summary>
+    public static class AuthModel
+    {
+        public const string Conn = "Conn";
+    }
+
+    /// <summary>The display plans' goods, salesmen, branches and agreements (through the web edition).</summary>
+    public static class bWLTManageClass
+    {
+        private static DBUtility.WEBEditionName.BaseWEBEditionName Edition { get { return WebDb.Edition; } }
+
+        /// <summary>Whether the query may run: the request names a display plan.</summary>
+        public static bool GetDisplayPlanPtypeData(string dbName, System.Data.DataRow request, string userId, string userName) { return HasPlan(request); }
+        public static bool GetDisplayPlanAtypePtypeData(string dbName, System.Data.DataRow request, string userId, string userName) { return HasPlan(request); }
+
+        private static bool HasPlan(System.Data.DataRow request)
+        {
+            return request != null && request.Table.Columns.Contains("DisplayBillID") && !string.IsNullOrEmpty(System.Convert.ToString(request["DisplayBillID"]));
+        }
+
+        public static System.Data.DataTable GetDisplayPlanPtypeData(string dbName, Model.Web_Query.GetDisplayPlanPtypeDataModel data, string userId) { return Edition.GetDisplayPlanPtypeData(data, dbName); }
+        public static System.Data.DataTable GetDisplayPlanAtypePtypeData(string dbName, Model.Web_Query.GetDisplayPlanAtypePtypeDataModel data, string userId) { return Edition.GetDisplayPlanAtypePtypeData(data, dbName); }
+        public static System.Data.DataTable GetStypeList(string dbName, string userId) { return Edition.GetStypeList(dbName); }
+
+        /// <summary>The plan's agreements: their number (totalnum), customers (catenum) and branches (typenum).</summary>
+        public static System.Collections.Generic.Dictionary<string, object> GetCommodityDisplayAgreementList(string dbName, Model.Web_Query.GetCommodityDisplayAgreementListModel model, out int total, string userId)
+        {
+            const string sql = "select count(1) totalnum, count(distinct BTypeRecID) catenum, count(distinct STypeRecID) typenum from DisplayAgreement where (@plan='' or DisplayBillID=@plan)";
+            System.Data.DataTable dt;
+            using (DbContext db = DbContext.Create(dbName)) { dt = db.ExecuteDataTable(sql, new { plan = model.DisplayPlanID ?? "" }); }
+            System.Collections.Generic.Dictionary<string, object> result = new System.Collections.Generic.Dictionary<string, object>();
+            foreach (System.Data.DataColumn c in dt.Columns) result[c.ColumnName] = dt.Rows.Count == 0 ? 0 : dt.Rows[0][c];
+            total = dt.Rows.Count == 0 ? 0 : System.Convert.ToInt32(dt.Rows[0]["totalnum"]);
+            return result;
+        }
+    }
+
+    public static class bPlanClass
+    {
+        public static DbContext GetDbContext(string dbName, string userId) { return DbContext.Create(dbName); }
+    }
+
+    /// <summary>The organisation codes of a user (user_base.OrgCode; level 2 the sales organisation).</summary>
+    public static class WebSqlHelper
+    {
+        public static string GetOrgCode(string userId, int level = 1)
+        {
+            return "select top 1 " + (level == 2 ? "SaleOrgCode" : "OrgCode") + " from user_base where userid='" + (userId ?? "").Replace("'", "''") + "'";
+        }
+    }
+
+    public static class bGlobalData
+    {
+        /// <summary>The empty value the pages send in place of data.</summary>
+        public static object ReturnObj() { return new object(); }
+
+        /// <summary>The dictionary's value of the key; the empty value when it has none.</summary>
+        public static object traCommittingtType(System.Collections.Generic.Dictionary<string, object> data, string key)
+        {
+            object value;
+            return data != null && data.TryGetValue(key, out value) ? value : ReturnObj();
+        }
+    }
+}

@@ -36,6 +36,25 @@ namespace EVTAVIA.Controllers
         /// <summary>The account set's connection and the running action's log name.</summary>
         protected LoginInfo GetLoginInfo() { return new LoginInfo { LoginUserMySerach = ConnectionString, LoginUserMySerachXml = ConnectionString, mylogger = FunctionName }; }
 
+        /// <summary>The account set a connection key stands for: the signed-in user's.</summary>
+        protected string getEntity(string key) { return DBName; }
+
+        /// <summary>The request model's values as one row (a column per property).</summary>
+        protected static DataRow getDataRow(object model)
+        {
+            DataTable table = new DataTable();
+            System.Reflection.PropertyInfo[] properties = model.GetType().GetProperties();
+            foreach (System.Reflection.PropertyInfo p in properties) table.Columns.Add(p.Name, typeof(object));
+            DataRow row = table.NewRow();
+            foreach (System.Reflection.PropertyInfo p in properties) row[p.Name] = p.GetValue(model, null) ?? System.DBNull.Value;
+            table.Rows.Add(row);
+            return row;
+        }
+
+        /// <summary>The reply code of a handled request, and the starting count.</summary>
+        private const int Http_Success = 200;
+        private const int Global_Int = 0;
+
         /// <summary>The signed-in user's company group: its company.</summary>
         protected string GetCompanyGroupList() { return CompanyId; }
     }

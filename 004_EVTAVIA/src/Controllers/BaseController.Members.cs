@@ -40,6 +40,7 @@ namespace EVTAVIA.Controllers
         /// <summary>The signed-in dispatcher.</summary>
         public DispatchLoginUser loginUser { get { return new DispatchLoginUser(CurrentUser); } }
         public DispatchLoginUser CurUser { get { return loginUser; } }
+        public WebUser CurrUser { get { return CurrentUser; } }
 
         /// <summary>The account set's link name, and the signed-in user's nickname.</summary>
         public string PCSB_NameCode { get { return DBName; } }

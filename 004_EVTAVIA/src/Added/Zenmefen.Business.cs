@@ -1,0 +1,53 @@
+using System.Data;
+using DBUtility;
+using EVTAVIA.Controllers;
+using Model;
+
+namespace EVTAVIA
+{
+    // The customer-ordering platform's setup pages (WltZenmefenWebController): the goods tree the
+    // platform offers (ptype), its users (Belrator_ZENMEFEN_User) and their goods, on the signed-in
+    // user's account set.
+    public class WltZenmefenWebServices
+    {
+        private static DataTable Page(WebUser user, string where, object param, string order, int page, int pageSize, out int records, string table)
+        {
+            using (DbContext db = DbContext.Create(user == null ? "" : user.DBName))
+            {
+                records = db.ExecuteSingle(0, "select count(1) from " + table + " where " + where, param);
+                Dapper.DynamicParameters p = new Dapper.DynamicParameters(param);
+                p.Add("first", (page - 1) * pageSize + 1);
+                p.Add("last", page * pageSize);
+                return db.ExecuteDataTable("select * from (select *, row_number() over(order by " + order + ") RowNo from " + table + " where " + where + ") t where RowNo between @first and @last", p);
+            }
+        }
+
+        /// <summary>One page of the goods under the parent class.</summary>
+        public DataTable GetZENMEFENPtype(WebUser user, RalmevelZenmefenModel.GetZENMEFENPtypeModel model, out int records, string userId)
+        {
+            return Page(user, "deleted=0 and Parid=@parId", new { parId = model.ParID ?? "" }, "UserCode", model.Page, model.PageSize, out records, "ptype");
+        }
+
+        /// <summary>"1" when the goods class has goods or classes under it, else "0".</summary>
+        public string BoolZENMEFENPtypeHaveSon(WebUser user, string parId, string from, string userId)
+        {
+            using (DbContext db = DbContext.Create(user == null ? "" : user.DBName))
+            {
+                return db.ExecuteSingle(0, "select count(1) from ptype where deleted=0 and Parid=@parId", new { parId = parId ?? "" }) > 0 ? "1" : "0";
+            }
+        }
+
+        /// <summary>One page of the platform's users of the branch whose customer name holds the text.</summary>
+        public DataTable GetZENMEFENUser(WebUser user, RalmevelZenmefenModel.GetZENMEFENUserModel data, out int records, string userId)
+        {
+            return Page(user, "(@stypeId='' or STypeID=@stypeId) and (@btypeName='' or BtypeName like '%' + @btypeName + '%')",
+                new { stypeId = data.StypeID ?? "", btypeName = data.BtypeName ?? "" }, "BtypeName", data.Page, data.PageSize, out records, "Belrator_ZENMEFEN_User");
+        }
+
+        /// <summary>One page of the goods a platform user may order, under the parent class.</summary>
+        public DataTable GetZENMEFENUserPtype(WebUser user, RalmevelZenmefenModel.GetZENMEFENUserPtypeModel model, out int records, string userId)
+        {
+            return Page(user, "ZENMEFENUserID=@userIdOfPlatform and (@parId='' or Parid=@parId)", new { userIdOfPlatform = model.ZENMEFENUserID ?? "", parId = model.ParID ?? "" }, "PtypeID", model.Page, model.PageSize, out records, "Belrator_ZENMEFEN_UserPtype");
+        }
+    }
+}

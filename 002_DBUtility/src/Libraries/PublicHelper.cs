@@ -6,7 +6,7 @@ using System.Linq;
 namespace DBUtility
 {
     /// <summary>The program's data helper that the phone data classes hold (connections, queries, messages).</summary>
-    public class PublicHelper
+    public partial class PublicHelper
     {
         /// <summary>The services the data classes look up (their database contexts).</summary>
         internal static class IocManage

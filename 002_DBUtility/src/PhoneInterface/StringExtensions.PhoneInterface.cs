@@ -20,6 +20,6 @@ namespace DBUtility.PhoneInterface
             return int.TryParse(value, out result) ? result : defaultValue;
         }
 
-        internal static int ObjToInt(this string value, int defaultValue) { return value.ToInt(defaultValue); }
+        internal static int ObjToInt(this string value, int defaultValue = 0) { return value.ToInt(defaultValue); }
     }
 }

@@ -161,7 +161,9 @@ namespace DBUtility.PhoneInterface
         }
         public string GetCustomerIDByClientID(string dbName, string clientID) { return ProcText(dbName, "GetCustomerIDByClientID", new { ClientID = clientID }); }
         /// <summary>The user's group setting (the procedure of the member's name on the context).</summary>
-        public object Get_User_Group(string name, string userID, DbContext db) { return db.ExecuteScalar<object>("Get_User_Group", new { Name = name, UserID = userID }, commandType: CommandType.StoredProcedure); }
+        public string Get_User_Group(string name, string userID, DbContext db) { return System.Convert.ToString(db.ExecuteScalar<object>("Get_User_Group", new { Name = name, UserID = userID }, commandType: CommandType.StoredProcedure)); }
+        /// <summary>The bill type's column of the version: the account set's procedure of the member's name.</summary>
+        public string GetBillType(string version, string colName, string billType, string[] billTypes) { return ProcText(version, "GetBillType", new { ColName = colName, BillType = billType }); }
     }
 }
 

@@ -326,3 +326,31 @@ namespace DBUtility.PhoneInterface
         public bool FillDataToSqlite(DataTable table, string tableName, string connectionString) { return SQLiteFill.SQLiteDataFill(table, tableName, connectionString); }
     }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    internal static partial class DBCommon
+    {
+        internal static DataTable NewDataTable() { return new DataTable(); }
+        internal static IConnectionStringProvider GetConnectionString() { return PhoneDb.Server; }
+        /// <summary>A new bill number of the bill type for the operator: the type, then the time to the millisecond.</summary>
+        internal static string createBillNoBuyType(string operatorID, string billType) { return billType + DateTime.Now.ToString("yyyyMMddHHmmssfff"); }
+    }
+}
+
+namespace DBUtility
+{
+    public partial class PublicHelper
+    {
+        /// <summary>The stored name of a signed image: the sequence, the kind and the image's name.</summary>
+        public string RightName(string imageName, string kind, string sequence) { return string.Concat(sequence, "_", kind, "_", imageName); }
+        /// <summary>Whether the user's grade sees the sign-in totals: the account set's procedure GetGradeIn.</summary>
+        public bool GetGradeIn(string dbName, string loginID) { return PhoneInterface.PhoneDb.ProcText(dbName, "GetGradeIn", new { LoginID = loginID }) == "1"; }
+        /// <summary>Whether the user's orders are converted: the account set's procedure ifdeiConvert.</summary>
+        public bool ifdeiConvert(string dbName, string loginID) { return PhoneInterface.PhoneDb.ProcText(dbName, "ifdeiConvert", new { LoginID = loginID }) == "1"; }
+    }
+    public partial class DispatchBillPubClass
+    {
+        public bool InVehicleSendGoodsNotice(Model.JsonClass.DispatchWriteGraspBillModel model) { return DispatchWriteGraspBill(model); }
+    }
+}

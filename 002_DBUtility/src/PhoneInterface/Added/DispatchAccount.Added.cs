@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
         internal void CloseDBContext(DbContext db) { db.Dispose(); }
     }
 
-    internal static class DBCommon
+    internal static partial class DBCommon
     {
         /// <summary>Parameters given as name, value, name, value ...</summary>
         private static DynamicParameters Pairs(IList<object> pairs)

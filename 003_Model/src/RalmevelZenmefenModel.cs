@@ -131,7 +131,7 @@ namespace Model
         /// <summary>
         /// 客户操作微商城我的限量接口operate/handledatakhtuserlimit
         /// </summary>
-        public class HandleZENMEFENUserLimitModel
+        public partial class HandleZENMEFENUserLimitModel
         {
             public HandleZENMEFENUserLimitModel() { }
             /// <summary>

@@ -51,3 +51,18 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    public static class ContextFactory
+    {
+        /// <summary>A context on the database (dbName) of the server the connection string names.</summary>
+        public static DbContext Conn(string connectionString, string dbName) { return new DbContext(connectionString, dbName); }
+    }
+
+    public static class LogClass
+    {
+        /// <summary>The account set the page's statements run on (and are logged under).</summary>
+        public static string getLogClass(BaseController controller) { return controller.DBName; }
+    }
+}

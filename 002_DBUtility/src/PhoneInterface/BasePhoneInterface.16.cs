@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
                 , new DataUnit(), null, null, null);
                 // The SQL Server pool is closed after each submit, so the next call opens fresh
                 // connections.
-                if (db.DbId == DbType.Sqlserver)
+                if (db.DbId == DbIdType.Sqlserver)
                 {
                     db.CloseSqlServerPool();
                 }

@@ -164,6 +164,18 @@ namespace DBUtility.PhoneInterface
         public string Get_User_Group(string name, string userID, DbContext db) { return System.Convert.ToString(db.ExecuteScalar<object>("Get_User_Group", new { Name = name, UserID = userID }, commandType: CommandType.StoredProcedure)); }
         /// <summary>The bill type's column of the version: the account set's procedure of the member's name.</summary>
         public string GetBillType(string version, string colName, string billType, string[] billTypes) { return ProcText(version, "GetBillType", new { ColName = colName, BillType = billType }); }
+        /// <summary>
+        /// The new code of a base-data table: when a row already holds it in the field, isOld is set and the
+        /// code is kept (the caller's numbering decides the next one); otherwise it is new.
+        /// </summary>
+        public string CreateHashKey(string table, string keyField, string dbName, string filter, string code, string field, out bool isOld)
+        {
+            using (DbContext db = PhoneDb.Context(dbName))
+            {
+                isOld = db.ExecuteScalar<int>(string.Format("select count(1) from [{0}] where [{1}]=@code", table.Replace("]", "]]"), field.Replace("]", "]]")), new { code }) > 0;
+            }
+            return code;
+        }
     }
 }
 

@@ -286,7 +286,18 @@ namespace DBUtility.PhoneInterface
         internal static SqlDbParameters CreateSqlDbParameters() { return new SqlDbParameters(); }
         /// <summary>No further condition: the statements already carry their own.</summary>
         internal static string DbQuerySecureConditionStr(object[] values) { return string.Empty; }
-        internal static DataTable Exec(DbContext db, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return db.ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
+        internal static DataTable[] Exec(DbContext db, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return db.ExecuteDataTables(sql, param, transaction, commandTimeout, commandType); }
+        /// <summary>Runs the batch on the context; the count of rows it touched.</summary>
+        internal static int Command(DbContext db, string sql, DataUnit param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return db.Execute(sql, param, transaction, commandTimeout, commandType); }
+        /// <summary>The posting of a delivery bill: the account set's procedure of the member's name.</summary>
+        internal static DataTable CreateAloneCMPostingParam(string connectionString, CmFieldNum billKind, string billNum, string cmode, string ifUseFinalPrice, string editSrc, DataTable table)
+        {
+            using (DbContext db = new DbContext(connectionString))
+            {
+                table.Load(db.ExecuteReader("CreateAloneCMPostingParam", new { BillKind = billKind.ToString(), BillNum = billNum, Cmode = cmode, IfUseFinalPrice = ifUseFinalPrice, EditSrc = editSrc }, commandType: CommandType.StoredProcedure));
+            }
+            return table;
+        }
         internal static class SqlHelper { internal static DataTable ExecuteDataTable(string connectionString, string sql, params SqlParameter[] parameters) { return DBUtility.SqlHelper.ExecuteDataTable(connectionString, sql, parameters); } }
     }
 }
@@ -352,5 +363,31 @@ namespace DBUtility
     public partial class DispatchBillPubClass
     {
         public bool InVehicleSendGoodsNotice(Model.JsonClass.DispatchWriteGraspBillModel model) { return DispatchWriteGraspBill(model); }
+    }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>A statement's parameter object without values.</summary>
+    internal sealed class DataUnit { }
+    internal enum CmFieldNum { Dlybill }
+    public enum DbIdType { Sqlserver }
+    internal static class AutoCodeExtensions
+    {
+        /// <summary>The text before the first such character.</summary>
+        internal static string CutOut(this string text, char c) { int i = (text ?? string.Empty).IndexOf(c); return i < 0 ? (text ?? string.Empty) : text.Substring(0, i); }
+        /// <summary>The next number after the largest one, padded to the code's length with the character.</summary>
+        internal static string MaxString(this string code, int max, char pad) { return (max + 1).ToString().PadLeft((code ?? string.Empty).Length, pad); }
+    }
+}
+
+namespace DBUtility
+{
+    public partial class DbContext
+    {
+        /// <summary>The context's database kind (the configured server is SQL Server).</summary>
+        public PhoneInterface.DbIdType DbId { get { return PhoneInterface.DbIdType.Sqlserver; } }
+        /// <summary>Closes the pooled connections of the context's connection string.</summary>
+        public void CloseSqlServerPool() { System.Data.SqlClient.SqlConnection.ClearPool(Connection); }
     }
 }

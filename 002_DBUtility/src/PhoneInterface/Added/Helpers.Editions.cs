@@ -301,3 +301,44 @@ namespace Singletons
 {
     internal static partial class RowValueReader { internal static object GetValue(object row, string columnName) { return ((DataRow)row)[columnName]; } }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// The account set's (GuidId's) business settings the goods unit-price list reads: each runs the
+    /// account set's procedure of its name.
+    /// </summary>
+    internal static class BizFactory
+    {
+        internal static readonly BizUser User = new BizUser();
+        internal static readonly BizUser UserBill = new BizUser();
+        internal static readonly BizFirmConfig FirmConfig = new BizFirmConfig();
+        internal static readonly BizPromotions Promotions = new BizPromotions();
+    }
+    internal sealed class BizUser { internal string GetUserCode(string dbName) { return PhoneDb.ProcText(dbName, "GetUserCode", null); } }
+    internal sealed class BizFirmConfig { internal bool GetJmData(string dbName) { return PhoneDb.ProcText(dbName, "GetJmData", null) == "1"; } }
+    internal sealed class BizPromotions
+    {
+        internal string CreatePhonePromotionFilter(BasePhoneInterface phone, string dbName, string branchCode, string userCode) { return PhoneDb.ProcText(dbName, "CreatePhonePromotionFilter", new { BranchCode = branchCode, UserCode = userCode }); }
+    }
+    internal interface IBaseSystemViewComponent { string GetIsCompulsory(GetDaySalePTypeUnitPriceDetailInputDto model); }
+    internal interface IBaseLimitShowComponent
+    {
+        bool IsHaveConcreteConfig(string userCode, string branchCode);
+        string LimitShowSql(string userCode, string branchCode, bool isLimitShow, string alias);
+    }
+    /// <summary>The account set's view and limit-show settings (its procedures of those names).</summary>
+    internal sealed class AccountSetComponent : IBaseSystemViewComponent, IBaseLimitShowComponent
+    {
+        private readonly string dbName;
+        internal AccountSetComponent(string dbName) { this.dbName = dbName; }
+        public string GetIsCompulsory(GetDaySalePTypeUnitPriceDetailInputDto model) { return PhoneDb.ProcText(dbName, "GetIsCompulsory", null); }
+        public bool IsHaveConcreteConfig(string userCode, string branchCode) { return PhoneDb.ProcText(dbName, "IsHaveConcreteConfig", new { UserCode = userCode, BranchCode = branchCode }) == "1"; }
+        public string LimitShowSql(string userCode, string branchCode, bool isLimitShow, string alias) { return PhoneDb.ProcText(dbName, "LimitShowSql", new { UserCode = userCode, BranchCode = branchCode, IsLimitShow = isLimitShow, Alias = alias }); }
+    }
+    internal static class SlaveStackFactory
+    {
+        internal static IBaseSystemViewComponent CreateBaseSystemViewComponent(string dbName) { return new AccountSetComponent(dbName); }
+        internal static IBaseLimitShowComponent CreateBaseLimitShowComponent(string dbName) { return new AccountSetComponent(dbName); }
+    }
+}

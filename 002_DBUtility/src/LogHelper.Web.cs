@@ -10,6 +10,7 @@ namespace DBUtility
         public static void WriteLogData(string command, string content) { Error(command, content); }
         public static void WriteStringLog(string content) { Error(content); }
         public static void WriteStringLog(Exception ex, string content) { Error(content + ex); }
+        public static void WriteStringLog(string title, string content) { Error(title, content); }
 
         /// <summary>The failure's text, written to the log.</summary>
         public static string GetErrorResult(Exception ex) { Error(ex.ToString()); return ex.Message; }

@@ -66,3 +66,32 @@ namespace EVTAVIA
         public static string getLogClass(BaseController controller) { return controller.DBName; }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The order system's databases by name (the "web" one is the order system's own).</summary>
+    public static class OMSSql
+    {
+        public static string Web { get { return OMS4WLT.ConnOMS(); } }
+    }
+
+    /// <summary>Statements on a connection string.</summary>
+    public static partial class DBHelper
+    {
+        public static DataTable ExecuteQueryDT(string connectionString, string sql, params System.Data.SqlClient.SqlParameter[] parameters) { return SqlHelper.ExecuteDataTable(connectionString, sql, parameters); }
+        public static int ExecuteNonQuery(string connectionString, string sql, params System.Data.SqlClient.SqlParameter[] parameters) { return SqlHelper.ExecuteNonQuery(connectionString, sql, parameters); }
+    }
+}
+
+namespace EVTAVIA
+{
+    public static class RJson
+    {
+        /// <summary>JSON text indented for the log; other text as it is.</summary>
+        public static string ConvertJsonString(string text)
+        {
+            try { return Newtonsoft.Json.Linq.JToken.Parse(text).ToString(Newtonsoft.Json.Formatting.Indented); }
+            catch (Newtonsoft.Json.JsonException) { return text; }
+        }
+    }
+}

@@ -19,5 +19,8 @@ namespace EVTAVIA.Controllers
         protected static object JsonResultInfo(string fileName, string databaseName) { return new { code = 0, msg = msg_Success, data = fileName, database = databaseName }; }
 
         protected static object JsonError(int code, string message) { return new { code, msg = message }; }
+
+        /// <summary>Writes the platform session's change to the log.</summary>
+        protected void Log(string sessionId, string title, string detail) { DBUtility.LogHelper.Error(title, sessionId + " " + detail); }
     }
 }

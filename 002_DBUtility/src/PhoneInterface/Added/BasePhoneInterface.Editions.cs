@@ -176,6 +176,22 @@ namespace DBUtility.PhoneInterface
             }
             return code;
         }
+        // Company and center lookups of the program's own database (its procedures of the member's name).
+        public string GetAllSubCompanyIDStr(string userID, string auth, string filter) { return ProcText(ConnectionStringProvider.WltMasterDb, "GetAllSubCompanyIDStr", new { UserID = userID, Auth = auth, Filter = filter }); }
+        public string GetUserBuscars(string userID, string auth) { return ProcText(ConnectionStringProvider.WltMasterDb, "GetUserBuscars", new { UserID = userID, Auth = auth }); }
+        public string GetSupplierCenterIDStr(string centerVenderID, string memberID, int level) { return ProcText(ConnectionStringProvider.WltMasterDb, "GetSupplierCenterIDStr", new { CenterVenderID = centerVenderID, MemberID = memberID, Level = level }); }
+        public string GetCenterWhereString(string memberID, int loginType, string centerVenderID) { return ProcText(ConnectionStringProvider.WltMasterDb, "GetCenterWhereString", new { MemberID = memberID, LoginType = loginType, CenterVenderID = centerVenderID }); }
+        /// <summary>The parameter table the commission statements fill.</summary>
+        public DataTable ParameterConvert() { return new DataTable(); }
+        public DataTable CallBackWriteDebug(GetApprovedRootObject model) { return FirstTable(RunProcedure(model.DbName, "CallBackWriteDebug", model)); }
+        /// <summary>Opens the request's database once, so a bad connection fails before any statement is built.</summary>
+        public void ValidateConnection(GetPriceTrackOnLineRootObject model, string formKey) { using (DbContext db = PhoneDb.Context(model.ConnectionCode)) { db.Open(); } }
+        public string GetDBName(string dbName) { return dbName; }
+        // The stock flags of a bill row: the account set's SQL functions of the member's name.
+        public string StatusIsOnline(string rowParameter) { return "dbo.StatusIsOnline(" + rowParameter + ")=1"; }
+        public string StatusIsInMinsell(string rowParameter) { return "dbo.StatusIsInMinsell(" + rowParameter + ")=1"; }
+        public string StatusIsEffectExpier(string rowParameter) { return "dbo.StatusIsEffectExpier(" + rowParameter + ")=1"; }
+        public string StatusIsAlarm(string rowParameter) { return "dbo.StatusIsAlarm(" + rowParameter + ")=1"; }
     }
 }
 

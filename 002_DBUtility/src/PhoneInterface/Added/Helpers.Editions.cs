@@ -342,3 +342,45 @@ namespace DBUtility.PhoneInterface
         internal static IBaseLimitShowComponent CreateBaseLimitShowComponent(string dbName) { return new AccountSetComponent(dbName); }
     }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>The area column of the report language (m_V_AreaEN after PubGetArea).</summary>
+    internal static class DBHelperSQLP
+    {
+        internal static string m_V_AreaEN = "Area";
+        internal static void PubGetArea(string language) { m_V_AreaEN = string.Equals(language, "en", StringComparison.OrdinalIgnoreCase) ? "AreaEN" : "Area"; }
+    }
+    internal static class PackCommonMethod
+    {
+        /// <summary>The user's display columns of a grid: the account set's procedure GetDefaultColumns.</summary>
+        internal static string GetDefaultColumns(BasePhoneInterface phone, string dbName, string formKey, string gridKey, string userID) { return PhoneDb.ProcText(dbName, "GetDefaultColumns", new { FormKey = formKey, GridKey = gridKey, UserID = userID }); }
+    }
+    internal enum SetDefaultValue { New_dou }
+    internal static class DefaultValueExtensions
+    {
+        /// <summary>Gives the request's unset text fields an empty value.</summary>
+        internal static void SetDefalutValue(this PubInterModel model, SetDefaultValue kind)
+        {
+            foreach (System.Reflection.PropertyInfo p in model.GetType().GetProperties())
+                if (p.PropertyType == typeof(string) && p.CanWrite && p.GetValue(model, null) == null) p.SetValue(model, string.Empty, null);
+        }
+    }
+}
+
+namespace Basic.Framework.Common
+{
+    /// <summary>The key of the encrypted connection setting (the SecurityKeys setting).</summary>
+    internal static class CommonHelper { internal static string SecurityKeys { get { return System.Configuration.ConfigurationManager.AppSettings["SecurityKeys"]; } } }
+}
+
+namespace DBUtility
+{
+    public partial class GraspBaseData
+    {
+        public static string GetMyMakeCommissionUnitCusApp(string memberID, string dbName, int loginType, string centerVenderID)
+        {
+            return PhoneInterface.PhoneDb.ProcText(dbName, "GetMyMakeCommissionUnitCusApp", new { MemberID = memberID, LoginType = loginType, CenterVenderID = centerVenderID });
+        }
+    }
+}

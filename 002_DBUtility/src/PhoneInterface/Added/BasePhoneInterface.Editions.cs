@@ -192,6 +192,12 @@ namespace DBUtility.PhoneInterface
         public string StatusIsInMinsell(string rowParameter) { return "dbo.StatusIsInMinsell(" + rowParameter + ")=1"; }
         public string StatusIsEffectExpier(string rowParameter) { return "dbo.StatusIsEffectExpier(" + rowParameter + ")=1"; }
         public string StatusIsAlarm(string rowParameter) { return "dbo.StatusIsAlarm(" + rowParameter + ")=1"; }
+        public string GetAreaTypeIdName(string areaTypeId) { return ProcText(ConnectionStringProvider.WltMasterDb, "GetAreaTypeIdName", new { AreaTypeID = areaTypeId }); }
+        public string CommUpData(PubInterModel model, string docNo, string formCode) { return ProcText(model.DbName, "CommUpData", new { DocNO = docNo, FormCode = formCode }); }
+        public DataTable GetBillAccessoryTable(string dbName, string billType, string aid, string userIds, string accID, string accStockIDList)
+        {
+            return ProcTable(dbName, "GetBillAccessoryTable", new { BillType = billType, AID = aid, UserIds = userIds, AccID = accID, AccStockIDList = accStockIDList });
+        }
     }
 }
 

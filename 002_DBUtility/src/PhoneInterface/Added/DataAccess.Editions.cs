@@ -106,6 +106,9 @@ namespace DBUtility.PhoneInterface
         internal static DbContext GetDbContext(string connectionString) { return new DbContext(connectionString); }
         internal string CreatConnectionString(string dbName) { return PhoneDb.ConnectionString(dbName); }
         internal DbContext CreatDbContext(string dbName) { return PhoneDb.Context(dbName); }
+        /// <summary>The supplier's users (the account set's procedure of the member's name).</summary>
+        internal static string CreatUserIdByUserIds(string userIds, string dbName) { return PhoneDb.ProcText(dbName, "CreatUserIdByUserIds", new { UserIds = userIds }); }
+        internal static string CreatBilAccStockIdList(string dbName, string userIds) { return PhoneDb.ProcText(dbName, "CreatBilAccStockIdList", new { UserIds = userIds }); }
     }
     internal static class DbProvider { internal static DbContext GetDbContext(string dbName) { return PhoneDb.Context(dbName); } }
     internal static class DbForupm { internal static DbContext ShareDB(string dbName) { return PhoneDb.Context(dbName); } }

@@ -378,9 +378,37 @@ namespace DBUtility
 {
     public partial class GraspBaseData
     {
-        public static string GetMyMakeCommissionUnitCusApp(string memberID, string dbName, int loginType, string centerVenderID)
+        public static int GetMyMakeCommissionUnitCusApp(string memberID, string dbName, int loginType, string centerVenderID)
         {
-            return PhoneInterface.PhoneDb.ProcText(dbName, "GetMyMakeCommissionUnitCusApp", new { MemberID = memberID, LoginType = loginType, CenterVenderID = centerVenderID });
+            int result;
+            return int.TryParse(PhoneInterface.PhoneDb.ProcText(dbName, "GetMyMakeCommissionUnitCusApp", new { MemberID = memberID, LoginType = loginType, CenterVenderID = centerVenderID }), out result) ? result : 0;
         }
+    }
+}
+
+namespace DBUtility.PhoneInterface
+{
+    internal static class EntityOperate { internal static string GetTheEnterpriseID(GetDispatchBillListModel model) { return model.Enterprise; } }
+    internal static class UNIMethodV2 { internal static string GetSecondKey(string billType, string dbName) { return PhoneDb.ProcText(dbName, "GetSecondKey", new { BillType = billType }); } }
+    public enum DbProviderType { SqlServer }
+}
+
+namespace DBUtility
+{
+    /// <summary>The call of the procedure (first value) with the values at the odd places as its quoted parameters.</summary>
+    internal static class CommonDBOperation
+    {
+        internal static string SetBatchSQL(string[] values)
+        {
+            System.Collections.Generic.List<string> args = new System.Collections.Generic.List<string>();
+            for (int i = 1; i < values.Length; i += 2) args.Add("'" + (values[i] ?? string.Empty).Replace("'", "''") + "'");
+            return "exec " + values[0] + " " + string.Join(",", args);
+        }
+    }
+    public partial class DbContext
+    {
+        /// <summary>The program's configured connection string.</summary>
+        public static string HDDBConnection { get { return DbHelperSQL.ConnectionString; } }
+        public DbContext(string connectionString, PhoneInterface.DbProviderType provider) : this(connectionString) { }
     }
 }

@@ -733,7 +733,12 @@ namespace Singletons
         internal static string GetAccount(string dbName, string billType) { return PhoneDb.ProcText(dbName, "GetAccount", new { BillType = billType }); }
         internal static string GetDefault(string dbName, string billType) { return GetAccount(dbName, billType); }
     }
-    internal static partial class Holder0422 { internal static string CreateParameter(string billId, string dbName) { return BuildContent(billId, dbName); } }
+    internal static partial class Holder0422
+    {
+        internal static string CreateParameter(string billId, string dbName) { return BuildContent(billId, dbName); }
+        /// <summary>The branch's number format (the account set's procedure GetNumFormatSql).</summary>
+        internal static string GetNumFormatSql(string sTypeID, string dbName) { return PhoneDb.ProcText(dbName, "GetNumFormatSql", new { STypeID = sTypeID }); }
+    }
     internal static partial class SharedHolder05 { internal static string Invoke(ZENMEFENGetPTypeDetailInfoByIDModel m) { return m.cChannel; } }
     /// <summary>The customer's price list of the goods: the account set's procedure GetPriceList.</summary>
     internal static partial class PriceListHolder

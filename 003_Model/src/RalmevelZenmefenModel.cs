@@ -7,7 +7,7 @@ namespace Model
     /// <summary>
     /// 客户通用Api请求参数模型
     /// </summary>
-    public class ZenmefenRequestParaModel
+    public partial class ZenmefenRequestParaModel
     {
         /// <summary>
         /// Token starts as an empty string rather than null, so a request serialized before a token

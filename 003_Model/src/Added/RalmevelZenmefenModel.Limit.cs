@@ -12,3 +12,16 @@ namespace Model
         }
     }
 }
+
+namespace Model
+{
+    public partial class ZenmefenRequestParaModel
+    {
+        /// <summary>The ordering account the request is for.</summary>
+        public object Account { get; set; }
+
+        /// <summary>The request's content: the request data (ReqData) under the name the API reads.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public object ReqContent { get { return ReqData; } set { ReqData = value; } }
+    }
+}

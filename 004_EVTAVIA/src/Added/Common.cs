@@ -78,18 +78,21 @@ namespace EVTAVIA
         {
             public static string ToJson(object obj) => JsonConvert.SerializeObject(obj);
 
-            /// <summary>The reply {"result", "msg", "content"}.</summary>
-            public static string getContentJson(string result, string msg, object content) => ToJson(new { result, msg, content });
+            /// <summary>The Web API reply {"result", "msg", "content"} as JSON.</summary>
+            public static System.Net.Http.HttpResponseMessage getContentJson(string result, string msg, object content)
+            {
+                return new System.Net.Http.HttpResponseMessage
+                {
+                    Content = new System.Net.Http.StringContent(ToJson(new { result, msg, content }), Encoding.UTF8, "application/json")
+                };
+            }
 
-            /// <summary>Lower-case hex SHA-256 of the UTF-8 text.</summary>
-            public static string GetSha256(string text)
+            /// <summary>The SHA-256 hash of the UTF-8 text.</summary>
+            public static byte[] GetSha256(string text)
             {
                 using (SHA256 sha = SHA256.Create())
                 {
-                    StringBuilder sb = new StringBuilder();
-                    foreach (byte b in sha.ComputeHash(Encoding.UTF8.GetBytes(text ?? "")))
-                        sb.Append(b.ToString("x2"));
-                    return sb.ToString();
+                    return sha.ComputeHash(Encoding.UTF8.GetBytes(text ?? ""));
                 }
             }
         }

@@ -95,3 +95,28 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>
+    /// Runs an ordering-platform API method: the public method of that name (any case) on the class
+    /// the method belongs to, given the request content; a method the class doesn't offer answers
+    /// "fail".
+    /// </summary>
+    public static class PhoneApiManager
+    {
+        public static System.Net.Http.HttpResponseMessage GetResponse(string className, string method, object content)
+        {
+            System.Type type = System.Type.GetType(className) ?? typeof(PhoneApiManager).Assembly.GetType(className);
+            System.Reflection.MethodInfo target = type == null ? null : System.Array.Find(type.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static),
+                m => string.Equals(m.Name, method, System.StringComparison.OrdinalIgnoreCase) && m.GetParameters().Length == 1);
+            if (target == null)
+            {
+                return Common.strManager.getContentJson("fail", "非法的请求方法!", "");
+            }
+            object instance = target.IsStatic ? null : System.Activator.CreateInstance(type);
+            object result = target.Invoke(instance, new[] { content });
+            return result as System.Net.Http.HttpResponseMessage ?? Common.strManager.getContentJson("success", "", result);
+        }
+    }
+}

@@ -8,5 +8,6 @@ namespace DBUtility
         public static void WriteLog(string content, Exception ex) { Error(content + ex); }
         public static void WriteErrLog(string content, Exception ex) { Error(content + ex); }
         public static void writeErrorLog(string request, string content, Exception ex) { Error(content, request + ex); }
+        public static void WriteLog(string dbName, string content, string detail) { Error(dbName, content, detail); }
     }
 }

@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             {
                 // On any failure the error is logged with the request JSON and an empty bill code
                 // is returned.
-                Helper.LogHelper.WriteLog(ModelHandler<Model.JsonClass.GetBillCodeModel>.ToJson(model), "生成单号错误", ex);
+                LogHelper.WriteLog(ModelHandler<Model.JsonClass.GetBillCodeModel>.ToJson(model), "生成单号错误", ex);
             }
             return DJnumber;
         }

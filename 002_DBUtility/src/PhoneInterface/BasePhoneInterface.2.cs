@@ -97,7 +97,7 @@ where a.managerID=@ComID and (b.deptid in (select deptid from tb_sys_dept where 
             });
             using (var context = Db.GetDbContext(dbName))
             {
-                var dispatchBill = context.GetDataTable(checkSql, sqlParam, CommandType: CommandType.Text);
+                var dispatchBill = context.GetDataTable(checkSql, sqlParam, commandType: CommandType.Text);
                 if (dispatchBill.Rows.Count > 0)
                 {
                     // Any matching row counts; several rows for one order still give true.
@@ -124,7 +124,7 @@ where a.managerID=@ComID and (b.deptid in (select deptid from tb_sys_dept where 
                     var GoodsBill = context.GetDataTable(checkSql2, new
                     {
                         CarID
-                    }, CommandType: CommandType.Text);
+                    }, commandType: CommandType.Text);
                     if (GoodsBill.Rows.Count > 0)
                     {
                         return true;
@@ -150,7 +150,7 @@ where a.managerID=@ComID and (b.deptid in (select deptid from tb_sys_dept where 
                 {
                     BillID,
                     BillType
-                }, CommandType: CommandType.Text);
+                }, commandType: CommandType.Text);
             }
             // When no row matches, the ref values keep what the caller passed in; with several
             // rows only the first is read.

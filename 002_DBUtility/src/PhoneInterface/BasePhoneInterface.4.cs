@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                using ( DbContext DbContext=new DbContext(Singletons.ConnectionStringProvider.GetConnection(), back.DataCenterID))
+                using ( DbContext DbContext=new DbContext(ConnectionStringProvider.GetConnection(), back.DataCenterID))
                 {
                    DbContext.ExecuteNonQuery(szUpdateCommentSql, back.data.Comment, null);
                 }

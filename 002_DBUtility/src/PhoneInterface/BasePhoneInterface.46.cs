@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
             {
                 // Failures are logged under the branch ID and swallowed; callers get whatever
                 // table was last assigned, which may be the status rows.
-                LogManager.WriteLog(model.FillIORGID, Resources.Resource.GetBillInfo, ex.ToString());
+                LogHelper.WriteLog(model.FillIORGID, Resources.Resource.GetBillInfo, ex.ToString());
             }
             return dtResult;
         }

@@ -121,7 +121,11 @@ namespace DBUtility.PhoneInterface
         internal static IConnectionStringProvider ConnectionString { get { return PhoneDb.Server; } }
         internal static IConnectionStringProvider BnVMAccount { get { return PhoneDb.Server; } }
     }
-    internal static class DbSetting { internal static IConnectionStringProvider ConnectStr { get { return PhoneDb.Server; } } }
+    internal static class DbSetting
+    {
+        internal static IConnectionStringProvider ConnectStr { get { return PhoneDb.Server; } }
+        internal static string DbConnStr { get { return DbHelperSQL.ConnectionString; } }
+    }
     internal static class Builder
     {
         internal static IConnectionStringProvider DbConfig() { return PhoneDb.Server; }

@@ -412,3 +412,54 @@ namespace DBUtility
         public DbContext(string connectionString, PhoneInterface.DbProviderType provider) : this(connectionString) { }
     }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    internal static class T_SubjectSortDo
+    {
+        /// <summary>Whether the bill already has its identity record: the account set's procedure IsHaveIdentity.</summary>
+        internal static bool IsHaveIdentity(DispatchBillPubClass dispatch, string dbName, string editionName, string billID, string companyID) { return PhoneDb.ProcText(dbName, "IsHaveIdentity", new { BillID = billID, CompanyID = companyID }) == "1"; }
+    }
+    internal static class CMP { internal static string GetQuestionMarks(string billType, string dbName) { return PhoneDb.ProcText(dbName, "GetQuestionMarks", new { BillType = billType }); } }
+    /// <summary>The WeChat bill state check: the procedure it names, run on the configured connection; its first value.</summary>
+    internal static class CommanWeChatApi
+    {
+        internal static class FreeGrid_BillStateCheck
+        {
+            internal static string ExecuteCheckMethod(string connectionString, string procedure, string vchcode, string cmode, string relationID, string billTypeID)
+            {
+                using (DbContext db = new DbContext(connectionString))
+                {
+                    return Convert.ToString(db.ExecuteScalar<object>(procedure, new { vchcode, Cmode = cmode, RelationID = relationID, BilltypeID = billTypeID }, commandType: CommandType.StoredProcedure));
+                }
+            }
+        }
+    }
+    /// <summary>The account set's registry (T_SYS_PARAMETER): a field of the row the condition picks.</summary>
+    internal static class BLL
+    {
+        internal static class CMBaseFunBLL
+        {
+            internal static string FunGetDataFromRegeditExt(BasePhoneInterface phone, string dbName, string condition, string field, string loginID)
+            {
+                using (DbContext db = PhoneDb.Context(dbName)) { return Convert.ToString(db.ExecuteScalar<object>("select top 1 " + field + " from T_SYS_PARAMETER where " + condition)); }
+            }
+        }
+    }
+}
+
+namespace DBUtility
+{
+    public partial class DbContext
+    {
+        /// <summary>A context on the configured server's database (the settings table holds no other server).</summary>
+        public DbContext(System.Collections.Hashtable settings, string dbName) : this(ConnectionStringProvider.GetConnection(), dbName) { }
+    }
+    public partial class GraspBaseData
+    {
+        /// <summary>The office join of the terminal report: the account set's procedure GetSqlJStrOffice.</summary>
+        public string GetSqlJStrOffice(string dbName, string editionName, GraspBaseDataEnum type, string bTypeID) { return PhoneInterface.PhoneDb.ProcText(dbName, "GetSqlJStrOffice", new { BTypeID = bTypeID }); }
+        /// <summary>The id of the product's record (GraspBaseDataID).</summary>
+        public int Getpid(string dbName, string editionName, GraspBaseDataEnum type, string typeID) { return GraspBaseDataID(dbName, editionName, type, typeID); }
+    }
+}

@@ -45,6 +45,7 @@ namespace DBUtility
         public int RunSql(string sql) { return ExecuteSql(sql); }
         public int ExecuteNonQuery(string sql) { return ExecuteSql(sql); }
         public int ExecteNonQuerySql(string sql) { return ExecuteSql(sql); }
+        public object SingleOrDefault(string sql) { return GetSingle(boundConnectionString, sql); }
         public DataTable QueryList(string sql) { return ExecuteData(sql); }
 
         /// <summary>The query's first value; the parameters are given as names and values.</summary>

@@ -143,3 +143,20 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    public static class SystemSetting
+    {
+        /// <summary>The schema prefix of the system tables in the account set.</summary>
+        public const string SystemDBPrefix = "dbo.";
+    }
+
+    public static class SQLHelp
+    {
+        public static DataTable BelratorQueryList(string connectionString, string sql, object param = null)
+        {
+            using (DBUtility.DbContext db = new DBUtility.DbContext(connectionString)) { return db.ExecuteDataTable(sql, param); }
+        }
+    }
+}

@@ -95,3 +95,27 @@ namespace EVTAVIA
         public static DataTable GetPromoBuyRow4(string comcode, string promCode, string dbName) { return BuyRow(promCode, dbName, 4); }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The promotion bill entry's merchants and rows (through the web edition, on the request's account set).</summary>
+    public static class bill_mentBLL
+    {
+        /// <summary>The units of the goods (Name, Number).</summary>
+        public static DataTable GetUnit(string companyId, string typeId, string userId)
+        {
+            return WebDb.Edition.GetPtypeUnitList(typeId, WebDb.DbName);
+        }
+
+        public static bool SetUpdate(string companyId, string typeId, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string billNumberId, string userId, string billType, string userGuid)
+        {
+            return WebDb.Edition.SetPromoptype(typeId, fieldValue, fieldName, fieldValue2, fieldName2, billNumberId, WebDb.DbName, billType, userGuid);
+        }
+
+        public static DataTable GetHistoryList(string companyId, string btypeId, string billNid, int pageSize, int page, out int recordCount, string userId, string billType, string userGuid)
+        {
+            recordCount = 0;
+            return WebDb.Edition.GetPromoBtype(btypeId, billNid, pageSize, page, ref recordCount, WebDb.DbName, billType, userGuid);
+        }
+    }
+}

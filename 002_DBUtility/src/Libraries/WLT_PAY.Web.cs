@@ -11,6 +11,9 @@ namespace WLT_PAY
         public void SetString(string key, string value) { setValue(key, value); }
         public void Add(string key, string value) { setValue(key, value); }
 
+        /// <summary>The request's payment fields.</summary>
+        public Dictionary<string, string> WLT_PAY { get; } = new Dictionary<string, string>();
+
         /// <summary>The request's extra fields.</summary>
         public Dictionary<string, string> ExtFields { get; } = new Dictionary<string, string>();
         public void SetPayDataFOrVariable(string key, List<string> values) { setValue(key, string.Join(",", values)); }
@@ -48,6 +51,9 @@ namespace WLT_PAY
         public string msg { get; set; }
         public string code { get; set; }
         public bool success { get; set; }
+        public string resultMsg { get; set; }
+        public string DateMsg { get; set; }
+        public string rspCode { get; set; }
     }
 
     /// <summary>One settlement record of the account.</summary>

@@ -64,6 +64,11 @@ namespace EVTAVIA.Controllers
                 return new StreamReader(Request.InputStream).ReadToEnd();
             }
         }
+        /// <summary>The request's access token, and the caller's language (first of the browser's, else zh-CN).</summary>
+        public string AccessToken { get { return RequestToken; } }
+        public string Language { get { return Request.UserLanguages != null && Request.UserLanguages.Length > 0 ? Request.UserLanguages[0] : "zh-CN"; } }
+        protected static string PostWebJson(string url, object data) { return HttpHelp.HttpPost(url, data as string ?? JsonConvert.SerializeObject(data)); }
+
         /// <summary>The token the merchant messages are sent with (appSettings "MerchantMsgToken").</summary>
         public string MerchantMsgToken { get { return ConfigurationManager.AppSettings["MerchantMsgToken"]; } }
         public const string timeFormat = "yyyy-MM-dd HH:mm:ss";

@@ -218,3 +218,46 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The customers' sign-off records (through the web edition, on the request's account set).</summary>
+    public class PublicBll
+    {
+        private readonly string userId;
+        private PublicBll(string userId) { this.userId = userId; }
+
+        public static PublicBll Instance(string userId) { return new PublicBll(userId); }
+
+        private static DBUtility.WEBEditionName.BaseWEBEditionName Edition { get { return WebDb.Edition; } }
+
+        public DataTable GetWltCusPhoneSign(Model.Web_Query.GetWltCusPhoneSignModel data, ref int pages, string dbName) { return Edition.GetWltCusPhoneSign(data, ref pages, dbName); }
+        public DataTable GetCusSignData(Model.Web_Query.GetCusSignDataModel data, ref int pages, string dbName) { return Edition.GetCusSignData(data, ref pages, dbName); }
+        public DataTable GetCusSignImageData(Model.Web_Query.GetCusSignImageDataModel data, ref int pages, string dbName) { return Edition.GetCusSignImageData(data, ref pages, dbName); }
+
+        /// <summary>The signed bills of the check table, the user and the receiver's region.</summary>
+        public DataTable GetCusSignBillData(Model.Web_Query.GetCheckTableDataModel model, string dbName)
+        {
+            const string sql = "select * from Belrator_CusSignBill where CheckTableID=@checkTableId and (@userId='' or UserID=@userId)"
+                + " and (@province='' or ReceiverProvinceCode=@province) and (@city='' or ReceiverCityCode=@city) and (@county='' or ReceiverCountyCode=@county)";
+            return WebDb.TableOf(dbName, sql, new
+            {
+                checkTableId = model.CheckTableId ?? "",
+                userId = model.UserId ?? "",
+                province = model.ReceiverProvinceCode ?? "",
+                city = model.ReceiverCityCode ?? "",
+                county = model.ReceiverCountyCode ?? ""
+            });
+        }
+    }
+
+    public class DataQueryBll
+    {
+        /// <summary>The sign-off check table of the customer and period (the latest one); empty when none.</summary>
+        public string GetSignCheckTableId(string userId, Model.Web_Query.GetCusSignBillDataModel data)
+        {
+            return WebDb.Single("", "select top 1 CheckTableID from Belrator_SignCheckTable where (@btypeId='' or BtypeID=@btypeId) and BeginDate<=@endDate and EndDate>=@beginDate order by BeginDate desc",
+                new { btypeId = data.BtypeID ?? "", beginDate = data.BeginDate, endDate = data.EndDate });
+        }
+    }
+}

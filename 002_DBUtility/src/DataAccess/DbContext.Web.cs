@@ -41,6 +41,9 @@ namespace DBUtility
         /// <summary>The statement's result sets; the parameters are ADO.NET parameters.</summary>
         public DataSet Query(string sql, CommandType commandType, params IDataParameter[] parameters) { return ExecuteDataSet(sql, parameters, null, null, commandType); }
 
+        /// <summary>The statement's first value (the type's default when none).</summary>
+        public T ExecuteSingle<T>(string sql, CommandType commandType) { return ExecuteSingle(default(T), sql, null, null, null, commandType); }
+
         public DataTable GetDataTable(string sql, object param, CommandType commandType) { return ExecuteDataTable(sql, param, null, null, commandType); }
 
         /// <summary>The first value of the statement; {0}, {1} ... in it stand for the arguments, bound as parameters.</summary>

@@ -77,6 +77,7 @@ namespace EVTAVIA.Controllers
         public string DbLogType { get { return DBName; } }
         public string writeLogger { get { return DBName; } }
         public string Account { get { return DBName; } }
+        public string AccountId { get { return DBName; } }
         public string Accountman { get { return UserID; } }
         public string base_dbType { get { return DBName; } }
         public string BusinessId { get { return DBName; } }

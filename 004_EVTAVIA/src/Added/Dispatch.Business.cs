@@ -199,3 +199,38 @@ namespace EVTAVIA
         public DbContext GetDbContext(string dbName) { return DbContext.Create(dbName); }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The goods given back on delivery (the account set's procedures; the stall is the account set).</summary>
+    public static class RalmevelDispatchBll
+    {
+        private static DataTable Run(string dbName, string procedure, object param)
+        {
+            using (DbContext db = DbContext.Create(dbName)) { return db.ExecuteDataTable(procedure, param, null, null, CommandType.StoredProcedure); }
+        }
+
+        public static DataTable GetDispatchGiveBackGoodsReportExport(string stallId, Model.Web_Query.GetDispatchGiveBackGoodsReportDataModel data, string loginName, ref int total)
+        {
+            DataTable dt = Run(stallId, "Belrator_GetDispatchGiveBackGoodsReport", new { data.GiveBackBeginDate, data.GiveBackEndDate, DeliveryUserID = data.DeliveryUserID ?? "", GiveBackType = data.GiveBackType ?? "", BackPTypeMode = data.BackPTypeMode ?? "" });
+            total = dt.Rows.Count;
+            return dt;
+        }
+
+        /// <summary>One page of the goods' given-back details of the bill; sums gets the totals row.</summary>
+        public static DataTable GetDispatchGiveBackGoodsReportPtypeDetail(string stallId, string ptypeId, int page, int pageSize, string loginName, ref int total, string billId, ref DataTable sums)
+        {
+            DataTable all = Run(stallId, "Belrator_GetDispatchGiveBackGoodsReportPtypeDetail", new { PTypeID = ptypeId ?? "", BillID = billId ?? "" });
+            total = all.Rows.Count;
+            sums = WebDb.Edition.GetDispatchGiveBackSum(all, stallId);
+            DataTable rows = all.Clone();
+            for (int i = (page - 1) * pageSize; i >= 0 && i < all.Rows.Count && i < page * pageSize; i++) rows.ImportRow(all.Rows[i]);
+            return rows;
+        }
+    }
+
+    public static class JsonHandle
+    {
+        public static string SerializeObject(object value) { return Newtonsoft.Json.JsonConvert.SerializeObject(value); }
+    }
+}

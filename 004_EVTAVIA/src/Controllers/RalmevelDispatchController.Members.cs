@@ -5,5 +5,8 @@ namespace EVTAVIA.Controllers
     {
         protected string GetConnection() { return ConnectionString; }
         protected AppConfig GetAppConfig() { return new AppConfig(); }
+
+        /// <summary>The dispatcher's stall: the account set.</summary>
+        protected string StallID { get { return DBName; } }
     }
 }

@@ -8,6 +8,11 @@ namespace DBUtility
     // account set's procedures, one page of their rows.
     public static partial class SqlHelper
     {
+        /// <summary>The context of one database (dbName) on the server the connection string names.</summary>
+        public static DbContext GetConnection(string connectionString, string dbName) { return new DbContext(connectionString, dbName); }
+
+        public static DataTable QueryDataTable(DbContext db, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { return db.ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
+
         public const string WltDataBoardByDeliveryCountSql = "Belrator_WltDataBoardByDeliveryCount";
         public const string WltDataBoardByDeliverySql = "Belrator_WltDataBoardByDelivery";
         public const string WltDataBoardByDispatchCountSql = "Belrator_WltDataBoardByDispatchCount";

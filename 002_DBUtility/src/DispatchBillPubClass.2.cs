@@ -291,6 +291,11 @@ namespace DBUtility
             BsGathering = 17,
 
             Modify = 18,
+            // The steps the phone edition classes record (create, arrive, to load, processing time).
+            创建 = 19,
+            到达 = 20,
+            待装卸 = 21,
+            ProcTime = 22,
         }
         #endregion
 

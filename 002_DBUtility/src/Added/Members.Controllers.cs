@@ -55,7 +55,7 @@ namespace DBUtility
             public string Remark { get; set; }
             public string SourceType { get; set; }
             public string Source_Type { get; set; }
-            public string Step { get; set; }
+            public DispatchBillPubClass.Steps Step { get; set; }
             public string Step_State { get; set; }
             public string Steps { get; set; }
             public string TiaoMa { get; set; }

@@ -35,3 +35,25 @@ namespace DBUtility
         }
     }
 }
+
+namespace DBUtility
+{
+    public partial class DbHelperSQL
+    {
+        /// <summary>Runs the statements in one transaction; the error's message, or "" when all ran.</summary>
+        public static string ExecuteList(string connectionString, System.Collections.Generic.List<string> sqls)
+        {
+            try { SqlHelper.ExecuteSqlTran(connectionString, sqls.ToArray()); return string.Empty; }
+            catch (System.Exception ex) { return ex.Message; }
+        }
+        /// <summary>Fills the table with the procedure's rows.</summary>
+        public static System.Data.DataTable RunProceduresDt(string connectionString, string procedure, System.Data.IDataParameter[] parameters, System.Data.DataTable table)
+        {
+            using (DbContext db = new DbContext(connectionString))
+            {
+                table.Load(db.ExecuteReader(procedure, new Dapper.DynamicParameters(parameters.ToDictionary(p => p.ParameterName, p => p.Value)), commandType: System.Data.CommandType.StoredProcedure));
+            }
+            return table;
+        }
+    }
+}

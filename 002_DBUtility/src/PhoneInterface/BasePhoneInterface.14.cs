@@ -151,12 +151,12 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public DataTable GetPTypeImageList(GetPTypeImageRootListObject model)
         {
-            // Each ParID is escaped and quoted, so IDs A and b'c become 'A','b''c'. At least one
-            // item is required, because model[0] supplies DbName.
-            string PTypeIDS = string.Join(",", model.Select(x => "'" + EscapeSqlLiteral(x.ParID) + "'"));
+            // Each PTypeRecID is quoted, so IDs 1 and 2 become '1','2'. At least one ID is
+            // required; the model's DBNAME names the database.
+            string PTypeIDS = string.Join(",", model.PTypeRecIDs.Select(x => "'" + EscapeSqlLiteral(x.ToString()) + "'"));
             string sql = $"SELECT * FROM ESC_PType_Image where PTypeID in ({PTypeIDS})";
             //调用API
-            DataTable dt = CloundHelper.ExecDataTable(model[0].DbName, sql);
+            DataTable dt = CloundHelper.ExecDataTable(model.DBNAME, sql);
             return dt;
         }
 

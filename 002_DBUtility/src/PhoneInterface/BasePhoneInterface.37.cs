@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
                 if (iResult > 0)
                 {
                     WLT_PAY.GraspPayData payData = new WLT_PAY.GraspPayData();
-                    payData.SetValue("method", string.Format(wltver, Singletons.SingletonHolder25.ComputeHash(redistcode.ToString()), "TO_WXH5"));
+                    payData.SetValue("method", string.Format(wltver.PayMethodFormat(), Singletons.SingletonHolder25.ComputeHash(redistcode.ToString()), "TO_WXH5"));
                     payData.SetValue("pay_type", Model.wltPayType);
                     payData.SetValue("mer_code", MerCode);
                     payData.SetValue("order_no", Model.wltOrderNo);
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
                     WLT_PAY.ResultMsg res = WLT_PAY.GraspPayAction.GraspPay(payData, WLT_PAY.GraspPayAction.PayTypeEnum.Wx);
                     if (res.Code == "0000")
                     {
-                        WLT_PAY.ResultSubmitH5Pay payResult = (WLT_PAY.ResultSubmitH5Pay)JsonConvert.DeserializeObject<WLT_PAY.ResultSubmitH5Pay>(res.Data.data.getpayinfo);
+                        WLT_PAY.ResultSubmitH5Pay payResult = (WLT_PAY.ResultSubmitH5Pay)JsonConvert.DeserializeObject<WLT_PAY.ResultSubmitH5Pay>(res.Data());
                         strSql = string.Format("UPDATE dbo.T_ORDERS SET payinfo='{2}' where OrderId='{0}' and WTL_PAYTYPE='{1}'", EscapeSqlValue(Model.wltOrderId), EscapeSqlValue(Model.wltOrderNo), EscapeSqlValue(payResult.PayInfo));
                         iResult = DbHelperSQL.ExecuteSql(DbContext.ConnLogin + Model.wltOrderIDSingle, strSql.ToString());
                         if (iResult > 0)

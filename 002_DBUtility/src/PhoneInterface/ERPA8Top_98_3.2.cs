@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
             // bill, Model.billstate keeps the caller's value.
             if (Model.BillID == 0)
             {
-                using (DbContext db = DbContextProvider.GetInstance(ConfigurationManager.SoftAuthorization.GetConnstring(), DbName))
+                using (DbContext db = DbContextProvider.GetInstance(SoftAuthorization.GetConnstring(), DbName))
                 {
                     msg = string.Format("select top 1 BillState from BillIndex where BillID = @BillID and VchCode = @VchCode;");
                     Model.billstate = db.ExecuteSingle<int>(0, msg);

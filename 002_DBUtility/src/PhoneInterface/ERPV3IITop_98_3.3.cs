@@ -51,9 +51,9 @@ namespace DBUtility.PhoneInterface
             left join rpt_inventory_records p on r.pt_number = p.pt_number and r.inv_code = p.relation_code
             left join bas_stover b on b.sto_id = s1.sto_id 
             where r.qty <> 0 " + strSql;
-            using (var cnn = this.GetDbContext())
+            using (var cnn = this.GetDbContext(Model.DbName))
             {
-                dataTable = cnn.Query(strSql,new { Ptnumber = Model.Ptnumber,EaNumber = Model.EaNumber,EquipmentCode = Model.EquipmentCode,ProModel = Model.ProModel});
+                dataTable = cnn.Query(strSql,new { Ptnumber = Model.Ptnumber,EaNumber = Model.EaNumber,EquipmentCode = Model.EquipmentCode,ProModel = Model.ProModel}).Tables[0];
             }
             return dataTable;
         }
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
                 // A single search text matches either the storage area name or its number.
                 strSql += $"and (s1.{"sa_name"} like '%' + @StockName + '%' or s1.{"sa_number"} like '%' + @StockName + '%') ";
             }
-            using (var cnn = this.GetDbContext())
+            using (var cnn = this.GetDbContext(back.DbName))
             {
                 var cus = "select p_type from " + "bas_products" + " where PT_NUMBER=@Number";
                 ptNum = cnn.ExecuteSingle<string>(col, cus, null, null, null, CommandType.Text);
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
                                  where r.{"qty"} >0 {strSql} ";
                 // Every possible parameter is always supplied; only those named in the built
                 // filter text are referenced by the SQL.
-                dt = cnn.Query(strSqlv, new { Ptnumber = back.Ptnumber, EaNumber = back.EaNumber, StockName = back.StockName });
+                dt = cnn.Query(strSqlv, new { Ptnumber = back.Ptnumber, EaNumber = back.EaNumber, StockName = back.StockName }).Tables[0];
             }
             return dt;
         }
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
             {
                 strSql += $"and p.{"pro_equipment"} like '%' + @EquipmentCode + '%' ";
             }
-            using (var cnn = this.GetDbContext())
+            using (var cnn = this.GetDbContext(back.DbName))
             {
                 var cus = "select p_type from " + "bas_products" + " where PT_NUMBER=@Number";
                 ptNum = cnn.ExecuteSingle<string>(col, cus, null, null, null, CommandType.Text);
@@ -167,7 +167,7 @@ namespace DBUtility.PhoneInterface
                   where r.{"qty"} <>0   {strSql} ";
                 // Every possible parameter is always supplied; only those named in the built
                 // filter text are referenced by the SQL.
-                dt = cnn.Query(strSqlv, new { Ptnumber = back.Ptnumber, EaNumber = back.EaNumber, StockName = back.StockName, StoverId = back.StoverId, BeginTime = back.BeginTime, EquipmentCode = back.EquipmentCode });
+                dt = cnn.Query(strSqlv, new { Ptnumber = back.Ptnumber, EaNumber = back.EaNumber, StockName = back.StockName, StoverId = back.StoverId, BeginTime = back.BeginTime, EquipmentCode = back.EquipmentCode }).Tables[0];
             }
             return dt;
         }

@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
                 list[4] = "0A304E0B43432765444316415E555F45261E4D1C581F5342100350386E5E667247387A477D4A290E171A78587270";
                 sql = string.Concat(list);
             }
-            sql = sql + base.strInClient("ReceiveID", m.Rid);
+            sql = sql + this.strInClient("ReceiveID", m.Rid);
             DataTable receiveWarehouseInfo = new DataTable();
             string finalSQL;
             {

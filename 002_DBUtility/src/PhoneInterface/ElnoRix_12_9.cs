@@ -17,6 +17,8 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     class ElnoRix_12_9:ElnoRix_12_8
     {
+        /// <summary>This edition's extra product columns (name, value) for InsertPtype.</summary>
+        private new Dictionary<string, string> insertPtype = new Dictionary<string, string>();
         public override bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName,string connectstr, string typeid, string EditionName,string xiwamaxnumber,ArrayList TN)
         {
             if (TN == null)

@@ -1072,7 +1072,7 @@ namespace Model
             public string UserCode { get; set; }
             public string UserID { get; set; }
             public string WhCode { get; set; }
-            public RequestPartData data { get; set; }
+            public string data { get; set; }
         }
     }
     public partial class JsonClass

@@ -52,6 +52,9 @@ namespace DBUtility.PhoneInterface
         public bool strEqual(string a, string b) { return string.Equals(a, b); }
         public DbContext sqlContext(IConnectionStringProvider provider, string dbName) { return new DbContext(provider, dbName); }
         public string AgentID(PubInterModel model) { return model.DbName; }
+        public string AgentID(Model.PubInterModel model) { return model.DBName; }
+        /// <summary>A context on the account set's database.</summary>
+        public DbContext GetDbContext(string dbName) { return PhoneDb.Context(dbName); }
         public string GetSystemSetting(string dbName, string name) { return AccountSetting.Get(dbName, name); }
 
         // The channel's (account set's) database, connection and settings.
@@ -65,6 +68,7 @@ namespace DBUtility.PhoneInterface
             if (string.IsNullOrEmpty(values)) return string.Empty;
             return " and " + column + " in (" + ChSqlText.ConvertToSQLIn(values, ",", "'") + ")";
         }
+        public string strInClient(string column, string values) { return GetInWhere(column, values); }
 
         /// <summary>The approved-bill check of the other machines: the account set's procedure of the member's name.</summary>
         public virtual DataTable GetApproved(GetApprovedRootObject model) { return FirstTable(RunProcedure(model.DbName, "GetApproved", model)); }
@@ -98,6 +102,9 @@ namespace DBUtility.PhoneInterface
         public bool CheckAllowDisplayData(string comID, string userID) { return ProcFlag(comID, "CheckAllowDisplayData", new { UserID = userID }); }
         public DataTable SearchPeopleGetPeopleBill(string billNo, string operatorName, string dbName) { return ProcTable(dbName, "SearchPeopleGetPeopleBill", new { BillNo = billNo, Operator = operatorName }); }
         public string GetTableColumnName(string dbName, string tableName) { return ProcText(dbName, "GetTableColumnName", new { TableName = tableName }); }
+        public void SetTransferProperty(GetDispatchBillListModel model, string xgToken, string account) { RunProcedure(model.CompanyId, "SetTransferProperty", new { BillId = model.BillId, XgToken = xgToken, Account = account }); }
+        /// <summary>The serial count a code value ends with (its trailing digits), else 0.</summary>
+        public string GetCount(string value) { var m = System.Text.RegularExpressions.Regex.Match(value ?? "", @"\d+$"); return m.Success ? m.Value : "0"; }
         public string ExistBaseModule(string dbName, string module) { return ProcText(dbName, "ExistBaseModule", new { Module = module }); }
         public bool IsImportProCode(string value) { return value == "1" || string.Equals(value, "true", System.StringComparison.OrdinalIgnoreCase); }
         public string GetOperatorName(string dispatchBillID, string dbName) { return ProcText(dbName, "GetOperatorName", new { DispatchBillID = dispatchBillID }); }
@@ -197,6 +204,20 @@ namespace DBUtility.PhoneInterface
         public DataTable GetBillAccessoryTable(string dbName, string billType, string aid, string userIds, string accID, string accStockIDList)
         {
             return ProcTable(dbName, "GetBillAccessoryTable", new { BillType = billType, AID = aid, UserIds = userIds, AccID = accID, AccStockIDList = accStockIDList });
+        }
+        public string WhereSql(string[] conditions) { return string.Concat(conditions); }
+        /// <summary>The columns the AR/AP statements round to (two decimals).</summary>
+        protected const string decimalDigits = "2";
+        /// <summary>The table of the customer the goods are added for (its columns, filled by the caller).</summary>
+        protected DataTable insertBtype;
+        protected DataTable insertPtype;
+        /// <summary>The interface procedures N1008 (customer) and A3011 (goods) on the request's database; the first row's values.</summary>
+        public static System.Collections.Generic.List<object> N1008_ExecSql(BasePhoneInterface phone, PubInterModel model, string a, string b, string c) { return FirstRowValues(RunProcedure(model.DbName, "N1008", model)); }
+        public static System.Collections.Generic.List<object> A3011_ExecSql(BasePhoneInterface phone, PubInterModel model) { return FirstRowValues(RunProcedure(model.DbName, "A3011", model)); }
+        private static System.Collections.Generic.List<object> FirstRowValues(DataSet ds)
+        {
+            DataTable table = FirstTable(ds);
+            return table.Rows.Count > 0 ? new System.Collections.Generic.List<object>(table.Rows[0].ItemArray) : new System.Collections.Generic.List<object>();
         }
     }
 }

@@ -463,3 +463,69 @@ namespace DBUtility
         public int Getpid(string dbName, string editionName, GraspBaseDataEnum type, string typeID) { return GraspBaseDataID(dbName, editionName, type, typeID); }
     }
 }
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>The account set's (agency's) database gateway of the collection report.</summary>
+    internal sealed class ApplicationContext
+    {
+        internal static readonly ApplicationContext Current = new ApplicationContext();
+        internal AgencyGateway GetAgencyGateway(bool readOnly, string dbName) { return new AgencyGateway(dbName); }
+    }
+    internal sealed class AgencyGateway : IDisposable
+    {
+        private readonly DbContext db;
+        internal AgencyGateway(string dbName) { db = PhoneDb.Context(dbName); }
+        internal DataTable[] ExecuteDataSet(string sql, CommandType commandType, int? commandTimeoutSenconds) { return db.ExecuteDataTables(sql, null, null, commandTimeoutSenconds, commandType); }
+        public void Dispose() { db.Dispose(); }
+    }
+    /// <summary>The soft-authorization (registration) database connection: the configured server.</summary>
+    internal static class SoftAuthorization { internal static IConnectionStringProvider GetConnstring() { return PhoneDb.Server; } }
+    internal static class DbContextProvider { internal static DbContext GetInstance(IConnectionStringProvider server, string dbName) { return new DbContext(server, dbName); } }
+    internal static class SqlInterfaceXmlBLL
+    {
+        /// <summary>The group-by statement of a report: the program's procedure GetGroupString.</summary>
+        internal static string GetGroupString(string report, string groupContent, string typeIDs) { return PhoneDb.ProcText(ConnectionStringProvider.WltMasterDb, "GetGroupString", new { Report = report, GroupContent = groupContent, TypeIDs = typeIDs }); }
+    }
+    internal static class REPair { internal static string Format(string value, string pattern) { return value; } }
+    internal static class UPSql
+    {
+        /// <summary>The sales journal statement: the hidden statement text, the unit price column and the condition.</summary>
+        internal static string SalesJournalByDay(string condition, string statement, string unitPrice) { return string.Concat(statement, unitPrice, condition); }
+    }
+    internal static class BaseInfo { internal static DataTable DBQuery(string sql, string dbName) { using (DbContext db = PhoneDb.Context(dbName)) { return db.ExecuteDataTable(sql); } } }
+    internal static partial class ERPInterfaceHelper { internal static DbContext GetDbContext(string dbName) { return PhoneDb.Context(dbName); } }
+    internal static partial class ERPInterface
+    {
+        /// <summary>The ERP database of the session: the request's database.</summary>
+        internal static string GetErpDataSource(string dbID, string sessionID) { return dbID; }
+        /// <summary>Updates the account bill in the ERP database (its procedure of the member's name); the bill code.</summary>
+        internal static string SubmitEditBillSummaryByAccountBillUpdate(object accountBill, string dbName, string sysID, string userID)
+        {
+            return PhoneDb.ProcText(dbName, "SubmitEditBillSummaryByAccountBillUpdate", new { AccountBill = JsonConvert.SerializeObject(accountBill), SysID = sysID, UserID = userID });
+        }
+    }
+}
+
+namespace DBUtility
+{
+    public partial class RalmevelProductVersion
+    {
+        /// <summary>The payment method name's format: the product version, then the hash ({0}) and the action ({1}).</summary>
+        public string PayMethodFormat() { return (GetRalmevelProductVersion(null) ?? "").Replace("{", "{{").Replace("}", "}}") + ".{0}.{1}"; }
+    }
+
+    public partial class ZenmefenPublicMethod
+    {
+        /// <summary>The binding of user RecID in the account set to this phone: NoUser, Bound (same device) or the status given.</summary>
+        public string GetBindZENMEFENUserStatus(string recID, string dbName, string device, ref string result)
+        {
+            using (DbContext db = DBUtility.PhoneInterface.PhoneDb.Context(dbName))
+            {
+                DataTable dt = db.ExecuteDataTable("select PhoneDevice from LoginUserInfo with(nolock) where RecID=@RecID", new { RecID = recID }, null, null, CommandType.Text);
+                if (dt.Rows.Count == 0) return "NoUser";
+                return Convert.ToString(dt.Rows[0]["PhoneDevice"]) == device ? "Bound" : result;
+            }
+        }
+    }
+}

@@ -73,7 +73,7 @@ namespace Singletons
     internal static partial class DispatchSender { internal static void Send(SendMessageXG sender, DataTable receivers, SendMessageXG.SendMessageDispatchModel m) { sender.SendInformation(receivers, m); } }
 
     // Transactions on a context.
-    internal static partial class SingletonHolder0213 { internal static void BeginTransaction(DbContext c) { c.BeginTransaction(); } }
+    internal static partial class SingletonHolder0213 { internal static IDbTransaction BeginTransaction(DbContext c) { return c.BeginTransaction(); } }
     internal static partial class EmptyInstanceHolder57 { internal static IDbTransaction GetTransaction(DbContext c) { return c.Transaction; } }
     internal static partial class SingletonHolder0214 { internal static void Commit(DbContext c) { c.Commit(); } }
     internal static partial class InstanceHolder12612 { internal static bool HasTransaction(DbContext c) { return c.IsInTransaction; } }

@@ -727,6 +727,11 @@ namespace Singletons
         internal static string GetOrgCodes(BasePhoneInterface phone, string dbName, string loginId) { return PhoneDb.ProcText(dbName, "GetOrgCodes", new { LoginID = loginId }); }
         internal static string Resolve(BasePhoneInterface phone, string dbName, string loginId) { return GetOrgCodes(phone, dbName, loginId); }
     }
+    internal static class EmptyHolder40
+    {
+        /// <summary>The user's branch (org) codes, as Holder0782, after the given prefix.</summary>
+        internal static string Resolve(BasePhoneInterface phone, string dbName, string loginId, string prefix) { return prefix + Holder0782.GetOrgCodes(phone, dbName, loginId); }
+    }
     internal static partial class Holder0212
     {
         /// <summary>The bill type's accessory account: the account set's procedure GetAccount.</summary>

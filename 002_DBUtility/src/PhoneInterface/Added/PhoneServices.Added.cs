@@ -10,14 +10,14 @@ using RALMEVEL.HashObject;
 // the payment data class's helpers and BasePhoneInterface's condition and setting reads.
 namespace DBUtility.PhoneInterface
 {
-    internal static class ERPInterfaceHelper
+    internal static partial class ERPInterfaceHelper
     {
         internal static BasePhoneInterface GetBasePhoneInterface(string editionName) { return BasePhoneInterface.GetPhoneInterface(editionName); }
         internal static string GetPhoneInterfaceCatchErrorMessage(Exception e) { return e.ToString(); }
     }
 
     /// <summary>The ERP data source: the configured server (statements name their databases).</summary>
-    internal static class ERPInterface { internal static string GetErpDataSource() { return SqlHelper.ConnectionString; } }
+    internal static partial class ERPInterface { internal static string GetErpDataSource() { return SqlHelper.ConnectionString; } }
 
     internal static class Log4NetHelp { internal static void Error(string content) { LogHelper.Error(content); } }
 

@@ -218,7 +218,7 @@ namespace DBUtility.PhoneInterface
     {
         internal const string YYYY_MM_Dd_HH_mm_ss = "YYYY_MM_Dd_HH_mm_ss";
         internal const string YYYY_MM_Dd_HH_mm_ss_SSS = "YYYY_MM_Dd_HH_mm_ss_SSS";
-        internal const string XGMessageMyNewDispatch = "XGMessageMyNewDispatch";
+        internal const int XGMessageMyNewDispatch = 1; // the new-dispatch push kind (the dispatch controller's first kind)
         internal const string NewDispatch = "NewDispatch";
         internal const string DispatchMsg = "DispatchMsg";
         internal static class BillPayType { internal const string 驾校充值 = "驾校充值"; }

@@ -234,3 +234,39 @@ namespace EVTAVIA
         public static string SerializeObject(object value) { return Newtonsoft.Json.JsonConvert.SerializeObject(value); }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The loading bills' statements of the dispatch pad (on the request's account set).</summary>
+    public class PadDIP
+    {
+        private readonly string userName;
+        private PadDIP(string userName) { this.userName = userName; }
+
+        public static PadDIP GetData() { return new PadDIP(""); }
+        public static PadDIP GetData(string userName) { return new PadDIP(userName); }
+
+        /// <summary>The rows of the matching query as JSON.</summary>
+        public string GetTheBestMatchCarBelratorcarloadbillSql(string userId, string sql) { return Newtonsoft.Json.JsonConvert.SerializeObject(WebDb.Table(sql)); }
+
+        /// <summary>The query's first value.</summary>
+        public object PostDate(string userId, string sql) { return WebDb.Single<object>(null, sql); }
+
+        /// <summary>Runs the statements; the rows they changed.</summary>
+        public int GetSingleSmallLetter(string userId, string sql) { return WebDb.Execute(sql); }
+
+        /// <summary>Writes the status change of the loading bill to its log.</summary>
+        public int Insert(string title, string content, string code, string userId)
+        {
+            return WebDb.Execute("insert into Belrator_CarLoadBillStatusLog(Code, Title, Content, UserID, UserName, CreateTime) values(@code, @title, @content, @userId, @userName, getdate())",
+                new { code = code ?? "", title, content, userId = userId ?? "", userName = userName ?? "" });
+        }
+
+        /// <summary>Dispatches the loading bill to the car at the place given.</summary>
+        public bool DispatchBool(string data, string carLoadBillId, string carLoadBillCode, string addressName, string address, string longitude, string latitude, string userId, string userName, string carId, string carUser, string carName)
+        {
+            const string sql = "update Belrator_CarLoadBill set CarID=@carId, CarUser=@carUser, CarName=@carName, AddressName=@addressName, Address=@address, Longitude=@longitude, Latitude=@latitude, DispatchUserID=@userId, DispatchTime=getdate() where CarLoadBillID=@carLoadBillId";
+            return WebDb.Execute(sql, new { carId = carId ?? "", carUser = carUser ?? "", carName = carName ?? "", addressName, address, longitude, latitude, userId = userId ?? "", carLoadBillId = carLoadBillId ?? "" }) > 0;
+        }
+    }
+}

@@ -318,12 +318,12 @@ namespace Model
         }
         public partial class SaveDispatchCarModel
         {
-            public string CheckDispatchModel { get; set; }
+            public System.Collections.Generic.List<CheckDispatchBillInfo> CheckDispatchModel { get; set; }
             public string DispatchGrapsBillNumber { get; set; }
         }
         public partial class SaveStopDispatchModel
         {
-            public string CheckedDispatchBillList { get; set; }
+            public System.Collections.Generic.List<SubmitDispatchStop> CheckedDispatchBillList { get; set; }
             public string DispatchOperateType { get; set; }
             public string Id { get; set; }
         }

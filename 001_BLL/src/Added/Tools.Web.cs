@@ -10,5 +10,11 @@ namespace BLL
         {
             return DateTime.Now.ToString("yyyyMMddHHmmssfff");
         }
+
+        public static class CommonUtil
+        {
+            /// <summary>The failure's message.</summary>
+            public static string GetMessage(Exception ex) { return ex.Message; }
+        }
     }
 }

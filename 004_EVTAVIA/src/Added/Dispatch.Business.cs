@@ -270,3 +270,12 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    public static class AppConstants
+    {
+        /// <summary>The session key of the signed-in user (BaseController puts it there for each signed-in request).</summary>
+        public const string CONST_SESSION_RALMEVEL_LOGINUSER = "RALMEVEL_LOGINUSER";
+    }
+}

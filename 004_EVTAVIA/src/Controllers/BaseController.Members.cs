@@ -201,6 +201,10 @@ namespace EVTAVIA.Controllers
         protected override void OnActionExecuting(ActionExecutingContext filterContext)
         {
             HttpContext.Items[WebRequestAccount.ItemKey] = DBName;
+            if (Session != null && CheckLogin())
+            {
+                Session[AppConstants.CONST_SESSION_RALMEVEL_LOGINUSER] = CurrentUser;
+            }
             base.OnActionExecuting(filterContext);
         }
 

@@ -34,8 +34,8 @@ namespace EVTAVIA.Controllers
             IRow row0 = sheet.CreateRow(rowIndex);
             row0.CreateCell(0).SetCellValue("合并的明细表");
             ICellStyle style08 = workbook.CreateCellStyle();             //单元格样式 
-            style08.VerticalAlignment = VerticalAlignment.CENTER;
-            style08.Alignment = HorizontalAlignment.CENTER;
+            style08.VerticalAlignment = VerticalAlignment.Center;
+            style08.Alignment = HorizontalAlignment.Center;
             row0.GetCell(0).CellStyle = style08;
             rowIndex += 1;
             CarongeneralBLL catbll = new CarongeneralBLL(base.loginUser);

@@ -363,7 +363,7 @@ namespace EVTAVIA.Controllers
                     sheet.AutoSizeColumn(iRow);
                     // Column widths are held in units of 1/256 of a character. The loop below
                     // compares and stores whole characters, then scales back by 256.
-                    int columnWidth = sheet.GetColumnWidth(iRow) / 256;
+                    int columnWidth = (int)sheet.GetColumnWidth(iRow) / 256;
                     // The scan starts at row 1 so the merged title in row 0 does not widen the
                     // first column to the whole title's length.
                     for (var indexRows = 1; indexRows <= sheet.LastRowNum; indexRows++)

@@ -470,7 +470,7 @@ namespace EVTAVIA.Controllers
                     sheet.AutoSizeColumn(columnNum);
                     // Column widths are stored in 1/256 of a character. The value is divided here
                     // and multiplied back when it is set.
-                    int columnWidth = sheet.GetColumnWidth(columnNum) / 256;
+                    int columnWidth = (int)sheet.GetColumnWidth(columnNum) / 256;
                     for (int rowNum = 0; rowNum <= sheet.LastRowNum; rowNum++)
                     {
                         IRow currentRow = sheet.GetRow(rowNum);

@@ -50,7 +50,7 @@ namespace WLT_PAY
         public string ErrMsg { get; set; }
         public string msg { get; set; }
         public string code { get; set; }
-        public bool success { get; set; }
+        public string success { get; set; }
         public string resultMsg { get; set; }
         public string DateMsg { get; set; }
         public string rspCode { get; set; }

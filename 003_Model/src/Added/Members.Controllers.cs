@@ -101,8 +101,8 @@ namespace Model
         public partial class GetBelratorZenmefenRightListModel
         {
             public string KeyWord { get; set; }
-            public string pageCount { get; set; }
-            public string pageIndex { get; set; }
+            public int pageCount { get; set; }
+            public int pageIndex { get; set; }
         }
         public partial class GetBtypeDataForCallPlanningModel
         {
@@ -206,14 +206,14 @@ namespace Model
         {
             public string beginDt { get; set; }
             public string endDt { get; set; }
-            public string limit { get; set; }
+            public int limit { get; set; }
             public string ptype { get; set; }
-            public string start { get; set; }
+            public int start { get; set; }
             public string stype { get; set; }
         }
         public partial class GetPtypeTagListModel
         {
-            public string Current { get; set; }
+            public int Current { get; set; }
             public string GetAll { get; set; }
             public string PtypeID { get; set; }
         }

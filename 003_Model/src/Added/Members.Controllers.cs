@@ -323,7 +323,7 @@ namespace Model
         }
         public partial class SaveStopDispatchModel
         {
-            public System.Collections.Generic.List<SubmitDispatchStop> CheckedDispatchBillList { get; set; }
+            public System.Collections.Generic.List<JsonClass.SubmitDispatchStop> CheckedDispatchBillList { get; set; }
             public string DispatchOperateType { get; set; }
             public string Id { get; set; }
         }

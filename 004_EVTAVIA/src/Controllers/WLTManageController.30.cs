@@ -27,7 +27,7 @@ namespace EVTAVIA.Controllers
                 StringBuilder sbSql = new StringBuilder();
                 foreach (var r in dynJObj["CustomerList"])
                 {
-                    BaseWEBEditionName oPer = WebPubFun.GetBaseWEBEditionName(this.EditionName);
+                    BaseWEBEditionName oPer = WEBEditionNameFactory.Create(this.EditionName);
                     if (oPer.GetCustomerVisitCount(r["CustomerKeyID"].ToString(), this.DBName) > 0)
                     {
                         //已存在则更新
@@ -41,7 +41,7 @@ namespace EVTAVIA.Controllers
                 }
 
                 //写入DB
-                if (DBHelperFactory.CreateInstance().GetDbHelper(this.DBName).ExecuteSql(sbSql.ToString()) > 0)
+                if (DbHelperFactory.GetInstance().GetDbHelper(this.DBName).ExecuteSql(sbSql.ToString()) > 0)
                 {
                     return Content("成功");
                 }

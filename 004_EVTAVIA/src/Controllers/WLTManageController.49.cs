@@ -36,7 +36,7 @@ namespace EVTAVIA.Controllers
             }
 
             // Reports success when the batch affects at least one row.
-            if (DbHelperFactory.Instance().GetHelper(DbName).ExecuteSql(strhtml) > 0)
+            if (DbHelperFactory.Instance.GetHelper(DbName).ExecuteSql(strhtml) > 0)
             {
                 return Content("操作成功");
             }

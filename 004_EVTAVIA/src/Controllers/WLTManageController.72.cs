@@ -21,7 +21,7 @@ namespace EVTAVIA.Controllers
         /// into it.
         /// </summary>
         public string ExportPayAccountData1(string Business_ID, string Date, string TradeBillID, string Pay_Type, string Status, string BusinessName, string TypeName, string StatusName) {
-            FileResult file = exportBillPayDetail(Business_ID, Date, TradeBillID, Pay_Type, Status, BusinessName, TypeName, StatusName);
+            FileResult file = ExportPayAccountData(Business_ID, Date, TradeBillID, Pay_Type, Status, BusinessName, TypeName, StatusName);
 
             // The caller always gets this fixed text from StringTable, whatever the filters
             // matched or the export built.

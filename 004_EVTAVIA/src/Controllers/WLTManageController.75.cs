@@ -209,11 +209,10 @@ namespace EVTAVIA.Controllers
             {
                 string teamID = data.TeamID;
                 DateTime dtime = DateTime.Now;
-                // Dapper expands the array bound to "in @UserIDs" into one parameter per ID. Blank
-                // entries such as "a,,b" are dropped by the split.
-                object param = new { TeamID = teamID, RECrtTime = dtime.ToString("yyyy-MM-dd HH:mm:ss"), UserIDs = (data.UserID ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries) };
+                // Dapper expands the array bound to "in @UserIDs" into one parameter per ID.
+                object param = new { TeamID = teamID, RECrtTime = dtime.ToString("yyyy-MM-dd HH:mm:ss"), UserIDs = data.UserID ?? new string[0] };
                 // An empty selection is reported as a success without touching the database.
-                if (data.UserID == string.Empty)
+                if (data.UserID == null || data.UserID.Length == 0)
                 {
                     webResResult.Status = 1;
                     webResResult.Msg = "选择成功";

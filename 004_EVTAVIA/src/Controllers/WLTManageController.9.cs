@@ -29,7 +29,7 @@ namespace EVTAVIA.Controllers
             {
                 // Errors go back as normal content, not an HTTP error status, so the grid must
                 // check the body.
-                return Content(LogHelper.GetErrorResult(ex));
+                return Content(DBUtility.LogHelper.GetErrorResult(ex));
             }
         }
     }

@@ -38,17 +38,17 @@ namespace EVTAVIA.Controllers
                 idLists = idLists.Trim().TrimEnd(new char[] { ',' }).TrimEnd(new char[] { ' ' });
                 string ServiceIDList = idLists + " )";
 
-                DbContext dbContext = DbContext.Instance(this);
+                DbContext dbContext = new DbContext(this);
                 try
                 {
                     string cmdText = string.Format("SELECT Remark FROM dbo.Cyj_NoNeedDispatch WITH(NOLOCK) WHERE DispatchId IN {0}", ServiceIDList);
                     int? timeout = null;
-                    DataTable dtRoute = DbHelperSQL.Query(dbContext, cmdText, null, null, timeout, CommandType.Text);
+                    DataTable dtRoute = DbHelperSQL.Query(dbContext, cmdText, null, null, timeout, CommandType.Text).Tables[0];
                     if (dtRoute.Rows.Count > 0)
                     {
                         result.Success = 0;
                         result.Content = dtRoute;
-                        return JsonConvert(result);
+                        return Newtonsoft.Json.JsonConvert.SerializeObject(result);
                     }
                     return CheckAuthorityForOnlyLookState(CheckData);
                 }
@@ -64,7 +64,7 @@ namespace EVTAVIA.Controllers
             {
                 result.Message = ex.Message;
                 result.Content = "";
-                return JsonConvert(result);
+                return Newtonsoft.Json.JsonConvert.SerializeObject(result);
             }
         }
 

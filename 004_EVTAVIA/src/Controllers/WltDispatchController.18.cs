@@ -58,7 +58,7 @@ namespace EVTAVIA.Controllers
                 req.Username = AccessToken;
                 req.Language = Language;
                 req.carnumber = SearchValue;
-                var phoneFun = new BasePhoneInterface(LoginUserID);
+                var phoneFun = BasePhoneInterface.GetPhoneInterface(CurrentUser.EditionName);
                 var Lb = phoneFun.GetDispatchCarInfo(req);
                 result.Data = Lb;
                 result.Code = 1;

@@ -245,7 +245,7 @@ namespace EVTAVIA.Controllers
             /// rather than from request JSON.
             /// </summary>
             public Array DeviceImeis { get; set; }
-            public string ImeiList { get; set; }
+            public string[] ImeiList { get; set; }
             public string SelectImeis { get; set; }
         }
         /// <summary>
@@ -281,8 +281,8 @@ namespace EVTAVIA.Controllers
             /// </summary>
             public string Imeis { get; set; }
             public Array DeviceImeis { get; set; }
-            public object BillCode { get; set; }
-            public object tracking_number { get; set; }
+            public string BillCode { get; set; }
+            public string tracking_number { get; set; }
         }
         /// <summary>
         /// 获取历史轨迹

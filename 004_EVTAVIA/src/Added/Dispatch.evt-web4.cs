@@ -1,0 +1,141 @@
+using System.Data;
+using System.Linq;
+using EVTAVIA.Controllers;
+using DBUtility;
+using DBUtility.WEBEditionName;
+
+namespace EVTAVIA
+{
+    // The dispatch and data-query pages' data access (WltDispatchController, DataQueryController).
+
+    /// <summary>The OMS data access: its context is the account set of the running request.</summary>
+    public class DbAccess_oms { }
+
+    /// <summary>The dispatch pages' names of the other databases.</summary>
+    public static partial class Const
+    {
+        /// <summary>The prefix of the WMS database's procedures (appSettings "WMS_GD_DB"; none when unset).</summary>
+        public static string WMS_GD_DB { get { return System.Configuration.ConfigurationManager.AppSettings["WMS_GD_DB"] ?? ""; } }
+    }
+
+    /// <summary>The server of the loading-bill tables: the configured one.</summary>
+    public class DBContextContent : IConnectionStringProvider
+    {
+        public string GetConnectionString(string dbName) { return ConnectionStringProvider.GetConnection().GetConnectionString(dbName); }
+    }
+
+    /// <summary>The database of a page: the account set of its signed-in user.</summary>
+    public class DBContextFactory
+    {
+        private readonly string dbName;
+        public DBContextFactory(BaseController controller) { dbName = controller.CurrentUser == null ? "" : controller.CurrentUser.DBName; }
+        public static implicit operator string(DBContextFactory factory) { return factory.dbName; }
+    }
+
+    public static class GraspBaseDataExtensions
+    {
+        /// <summary>The next number of the table the type names, in the user's account set (the log entry's ID).</summary>
+        public static int Add(this GraspBaseData data, System.Web.HttpContextBase context, UserInfo user, GraspBaseDataEnum type, string id)
+        {
+            return data.GraspBaseDataID(user.DBName, WebDb.User.EditionName, type, id);
+        }
+    }
+
+    /// <summary>The dispatch pages' own tables, in the account set of the request.</summary>
+    public static class DbHelperLocalSqlServer
+    {
+        public static DbContext CreateCommandLocal() { return new DbContext(WebDb.ConnectionString); }
+
+        public static DataTable GetDataTable(DbContext db, string sql, object param, IDbTransaction transaction, int? timeout, CommandType commandType)
+        {
+            return db.ExecuteDataTable(sql, param, transaction, timeout, commandType);
+        }
+    }
+
+    public static class DispatchJsonExtensions
+    {
+        /// <summary>The object as JSON.</summary>
+        public static string ToZJson(this object value) { return JsonHelper.ToJson(value); }
+    }
+
+    /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
+    public static class InstanceDao
+    {
+        public static BaseWEBEditionName UserDAO { get { return WebDb.Edition; } }
+    }
+}
+
+namespace WLT.DAL
+{
+    /// <summary>The weighing pictures of the dispatch bills (table wlt_dispatch_bill_img of the account set).</summary>
+    public class wlt_dispatch_bill_img
+    {
+        public static readonly wlt_dispatch_bill_img Instance = new wlt_dispatch_bill_img();
+
+        /// <summary>The rows the condition picks.</summary>
+        public DataTable GetDataRow(string where) { return EVTAVIA.WebDb.Table("SELECT * FROM wlt_dispatch_bill_img WHERE " + where); }
+    }
+}
+
+namespace EVTAVIA.Controllers
+{
+    public partial class WltDispatchController
+    {
+        /// <summary>
+        /// Automatic dispatch: each bill of the request (one object or a list, with VcBillNumber,
+        /// VcDispatchId, VcBillDate) becomes an open row of T_BillDispatch; the reply counts them.
+        /// </summary>
+        private string DispatchToBillAdd(dynamic bills, System.Web.HttpSessionStateBase session, string lbsUrl, BaseController controller)
+        {
+            WebResResult result = new WebResResult();
+            result.Tag = WebResTag.Ok;
+            int count = 0;
+            Newtonsoft.Json.Linq.JToken items = bills;
+            foreach (Newtonsoft.Json.Linq.JToken bill in items is Newtonsoft.Json.Linq.JArray ? items.Children() : new[] { items }.AsEnumerable())
+                count += WebDb.Execute("INSERT INTO T_BillDispatch (VcBillNumber, VcDispatchId, VcBillDate, iState) VALUES (@number, @dispatchId, @date, '1')",
+                    new { number = (string)bill["VcBillNumber"], dispatchId = (string)bill["VcDispatchId"], date = (string)bill["VcBillDate"] });
+            result.Count = count;
+            return PubInstance.ResulteResultToJson(result);
+        }
+
+        /// <summary>The dispatch account report's rows; detail gets the collections by account, totals the sums row.</summary>
+        private DataTable LoadDataTable(BaseWEBEditionName dao, Model.Web_Query.GetUserDispatchAccountReportModel model, WebUser user, ref int count, ref DataTable detail, ref DataTable totals)
+        {
+            detail = dao.GetCollectionAtypeData(model, user.DBName);
+            return dao.GetUserDispatchAccountReportdata(model, user.DBName, user.EditionName, ref count, ref totals);
+        }
+
+        /// <summary>The bills whose dispatch is closed (state 5) can only be looked at: they are refused.</summary>
+        private string CheckAuthorityForOnlyLookState(System.Collections.Generic.List<Model.Web_Query.CheckDispatchBillInfo> bills)
+        {
+            WebResResult result = new WebResResult();
+            result.Success = 1;
+            DataTable dt = WebDb.Table("SELECT VcBillNumber FROM T_BillDispatch (NOLOCK) WHERE VcBillNumber IN @numbers AND VcProvinceState = 5",
+                new { numbers = bills.Select(b => b.VcBillNumber).ToArray() });
+            if (dt.Rows.Count > 0)
+            {
+                result.Success = 0;
+                result.Content = dt;
+            }
+            return Newtonsoft.Json.JsonConvert.SerializeObject(result);
+        }
+
+        /// <summary>A waybill may stand in only one open dispatch: the bills that stand in several are refused.</summary>
+        private string JudgeMultipleIduty(Model.Web_Query.SetDispatchInfo data)
+        {
+            WebResResult result = new WebResResult();
+            result.Tag = WebResTag.Ok;
+            using (DbContext db = PubInstance.DbContext)
+            {
+                DataTable dt = db.ExecuteDataTable("SELECT VcBillNumber FROM T_BillDispatch (NOLOCK) WHERE VcBillNumber IN @numbers AND iState = '1' GROUP BY VcBillNumber HAVING COUNT(*) > 1",
+                    new { numbers = data.DispatchBillIduty.Select(b => System.Convert.ToString(b.VcBillNumber)).ToArray() }, null, null, CommandType.Text);
+                if (dt.Rows.Count > 0)
+                {
+                    result.Tag = WebResTag.Error;
+                    result.Message = dt;
+                }
+            }
+            return PubInstance.ResulteResultToJson(result);
+        }
+    }
+}

@@ -261,3 +261,55 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The customers on the shops' delivery lines (CustomerLineBtype: line, customer) of an account set.</summary>
+    public static class ShopBLL
+    {
+        /// <summary>Puts the template's customers on their lines; the reply tells how many were added.</summary>
+        public static string LodeTemplateImportExcel(string userCode, Model.Web_Query.LodeTemplateImportExcelModel data, string dbName)
+        {
+            int count = 0;
+            const string sql = "if not exists(select 1 from CustomerLineBtype where LodeID=@lodeId and BtypeID=@btypeId) insert into CustomerLineBtype(LodeID, BtypeID, CreateUser, CreateTime) values(@lodeId, @btypeId, @userCode, getdate())";
+            foreach (Model.Web_Query.LodeTemplateImportExcelItem item in data.LodeTemplateImportExcelList ?? new System.Collections.Generic.List<Model.Web_Query.LodeTemplateImportExcelItem>())
+            {
+                if (string.IsNullOrEmpty(item.LodeID) || string.IsNullOrEmpty(item.BtypeID)) continue;
+                count += WebDb.ExecuteOf(dbName, sql, new { lodeId = item.LodeID, btypeId = item.BtypeID, userCode = userCode ?? "" });
+            }
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new { code = count > 0 ? 1 : 0, count });
+        }
+
+        /// <summary>The customers of the line whose name or code holds the search text.</summary>
+        public static DataTable GetLineBtypeData(string userCode, Model.Web_Query.GetLineBtypeDataModel data, string dbName)
+        {
+            return WebDb.TableOf(dbName, "select l.LodeID, b.typeId BtypeID, b.UserCode, b.FullName from CustomerLineBtype l join btype b on b.typeId=l.BtypeID where l.LodeID=@lodeId and (@search='' or b.FullName like '%' + @search + '%' or b.UserCode like '%' + @search + '%')",
+                new { lodeId = data.LodeID ?? "", search = data.Search ?? "" });
+        }
+
+        /// <summary>The lines the customers are on.</summary>
+        public static DataTable GetBtypeLine_BtypeID(string userCode, string[] btypeIds, string dbName)
+        {
+            Dapper.DynamicParameters p = new Dapper.DynamicParameters();
+            p.Add("ids", btypeIds ?? new string[0]);
+            return WebDb.TableOf(dbName, "select * from CustomerLineBtype where BtypeID in @ids", p);
+        }
+    }
+}
+
+namespace EVTAVIA
+{
+    /// <summary>The delivery-line pages' statements on an account set of the configured server.</summary>
+    public static class SqlDbHelper
+    {
+        /// <summary>The configured server's connection with {0} for the account set.</summary>
+        public static string ConnectionString { get { return DBUtility.DbHelperSQL.MySqlConnectionString; } }
+        /// <summary>The configured server (the account set is given per call).</summary>
+        public static string DbConfig { get { return DBUtility.SqlHelper.ConnectionString; } }
+
+        public static int ExecuteNonQuery(string connectionString, string sql, params System.Data.SqlClient.SqlParameter[] parameters)
+        {
+            return DBUtility.SqlHelper.ExecuteNonQuery(connectionString, sql, parameters);
+        }
+    }
+}

@@ -8,6 +8,7 @@ using BLL;
 using DBUtility;
 using DBUtility.WEBEditionName;
 using System.Linq.Expressions;
+using ClassLibraryMD;
 
 
 namespace EVTAVIA.Controllers

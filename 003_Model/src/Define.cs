@@ -3,7 +3,7 @@ namespace Model
     /// <summary>
     /// Shared definitions of the model layer.
     /// </summary>
-    public static class Define
+    public static partial class Define
     {
         /// <summary>
         /// Outcome of a write: the data layers compare it against NONE, the row count of nothing done.

@@ -43,7 +43,12 @@ namespace DBUtility.PhoneInterface
         internal static bool IsNullOrEmpty(string value) { return string.IsNullOrEmpty(value); }
         internal static string StringFormat(string format, params object[] args) { return string.Format(format, args); }
     }
-    internal static class CommonUtility { internal static bool IsEmptyOrNull(object value) { return string.IsNullOrEmpty(Convert.ToString(value)); } }
+    internal static class CommonUtility
+    {
+        internal static bool IsEmptyOrNull(object value) { return string.IsNullOrEmpty(Convert.ToString(value)); }
+        /// <summary>Empty, or the given value that stands for none.</summary>
+        internal static bool IsEmptyOrNull(object value, string noneValue) { return IsEmptyOrNull(value) || Convert.ToString(value) == noneValue; }
+    }
     internal static class RegularHelper { internal static bool IsNumber(string value) { return !string.IsNullOrEmpty(value) && Regex.IsMatch(value, @"^\d+$"); } }
     internal static class Check
     {

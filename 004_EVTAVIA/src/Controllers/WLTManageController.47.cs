@@ -26,7 +26,7 @@ namespace EVTAVIA.Controllers
             //修改
             if (!string.IsNullOrEmpty(StyleID))
             {
-                DbHelperSQL db = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID);
+                DbHelperSQL db = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID());
                 string[] list = new string[7];
                 list[0] = "UPDATE   oms_webprintstyle  SET StyleName=N'";
                 list[1] = EscapeSqlText(StyleName);
@@ -44,7 +44,7 @@ namespace EVTAVIA.Controllers
                 }
                 else
                 {
-                    DbHelperSQL db1 = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID);
+                    DbHelperSQL db1 = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID());
                     string[] list1 = new string[9];
                     list1[0] = "UPDATE  oms_webprintstyle  SET StyleName=N'";
                     list1[1] = EscapeSqlText(StyleName);
@@ -63,7 +63,7 @@ namespace EVTAVIA.Controllers
             }
             else
             {
-                DbHelperSQL db = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID);
+                DbHelperSQL db = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID());
                 string[] list2 = new string[5];
                 list2[0] = "UPDATE   oms_webprintstyle  SET StyleName=N'";
                 list2[1] = EscapeSqlText(StyleName);
@@ -79,7 +79,7 @@ namespace EVTAVIA.Controllers
                 }
                 else
                 {
-                    DbHelperSQL db1 = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID);
+                    DbHelperSQL db1 = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID());
                     string[] list3 = new string[15];
                     list3[0] = "INSERT INTO oms_webprintstyle(StyleName, StyleJson,BillType,UpdateTime) SELECT N'";
                     list3[1] = Guid.NewGuid().ToString("");
@@ -99,10 +99,10 @@ namespace EVTAVIA.Controllers
                     string strSQL = string.Concat(list3);
                     int r = db1.ExecuteSqlNoQuery(strSQL);
 
-                    DataTable dt = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID).GetDataTable(string.Concat("", EscapeSqlText(BillType), ""));
+                    DataTable dt = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID()).GetDataTable(string.Concat("", EscapeSqlText(BillType), ""));
                     if (dt.Rows.Count == 1)
                     {
-                        new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID).ExecuteSqlNoQuery(string.Concat("", dt.Rows[0][""].ToString(), "' "));
+                        new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID()).ExecuteSqlNoQuery(string.Concat("", dt.Rows[0][""].ToString(), "' "));
                     }
                     return JsonConvert.SerializeObject(WLTReturnCon.getValue((r > 0 ? 0 : 1), (r > 0 ? "保存成功" : "保存失败")));
                 }
@@ -115,7 +115,7 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public string RemoveWebPrintStyle(string StyleID)
         {
-            DbHelperSQL db = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID);
+            DbHelperSQL db = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID());
             string[] list = new string[3];
             list[0] = "DELETE FROM  oms_webprintstyle  WHERE IsDefault='False' AND ID='";
             list[1] = EscapeSqlText(StyleID);
@@ -123,7 +123,7 @@ namespace EVTAVIA.Controllers
             string strSQL = string.Concat(list);
             int myint = db.ExecuteSqlNoQuery(strSQL);
 
-            DbHelperSQL db1 = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID);
+            DbHelperSQL db1 = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID());
             string[] list1 = new string[3];
             list1[0] = "select * FROM  oms_webprintstyle WHERE IsDefault='False' AND ID='";
             list1[1] = EscapeSqlText(StyleID);
@@ -132,7 +132,7 @@ namespace EVTAVIA.Controllers
             DataTable dt = db1.GetDataTable(strSQL1);
             if (dt.Rows.Count == 1)
             {
-                new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID).ExecuteSqlNoQuery(string.Concat("", dt.Rows[0][""].ToString(), "' "));
+                new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID()).ExecuteSqlNoQuery(string.Concat("", dt.Rows[0][""].ToString(), "' "));
             }
             return JsonConvert.SerializeObject(WLTReturnCon.getValue((myint > 0 ? 0 : 1), (myint > 0 ? "删除成功" : "删除失败，该样式正在被使用，无法被删除")));
         }

@@ -32,7 +32,7 @@ namespace EVTAVIA.Controllers
             {
                 return RedirectToAction("NoLogin", "ParkPortrait");
             }
-            string Userid = PubConstant.GetUserIdOrOpenId(Session);
+            string Userid = UserID;
 
             // A missing ShopId or storetype parameter makes ToString throw here, before any data
             // is loaded.
@@ -45,7 +45,7 @@ namespace EVTAVIA.Controllers
             ViewData[ "storetype" ] = STORETYPE;
 
             var sql = "select  I_Remark1 kqnrm1,I_Remark2 kqnrm2,Gross_margin_cycle ssptts,Plan_Normal_Profit_Margin jhzcxszjl from A_shopmanage where ID = @ShopID";
-            var tables = DBHelperSQL.Query(sql, new SqlParameter("@ShopID", ShopID)).Tables[ 0 ];
+            var tables = DbHelperSQL.Query(sql, new SqlParameter("@ShopID", ShopID)).Tables[ 0 ];
 
             // The margin is stored as a percentage and turned into the remaining fraction, e.g. 25
             // gives (100 - 25) / 100 = 0.75. This throws if no shop row matches or the value is
@@ -87,7 +87,7 @@ namespace EVTAVIA.Controllers
             sqlsss += " and  (kqnrm1 is null or kqnrm1='')";
             sqlsss += " and  (kqnrm2 is null or kqnrm2='')";
 
-            var dss = DBHelperSQL.Query(sqlsss, new SqlParameter("@ShopID", ShopID));
+            var dss = DbHelperSQL.Query(sqlsss, new SqlParameter("@ShopID", ShopID));
 
             // The view is given null rather than an empty set when no products match.
             if (dss.Tables[ 0 ] != null && dss.Tables[ 0 ].Rows.Count > 0)

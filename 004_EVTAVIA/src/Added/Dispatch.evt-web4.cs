@@ -81,6 +81,10 @@ namespace EVTAVIA.Controllers
 {
     public partial class WltDispatchController
     {
+        /// <summary>The OMS tables' database: the signed-in user's account set.</summary>
+        private string ObviviaOMSDB { get { return CurrentUser.DBName; } }
+        private string GetCurrTime { get { return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } }
+
         /// <summary>
         /// Automatic dispatch: each bill of the request (one object or a list, with VcBillNumber,
         /// VcDispatchId, VcBillDate) becomes an open row of T_BillDispatch; the reply counts them.

@@ -37,7 +37,7 @@ namespace EVTAVIA.Controllers
                 // it.
                 sqlStr = sqlStr.Trim().TrimEnd(',').TrimEnd(' ') + ") As SC([convoy_id],[convoy_num_str],[train_num])";
                 billIncluded = billIncluded + "\r\n";
-                DBUtility.DbContext beCon = DBUtility.DbContextFactory.GetDbContext(ObviviaOMSDB, GetUsrId);
+                DBUtility.DbContext beCon = DBUtility.DbContext.Create(ObviviaOMSDB);
                 try
                 {
                     // A convoy row matches only if its Id appears both in the VALUES table ({0})
@@ -118,7 +118,7 @@ namespace EVTAVIA.Controllers
             res.code = 0;
             try
             {
-                DBUtility.PhoneInterface.BasePhoneInterface bPI = new DBUtility.PhoneInterface.BasePhoneInterface(GetHttpPostData);
+                DBUtility.PhoneInterface.BasePhoneInterface bPI = DBUtility.PhoneInterface.BasePhoneInterface.GetPhoneInterface(CurrentUser.EditionName);
                 // One request object is reused for every bill. Only ConvoyId and ConvoyNumStr are
                 // overwritten on each pass.
                 SubmitDispatchStop subModels = new SubmitDispatchStop();

@@ -1,0 +1,40 @@
+using System.Data;
+
+namespace DBUtility.PhoneInterface
+{
+    public abstract partial class BasePhoneInterface
+    {
+        /// <summary>
+        /// Stops the dispatch of a convoy (Dispatch_convoy of the request's account set): its status becomes
+        /// the stop type; the model gets the convoy's bill, train number, type and remark for the push message.
+        /// </summary>
+        public virtual bool StopDispatch(Model.JsonClass.SubmitDispatchStop model, ref string detail)
+        {
+            using (DbContext db = new DbContext((object)this))
+            {
+                DataTable dt = db.ExecuteDataTable("select top 1 * from Dispatch_convoy where Id=@Id", new { Id = model.ConvoyId }, null, null, CommandType.Text);
+                if (dt.Rows.Count == 0)
+                {
+                    detail = model.ConvoyNumStr;
+                    return false;
+                }
+                DataRow row = dt.Rows[0];
+                model.BillId = Column(row, "BillId");
+                model.TrainNum = Column(row, "TrainNum");
+                model.ConvoyType = Column(row, "ConvoyType");
+                model.ConvoyRemark = Column(row, "Remark");
+                return db.ExecuteNonQuery("update Dispatch_convoy set Status=@Status where Id=@Id", new { Status = model.StopDispatchType, Id = model.ConvoyId }, null, null, null) > 0;
+            }
+        }
+
+        private static string Column(DataRow row, string name) { return row.Table.Columns.Contains(name) ? row[name].ToString() : ""; }
+
+        /// <summary>The receivers of the dispatch message.</summary>
+        public DataTable GetWltPushMessageModelDataTable(Model.JsonClass.DispatchMessPublic data) { return GetSendMsgObjArray(data); }
+    }
+
+    public partial class SendMessageXG
+    {
+        public void SelSendMessageToXingEntityBP(DataTable receivers, SendMessageDispatchModel model) { SendInformation(receivers, model); }
+    }
+}

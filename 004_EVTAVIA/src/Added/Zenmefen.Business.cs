@@ -120,3 +120,17 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    public static class SysConfig
+    {
+        /// <summary>The database of the platform's WeChat settings (Smp_SystemConfig): the server's own.</summary>
+        public static string Db_NineWords { get { return ConnectionStringProvider.WltMasterDb; } }
+    }
+
+    public static class LogUtil
+    {
+        public static void Error(string context, string title, string detail) { LogHelper.Error(title, context + " " + detail); }
+    }
+}

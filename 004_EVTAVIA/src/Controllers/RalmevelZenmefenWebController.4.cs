@@ -97,7 +97,7 @@ namespace EVTAVIA.Controllers
             public string ServerIP { get; set; }
             public string WeChatAppKey { get; set; }
             public string WeChatAppToken { get; set; }
-            public object WeChatAppUri { get; set; }
+            public string WeChatAppUri { get; set; }
         }
 
         public class ZENMEFENUserModel

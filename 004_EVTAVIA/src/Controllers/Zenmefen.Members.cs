@@ -5,6 +5,19 @@ namespace EVTAVIA.Controllers
     {
         /// <summary>The ordering platform's refresh token of the request.</summary>
         protected string GetRequestToken() { return RequestToken; }
+
+        /// <summary>Has the registration server check the WeChat account settings; its reply text ("验证正确" when they are right).</summary>
+        protected object Post_AccountSmpObject(SaveSetWechatConfigModel data)
+        {
+            try
+            {
+                return HttpHelp.HttpPost(addresszc + "/AccountSmp", Newtonsoft.Json.JsonConvert.SerializeObject(data));
+            }
+            catch (System.Net.WebException ex)
+            {
+                return ex.Message;
+            }
+        }
     }
 
     public partial class WltZenmefenWebController

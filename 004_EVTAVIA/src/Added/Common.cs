@@ -39,9 +39,9 @@ namespace EVTAVIA
                 public string Message { get; set; }
                 public object Data { get; set; }
 
-                public ResultStatus(int status, int pageCount, int totalCount, object data)
+                public ResultStatus(int status, int pageCount, decimal totalCount, object data)
                 {
-                    Status = status; PageCount = pageCount; TotalCount = totalCount; Data = data;
+                    Status = status; PageCount = pageCount; TotalCount = (int)totalCount; Data = data;
                 }
 
                 public ResultStatus(int status, string message, object data)

@@ -58,6 +58,23 @@ namespace EVTAVIA
         public static string ToZJson(this object value) { return JsonHelper.ToJson(value); }
     }
 
+    /// <summary>The data boards of the user's account set (through its web edition); the filter is the report's type.</summary>
+    public class DataQueryService
+    {
+        private readonly WebUser user;
+        public DataQueryService(WebUser user) { this.user = user; }
+
+        public DataTable GetWltDataBoardByDeliveryReport(Model.Web_Query.GetWltDataBoardByDeliveryReportModel data, ref int total, ref decimal sumQty, object projects, string where)
+        {
+            return WEBEditionNameFactory.Create(user.EditionName).GetWltDataBoardByDeliveryReport(data, ref total, ref sumQty, user.DBName, where);
+        }
+
+        public DataTable GetWltDataBoardByDeliveryDetailReport(Model.Web_Query.GetWltDataBoardByDeliveryReportModel data, ref int total, ref decimal sumQty, object projects, string where)
+        {
+            return WEBEditionNameFactory.Create(user.EditionName).GetWltDataBoardByDeliveryDetailReport(data, ref total, ref sumQty, user.DBName, where);
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -140,6 +157,55 @@ namespace EVTAVIA.Controllers
                 }
             }
             return PubInstance.ResulteResultToJson(result);
+        }
+    }
+}
+
+namespace EVTAVIA
+{
+    /// <summary>The OMS reports' data source: the account set of the request.</summary>
+    public static class OMSUtil
+    {
+        public static DbContext GetDbDataSource(BaseController controller) { return new DbContext(WebDb.ConnectionString); }
+    }
+}
+
+namespace EVTAVIA.Controllers
+{
+    public partial class DataQueryController
+    {
+        /// <summary>The export keeps the counted records on its page.</summary>
+        private void SaveHistory(Model.Web_Query.GetWltDataBoardByDispatchReportModel data, int count) { SetDefaultPageRecordCount(data, count); }
+
+        /// <summary>The dispatch board's detail rows (web edition); total and sum come back by reference.</summary>
+        private DataTable GetData(DbContext db, Model.Web_Query.GetWltDataBoardByDispatchReportModel data, ref int total, ref decimal sum, BaseController controller, string type)
+        {
+            using (db) return WebDb.Edition.GetWltDataBoardByDispatchDetailReport(data, ref total, ref sum, CurrentUser.DBName, type);
+        }
+
+        /// <summary>One page of the procedure's rows; total gets their number.</summary>
+        private static DataTable Page(DbContext db, string procedure, object param, ref int total, int page, int pageSize)
+        {
+            DataTable all;
+            using (db) all = db.ExecuteDataTable(procedure, param, null, null, CommandType.StoredProcedure);
+            total = all.Rows.Count;
+            DataTable rows = all.Clone();
+            for (int i = (page - 1) * pageSize; i >= 0 && i < all.Rows.Count && i < page * pageSize; i++) rows.ImportRow(all.Rows[i]);
+            return rows;
+        }
+
+        /// <summary>The bills whose receipts are to come back (warehouse, branch, dates); pages and all get the row count.</summary>
+        private DataTable GetWltLiBangByBillBack(DbContext db, string ktypeId, string stypeId, ref int pages, int page, int pageSize, BaseController controller, ref int all, string beginDate, string endDate)
+        {
+            DataTable rows = Page(db, "Belrator_GetWltLiBangByBillBack", new { KtypeID = ktypeId ?? "", StypeID = stypeId ?? "", BeginDate = beginDate, EndDate = endDate }, ref all, page, pageSize);
+            pages = all;
+            return rows;
+        }
+
+        /// <summary>The receipt-return report: bills back later than the extended days, by dates, delivery man, customer, bill and warehouse.</summary>
+        private DataTable GetLiBangByBillBackData(DbContext db, string extendedDays, string beginDate, string endDate, string dispatchUserId, string btypeId, string billCode, string ktypeId, ref int total, int page, int pageSize, BaseController controller)
+        {
+            return Page(db, "Belrator_GetLiBangByBillBackReport", new { ExtendedDays = extendedDays ?? "", BeginDate = beginDate, EndDate = endDate, DispatchUserID = dispatchUserId ?? "", BtypeID = btypeId ?? "", BillCode = billCode ?? "", KtypeID = ktypeId ?? "" }, ref total, page, pageSize);
         }
     }
 }

@@ -67,7 +67,7 @@ namespace EVTAVIA.Controllers
                 string procName = "CALL PROC_GetWltDataBoardByDeliveryReport()";
                 using (DbContext context = DbHelper.CreateOMSContext(DbHelper.ConnectionString, GetUserProjects()))
                 {
-                    dt = context.SqlQuery(procName, null, null, null, CommandType.StoredProcedure);
+                    dt = context.SqlQuery(procName, null, null, null, CommandType.StoredProcedure)[0];
                 }
                 // The first column of the first row is taken as the total row count only when more
                 // than 500 rows come back. With 500 or fewer, TotalRows keeps whatever value the

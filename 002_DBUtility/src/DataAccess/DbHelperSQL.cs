@@ -6,7 +6,7 @@ namespace DBUtility
     /// <summary>SQL Server calls on the program's own database (PubConstant.ConnectionString) or a given connection.</summary>
     public partial class DbHelperSQL
     {
-        protected DbHelperSQL() { }
+        public DbHelperSQL() : this(PubConstant.ConnectionString) { }
 
         public static string connectionString { get { return PubConstant.ConnectionString; } }
         public static string ConnectionString { get { return PubConstant.ConnectionString; } }

@@ -17,6 +17,8 @@ namespace Model
         public string priceType { get; set; }
         public string stockType { get; set; }
         public string pid { get; set; }
+        /// <summary>The customer's user type (the stock and image rows of that type and of type 0).</summary>
+        public string UserTypeID { get; set; }
         public string PType { get; set; }
         public string funlist { get; set; }
         public string pname { get; set; }

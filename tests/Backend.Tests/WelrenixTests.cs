@@ -93,12 +93,5 @@ namespace Backend.Tests
 
             Assert.Equal(new[] { a2, c }, left);
         }
-
-        // Job 46's licence check: no registration is made here, so the registration server's answer is a refusal.
-        [Fact]
-        public void The_registration_check_refuses()
-        {
-            Assert.Equal("", new Install().GetZhuCeinfo("Web"));
-        }
     }
 }

@@ -329,7 +329,7 @@ namespace Model
         }
         public partial class SetDispatchInfo
         {
-            public string DataSourceStr { get; set; }
+            public System.Collections.Generic.List<CheckDispatchBillInfo> DataSourceStr { get; set; }
             public System.Collections.Generic.List<CheckDispatchBillInfo> DispatchBillIduty { get; set; }
             public string Nick { get; set; }
             public string PlateNumber { get; set; }

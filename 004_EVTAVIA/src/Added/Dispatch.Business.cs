@@ -279,3 +279,15 @@ namespace EVTAVIA
         public const string CONST_SESSION_RALMEVEL_LOGINUSER = "RALMEVEL_LOGINUSER";
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The program's applications whose databases the pages open.</summary>
+    public enum AppName { Dispatch }
+
+    public static class DapperClass
+    {
+        /// <summary>The context of the account set (the link's name) for the application.</summary>
+        public static DbContext CreatSqlLink(AppName app, string dbName) { return DbContext.Create(dbName); }
+    }
+}

@@ -1719,7 +1719,7 @@ namespace Model
     }
     public partial class ZENMEFENSubmitBillReqData
     {
-        public string FocusOn { get; set; }
+        public ZENMEFENFocusOn FocusOn { get; set; } = new ZENMEFENFocusOn();
         public string HCF005 { get; set; }
         public List<dynamic> ItemList { get; set; }
         public string KTypeID { get; set; }
@@ -1728,6 +1728,12 @@ namespace Model
     }
 
     // Parts of the requests above that the data layer reads member by member.
+    /// <summary>The bill a stock check is for: its bill type and the time the submission is allowed from.</summary>
+    public class ZENMEFENFocusOn
+    {
+        public string BillType { get; set; }
+        public string ControlAllowedSubmit { get; set; }
+    }
     public class BillMasterData
     {
         public string BarCodeSN { get; set; }

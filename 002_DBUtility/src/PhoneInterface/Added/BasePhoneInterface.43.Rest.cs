@@ -12,18 +12,8 @@ namespace DBUtility.PhoneInterface
 {
     public abstract partial class BasePhoneInterface
     {
-        /// <summary>
-        /// A stock setting of the account set (displaystockway, checkstock ...): the column of that name in
-        /// the account set's public configuration (usp_app_query_pubconfigs); empty when it has none.
-        /// </summary>
-        public string GetStockSystemValue(string DBName, string name)
-        {
-            using (DbContext db = new DbContext(DataConfig.DapperType, DBName))
-            {
-                DataTable table = db.ExecuteDataTable("usp_app_query_pubconfigs", null, null, null, CommandType.StoredProcedure);
-                return table.Rows.Count > 0 && table.Columns.Contains(name) ? Tools.StringHelper.ObjectToStr(table.Rows[0][name]) : string.Empty;
-            }
-        }
+        /// <summary>A stock setting of the account set (displaystockway, checkstock ...): GetSystemSetting.</summary>
+        public string GetStockSystemValue(string DBName, string name) { return GetSystemSetting(DBName, name); }
 
         /// <summary>The address the account set's images are served under (GetUrlAddress).</summary>
         public string GetImageURL(string DBName) { return GetUrlAddress(DBName); }

@@ -145,6 +145,7 @@ namespace DBUtility.PhoneInterface
     {
         internal static readonly DbContextFactory Instance = new DbContextFactory();
         internal DbContext CreateContext(string dbName) { return PhoneDb.Context(dbName); }
+        internal static DbContext Create(IConnectionStringProvider server, string dbName) { return new DbContext(server, dbName); }
     }
     internal sealed class DataBaseConfig
     {

@@ -296,6 +296,14 @@ namespace DBUtility
             到达 = 20,
             待装卸 = 21,
             ProcTime = 22,
+            startdispatch = 23,
+            SameMove = 24,
+            PlanAmount = 25,
+            撤单 = 26,
+            追溯送货单空车出门 = 27,
+            销售单自动生成调度单发货 = 28,
+            Belrator_DispatchBillCourse_Second = 29,
+            prepare = 30,
         }
         #endregion
 

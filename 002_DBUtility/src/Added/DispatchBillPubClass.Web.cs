@@ -1,0 +1,17 @@
+namespace DBUtility
+{
+    // The dispatch pages' names for the dispatch course and bill-row calls.
+    public partial class DispatchBillPubClass
+    {
+        /// <summary>Records the dispatch step of the bill (Belrator_SaveDispatchBillCourse).</summary>
+        public bool SetDispatchCourseDb(Belrator_DispatchBillCourse model) { return Belrator_SaveDispatchBillCourse(model); }
+        public bool BelratorDispatchBillCourseRecord(Belrator_DispatchBillCourse model) { return Belrator_SaveDispatchBillCourse(model); }
+
+        /// <summary>Updates the platform order's state for the dispatched row (UpdateBelratorZENMEFENBillIndex).</summary>
+        public bool UpdateItemCodeTiaoMaLight(UpdateBelratorZENMEFENBillIndexModel model) { return UpdateBelratorZENMEFENBillIndex(model); }
+        public bool DB_UpdateBelratorZENMEFENBillIndex(UpdateBelratorZENMEFENBillIndexModel model) { return UpdateBelratorZENMEFENBillIndex(model); }
+
+        /// <summary>Writes the distribution order's row into the dispatch bill's rows (SubmitDispatchBillBodyDetail).</summary>
+        public bool DistributionOrderBodyToBillBodyDb(Belrator_DispatchBillBodyDetail model) { return SubmitDispatchBillBodyDetail(model); }
+    }
+}

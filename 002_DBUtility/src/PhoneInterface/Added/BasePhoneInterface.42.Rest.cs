@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using DBUtility;
+using DBUtility.PhoneInterface;
+using Model;
+
+// What BasePhoneInterface.42.cs (an order's products put back into the ordering platform's shopping
+// cart) calls and no file held: the request's fields, its statements' parameters by name, the account
+// set's settings and user condition, and the site password of the cart configuration.
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>A statement's parameters given by name: each entry binds to @name.</summary>
+    internal sealed class SqlParameterCollection<T> : Dapper.DynamicParameters
+    {
+        internal SqlParameterCollection(string name, T value) { Add("@" + name, value); }
+    }
+
+    /// <summary>Three parameters of a statement given by name.</summary>
+    internal sealed class SqlQueryParameters<T1, T2, T3> : Dapper.DynamicParameters
+    {
+        internal SqlQueryParameters(string name1, T1 value1, string name2, T2 value2, string name3, T3 value3)
+        {
+            Add("@" + name1, value1);
+            Add("@" + name2, value2);
+            Add("@" + name3, value3);
+        }
+    }
+}
+
+namespace Singletons
+{
+    internal static partial class InstanceHolder0604 { internal static string GetValue(ZENMEFENSubmitOrderPTypeJoinShoppingCart m) { return m.DBName; } }
+    internal static partial class SingletonHolder56 { internal static string GetValue(ZENMEFENSubmitOrderPTypeJoinShoppingCart m) { return m.EditionName; } }
+    internal static partial class InstanceHolder0069 { internal static string GetValue(ZENMEFENSubmitOrderPTypeJoinShoppingCart m) { return m.BillID; } }
+    internal static partial class SharedHolder71 { internal static string GetValue(ZENMEFENSubmitOrderPTypeJoinShoppingCart m) { return m.UserID; } }
+    internal static partial class InstanceHolder0032 { internal static string GetValue(ZENMEFENSubmitOrderPTypeJoinShoppingCart m) { return m.KTypeID; } }
+
+    internal static partial class InstanceHolder11710 { internal static ParameterList<string> Create(string billId) { return new ParameterList<string>(new Dictionary<string, string> { { "BillID", billId } }); } }
+    internal static partial class SingletonHolder012 { internal static SqlParameterCollection<string> Create(string userId) { return new SqlParameterCollection<string>("UserID", userId); } }
+    internal static partial class Holder0352
+    {
+        internal static SqlQueryParameters<string, string, string> Create(string billId, string kTypeId, string userId)
+        {
+            return new SqlQueryParameters<string, string, string>("BillID", billId, "KTypeID", kTypeId, "UserID", userId);
+        }
+    }
+
+    internal static partial class SingletonHolder0376 { internal static string Lookup(BasePhoneInterface phone, string dbName, string name) { return Invoke(phone, dbName, name); } }
+    internal static partial class EmptyHolder138
+    {
+        internal static string Compute(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return GetViewSql(phone, dbName, table, field, loginId); }
+    }
+
+    internal static partial class SharedInstance143
+    {
+        /// <summary>The configured site password, decrypted (DESEncrypt); the stored text stays as it is.</summary>
+        internal static void Resolve(BasePhoneInterface phone, string dbName, ref string passWord, ref string decrypted)
+        {
+            decrypted = string.IsNullOrEmpty(passWord) ? string.Empty : DESEncrypt.Decrypt(passWord);
+        }
+    }
+}

@@ -3,7 +3,7 @@ using System.Web;
 
 namespace BLL
 {
-    public static class Tools
+    public static partial class Tools
     {
         /// <summary>A new bill number for the page's draft bill: the current time to the millisecond.</summary>
         public static string BillNumber(HttpRequestBase request)

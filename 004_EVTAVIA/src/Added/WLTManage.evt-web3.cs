@@ -50,4 +50,41 @@ namespace EVTAVIA
             public string Web_QueryDb { get { return System.Configuration.ConfigurationManager.AppSettings["Web_QueryDb"] ?? "Web_Query"; } }
         }
     }
+
+    /// <summary>The kinds of record a reply names in its BillTypeID.</summary>
+    public enum BillType { SidebarStyleConfig }
+
+    /// <summary>Value conversions of the web pages' request fields.</summary>
+    public static class TypeChange
+    {
+        /// <summary>True for true/1 (any case, spaces ignored); false for anything else.</summary>
+        public static bool ToBool(object value)
+        {
+            string text = System.Convert.ToString(value).Trim();
+            return text == "1" || string.Equals(text, "true", System.StringComparison.OrdinalIgnoreCase);
+        }
+    }
+
+    /// <summary>The signed-in user's dispatch teams and product tags in the account set (dbName).</summary>
+    public static class base_UserBLL
+    {
+        public static DataTable GetDispatchTeamListForLoginID(string loginId, string dbName)
+        {
+            using (DbContext db = DbContext.CreateContext(BaseController.GetConnectionString(), dbName))
+                return db.ExecuteDataTable("select DispatchTeam, DispatchTeamUser from ai_user where LoginID=@LoginID", new { LoginID = loginId });
+        }
+
+        /// <summary>Logical delete of all the product's tags (ValidStatus 0).</summary>
+        public static bool DeletePtypeAllTag(string userId, string ptypeId, string dbName)
+        {
+            using (DbContext db = DbContext.CreateContext(BaseController.GetConnectionString(), dbName))
+                return db.Execute("update Web_PtypeTag set ValidStatus=0 where PtypeID=@PtypeID and ValidStatus=1", new { PtypeID = ptypeId }) > 0;
+        }
+    }
+
+    /// <summary>The images of a visual board bill (SidebarStyleConfig) that match the where clause.</summary>
+    public static class SidebarStyleConfigExtensions
+    {
+        public static DataSet GetDataSet(this DbHelperSQL db, string strWhere) { return db.Query("select * from SidebarStyleConfig where 1=1" + strWhere); }
+    }
 }

@@ -39,7 +39,7 @@ namespace EVTAVIA.Controllers
                     string Img = item["BillImage"].ToString();
                     // Only images whose file exists under imgtb are rewritten to site links;
                     // missing files keep their stored path unchanged.
-                    if (File.Exists(Server.MapPath("imgtb" + Img)))
+                    if (System.IO.File.Exists(Server.MapPath("imgtb" + Img)))
                     {
                         item["BillImage"] = Url.Content("imgtb" + Img);
                     }
@@ -71,8 +71,8 @@ namespace EVTAVIA.Controllers
             // Grouping by the single ImgType 'Tip' yields at most one row, whose Sum is the count
             // of active tips.
             string sqlstr2 = "select ImgType,count(*) as Sum from SidebarStyleConfig where VailCode=0 and ImgType='Tip' group by ImgType";
-            DataTable dt = mydb.Query(sqlstr);
-            DataTable dt2 = mydb.Query(sqlstr2);
+            DataTable dt = mydb.Query(sqlstr).Tables[0];
+            DataTable dt2 = mydb.Query(sqlstr2).Tables[0];
             return Tools.JsonHelper.ToJson(new { Code = 0, Data = new { Tips = dt, StateCount = dt2 } });
         }
     }

@@ -75,6 +75,102 @@ namespace EVTAVIA
         }
     }
 
+    /// <summary>The session of the dispatch reports: the account set of the signed-in user.</summary>
+    public class BLLSessionWeb
+    {
+        public static readonly BLLSessionWeb Instance = new BLLSessionWeb();
+        public string GetBLLSession(BaseController controller) { return controller.CurrentUser.DBName; }
+    }
+
+    public static class BLLOtherNr
+    {
+        /// <summary>The bills of goods given back in the period (the account set's procedure); total gets their number, wrong the rows in doubt.</summary>
+        public static DataTable GetDispatchGiveBackGoodsReportBillDetail(string dbName, Model.Web_Query.GetDispatchGiveBackGoodsReportBillDetailModel data, System.Web.HttpRequestBase request, ref int total, ref DataTable wrong)
+        {
+            DataSet ds;
+            using (DbContext db = DbContext.Create(dbName))
+                ds = db.ExecuteDataSet("Belrator_GetDispatchGiveBackGoodsReportBillDetail", new { data.StartTime, data.EndTime, BillNo = data.BillNo ?? "" }, null, null, CommandType.StoredProcedure);
+            if (ds.Tables.Count > 1) wrong = ds.Tables[1];
+            total = ds.Tables[0].Rows.Count;
+            return ds.Tables[0];
+        }
+    }
+
+    public class CommonNr
+    {
+        public static readonly CommonNr Instance = new CommonNr();
+        /// <summary>The export file's name: its parts joined by "_", the extension (last part) added.</summary>
+        public string GetExportFileName(string[] parts) { return string.Join("_", parts, 0, parts.Length - 1) + parts[parts.Length - 1]; }
+    }
+
+    /// <summary>The rows of the user's menus (Web_UserMenu through the user's groups) that the condition picks.</summary>
+    public class AutoQueryHelper
+    {
+        private readonly WebUser user;
+        private readonly string dbName;
+        private AutoQueryHelper(WebUser user, string dbName) { this.user = user; this.dbName = dbName; }
+        public static AutoQueryHelper Create(WebUser user, string dbName) { return new AutoQueryHelper(user, dbName); }
+
+        public object AutoQueryByPermissionMenuCodeAndWhere(string where)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(WebDb.TableOf(dbName, "select distinct MN.* from Web_UserMenu MN inner join Web_UserGroupMenu GM on GM.MenuID = MN.MenuID"
+                + " inner join Web_UserRelation UR on GM.UserGroup = UR.UserGroup where UR.LoginID = @LoginID and " + where, new { LoginID = user == null ? "" : user.LoginID }));
+        }
+    }
+
+    /// <summary>The parameters of the loading summary procedures.</summary>
+    public static class bsBllTransportBill
+    {
+        public static object SummarySingleParams(string billBeginDate, string billEndDate, string stypeId, string ktypeId, string etypeId, string billStatus, string summaryKey)
+        {
+            return new { BillBeginDate = billBeginDate, BillEndDate = billEndDate, StypeID = stypeId, KtypeID = ktypeId, EtypeID = etypeId, BillStatus = billStatus, SummaryKey = summaryKey };
+        }
+    }
+
+    /// <summary>The parameters of the customers' bills on the map.</summary>
+    public static class bsBllBtypeBillInfo
+    {
+        public static object GetMapBtypeBillInfoParams(string billBeginDate, string billEndDate, string stypeId, string ktypeId, string billStatus, string btypeId, string selectLodeId, string etypeId, string longitude, string latitude)
+        {
+            return new { BillBeginDate = billBeginDate, BillEndDate = billEndDate, StypeID = stypeId, KtypeID = ktypeId, BillStatus = billStatus, BtypeID = btypeId, SelectLodeID = selectLodeId, EtypeID = etypeId, Longitude = longitude, Latitude = latitude };
+        }
+    }
+
+    /// <summary>The reply of the dispatch settings pages: a code and the data.</summary>
+    public class Result
+    {
+        public int code { get; set; }
+        public object data { get; set; }
+
+        public static Result SuccessResult() { return new Result { code = 1 }; }
+        public void SetSuccessResult(object data) { this.data = data; }
+        public string ToJson() { return JsonHelper.ToJson(this); }
+    }
+
+    /// <summary>The kinds of dispatch bill.</summary>
+    public enum DispatchBillType { CommodityShipment }
+
+    public static class SubmitBillExtensions
+    {
+        /// <summary>Saves one dispatch bill line (the phone's delivery-bill save).</summary>
+        public static Model.JsonClass.ReturnList SubmitDispatchBillList(this BLL.Interface.SubmitBill bill, Model.JsonClass.DispatchBill model) { return bill.SubmitDispatchBill(model); }
+    }
+
+    /// <summary>The dispatch users of the account set.</summary>
+    public class DispatchUserBLL
+    {
+        public DispatchUser GetLocalUser(string userId) { return new DispatchUser(userId); }
+
+        public class DispatchUser
+        {
+            public DispatchUser(string userId) { UserId = userId; }
+            public string UserId { get; private set; }
+
+            /// <summary>The company's dispatch mode (T_ZD_LunchCompanySetting).</summary>
+            public string GetDispatchMode(string login) { return WebDb.Single("", "select DispatchMode From T_ZD_LunchCompanySetting"); }
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -100,6 +196,7 @@ namespace EVTAVIA.Controllers
     {
         /// <summary>The OMS tables' database: the signed-in user's account set.</summary>
         private string ObviviaOMSDB { get { return CurrentUser.DBName; } }
+        private readonly DispatchUserBLL userBLL = new DispatchUserBLL();
         private string GetCurrTime { get { return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } }
 
         /// <summary>

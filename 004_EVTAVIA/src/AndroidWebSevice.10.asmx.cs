@@ -62,7 +62,7 @@ namespace EVTAVIA
         {
             GetBillTypeObject parm = JsonConvert.DeserializeObject<GetBillTypeObject>(BelratorValue);
             WeChatBaseBll bll = new WeChatBaseBll();
-            return JsonConvert.SerializeObject(bll.GetBillTypeList(parm.MobileCode, parm.LVersionNumber, parm.UserID, parm.VchType, parm.BusType));
+            return JsonConvert.SerializeObject(bll.GetBillTypeList(parm.DbName, parm.LoginID, parm.EditionName, parm.Billtype, parm.Type, parm.Typename));
         }
 
 
@@ -81,7 +81,7 @@ namespace EVTAVIA
         {
             Belrator_UserObject parm = JsonConvert.DeserializeObject<Belrator_UserObject>(BelratorValue);
             WeChatBaseBll bll = new WeChatBaseBll();
-            return JsonConvert.SerializeObject(bll.GetUserInfoList(parm.MobileCode, parm.UserID, parm.UserName));
+            return JsonConvert.SerializeObject(bll.GetUserList(parm.EditionName, parm.DbName, parm.WechatID));
         }
 
         [WebMethod(Description = "今日抄单汇总数据")]
@@ -90,7 +90,7 @@ namespace EVTAVIA
             ReportDaySumObject parm = JsonConvert.DeserializeObject<ReportDaySumObject>(BelratorValue);
             WeChatBaseBll bll = new WeChatBaseBll();
 
-            return JsonConvert.SerializeObject(bll.GetReportDaySumMary(parm.MobileCode, parm.UserID, parm.StDate, parm.EdDate));
+            return JsonConvert.SerializeObject(bll.GetReportDaySumMary(parm));
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace EVTAVIA
                 return string.Empty;
             }
             GetPtypeInfoBLL Bll = new GetPtypeInfoBLL();
-            return JsonConvert.SerializeObject(Bll.GetPTypeUnitList(para.MobileCode, para.LVersionNumber, para.PtypeId, 0));
+            return JsonConvert.SerializeObject(Bll.GetPTypeUnitList(para.EditionName, para.DbName, para.LoginID, para.PTypeID));
 
         }
 
@@ -195,7 +195,7 @@ namespace EVTAVIA
             if (InterfaceCommon.BillAuthority(parm.MobileCode,AppVersion.v85016))
             {
                 SubmitBill submitBill = new SubmitBill();
-                submitBill.NewSaveSubmitBill(parm.MobileCode, parm.LVersionNumber, parm.UserID, AppVersion.v85016, parm.BillJson);
+                submitBill.NewSaveSubmitBill(parm);
             }
             MoneyBill bll = new MoneyBill();
 

@@ -30,7 +30,7 @@ namespace EVTAVIA
                 {
                     return string.Empty;
                 }
-                return JsonConvert.SerializeObject(new BillsABP().GetStockAreaReport(a.UserName, a.PageIndex, a.PageSize, a.BranchId, a.TypeFullName, a.PTypeName, a.StorageName, a.CPortionedName, a.PTypeBatch, a.PTypeProperty, a.PrescriptionNumber, a.Cooperation, a.Specs, a.BarCode_sn, a.Tajing_status, a.IfEqualZero, a.IfLessZero, a.IfGreaterZero, a.BetweenZero, a.PTypeId, a.customerId,0,0, 0));
+                return JsonConvert.SerializeObject(new BillsABP().GetStockAreaReport(a));
             }
             catch
             {
@@ -198,11 +198,11 @@ namespace EVTAVIA
             var a = (BaiFangCountRootObject)JsonConvert.DeserializeObject(BelratorValue, typeof(BaiFangCountRootObject));
             if (string.IsNullOrEmpty(a.UserName))
             {
-                return JsonConvert.SerializeObject(new TJ_SaleABP().BaiFangCount(a.UserName, a.TimeStar, a.TimeEnd, a.BranchId, a.USERID, a.NextNameType));
+                return JsonConvert.SerializeObject(new TJ_SaleABP().BaiFangCount(a));
             }
             else
             {
-                return JsonConvert.SerializeObject(new TJ_SaleABP().BaiFangCount(a.UserName, a.TimeStar, a.TimeEnd, a.BranchId, a.USERID, a.NextNameType, 1));
+                return JsonConvert.SerializeObject(new TJ_SaleABP().BaiFangCount(a));
             }
         }
 

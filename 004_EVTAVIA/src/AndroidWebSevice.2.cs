@@ -401,7 +401,7 @@ namespace EVTAVIA
             GetBillCodeModel GetBillCode = JsonConvert.DeserializeObject<GetBillCodeModel>(BelratorValue);
             if (BLL.getReportFormsBLL.ecify(GetBillCode.UserID, GetBillCode.UseType))
             {
-                return JsonConvert.SerializeObject(BLL.BillPosting.GetBillCode());
+                return JsonConvert.SerializeObject(BLL.Interface.BillPosting.GetBillCode());
             }
             else
             {

@@ -235,7 +235,7 @@ namespace EVTAVIA
 
             BLL.Interface.UpdateWltDatabase updateWltDatabase = BLL.Interface.UpdateWltDatabaseFactory.Instance();
             ErrorCodeValidation = EnumHelper.GetDescription(EnumMemu.Success);
-            ErrorCodeValidation = updateWltDatabase.UpdateWltDatabaseFactory(entity.AgentID.ToStringS(), entity.BriefName, entity.AppliContext);
+            ErrorCodeValidation = updateWltDatabase.UpdateWltDatabaseFactory(entity);
             successsReturn.Add(new Successs() { code = ErrorCodeValidation });
 
             return BLL.Interface.ToJsonFactory.Instance(successsReturn);

@@ -40,7 +40,7 @@ namespace EVTAVIA
                 return "";
             }
 
-            var result = approve.GetAndits(arr.BelratorValue.BillNumber, arr.BelratorValue.Number, arr.BelratorValue.RowsCount, arr.BelratorValue.IsCurrent);
+            var result = approve.GetAndits(arr);
 
             return JsonConvert.SerializeObject(result);
         }
@@ -108,7 +108,7 @@ namespace EVTAVIA
                     _num += "请求数据BTypeID为：【"+ arr.BelratorValue.BTypeID+ "】异常数据为【" + BelratorValue + "】";
                 }
 
-                return JsonConvert.SerializeObject(userSign.GetBTypeLastBaiduSign(arr.BelratorValue.BillNumber, arr.BelratorValue.BTypeID, _num, arr.BelratorValue.PageIndex));
+                return JsonConvert.SerializeObject(userSign.GetBTypeLastBaiduSign(arr));
             }
         }
         /// <summary>
@@ -144,7 +144,7 @@ namespace EVTAVIA
                 return "";
             }
             GetSerialTrack serialTrack = BLL.Config.ConfigFactory.GetSerialTrack();
-            return JsonConvert.SerializeObject(serialTrack.BillHeadGetPTypeBySerial(arr.BelratorValue.SerialNumber));
+            return JsonConvert.SerializeObject(serialTrack.BillHeadGetPTypeBySerial(arr));
         }
         /// <summary>
         /// 获取序列号跟踪
@@ -171,7 +171,7 @@ namespace EVTAVIA
         {
             GetSerialStockRootObject arr = JsonConvert.DeserializeObject<GetSerialStockRootObject>(BelratorValue);
             GetSerialTrack serialTrack = BLL.Config.ConfigFactory.GetSerialTrack();
-            return JsonConvert.SerializeObject(serialTrack.GetSerialStock(arr.BelratorValue.BillNumber, arr.BelratorValue.Number, arr.BelratorValue.RowsCount, arr.BelratorValue.PTypeID, arr.BelratorValue.StockID, arr.BelratorValue.IsCurrent));
+            return JsonConvert.SerializeObject(serialTrack.GetSerialStock(arr));
         }
         /// <summary>
         /// 根据单据号查询序列号（草稿、经过迹）
@@ -204,7 +204,7 @@ namespace EVTAVIA
             try
             {
                 GetVipCard getVipCard = BLL.Config.ConfigFactory.GetGetVipCard();
-                return JsonConvert.SerializeObject(getVipCard.GetVipCard(arr.BelratorValue.CardNumber, arr.BelratorValue.Number, arr.BelratorValue.RowsCount, arr.BelratorValue.CardTypeID, arr.BelratorValue.CreateTime1, arr.BelratorValue.CreateTime2, arr.BelratorValue.BestTime1, arr.BelratorValue.BestTime2, arr.BelratorValue.BillTime1, arr.BelratorValue.BillTime2, arr.BelratorValue.Score1, arr.BelratorValue.Score2));
+                return JsonConvert.SerializeObject(getVipCard.GetVipCard(arr));
             }
             catch (Exception)
             {
@@ -222,7 +222,7 @@ namespace EVTAVIA
         {
             GetGoodsNumberTrackRootObject arr = JsonConvert.DeserializeObject<GetGoodsNumberTrackRootObject>(BelratorValue);
             GetGoodsNumber getGoodsNumber = BLL.Config.ConfigFactory.GetGetGoodsNumber();
-            return JsonConvert.SerializeObject(getGoodsNumber.GetGoodsNumberTrack(arr.BelratorValue.PTypeName, arr.BelratorValue.Number, arr.BelratorValue.RowsCount, arr.BelratorValue.BillNumber, arr.BelratorValue.BillDate1, arr.BelratorValue.BillDate2, arr.BelratorValue.GNumber, arr.BelratorValue.BTypeName, arr.BelratorValue.StockID));
+            return JsonConvert.SerializeObject(getGoodsNumber.GetGoodsNumberTrack(arr));
         }
         /// <summary>
         /// 根据手机号搜索往来单位 或返回默认的往来单位（7.3+）

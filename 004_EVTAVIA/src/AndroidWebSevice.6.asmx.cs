@@ -52,7 +52,7 @@ namespace EVTAVIA
                 return Newtonsoft.Json.JsonConvert.SerializeObject("异常：无权限");
             }
             string BCheck = string.Empty;
-            int result = bll.Add(model);
+            int result = bll.Add(con.DbName, model);
             return result > 0 ? "1000" : "1001";
 
         }
@@ -94,7 +94,7 @@ namespace EVTAVIA
                 return Newtonsoft.Json.JsonConvert.SerializeObject("异常：无权限");
             }
             string BCheck = string.Empty;
-            int result = dll.Add(model);
+            int result = dll.Add(con.DbName, model);
             return result > 0 ? "1000" : "1001";
         }
         ///<summary>
@@ -134,7 +134,7 @@ namespace EVTAVIA
                 {
                     where = where + " and " + "(textbook2 like N'%" + con.plan.Userkc2.Replace("'", "''") + "%' )";
                 }
-                return Newtonsoft.Json.JsonConvert.SerializeObject(dll.GetList(Convert.ToString(con.plan.Userid), where));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(dll.GetList(con.DbName, where));
             }
 
         }
@@ -175,7 +175,7 @@ namespace EVTAVIA
                 {
                     where = where + " and " + "(textbook2 like N'%" + con.plan.Userkc2.Replace("'", "''") + "%' )";
                 }
-                return Newtonsoft.Json.JsonConvert.SerializeObject(dll.GetList(Convert.ToString(con.plan.Userid), where));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(dll.GetList(con.DbName, where));
             }
 
         }

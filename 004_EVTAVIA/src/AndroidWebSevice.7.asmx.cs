@@ -31,20 +31,20 @@ namespace EVTAVIA
                 try
                 {
                     var TypeNames = new List<string>();
-                    if (!string.IsNullOrEmpty(jsonObject.Img1))
+                    if (!string.IsNullOrEmpty(jsonObject.Image1))
                     {
-                        TypeNames.Add(jsonObject.Img1);
+                        TypeNames.Add(jsonObject.Image1);
                     }
-                    if (!string.IsNullOrEmpty(jsonObject.Img2))
+                    if (!string.IsNullOrEmpty(jsonObject.Image2))
                     {
-                        TypeNames.Add(jsonObject.Img2);
+                        TypeNames.Add(jsonObject.Image2);
                     }
-                    if (!string.IsNullOrEmpty(jsonObject.Img3))
+                    if (!string.IsNullOrEmpty(jsonObject.Image3))
                     {
-                        TypeNames.Add(jsonObject.Img3);
+                        TypeNames.Add(jsonObject.Image3);
                     }
                     var w = new Belrator_UserKaoQin();
-                    string result = w.SubmitUserKaoQin(jsonObject.UserCode, jsonObject.UserId, jsonObject.FrmWhere, jsonObject.Address, jsonObject.NoAddress, jsonObject.IsSSS, jsonObject.Latitude, jsonObject.Longitude, TypeNames, jsonObject.ImgDay, jsonObject.Lang, jsonObject.Version, jsonObject.DeviceID, jsonObject.Phone);
+                    var result = w.SubmitUserKaoQin(jsonObject, TypeNames);
 
                     return new JavaScriptSerializer().Serialize(result);
                 }
@@ -73,7 +73,7 @@ namespace EVTAVIA
             var w = new Belrator_UserKaoQin();
             if (TempName == jsonObject.UserCode && TempPass == jsonObject.Password)
             {
-                return new JavaScriptSerializer().Serialize(w.GetUserKaoQinState(jsonObject.UserCode, jsonObject.UserId, jsonObject.Imei));
+                return new JavaScriptSerializer().Serialize(w.GetUserKaoQinState(jsonObject));
             }
             return "";
         }
@@ -95,7 +95,7 @@ namespace EVTAVIA
                 returnLists2.Add(info);
                 return new JavaScriptSerializer().Serialize(returnLists);
             }
-            return new JavaScriptSerializer().Serialize(w.SubmitKaoQinSay(jsonObject.UserCode, jsonObject.UserId, jsonObject.Signed, jsonObject.Signing, jsonObject.Imei, jsonObject.Lang, jsonObject.Version, jsonObject.DeviceID, jsonObject.Phone));
+            return new JavaScriptSerializer().Serialize(w.SubmitKaoQinSay(jsonObject));
         }
 
 
@@ -104,7 +104,7 @@ namespace EVTAVIA
         {
             GetUserKaoQinList jsonObject = new JavaScriptSerializer().Deserialize<GetUserKaoQinList>(BelratorValue);
             var w = new Belrator_UserKaoQin();
-            return new JavaScriptSerializer().Serialize(w.GetUserKaoQinList(jsonObject.UserCode, jsonObject.UserId, jsonObject.Year, jsonObject.Month, jsonObject.Imei, jsonObject.Lang, jsonObject.Version, jsonObject.DeviceID, jsonObject.Phone));
+            return new JavaScriptSerializer().Serialize(w.GetUserKaoQinList(jsonObject));
         }
 
         [WebMethod(Description = "提交考勤审批单接口")]
@@ -166,7 +166,7 @@ namespace EVTAVIA
                 return new JavaScriptSerializer().Serialize("0");
             }
             LoginIF loginIF = new LoginIFa();
-            bool check = loginIF.Login(jsonObject.UserCode, jsonObject.Password, jsonObject.Lang);
+            bool check = loginIF.Login(jsonObject);
             return new JavaScriptSerializer().Serialize(new
             {
                 a = "0",
@@ -207,13 +207,13 @@ namespace EVTAVIA
             Model.CreateTime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
             BLL.Interface.Pigeon pigeon = new Pigeoner();
-            if (pigeon.GetDataCount((long)jsonObject.UserCode, Model))
+            if (pigeon.GetDataCount(jsonObject.DbName, Model))
             {
-                check = pigeon.UpdatePigeon((long)jsonObject.UserCode, Model);
+                check = pigeon.UpdatePigeon(jsonObject.DbName, Model);
             }
             else
             {
-                check = pigeon.AddPigeon((long)jsonObject.UserCode, Model);
+                check = pigeon.AddPigeon(jsonObject.DbName, Model);
             }
             return new JavaScriptSerializer().Serialize(new
             {

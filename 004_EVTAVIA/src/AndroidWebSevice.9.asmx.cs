@@ -26,8 +26,7 @@ namespace EVTAVIA
         {
             VipCardRechargeObject json = JsonConvert.DeserializeObject<VipCardRechargeObject>(BelratorValue);
             GetVipCard iBLL = BLL.DALFactory.VipCardFactory.GetVipCard();
-            return JsonConvert.SerializeObject(iBLL.GetVipCardRecharge(json.IsToken, json.IsTokenContent, json.Page,
-                json.Limit, json.UsersId, json.VipCard, json.Stype, json.StartAddTime, json.EndAddTime));
+            return JsonConvert.SerializeObject(iBLL.GetVipCardRecharge(json));
         }
 
         /// <summary>
@@ -40,8 +39,7 @@ namespace EVTAVIA
         {
             VipCardConsumptionObject json = JsonConvert.DeserializeObject<VipCardConsumptionObject>(BelratorValue);
             GetVipCard iBLL = BLL.DALFactory.VipCardFactory.GetVipCard();
-            return JsonConvert.SerializeObject(iBLL.GetVipCardConsumption(json.IsToken, json.IsTokenContent, json.Page,
-                json.Limit, json.UsersId, json.VipCard, json.Stype, json.StartAddTime, json.EndAddTime));
+            return JsonConvert.SerializeObject(iBLL.GetVipCardConsumption(json));
         }
 
         #endregion 
@@ -59,7 +57,7 @@ namespace EVTAVIA
         {
             GetBillLookFujinObject json = JsonConvert.DeserializeObject<GetBillLookFujinObject>(BelratorValue);
             GetBusinessBillListReport iBLL = BLL.DALFactory.BusinessBillListReportFactory.GetBusinessBillListReport();
-            return JsonConvert.SerializeObject(iBLL.GetBillLookFujin(json.Page, json.Limit, json.IsToken, json.IsTokenContent));
+            return JsonConvert.SerializeObject(iBLL.GetBillLookFujin(json));
         }
 
         #endregion 
@@ -164,7 +162,7 @@ namespace EVTAVIA
             GetSignTotalDataObject json =
                 JsonConvert.DeserializeObject<GetSignTotalDataObject>(BelratorValue);
             BLL.Interface.Belrator_UserSignData iBLL = BLL.DALFactory.UserSignDataFactory.Belrator_UserSignData();
-            return JsonConvert.SerializeObject(iBLL.GetSignTotalData(json.IsToken, json.IsTokenContent, json.Page, json.Limit, json.UsersId, json.StartAddTime, json.EndAddTime, json.NameOrWeiChat));
+            return JsonConvert.SerializeObject(iBLL.GetSignTotalData(json));
         }
 
         #endregion
@@ -187,7 +185,7 @@ namespace EVTAVIA
                 return "";
             }
             BLL.Interface.GetDocuments iBLL = BLL.DALFactory.DocumentsFactory.GetDocuments();
-            return JsonConvert.SerializeObject(iBLL.GetDocuments(json.IsToken, json.IsTokenContent, json.Page, json.Limit, json.Name, json.DefaultClass));
+            return JsonConvert.SerializeObject(iBLL.GetDocuments(json));
         }
 
         #endregion
@@ -210,8 +208,7 @@ namespace EVTAVIA
                 return "";
             }
             BLL.Interface.GetDocuments iBLL = BLL.DALFactory.DocumentsFactory.GetDocuments();
-            return JsonConvert.SerializeObject(iBLL.GetDocumentClass(json.IsToken, json.IsTokenContent, json.Page,
-                json.Limit));
+            return JsonConvert.SerializeObject(iBLL.GetDocumentClass(json));
         }
 
         #endregion
@@ -234,7 +231,7 @@ namespace EVTAVIA
             }
             GetGraspBillFiles iBLL = BLL.DALFactory.GraspBillFilesFactory.GetGraspBillFiles();
             json.UsersId = int.Parse(Comm.DesDecrypt(json.UsersId));
-            return JsonConvert.SerializeObject(iBLL.GetGraspBillFileList(json.IsToken, json.IsTokenContent, json.BillType, json.BillNumber, json.UsersId));
+            return JsonConvert.SerializeObject(iBLL.GetGraspBillFileList(json));
         }
         #endregion
 
@@ -256,7 +253,7 @@ namespace EVTAVIA
             }
             GetGraspBillFiles iBLL = BLL.DALFactory.GraspBillFilesFactory.GetGraspBillFiles();
             json.UsersId = int.Parse(Comm.DesDecrypt(json.UsersId));
-            return JsonConvert.SerializeObject(iBLL.GetGraspBillFile(json.IsToken, json.IsTokenContent, json.UsersId, json.BillType, json.BillNumber, json.FileName, json.FileType, json.FilePath));
+            return JsonConvert.SerializeObject(iBLL.GetGraspBillFile(json));
         }
 
         #endregion
@@ -279,9 +276,7 @@ namespace EVTAVIA
                 return "";
             }
             Belrator_UpLoadImage_Reply iBLL = BLL.DALFactory.UploadImageReplyFactory.UploadImage_Reply();
-            return JsonConvert.SerializeObject(iBLL.SubmitPhotoReply(json.IsToken, json.IsTokenContent, json.UsersId,
-                json.ImageID,
-                json.content, json.ReplyType, json.Remark, json.Remark1));
+            return JsonConvert.SerializeObject(iBLL.SubmitPhotoReply(json));
         }
         #endregion
 
@@ -300,8 +295,7 @@ namespace EVTAVIA
                 return "";
             }
             Belrator_UpLoadImage_Reply iBLL = BLL.DALFactory.UploadImageReplyFactory.UploadImage_Reply();
-            return JsonConvert.SerializeObject(iBLL.GetPhotoReplyList(json.IsToken, json.IsTokenContent, json.ImageID,
-              json.ReplyType, json.Page, json.Limit));
+            return JsonConvert.SerializeObject(iBLL.GetPhotoReplyList(json));
         }
         #endregion
 

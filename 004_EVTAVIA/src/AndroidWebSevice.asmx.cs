@@ -199,7 +199,7 @@ namespace EVTAVIA
                 {
                     return "";
                 }
-                return JsonClass.ObjectToJson(WLReportClass.GetStockARTotalReports(ReportCommonClass.GetReportConnection(), btyobj.DomainCode, btyobj.sysflag, btyobj.BeginDate, btyobj.EndDate, btyobj.GroupName));
+                return JsonClass.ObjectToJson(WLReportClass.GetStockARTotalReports(ReportCommonClass.GetReportConnection(), btyobj));
             }
             catch (Exception)
             {
@@ -295,7 +295,7 @@ namespace EVTAVIA
                 }
 
 
-                return JsonClass.ObjectToJson(WLReportClass.GetStockReports(ReportCommonClass.GetReportConnection(), btyobj.DomainCode, btyobj.innerflag, btyobj.BusinessType, btyobj.WarehouseCode, btyobj.BeginDate, Expirn, btyobj.EndDate, btyobj.GroupName, btyobj.sysflag, btyobj.MinAccount));
+                return JsonClass.ObjectToJson(WLReportClass.GetStockReports(ReportCommonClass.GetReportConnection(), btyobj));
 
             }
             catch (Exception)
@@ -356,7 +356,7 @@ namespace EVTAVIA
 
                 }
 
-                return JsonClass.ObjectToJson(WLReportClass.GetStockCargoReports(ReportCommonClass.GetReportConnection(), btyobj.DomainCode, btyobj.sysflag, btyobj.WarehouseCode, btyobj.CargoName, btyobj.GroupName, btyobj.MinAccount));
+                return JsonClass.ObjectToJson(WLReportClass.GetStockCargoReports(ReportCommonClass.GetReportConnection(), btyobj));
 
 
             }

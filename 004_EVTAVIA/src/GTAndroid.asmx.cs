@@ -46,7 +46,7 @@ namespace EVTAVIA
             }
             else {
                 BLL.Interface.LoginIF bll = new BLL.Implementation.LoginBLL();
-                string result = bll.LogUpdatePwd(Convert.ToString(pValue.LogID), Convert.ToString(pValue.AddTime), Convert.ToString(pValue.OldPwd), Convert.ToString(pValue.NewPwd), Convert.ToString(pValue.AgainPwd));
+                string result = bll.LogUpdatePwd(pValue);
                 //返回数据
                 return result;
             } 
@@ -193,7 +193,7 @@ namespace EVTAVIA
             else
             {
                 BLL.Interface.TestVersion bll = new BLL.Implementation.TestVersion();
-                return Model.ZalbelioServer.Tool.Common.SerializeObject(Model.ZalbelioServer.Tool.Common.CreateReturnTip(Model.ZalbelioServer.Tool.Common.HTTP_status, "", "", bll.GetEtypeVersionById(pValue.VersionId)));
+                return Model.ZalbelioServer.Tool.Common.SerializeObject(Model.ZalbelioServer.Tool.Common.CreateReturnTip(Model.ZalbelioServer.Tool.Common.HTTP_status, "", "", bll.GetEtypeVersionById(pValue)));
             }
         }
         #endregion
@@ -235,7 +235,7 @@ namespace EVTAVIA
                 try
                 {
                     BLL.Interface.Belrator_EmBaiCusPlann bll = new BLL.Implementation.Belrator_EmBaiCusPlann();
-                    return Model.ZalbelioServer.Tool.Common.SerializeObject(bll.GetOrderDesignDetByLogIDAndCustomerIDAndSellID(pValue.LogID, pValue.CustomerID, pValue.SellID));
+                    return Model.ZalbelioServer.Tool.Common.SerializeObject(bll.GetOrderDesignDetByLogIDAndCustomerIDAndSellID(pValue));
                 }
                 catch (Exception ex)
                 {
@@ -261,7 +261,7 @@ namespace EVTAVIA
                 try
                 {
                     BLL.Interface.Belrator_EmBaiCusPlann bll = new BLL.Implementation.Belrator_EmBaiCusPlann();
-                    return Model.ZalbelioServer.Tool.Common.SerializeObject(bll.GetVisitPlanSaleReportByLogIDAndCusIDAndSellID(pValue.LogID, pValue.CustomerID, pValue.SellID, pValue.Year, pValue.Month));
+                    return Model.ZalbelioServer.Tool.Common.SerializeObject(bll.GetVisitPlanSaleReportByLogIDAndCusIDAndSellID(pValue));
                 }
                 catch (Exception ex)
                 {

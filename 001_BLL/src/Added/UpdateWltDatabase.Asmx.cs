@@ -4,7 +4,7 @@ using static Model.JsonClass;
 namespace BLL.Interface
 {
     /// <summary>The phone's incremental base-data download: goods and customers changed since its last download, and hidden customer fields.</summary>
-    public class UpdateWltDatabase : WebServiceBLL
+    public partial class UpdateWltDatabase : WebServiceBLL
     {
         public HashObject GetDifDloadInfoByPType_NEW(GetDifDloadInfoByPTypeObject model) { return Ok(Edition(model).GetDifDloadInfoByPType(model)); }
         public HashObject GetDifDloadInfoByBType_NEW(GetDifDloadInfoByBTypeObject model) { return Ok(Edition(model).GetDifDloadInfoByBType(model)); }

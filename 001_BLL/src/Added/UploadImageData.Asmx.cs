@@ -21,13 +21,13 @@ namespace BLL.Interface
     }
 
     /// <summary>Bills waiting for the user's approval; declared on the base class because it carries the class's name.</summary>
-    public abstract class ApprovedBLL : BaseInterfaceBLL
+    public abstract partial class ApprovedBLL : BaseInterfaceBLL
     {
         public HashObject GetApproved(GetApprovedRootObject model) { return ((GetApproved)this).IsNoApproved(model); }
     }
 
     /// <summary>The summary and attachments of a posted bill: editing them and removing an attachment.</summary>
-    public class GetGraspBillFiles : WebServiceBLL
+    public partial class GetGraspBillFiles : WebServiceBLL
     {
         public HashObject GetEditBillSummaryByAccountBill(EditBillSummaryByAccountBill model) { return Ok(Edition(model).SubmitEditBillSummaryByAccountBill(model)); }
 

@@ -9,7 +9,7 @@ using RALMEVEL.HashObject;
 
 namespace BLL.Interface
 {
-    public class GetBusinessBillListReport : BaseInterfaceBLL
+    public partial class GetBusinessBillListReport : BaseInterfaceBLL
     {
         public GetBusinessBillListReport()
             : base()

@@ -4,7 +4,7 @@ using System;
 
 namespace BLL.Interface
 {
-    public class LoginIF : BaseInterfaceBLL
+    public partial class LoginIF : BaseInterfaceBLL
     {
         #region 手机接口： 用户登录 、 修改密码
         /// <summary>

@@ -521,8 +521,8 @@ namespace Model
             public string Password { get; set; }
             public string Phone { get; set; }
             public string Types { get; set; }
-            public object UserCode { get; set; }
-            public object UserId { get; set; }
+            public string UserCode { get; set; }
+            public long? UserId { get; set; }
             public string Version { get; set; }
         }
         public partial class ReportDaySumObject

@@ -20,7 +20,7 @@ namespace EVTAVIA
         }
     }
 
-    public static class Comm
+    public static partial class Comm
     {
         /// <summary>The text DES-encrypted with the program's key.</summary>
         public static string Des_Encrypt(string text) { return DBUtility.DESEncrypt.Encrypt(text ?? ""); }

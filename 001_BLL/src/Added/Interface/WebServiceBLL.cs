@@ -102,7 +102,7 @@ namespace BLL.Interface
     }
 
     /// <summary>Serial numbers: bill rows, stock, bills and tracks.</summary>
-    public class GetSerialTrack : WebServiceBLL
+    public partial class GetSerialTrack : WebServiceBLL
     {
         public HashObject BillBodyGetPTypeSerial(BillBodyGetPTypeSerialObject model) { return Ok(Edition(model).BillBodyGetPTypeSerial(model)); }
         public HashObject BillBodyPTypeCheckSerial(BillBodyPTypeCheckSerialObject model) { return Ok(Edition(model).BillBodyPTypeCheckSerial(model)); }
@@ -124,7 +124,7 @@ namespace BLL.Interface
         public HashObject GetGoodsNumber(GetGoodsNumberRootObject model) { return Ok(Edition(model).GetGoodsNumber(model)); }
     }
 
-    public partial class GetVipCard : WebServiceBLL
+    public partial class GetVipCard : VipCardBLL
     {
         public HashObject GetVipCardTypeList(GetGetVipCardTypeListObject model) { return Ok(Edition(model).GetVipCardTypeList(model)); }
     }
@@ -136,7 +136,7 @@ namespace BLL.Interface
         public HashObject GetIncomeStatementReport(GetIncomeStatementReport model) { return Ok(Edition(model).GetIncomeStatementReport(model)); }
     }
 
-    public class BillPosting : WebServiceBLL
+    public partial class BillPosting : WebServiceBLL
     {
         public HashObject GetBillCode(GetBillCodeModel model) { return Ok(Edition(model).GetBillCode(model)); }
         public HashObject GetDispatchBillDetail(GetDispatchBillDetailObject model) { return Ok(Edition(model).GetDispatchBillDetail(model)); }

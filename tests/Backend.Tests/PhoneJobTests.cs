@@ -23,14 +23,28 @@ namespace Backend.Tests
             Assert.True(SqlServerHost.Reached(job, out error), "no connection to SQL Server; ended with " + error);
         }
 
+        [Fact] // 1. login: the user's rights
+        public void User_limits()
+        {
+            UserLimits request = Request<UserLimits>();
+            request.DBKey = "ZT001";
+            AssertReachesSqlServer(() => BLL.DALFactory.WeChatBaseBllFactory.WeChatBaseBll().GetUserLimits(request));
+        }
+
         [Fact] // 2. base-data download: the phone's local stock file is filled from the account set
         public void Goods_stocks_file() { AssertReachesSqlServer(() => new DownLoadGoodsStocksDBBLL().DownLoadGoodsStocksDB(Request<PubInterModel>())); }
 
         [Fact] // 3. bill upload
         public void Bill_submit() { AssertReachesSqlServer(() => new Belrator_BillSubmitOfInventoryControlBLL().BillSubmitOfInventoryControl(Request<BillSubmitOfInventoryControlObject>())); }
 
+        [Fact] // 4. bill audit
+        public void Approvals() { AssertReachesSqlServer(() => new GetApproved().GetApproved(Request<GetApprovedRootObject>())); }
+
         [Fact] // 5. expense bills
         public void Money_bill_list() { AssertReachesSqlServer(() => new MoneyBill().GetMoneyBillList(Request<GetMoneyBillListModel>())); }
+
+        [Fact] // 6. attendance
+        public void Attendance_list() { AssertReachesSqlServer(() => new Belrator_UserKaoQin().GetUserKaoQinList(Request<GetUserKaoQinList>())); }
 
         [Fact] // 7. GPS tracks
         public void User_location() { AssertReachesSqlServer(() => new SubmitBill().SubmitUserLocationData(Request<SubmitUserLocationData>())); }
@@ -38,14 +52,28 @@ namespace Backend.Tests
         [Fact] // 8. customer memos
         public void Customer_memos() { AssertReachesSqlServer(() => new Belrator_BTypeNoteDal().GetLookBTypeNote(Request<LookBTypeNoteRootObject>())); }
 
+        [Fact] // 10. serial stock
+        public void Serial_stock() { AssertReachesSqlServer(() => BLL.Config.ConfigFactory.GetSerialTrack().GetSerialStock(Request<GetSerialStockRootObject>())); }
+
         [Fact] // 11. sales reports
         public void Sale_report() { AssertReachesSqlServer(() => GetSaleReportFactory.Instance().GetSaleAllReport(Request<GetPTypeSaleReportRootObject>())); }
 
         [Fact] // 12. boss dashboard
         public void Stats_board() { AssertReachesSqlServer(() => new Belrator_StatsBoardReport().GetStatsBoardOfSaleReport_NEW(Request<GetStatsBoardOfBuyReportObject>())); }
 
+        [Fact] // 13. delivery
+        public void Dispatch_performance() { AssertReachesSqlServer(() => new GetDispatchTeamUserBLL().GetDispatchPerformanceReport(Request<GetDispatchPerformanceReportModel>())); }
+
         [Fact] // 15. manufacturing
         public void Workshops() { AssertReachesSqlServer(() => new ManufactureBillQueryBLL().GetWorkShopList(Request<GetWorkShopList>())); }
+
+        [Fact] // 16. display plans
+        public void Display_plans()
+        {
+            GetCommodityDisplayPlanListModel request = Request<GetCommodityDisplayPlanListModel>();
+            request.token = request.EditionName;
+            AssertReachesSqlServer(() => new CommodityDisplayPlan().GetCommodityDisplayPlanList(request));
+        }
 
         [Fact] // 17. daily reports
         public void Daily_report() { AssertReachesSqlServer(() => new Daily().SubmitDailyData(Request<SubmitDailyData>())); }

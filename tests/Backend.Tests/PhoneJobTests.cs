@@ -52,6 +52,9 @@ namespace Backend.Tests
         [Fact] // 8. customer memos
         public void Customer_memos() { AssertReachesSqlServer(() => new Belrator_BTypeNoteDal().GetLookBTypeNote(Request<LookBTypeNoteRootObject>())); }
 
+        [Fact] // 9. membership cards
+        public void Vip_cards() { AssertReachesSqlServer(() => BLL.Config.ConfigFactory.GetGetVipCard().GetVipCard(Request<GetVipCardRootObject>())); }
+
         [Fact] // 10. serial stock
         public void Serial_stock() { AssertReachesSqlServer(() => BLL.Config.ConfigFactory.GetSerialTrack().GetSerialStock(Request<GetSerialStockRootObject>())); }
 

@@ -87,4 +87,39 @@ namespace EVTAVIA
     {
         public static DataSet GetDataSet(this DbHelperSQL db, string strWhere) { return db.Query("select * from SidebarStyleConfig where 1=1" + strWhere); }
     }
+
+    /// <summary>The signed-in user's account set as a context (stored-procedure reports).</summary>
+    public static partial class DbFactory
+    {
+        public static DbContext Base() { return new DbContext(WebDb.ConnectionString); }
+    }
+
+    /// <summary>The signed-in operator: user id and digit setting (DigitCodes: places per DigitType, "2,4,2,2").</summary>
+    public class OperatorProvider
+    {
+        public static readonly OperatorProvider Provider = new OperatorProvider();
+        public class OperatorInfo
+        {
+            public string UserId { get; set; }
+            public string DecimalLength { get; set; }
+        }
+        public OperatorInfo GetCurrent()
+        {
+            WebUser user = WebDb.User;
+            return new OperatorInfo { UserId = user == null ? "" : user.ID, DecimalLength = System.Configuration.ConfigurationManager.AppSettings["DigitCodes"] };
+        }
+    }
+
+    /// <summary>Numbers cut to the places of the operator's digit setting for their kind.</summary>
+    public class Operator
+    {
+        public static readonly Operator Instance = new Operator();
+        public decimal FormatDecimal(decimal value, string digitCodes, DBUtility.Common.DigitHelper.DigitType type) { return DBUtility.Common.DigitHelper.trunCountDecimal(value, digitCodes, type); }
+        public double FormatDouble(double value, string digitCodes, DBUtility.Common.DigitHelper.DigitType type) { return (double)FormatDecimal((decimal)value, digitCodes, type); }
+    }
+
+    public static class LoggerHelper
+    {
+        public static void AutoWriteLog(string title, string message) { LogHelper.WriteStringLog(title + ": " + message); }
+    }
 }

@@ -348,3 +348,68 @@ namespace EVTAVIA
         public static int GetValueOrDefault(this int value) { return value; }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>Reads one page of the delivery-line tables (OMS_CustomerLine, its folders and their customers).</summary>
+    internal static class CustomerLineTables
+    {
+        public static DataTable Page(EVTAVIA.Controllers.BaseController controller, string table, string filter, object param, string order, int page, int pageSize, out int row, out int status, out string errorInfo)
+        {
+            row = 0; status = ReturnDataCode.b000; errorInfo = "";
+            try
+            {
+                using (DBUtility.DbContext db = new DBUtility.DbContext(controller.ConnectionString))
+                {
+                    row = db.ExecuteSingle(0, "select count(1) from " + table + " where IsDelete=0 and " + filter, param);
+                    Dapper.DynamicParameters p = new Dapper.DynamicParameters(param);
+                    p.Add("first", (System.Math.Max(page, 1) - 1) * pageSize + 1);
+                    p.Add("last", System.Math.Max(page, 1) * pageSize);
+                    return db.ExecuteDataTable("select * from (select *, row_number() over(order by " + order + ") RowNo from " + table + " where IsDelete=0 and " + filter + ") t where RowNo between @first and @last", p);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                status = ReturnDataCode.b001;
+                errorInfo = ex.Message;
+                return new DataTable();
+            }
+        }
+    }
+
+    /// <summary>The customers' delivery lines whose customer name or code holds the search text.</summary>
+    public static class BLLCustomerLine
+    {
+        public static DataTable GetTable(EVTAVIA.Controllers.BaseController controller, Model.Web_Query.CustomerLineUser data, out int row, out int status, out string errorInfo)
+        {
+            return CustomerLineTables.Page(controller, "OMS_CustomerLine", "(@search='' or CustomerName like '%' + @search + '%' or CustomerCode like '%' + @search + '%')",
+                new { search = data.Search ?? "" }, "CustomerCode", data.Page, data.PageSize, out row, out status, out errorInfo);
+        }
+    }
+
+    /// <summary>The folders of a customer's delivery lines.</summary>
+    public static class BLLCustomerLodeClassify
+    {
+        public static DataTable GetTable(EVTAVIA.Controllers.BaseController controller, Model.Web_Query.CustomerLineLode data, out int row, out int status, out string errorInfo)
+        {
+            return CustomerLineTables.Page(controller, "OMS_CustomerLineLode", "CustomerCode=@customerCode and (@search='' or LodeName like '%' + @search + '%')",
+                new { customerCode = data.customercode ?? "", search = data.Search ?? "" }, "LodeGuid", data.Page, data.PageSize, out row, out status, out errorInfo);
+        }
+    }
+
+    /// <summary>The customers in a delivery-line folder.</summary>
+    public static class BLLCustomerLodeBtype
+    {
+        public static DataTable GetTable(EVTAVIA.Controllers.BaseController controller, Model.Web_Query.CustomerLineBtype data, out int row, out int status, out string errorInfo)
+        {
+            return CustomerLineTables.Page(controller, "OMS_CustomerLineLodeBtype", "LodeGuid=@lodeGuid and (@search='' or BtypeName like '%' + @search + '%')",
+                new { lodeGuid = data.lodeguid ?? "", search = data.Search ?? "" }, "BtypeID", data.Page, data.PageSize, out row, out status, out errorInfo);
+        }
+    }
+
+    public static class DbContextFactory
+    {
+        /// <summary>A context on the page's account set.</summary>
+        public static DBUtility.DbContext Create(EVTAVIA.Controllers.BaseController controller) { return new DBUtility.DbContext(controller.ConnectionString); }
+    }
+}

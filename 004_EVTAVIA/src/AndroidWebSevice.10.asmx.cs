@@ -141,7 +141,7 @@ namespace EVTAVIA
                 return string.Empty;
             }
             GetPtypeInfoBLL Bll = new GetPtypeInfoBLL();
-            return JsonConvert.SerializeObject(Bll.GetReportFormPush(para.MobileCode, para.LVersionNumber, para.UserID));
+            return JsonConvert.SerializeObject(Bll.GetReportFormPush(para.ZtName, para.WechatID, para.Date));
         }
 
 

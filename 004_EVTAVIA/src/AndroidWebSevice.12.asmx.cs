@@ -159,7 +159,7 @@ ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         // This call runs before SubmitExchangePrizeBill below, so the event is raised even if that
         // submission later fails. Its bool result does not reach the reply, which is built only
         // from the bill submission.
-        bool abc = _bllb.SubmitBillEvent(_model.TranType, _model.BillCode, _model.data.UserNick, Singletons.StringTable.GetString(85062), _model.SubmitDeviceToken);
+        bool abc = _bllb.SubmitBillEvent(_model.EditionName, _model.DbName, _model.data.UserNick, Singletons.StringTable.GetString(85062), _model.SubmitDeviceToken);
       }
       return analyzeOTW<string>.ReturnValue(_bll.SubmitExchangePrizeBill(_model));
     }

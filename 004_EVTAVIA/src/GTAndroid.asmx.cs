@@ -86,7 +86,7 @@ namespace EVTAVIA
                 entity.Bussiness = pValue.Bussiness;
                 entity.BusinessType = pValue.BusinessType;
                 entity.AddRess = Server.UrlEncode(Server.MapPath("/"));
-                result = (bll.SavaMyCustomerNetwork(pValue.LogID, entity) > 0) ? true : false;
+                result = (bll.SavaMyCustomerNetwork(pValue.DbName, entity) > 0) ? true : false;
                 return result;
             }
         }
@@ -116,7 +116,7 @@ namespace EVTAVIA
                 entity.Communication = pValue.Communication;
                 entity.BusinessContent = pValue.BusinessContent;
                 entity.AddTime = DateTime.Now;
-                result = (bll.SaveMyCustomerCommunicate(pValue.LogID, entity) > 0) ? true : false;
+                result = (bll.SaveMyCustomerCommunicate(pValue.DbName, entity) > 0) ? true : false;
                 return result;
             }
         }

@@ -1,4 +1,27 @@
 using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+
+namespace DBUtility
+{
+    public static partial class DbHelperMySQL
+    {
+        /// <summary>The kinds of database server.</summary>
+        public enum DBType { MsSql, MySql }
+    }
+
+    public partial class DbHelperSQL
+    {
+        /// <summary>A helper on the database the connection string names (SQL Server: the only kind this helper talks to).</summary>
+        public DbHelperSQL(string connectionString, DbHelperMySQL.DBType type) : this(connectionString) { }
+
+        /// <summary>Runs the statement; the parameters come as name, value, name, value ...</summary>
+        public int ExecuteSql(string sql, string[] nameValues)
+        {
+            return ExecuteSql(sql, Enumerable.Range(0, nameValues.Length / 2).Select(i => new SqlParameter(nameValues[2 * i], (object)nameValues[2 * i + 1] ?? System.DBNull.Value)));
+        }
+    }
+}
 
 namespace DBUtility.PhoneInterface
 {

@@ -171,6 +171,89 @@ namespace EVTAVIA
         }
     }
 
+    /// <summary>The statements of the loading-bill settings.</summary>
+    public static class SqlString
+    {
+        /// <summary>Counts the "allow invalid loading bill" setting of the account set named between the two parts.</summary>
+        public const string SelectWltAllowInvalidCarLoadBill = "SELECT COUNT(*) FROM ";
+        public const string WLTAccountBook = ".dbo.Animt_Sysinfo WHERE InfoKey='AllowInvalidCarLoadBill'";
+    }
+
+    /// <summary>The loading bills of the account set (its edition and procedures).</summary>
+    public static class QueryCarLoadBillBLL
+    {
+        /// <summary>One page of the loading bills the query picks; count gets their number.</summary>
+        public static DataTable GetBelratorCarLoadBillIndex(BaseWEBEditionName edition, Model.Web_Query.Query_CarLoadBillIndex query, int page, int pageSize, out int count, string dbName)
+        {
+            DataTable all;
+            using (DbContext db = DbContext.Create(dbName))
+                all = db.ExecuteDataTable("Belrator_GetCarLoadBillIndex", query, null, null, CommandType.StoredProcedure);
+            count = all.Rows.Count;
+            DataTable rows = all.Clone();
+            for (int i = (page - 1) * pageSize; i >= 0 && i < all.Rows.Count && i < page * pageSize; i++) rows.ImportRow(all.Rows[i]);
+            return rows;
+        }
+    }
+
+    public static class CarLoadBillBLL
+    {
+        /// <summary>Dispatches again and writes the red shipping and pick-up bills.</summary>
+        public static int RemoveAndRedWord(BaseWEBEditionName edition, string dbName) { return edition.GetRemoveAndRedWord(dbName); }
+    }
+
+    /// <summary>The dispatch performance data of the account set.</summary>
+    public static class WltDispatchService
+    {
+        /// <summary>The assay (LIMS) tables' context: the account set of the request.</summary>
+        public static DbContext GetLimsWltDbContext(System.Web.HttpContextBase context) { return new DbContext(WebDb.ConnectionString); }
+
+        public static string GetWltConnectionName() { return WebDb.DbName; }
+
+        /// <summary>The drivers' assay details of the period (the account set's procedure); count gets their number.</summary>
+        public static DataTable GetPerformanceReportDetailData(DbContext db, Model.Web_Query.GetPerformanceReportDataModel data, out int count, string loginName)
+        {
+            DataTable dt;
+            using (db) dt = db.ExecuteDataTable("Belrator_GetPerformanceReportDetailData", data, null, null, CommandType.StoredProcedure);
+            count = dt.Rows.Count;
+            return dt;
+        }
+
+        /// <summary>Runs the statement with the ID as its @ID; the result sets it returns.</summary>
+        public static DataTable[] DbDataExecuteCommand(DbContext db, string sql, object id, IDbTransaction transaction, int? timeout, CommandType commandType)
+        {
+            return db.RunProcReturn(sql, new { ID = id }, transaction, timeout, commandType);
+        }
+    }
+
+    public static class WltGJBLLService
+    {
+        /// <summary>The ID of the shipping bill with the code (SendBill).</summary>
+        public static object GetCarLoadBillIdByBillCode(string billCode) { return WebDb.Single<object>(null, "SELECT ID FROM SendBill WHERE BillCode=@code", new { code = billCode }); }
+    }
+
+    public class ComFunLibBLL
+    {
+        /// <summary>The connection string of the named database on the configured server.</summary>
+        public string GetConnstr(string dbName) { return WebDb.ConnectionOf(dbName); }
+        public string ErrMsg(System.Exception ex) { return ex.Message; }
+    }
+
+    /// <summary>The customers of the user's account set.</summary>
+    public class Base_CustomerInfoBLL
+    {
+        /// <summary>The next number for the customer's entry (the table the type names).</summary>
+        public int AddCustomerGrab(GraspBaseData data, WebUser user, BaseController controller, GraspBaseDataEnum type, string btypeId)
+        {
+            return data.GraspBaseDataID(user.DBName, user.EditionName, type, btypeId);
+        }
+
+        /// <summary>Sets the customer's address; the rows changed.</summary>
+        public int UpdateCustomerAddress(string address, string btypeId, WebUser user)
+        {
+            return WebDb.ExecuteOf(user.DBName, "UPDATE btype SET address=@address WHERE typeid=@typeId", new { address, typeId = btypeId });
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -196,6 +279,8 @@ namespace EVTAVIA.Controllers
     {
         /// <summary>The OMS tables' database: the signed-in user's account set.</summary>
         private string ObviviaOMSDB { get { return CurrentUser.DBName; } }
+        /// <summary>The context of the named database; the user asks for it.</summary>
+        public static DbContext GetWltDbContext(string dbName, string userName) { return DbContext.Create(dbName); }
         private readonly DispatchUserBLL userBLL = new DispatchUserBLL();
         private string GetCurrTime { get { return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } }
 
@@ -304,5 +389,14 @@ namespace EVTAVIA.Controllers
         {
             return Page(db, "Belrator_GetLiBangByBillBackReport", new { ExtendedDays = extendedDays ?? "", BeginDate = beginDate, EndDate = endDate, DispatchUserID = dispatchUserId ?? "", BtypeID = btypeId ?? "", BillCode = billCode ?? "", KtypeID = ktypeId ?? "" }, ref total, page, pageSize);
         }
+    }
+}
+
+namespace EVTAVIA
+{
+    public partial class BLLFactory
+    {
+        /// <summary>The loading bills' edition: the signed-in user's.</summary>
+        public BaseWEBEditionName GetQueryCarLoadBillBLL(BaseController controller) { return WEBEditionNameFactory.Create(controller.CurrentUser.EditionName); }
     }
 }

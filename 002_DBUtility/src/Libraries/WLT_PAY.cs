@@ -28,7 +28,8 @@ namespace WLT_PAY
         public enum PayTypeEnum
         {
             Account,
-            Wx
+            Wx,
+            撤销交易
         }
 
         /// <summary>Stand-in for the gateway call: the payment is never made, so the answer is unpaid.</summary>

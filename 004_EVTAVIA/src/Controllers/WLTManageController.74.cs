@@ -63,7 +63,7 @@ namespace EVTAVIA.Controllers
                     gif.SetString("OrigOrderOp.eExTime", Total_Fee);
                     //执行WEB
                     WLT_PAY.ResultMsg res = WLT_PAY.GraspPayAction.GraspWebClientAction(gif, WLT_PAY.GraspPayAction.PayTypeEnum.撤销交易);
-                    LogHelper.WriteLog("文联通提交撤销：" + ModelID + "。");
+                    LogHelper.WriteLog("文联通提交撤销：" + TradeBillID + "。");
                     //通讯正常
                     if (res.RetCode == "0000")
                     {

@@ -316,21 +316,9 @@ namespace EVTAVIA
 
 namespace EVTAVIA
 {
-    /// <summary>The call-planning lists: the shop page's own queries, and the line customers through the web edition.</summary>
+    /// <summary>The call-planning lists: the line customers through the web edition.</summary>
     public static class DealerCommon
     {
-        public static DataTable GetLodeDataForCallPlanningData(EVTAVIA.Controllers.ShopController shop, Model.Web_Query.GetLodeDataForCallPlanningModel model, out int errorCode, out string error, out int total)
-        {
-            errorCode = 0; error = ""; total = 0;
-            return shop.GetLodeDataForCallPlanning(model, ref errorCode, ref error, ref total);
-        }
-
-        public static DataTable GetBtypeDataForAddCallPlanningData(EVTAVIA.Controllers.ShopController shop, Model.Web_Query.GetBtypeDataForCallPlanningModel model, out int errorCode, out string error, out int total)
-        {
-            errorCode = 0; error = ""; total = 0;
-            return shop.GetBtypeDataForCallPlanning(model, ref errorCode, ref error, ref total);
-        }
-
         /// <summary>The customers of the delivery line whose name holds the filter.</summary>
         public static DataTable GetBtypeDataForAddCallPlanningData(string userId, Model.Web_Query.CustomerLineBtype data, out int total, out int errorCode, out string error, string connectionString)
         {

@@ -58,6 +58,29 @@ namespace DBUtility.PhoneInterface
 
     public partial class SendMessageXG
     {
+        public void SendDispatchMessage(DataTable receivers, SendMessageDispatchModel model) { SendInformation(receivers, model); }
+        public void sendCustomMessageBatch(DataTable receivers, SendMessageDispatchModel model) { SendInformation(receivers, model); }
         public void SelSendMessageToXingEntityBP(DataTable receivers, SendMessageDispatchModel model) { SendInformation(receivers, model); }
+    }
+}
+
+namespace DBUtility
+{
+    // The dispatch pages' names of the dispatch bill calls.
+    public partial class DispatchBillPubClass
+    {
+        public bool wlt_WriteToGraspBill(Model.JsonClass.DispatchWriteGraspBillModel model) { return DispatchWriteGraspBill(model); }
+        public bool AddBelratorDispatchBillBody(Belrator_DispatchBillBodyDetail model) { return SubmitDispatchBillBodyDetail(model); }
+        public bool AddBelratorDispatchBillCourseAndBillPlan(Belrator_DispatchBillCourse model) { return Belrator_SaveDispatchBillCourse(model); }
+        public bool UpdateLogisticsStatus(Model.JsonClass.DispatchWriteGraspBillModel model) { return DispatchWriteGraspBill(model); }
+
+        /// <summary>The sales-platform order (BelratorZENMEFENBillIndex of the request's account set) gets its dispatcher and date.</summary>
+        public bool UpdateXiaoShouPingTaiOrder(int id, string userName)
+        {
+            using (DbContext db = new DbContext((object)this))
+                return db.Execute("update BelratorZENMEFENBillIndex set DispatchUserID=@userName, DispatchDate=getdate() where id=@id", new { userName, id }) > 0;
+        }
+
+        public bool wlt_DispatchBillCourse(Belrator_DispatchBillCourse model) { return Belrator_SaveDispatchBillCourse(model); }
     }
 }

@@ -21,7 +21,7 @@ namespace DBUtility
         public partial class Belrator_DispatchBillCourse
         {
             public string AuditUser { get; set; }
-            public string Belrator_BirthType { get; set; }
+            public Steps Belrator_BirthType { get; set; }
             public string Belrator_MobilePhone { get; set; }
             public string Belrator_TractorNumber { get; set; }
             public string Belrator_VehicleType { get; set; }

@@ -254,6 +254,17 @@ namespace EVTAVIA
         }
     }
 
+    /// <summary>What a dispatch push message shows.</summary>
+    public enum CarDispatch_DisplayType { UpdateDispatchBill }
+
+    /// <summary>The warehouse and token the dispatch page sends with its request.</summary>
+    public static partial class BaseMethod
+    {
+        public static string WareHouseName(BaseController controller) { return controller.Request["WareHouseName"] ?? ""; }
+        public static string WhNo(BaseController controller) { return controller.Request["WhNo"] ?? ""; }
+        public static string Token(BaseController controller) { return controller.RequestToken; }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -281,6 +292,10 @@ namespace EVTAVIA.Controllers
         private string ObviviaOMSDB { get { return CurrentUser.DBName; } }
         /// <summary>The context of the named database; the user asks for it.</summary>
         public static DbContext GetWltDbContext(string dbName, string userName) { return DbContext.Create(dbName); }
+        /// <summary>The vehicles of the bill (BelratorZENMEFENBillIndex_View).</summary>
+        private DataTable Select_BelratorZENMEFENBillIndexList_ByBillID(BaseController controller, string billId) { return WebDb.Table("select * from BelratorZENMEFENBillIndex_View where BillID=@billId", new { billId }); }
+        /// <summary>The signed-in user's mobile phone (RUser_View).</summary>
+        private string Select_UserPhone_ByID(BaseController controller) { return WebDb.Single("", "select MobilePhone from RUser_View where ID=@id", new { id = controller.UserID }); }
         private readonly DispatchUserBLL userBLL = new DispatchUserBLL();
         private string GetCurrTime { get { return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } }
 

@@ -15,7 +15,7 @@ namespace EVTAVIA
         public static string AppUserSession(BaseController controller) => controller.CurrentUser == null ? "" : controller.CurrentUser.SysType;
     }
 
-    public static class BaseMethod
+    public static partial class BaseMethod
     {
         public static string ConnectionString() => BaseController.GetConnectionString();
         public static string GetConnectionString() => BaseController.GetConnectionString();

@@ -495,7 +495,7 @@ namespace Model
         public partial class ReturnList
         {
             public string Value { get; set; }
-            public string success { get; set; }
+            public bool success { get; set; }
         }
         public partial class SubmitBsGatheringModel
         {

@@ -296,6 +296,8 @@ namespace EVTAVIA.Controllers
         private DataTable Select_BelratorZENMEFENBillIndexList_ByBillID(BaseController controller, string billId) { return WebDb.Table("select * from BelratorZENMEFENBillIndex_View where BillID=@billId", new { billId }); }
         /// <summary>The signed-in user's mobile phone (RUser_View).</summary>
         private string Select_UserPhone_ByID(BaseController controller) { return WebDb.Single("", "select MobilePhone from RUser_View where ID=@id", new { id = controller.UserID }); }
+        /// <summary>The signed-in user's name (the operator of a departure).</summary>
+        private string Name() { return UserName; }
         private readonly DispatchUserBLL userBLL = new DispatchUserBLL();
         private string GetCurrTime { get { return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } }
 

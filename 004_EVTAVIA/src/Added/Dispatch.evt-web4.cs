@@ -265,6 +265,49 @@ namespace EVTAVIA
         public static string Token(BaseController controller) { return controller.RequestToken; }
     }
 
+    /// <summary>The reply of a DataTables grid.</summary>
+    public class DataTablesReturn
+    {
+        public object data { get; set; }
+        public int draw { get; set; }
+        public int recordsFiltered { get; set; }
+        public int recordsTotal { get; set; }
+        public string error { get; set; }
+    }
+
+    public static class ComClass
+    {
+        /// <summary>A grid's rows and their total.</summary>
+        public static object GetJsonDataTable(DataTable rows, int total) { return new { Rows = rows, Total = total }; }
+    }
+
+    public static class BLLUserOrder
+    {
+        /// <summary>
+        /// The vehicles' dispatch rates of the period and dispatcher (the account set's procedure): the rows
+        /// from start on, at most length of them; total gets their number.
+        /// </summary>
+        public static DataTable GetDispatchCarRate(BaseWEBEditionName edition, int start, int length, out int total, Model.Web_Query.Query_DispathBillSet query, WebUser user)
+        {
+            DataTable all = WebDb.TableOf(user.DBName, "exec Belrator_GetDispatchCarRate @BeginDate, @EndDate, @UserID",
+                new { BeginDate = query.loadplacenowtextdata, EndDate = query.loadplacenowtextflg, UserID = query.loaddivertplacetwotextflg ?? "" });
+            total = all.Rows.Count;
+            DataTable rows = all.Clone();
+            foreach (DataRow row in all.Rows.Cast<DataRow>().Skip(System.Math.Max(start, 0)).Take(length)) rows.ImportRow(row);
+            return rows;
+        }
+    }
+
+    public static class DispatchBillBodyBLL
+    {
+        /// <summary>The loading bill's goods (the edition's query); body gets its detail table.</summary>
+        public static DataTable QueryDispatchBillBodyExists(BaseWEBEditionName edition, string billId, WebUser user, out DataTable body)
+        {
+            body = new DataTable();
+            return edition.GetBelratorCarLoadBillBody(billId, user.DBName, ref body);
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {

@@ -39,7 +39,7 @@ namespace EVTAVIA.Controllers
                 bs.loadplacenowtextflg = Request.QueryString["dispatchDate_end"];
                 bs.loaddivertplacetwotextflg = Request.QueryString["userid"];
                 int pageLength = length >= 0 ? length : int.MaxValue;
-                DataTable dtInfo = BLLUserOrder.GetDispatchCarRate(new BaseWEBEditionName().WEBEditionName_Sql, start, pageLength, out totalCount, bs, LoginUserInfo);
+                DataTable dtInfo = BLLUserOrder.GetDispatchCarRate(WEBEditionNameFactory.Create(CurrentUser.EditionName), start, pageLength, out totalCount, bs, LoginUserInfo);
                 tableReturn.data = dtInfo;
                 tableReturn.draw = draw;
                 tableReturn.recordsFiltered = dtInfo.Rows.Count;
@@ -63,7 +63,7 @@ namespace EVTAVIA.Controllers
                 bs.loadplacenowtextdata = dispatchDate_begin;
                 bs.loadplacenowtextflg = dispatchDate_end;
                 bs.loaddivertplacetwotextflg = userid;
-                DataTable dtInfo = BLLUserOrder.GetDispatchCarRate(new BaseWEBEditionName().WEBEditionName_Sql, page, pageSize, out totalCount, bs, LoginUserInfo);
+                DataTable dtInfo = BLLUserOrder.GetDispatchCarRate(WEBEditionNameFactory.Create(CurrentUser.EditionName), page, pageSize, out totalCount, bs, LoginUserInfo);
                 return Content(JsonConvert.SerializeObject(ComClass.GetJsonDataTable(dtInfo, totalCount)));
             }
             catch (Exception e)
@@ -138,7 +138,7 @@ namespace EVTAVIA.Controllers
             }
             try
             {
-                DataTable dt = DispatchBillBodyBLL.QueryDispatchBillBodyExists(new BaseWEBEditionName().WEBEditionName_Sql, billid, LoginUserInfo, out _outbody);
+                DataTable dt = DispatchBillBodyBLL.QueryDispatchBillBodyExists(WEBEditionNameFactory.Create(CurrentUser.EditionName), billid, LoginUserInfo, out _outbody);
                 returnStr.list = dt;
                 returnStr.total = 1;
                 return JsonConvert.SerializeObject(new { returnStr, _outbody });

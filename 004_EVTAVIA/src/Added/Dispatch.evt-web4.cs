@@ -308,6 +308,36 @@ namespace EVTAVIA
         }
     }
 
+    public static partial class CommonFunc
+    {
+        /// <summary>The vehicle-track service (appSettings "EVTAVIALineTrack").</summary>
+        public static string EVTAVIALineTrack() { return System.Configuration.ConfigurationManager.AppSettings["EVTAVIALineTrack"]; }
+
+        /// <summary>Posts the model as JSON; the reply, or "" with the error's text.</summary>
+        public static string JsonSend(string url, object model, ref string error)
+        {
+            try { return HttpHelp.HttpPost(url, Newtonsoft.Json.JsonConvert.SerializeObject(model)); }
+            catch (System.Exception ex) { error = ex.Message; return ""; }
+        }
+    }
+
+    /// <summary>The shuttle pages' data: a page works on its account set, a request model on its edition.</summary>
+    public static class OMADBContext
+    {
+        public static string GetMainFactoryName() { return ConnectionStringProvider.WltMasterDb; }
+        public static string EnumPartition(BaseController controller) { return controller.DBName; }
+        public static string EnumPartition(Model.JsonClass.PubInterModel model) { return model.EditionName; }
+        /// <summary>The context of the account set; the factory name is the server's own database.</summary>
+        public static DbContext GetTransactionDBContext(string factoryName, string dbName) { return DbContext.DbManager(factoryName, dbName); }
+        public static DBUtility.PhoneInterface.BasePhoneInterface CreateInstance(string editionName) { return DBUtility.PhoneInterface.BasePhoneInterface.GetPhoneInterface(editionName); }
+    }
+
+    public static class ComUtil
+    {
+        /// <summary>Refuses a missing request model.</summary>
+        public static void CalledAssert(object model, string name) { if (model == null) throw new System.ArgumentNullException(name); }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -341,6 +371,10 @@ namespace EVTAVIA.Controllers
         private string Select_UserPhone_ByID(BaseController controller) { return WebDb.Single("", "select MobilePhone from RUser_View where ID=@id", new { id = controller.UserID }); }
         /// <summary>The signed-in user's name (the operator of a departure).</summary>
         private string Name() { return UserName; }
+        /// <summary>The grid's sort, filter and fields, as the page sends them.</summary>
+        private string GetOrderByExpression() { return Request["OrderByExpression"]; }
+        private string GetWhereExpression() { return Request["WhereExpression"]; }
+        private string GetTableExpressFields() { return Request["TableExpressFields"]; }
         private readonly DispatchUserBLL userBLL = new DispatchUserBLL();
         private string GetCurrTime { get { return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } }
 

@@ -68,7 +68,7 @@ namespace EVTAVIA
         public static string RemoveNewLineCharacter(string s) => s == null ? null : s.Replace("\r", "").Replace("\n", "");
     }
 
-    public static class CommonFunc
+    public static partial class CommonFunc
     {
         public static string GetErrorMessage(Exception ex) => ex.Message;
     }

@@ -1,0 +1,79 @@
+using System;
+using EVTAVIA;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Backend.Tests
+{
+    /// <summary>
+    /// The phone app's jobs (1-17), through its web service (AndroidWebSevice.asmx) as the phone calls it: a JSON
+    /// request in, a JSON reply out. The data of each is the account set's, on SQL Server: each call gets as far as
+    /// connecting to the configured SQL Server.
+    /// </summary>
+    public class PhoneServiceTests
+    {
+        private static readonly AndroidWebSevice Service = new AndroidWebSevice();
+
+        /// <summary>The account-set fields every phone request carries, and the request's own.</summary>
+        private static string Json(object fields = null)
+        {
+            JObject request = JObject.FromObject(new { EditionName = "ERPV3IITop_98_3", DbName = "ZT001", LoginID = "00001" });
+            if (fields != null)
+            {
+                request.Merge(JObject.FromObject(fields));
+            }
+            return request.ToString();
+        }
+
+        private static void AssertReachesSqlServer(Action call)
+        {
+            Exception error;
+            Assert.True(SqlServerHost.Reached(call, out error), "no connection to SQL Server; ended with " + error);
+        }
+
+        [Fact] // 1. login: the user's rights
+        public void User_limits() { AssertReachesSqlServer(() => Service.GetUserLimits(Json(new { DBKey = "ZT001" }))); }
+
+        [Fact] // 2. base-data download: the phone's local stock file is filled from the account set
+        public void Goods_stocks_file() { AssertReachesSqlServer(() => Service.DownLoadGoodsStocksDB(Json())); }
+
+        [Fact] // 3. bill upload
+        public void Bill_submit() { AssertReachesSqlServer(() => Service.BillSubmitOfInventoryControl(Json())); }
+
+        [Fact] // 4. bill audit
+        public void Approvals() { AssertReachesSqlServer(() => Service.GetApproved(Json(new { accid = "1", user = new { accid = "1" } }))); }
+
+        [Fact] // 5. expense bills
+        public void Money_bill_list() { AssertReachesSqlServer(() => Service.GetMoneyBillList(Json())); }
+
+        [Fact] // 7. GPS tracks
+        public void User_location() { AssertReachesSqlServer(() => Service.SubmitUserLocationData(Json())); }
+
+        [Fact] // 8. customer memos
+        public void Customer_memos() { AssertReachesSqlServer(() => Service.LookBTypeNote(Json())); }
+
+        [Fact] // 9. membership cards
+        public void Vip_cards() { AssertReachesSqlServer(() => Service.GetVipCard(Json(new { BelratorValue = new { CardNumber = "1" } }))); }
+
+        [Fact] // 10. serial stock
+        public void Serial_stock() { AssertReachesSqlServer(() => Service.GetSerialStock(Json())); }
+
+        [Fact] // 11. sales reports
+        public void Sale_report() { AssertReachesSqlServer(() => Service.GetPTypeSaleReport(Json())); }
+
+        [Fact] // 12. boss dashboard
+        public void Stats_board() { AssertReachesSqlServer(() => Service.GetStatsBoardOfSaleReport(Json(new { CompanyCode = "ZT001", SessionID = "1" }))); }
+
+        [Fact] // 13. delivery
+        public void Dispatch_performance() { AssertReachesSqlServer(() => Service.GetDispatchPerformanceReport(Json())); }
+
+        [Fact] // 15. manufacturing
+        public void Workshops() { AssertReachesSqlServer(() => Service.GetWorkShopList(Json())); }
+
+        [Fact] // 16. display plans
+        public void Display_plans() { AssertReachesSqlServer(() => Service.GetCommodityDisplayPlanList(Json(new { token = "ERPV3IITop_98_3" }))); }
+
+        [Fact] // 17. daily reports
+        public void Daily_report() { AssertReachesSqlServer(() => Service.SubmitDailyData(Json())); }
+    }
+}

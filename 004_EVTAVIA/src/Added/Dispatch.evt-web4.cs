@@ -338,6 +338,34 @@ namespace EVTAVIA
         public static void CalledAssert(object model, string name) { if (model == null) throw new System.ArgumentNullException(name); }
     }
 
+    public partial class JsonHelper
+    {
+        /// <summary>The account report's reply: rows, code, message, page count, the ten totals and the collections by account.</summary>
+        public static object BackJsonForFormat(DataTable rows, int code, string msg, int pageCount, string ksye, string jgxh, string czye, string shuihao, string tongji, string chengche, string shuizhi, string heji, string xuhao, string qita, DataTable rows2)
+        {
+            return new { rows, code, msg, pageCount, ksye, jgxh, czye, shuihao, tongji, chengche, shuizhi, heji, xuhao, qita, rows2 };
+        }
+    }
+
+    /// <summary>The dispatch account report of the user's account set (its web edition).</summary>
+    public static class HWDetailInterface
+    {
+        /// <summary>The report's rows; detail gets the collections by account, totals the sums row, pageCount the rows' number.</summary>
+        public static DataTable GetCarMessage(Model.UserData user, Model.Web_Query.GetUserDispatchAccountReportModel model, string token, out int pageCount, out DataTable detail, out DataTable totals)
+        {
+            BaseWEBEditionName edition = WebDb.Edition;
+            pageCount = 0;
+            totals = new DataTable();
+            detail = edition.GetCollectionAtypeData(model, user.database);
+            return edition.GetUserDispatchAccountReportdata(model, user.database, WebDb.User.EditionName, ref pageCount, ref totals);
+        }
+
+        public static DataTable GetCarMessagesearch(Model.UserData user, Model.Web_Query.GetUserDispatchAccountReportModel model, string token)
+        {
+            return WebDb.Edition.GetCollectionAtypeData(model, user.database);
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -375,6 +403,9 @@ namespace EVTAVIA.Controllers
         private string GetOrderByExpression() { return Request["OrderByExpression"]; }
         private string GetWhereExpression() { return Request["WhereExpression"]; }
         private string GetTableExpressFields() { return Request["TableExpressFields"]; }
+        /// <summary>The signed-in user's account set and code, and the request's token.</summary>
+        private Model.UserData UserData() { return new Model.UserData { database = DBName, userCode = UserID }; }
+        private string Token { get { return RequestToken; } }
         private readonly DispatchUserBLL userBLL = new DispatchUserBLL();
         private string GetCurrTime { get { return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } }
 

@@ -1,7 +1,7 @@
 namespace EVTAVIA
 {
     /// <summary>The web program's name for DBUtility.Common.JsonHelper (its static and instance members).</summary>
-    public class JsonHelper : DBUtility.Common.JsonHelper
+    public partial class JsonHelper : DBUtility.Common.JsonHelper
     {
     }
 }

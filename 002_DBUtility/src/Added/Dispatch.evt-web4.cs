@@ -10,6 +10,12 @@ namespace DBUtility
         public enum DBType { MsSql, MySql }
     }
 
+    public static partial class SqlHelper
+    {
+        /// <summary>The statement with its {n} places filled by the arguments.</summary>
+        public static string BulidSql(string sql, object[] args) { return string.Format(sql, args); }
+    }
+
     public partial class DbHelperSQL
     {
         /// <summary>A helper on the database the connection string names (SQL Server: the only kind this helper talks to).</summary>

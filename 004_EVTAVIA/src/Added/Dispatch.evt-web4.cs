@@ -366,6 +366,26 @@ namespace EVTAVIA
         }
     }
 
+    public static partial class DbFactory
+    {
+        /// <summary>The signed-in user's account set; the user and name go with it for its log.</summary>
+        public static DbContext GetDbContext(string userId, string userName) { return new DbContext(WebDb.ConnectionString); }
+    }
+
+    /// <summary>The users' dispatch fee report (the signed-in user's web edition).</summary>
+    public class User
+    {
+        /// <summary>The report's rows; total gets their number, sums the totals row.</summary>
+        public DataTable GetUserDispatchAccountReportdata(DbContext db, Model.Web_Query.GetUserDispatchAccountReportModel model, string wid, string userId, out int total, out DataTable sums)
+        {
+            db.Dispose();
+            WebUser user = WebDb.User;
+            total = 0;
+            sums = new DataTable();
+            return WEBEditionNameFactory.Create(user.EditionName).GetUserDispatchAccountReportdata(model, user.DBName, user.EditionName, ref total, ref sums);
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -406,6 +426,8 @@ namespace EVTAVIA.Controllers
         /// <summary>The signed-in user's account set and code, and the request's token.</summary>
         private Model.UserData UserData() { return new Model.UserData { database = DBName, userCode = UserID }; }
         private string Token { get { return RequestToken; } }
+        /// <summary>The warehouse the page asks for.</summary>
+        private string GetWID() { return Request["WID"] ?? ""; }
         private readonly DispatchUserBLL userBLL = new DispatchUserBLL();
         private string GetCurrTime { get { return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } }
 

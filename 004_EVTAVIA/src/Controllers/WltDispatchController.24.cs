@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using static EVTAVIA.Common;
+using DBUtility;
 
 namespace EVTAVIA.Controllers
 {

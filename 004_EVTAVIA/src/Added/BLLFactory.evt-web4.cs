@@ -1,0 +1,8 @@
+namespace EVTAVIA
+{
+    /// <summary>One shared instance of a business class.</summary>
+    public class BLLFactory<T> where T : new()
+    {
+        public static readonly T Instance = new T();
+    }
+}

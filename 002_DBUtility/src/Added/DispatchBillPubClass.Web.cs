@@ -13,5 +13,14 @@ namespace DBUtility
 
         /// <summary>Writes the distribution order's row into the dispatch bill's rows (SubmitDispatchBillBodyDetail).</summary>
         public bool DistributionOrderBodyToBillBodyDb(Belrator_DispatchBillBodyDetail model) { return SubmitDispatchBillBodyDetail(model); }
+
+        /// <summary>The platform (Tmall cloud steward) customers' audited stock-reducing sale bills, from the request's account set.</summary>
+        public System.Data.DataTable SelectSoftWareAllSaleBill(string callerName)
+        {
+            using (DbContext db = DbContext.Create(WEBEditionName.WebRequestAccount.DbName))
+            {
+                return db.ExecuteDataTable("exec SelectSoftWareAllSaleBill @Caller", new { Caller = callerName ?? "" }, null, null, System.Data.CommandType.Text);
+            }
+        }
     }
 }

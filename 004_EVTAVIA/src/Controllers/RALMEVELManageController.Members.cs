@@ -11,5 +11,17 @@ namespace EVTAVIA.Controllers
 
         /// <summary>Writes the failure to the log.</summary>
         protected void WriteLogQue(string title, string detail) { LogHelper.Error(title, detail); }
+
+        /// <summary>A page of rows with the count of all rows.</summary>
+        private static System.Collections.Generic.KeyValuePair<System.Data.DataTable, int> DataTableToDataTableWithRecordCount(System.Data.DataTable rows, int recordCount)
+        {
+            return new System.Collections.Generic.KeyValuePair<System.Data.DataTable, int>(rows, recordCount);
+        }
+
+        /// <summary>The page as the grid reads it: total and rows.</summary>
+        private static object ToPageData(System.Collections.Generic.KeyValuePair<System.Data.DataTable, int> page)
+        {
+            return new { total = page.Value, rows = page.Key };
+        }
     }
 }

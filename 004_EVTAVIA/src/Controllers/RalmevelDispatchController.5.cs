@@ -154,7 +154,7 @@ namespace EVTAVIA.Controllers
 											TiaoMa = currDataSource.TiaoMa,
 											ItemCode = currDataSource.ItemCode,
 											Operator = currDataSource.Operator,
-											Steps = DispatchBillPubClass.Steps.startdispatch,
+											StepEnum = DispatchBillPubClass.Steps.startdispatch,
 											ProcessCoding = Tips.Info377310,
 											Nick = base.Nick,
 											Operations = Tips.Info412565 + dispatchNo + Tips.Info412574 + data.Nick,

@@ -1,0 +1,23 @@
+using System;
+using DBUtility;
+using EVTAVIA.Controllers;
+
+namespace EVTAVIA
+{
+    /// <summary>The base-data lookups the shop and product pages make for the signed-in user.</summary>
+    public static class GraspBaseDataWebExtensions
+    {
+        /// <summary>The record ID of the base-data entry (GraspBaseDataID) in the user's account set and edition.</summary>
+        public static int GetRight(this GraspBaseData data, string dbName, WebUser user, GraspBaseDataEnum kind, string typeId)
+        {
+            return data.GraspBaseDataID(dbName, user == null ? "" : user.EditionName, kind, typeId);
+        }
+
+        /// <summary>The GUID of the root entry of the tree table (the region tree: the region with the shortest full path).</summary>
+        public static string GetGUID(this GraspBaseData data, DbContext db, GraspBaseDataEnum kind)
+        {
+            if (kind != GraspBaseDataEnum.TypeAreaEnum) return "";
+            return Convert.ToString(db.ExecuteScalar("SELECT TOP 1 TypeAreaID FROM belrator_typearea_base ORDER BY LEN(ISNULL(FatherFullID,''))"));
+        }
+    }
+}

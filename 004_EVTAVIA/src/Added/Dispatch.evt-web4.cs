@@ -386,6 +386,70 @@ namespace EVTAVIA
         }
     }
 
+    /// <summary>The database the report pages work on: the signed-in user's account set.</summary>
+    public static class FactoryCache
+    {
+        public static string DbIndex { get { return WebDb.DbName; } }
+    }
+
+    /// <summary>The program's databases by role.</summary>
+    public static class WltDbContext
+    {
+        public class DbIndex
+        {
+            public DbIndex(string name) { Name = name; }
+            public string Name { get; private set; }
+        }
+
+        public static class DbIndexArray
+        {
+            /// <summary>The main database: the server's own (appSettings "WltMasterDb").</summary>
+            public static readonly DbIndex 主库 = new DbIndex(ConnectionStringProvider.WltMasterDb);
+        }
+    }
+
+    /// <summary>The dispatch account report of an account set (the user's web edition).</summary>
+    public class WLTAccountBLL
+    {
+        public DataTable GetUserDispatchAccountReport(string dbName, Model.Web_Query.GetUserDispatchAccountReportModel model, WebUser user)
+        {
+            int total = 0;
+            DataTable sums = new DataTable();
+            return WEBEditionNameFactory.Create(user.EditionName).GetUserDispatchAccountReportdata(model, dbName, user.EditionName, ref total, ref sums);
+        }
+    }
+
+    /// <summary>The dispatch bills' details of an account set (its procedure): the rows, and the notes in tips.</summary>
+    public class DispatchBLL
+    {
+        public DataTable GetDispatchBillDetailData(string dbName, string vchcode, string billType, string billTypeId, ref DataTable tips, WebUser user)
+        {
+            DataSet ds;
+            using (DbContext db = DbContext.Create(dbName))
+                ds = db.ExecuteDataSet("Belrator_GetDispatchBillDetailData", new { Vchcode = vchcode, BillType = billType, BillTypeID = billTypeId }, null, null, CommandType.StoredProcedure);
+            if (ds.Tables.Count > 1) tips = ds.Tables[1];
+            return ds.Tables[0];
+        }
+    }
+
+    /// <summary>The goods given back on delivery (the user's web edition).</summary>
+    public class PDACenterBLL
+    {
+        public DataTable GetDispatchGiveBackGoodsReport(string dbName, Model.Web_Query.GetDispatchGiveBackGoodsReportDataModel data, WebUser user, ref int total)
+        {
+            return WEBEditionNameFactory.Create(user.EditionName).GetDispatchGiveBackGoodsReport(data, dbName, ref total);
+        }
+    }
+
+    public static class DeliveryBLLExtensions
+    {
+        /// <summary>Sums the loading bill's volume and weight again (the account set's procedure).</summary>
+        public static void RefreshVolumeWeight(this BLL.Interface.DeliveryBLL bll, string dbName, string carLoadBillId, WebUser user)
+        {
+            WebDb.ExecuteOf(dbName, "exec Belrator_RefreshVolumeWeight @CarLoadBillID", new { CarLoadBillID = carLoadBillId });
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {

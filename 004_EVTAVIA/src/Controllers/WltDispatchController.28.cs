@@ -5,6 +5,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using DBUtility;
+using BLL.Interface;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 

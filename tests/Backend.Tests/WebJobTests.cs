@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using EVTAVIA.Controllers;
+using Xunit;
+
+namespace Backend.Tests
+{
+    /// <summary>The web management jobs (18-42): MVC actions, called with a request as the browser sends it.</summary>
+    public class WebJobTests
+    {
+        /// <summary>The controller, on a request to the path with the query.</summary>
+        private static T On<T>(T controller, string path, string query) where T : Controller
+        {
+            HttpContext context = new HttpContext(new HttpRequest("", "http://127.0.0.1:8080" + path, query), new HttpResponse(new StringWriter()));
+            controller.ControllerContext = new ControllerContext(new HttpContextWrapper(context), new RouteData(), controller);
+            return controller;
+        }
+
+        // Job 18: a web login without the phone's OpenID is refused; with it, the login is checked on the configured server.
+        [Fact]
+        public void A_login_without_OpenID_is_refused()
+        {
+            ContentResult result = (ContentResult)On(new LoginController(), "/Login/GetLoginValidate", "OpenID=").GetLoginValidate();
+            Assert.Equal("2002", result.Content);
+        }
+
+        [Fact]
+        public void A_login_is_checked_on_the_configured_server()
+        {
+            Exception error;
+            LoginController controller = On(new LoginController(), "/Login/GetLoginValidate", "OpenID=o1&Username=u1&Password=p1");
+            ActionResult reply = null;
+            Assert.True(SqlServerHost.Reached(() => reply = controller.GetLoginValidate(), out error), "ended with " + error + ((ContentResult)reply)?.Content);
+        }
+    }
+}

@@ -450,6 +450,39 @@ namespace EVTAVIA
         }
     }
 
+    public static class NpoiHelper
+    {
+        public static NPOI.HSSF.UserModel.HSSFWorkbook CreateWorkbook() { return new NPOI.HSSF.UserModel.HSSFWorkbook(); }
+    }
+
+    /// <summary>The databases the report pages open: Log is the configured server.</summary>
+    public sealed class DBType
+    {
+        private readonly string connectionString;
+        private DBType(string connectionString) { this.connectionString = connectionString; }
+        public static DBType Log { get { return new DBType(SqlHelper.ConnectionString); } }
+        public static implicit operator string(DBType type) { return type.connectionString; }
+    }
+
+    public static partial class Util
+    {
+        /// <summary>The page's user: converts to the account set's name.</summary>
+        public class JObject
+        {
+            private readonly BaseController controller;
+            public JObject(BaseController controller) { this.controller = controller; }
+            public static implicit operator string(JObject user) { return user.controller.DBName; }
+        }
+
+        /// <summary>A context of the page's account set on the server of the database kind.</summary>
+        public class DbContextHelper
+        {
+            private readonly DBType type;
+            public DbContextHelper(DBType type) { this.type = type; }
+            public DbContext GetDbContext(BaseController controller) { return new DbContext(type, controller.DBName); }
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {

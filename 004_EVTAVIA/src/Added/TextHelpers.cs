@@ -82,7 +82,7 @@ namespace EVTAVIA
         public static string GetLoginName(BaseController c) => c.UserName;
     }
 
-    public static class Util
+    public static partial class Util
     {
         public static string SqlConnString() => BaseController.GetConnectionString();
         /// <summary>The connection of the company's account set: the current request's.</summary>

@@ -39,6 +39,16 @@ namespace EVTAVIA
         {
             return data.GraspBaseDataID(user.DBName, WebDb.User.EditionName, type, id);
         }
+
+        /// <summary>The number the type's table gives the request key, in the signed-in user's account set.</summary>
+        public static int GetCurUserId(this GraspBaseData data, int userId, int customUserId, GraspBaseDataEnum type, string key)
+        {
+            WebUser user = WebDb.User;
+            return data.GraspBaseDataID(user.DBName, user.EditionName, type, key);
+        }
+
+        /// <summary>The signed-in user's account set.</summary>
+        public static DbContext GetUserDbHelper(this DbHelperFactory factory, int userId) { return new DbContext(WebDb.ConnectionString); }
     }
 
     /// <summary>The dispatch pages' own tables, in the account set of the request.</summary>
@@ -483,6 +493,22 @@ namespace EVTAVIA
         }
     }
 
+    /// <summary>The visits' sign-in trips of the account set (its procedure), one page of them.</summary>
+    public class VisitTripQuery
+    {
+        public DataTable GetBtypeVisitTripListHN(string dbName, Model.Web_Query.GetBtypeVisitTripListModel model, int userId, ref int pageCount, ref int recordCount)
+        {
+            DataTable all = WebDb.TableOf(dbName, "exec Belrator_GetBtypeVisitTripList @BTypeID, @UserID, @ErrorRangeStart, @ErrorRangeEnd, @SignBeginDate, @SignEndDate, @SignType",
+                new { model.BTypeID, model.UserID, model.ErrorRangeStart, model.ErrorRangeEnd, model.SignBeginDate, model.SignEndDate, model.SignType });
+            int size = model.PageSize > 0 ? model.PageSize : System.Math.Max(all.Rows.Count, 1);
+            recordCount = all.Rows.Count;
+            pageCount = (recordCount + size - 1) / size;
+            DataTable rows = all.Clone();
+            foreach (DataRow row in all.Rows.Cast<DataRow>().Skip(System.Math.Max(model.Page - 1, 0) * size).Take(size)) rows.ImportRow(row);
+            return rows;
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -600,6 +626,11 @@ namespace EVTAVIA.Controllers
 {
     public partial class DataQueryController
     {
+        /// <summary>The signed-in user's ID as a number (0 when it is none), and the account set.</summary>
+        private int GetUserIntID() { int id; return int.TryParse(UserID, out id) ? id : 0; }
+        private int CustomUserIntID { get { return GetUserIntID(); } }
+        private string CustomResID { get { return DBName; } }
+
         /// <summary>The export keeps the counted records on its page.</summary>
         private void SaveHistory(Model.Web_Query.GetWltDataBoardByDispatchReportModel data, int count) { SetDefaultPageRecordCount(data, count); }
 
@@ -640,6 +671,8 @@ namespace EVTAVIA
 {
     public partial class BLLFactory
     {
+        public static VisitTripQuery CreateWebQuery(int userId) { return new VisitTripQuery(); }
+
         /// <summary>The loading bills' edition: the signed-in user's.</summary>
         public BaseWEBEditionName GetQueryCarLoadBillBLL(BaseController controller) { return WEBEditionNameFactory.Create(controller.CurrentUser.EditionName); }
     }

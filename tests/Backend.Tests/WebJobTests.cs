@@ -35,5 +35,14 @@ namespace Backend.Tests
             ActionResult reply = null;
             Assert.True(SqlServerHost.Reached(() => reply = controller.GetLoginValidate(), out error), "ended with " + error + ((ContentResult)reply)?.Content);
         }
+
+        // Job 19: the licence records are read on the configured server.
+        [Fact]
+        public void The_licence_list_is_read_on_the_configured_server()
+        {
+            Exception error;
+            WLTManageController controller = On(new WLTManageController(), "/WLTManage/GetWLTCopyRightsList", "");
+            Assert.True(SqlServerHost.Reached(() => controller.GetWLTCopyRightsList(), out error), "ended with " + error);
+        }
     }
 }

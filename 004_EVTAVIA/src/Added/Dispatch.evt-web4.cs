@@ -509,6 +509,12 @@ namespace EVTAVIA
         }
     }
 
+    public static class DataList
+    {
+        /// <summary>The page's account set (the key its lists are sorted under).</summary>
+        public static string GetSortKeyName(BaseController controller) { return controller.DBName; }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -675,5 +681,56 @@ namespace EVTAVIA
 
         /// <summary>The loading bills' edition: the signed-in user's.</summary>
         public BaseWEBEditionName GetQueryCarLoadBillBLL(BaseController controller) { return WEBEditionNameFactory.Create(controller.CurrentUser.EditionName); }
+    }
+}
+
+namespace ClassLibraryMD.CTMs
+{
+    public static class Helper
+    {
+        /// <summary>The stock's keeper: the signed-in user's name.</summary>
+        public static string CurrentStock { get { EVTAVIA.Controllers.WebUser user = EVTAVIA.WebDb.User; return user == null ? "" : user.UserName; } }
+    }
+}
+
+namespace ClassLibraryMD.CTMs.Service.LeaveReport
+{
+    /// <summary>The report of goods given back on delivery.</summary>
+    public static class GiveHouseReportService
+    {
+        public const string Report = "返货报表";
+        /// <summary>The title of the quantity column.</summary>
+        public const string Kli = "数量";
+        public const string ContentType = "application/vnd.ms-excel";
+        public const string ExportReportName = "返货报表.xls";
+
+        /// <summary>The given-back bills of the account set (its procedure); total gets their number, wrong the rows in doubt.</summary>
+        public static DataTable TransportOrderDispatchQueryList(string dbName, Model.Web_Query.GetDispatchGiveBackGoodsReportBillDetailModel data, string keeper, out int total, out DataTable wrong)
+        {
+            total = 0;
+            wrong = new DataTable();
+            return EVTAVIA.BLLOtherNr.GetDispatchGiveBackGoodsReportBillDetail(dbName, data, null, ref total, ref wrong);
+        }
+    }
+}
+
+namespace WlStockRank.comMthod
+{
+    public static class BusinessCode
+    {
+        public const int OK = 1;
+        public const int Notice = 0;
+        public const int Exception = -1;
+    }
+
+    public static class LeaveHouseApply_Method
+    {
+        /// <summary>One page of the goods' given-back details of the bill; sums gets the totals row.</summary>
+        public static DataTable GetDispatchGiveBackGoodsReportPtypeDetail(string dbName, string ptypeId, int page, int pageSize, string keeper, out int total, string billId, out DataTable sums)
+        {
+            total = 0;
+            sums = new DataTable();
+            return EVTAVIA.RalmevelDispatchBll.GetDispatchGiveBackGoodsReportPtypeDetail(dbName, ptypeId, page, pageSize, keeper, ref total, billId, ref sums);
+        }
     }
 }

@@ -155,6 +155,19 @@ namespace EVTAVIA
         public static Result SuccessResult() { return new Result { code = 1 }; }
         public void SetSuccessResult(object data) { this.data = data; }
         public string ToJson() { return JsonHelper.ToJson(this); }
+
+        /// <summary>The two tables side by side (the print's heading and rows); one set stays as it is.</summary>
+        public static DataSet GetDataTableReader(DataTable first, DataTable second)
+        {
+            DataSet ds = new DataSet();
+            ds.Tables.Add(first.Copy());
+            DataTable rows = second.Copy();
+            if (rows.TableName == first.TableName) rows.TableName = first.TableName + "1";
+            ds.Tables.Add(rows);
+            return ds;
+        }
+
+        public static DataSet GetDataTableReader(DataSet tables) { return tables; }
     }
 
     /// <summary>The kinds of dispatch bill.</summary>
@@ -557,6 +570,11 @@ namespace EVTAVIA.Controllers
         private string Token { get { return RequestToken; } }
         /// <summary>The warehouse the page asks for.</summary>
         private string GetWID() { return Request["WID"] ?? ""; }
+        /// <summary>The settings pages are for signed-in users only.</summary>
+        private void ValMenu() { if (CurrentUser == null) throw new System.UnauthorizedAccessException(); }
+
+        /// <summary>The dispatch settings reply: the account set, the settings and the user.</summary>
+        private string getPlanRetJson(string ztid, string settings, string userId) { return Newtonsoft.Json.JsonConvert.SerializeObject(new { ztid, settings, userId }); }
         private readonly DispatchUserBLL userBLL = new DispatchUserBLL();
         private string GetCurrTime { get { return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); } }
 
@@ -731,6 +749,121 @@ namespace WlStockRank.comMthod
             total = 0;
             sums = new DataTable();
             return EVTAVIA.RalmevelDispatchBll.GetDispatchGiveBackGoodsReportPtypeDetail(dbName, ptypeId, page, pageSize, keeper, ref total, billId, ref sums);
+        }
+    }
+}
+
+namespace EVTAVIA
+{
+    // The dispatch print, plan and loading lists (WltDispatchController.7): the account set's procedures, one page at a time.
+    internal static class DispatchProcedures
+    {
+        internal static DataTable Run(string connectionString, string procedure, object param)
+        {
+            using (DbContext db = new DbContext(connectionString))
+                return db.ExecuteDataTable(procedure, param, null, null, CommandType.StoredProcedure);
+        }
+
+        internal static DataTable Page(string connectionString, string procedure, object param, ref int total, int page, int pageSize)
+        {
+            DataTable all = Run(connectionString, procedure, param);
+            total = all.Rows.Count;
+            DataTable rows = all.Clone();
+            foreach (DataRow row in all.Rows.Cast<DataRow>().Skip(System.Math.Max(page - 1, 0) * pageSize).Take(pageSize)) rows.ImportRow(row);
+            return rows;
+        }
+    }
+
+    public static partial class WebUtil
+    {
+        /// <summary>The kind of the loading bill's contact list (the link names).</summary>
+        public const string zjjzlb = "LinkName";
+    }
+
+    /// <summary>The loading bill's print data.</summary>
+    public static class bll_WltDispatchPrint
+    {
+        /// <summary>The loading bill's rows of the kind.</summary>
+        public static DataTable GetDataList(string pagingConnection, string carLoadBillId, string kind, string connectionString)
+        {
+            return DispatchProcedures.Run(connectionString, "Belrator_GetCarLoadBillPrint", new { CarLoadBillID = carLoadBillId, Kind = kind });
+        }
+
+        /// <summary>The loading bill's shipping rows; carLoadBill gets its contacts (LinkType, LinkName, LinkTel).</summary>
+        public static DataTable GetDataList(string pagingConnection, string carLoadBillId, string connectionString, ref DataTable carLoadBill)
+        {
+            carLoadBill = DispatchProcedures.Run(connectionString, "Belrator_GetCarLoadBillLinks", new { CarLoadBillID = carLoadBillId });
+            return DispatchProcedures.Run(connectionString, "Belrator_GetCarLoadBillPrint", new { CarLoadBillID = carLoadBillId, Kind = "" });
+        }
+
+        public static DataTable getHzDispatchSalesData(string pagingConnection, string type, string carLoadBillId, int page, int pageSize, ref int total, string connectionString)
+        {
+            return DispatchProcedures.Page(connectionString, "Belrator_GetDispatchSalesSummary", new { Type = type, CarLoadBillID = carLoadBillId }, ref total, page, pageSize);
+        }
+
+        public static DataTable getMxDispatchSalesData(string pagingConnection, string type, string carLoadBillId, int page, int pageSize, ref int total, string connectionString)
+        {
+            return DispatchProcedures.Page(connectionString, "Belrator_GetDispatchSalesDetail", new { Type = type, CarLoadBillID = carLoadBillId }, ref total, page, pageSize);
+        }
+    }
+
+    /// <summary>The delivery plans and their bills.</summary>
+    public static class bll_WltDispatchBill
+    {
+        public static DataTable GetDataList(string pagingConnection, string beginDate, string endDate, string userId, string dispatchState, string dispatchUnCom, ref int total, int page, int pageSize, string connectionString, string dispatchBillType, string billDocument)
+        {
+            return DispatchProcedures.Page(connectionString, "Belrator_GetDispatchBillList", new { BeginDate = beginDate, EndDate = endDate, UserID = userId ?? "", DispatchState = dispatchState ?? "", DispatchUnCom = dispatchUnCom ?? "", DispatchBillType = dispatchBillType ?? "", BillDocument = billDocument ?? "" }, ref total, page, pageSize);
+        }
+
+        /// <summary>The bill's detail rows (the timeout is the procedure's, in seconds).</summary>
+        public static DataTable GetBillDetailDataList(string pagingConnection, string vchcode, string billCode, string billTypeId, ref int total, int timeout, int pageIndex, string connectionString)
+        {
+            DataTable dt;
+            using (DbContext db = new DbContext(connectionString))
+                dt = db.ExecuteDataTable("Belrator_GetBillDetailDataList", new { Vchcode = vchcode, BillCode = billCode, BillTypeID = billTypeId }, null, timeout, CommandType.StoredProcedure);
+            total = dt.Rows.Count;
+            return dt;
+        }
+    }
+
+    /// <summary>The given-back (loading return) plans.</summary>
+    public static class bll_WltDispatchLoading
+    {
+        public static DataTable GetDataList(string pagingConnection, string beginDate, string endDate, string userId, ref int total, int page, int pageSize, string connectionString)
+        {
+            return DispatchProcedures.Page(connectionString, "Belrator_GetDispatchBillBackList", new { BeginDate = beginDate, EndDate = endDate, UserID = userId ?? "" }, ref total, page, pageSize);
+        }
+    }
+
+    /// <summary>The goods of the delivery plans.</summary>
+    public static class DalWltDispatchBill
+    {
+        public static DataTable GetDataList(string pagingConnection, string beginDate, string endDate, string userId, string dispatchState, string dispatchBillType, ref int total, int page, int pageSize, string connectionString)
+        {
+            return DispatchProcedures.Page(connectionString, "Belrator_GetDispatchPtypeList", new { BeginDate = beginDate, EndDate = endDate, UserID = userId ?? "", DispatchState = dispatchState ?? "", DispatchBillType = dispatchBillType ?? "" }, ref total, page, pageSize);
+        }
+    }
+
+    public static class DalWltMdlBill
+    {
+        /// <summary>The signed-in user's account set.</summary>
+        public static string GetCurrentZTID() { return WebDb.DbName; }
+    }
+
+    /// <summary>The procedures of the dispatch settings lists.</summary>
+    public static class DBStoredProcedure
+    {
+        public const string PROC_GET_WLT_GET_LODELIST = "Belrator_GetLodeList";
+        public const string PROC_GET_WLT_GET_BTYPEAREALIST = "Belrator_GetBtypeAreaList";
+        public const string PROC_GET_WLT_DISPATCHBILLSET_INIT = "exec Belrator_GetDispatchBillSetInit";
+    }
+
+    public static class DAL
+    {
+        public static class SqlHelper
+        {
+            /// <summary>The rows the stored procedure returns.</summary>
+            public static DataTable ExecuteDataTable(DbContext db, string procedure) { return db.ExecuteDataTable(procedure, null, null, null, CommandType.StoredProcedure); }
         }
     }
 }

@@ -69,7 +69,7 @@ namespace EVTAVIA
         }
     }
 
-    public static class WebUtil
+    public static partial class WebUtil
     {
         public static string ConnectString => BaseController.GetConnectionString();
         /// <summary>The connection of the paged lists: the account set's.</summary>

@@ -25,8 +25,8 @@ namespace DBUtility
 
         public static DbHelperSQL CreateSqlHelper(string connectionString, string name) { return new DbHelperSQL(connectionString); }
         public static DbHelperSQL GetHelper(string connectionString, string dbName) { return new DbHelperSQL(connectionString, dbName); }
-        /// <summary>A context on the database (dbName) of the server the connection string names.</summary>
-        public static DbContext Instance(string connectionString, string dbName) { return new DbContext(connectionString, dbName); }
+        /// <summary>A helper bound to the database (dbName) of the server the connection string names.</summary>
+        public static DbHelperSQL Instance(string connectionString, string dbName) { return new DbHelperSQL(connectionString, dbName); }
 
         public static DataTable ExecuteDataTable(string connectionString, string sql, params SqlParameter[] parameters) { return SqlHelper.ExecuteDataTable(connectionString, sql, parameters); }
         public static int ExecuteNonQuery(string connectionString, string sql, params SqlParameter[] parameters) { return SqlHelper.ExecuteNonQuery(connectionString, sql, parameters); }

@@ -19,5 +19,15 @@ namespace EVTAVIA
             if (kind != GraspBaseDataEnum.TypeAreaEnum) return "";
             return Convert.ToString(db.ExecuteScalar("SELECT TOP 1 TypeAreaID FROM belrator_typearea_base ORDER BY LEN(ISNULL(FatherFullID,''))"));
         }
+
+        /// <summary>Runs the procedure the kind names (total_SaveCustomersClass, total_SaveCustomersLevel) for the customer
+        /// in the request's account set; answers the count of rows it changed.</summary>
+        public static string ExcuteBySQLTableName(this GraspBaseData data, string companyId, string userId, GraspBaseDataEnum kind, string name)
+        {
+            using (DbContext db = DBUtility.WEBEditionName.WebRequestAccount.Open())
+            {
+                return db.Execute("exec " + kind + " @CompanyID, @UserID, @Name", new { CompanyID = companyId ?? "", UserID = userId ?? "", Name = name ?? "" }).ToString();
+            }
+        }
     }
 }

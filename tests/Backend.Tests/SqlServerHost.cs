@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -15,6 +16,8 @@ namespace Backend.Tests
         /// <summary>Runs the job; true when it connected to the configured SQL Server. error: what it ended with.</summary>
         internal static bool Reached(Action job, out Exception error)
         {
+            // A pooled connection string that failed answers the next opens with the same error, without connecting.
+            SqlConnection.ClearAllPools();
             int connections = 0;
             TcpListener listener = new TcpListener(IPAddress.Loopback, 1433);
             listener.Start();

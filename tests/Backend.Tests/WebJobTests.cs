@@ -36,13 +36,22 @@ namespace Backend.Tests
             Assert.True(SqlServerHost.Reached(() => reply = controller.GetLoginValidate(), out error), "ended with " + error + ((ContentResult)reply)?.Content);
         }
 
-        // Job 19: the licence records are read on the configured server.
-        [Fact]
-        public void The_licence_list_is_read_on_the_configured_server()
+        // Each job's page data is the account set's, read on the configured server: the action gets that far.
+        [Theory]
+        [InlineData(typeof(WLTManageController), "GetPersonList")]                 // 6. attendance (web)
+        [InlineData(typeof(WLTManageController), "GetWLTCopyRightsList")]          // 19. licence records
+        [InlineData(typeof(WLTManageController), "MobileConfiguration")]           // 21. system configuration
+        [InlineData(typeof(WLTManageController), "BillTypes")]                     // 23. display fields
+        [InlineData(typeof(ShopController), "SaveCallPlanning")]                   // 25. call plans
+        [InlineData(typeof(WLTManageController), "GetDispatchGraspField")]         // 29. dispatch setup
+        [InlineData(typeof(WltDispatchController), "GetDispatchImgByBillID")]      // 30. vehicle loading
+        [InlineData(typeof(WltDispatchController), "GetDispatchBillTypeList")]     // 31. vehicle tracks
+        [InlineData(typeof(WLTManageController), "GetWorkDailyStyleConfig")]       // 39. daily-report styles
+        public void The_page_data_is_read_on_the_configured_server(Type controllerType, string action)
         {
             Exception error;
-            WLTManageController controller = On(new WLTManageController(), "/WLTManage/GetWLTCopyRightsList", "");
-            Assert.True(SqlServerHost.Reached(() => controller.GetWLTCopyRightsList(), out error), "ended with " + error);
+            Controller controller = On((Controller)Activator.CreateInstance(controllerType), "/" + controllerType.Name.Replace("Controller", "") + "/" + action, "");
+            Assert.True(SqlServerHost.Reached(() => controllerType.GetMethod(action, Type.EmptyTypes).Invoke(controller, null), out error), "ended with " + error);
         }
     }
 }

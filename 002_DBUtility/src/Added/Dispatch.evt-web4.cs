@@ -10,6 +10,25 @@ namespace DBUtility
         public enum DBType { MsSql, MySql }
     }
 
+    public partial class DbContext
+    {
+        /// <summary>The statement to run on this context.</summary>
+        public DbCommandText SetCommand(string sql, object param = null) { return new DbCommandText(this, sql, param); }
+    }
+
+    /// <summary>A statement bound to its context and parameters.</summary>
+    public class DbCommandText
+    {
+        private readonly DbContext db;
+        private readonly string sql;
+        private readonly object param;
+        public DbCommandText(DbContext db, string sql, object param) { this.db = db; this.sql = sql; this.param = param; }
+
+        public DataSet ExecDataSet() { return db.ExecuteDataSet(sql, param, null, null, CommandType.Text); }
+        public DataTable ExecDataTable() { return db.ExecuteDataTable(sql, param, null, null, CommandType.Text); }
+        public int ExecuteNonQuery() { return db.ExecuteNonQuery(sql, param, null, null, null); }
+    }
+
     public static partial class SqlHelper
     {
         /// <summary>The statement with its {n} places filled by the arguments.</summary>

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using System.Security.Cryptography;
 using System.Text;
@@ -62,14 +64,25 @@ namespace EVTAVIA
 
         public static class CommonSQLStatement
         {
-            public const string SQL_CARDISPATCH_SELECTStr = "SQL_CARDISPATCH_SELECTStr";
-            public const string SQL_CARDISPATCH_UPDATEDeleteStr = "SQL_CARDISPATCH_UPDATEDeleteStr";
-            public const string SQL_CARDISPATCH_UPDATEIsStopStr = "SQL_CARDISPATCH_UPDATEIsStopStr";
+            /// <summary>The dispatch car's row (WLTCarDispatch.dbo.DispatchCarInfo).</summary>
+            public static string SQL_CARDISPATCH_SELECTStr(string carId) => "SELECT * FROM " + CommonDBTableName.WltCarDispatchCarInfoDBTableName + " WHERE CarID=" + StringHandler.Quot(carId);
+            /// <summary>Marks the dispatch car deleted.</summary>
+            public static string SQL_CARDISPATCH_UPDATEDeleteStr(string carId, DateTime time) => "UPDATE " + CommonDBTableName.WltCarDispatchCarInfoDBTableName + " SET IsDelete=1, UpdateTime=" + StringHandler.Quot(time.ToString("yyyy-MM-dd HH:mm:ss")) + " WHERE CarID=" + StringHandler.Quot(carId);
+            /// <summary>Stops (or starts again) the dispatch car.</summary>
+            public static string SQL_CARDISPATCH_UPDATEIsStopStr(string isStop, string carId, DateTime time) => "UPDATE " + CommonDBTableName.WltCarDispatchCarInfoDBTableName + " SET IsStop=" + StringHandler.Quot(isStop) + ", UpdateTime=" + StringHandler.Quot(time.ToString("yyyy-MM-dd HH:mm:ss")) + " WHERE CarID=" + StringHandler.Quot(carId);
+
+            /// <summary>UPDATE table SET name=value, ... WHERE condition; the values come quoted, as name, value, name, value ...</summary>
+            public static string UpdateTableStatement(string table, object[] nameValues, string where) => "UPDATE " + table + " SET " + string.Join(",", Pairs(nameValues).Select(p => p[0] + "=" + p[1])) + " WHERE " + where;
+            public static string InsertIntoTableStatement(string table, object[] nameValues) => "INSERT INTO " + table + " (" + string.Join(",", Pairs(nameValues).Select(p => p[0])) + ") VALUES (" + string.Join(",", Pairs(nameValues).Select(p => p[1])) + ")";
+            public static string DeleteTableStatement(string table, string where) => "DELETE FROM " + table + " WHERE " + where;
+            private static IEnumerable<object[]> Pairs(object[] nameValues) => Enumerable.Range(0, nameValues.Length / 2).Select(i => new[] { nameValues[2 * i], nameValues[2 * i + 1] });
         }
 
         public static class CommonDBTableName
         {
             public const string WLTCarDispatch = "WLTCarDispatch";
+            public const string WltCarDispatchStartAddressDBTableName = WLTCarDispatch + ".dbo.DispatchStartAddress";
+            public const string WltCarDispatchCarInfoDBTableName = WLTCarDispatch + ".dbo.DispatchCarInfo";
         }
 
         public enum StarFunctionEnum { 商品类目已经存在 = 1 }

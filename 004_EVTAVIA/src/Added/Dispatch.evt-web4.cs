@@ -528,6 +528,40 @@ namespace EVTAVIA
         public static string GetSortKeyName(BaseController controller) { return controller.DBName; }
     }
 
+    /// <summary>The dispatch cars of the account set (its procedures).</summary>
+    public class CarBLL
+    {
+        private readonly string connectionString;
+        public CarBLL(string connectionString) { this.connectionString = connectionString; }
+
+        /// <summary>One page of the cars the filters pick; count gets their number.</summary>
+        public DataTable GetDispatchCarInfo(string carId, string driverUserId, string dischargerUserIds, string isStop, string deviceImei, out int count, int page, int pageSize, string userId)
+        {
+            count = 0;
+            return DispatchProcedures.Page(connectionString, "Belrator_GetDispatchCarList", new { CarID = carId ?? "", DriverUserID = driverUserId ?? "", DischargerUserIDs = dischargerUserIds ?? "", IsStop = isStop ?? "", DeviceImei = deviceImei ?? "" }, ref count, page, pageSize);
+        }
+
+        /// <summary>Adds the car, or changes it when the ID names one; count gets the rows changed.</summary>
+        public string InsertORAlterDispatchCarInfo(string carId, string carCode, string carName, string deviceImei, string volume, string weight, string driverUserId, string dischargerUserIds, string dischargerUserNames, out int count, string userId)
+        {
+            using (DbContext db = new DbContext(connectionString))
+                count = db.ExecuteNonQuery("Belrator_SaveDispatchCar", new { CarID = carId ?? "", CarCode = carCode, CarName = carName, DeviceImei = deviceImei, Volume = volume, Weight = weight, DriverUserID = driverUserId, DischargerUserIDs = dischargerUserIds, DischargerUserNames = dischargerUserNames, UserID = userId }, null, null, CommandType.StoredProcedure);
+            return "";
+        }
+    }
+
+    public static class JsonHandler
+    {
+        public static string CreateJsonString(DataTable dt) { return JsonHelper.ToJson(dt); }
+    }
+
+    /// <summary>Counts of statements run through a helper.</summary>
+    public static class o_clsSqlOperate
+    {
+        public static int returnDtCount(DbHelperSQL helper, string sql) { return helper.Query(sql).Tables[0].Rows.Count; }
+        public static int returnAfectedRowsCount(DbHelperSQL helper, string sql) { return helper.ExecuteSql(sql); }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {

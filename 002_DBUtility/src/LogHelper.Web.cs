@@ -14,5 +14,8 @@ namespace DBUtility
 
         /// <summary>The failure's text, written to the log.</summary>
         public static string GetErrorResult(Exception ex) { Error(ex.ToString()); return ex.Message; }
+
+        /// <summary>The account-set database the caller's web request works in (the name its statements, and their log, go to).</summary>
+        public static string WriteSqlLog(object caller) { return WEBEditionName.WebRequestAccount.DbName; }
     }
 }

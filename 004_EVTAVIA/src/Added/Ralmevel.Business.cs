@@ -31,3 +31,26 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The grid pages' reply: the query's parameters and its rows.</summary>
+    public static class DataQuery
+    {
+        /// <summary>Notes a parameter of the grid's query in the reply (DicContent, name to value).</summary>
+        public static void AddJqGridParam(WebResResult result, string name, System.Data.SqlDbType type, int size, object value)
+        {
+            var parameters = result.DicContent as System.Collections.Generic.Dictionary<string, object>;
+            if (parameters == null) result.DicContent = parameters = new System.Collections.Generic.Dictionary<string, object>();
+            parameters[name] = value;
+        }
+
+        /// <summary>The rows as the reply's data, with their count.</summary>
+        public static void ReturnOneJson(WebResResult result, System.Data.DataTable rows)
+        {
+            result.Code = WebResResult._FLAG_SUCCESS;
+            result.Data = rows;
+            result.Count = rows == null ? 0 : rows.Rows.Count;
+        }
+    }
+}

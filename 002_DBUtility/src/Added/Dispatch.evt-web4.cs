@@ -12,6 +12,10 @@ namespace DBUtility
 
     public partial class DbContext
     {
+        /// <summary>A helper, and a context, on the named database of the configured server; the user asks for it.</summary>
+        public static DbHelperSQL Ora_DB(string dbName, string user) { return new DbHelperSQL(ConnectionStringProvider.GetConnection(), dbName); }
+        public static DbContext Ora_DBEntity(string dbName, string user) { return Create(dbName); }
+
         /// <summary>The statement to run on this context.</summary>
         public DbCommandText SetCommand(string sql, object param = null) { return new DbCommandText(this, sql, param); }
     }

@@ -684,6 +684,14 @@ namespace EVTAVIA.Controllers
 {
     public partial class DataQueryController
     {
+        /// <summary>Stand-in for the controller's hidden-number getter: each read returns its key.</summary>
+        private static int L(int key) { return key; }
+
+        /// <summary>The account-hand-in tables' database (the signed-in user's account set) and the user.</summary>
+        private string OMS_Client { get { return DBName; } }
+        private string OMS_Entity { get { return DBName; } }
+        private string CurUserSessions { get { return UserID; } }
+
         /// <summary>The signed-in user's ID as a number (0 when it is none), and the account set.</summary>
         private int GetUserIntID() { int id; return int.TryParse(UserID, out id) ? id : 0; }
         private int CustomUserIntID { get { return GetUserIntID(); } }

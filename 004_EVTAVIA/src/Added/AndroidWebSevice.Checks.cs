@@ -7,10 +7,11 @@ namespace EVTAVIA
     /// <summary>The request checks the web methods share.</summary>
     public partial class AndroidWebSevice
     {
-        /// <summary>The interface account the phone app signs its calls with (appSettings TempName / TempPass).</summary>
-        private static string TempName => ConfigurationManager.AppSettings["TempName"];
+        /// <summary>The interface account the phone app signs its calls with (appSettings TempName / TempPass).
+        /// Where it is not set, no request's account matches it, so the calls that check it are refused.</summary>
+        private static string TempName => ConfigurationManager.AppSettings["TempName"] ?? System.Guid.NewGuid().ToString();
 
-        private static string TempPass => ConfigurationManager.AppSettings["TempPass"];
+        private static string TempPass => ConfigurationManager.AppSettings["TempPass"] ?? System.Guid.NewGuid().ToString();
 
         /// <summary>True when the token is missing or expired, so the call is refused.</summary>
         private static bool ValidateToken(string token)

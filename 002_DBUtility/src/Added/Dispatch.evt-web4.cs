@@ -12,6 +12,9 @@ namespace DBUtility
 
     public partial class DbContext
     {
+        /// <summary>A context on the connection string; the page that asks goes with it.</summary>
+        public DbContext(string connectionString, object owner) : this(connectionString) { }
+
         /// <summary>A helper, and a context, on the named database of the configured server; the user asks for it.</summary>
         public static DbHelperSQL Ora_DB(string dbName, string user) { return new DbHelperSQL(ConnectionStringProvider.GetConnection(), dbName); }
         public static DbContext Ora_DBEntity(string dbName, string user) { return Create(dbName); }

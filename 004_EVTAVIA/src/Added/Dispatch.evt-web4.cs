@@ -562,6 +562,59 @@ namespace EVTAVIA
         public static int returnAfectedRowsCount(DbHelperSQL helper, string sql) { return helper.ExecuteSql(sql); }
     }
 
+    /// <summary>The statements of the dispatch data board (its report source Web_Query_WltDataBoardByDispatchReportProcedure).</summary>
+    public static class SQL_WLGJ
+    {
+        public const string WLT_GetDataBoardData_ByDispatch_Count = "SELECT COUNT(*) FROM Web_Query_WltDataBoardByDispatchReportProcedure";
+        public const string WLT_GetDataBoardData_ByDispatch = "SELECT * FROM Web_Query_WltDataBoardByDispatchReportProcedure";
+    }
+
+    public static class SystemConfig
+    {
+        /// <summary>The logistics board's connection: the signed-in user's account set.</summary>
+        public static string ConnStr_WLGJ { get { return WebDb.ConnectionString; } }
+    }
+
+    public static class PublicClass
+    {
+        /// <summary>The report's page holds that many records.</summary>
+        public static void SetSalaryStatement_ReturnJsonResultModel(Model.Web_Query.GetWltDataBoardByDispatchReportModel data, int count) { data.PageSize = count; }
+    }
+
+    public static class DapperHelper
+    {
+        public static DbContext GetData(BaseController controller) { return new DbContext(WebDb.ConnectionString); }
+    }
+
+    public static class FileExport
+    {
+        /// <summary>The statement's rows on the report's page; time gets the milliseconds it took, pageCount the pages.</summary>
+        public static DataTable FileTransDtDict_ConvertDT(DbContext db, Model.Web_Query.GetWltDataBoardByDispatchReportModel data, out int time, out decimal pageCount, BaseController controller, string sql)
+        {
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            DataTable all;
+            using (db) all = db.ExecuteDataTable(sql, null, null, null, CommandType.Text);
+            time = (int)watch.ElapsedMilliseconds;
+            int size = data.PageSize > 0 ? data.PageSize : System.Math.Max(all.Rows.Count, 1);
+            pageCount = System.Math.Ceiling((decimal)all.Rows.Count / size);
+            DataTable rows = all.Clone();
+            foreach (DataRow row in all.Rows.Cast<DataRow>().Skip(System.Math.Max(data.page - 1, 0) * size).Take(size)) rows.ImportRow(row);
+            return rows;
+        }
+    }
+
+    /// <summary>The board's reply: status, query time, page count and rows (or the error text).</summary>
+    public class DataSetByJson
+    {
+        public DataSetByJson(int status, int time, decimal pageCount, DataTable data) { this.status = status; this.time = time; this.pageCount = pageCount; this.data = data; }
+        public DataSetByJson(int status, string message, object data) { this.status = status; this.message = message; this.data = data; }
+        public int status { get; set; }
+        public int time { get; set; }
+        public decimal pageCount { get; set; }
+        public string message { get; set; }
+        public object data { get; set; }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {

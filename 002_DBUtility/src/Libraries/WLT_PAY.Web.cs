@@ -32,6 +32,9 @@ namespace WLT_PAY
         /// <summary>The account's settlement records: the stand-in has none (no result code 1000).</summary>
         public static ResultMsg GetAccountDataScreen(GraspPayData data, PayTypeEnum payType) { return Unpaid(); }
 
+        /// <summary>The merchant's trade records (payment flow): the stand-in has none (no status "success").</summary>
+        public static AccountDataResult PayGetAccountData(GraspPayData data, PayTypeEnum payType) { return new AccountDataResult { Status = "unpaid", Msg = "unpaid" }; }
+
         /// <summary>A refund or cancel request: the stand-in refuses it (no return code 0000).</summary>
         public static ResultMsg GraspWebClientAction(GraspPayData data, PayTypeEnum payType) { return Unpaid(); }
 
@@ -54,6 +57,25 @@ namespace WLT_PAY
         public string resultMsg { get; set; }
         public string DateMsg { get; set; }
         public string rspCode { get; set; }
+    }
+
+    /// <summary>The gateway's answer to a trade-record query: status and the records' JSON text.</summary>
+    public class AccountDataResult
+    {
+        public string Status { get; set; }
+        public string Msg { get; set; }
+        public AccountDataBody Data { get; set; }
+    }
+
+    public class AccountDataBody
+    {
+        public AccountDataText GraspRetrieval { get; set; }
+    }
+
+    public class AccountDataText
+    {
+        public string Value { get; set; }
+        public static implicit operator string(AccountDataText text) { return text == null ? null : text.Value; }
     }
 
     /// <summary>One settlement record of the account.</summary>

@@ -29,7 +29,8 @@ namespace WLT_PAY
         {
             Account,
             Wx,
-            撤销交易
+            撤销交易,
+            个收交易流水
         }
 
         /// <summary>Stand-in for the gateway call: the payment is never made, so the answer is unpaid.</summary>

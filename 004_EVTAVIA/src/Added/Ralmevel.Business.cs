@@ -54,3 +54,29 @@ namespace EVTAVIA
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The fund-settlement database's connection (connection string "ralmevel_bgfund").</summary>
+    public class Conn
+    {
+        public string ralmevel_bgfund
+        {
+            get
+            {
+                var setting = System.Configuration.ConfigurationManager.ConnectionStrings["ralmevel_bgfund"];
+                return setting == null ? "" : setting.ConnectionString;
+            }
+        }
+    }
+
+    public static class DecimalTextExtensions
+    {
+        /// <summary>The amount the text holds; 0 when it holds none.</summary>
+        public static decimal ConvertToDecimal(this string text)
+        {
+            decimal value;
+            return decimal.TryParse(text, out value) ? value : 0m;
+        }
+    }
+}

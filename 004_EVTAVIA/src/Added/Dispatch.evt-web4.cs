@@ -615,6 +615,48 @@ namespace EVTAVIA
         public object data { get; set; }
     }
 
+    public partial class AjaxResult
+    {
+        /// <summary>The failure reply of the exception.</summary>
+        public AjaxResult(System.Exception ex) { isOk = false; msg = ex.Message; }
+        public bool isOk { get; set; }
+        public string msg { get; set; }
+    }
+
+    /// <summary>A completed order's figures.</summary>
+    public class All_Query_Info
+    {
+        public string Daccount { get; set; }
+        public string Amount { get; set; }
+        public string SMoney { get; set; }
+        public string Lengthen { get; set; }
+        public string Boli { get; set; }
+    }
+
+    /// <summary>A platform order's figures.</summary>
+    public class PlatformForm_Info : All_Query_Info { }
+
+    public static class ModelConvertHelper<T> where T : new()
+    {
+        /// <summary>An object per row; each property takes the column of its name.</summary>
+        public static System.Collections.Generic.List<T> ConvertToModel(DataTable dt)
+        {
+            return dt.Rows.Cast<DataRow>().Select(row =>
+            {
+                T item = new T();
+                foreach (System.Reflection.PropertyInfo p in typeof(T).GetProperties())
+                    if (dt.Columns.Contains(p.Name) && row[p.Name] != System.DBNull.Value) p.SetValue(item, System.Convert.ChangeType(row[p.Name], p.PropertyType));
+                return item;
+            }).ToList();
+        }
+    }
+
+    public static class DataWeb
+    {
+        /// <summary>The company of the signed-in user.</summary>
+        public static string GetBLLCompany(BaseController controller) { return controller.CurrentUser == null ? "" : controller.CurrentUser.CompanyId; }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -737,6 +779,9 @@ namespace EVTAVIA.Controllers
 {
     public partial class DataQueryController
     {
+        /// <summary>The page's settings: the connection of the signed-in user's account set.</summary>
+        private string ReadIniFile(BaseController controller) { return WebDb.ConnectionString; }
+
         /// <summary>Stand-in for the controller's hidden-number getter: each read returns its key.</summary>
         private static int L(int key) { return key; }
 

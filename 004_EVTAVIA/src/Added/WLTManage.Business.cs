@@ -122,7 +122,7 @@ namespace EVTAVIA
         }
     }
 
-    public static class AjaxResult
+    public partial class AjaxResult
     {
         public static object Error(Exception ex) { return new { isOk = false, msg = ex.Message }; }
     }

@@ -657,6 +657,36 @@ namespace EVTAVIA
         public static string GetBLLCompany(BaseController controller) { return controller.CurrentUser == null ? "" : controller.CurrentUser.CompanyId; }
     }
 
+    /// <summary>The base data records of the companies (T_Base_Basedata of the signed-in user's account set).</summary>
+    public class T_Base_BasedataBLL
+    {
+        public DataTable GetBaseBasedataInfoByBaseDataID(string companyCode, string baseDataId, string staffId)
+        {
+            return WebDb.Table("select * from T_Base_Basedata where CompanyCode=@companyCode and BaseDataID=@baseDataId", new { companyCode, baseDataId });
+        }
+
+        public DataTable GetBaseBasedataDetailByBaseDataID(string companyCode, string baseDataId, string staffId)
+        {
+            return WebDb.Table("select * from T_Base_BasedataDetail where CompanyCode=@companyCode and BaseDataID=@baseDataId", new { companyCode, baseDataId });
+        }
+
+        /// <summary>The company of the user: the signed-in user's.</summary>
+        public string GetCompanyCodeByUserID(string userId) { WebUser user = WebDb.User; return user == null ? "" : user.CompanyId; }
+
+        /// <summary>The connection of the staff member's account set: the signed-in user's.</summary>
+        public string GetConnectionStringByStaffID(string staffId) { return WebDb.ConnectionString; }
+    }
+
+    public class LogicBLL
+    {
+        /// <summary>The level the type's table gives the value, in the signed-in user's account set.</summary>
+        public int GetLLSJByXFCompany(GraspBaseData data, string staffId, string userId, GraspBaseDataEnum type, string value)
+        {
+            WebUser user = WebDb.User;
+            return data.GraspBaseDataID(user.DBName, user.EditionName, type, value);
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {
@@ -781,6 +811,12 @@ namespace EVTAVIA.Controllers
     {
         /// <summary>The page's settings: the connection of the signed-in user's account set.</summary>
         private string ReadIniFile(BaseController controller) { return WebDb.ConnectionString; }
+
+        /// <summary>The OMS base-data helpers.</summary>
+        private class OMS
+        {
+            public GraspBaseData GetGraspBaseData() { return new GraspBaseData(); }
+        }
 
         /// <summary>Stand-in for the controller's hidden-number getter: each read returns its key.</summary>
         private static int L(int key) { return key; }

@@ -6,6 +6,16 @@ namespace DBUtility
         /// <summary>Records the dispatch step of the bill (Belrator_SaveDispatchBillCourse).</summary>
         public bool SetDispatchCourseDb(Belrator_DispatchBillCourse model) { return Belrator_SaveDispatchBillCourse(model); }
         public bool BelratorDispatchBillCourseRecord(Belrator_DispatchBillCourse model) { return Belrator_SaveDispatchBillCourse(model); }
+        public bool CreateCourseSameMoveDispatchBills(Belrator_DispatchBillCourse model) { return Belrator_SaveDispatchBillCourse(model); }
+
+        /// <summary>Records that the unit opened the module (Belrator_UserPortrayalDetail), for its usage profile.</summary>
+        public static void UploadUserPortrayalDetail(string orgId, string moduleId)
+        {
+            using (DbContext db = DbContext.Create(orgId))
+            {
+                db.Execute("insert into Belrator_UserPortrayalDetail(OrgID, ModuleID, VisitTime) values(@OrgID, @ModuleID, getdate())", new { OrgID = orgId, ModuleID = moduleId });
+            }
+        }
 
         /// <summary>Updates the platform order's state for the dispatched row (UpdateBelratorZENMEFENBillIndex).</summary>
         public bool UpdateItemCodeTiaoMaLight(UpdateBelratorZENMEFENBillIndexModel model) { return UpdateBelratorZENMEFENBillIndex(model); }

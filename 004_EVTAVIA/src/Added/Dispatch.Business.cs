@@ -291,3 +291,42 @@ namespace EVTAVIA
         public static DbContext CreatSqlLink(AppName app, string dbName) { return DbContext.Create(dbName); }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>Statements of the dispatch pages on the dispatch database of the request's account set.</summary>
+    public class DispatchBusiness
+    {
+        private readonly string userName;
+
+        private DispatchBusiness(string userName) { this.userName = userName; }
+
+        public static DispatchBusiness GetInstance(string userName, string userId) { return new DispatchBusiness(userName); }
+
+        /// <summary>The statement's rows, each as column name to value.</summary>
+        public System.Collections.Generic.IEnumerable<System.Collections.Generic.Dictionary<string, object>> GetData(string sql)
+        {
+            DataTable table;
+            using (DbContext db = new DbContext(SqlHelper.Dispatch_DB, DBUtility.WEBEditionName.WebRequestAccount.DbName))
+            {
+                table = DapperExtensions.QueryDataTable(db, sql, null, null, null, CommandType.Text);
+            }
+            foreach (DataRow row in table.Rows)
+            {
+                var item = new System.Collections.Generic.Dictionary<string, object>();
+                foreach (DataColumn column in table.Columns) item[column.ColumnName] = row.IsNull(column) ? null : row[column];
+                yield return item;
+            }
+        }
+    }
+
+    public static class JsonClass_Info
+    {
+        /// <summary>The rows as a JSON table; with withCount, wrapped with their count ({"total", "rows"}).</summary>
+        public static string GetTabInfo(System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>> rows, bool withCount)
+        {
+            return withCount ? Newtonsoft.Json.JsonConvert.SerializeObject(new { total = rows.Count, rows })
+                             : Newtonsoft.Json.JsonConvert.SerializeObject(rows);
+        }
+    }
+}

@@ -68,5 +68,8 @@ namespace EVTAVIA
     {
         /// <summary>UTF-8 text of a base64 string.</summary>
         public static string base64Decode(string data) => Encoding.UTF8.GetString(Convert.FromBase64String(data));
+
+        /// <summary>The signed-in unit's code (its account set), whose first letters tell its kind ("LP": one-time registration).</summary>
+        public static string GetPreWords(Controllers.BaseController controller) => controller.CurOrgID ?? "";
     }
 }

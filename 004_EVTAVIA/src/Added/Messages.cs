@@ -107,6 +107,16 @@ namespace EVTAVIA
         /// <summary>The server's own database.</summary>
         public static string SqlDatabaseOfRalmevelWeb => ConnectionStringProvider.WltMasterDb;
         public static string GetTranslationWords(string words) => words;
+
+        /// <summary>The signed-in user's name as the pages show it.</summary>
+        public static string UserNameForShow
+        {
+            get
+            {
+                var context = System.Web.HttpContext.Current;
+                return context == null || context.User == null ? "" : context.User.Identity.Name;
+            }
+        }
     }
 }
 

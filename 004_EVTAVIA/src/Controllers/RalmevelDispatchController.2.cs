@@ -79,7 +79,7 @@ namespace EVTAVIA.Controllers
                             dispatchBillCourse.Pro_ID = row["Pro_ID"].ToString();
                             dispatchBillCourse.Pro_SpecID = row["Pro_SpecID"].ToString();
                             dispatchBillCourse.Driver = row["Driver"].ToString();
-                            dispatchBillCourse.Step_State = DispatchBillPubClass.Steps.SameMove;
+                            dispatchBillCourse.StepEnum = DispatchBillPubClass.Steps.SameMove;
                             dispatchBillCourse.Course_Type = "SameMove";
                             dispatchBillCourse.Operate_MA_ID = CurOperateBOMID;
                             // Both step IDs go only into the remark text; an ID that was not found

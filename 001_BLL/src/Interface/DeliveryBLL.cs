@@ -17,7 +17,7 @@ namespace BLL.Interface
     /// <summary>
     ///与送货相关的接口
     /// </summary>
-    public class DeliveryBLL
+    public partial class DeliveryBLL
     {
         /// <summary>
         /// 获取销售单发货数据

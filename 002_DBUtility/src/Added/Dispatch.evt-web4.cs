@@ -82,6 +82,20 @@ namespace DBUtility.PhoneInterface
             }
         }
 
+        private readonly System.Collections.Generic.List<System.Action> pending = new System.Collections.Generic.List<System.Action>();
+
+        /// <summary>Work to write when SaveDB runs.</summary>
+        public void Queue(System.Action work) { pending.Add(work); }
+
+        /// <summary>Writes the queued work in its order; the number of pieces written.</summary>
+        public virtual int SaveDB()
+        {
+            int count = 0;
+            foreach (System.Action work in pending.ToArray()) { work(); count++; }
+            pending.Clear();
+            return count;
+        }
+
         private static string Column(DataRow row, string name) { return row.Table.Columns.Contains(name) ? row[name].ToString() : ""; }
 
         /// <summary>The receivers of the dispatch message.</summary>

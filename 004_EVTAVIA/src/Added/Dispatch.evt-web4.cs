@@ -687,6 +687,52 @@ namespace EVTAVIA
         }
     }
 
+    public static class CoreDb
+    {
+        /// <summary>The connection of the signed-in user's account set, and a context on it for the page.</summary>
+        public static string Connection() { return WebDb.ConnectionString; }
+        public static DbContext SetDbContext(string connectionString, BaseController page) { return new DbContext(connectionString); }
+    }
+
+    public static class CoreGuid
+    {
+        public static System.Guid NewGuid() { return System.Guid.NewGuid(); }
+    }
+
+    public static class CoreCompatible
+    {
+        /// <summary>The dispatch type of the sale bill's goods flow.</summary>
+        public const string 销售单货单流程 = "销售单货单流程";
+    }
+
+    /// <summary>The signed-in user of the request.</summary>
+    public static class CoreSession
+    {
+        public static LogonUserInfo LogonUser { get { return new LogonUserInfo(WebDb.User); } }
+
+        public class LogonUserInfo
+        {
+            private readonly WebUser user;
+            public LogonUserInfo(WebUser user) { this.user = user; }
+            public string UserID { get { return user == null ? "" : user.ID; } }
+            public string SessionKey { get { return System.Web.HttpContext.Current.Session == null ? "" : System.Web.HttpContext.Current.Session.SessionID; } }
+            /// <summary>The user's type (the vehicle type the user's bills take).</summary>
+            public string 符合车辆类型 { get { return user == null ? "" : user.SysType; } }
+        }
+    }
+
+    public static class DeliveryBLLGathering
+    {
+        /// <summary>The page's step of the delivery work flow, on the page's account set (no phone sign-in needed).</summary>
+        public static void SubmitBsGatheringNoNeedCheckLogin(this BLL.Interface.DeliveryBLL bll, BaseController page, DispatchBillPubClass.Steps step, string dispatchMode,
+            Model.JsonClass.SubmitSaleBillDispatchData model, Model.JsonClass.SubmitSaleBillDispatchGatheringData gathering, Model.Web_Query.SubmitBSBillBackModel billBack,
+            Model.JsonClass.SubmitBsGatheringModel bsGathering, ref System.Collections.Generic.List<Model.JsonClass.ReturnResData> returnData, ref string returnGathering,
+            ref System.Collections.Generic.List<Model.JsonClass.DispatchData> billData, ref string returnBillBack)
+        {
+            bll.GetModeWorkFlowSortNum(page.DBName, step, dispatchMode, model, gathering, billBack, bsGathering, ref returnData, ref returnGathering, ref billData, ref returnBillBack);
+        }
+    }
+
     /// <summary>The data access objects of the report pages: the signed-in user's web edition.</summary>
     public static class InstanceDao
     {

@@ -88,7 +88,7 @@ namespace EVTAVIA.Controllers
             bcList.userID = this;
 
             bcList.dispatchType = CoreCompatible.销售单货单流程;
-            var basePhoneInterface = new DBUtility.PhoneInterface.BasePhoneInterface(SetDbContext(), this);
+            var basePhoneInterface = DBUtility.PhoneInterface.BasePhoneInterface.GetPhoneInterface(CurrentUser.EditionName);
 
             var BllDelivery = new BLL.Interface.DeliveryBLL();
             var stepsSend = new Model.JsonClass.DispatchData();

@@ -75,5 +75,17 @@ namespace Backend.Tests
 
         [Fact] // 17. daily reports
         public void Daily_report() { AssertReachesSqlServer(() => Service.SubmitDailyData(Json())); }
+
+        [Fact] // 28. printing: the user's cloud printers
+        public void Cloud_printers() { AssertReachesSqlServer(() => Service.GetUserCloudPrintTeamPrinterList(Json())); }
+
+        [Fact] // 40. commission reports (the report picks its edition by UsePassWord)
+        public void Commission_report() { AssertReachesSqlServer(() => Service.GetPercentageReport(Json(new { UsePassWord = "ERPV3IITop_98_3" }))); }
+
+        [Fact] // 41. documents
+        public void Documents() { AssertReachesSqlServer(() => Service.GetDocuments(Json())); }
+
+        [Fact] // 42. progress tasks
+        public void Task_schedule_years() { AssertReachesSqlServer(() => Service.GetTaskScheduleYearList(Json())); }
     }
 }

@@ -43,15 +43,17 @@ namespace Backend.Tests
         [InlineData(typeof(WLTManageController), "MobileConfiguration")]           // 21. system configuration
         [InlineData(typeof(WLTManageController), "BillTypes")]                     // 23. display fields
         [InlineData(typeof(ShopController), "SaveCallPlanning")]                   // 25. call plans
+        [InlineData(typeof(WLTManageController), "ClearPromoData", "B1", "11")]    // 26. promotions of a bill
         [InlineData(typeof(WLTManageController), "GetDispatchGraspField")]         // 29. dispatch setup
         [InlineData(typeof(WltDispatchController), "GetDispatchImgByBillID")]      // 30. vehicle loading
         [InlineData(typeof(WltDispatchController), "GetDispatchBillTypeList")]     // 31. vehicle tracks
         [InlineData(typeof(WLTManageController), "GetWorkDailyStyleConfig")]       // 39. daily-report styles
-        public void The_page_data_is_read_on_the_configured_server(Type controllerType, string action)
+        public void The_page_data_is_read_on_the_configured_server(Type controllerType, string action, params string[] args)
         {
             Exception error;
             Controller controller = On((Controller)Activator.CreateInstance(controllerType), "/" + controllerType.Name.Replace("Controller", "") + "/" + action, "");
-            Assert.True(SqlServerHost.Reached(() => controllerType.GetMethod(action, Type.EmptyTypes).Invoke(controller, null), out error), "ended with " + error);
+            Type[] types = Array.ConvertAll(args, a => typeof(string));
+            Assert.True(SqlServerHost.Reached(() => controllerType.GetMethod(action, types).Invoke(controller, args), out error), "ended with " + error);
         }
     }
 }

@@ -33,7 +33,7 @@ namespace Backend.Tests
             Exception error;
             LoginController controller = On(new LoginController(), "/Login/GetLoginValidate", "OpenID=o1&Username=u1&Password=p1");
             ActionResult reply = null;
-            Assert.True(SqlServerHost.Reached(() => reply = controller.GetLoginValidate(), out error), "ended with " + error + ((ContentResult)reply)?.Content);
+            Assert.True(SqlServerHost.Reached(() => reply = controller.GetLoginValidate(), out error), "ended with " + error + (reply as ContentResult)?.Content);
         }
 
         // Each job's page data is the account set's, read on the configured server: the action gets that far.

@@ -60,7 +60,7 @@ namespace EVTAVIA
         public string Info { get; set; }
         public int IntResult { get; set; }
         public int IntegerResult { get; set; }
-        public bool IsSuccess { get; set; }
+        public object IsSuccess { get; set; }
         public object Message { get; set; }
         public string MessageData { get; set; }
         public string MessageType { get; set; }

@@ -62,7 +62,7 @@ namespace EVTAVIA.Controllers
                 index.IsSuccess = 1;
                 try
                 {
-                    using (DbContext db = new DbContext(lib54, base.DbLogType))
+                    using (DbContext db = new DbContext(ConnectionString, base.DbLogType))
                     {
                         object v = new { BillType = BillType };
                         string sql =

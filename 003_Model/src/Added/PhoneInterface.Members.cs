@@ -1340,7 +1340,8 @@ namespace Model
     {
         public partial class PubInterModel
         {
-            public string DBName { get; set; }
+            /// <summary>The account set's database under the other spelling the data layer reads: the same value as DbName.</summary>
+            public string DBName { get { return DbName; } set { DbName = value; } }
         }
     }
     public partial class JsonClass

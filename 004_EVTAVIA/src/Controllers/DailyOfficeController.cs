@@ -48,7 +48,7 @@ namespace EVTAVIA.Controllers
             }
             DocumentList d = new DocumentList();
             DataTable dt;
-            dt = new BaseWEBEditionName(Server).GetFileTable(folderName, url, UserId, temppaths);
+            dt = WEBEditionNameFactory.Create(EditionName).GetFileTable(folderName, url, UserId, temppaths);
             int i = 1;
             // Overwrites the ID column with 1, 3, 5, … in row order, so three rows get IDs 1, 3
             // and 5.
@@ -87,7 +87,7 @@ namespace EVTAVIA.Controllers
                 uint parentLevel;
                 if (int.Parse(level) > 2)
                 {
-                    BaseWEBEditionName friend = new BaseWEBEditionName(Server);
+                    BaseWEBEditionName friend = WEBEditionNameFactory.Create(EditionName);
                     string Profession_Id = "";
                     string filePaths = ss[ss.Length - 2];
                     // Level counts the split segments and is above zero here, so subtracting one
@@ -97,7 +97,7 @@ namespace EVTAVIA.Controllers
                 }
                 else
                 {
-                    BaseWEBEditionName friend = new BaseWEBEditionName(Server);
+                    BaseWEBEditionName friend = WEBEditionNameFactory.Create(EditionName);
                     string Profession_Id = "";
                     string filePaths = Common.RoleCatalogPath.One;
                     parentLevel = Convert.ToUInt32(level) - 1;
@@ -119,7 +119,7 @@ namespace EVTAVIA.Controllers
                 {
                     code = PadSerial(sort.ToString());
                 }
-                BaseWEBEditionName editionBll = new BaseWEBEditionName(Server);
+                BaseWEBEditionName editionBll = WEBEditionNameFactory.Create(EditionName);
                 // Success only when the insert reports more than zero affected rows; otherwise a
                 // failure message is returned.
                 if (editionBll.AddbaseRolePath(Common.RoleCatalogPath.CertificateAttachment, code, name, "", UserTrueName, "", 0, "", (int.Parse(level) - 1).ToString(), ss[ss.Length - 2], pathShow, UserId) > 0)

@@ -581,7 +581,7 @@ namespace EVTAVIA
         public static void SetSalaryStatement_ReturnJsonResultModel(Model.Web_Query.GetWltDataBoardByDispatchReportModel data, int count) { data.PageSize = count; }
     }
 
-    public static class DapperHelper
+    public static partial class DapperHelper
     {
         public static DbContext GetData(BaseController controller) { return new DbContext(WebDb.ConnectionString); }
     }

@@ -528,7 +528,7 @@ namespace EVTAVIA.Controllers
             public string ADUser { get; set; }
             public string CompTaxrate { get; set; }
             public string CustomerScope { get; set; }
-            public string DateStep { get; set; }
+            public List<PromoDateStep> DateStep { get; set; }
             public string EffectEndDate { get; set; }
             public string EffectStartDate { get; set; }
             public string GiftType { get; set; }

@@ -1,0 +1,10 @@
+namespace EVTAVIA.Controllers
+{
+    public partial class WLTManageController
+    {
+        /// <summary>The settings record of UpdateBtypeModify.</summary>
+        private static readonly BtypeSettingStore btype = new BtypeSettingStore();
+        /// <summary>The subclass records of SaveModifyBtype.</summary>
+        private static readonly BtypeModifyApi api = new BtypeModifyApi();
+    }
+}

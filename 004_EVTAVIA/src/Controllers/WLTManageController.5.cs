@@ -140,7 +140,7 @@ namespace EVTAVIA.Controllers
             }
             ViewBag.ServiceData = OMS.BLL.Util.GetFieldServiceData(this.LoginUser.CompanyID, this.CustomMemberID);
             ViewBag.ConfigTable = Table;
-            ViewBag.IsAdmin = this.IsAdmin;
+            ViewBag.IsAdmin = this.IsAdmin();
             ViewBag.UserName = this.LoginUser.UserName;
             return View();
         }

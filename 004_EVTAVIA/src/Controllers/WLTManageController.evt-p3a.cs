@@ -6,5 +6,7 @@ namespace EVTAVIA.Controllers
         private static readonly BtypeSettingStore btype = new BtypeSettingStore();
         /// <summary>The subclass records of SaveModifyBtype.</summary>
         private static readonly BtypeModifyApi api = new BtypeModifyApi();
+        /// <summary>The member whose field-service settings the page shows: the signed-in user.</summary>
+        public string CustomMemberID { get { return LoginUser == null ? "" : LoginUser.UserID; } }
     }
 }

@@ -40,7 +40,7 @@ namespace EVTAVIA
         public static string GetShopID(BaseController controller) => controller.DBName;
     }
 
-    public static class UserState
+    public static partial class UserState
     {
         /// <summary>The server's own database (account sets, registration records).</summary>
         public static string LicenseConnectionString() => ConnectionStringProvider.GetConnection().GetConnectionString(ConnectionStringProvider.WltMasterDb);

@@ -7,6 +7,8 @@ namespace EVTAVIA.Controllers
         /// <summary>The subclass records of SaveModifyBtype.</summary>
         private static readonly BtypeModifyApi api = new BtypeModifyApi();
         /// <summary>The member whose field-service settings the page shows: the signed-in user.</summary>
+        /// <summary>Runs the statements of DeleteCustomer.</summary>
+        public CommonManager CommonManager { get { return new CommonManager(); } }
         public string CustomMemberID { get { return LoginUser == null ? "" : LoginUser.UserID; } }
     }
 }

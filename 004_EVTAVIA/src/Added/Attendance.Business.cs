@@ -10,7 +10,7 @@ namespace EVTAVIA
     // Attendance setup of the web pages (WLTManageController 17-19): automatic sign-in, attendance
     // intervals, the people who sign, holidays and the company's sign-in position.
 
-    public class WLTManageBLL
+    public partial class WLTManageBLL
     {
         /// <summary>Adds one attendance interval (AttendanceInterval).</summary>
         public static bool BeginSaveAttendanceData(string dbName, string nowTime, string beginTime, string endTime, string text3, string text4, string text5, string text6, string text7, string clsType, string text8, string text9, string functionName)

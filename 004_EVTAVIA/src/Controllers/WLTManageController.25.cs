@@ -19,7 +19,7 @@ namespace EVTAVIA.Controllers
             int rcount = 0;
             // rcount is filled by the out parameter and becomes the total count the grid needs for
             // paging.
-            var dt = new BLLOtherSql.WLTManageBLL().GetPromoEtype(operfs(), btypeid, billNid, pagesize, page, out rcount, GetEmp(), billType, CorpOk());
+            var dt = new WLTManageBLL().GetPromoEtype(operfs(), btypeid, billNid, pagesize, page, out rcount, GetEmp(), billType, CorpOk());
             AjaxTableResult<object> ajax = new AjaxTableResult<object>();
             ajax.SetRows(dt);
             ajax.AppendCount(rcount);

@@ -7,6 +7,10 @@ namespace EVTAVIA.Controllers
         /// <summary>The subclass records of SaveModifyBtype.</summary>
         private static readonly BtypeModifyApi api = new BtypeModifyApi();
         /// <summary>The member whose field-service settings the page shows: the signed-in user.</summary>
+        /// <summary>The promotion staff page's account set, employee and operator (GetPromoEtype).</summary>
+        private string operfs() { return DBName; }
+        private string GetEmp() { return EmployeeId; }
+        private string CorpOk() { return UserID; }
         /// <summary>Runs the statements of DeleteCustomer.</summary>
         public CommonManager CommonManager { get { return new CommonManager(); } }
         public string CustomMemberID { get { return LoginUser == null ? "" : LoginUser.UserID; } }

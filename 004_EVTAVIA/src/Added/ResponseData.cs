@@ -62,7 +62,7 @@ namespace EVTAVIA
     }
 
     /// <summary>A grid's reply: its rows, their count and the outcome, written out as JSON.</summary>
-    public class AjaxTableResult<T>
+    public partial class AjaxTableResult<T>
     {
         public int Count { get; set; }
         public DataTable Data { get; set; }

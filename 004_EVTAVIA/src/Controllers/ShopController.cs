@@ -72,13 +72,13 @@ namespace EVTAVIA.Controllers
             {
                 DataTable rt = this.baseData.CopyHttpBillExistSame(base.ReadCookie("bsid"), BillID, BtypeID, base.ReadCookie("userID"));
                 r.Code = 1;
-                r.Result = rt;
+                r.Result_ = rt;
                 return rt;
             }
             catch (Exception x)
             {
                 r.ErrorInfo = x.Message;
-                r.Result = new DataTable();
+                r.Result_ = new DataTable();
                 return new DataTable();
             }
         }

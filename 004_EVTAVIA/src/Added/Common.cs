@@ -15,7 +15,7 @@ namespace EVTAVIA
     /// The constants that name hidden texts (SQL statements, keys) hold their own names: the texts
     /// are not in the first commit.
     /// </summary>
-    public static class Common
+    public static partial class Common
     {
         /// <summary>Document-folder paths: levels are separated by '/'.</summary>
         public static class RoleCatalogPath

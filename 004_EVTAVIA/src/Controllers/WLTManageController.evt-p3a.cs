@@ -11,6 +11,8 @@ namespace EVTAVIA.Controllers
         private string operfs() { return DBName; }
         private string GetEmp() { return EmployeeId; }
         private string CorpOk() { return UserID; }
+        /// <summary>The site of the promotion stock page: the user's account set.</summary>
+        public string SiteCode { get { return DBName; } }
         /// <summary>Runs the statements of DeleteCustomer.</summary>
         public CommonManager CommonManager { get { return new CommonManager(); } }
         public string CustomMemberID { get { return LoginUser == null ? "" : LoginUser.UserID; } }

@@ -49,7 +49,7 @@ namespace EVTAVIA.Controllers
                            SqlEscape(billType),
                            SqlEscape(this.user.GetString("client"))
                            };
-                if (dbhelpsqlp.Query(string.Format(sqlp, objp)) > 0)
+                if (dbhelpsqlp.Query(string.Format(sqlp, objp)).Tables[0].Rows.Count > 0)
                 {
                     return Success("本单存在执行中的促销,无法操作单据");
                 }

@@ -13,6 +13,9 @@ namespace EVTAVIA.Controllers
         private string CorpOk() { return UserID; }
         /// <summary>The site of the promotion stock page: the user's account set.</summary>
         public string SiteCode { get { return DBName; } }
+        /// <summary>The values the promotion pages post (DelPromoBtypeByID).</summary>
+        private PostedValues user { get { return new PostedValues(Request); } }
+        private CurUserValues GetCurUserInfo() { return new CurUserValues(CurrentUser); }
         /// <summary>Runs the statements of DeleteCustomer.</summary>
         public CommonManager CommonManager { get { return new CommonManager(); } }
         public string CustomMemberID { get { return LoginUser == null ? "" : LoginUser.UserID; } }

@@ -16,6 +16,14 @@ namespace EVTAVIA.Controllers
         /// <summary>The values the promotion pages post (DelPromoBtypeByID).</summary>
         private PostedValues user { get { return new PostedValues(Request); } }
         private CurUserValues GetCurUserInfo() { return new CurUserValues(CurrentUser); }
+        /// <summary>The super-distributor promotion pages: the user, the account set worked on (cookie "gys",
+        /// else the user's own), its connection and the user id.</summary>
+        private WebUser userCookies { get { return CurrentUser; } }
+        private string gysUserCookies { get { string gys = ReadCookieValue("gys"); return string.IsNullOrEmpty(gys) ? DBName : gys; } }
+        private string LinkAccountStr { get { return DBUtility.SqlHelper.BuildConnectionString(DBUtility.SqlHelper.ConnectionString, gysUserCookies); } }
+        private string UID { get { return UserID; } }
+        /// <summary>An ordinary distributor: not working on a supplier's account set.</summary>
+        private bool Sale() { return !isCM(); }
         /// <summary>Runs the statements of DeleteCustomer.</summary>
         public CommonManager CommonManager { get { return new CommonManager(); } }
         public string CustomMemberID { get { return LoginUser == null ? "" : LoginUser.UserID; } }

@@ -27,8 +27,8 @@ namespace EVTAVIA.Controllers
             string WResult = string.Empty;
             try
             {
-                WResult = new clsSysComm().SqlActiveClose(ComResult.FormGetFormValue("SAID"), UserName(), ConfigData.moduleID["khtzt"]);
-                using (DbContext DB = new DBUtility.DbContext(UserTable(), UserName()))
+                WResult = new clsSysComm().SqlActiveClose(ComResult.FormGetFormValue("SAID"), UserName, ConfigData.moduleID["khtzt"]);
+                using (DbContext DB = new DBUtility.DbContext(UserTable()))
                 {
                     DB.ExecuteBySql(WResult);
                 }

@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using System.Web;
+
+namespace EVTAVIA
+{
+    // Helpers of the customer-ordering portal (RalmevelZenmefenWebController) that its part files call.
+
+    /// <summary>The system's shared statement builders.</summary>
+    public class clsSysComm
+    {
+        /// <summary>The statement that closes the audit state of record SAID in a module, written with the closing user.</summary>
+        public string SqlActiveClose(string said, string userName, string moduleId)
+        {
+            return string.Format("update SysAuditState set State = 0, CloseUser = N'{1}', CloseTime = getdate() where SAID = N'{0}' and ModuleID = N'{2}'",
+                Quote(said), Quote(userName), Quote(moduleId));
+        }
+
+        private static string Quote(string value) { return (value ?? "").Replace("'", "''"); }
+    }
+
+    /// <summary>Values of the running request.</summary>
+    public static class ComResult
+    {
+        /// <summary>The posted form's value of that name (else the query string's), "" when absent.</summary>
+        public static string FormGetFormValue(string name)
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            return request.Form[name] ?? request.QueryString[name] ?? "";
+        }
+    }
+
+    /// <summary>The module ids the audit states are kept under.</summary>
+    public static class ConfigData
+    {
+        public static readonly Dictionary<string, string> moduleID = new Dictionary<string, string> { { "khtzt", "khtzt" } };
+    }
+
+    /// <summary>Fixed settings of the ordering portal.</summary>
+    public static class Config
+    {
+        public static class DefaultClientType
+        {
+            /// <summary>The WeChat client's path under the portal's address.</summary>
+            public const string WechatWebForClient = "/WechatWebForClient";
+        }
+    }
+
+    /// <summary>
+    /// Stand-in for the WeChat service (an outside service not had here): it sends nothing and
+    /// never confirms an account, so no WeChat setting is saved on its word.
+    /// </summary>
+    public static class WechatV3Api
+    {
+        /// <summary>The account check's result code: always "still being verified" (ResultCode.微信公众帐号验证中).</summary>
+        public static int GetWXTokenAndJsTicket(object owner, string token, string appId, string appSecret, string clientType, string flag)
+        {
+            return Controllers.RalmevelZenmefenWebController.ResultCode.微信公众帐号验证中;
+        }
+    }
+}
+
+namespace EVTAVIA.Controllers
+{
+    public partial class RalmevelZenmefenWebController
+    {
+        /// <summary>The reply of a portal request before its work is done: failure until the action says otherwise.</summary>
+        protected WebResResult WebReqDataCheck() { return new WebResResult { ResCode = ResultCode.异常错误, ResMessage = "" }; }
+
+        /// <summary>The connection of the request's account set.</summary>
+        protected string UserTable() { return ConnectionString; }
+    }
+}

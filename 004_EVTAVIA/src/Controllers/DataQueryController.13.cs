@@ -36,14 +36,14 @@ namespace EVTAVIA.Controllers
                     DataTable dtCar = DapperExtensions.FetchTable(context, sqlComm, null, null, cmdTimeOut, CommandType.Text);
                     if (dtCar.Rows.Count > 0)
                     {
-                        modelInfo.BillId = dtCar.AsEnumerable().Select(T => T.Field<string>(SystemParam.BillId)).ToArray();
+                        modelInfo.BillId = string.Join(",", dtCar.AsEnumerable().Select(T => T.Field<string>(SystemParam.BillId)));
                         var str = modelInfo.ToJson();
                         GraspPayData graspPayData = new GraspPayData();
                         graspPayData.Add(SystemParam.APIKEY, SystemParam.APIKEYNOHO);
                         graspPayData.Add("Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                         graspPayData.Add("Data", str);
 
-                        var result = JsonConvert.DeserializeObject<WLT_PAY.ResultMsg>(Request(addresslbs + "v37.web/api/QRCodeConfirm/GetBatckTrackingModel", graspPayData));
+                        var result = JsonConvert.DeserializeObject<WLT_PAY.ResultMsg>(ApiHelper.HttpPost(addresslbs + "v37.web/api/QRCodeConfirm/GetBatckTrackingModel", graspPayData));
                         if (result.rel == "True")
                         {
                             list.msg = result.msg;
@@ -131,14 +131,14 @@ namespace EVTAVIA.Controllers
                     if (dtRel.Rows.Count > 0)
                     {
                         GetBatckTrackingModel modelInfo = new GetBatckTrackingModel();
-                        modelInfo.BillId = dtRel.AsEnumerable().Select(T => T.Field<string>(SystemParam.BillId)).ToArray();
+                        modelInfo.BillId = string.Join(",", dtRel.AsEnumerable().Select(T => T.Field<string>(SystemParam.BillId)));
                         var str = modelInfo.ToJson();
                         GraspPayData graspPayData = new GraspPayData();
                         graspPayData.Add(SystemParam.APIKEY, SystemParam.APIKEYNOHO);
                         graspPayData.Add("Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                         graspPayData.Add("Data", str);
 
-                        var rel = JsonConvert.DeserializeObject<WLT_PAY.ResultMsg>(Request(addresslbs + "v37.web/api/QRCodeConfirm/GetBatckTrackingModel", graspPayData));
+                        var rel = JsonConvert.DeserializeObject<WLT_PAY.ResultMsg>(ApiHelper.HttpPost(addresslbs + "v37.web/api/QRCodeConfirm/GetBatckTrackingModel", graspPayData));
                         if (rel.msg == SystemParam.Existimei)
                         {
                             result = SystemParam.CanNotOpen_IMEI;

@@ -74,3 +74,16 @@ namespace DBUtility
         }
     }
 }
+
+namespace DBUtility
+{
+    public partial class GraspBaseData
+    {
+        /// <summary>The ID (typeId) of the base-data row of the category whose code (UserCode) is given; empty when none.</summary>
+        public string Get(string DbName, string userId, GraspBaseDataEnum TableType, object code)
+        {
+            using (DbContext db = WebDb.Context(DbName))
+                return db.ExecuteSingle("", "select top 1 typeId from " + GetTableName(DbName, TableType) + " where UserCode=@code", new { code = Convert.ToString(code) ?? "" });
+        }
+    }
+}

@@ -1,7 +1,7 @@
 namespace DBUtility
 {
     /// <summary>The database kinds a helper can be opened on; the program's databases are SQL Server.</summary>
-    public enum DataBaseKind { SqlServer }
+    public enum DataBaseKind { SqlServer, MsSql2008 }
 
     // The helper-then-database form the web management pages open an account set's database with.
     public partial class DbHelperSQL

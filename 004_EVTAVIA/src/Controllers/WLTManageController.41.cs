@@ -60,7 +60,7 @@ namespace EVTAVIA.Controllers
                     SqlCount = "proc_Customer_BatchUpdate";
                 }
 
-                var _BasePhoneInterface = ConnectionFactory.CreateConnection(DbType.MsSql2008, (GetDbContext()));
+                var _BasePhoneInterface = ConnectionFactory.CreateConnection(DataBaseKind.MsSql2008, (GetDbContext()));
 
                 int succeedCount = 0;
 
@@ -94,7 +94,7 @@ namespace EVTAVIA.Controllers
                     if (_customerCode.IsNullOrEmpty())
                         result1 = 0;
                     else
-                        result1 = _BasePhoneInterface.ExecProcNonQuery(DbContext.Create(DbType.MsSql2008, BaseHash.ZenraRo.Instance.GetLinkStr), SqlCount, ref Msg, GetUserId(), "", _customerCode, TableList[i].Action, TableList[i].UpdateFieldValue);
+                        result1 = _BasePhoneInterface.ExecProcNonQuery(DbContext.Create(DataBaseKind.MsSql2008, BaseHash.ZenraRo.Instance.GetLinkStr), SqlCount, ref Msg, GetUserId(), "", _customerCode, TableList[i].Action, TableList[i].UpdateFieldValue);
 
                     if (result1 > 0)
                     {
@@ -116,7 +116,7 @@ namespace EVTAVIA.Controllers
                     //此处注意要求必须放在for循环后面
 
                     // 行为记录 
-                    BaseBusinessLogBLL.CreateLog(DbContext.Create(DbType.MsSql2008, BaseHash.ZenraRo.Instance.GetLinkStr), GetUserId(), GetOP(), 5, WebUtil.GetIP(this), "批量修改", "批量修改客户信息！");
+                    BaseBusinessLogBLL.CreateLog(DbContext.Create(DataBaseKind.MsSql2008, BaseHash.ZenraRo.Instance.GetLinkStr), GetUserId(), GetOP(), 5, WebUtil.GetIP(this), "批量修改", "批量修改客户信息！");
                 }
 
 
@@ -140,7 +140,7 @@ namespace EVTAVIA.Controllers
                 result.func = "alert('批量修改失败！');";
             }
 
-            return JsonHelper.Serializer(result);
+            return JsonHelper.Instance.Serializer(result);
         }
 
         #endregion

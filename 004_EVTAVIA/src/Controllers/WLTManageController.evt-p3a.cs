@@ -24,6 +24,8 @@ namespace EVTAVIA.Controllers
         private string UID { get { return UserID; } }
         /// <summary>An ordinary distributor: not working on a supplier's account set.</summary>
         private bool Sale() { return !isCM(); }
+        /// <summary>The account set's customers carry a repeat-customer-code mark (column btype.IsRepeatCustomerCode).</summary>
+        private bool IsExistsIsRepeatCustomerCode() { return WebDb.Single(0, "select count(*) from syscolumns where id=object_id('btype') and name='IsRepeatCustomerCode'") > 0; }
         /// <summary>Runs the statements of DeleteCustomer.</summary>
         public CommonManager CommonManager { get { return new CommonManager(); } }
         public string CustomMemberID { get { return LoginUser == null ? "" : LoginUser.UserID; } }

@@ -13,6 +13,6 @@ namespace EVTAVIA.Controllers
         /// <summary>The grid reply as JSON text (the string actions' Json).</summary>
         private string Json(Model.JsonModel.BootstrapTable table) => JsonConvert.SerializeObject(table);
 
-        private string Json(Model.Web_Query.PostData data) => JsonConvert.SerializeObject(data);
+        private string Json(PostData data) => JsonConvert.SerializeObject(data);
     }
 }

@@ -21,7 +21,7 @@ namespace EVTAVIA
         public static string GetString(string name) => HttpContext.Current.Request.Form[name] ?? "";
     }
 
-    public static class WebHelper
+    public static partial class WebHelper
     {
         public static string GetFormString(string name) => HttpContext.Current.Request.Form[name] ?? "";
         public static string GetTrim(string value, string chars) => (value ?? "").Trim((chars ?? "").ToCharArray());

@@ -70,3 +70,79 @@ namespace EVTAVIA.Controllers
         protected string UserTable() { return ConnectionString; }
     }
 }
+
+namespace EVTAVIA
+{
+    public static partial class WebHelper
+    {
+        /// <summary>Posts the text to the address for the page; the reply comes back as the result's data.</summary>
+        public static Controllers.RalmevelZenmefenWebController.ResultCode Post(System.Web.Mvc.Controller owner, string url, string body)
+        {
+            string reply = HttpHelp.HttpPost(url, body);
+            return new Controllers.RalmevelZenmefenWebController.ResultCode(Controllers.RalmevelZenmefenWebController.ResultCode.成功, "", "") { ResData = reply };
+        }
+    }
+}
+
+namespace EVTAVIA
+{
+    public static class WebCommFun
+    {
+        /// <summary>Whether the address's host (a domain or an IP, "http://" optional) resolves to an address.</summary>
+        public static bool ValisExistIP(string url)
+        {
+            string address = url.Contains("://") ? url : "http://" + url;
+            try
+            {
+                return System.Net.Dns.GetHostAddresses(new System.Uri(address).Host).Length > 0;
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
+        }
+    }
+}
+
+namespace EVTAVIA
+{
+    public static partial class WebHelper
+    {
+        /// <summary>The ordering platform's data of the signed-in user.</summary>
+        public static ZenmefenUserData GetInstance(Controllers.WebUser user) { return new ZenmefenUserData(user); }
+    }
+
+    /// <summary>Data the ordering platform reads for one signed-in user.</summary>
+    public class ZenmefenUserData
+    {
+        private readonly Controllers.WebUser user;
+        public ZenmefenUserData(Controllers.WebUser user) { this.user = user; }
+
+        /// <summary>The units a goods item is ordered in, from the account set's database.</summary>
+        public System.Data.DataTable GetOrderingUnit(string dbName, string ptypeId)
+        {
+            using (var db = new DBUtility.DbContext(DBUtility.SqlHelper.ConnectionString, dbName))
+            {
+                return db.ExecuteDataTable("select * from ptypeunit where ptypeid = @PTypeID", new { PTypeID = ptypeId });
+            }
+        }
+    }
+
+    public static class UserHelper
+    {
+        /// <summary>The page's signed-in user.</summary>
+        public static Controllers.WebUser GetLoginUser(Controllers.BaseController controller) { return controller.CurrentUser; }
+    }
+}
+
+namespace EVTAVIA.Controllers
+{
+    public partial class WltZenmefenWebController
+    {
+        /// <summary>The order system's database (connectionStrings "OMS").</summary>
+        protected new static class OMSDB
+        {
+            public static string connectionString { get { return OMS4WLT.ConnOMS(); } }
+        }
+    }
+}

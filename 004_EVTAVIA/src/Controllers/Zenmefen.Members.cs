@@ -34,6 +34,6 @@ namespace EVTAVIA.Controllers
         protected static object JsonError(int code, string message) { return new { code, msg = message }; }
 
         /// <summary>Writes the platform session's change to the log.</summary>
-        protected void Log(string sessionId, string title, string detail) { DBUtility.LogHelper.Error(title, sessionId + " " + detail); }
+        protected void Log(string sessionId, string title, object detail) { DBUtility.LogHelper.Error(title, sessionId + " " + detail); }
     }
 }

@@ -6,7 +6,6 @@ namespace EVTAVIA.Controllers
         private static readonly BtypeSettingStore btype = new BtypeSettingStore();
         /// <summary>The subclass records of SaveModifyBtype.</summary>
         private static readonly BtypeModifyApi api = new BtypeModifyApi();
-        /// <summary>The member whose field-service settings the page shows: the signed-in user.</summary>
         /// <summary>The promotion staff page's account set, employee and operator (GetPromoEtype).</summary>
         private string operfs() { return DBName; }
         private string GetEmp() { return EmployeeId; }
@@ -28,6 +27,7 @@ namespace EVTAVIA.Controllers
         private bool IsExistsIsRepeatCustomerCode() { return WebDb.Single(0, "select count(*) from syscolumns where id=object_id('btype') and name='IsRepeatCustomerCode'") > 0; }
         /// <summary>Runs the statements of DeleteCustomer.</summary>
         public CommonManager CommonManager { get { return new CommonManager(); } }
+        /// <summary>The member whose field-service settings the page shows: the signed-in user.</summary>
         public string CustomMemberID { get { return LoginUser == null ? "" : LoginUser.UserID; } }
     }
 }

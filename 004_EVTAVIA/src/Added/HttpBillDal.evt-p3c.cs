@@ -25,6 +25,24 @@ namespace EVTAVIA
                 new { billNid = billNid ?? "", btypeid = btypeid ?? "", staDate = staDate ?? "", endDate = endDate ?? "" }) > 0;
         }
 
+        /// <summary>
+        /// The first import of a period: for each distributor of the comma-separated list a bill of the dates
+        /// (named after the distributor and the dates) that takes the distributor's goods of the categories.
+        /// </summary>
+        public bool ImportCMPeriodPromotionData(string staDate, string endDate, string btypeids, GraspBaseData graspBaseData, UserInfo userInfo, System.Collections.Generic.List<GraspBaseDataEnum> categories)
+        {
+            bool done = false;
+            foreach (string btypeid in (btypeids ?? "").Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                string billNid = System.Guid.NewGuid().ToString("N");
+                WebDb.ExecuteOf(userInfo.DBName, "insert into T_HttpBill (BillID, BillName, BTypeID, StaDate, EndDate, CreateUser, CreateUserID, CreateTime) values (@billNid, @billName, @btypeid, @staDate, @endDate, @userName, @userId, getdate())",
+                    new { billNid, billName = btypeid.Trim() + " " + staDate + "~" + endDate, btypeid = btypeid.Trim(), staDate = staDate ?? "", endDate = endDate ?? "", userName = userInfo.UserName ?? "", userId = userInfo.UserID ?? "" });
+                foreach (GraspBaseDataEnum category in categories)
+                    done |= CommonPage_LinkAll(staDate, endDate, btypeid.Trim(), billNid, userInfo, category);
+            }
+            return done;
+        }
+
         /// <summary>Clears the goods the user has picked.</summary>
         public bool ClshHttpPromoPtype(UserInfo userInfo, GraspBaseDataEnum category)
         {

@@ -5,6 +5,9 @@ namespace EVTAVIA.Controllers
         /// <summary>The in/out bills' goods.</summary>
         private HttpBillDal comdb { get { return new HttpBillDal(EditionName); } }
 
+        /// <summary>The base data a period's import reads the goods from.</summary>
+        private System.Collections.Generic.List<DBUtility.GraspBaseDataEnum> GetBaseEnumerationList() { return new System.Collections.Generic.List<DBUtility.GraspBaseDataEnum> { GetBaseDataEnumCategory() }; }
+
         private DBUtility.GraspBaseData GetGraspBaseData() { return new DBUtility.GraspBaseData(); }
 
         /// <summary>The account set's settings (SystemConfig) by key.</summary>

@@ -191,7 +191,7 @@ namespace EVTAVIA.Controllers
             List<DBUtility.WEBEditionName.BaseWEBEditionName.PTypePlanData> ResList = new List<DBUtility.WEBEditionName.BaseWEBEditionName.PTypePlanData>();
             try
             {
-                DBUtility.WEBEditionName.BaseWEBEditionName ptServiceA = new DBUtility.WEBEditionName.BaseWEBEditionName(this.mTransType);
+                DBUtility.WEBEditionName.BaseWEBEditionName ptServiceA = DBUtility.WEBEditionName.WEBEditionNameFactory.Create(this.mTransType);
                 // false requests the plan classes for a new or plain view. The edit variant below
                 // differs only by passing true.
                 ResList = ptServiceA.GetPercentagePTypePlanClassList(this.DataBaseConfigsingleton, this.mTransType, PercentageBillID, false, PTypeID);
@@ -227,7 +227,7 @@ namespace EVTAVIA.Controllers
             List<DBUtility.WEBEditionName.BaseWEBEditionName.PTypePlanData> ResList = new List<DBUtility.WEBEditionName.BaseWEBEditionName.PTypePlanData>();
             try
             {
-                DBUtility.WEBEditionName.BaseWEBEditionName ptsBus = new DBUtility.WEBEditionName.BaseWEBEditionName(this.mTransType);
+                DBUtility.WEBEditionName.BaseWEBEditionName ptsBus = DBUtility.WEBEditionName.WEBEditionNameFactory.Create(this.mTransType);
 
                 // true asks the service for the edited bill's plan classes, with its room list
                 // taking precedence.

@@ -4,6 +4,9 @@ namespace EVTAVIA.Controllers
 {
     public partial class RALMEVELManageController
     {
+        /// <summary>The signed-in user's edition.</summary>
+        protected string mTransType { get { return EditionName; } }
+
         /// <summary>
         /// The stored settings (Mark, Value) of the function for the user or the user's role
         /// (SysFunctionSet of the account set).

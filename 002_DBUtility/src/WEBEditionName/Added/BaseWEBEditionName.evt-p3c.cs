@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 
 namespace DBUtility.WEBEditionName
@@ -30,6 +31,19 @@ namespace DBUtility.WEBEditionName
                     + "values (@catalog, @code, @name, @description, @createUser, @professionId, @month, @remark, @level, @parentPath, @pathShow, @userId, "
                     + "(select isnull(max(F_Sort),0)+1 from base_RolePath where F_Catalog=@catalog and F_ParentPath=@parentPath and F_Level=@level and F_UserId=@userId), getdate(), getdate())",
                     new { catalog = catalog ?? "", code = code ?? "", name = name ?? "", description = description ?? "", createUser = createUser ?? "", professionId = professionId ?? "", month, remark = remark ?? "", level = level ?? "", parentPath = parentPath ?? "", pathShow = pathShow ?? "", userId = userId ?? "" });
+        }
+
+        /// <summary>The plan rows of the commission bill's classes, on the context's account set.</summary>
+        public List<PTypePlanData> GetPercentagePTypePlanClassList(DbContext db, string EditionName, string PercentageBillID, bool IsParent, string PTypeID = "")
+        {
+            using (db)
+                return GetPercentagePTypePlanClassList(db.DbName, EditionName, PercentageBillID, IsParent, PTypeID);
+        }
+
+        public partial class PTypePlanData
+        {
+            /// <summary>The arguments the plan row was read with (not sent to the pages).</summary>
+            public object PArgs { get; set; }
         }
     }
 }

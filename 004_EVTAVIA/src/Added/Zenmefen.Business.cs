@@ -123,7 +123,7 @@ namespace EVTAVIA
 
 namespace EVTAVIA
 {
-    public static class SysConfig
+    public static partial class SysConfig
     {
         /// <summary>The database of the platform's WeChat settings (Smp_SystemConfig): the server's own.</summary>
         public static string Db_NineWords { get { return ConnectionStringProvider.WltMasterDb; } }

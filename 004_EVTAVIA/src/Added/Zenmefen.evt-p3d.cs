@@ -146,3 +146,74 @@ namespace EVTAVIA.Controllers
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The account set's database for the portal's stock-price, picture and registration pages.</summary>
+    public class XYK_CONFIGClass
+    {
+        /// <summary>A context on the account set's database (dbName).</summary>
+        public DBUtility.DbContext GetPub2(string dbName) { return DBUtility.DbContext.Create(dbName); }
+
+        /// <summary>The connection string of the account set's database (dbName).</summary>
+        public static string GetBasicPub(string dbName) { return DBUtility.SqlHelper.BuildConnectionString(DBUtility.SqlHelper.ConnectionString, dbName); }
+    }
+
+    /// <summary>The units of the goods.</summary>
+    public class PtypeUnitInfoBll
+    {
+        private readonly string connectionString;
+        private PtypeUnitInfoBll(string connectionString) { this.connectionString = connectionString; }
+        public static PtypeUnitInfoBll CreateBll用UTools(string connectionString) { return new PtypeUnitInfoBll(connectionString); }
+
+        /// <summary>The units (and their rates) of one goods item.</summary>
+        public System.Data.DataTable GetDataZenmefenPtype(string ptypeId, string dbName)
+        {
+            using (var db = new DBUtility.DbContext(connectionString))
+            {
+                return db.ExecuteDataTable("select * from ptypeunit where ptypeid = @PTypeID", new { PTypeID = ptypeId });
+            }
+        }
+    }
+
+    /// <summary>The field definitions of the bill types (GraspFieldDefInfo).</summary>
+    public class GraspFieldDefInfoBll
+    {
+        private readonly string connectionString;
+        private GraspFieldDefInfoBll(string connectionString) { this.connectionString = connectionString; }
+        public static GraspFieldDefInfoBll CreateBllMDUTools(string connectionString) { return new GraspFieldDefInfoBll(connectionString); }
+
+        /// <summary>The fields defined for the bill type.</summary>
+        public System.Data.DataTable Get用BillType(string billType, string dbName)
+        {
+            using (var db = new DBUtility.DbContext(connectionString))
+            {
+                return db.ExecuteDataTable("select * from GraspFieldDefInfo where BillType = @BillType", new { BillType = billType });
+            }
+        }
+    }
+
+    /// <summary>The reply of the portal's queries: result code, and the data (or, below zero, the error text).</summary>
+    public static class ErrCode
+    {
+        public static WebResResult GetReturnString(int code, object data)
+        {
+            WebResResult res = new WebResResult();
+            res.result = code;
+            if (code < 0) res.msg = data; else res.datasetjosn = data;
+            return res;
+        }
+    }
+
+    public static partial class SysConfig
+    {
+        /// <summary>The pictures of the goods item (webPtypeUrlInfo) as JSON rows.</summary>
+        public static string GetVar用SysConfig(string connectionString, string ptypeId, string dbName)
+        {
+            using (var db = new DBUtility.DbContext(connectionString))
+            {
+                return Newtonsoft.Json.JsonConvert.SerializeObject(db.ExecuteDataTable("select * from webPtypeUrlInfo where PtypeID = @PtypeID", new { PtypeID = ptypeId }));
+            }
+        }
+    }
+}

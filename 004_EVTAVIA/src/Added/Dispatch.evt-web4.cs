@@ -147,7 +147,7 @@ namespace EVTAVIA
     }
 
     /// <summary>The reply of the dispatch settings pages: a code and the data.</summary>
-    public class Result
+    public partial class Result
     {
         public int code { get; set; }
         public object data { get; set; }

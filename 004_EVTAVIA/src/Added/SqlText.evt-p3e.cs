@@ -11,7 +11,7 @@ namespace EVTAVIA
         }
     }
 
-    public static class CommonFun
+    public static partial class CommonFun
     {
         /// <summary>The codes as one comma list.</summary>
         public static string ConvertListToString(List<string> codes, string connectionString) { return string.Join(",", codes); }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.Web;
 
@@ -214,6 +215,68 @@ namespace EVTAVIA
             {
                 return Newtonsoft.Json.JsonConvert.SerializeObject(db.ExecuteDataTable("select * from webPtypeUrlInfo where PtypeID = @PtypeID", new { PtypeID = ptypeId }));
             }
+        }
+    }
+}
+
+namespace EVTAVIA
+{
+    public partial class Result
+    {
+        public string msg { get; set; }
+
+        public Result() { }
+
+        public Result(int code, string msg, object data) { this.code = code; this.msg = msg; this.data = data; }
+
+        /// <summary>The reply as JSON; members that are null are left out when ignoreNull is set.</summary>
+        public string ToJson(bool ignoreNull)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this, new Newtonsoft.Json.JsonSerializerSettings { NullValueHandling = ignoreNull ? Newtonsoft.Json.NullValueHandling.Ignore : Newtonsoft.Json.NullValueHandling.Include });
+        }
+    }
+
+    public static partial class CommonFun
+    {
+        /// <summary>The page's signed-in user's id.</summary>
+        public static string GetUserId(Controllers.BaseController controller) { return controller.UserID; }
+
+        /// <summary>The name of the page's account-set database.</summary>
+        public static string GetConnectionName(Controllers.BaseController controller) { return controller.DBName; }
+    }
+
+    /// <summary>
+    /// Calls a GET method of the registration server's web service (WebService.asmx at the configured
+    /// registration address); its reply (a DataSet's XML) gives the first table. That server is not
+    /// had here, so the call fails and nothing is filled in for it.
+    /// </summary>
+    public class WebServiceHelper
+    {
+        private readonly string userId;
+        public WebServiceHelper(string userId) { this.userId = userId; }
+
+        public System.Data.DataTable invokeGetMethod(string connectionName, string method)
+        {
+            string url = DBUtility.WLTPubClass.wltzcurl1 + DBUtility.WLTPubClass.wltzcurl2 + "/WebService.asmx/" + method;
+            using (var client = new System.Net.WebClient())
+            using (var reader = new System.IO.StringReader(client.DownloadString(url)))
+            {
+                var ds = new System.Data.DataSet();
+                ds.ReadXml(reader);
+                return ds.Tables.Count > 0 ? ds.Tables[0] : new System.Data.DataTable();
+            }
+        }
+    }
+}
+
+namespace EVTAVIA.Controllers
+{
+    public partial class WltZenmefenWebController
+    {
+        /// <summary>The editions the account set can register, as label and value.</summary>
+        protected List<RalmevelZenmefenWebController.GjpEdition> GetGjpEdition(string userId)
+        {
+            return UserService.GetGjpEditions(this, DBName).Select(e => new RalmevelZenmefenWebController.GjpEdition { label = e, value = e }).ToList();
         }
     }
 }

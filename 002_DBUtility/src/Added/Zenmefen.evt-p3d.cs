@@ -34,3 +34,16 @@ namespace DBUtility
         }
     }
 }
+
+namespace DBUtility
+{
+    public static partial class DbHelperMySQL
+    {
+        /// <summary>A context on the order system's database (connectionStrings "OMS", else the configured server's); the page asks for it.</summary>
+        public static DbContext OpenOmsConnWithCache(object owner, object cache)
+        {
+            System.Configuration.ConnectionStringSettings setting = System.Configuration.ConfigurationManager.ConnectionStrings["OMS"];
+            return new DbContext(setting != null ? setting.ConnectionString : SqlHelper.ConnectionString);
+        }
+    }
+}

@@ -280,3 +280,45 @@ namespace EVTAVIA.Controllers
         }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The platform users' limits (auth_user_limit of the account set) for the copy pages.</summary>
+    public static class ZenmefenBand
+    {
+        /// <summary>One page of the limits of the user to copy from; the edition lists them.</summary>
+        public static System.Data.DataTable GetCopyZenmefenLimitData(DBUtility.WEBEditionName.BaseWEBEditionName edition, string zenmefenUserId, string search, int page, int pageSize, out int total, Controllers.BaseController controller)
+        {
+            total = 0;
+            return edition.GetCopyZenmefenLimitData(zenmefenUserId, search, page, pageSize, ref total, controller.DBName);
+        }
+
+        /// <summary>
+        /// Copies every limit of the user (those whose id contains the search text) to the user copyTo:
+        /// "添加" adds the ones copyTo lacks, anything else takes them from copyTo. 0 when rows changed.
+        /// </summary>
+        public static int CopyZenmefenUserLimit(DBUtility.WEBEditionName.BaseWEBEditionName edition, string zenmefenUserId, string search, string copyTo, string copyAction, out string msg, Controllers.BaseController controller)
+        {
+            string filter = string.IsNullOrEmpty(search) ? "" : " and s.limit_id like '%' + @search + '%'";
+            string sql = copyAction == "添加"
+                ? "insert into auth_user_limit (user_id,limit_id,status,created) select @copyTo, s.limit_id, s.status, @created from auth_user_limit s where s.user_id = @userId" + filter
+                    + " and not exists (select 1 from auth_user_limit t where t.user_id = @copyTo and t.limit_id = s.limit_id)"
+                : "delete t from auth_user_limit t where t.user_id = @copyTo and t.limit_id in (select s.limit_id from auth_user_limit s where s.user_id = @userId" + filter + ")";
+            using (var db = DBUtility.DbContext.Create(controller.DBName))
+            {
+                int rows = db.Execute(sql, new { userId = zenmefenUserId, copyTo, search, created = System.DateTime.Now.ToString("yyyy-MM-dd") });
+                msg = rows > 0 ? "复制成功" : "暂无数据";
+                return rows > 0 ? 0 : 1;
+            }
+        }
+    }
+}
+
+namespace EVTAVIA.Controllers
+{
+    public partial class WltZenmefenWebController
+    {
+        /// <summary>The edition of the signed-in user's account set.</summary>
+        protected DBUtility.WEBEditionName.BaseWEBEditionName bllZenmefen { get { return DBUtility.WEBEditionName.WEBEditionNameFactory.Create(EditionName); } }
+    }
+}

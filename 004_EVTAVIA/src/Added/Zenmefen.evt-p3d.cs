@@ -322,3 +322,61 @@ namespace EVTAVIA.Controllers
         protected DBUtility.WEBEditionName.BaseWEBEditionName bllZenmefen { get { return DBUtility.WEBEditionName.WEBEditionNameFactory.Create(EditionName); } }
     }
 }
+
+namespace EVTAVIA
+{
+    /// <summary>The program's own database (registration records, system settings): the configured server's.</summary>
+    public static class clsConn
+    {
+        public static string sqlConnstr { get { return DBUtility.SqlHelper.BuildConnectionString(DBUtility.SqlHelper.ConnectionString, DBUtility.ConnectionStringProvider.WltMasterDb); } }
+    }
+
+    /// <summary>Calls a method of a SOAP web service (the registration server's WebService.asmx) with its parameters.</summary>
+    public static class WebSvcCaller
+    {
+        public static System.Xml.XmlDocument QuerySoapWebService(string url, string method, Dictionary<string, object> parameters)
+        {
+            var body = new System.Text.StringBuilder();
+            foreach (var p in parameters)
+                body.Append("<" + p.Key + ">" + System.Security.SecurityElement.Escape(System.Convert.ToString(p.Value)) + "</" + p.Key + ">");
+            string envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><"
+                + method + " xmlns=\"http://tempuri.org/\">" + body + "</" + method + "></soap:Body></soap:Envelope>";
+            using (var client = new System.Net.WebClient())
+            {
+                client.Headers["Content-Type"] = "text/xml; charset=utf-8";
+                client.Headers["SOAPAction"] = "\"http://tempuri.org/" + method + "\"";
+                client.Encoding = System.Text.Encoding.UTF8;
+                var reply = new System.Xml.XmlDocument();
+                reply.LoadXml(client.UploadString(url, envelope));
+                var result = reply.GetElementsByTagName(method + "Result");
+                var doc = new System.Xml.XmlDocument();
+                doc.LoadXml("<" + method + "Result>" + (result.Count > 0 ? System.Security.SecurityElement.Escape(result[0].InnerText) : "") + "</" + method + "Result>");
+                return doc;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Stand-in for the licence codes' decryption: the vendor's key is not on this machine, so no
+    /// registration code is ever read as valid; every call refuses.
+    /// </summary>
+    public static class RSAHelper
+    {
+        public static string Decrypt(string cipherText) { throw new System.Security.Cryptography.CryptographicException("no licence key on this machine"); }
+    }
+}
+
+namespace EVTAVIA.Controllers
+{
+    public partial class WltZenmefenWebController
+    {
+        /// <summary>The approval date of an activation when the settings name none: today.</summary>
+        protected string GetApproveDate() { return System.DateTime.Now.ToString("yyyy-MM-dd"); }
+
+        /// <summary>Stand-in for the WeChat notice after an activation: WeChat is not had here, nothing is sent.</summary>
+        protected RalmevelZenmefenWebController.ResultCode GetWxAccessToken(string appId, string appSecret, string openId, string message, string method)
+        {
+            return new RalmevelZenmefenWebController.ResultCode(RalmevelZenmefenWebController.ResultCode.微信公众帐号验证中, "", message);
+        }
+    }
+}

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Xml;
 using Model;
+using DBUtility;
 using Newtonsoft.Json;
 
 using WLTPubClass = DBUtility.WLTPubClass;

@@ -1798,7 +1798,8 @@ namespace EVTAVIA.Controllers
             /// <date>2020-02-16</date>
             public string RightID { get; set; }
             public decimal CenterID { get; set; }
-            public string RuleType { get; set; }
+            public int RuleType { get; set; }
+            public string UserID { get; set; }
         }
     }
 }

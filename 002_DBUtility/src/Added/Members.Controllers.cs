@@ -31,7 +31,7 @@ namespace DBUtility
             public string CubDriver { get; set; }
             public string CubOperateClass { get; set; }
             public string CubOperateInfo { get; set; }
-            public string CubOperateStep { get; set; }
+            public Steps CubOperateStep { get; set; }
             public string CubOperatorID { get; set; }
             public string CubRemark { get; set; }
             public string CubSourceBillNo { get; set; }

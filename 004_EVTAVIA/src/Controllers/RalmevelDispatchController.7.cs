@@ -48,7 +48,7 @@ namespace EVTAVIA.Controllers
                     GYBM = GYBM.Trim().TrimEnd('r').TrimEnd('o') + ")";
 
                     string carSql = string.Format(DBUtility.WebsiteUtils.GetCarLoadBillSql(CurUser.CorpCode), GYBM);
-                    DataTable CarLoadBill = dbhelpCenterZENMEFEN.Query(carSql);
+                    DataTable CarLoadBill = dbhelpCenterZENMEFEN.Query(carSql).Tables[0];
 
                     YFSQL = YFSQL.Trim().TrimEnd('r').TrimEnd('o') + ")";
 
@@ -61,10 +61,10 @@ namespace EVTAVIA.Controllers
 
                     DataTable DispatchDate = new DataTable();
                     string courseSql = string.Format("select * from A_CARLOADBILLINDEX where {0}", GYBM);
-                    DispatchDate = dbhelpCenterZENMEFEN.Query(courseSql);
+                    DispatchDate = dbhelpCenterZENMEFEN.Query(courseSql).Tables[0];
 
                     string cardSql = string.Format("select distinct DispatchCardNo from A_CARLOADBILLINDEX where {0}", GYBM);
-                    DataTable DispatchCard = dbhelpCenterZENMEFEN.Query(cardSql);
+                    DataTable DispatchCard = dbhelpCenterZENMEFEN.Query(cardSql).Tables[0];
 
                     int iResult = dbhelpCenterZENMEFEN.ExecuteSql(strWhere);
                     if (iResult > 0)

@@ -84,44 +84,31 @@ namespace DBUtility.PhoneInterface
             DataSet ds = RunProcedure(model.DbName, "GetCheckDownLoadState", model);
             return AccountSetProcedure.First(ds).Rows.Count > 0;
         }
-        public virtual System.Data.DataTable GetOrderReportOfBType(Model.JsonClass.GetOrderReportOfBTypeObject model, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume)
+        /// <summary>The order reports' shared reply: the rows, their count, and the totals of the procedure's last result.</summary>
+        private static System.Data.DataTable OrderReport(DataSet ds, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume)
         {
-            DataSet ds = RunProcedure(model.DbName, "GetOrderReportOfBType", model);
-            PageSize = AccountSetProcedure.First(ds).Rows.Count;
-            PageIndex = AccountSetProcedure.First(ds).Rows.Count;
+            System.Data.DataTable rows = AccountSetProcedure.First(ds);
+            PageSize = rows.Rows.Count;
+            PageIndex = rows.Rows.Count;
             iCount = AccountSetProcedure.LastValue(ds, "iCount");
             iNum = AccountSetProcedure.LastValue(ds, "iNum");
             iMoney = AccountSetProcedure.LastValue(ds, "iMoney");
             iWTMoney = AccountSetProcedure.LastValue(ds, "iWTMoney");
             iWeight = AccountSetProcedure.LastValue(ds, "iWeight");
             iVolume = AccountSetProcedure.LastValue(ds, "iVolume");
-            return AccountSetProcedure.First(ds);
+            return rows;
+        }
+        public virtual System.Data.DataTable GetOrderReportOfBType(Model.JsonClass.GetOrderReportOfBTypeObject model, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume)
+        {
+            return OrderReport(RunProcedure(model.DbName, "GetOrderReportOfBType", model), ref PageSize, ref PageIndex, ref iCount, ref iNum, ref iMoney, ref iWTMoney, ref iWeight, ref iVolume);
         }
         public virtual System.Data.DataTable GetOrderReportOfPType(Model.JsonClass.GetOrderReportOfPTypeObject model, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume)
         {
-            DataSet ds = RunProcedure(model.DbName, "GetOrderReportOfPType", model);
-            PageSize = AccountSetProcedure.First(ds).Rows.Count;
-            PageIndex = AccountSetProcedure.First(ds).Rows.Count;
-            iCount = AccountSetProcedure.LastValue(ds, "iCount");
-            iNum = AccountSetProcedure.LastValue(ds, "iNum");
-            iMoney = AccountSetProcedure.LastValue(ds, "iMoney");
-            iWTMoney = AccountSetProcedure.LastValue(ds, "iWTMoney");
-            iWeight = AccountSetProcedure.LastValue(ds, "iWeight");
-            iVolume = AccountSetProcedure.LastValue(ds, "iVolume");
-            return AccountSetProcedure.First(ds);
+            return OrderReport(RunProcedure(model.DbName, "GetOrderReportOfPType", model), ref PageSize, ref PageIndex, ref iCount, ref iNum, ref iMoney, ref iWTMoney, ref iWeight, ref iVolume);
         }
         public virtual System.Data.DataTable GetOrderReportOfEType(Model.JsonClass.GetOrderReportOfETypeObject model, ref int PageSize, ref int PageIndex, ref string iCount, ref string iNum, ref string iMoney, ref string iWTMoney, ref string iWeight, ref string iVolume)
         {
-            DataSet ds = RunProcedure(model.DbName, "GetOrderReportOfEType", model);
-            PageSize = AccountSetProcedure.First(ds).Rows.Count;
-            PageIndex = AccountSetProcedure.First(ds).Rows.Count;
-            iCount = AccountSetProcedure.LastValue(ds, "iCount");
-            iNum = AccountSetProcedure.LastValue(ds, "iNum");
-            iMoney = AccountSetProcedure.LastValue(ds, "iMoney");
-            iWTMoney = AccountSetProcedure.LastValue(ds, "iWTMoney");
-            iWeight = AccountSetProcedure.LastValue(ds, "iWeight");
-            iVolume = AccountSetProcedure.LastValue(ds, "iVolume");
-            return AccountSetProcedure.First(ds);
+            return OrderReport(RunProcedure(model.DbName, "GetOrderReportOfEType", model), ref PageSize, ref PageIndex, ref iCount, ref iNum, ref iMoney, ref iWTMoney, ref iWeight, ref iVolume);
         }
         public virtual System.Data.DataTable GetSalesDetail(Model.JsonClass.GetTaskScheduleReportObject model, string p2, string p3)
         {

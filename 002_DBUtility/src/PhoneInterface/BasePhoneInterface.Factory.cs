@@ -53,22 +53,18 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         protected static DataSet RunProcedure(string DbName, string procedure, object param)
         {
-            using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DbName))
-            {
-                return db.ExecuteDataSet(procedure, param, commandType: CommandType.StoredProcedure);
-            }
+            return AccountSetProcedure.Run(DbName, procedure, param);
         }
 
         protected static DataTable FirstTable(DataSet ds)
         {
-            return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
+            return AccountSetProcedure.First(ds);
         }
 
         /// <summary>A column of the first row of the procedure's last result (its totals), or "".</summary>
         protected static string LastValue(DataSet ds, string column)
         {
-            DataTable last = ds.Tables.Count > 0 ? ds.Tables[ds.Tables.Count - 1] : new DataTable();
-            return last.Rows.Count > 0 && last.Columns.Contains(column) ? Convert.ToString(last.Rows[0][column]) : "";
+            return AccountSetProcedure.LastValue(ds, column);
         }
 
         protected static Dictionary<string, object> FirstRow(DataSet ds)

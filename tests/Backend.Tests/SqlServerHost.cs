@@ -26,8 +26,10 @@ namespace Backend.Tests
             {
                 try
                 {
-                    listener.EndAcceptTcpClient(ar).Close();
+                    TcpClient client = listener.EndAcceptTcpClient(ar);
+                    // Counted before the close: the job ends as soon as it sees the connection closed.
                     Interlocked.Increment(ref connections);
+                    client.Close();
                     listener.BeginAcceptTcpClient(accept, null);
                 }
                 catch (ObjectDisposedException) { }

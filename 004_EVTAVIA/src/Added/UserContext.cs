@@ -32,7 +32,7 @@ namespace EVTAVIA
         }
     }
 
-    public static class LoginUtility
+    public static partial class LoginUtility
     {
         public static string GetConnectionString() => BaseController.GetConnectionString();
         public static string GetCompanyID(BaseController controller) => controller.CompanyId;

@@ -68,7 +68,7 @@ namespace EVTAVIA.Controllers
                     };
                     string sql = string.Format(Sql.Web_Query.RalmevelZenmefenWeb.getbelratorkhtrightlist);
 
-                    DataTable[] dts = Context.ExecuteDataSet(sql, parameters);
+                    DataTable[] dts = Context.ExecuteDataSet(sql, parameters).Tables.Cast<DataTable>().ToArray();
                     if (dts.Count() > 0)
                     {
                         // The first table holds the total row count in its first cell, and the

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace DBUtility.Common
 {
     /// <summary>Decimal places of quantities, prices and amounts, from the account set's digit setting.</summary>
-    public static class DigitHelper
+    public static partial class DigitHelper
     {
         public enum DigitType { Qty = 0, Price = 1, Money = 2, Amount = 3 }
 

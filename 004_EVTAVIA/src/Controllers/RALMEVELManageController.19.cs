@@ -80,7 +80,7 @@ namespace EVTAVIA.Controllers
             public string beginDate { get; set; }
             public string endDate { get; set; }
             public string orderField { get; set; }
-            public string orderType { get; set; }
+            public int orderType { get; set; }
             public string renterName { get; set; }
             public string role { get; set; }
             public string salesman { get; set; }
@@ -186,7 +186,7 @@ namespace EVTAVIA.Controllers
             public decimal amounts { get; set; }
             public string bankname { get; set; }
             public decimal experiencenum { get; set; }
-            public string id { get; set; }
+            public int id { get; set; }
             public string renterName { get; set; }
             public string salesman { get; set; }
             public decimal totalenergynum { get; set; }
@@ -495,6 +495,12 @@ namespace EVTAVIA.Controllers
             /// 退货毛利
             /// </summary>
             public decimal BackMarginTotal { get; set; }
+            public string salesman { get; set; }
+            public string renterName { get; set; }
+            public string bankname { get; set; }
+            public decimal totalenergynum { get; set; }
+            public decimal totalworkingnum { get; set; }
+            public decimal experiencenum { get; set; }
         }
     }
 }

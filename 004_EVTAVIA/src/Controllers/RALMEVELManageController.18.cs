@@ -190,7 +190,8 @@ namespace EVTAVIA.Controllers
             /// </summary>
             public object Data { get; set; }
             public string msg { get; set; }
-            public string ret { get; set; }
+            public int ret { get; set; }
+            public List<CloudPrinter> printerList { get; set; }
         }
 
         /// <summary>

@@ -73,7 +73,7 @@ namespace EVTAVIA
         public static string GetErrorMessage(Exception ex) => ex.Message;
     }
 
-    public static class Utils
+    public static partial class Utils
     {
         public static bool IsNotNullOrEmpty(string s) => !string.IsNullOrEmpty(s);
         public static AjaxTableResult<object> DataTableResult() => new AjaxTableResult<object>();

@@ -1,7 +1,7 @@
 namespace EVTAVIA
 {
     /// <summary>One shared instance of a business class.</summary>
-    public class BLLFactory<T> where T : new()
+    public partial class BLLFactory<T> where T : new()
     {
         public static readonly T Instance = new T();
     }

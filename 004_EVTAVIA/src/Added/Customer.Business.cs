@@ -395,7 +395,7 @@ namespace EVTAVIA
         }
     }
 
-    public static class DbContextFactory
+    public static partial class DbContextFactory
     {
         /// <summary>A context on the page's account set.</summary>
         public static DBUtility.DbContext Create(EVTAVIA.Controllers.BaseController controller) { return new DBUtility.DbContext(controller.ConnectionString); }

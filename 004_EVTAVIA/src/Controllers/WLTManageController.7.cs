@@ -69,7 +69,7 @@ namespace EVTAVIA.Controllers
             WebResResult ReturnInfo = new WebResResult();
             if (new TAROrganizationalRelations().DelECPLImagheFromRedis(LOGID))
             {
-                ReturnInfo.Success(1057);//删除成功
+                ReturnInfo.execSuccess(1057);//删除成功
             }
             return RetStr(ReturnInfo);
         }

@@ -48,12 +48,12 @@ namespace EVTAVIA.Controllers
                     if (sql.Trim().Length > 1)
                     {
                         sql = "Proc_Wlt_DisPachBillCancel," + sql.Substring(0, sql.Length - 1);
-                        dt_Rsg = _oMsDbContext.Query(sql, null, null, null, CommandType.StoredProcedure);
+                        dt_Rsg = _oMsDbContext.Query(sql, null, null, null, CommandType.StoredProcedure).Tables[0];
                     }
                     if (sql2.Trim().Length > 1)
                     {
                         sql2 = "Proc_Wlt_DisPachBillCancel," + sql2.Substring(0, sql2.Length - 1);
-                        dt_Rsg2 = _oMsDbContext.Query(sql2, null, null, null, CommandType.StoredProcedure);
+                        dt_Rsg2 = _oMsDbContext.Query(sql2, null, null, null, CommandType.StoredProcedure).Tables[0];
                     }
 
                 }

@@ -77,7 +77,7 @@ namespace EVTAVIA
 namespace EVTAVIA
 {
     /// <summary>The signed-in user as the dispatch and configuration pages read it.</summary>
-    public class UserInfo
+    public partial class UserInfo
     {
         private readonly WebUser user;
         private UserInfo(WebUser user) { this.user = user; }

@@ -6,7 +6,7 @@ namespace EVTAVIA
     /// The goods of the distributors' in/out bills (T_HttpBillPtype: BillID, PTypeID, Price, Qty) and the
     /// goods a user has picked for a bill (T_HttpPromoPtype: UserID, PTypeID), in the user's account set.
     /// </summary>
-    public class HttpBillDal
+    public partial class HttpBillDal
     {
         private readonly string editionName;
         public HttpBillDal(string editionName) { this.editionName = editionName; }

@@ -79,7 +79,8 @@ namespace EVTAVIA
         public string StrResult { get; set; }
         public object Success { get; set; }
         public int SysNo { get; set; }
-        public DataSet Tables { get; set; }
+        public DataSet Tables { get; set; } = new DataSet();
+        public bool ShouldSerializeTables() => Tables != null && Tables.Tables.Count > 0;
         public object Tag { get; set; }
         public int Total { get; set; }
         public int TotalCount { get; set; }

@@ -88,7 +88,7 @@ namespace EVTAVIA.Controllers
                 // carries one empty table so it has the same shape as a success.
                 if (string.IsNullOrEmpty(data.BillID))
                 {
-                    res.Error = "单据编码不能为空";
+                    res.error_ = "单据编码不能为空";
                     res.Tables.Add(new DataTable());
                     return res.ToJson();
                 }
@@ -104,7 +104,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception e)
             {
-                res.Error = e.ToString();
+                res.error_ = e.ToString();
                 // An empty table is added so callers reading Tables always find one entry, even on
                 // error.
                 res.Tables.Add(new DataTable());
@@ -128,14 +128,14 @@ namespace EVTAVIA.Controllers
                 {
                     // The affected-row count is not checked, so ErrorCode 1 only means the
                     // procedure ran without throwing, even when no plan matched BillID.
-                    int r = dbh.ExecuteCommand(sSQL, ps, null, null, null);
+                    int r = dbh.Execute(sSQL, ps, null, null, CommandType.StoredProcedure);
                     res.ErrorCode = 1;
                     return res.ToJson();
                 }
             }
             catch (Exception e)
             {
-                res.Error = e.ToString();
+                res.error_ = e.ToString();
                 return res.ToJson();
             }
         }
@@ -170,7 +170,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception e)
             {
-                res.Error = e.ToString();
+                res.error_ = e.ToString();
                 res.Tables.Add(new DataTable());
                 return res.ToJson();
             }

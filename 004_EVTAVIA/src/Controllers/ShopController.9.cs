@@ -47,7 +47,7 @@ namespace EVTAVIA.Controllers
                 // object has the same shape on both paths; the wildcards make "abc" match any name
                 // containing it.
                 var para = new { Name_Lk = DBUserCommon.IsObjectEmpty(data.Name_Lk) ? "" : "%" + data.Name_Lk + "%", UserID = WebID(this) };
-                using (DbContext db = new DbContext(GetCurrentCompany(), WebID(this)))
+                using (DbContext db = new DbContext(GetCurrentCompany(), (object)WebID(this)))
                 {
                     // TOP 1 is enough because every row holds the same Totals value; an empty
                     // result gives no row to read.
@@ -95,7 +95,7 @@ namespace EVTAVIA.Controllers
                 }
 
                 var para = new { UserID = WebID(this), Stime = data.Stime, GridBtypeIntID = data.GridBtypeIntID };
-                using (DbContext db = new DbContext(GetCurrentCompany(), WebID(this)))
+                using (DbContext db = new DbContext(GetCurrentCompany(), (object)WebID(this)))
                 {
                     string strtermsql = "";
                     if (!DBUserCommon.IsObjectEmpty(data.Stime))
@@ -179,7 +179,7 @@ namespace EVTAVIA.Controllers
 
             try
             {
-                using (DbContext db = new DbContext(GetCurrentCompany(), WebID(this)))
+                using (DbContext db = new DbContext(GetCurrentCompany(), (object)WebID(this)))
                 {
                     string Sql = " SELECT top 1 versionId FROM Evtavia_V3.dbo.Versions WITH(NOLOCK) ORDER BY SortIndex DESC ";
                     // The first argument is passed along with the SQL to ExecuteSingle; the catch

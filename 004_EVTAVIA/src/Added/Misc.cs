@@ -72,7 +72,7 @@ namespace EVTAVIA
         public static object getValue(int code, string msg) => new { code, msg };
     }
 
-    public static class WLTPubClassExten
+    public static partial class WLTPubClassExten
     {
         /// <summary>A network-card address as AA-BB-CC-DD-EE-FF.</summary>
         public static string FormatMac(string mac)

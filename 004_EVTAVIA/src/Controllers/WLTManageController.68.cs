@@ -46,6 +46,7 @@ namespace EVTAVIA.Controllers
         /// <returns>返回绑卡用户列表</returns>
         public List<object> GetBindingUserListS(string MessageID)
         {
+            InitData();
 
             DBUtility.DbHelperSQL helper = DBUtility.PubConstant.GetConnectionInterface(WLT_MobileMODEL.DBNodeRead, wltver.SuperManageConnStr);
             string strVar = GetDatabase(wltver.DatabasePrefix);
@@ -69,6 +70,7 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public void GetGeneralBindingUserList()
         {
+            InitData();
             WLT_PAY.ResultMsg resumsg = new WLT_PAY.ResultMsg();
 
             try

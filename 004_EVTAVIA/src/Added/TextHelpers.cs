@@ -28,7 +28,7 @@ namespace EVTAVIA
         public static string GetExceptionMessage(Exception ex) => ex.Message;
     }
 
-    public static class StringHelper
+    public static partial class StringHelper
     {
         /// <summary>Full-width characters to their half-width forms.</summary>
         public static string ConvertToDBC(string text)

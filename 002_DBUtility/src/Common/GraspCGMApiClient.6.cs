@@ -147,9 +147,9 @@ namespace DBUtility.Common
                 if (billData != null)
                 {
                     //2、镜片
-                    billData.Equipination = DapperExtensions.Query<BillList>((IDbConnection)db, sqlLens, p).ToList();
+                    billData.Detail = DapperExtensions.Query<BillList>((IDbConnection)db, sqlLens, p).ToList();
                     //3、支付
-                    billData.Payinfo = DapperExtensions.Query<BillPayList>((IDbConnection)db, sqlTHEX, p).ToList();
+                    billData.BillPay = DapperExtensions.Query<BillPayList>((IDbConnection)db, sqlTHEX, p).ToList();
                 }
             }
             finally
@@ -267,8 +267,8 @@ namespace DBUtility.Common
                 {
                     // v1 is held apart so the empty default survives when no row matches.
                     billData = v1;
-                    billData.Equipination = DapperExtensions.Query<BillList>((IDbConnection)db, sqlLens, p).ToList();
-                    billData.Payinfo = DapperExtensions.Query<BillPayList>((IDbConnection)db, sqlkht, p).ToList();
+                    billData.Detail = DapperExtensions.Query<BillList>((IDbConnection)db, sqlLens, p).ToList();
+                    billData.BillPay = DapperExtensions.Query<BillPayList>((IDbConnection)db, sqlkht, p).ToList();
                 }
                 else
                 {

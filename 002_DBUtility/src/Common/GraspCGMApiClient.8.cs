@@ -13,7 +13,7 @@ namespace DBUtility.Common
         /// Header of one document sent to the accounting interface, holding its lines in detail and
         /// its payment lines in settledetail.
         /// </summary>
-        class DlyNdxModel
+        partial class DlyNdxModel
         {
             /// <summary>
             /// Both lists start empty, so a document with no lines or payments serialises as empty
@@ -83,7 +83,7 @@ namespace DBUtility.Common
         /// <summary>
         /// One line of a document; the source fields point back to the line it was drawn from.
         /// </summary>
-        class BakDlyModel
+        partial class BakDlyModel
         {
             /// <summary>
             /// Nothing is set here, so SerialNo stays null until a list is assigned.
@@ -166,7 +166,7 @@ namespace DBUtility.Common
         /// <summary>
         /// One payment line of a document, held in DlyNdxModel.settledetail.
         /// </summary>
-        class SettleModel
+        partial class SettleModel
         {
             public SettleModel()
             {
@@ -211,7 +211,7 @@ namespace DBUtility.Common
         /// Its constructor sets the four string members to empty strings, so they serialise as ""
         /// and not null.
         /// </summary>
-        class BasicTemplateModel
+        partial class BasicTemplateModel
         {
             public BasicTemplateModel()
             {

@@ -1,0 +1,51 @@
+// Stand-in for the logger of the outside ERP web API's client library (not available here): each
+// factory writes dated text files under Logs/<factory>/<kind>/ in the program's folder.
+using System;
+using System.IO;
+
+namespace CMAPIHelper
+{
+    /// <summary>The names of the library's loggers and log kinds; each is its own name.</summary>
+    public static class Config
+    {
+        public const string config_21Grasp = "config_21Grasp";
+        public const string config_21GraspPickingGoods = "config_21GraspPickingGoods";
+        public const string config_CmloggerFactory = "config_CmloggerFactory";
+        public const string config_RequestData = "config_RequestData";
+        public const string config_RequestBody = "config_RequestBody";
+        public const string config_ExceptionData = "config_ExceptionData";
+    }
+
+    public static class CMLoggerHelper
+    {
+        private static readonly object locker = new object();
+
+        /// <summary>The logger of the named factory.</summary>
+        public static EnvLogger EnvLoggerFactory(string factoryName)
+        {
+            return new EnvLogger(factoryName);
+        }
+
+        public class EnvLogger
+        {
+            private readonly string factoryName;
+
+            public EnvLogger(string factoryName)
+            {
+                this.factoryName = factoryName;
+            }
+
+            /// <summary>Appends one timed entry to today's file of the kind.</summary>
+            public void Create(string kind, string text)
+            {
+                string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", factoryName ?? "", kind ?? "");
+                lock (locker)
+                {
+                    Directory.CreateDirectory(dir);
+                    File.AppendAllText(Path.Combine(dir, DateTime.Now.ToString("yyyyMMdd") + ".log"),
+                        DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + text + Environment.NewLine);
+                }
+            }
+        }
+    }
+}

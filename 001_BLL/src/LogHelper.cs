@@ -1,6 +1,6 @@
 namespace BLL
 {
-	public class LogHelper
+	public partial class LogHelper
 	{
 		public static void Error(string content)
 		{

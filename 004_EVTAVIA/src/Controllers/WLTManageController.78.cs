@@ -26,7 +26,7 @@ namespace EVTAVIA.Controllers
             DealBillPubClass(BillPubClass, RequestToken, UserID, "", "", "");//【处理公共属性】
             // Marks the result as successful up front, so any path that does not call Failed keeps
             // this state.
-            result.Success("");
+            result.SetSuccess("");
             bool webRescode = false;
             try
             {
@@ -39,7 +39,7 @@ namespace EVTAVIA.Controllers
                     //数据库查询数据成功-返回数据
                     System.Data.DataTable Dt = bWLTManageClass.GetDisplayPlanPtypeData(getEntity(AuthModel.Conn), data, UserID);
                     result.data = Dt;
-                    result.Success(WebAPIMessageAll.Success);
+                    result.SetSuccess(WebAPIMessageAll.Success);
 
                 }
                 else
@@ -83,7 +83,7 @@ namespace EVTAVIA.Controllers
             WebResResult result = new WebResResult();
             DBUtility.DispatchBillPubClass BillPubClass = new DBUtility.DispatchBillPubClass(); //初始化公共属性
             DealBillPubClass(BillPubClass, RequestToken, UserID, "", "", "");//【处理公共属性】
-            result.Success("");
+            result.SetSuccess("");
             bool webRescode = false;
             try
             {
@@ -94,7 +94,7 @@ namespace EVTAVIA.Controllers
                     //数据库查询数据成功-返回数据
                     System.Data.DataTable Dt = bWLTManageClass.GetDisplayPlanAtypePtypeData(getEntity(AuthModel.Conn), data, UserID);
                     result.data = Dt;
-                    result.Success(WebAPIMessageAll.Success);
+                    result.SetSuccess(WebAPIMessageAll.Success);
 
                 }
                 else
@@ -126,7 +126,7 @@ namespace EVTAVIA.Controllers
         public string GetDisplayPlanSysData()
         {
             WebResResult result = new WebResResult();
-            result.Success("");
+            result.SetSuccess("");
             try
             {
                 string parentOrgCode;
@@ -149,7 +149,7 @@ namespace EVTAVIA.Controllers
 
                     var parentOrgCodeSale = DBUtility.DapperExtensions.ExecuteSingle<string>(Conn, getParentOrgCodeSql, null, null, null, parentid, CommandType.Text);
 
-                    result.Success(WebAPIMessage.Search_Success);
+                    result.SetSuccess(WebAPIMessage.Search_Success);
                     // A null result from either lookup turns into an empty string here, for
                     // example "A01$" when the second is missing.
                     result.data = parentOrgCode + "$" + parentOrgCodeSale; 
@@ -173,12 +173,12 @@ namespace EVTAVIA.Controllers
         public string GetStypeList()
         {
             WebResResult result = new WebResResult();
-            result.Success("");
+            result.SetSuccess("");
             try
             {
                 var data = bWLTManageClass.GetStypeList(getEntity(AuthModel.Conn), UserID);
                 result.data = data;
-                result.Success(WebAPIMessage.Search_Success);
+                result.SetSuccess(WebAPIMessage.Search_Success);
                 return JsonUtils.ObjectToJson(result);
             }
             catch (Exception ex)
@@ -199,7 +199,7 @@ namespace EVTAVIA.Controllers
         public string GetCommodityDisplayAgreementList(GetCommodityDisplayAgreementListModel model)
         {
             WebResResult result = new WebResResult();
-            result.Success("");
+            result.SetSuccess("");
 
             // Starts from Global_Int so the catch block still has a value to return if the call
             // throws before setting the out parameter.
@@ -214,7 +214,7 @@ namespace EVTAVIA.Controllers
             out totalnum, UserID); 
 
 
-                result.Success(WebAPIMessageAll.SearchSuccess);
+                result.SetSuccess(WebAPIMessageAll.SearchSuccess);
                 // Returns an anonymous object rather than a WebResResult, so this response has a
                 // different JSON shape from the other endpoints.
                 return JsonUtils.ObjectToJson(new

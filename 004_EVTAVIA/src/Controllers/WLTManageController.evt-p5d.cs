@@ -11,5 +11,15 @@ namespace EVTAVIA.Controllers
         {
             return list.Where(x => !string.IsNullOrEmpty(x.salesman));
         }
+
+        /// <summary>
+        /// Hands the request's token and signed-in user to the bill helper. The optional common
+        /// values the callers may add (the display-plan pages leave them empty) are not kept.
+        /// </summary>
+        protected void DealBillPubClass(DBUtility.DispatchBillPubClass billPubClass, string token, string userId, params string[] optional)
+        {
+            billPubClass.Token = token;
+            billPubClass.UserID = userId;
+        }
     }
 }

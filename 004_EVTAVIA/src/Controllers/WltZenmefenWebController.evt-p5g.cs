@@ -19,6 +19,9 @@ namespace EVTAVIA.Controllers
         /// <summary>The name of the page's account-set database.</summary>
         protected string ConnectionName { get { return DBName; } }
 
+        /// <summary>The customer-ordering platform's address (appSettings wltkhtzcurl1/2).</summary>
+        protected string getWebURLInfo() { return DBUtility.WLTPubClass.GetUrl(DBUtility.WLTPubClass.wltkhtzcurl1, DBUtility.WLTPubClass.wltkhtzcurl2); }
+
         /// <summary>Sends the message (JSON) to the registration server's method of that code; its reply.</summary>
         protected RalmevelZenmefenWebController.ResultCode ConvertWLTMessage(string code, string message)
         {

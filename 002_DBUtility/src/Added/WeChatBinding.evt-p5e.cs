@@ -61,3 +61,12 @@ namespace WLT_PAY
         }
     }
 }
+
+namespace DBUtility
+{
+    public static class DbObject
+    {
+        /// <summary>A context on the account set of the current web request.</summary>
+        public static DbContext CreateDbContext() { return WEBEditionName.WebRequestAccount.Open(); }
+    }
+}

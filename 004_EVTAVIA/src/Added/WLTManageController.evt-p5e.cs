@@ -8,6 +8,9 @@ namespace EVTAVIA.Controllers
         /// <summary>The helper on the request's account set.</summary>
         private DbHelperSQL dh { get { return WebHelper.GetDB("*", HttpContext.Request); } }
 
+        /// <summary>The same helper under the name the commission report hands on.</summary>
+        private DbHelperSQL DBHelper { get { return dh; } }
+
         /// <summary>The product version record of this server, which the WeChat binding lists read through.</summary>
         private void InitData()
         {

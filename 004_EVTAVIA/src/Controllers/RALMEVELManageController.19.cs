@@ -303,6 +303,7 @@ namespace EVTAVIA.Controllers
             public decimal PercentYq { get; set; }
             public decimal PercentZh { get; set; }
             public decimal PercentZytj { get; set; }
+            public List<GetPercentageRuleDetailModel> Rows { get; set; } = new List<GetPercentageRuleDetailModel>();
         }
 
         /// <summary>
@@ -501,6 +502,15 @@ namespace EVTAVIA.Controllers
             public decimal totalenergynum { get; set; }
             public decimal totalworkingnum { get; set; }
             public decimal experiencenum { get; set; }
+            public decimal PercentBlf { get; set; }
+            public decimal PercentHec { get; set; }
+            public decimal PercentHg { get; set; }
+            public decimal PercentPmgx { get; set; }
+            public decimal PercentQt { get; set; }
+            public decimal PercentTotal { get; set; }
+            public decimal PercentYq { get; set; }
+            public decimal PercentZh { get; set; }
+            public decimal PercentZytj { get; set; }
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the logger of the outside ERP web API's client library (not available here): each
+// The logger of the program's ERP web API client library (CMAPIHelper, not shipped; written from its callers): each
 // factory writes dated text files under Logs/<factory>/<kind>/ in the program's folder.
 using System;
 using System.IO;

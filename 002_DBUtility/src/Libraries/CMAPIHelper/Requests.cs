@@ -1,5 +1,5 @@
-// Stand-in for the requests and replies of the outside ERP web API's client library (not available
-// here): the members the program sets and reads. A request names its API method after its type.
+// The requests and replies of the program's ERP web API client library (CMAPIHelper, not shipped; written
+// from its callers): the members the program sets and reads. A request names its API method after its type.
 using Newtonsoft.Json;
 
 namespace CMAPIHelper

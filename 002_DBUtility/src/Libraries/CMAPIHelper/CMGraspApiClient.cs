@@ -1,5 +1,5 @@
-// Stand-in for the client of the outside ERP web API (its library is not available here). It does the
-// client's work for real: it posts the request as JSON to the configured address, signs the call's
+// The program's ERP web API client library (CMAPIHelper, not shipped; written from its callers). It does
+// the client's work: it posts the request as JSON to the configured address, signs the call's
 // parameters with the app secret (MD5, or HMAC-MD5 when the sign method says "hmac"), and reads the
 // JSON reply into the request's reply type. The server itself is not part of this program: its
 // address comes from the caller or from the setting CMGraspApiAddress (pointing at 127.0.0.1 here).

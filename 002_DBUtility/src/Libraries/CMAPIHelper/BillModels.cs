@@ -1,5 +1,5 @@
-// Stand-in for the request bodies of the outside ERP web API's client library (not available here):
-// the bill headers and lines the program fills, with the members it sets. They are sent as JSON.
+// The program's ERP web API client library (CMAPIHelper, not shipped; written from its callers): the bill
+// headers and lines the program fills, with the members it sets. They are sent as JSON.
 using System;
 using System.Collections.Generic;
 

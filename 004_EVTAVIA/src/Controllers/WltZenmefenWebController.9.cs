@@ -98,6 +98,7 @@ namespace EVTAVIA.Controllers
                                 {
                                     webResResult.msg = StringTable.Get(201934);
                                     webResResult.code = IntConstants.Get(104380);
+                                    return JsonConvert.SerializeObject(webResResult);
                                 }
                                 now = DateTime.Now;
                                 var parameters = new

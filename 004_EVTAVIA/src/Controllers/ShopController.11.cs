@@ -17,7 +17,7 @@ namespace EVTAVIA.Controllers
         public string CallPlanningExcelData(List<CallPlanningExcelDataModel> data)
         {
             WebResResult wr = new WebResResult();
-            wr.Status = WebResStatus.aboundnostast.ToString();
+            wr.Status = (int)WebResStatus.aboundnostast;
 
             try
             {
@@ -111,7 +111,7 @@ namespace EVTAVIA.Controllers
 
                 BLL.Login_CZYSBLL.WriteLogToDB(BLL.Login.LoginBLL.V3_Instance.GetMCZY(this), data, this.GetClientIP(), CZY);
 
-                wr.Status = WebResStatus.ok.ToString();
+                wr.Status = (int)WebResStatus.ok;
                 wr.Context = "导入成功";
             }
             catch (System.Exception ex)

@@ -5,6 +5,7 @@ using System.Web.Mvc;
 using System.Data;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
+using DBUtility;
 
 namespace EVTAVIA.Controllers
 {

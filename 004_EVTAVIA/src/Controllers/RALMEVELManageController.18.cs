@@ -333,7 +333,7 @@ namespace EVTAVIA.Controllers
             /// </summary>
             [JsonProperty("ptypeid")]
             public string ptypeid { get; set; }
-            public string ptypeIds { get; set; }
+            public string ptypeIds { get { return ptypeid; } set { ptypeid = value; } }
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace EVTAVIA.Controllers
             /// </summary>
             [JsonProperty("ktypeid")]
             public string ktypeid { get; set; }
-            public string ktypeIds { get; set; }
+            public string ktypeIds { get { return ktypeid; } set { ktypeid = value; } }
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace EVTAVIA.Controllers
             /// </summary>
             [JsonProperty("btypeid")]
             public string btypeid { get; set; }
-            public string btypeIds { get; set; }
+            public string btypeIds { get { return btypeid; } set { btypeid = value; } }
         }
 
         /// <summary>
@@ -372,7 +372,7 @@ namespace EVTAVIA.Controllers
             /// </summary>
             [JsonProperty("etypeid")]
             public string etypeid { get; set; }
-            public string etypeIds { get; set; }
+            public string etypeIds { get { return etypeid; } set { etypeid = value; } }
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using DBUtility;
-using StackExchange.Redis;
+using FreeRedis;
 
 namespace EVTAVIA
 {
@@ -14,22 +14,22 @@ namespace EVTAVIA
     /// </summary>
     public class TAROrganizationalRelations
     {
-        private static readonly Lazy<ConnectionMultiplexer> redis = new Lazy<ConnectionMultiplexer>(() => ConnectionMultiplexer.Connect(ConfigurationManager.AppSettings["RedisConnection"]));
+        private static readonly Lazy<RedisClient> redis = new Lazy<RedisClient>(() => new RedisClient(ConfigurationManager.AppSettings["RedisConnection"]));
 
         private static string ImageKey(string logId) { return "ECPLCertImage:" + logId; }
 
         /// <summary>Keeps the user's seal image (its site path and bytes), replacing the one before.</summary>
         public bool ImportECPLCertImageToRedis(string path, byte[] data, string logId)
         {
-            IDatabase db = redis.Value.GetDatabase();
-            db.HashSet(ImageKey(logId), new[] { new HashEntry("path", path), new HashEntry("image", data) });
-            return db.KeyExists(ImageKey(logId));
+            redis.Value.HSet(ImageKey(logId), "path", path);
+            redis.Value.HSet(ImageKey(logId), "image", data);
+            return redis.Value.Exists(ImageKey(logId));
         }
 
         /// <summary>Removes the user's seal image; false when the user had none.</summary>
         public bool DelECPLImagheFromRedis(string logId)
         {
-            return redis.Value.GetDatabase().KeyDelete(ImageKey(logId));
+            return redis.Value.Del(ImageKey(logId)) > 0;
         }
 
         /// <summary>The user's organisation relations, in their priority order.</summary>

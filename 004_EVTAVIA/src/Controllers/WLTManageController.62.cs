@@ -90,7 +90,7 @@ namespace EVTAVIA.Controllers
                         if (!string.IsNullOrEmpty(sysID))
                         {
                             string[] recArrary = new string[7];
-                            recArrary[0] = "SysID";
+                            recArrary[0] = "TeamName";
                             recArrary[1] = teamName;
                             recArrary[2] = "ModifyDate";
                             recArrary[3] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");

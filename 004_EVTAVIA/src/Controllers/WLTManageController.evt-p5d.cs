@@ -21,5 +21,10 @@ namespace EVTAVIA.Controllers
             billPubClass.Token = token;
             billPubClass.UserID = userId;
         }
+
+        /// <summary>The scheduled tasks of this controller belong to its account set, in the WeChat message group.</summary>
+        private string AgentSfx { get { return DbName; } }
+        private string TaskName { get { return typeof(WeChatMessageTask).Name; } }
+        private string JobGroup { get { return "WeChatMessage"; } }
     }
 }

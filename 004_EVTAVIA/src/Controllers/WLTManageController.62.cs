@@ -150,7 +150,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 BaseWEBEditionName editionName = BaseWEBEditionName.CreateEdition(GetEditionName(this));
-                if (editionName.DeleteUserTeam(GetCompanySqlConn(this), teamID) > 0)
+                if (editionName.DeleteUserTeam(DbName, teamID) > 0)
                 {
                     res.DoSuccess();
                     res.sError("删除成功！");

@@ -3,6 +3,7 @@ using System.IO;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
+using System.Web.Security;
 using EVTAVIA.Controllers;
 using Xunit;
 
@@ -11,10 +12,22 @@ namespace Backend.Tests
     /// <summary>The web management jobs (18-42): MVC actions, called with a request as the browser sends it.</summary>
     public class WebJobTests
     {
+        private static readonly string ServerDb;
+
+        // The settings are read from App.config before a web request exists; once System.Web starts, Mono reads them from a Web.config.
+        // The program runs at the site's root (start.sh): the forms sign-in maps its paths from there.
+        static WebJobTests()
+        {
+            ServerDb = DBUtility.ConnectionStringProvider.WltMasterDb;
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+        }
+
         /// <summary>The controller, on a request to the path with the query.</summary>
-        private static T On<T>(T controller, string path, string query) where T : Controller
+        private static T On<T>(T controller, string path, string query, HttpCookie signIn = null) where T : Controller
         {
             HttpContext context = new HttpContext(new HttpRequest("", "http://127.0.0.1:8080" + path, query), new HttpResponse(new StringWriter()));
+            if (signIn != null) context.Request.Cookies.Add(signIn);
             controller.ControllerContext = new ControllerContext(new HttpContextWrapper(context), new RouteData(), controller);
             return controller;
         }
@@ -36,6 +49,14 @@ namespace Backend.Tests
             Assert.True(SqlServerHost.Reached(() => reply = controller.GetLoginValidate(), out error), "ended with " + error + (reply as ContentResult)?.Content);
         }
 
+        /// <summary>The login cookie the web login writes for user u1 of the account set ZT001.</summary>
+        private static HttpCookie SignIn()
+        {
+            LoginController login = On(new LoginController(), "/Login/GetLoginValidate", "");
+            login.FormsAuthen("u1", "u1", "ERPV3IITop_98_3", "", "ZT001", "ZT001", "", "", "", "1");
+            return login.Response.Cookies[FormsAuthentication.FormsCookieName];
+        }
+
         // Each job's page data is the account set's, read on the configured server: the action gets that far.
         [Theory]
         [InlineData(typeof(WLTManageController), "GetPersonList")]                 // 6. attendance (web)
@@ -50,10 +71,44 @@ namespace Backend.Tests
         [InlineData(typeof(WLTManageController), "GetWorkDailyStyleConfig")]       // 39. daily-report styles
         public void The_page_data_is_read_on_the_configured_server(Type controllerType, string action, params string[] args)
         {
+            AssertReachesSqlServer(controllerType, action, args, null);
+        }
+
+        [Theory]
+        [InlineData(typeof(RegisterController), "GetRegisteList", "20", "1")]                     // 20. PC seats
+        [InlineData(typeof(WLTManageController), "GetUserUnderUserTeam", "1")]                   // 22. teams
+        [InlineData(typeof(WLTManageController), "GetBTypeLeveal", "20", "1", "")]               // 24. customer levels
+        [InlineData(typeof(ShopController), "GetHttpPtype", "B1", "20", "1")]                    // 27. distributor bills
+        [InlineData(typeof(WltDispatchController), "GetDispatchRateList", "2026-01-01", "2026-01-31", "u1", "1", "20")] // 32. dispatch reports
+        [InlineData(typeof(DataQueryController), "GetLiBangBillByBillCode", "B1", "1", "20")]    // 33. receipt return
+        [InlineData(typeof(DataQueryController), "GetFinishDataList", "1", "20")]                // 35. completed orders
+        [InlineData(typeof(WLTManageController), "GetGraspPayData", "B1", "", "", "", "1", "10")] // 36. payment accounts
+        [InlineData(typeof(WLTManageController), "GetGeneralBindingUserList")]                   // 37. WeChat bindings
+        [InlineData(typeof(RalmevelZenmefenWebController), "GetRalmevelZenmefenSysDataList", "x")] // 38. ordering platform
+        public void The_signed_in_users_page_data_is_read_on_the_configured_server(Type controllerType, string action, params string[] args)
+        {
+            AssertReachesSqlServer(controllerType, action, args, SignIn());
+        }
+
+        // Job 22: a team without a name is refused before anything is looked up or saved.
+        [Fact]
+        public void A_team_without_a_name_is_refused()
+        {
             Exception error;
-            Controller controller = On((Controller)Activator.CreateInstance(controllerType), "/" + controllerType.Name.Replace("Controller", "") + "/" + action, "");
-            Type[] types = Array.ConvertAll(args, a => typeof(string));
-            Assert.True(SqlServerHost.Reached(() => controllerType.GetMethod(action, types).Invoke(controller, args), out error), "ended with " + error);
+            string reply = null;
+            WLTManageController controller = On(new WLTManageController(), "/WLTManage/InsertOrEditTeamName", "", SignIn());
+            Assert.False(SqlServerHost.Reached(() => reply = controller.InsertOrEditTeamName("", "  "), out error), "a nameless team was looked up");
+            Assert.Contains("团队名称不可为空", reply);
+        }
+
+        private static void AssertReachesSqlServer(Type controllerType, string action, string[] args, HttpCookie signIn)
+        {
+            Exception error;
+            Controller controller = On((Controller)Activator.CreateInstance(controllerType), "/" + controllerType.Name.Replace("Controller", "") + "/" + action, "", signIn);
+            System.Reflection.MethodInfo method = Array.Find(controllerType.GetMethods(), m => m.Name == action && m.GetParameters().Length == args.Length);
+            object[] values = Array.ConvertAll(method.GetParameters(), p => Convert.ChangeType(args[p.Position], p.ParameterType));
+            object reply = null;
+            Assert.True(SqlServerHost.Reached(() => reply = method.Invoke(controller, values), out error), "ended with " + error + " " + ((reply as ContentResult)?.Content ?? reply));
         }
     }
 }

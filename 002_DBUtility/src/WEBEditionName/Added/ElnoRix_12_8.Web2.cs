@@ -34,7 +34,5 @@ namespace DBUtility.WEBEditionName
         private static string GetPhotoToCustomerForString(bool apply, string field, string op, string value) { return PhotoCondition(apply, field, op, value); }
         private static string GetPhotoForImgTypeString(bool apply, string field, string op, string value) { return PhotoCondition(apply, field, op, value); }
         private static string GetPhotoForUserIDString(bool apply, string field, string op, string value) { return PhotoCondition(apply, field, op, value); }
-        /// <summary>A value for a quoted SQL literal (quotes doubled).</summary>
-        private static string SqlText(string value) { return value == null ? null : value.Replace("'", "''"); }
     }
 }

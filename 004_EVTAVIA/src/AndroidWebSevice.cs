@@ -13,16 +13,12 @@ using Newtonsoft.Json;
 using Model;
 using BLL;
 using BLL.Data;
-using BLL.Trans;
-using BLL.Data.OutDock;
 using BLL.Interface;
 using System.Web.Mvc;
 using BaseHash;
-using Model.Bill;
 using Model.def;
 using System.Collections.Generic;
 using static Model.JsonClass;
-using BLL.Data.Archive;
 using DBUtility;
 namespace EVTAVIA
 {

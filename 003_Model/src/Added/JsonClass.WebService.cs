@@ -110,7 +110,7 @@ namespace Model
         }
         public partial class ColligateBillSplitDataModel
         {
-            public string EnterValue { get; set; }
+            public int EnterValue { get; set; }
             public string Type { get; set; }
         }
         public partial class ColligateSaleDlyAccount

@@ -28,6 +28,7 @@ namespace Backend.Tests
         {
             HttpContext context = new HttpContext(new HttpRequest("", "http://127.0.0.1:8080" + path, query), new HttpResponse(new StringWriter()));
             if (signIn != null) context.Request.Cookies.Add(signIn);
+            HttpContext.Current = context; // as the host sets it for each request
             controller.ControllerContext = new ControllerContext(new HttpContextWrapper(context), new RouteData(), controller);
             return controller;
         }
@@ -82,6 +83,7 @@ namespace Backend.Tests
         [InlineData(typeof(WltDispatchController), "GetDispatchRateList", "2026-01-01", "2026-01-31", "u1", "1", "20")] // 32. dispatch reports
         [InlineData(typeof(DataQueryController), "GetLiBangBillByBillCode", "B1", "1", "20")]    // 33. receipt return
         [InlineData(typeof(DataQueryController), "GetFinishDataList", "1", "20")]                // 35. completed orders
+        [InlineData(typeof(DataQueryController), "GetCusSignData")]                              // 34. customer sign-offs
         [InlineData(typeof(WLTManageController), "GetGraspPayData", "B1", "", "", "", "1", "10")] // 36. payment accounts
         [InlineData(typeof(WLTManageController), "GetGeneralBindingUserList")]                   // 37. WeChat bindings
         [InlineData(typeof(RalmevelZenmefenWebController), "GetRalmevelZenmefenSysDataList", "x")] // 38. ordering platform
@@ -105,8 +107,10 @@ namespace Backend.Tests
         {
             Exception error;
             Controller controller = On((Controller)Activator.CreateInstance(controllerType), "/" + controllerType.Name.Replace("Controller", "") + "/" + action, "", signIn);
-            System.Reflection.MethodInfo method = Array.Find(controllerType.GetMethods(), m => m.Name == action && m.GetParameters().Length == args.Length);
-            object[] values = Array.ConvertAll(method.GetParameters(), p => Convert.ChangeType(args[p.Position], p.ParameterType));
+            // The action of that name taking these arguments; with none, an action taking one request model gets it empty.
+            System.Reflection.MethodInfo method = Array.Find(controllerType.GetMethods(), m => m.Name == action && m.GetParameters().Length == args.Length)
+                ?? Array.Find(controllerType.GetMethods(), m => m.Name == action && args.Length == 0 && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsClass);
+            object[] values = Array.ConvertAll(method.GetParameters(), p => p.Position < args.Length ? Convert.ChangeType(args[p.Position], p.ParameterType) : Activator.CreateInstance(p.ParameterType));
             object reply = null;
             Assert.True(SqlServerHost.Reached(() => reply = method.Invoke(controller, values), out error), "ended with " + error + " " + ((reply as ContentResult)?.Content ?? reply));
         }

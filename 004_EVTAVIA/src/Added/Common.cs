@@ -89,7 +89,8 @@ namespace EVTAVIA
 
         public static class strManager
         {
-            public static string ToJson(object obj) => JsonConvert.SerializeObject(obj);
+            /// <summary>The value as JSON; a text stays as it is (the API compares the method name it gives with its lists).</summary>
+            public static string ToJson(object obj) => obj as string ?? JsonConvert.SerializeObject(obj);
 
             /// <summary>The Web API reply {"result", "msg", "content"} as JSON.</summary>
             public static System.Net.Http.HttpResponseMessage getContentJson(string result, string msg, object content)

@@ -100,8 +100,9 @@ namespace EVTAVIA
 {
     /// <summary>
     /// Runs an ordering-platform API method: the public method of that name (any case) on the class
-    /// the method belongs to, given the request content; a method the class doesn't offer answers
-    /// "fail".
+    /// the method belongs to, given the request content. A listed method that the class doesn't hold
+    /// runs the account set's stored procedure of its name, with the content's values as parameters
+    /// (README "Data access written from callers"); an unknown class answers "fail".
     /// </summary>
     public static class PhoneApiManager
     {
@@ -110,9 +111,22 @@ namespace EVTAVIA
             System.Type type = System.Type.GetType(className) ?? typeof(PhoneApiManager).Assembly.GetType(className);
             System.Reflection.MethodInfo target = type == null ? null : System.Array.Find(type.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static),
                 m => string.Equals(m.Name, method, System.StringComparison.OrdinalIgnoreCase) && m.GetParameters().Length == 1);
-            if (target == null)
+            if (type == null)
             {
                 return Common.strManager.getContentJson("fail", "非法的请求方法!", "");
+            }
+            if (target == null)
+            {
+                Dapper.DynamicParameters values = new Dapper.DynamicParameters();
+                foreach (Newtonsoft.Json.Linq.JProperty field in (content as Newtonsoft.Json.Linq.JObject ?? new Newtonsoft.Json.Linq.JObject()).Properties())
+                {
+                    if (field.Value is Newtonsoft.Json.Linq.JValue) values.Add(field.Name, ((Newtonsoft.Json.Linq.JValue)field.Value).Value);
+                }
+                using (DbContext db = DBUtility.WEBEditionName.WebRequestAccount.Open())
+                {
+                    System.Data.DataSet data = db.ExecuteDataSet(method, values, commandType: System.Data.CommandType.StoredProcedure);
+                    return Common.strManager.getContentJson("success", "", data.Tables.Count > 0 ? data.Tables[0] : new System.Data.DataTable());
+                }
             }
             object instance = target.IsStatic ? null : System.Activator.CreateInstance(type);
             object result = target.Invoke(instance, new[] { content });

@@ -90,10 +90,10 @@ namespace EVTAVIA.Controllers
                 Method = Common.strManager.ToJson(model.Method).Trim();
                 ReqContent = Common.strManager.ToJson(model.ReqContent).Trim();
                 root = JsonConvert.DeserializeObject<dynamic>(model.ReqContent.ToString().Trim());
-                var property = root.GetType().GetProperty("Account");
+                var property = root is JObject ? root.Property("Account") : null;
                 if (property != null)
                 {
-                    var value = property.GetValue(root, null);
+                    var value = property.Value;
                     if (value != null)
                     {
                         PubConstant.SetAccount(value.ToString());

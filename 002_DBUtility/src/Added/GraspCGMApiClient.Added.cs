@@ -71,13 +71,13 @@ namespace DBUtility.Common
         /// <summary>Records the ERP bill made for the receipt.</summary>
         private bool InputSynLog(string BillId, string VchCode, string BillTypeID)
         {
-            return AccountSetProcedure.First(AccountSetProcedure.Run(DbName, "InputSynLog", new { BillId, VchCode, BillTypeID })).Rows.Count > 0;
+            return ProcedureHasRow("InputSynLog", new { BillId, VchCode, BillTypeID });
         }
 
         /// <summary>Records a rejected push for a later retry.</summary>
         private bool AddCMPushLogApi(string ErrCode, string VchCode, string BillTypeID)
         {
-            return AccountSetProcedure.First(AccountSetProcedure.Run(DbName, "AddCMPushLogApi", new { ErrCode, VchCode, BillTypeID })).Rows.Count > 0;
+            return ProcedureHasRow("AddCMPushLogApi", new { ErrCode, VchCode, BillTypeID });
         }
 
         /// <summary>The dispatch follow-up of a picked bill.</summary>
@@ -98,9 +98,10 @@ namespace DBUtility.Common
         {
             DataTable table = AccountSetProcedure.First(AccountSetProcedure.Run(DbName, "InitBakDlyStatusFlow2Model", new { line.Vchcode, line.VchType, line.DlyOrder, line.PTypeID }));
             if (table.Rows.Count == 0) return;
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(line);
             foreach (DataColumn column in table.Columns)
             {
-                PropertyDescriptor property = TypeDescriptor.GetProperties(line).Find(column.ColumnName, true);
+                PropertyDescriptor property = properties.Find(column.ColumnName, true);
                 object value = table.Rows[0][column];
                 if (property == null || property.IsReadOnly || value == DBNull.Value) continue;
                 property.SetValue(line, Convert.ChangeType(value, property.PropertyType));
@@ -110,9 +111,12 @@ namespace DBUtility.Common
         /// <summary>Appends the text to today's file in the folder (below the program's folder).</summary>
         private void WriteSysLog(string folder, string text)
         {
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
-            Directory.CreateDirectory(dir);
-            File.AppendAllText(Path.Combine(dir, DateTime.Now.ToString("yyyyMMdd") + ".log"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + text + Environment.NewLine);
+            global::CMAPIHelper.CMLoggerHelper.AppendDated(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + text);
+        }
+
+        private static bool ProcedureHasRow(string procedure, object param)
+        {
+            return AccountSetProcedure.First(AccountSetProcedure.Run(DbName, procedure, param)).Rows.Count > 0;
         }
 
         private static bool ProcedureFlag(string procedure, object param)

@@ -73,8 +73,7 @@ namespace DBUtility.Common
         {
             get
             {
-                IConnectionStringProvider server = ConnectionStringProvider.GetConnection();
-                return new[] { server.GetConnectionString(ConnectionStringProvider.WltMasterDb), server.GetConnectionString(WEBEditionName.WebRequestAccount.DbName) };
+                return new[] { ConnectionStringProvider.GetConnection().GetConnectionString(ConnectionStringProvider.WltMasterDb), SysHelper.DBContext };
             }
         }
     }
@@ -87,7 +86,7 @@ namespace DBUtility.Common
         /// <summary>The context of the named account set, or of the running request's when none is named.</summary>
         public static DbContext CreateDbContext(string dbName, object owner)
         {
-            return string.IsNullOrEmpty(dbName) ? new DbContext(owner) : DbContext.Create(dbName);
+            return DbContext.Create(string.IsNullOrEmpty(dbName) ? WEBEditionName.WebRequestAccount.DbName : dbName);
         }
     }
 
@@ -121,10 +120,10 @@ namespace DBUtility.Common
 
     internal static class CacheHelper
     {
-        /// <summary>The appSettings value, kept for ten minutes.</summary>
+        /// <summary>The appSettings value ("" when unset).</summary>
         public static string GetConfigString(string key)
         {
-            return MemoryCacheHelper.GetCacheItem(key, () => ConfigurationManager.AppSettings[key] ?? "", TimeSpan.FromMinutes(10));
+            return WEBEditionName.ConfigHelper.GetConfigString(key) ?? "";
         }
     }
 }

@@ -109,12 +109,12 @@ namespace EVTAVIA
         public static System.Net.Http.HttpResponseMessage GetResponse(string className, string method, object content)
         {
             System.Type type = System.Type.GetType(className) ?? typeof(PhoneApiManager).Assembly.GetType(className);
-            System.Reflection.MethodInfo target = type == null ? null : System.Array.Find(type.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static),
-                m => string.Equals(m.Name, method, System.StringComparison.OrdinalIgnoreCase) && m.GetParameters().Length == 1);
             if (type == null)
             {
                 return Common.strManager.getContentJson("fail", "非法的请求方法!", "");
             }
+            System.Reflection.MethodInfo target = System.Array.Find(type.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static),
+                m => string.Equals(m.Name, method, System.StringComparison.OrdinalIgnoreCase) && m.GetParameters().Length == 1);
             if (target == null)
             {
                 Dapper.DynamicParameters values = new Dapper.DynamicParameters();

@@ -38,13 +38,18 @@ namespace CMAPIHelper
             /// <summary>Appends one timed entry to today's file of the kind.</summary>
             public void Create(string kind, string text)
             {
-                string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", factoryName ?? "", kind ?? "");
-                lock (locker)
-                {
-                    Directory.CreateDirectory(dir);
-                    File.AppendAllText(Path.Combine(dir, DateTime.Now.ToString("yyyyMMdd") + ".log"),
-                        DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + text + Environment.NewLine);
-                }
+                AppendDated(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", factoryName ?? "", kind ?? ""),
+                    DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + text);
+            }
+        }
+
+        /// <summary>Appends the line to today's file (yyyyMMdd.log) in the folder.</summary>
+        internal static void AppendDated(string dir, string line)
+        {
+            lock (locker)
+            {
+                Directory.CreateDirectory(dir);
+                File.AppendAllText(Path.Combine(dir, DateTime.Now.ToString("yyyyMMdd") + ".log"), line + Environment.NewLine);
             }
         }
     }

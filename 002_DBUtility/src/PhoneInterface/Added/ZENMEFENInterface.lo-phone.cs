@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
 
         public static DataSet Query(string sql, string uuid)
         {
-            using (DbContext dbContext = new DbContext(GetConnectionString(), ConnectionStringProvider.WltMasterDb))
+            using (DbContext dbContext = PhoneDb.Context(ConnectionStringProvider.WltMasterDb))
             {
                 return dbContext.ExecuteDataSet(sql, new { UUID = uuid });
             }
@@ -106,7 +106,7 @@ namespace CommonServer
     /// <summary>Table helpers of the platform's replies.</summary>
     internal static class CommonLib
     {
-        public static DataTable GetFirstTable(DataSet ds) { return ds != null && ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable(); }
+        public static DataTable GetFirstTable(DataSet ds) { return DBUtility.AccountSetProcedure.First(ds); }
 
         /// <summary>A new table of the reply's columns named in the map, under the map's names.</summary>
         public static DataTable ReBuildTable(DataTable table, Dictionary<string, string> rename)

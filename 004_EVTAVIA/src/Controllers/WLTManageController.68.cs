@@ -9,7 +9,7 @@ namespace EVTAVIA.Controllers
 {
     public partial class WLTManageController : BaseController
     {
-        private DBUtility.RalmevelProductVersion wltver;
+        private DBUtility.RalmevelProductVersion wltver = new DBUtility.RalmevelProductVersion();
         private string redistcode;
         /// <summary>
         /// 获取绑卡用户列表
@@ -46,7 +46,6 @@ namespace EVTAVIA.Controllers
         /// <returns>返回绑卡用户列表</returns>
         public List<object> GetBindingUserListS(string MessageID)
         {
-            InitData();
 
             DBUtility.DbHelperSQL helper = DBUtility.PubConstant.GetConnectionInterface(WLT_MobileMODEL.DBNodeRead, wltver.SuperManageConnStr);
             string strVar = GetDatabase(wltver.DatabasePrefix);
@@ -70,7 +69,6 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public void GetGeneralBindingUserList()
         {
-            InitData();
             WLT_PAY.ResultMsg resumsg = new WLT_PAY.ResultMsg();
 
             try

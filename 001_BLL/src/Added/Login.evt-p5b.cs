@@ -38,11 +38,17 @@ namespace BLL
         /// <summary>Writes what the operator did (its data as JSON) to the account set's business log (BaseBusinessLog).</summary>
         public static int WriteLogToDB(string dbName, object content, string ip, string operatorId)
         {
-            using (DbContext db = DbContext.Create(dbName))
-            {
-                return db.Execute("insert into BaseBusinessLog (UserID, OperatorName, LogType, IP, Title, Content, CreateTime) values (@operatorId, @operatorId, 0, @ip, '', @content, getdate())",
-                    new { operatorId = operatorId ?? "", ip = ip ?? "", content = JsonConvert.SerializeObject(content) });
-            }
+            return BaseBusinessLogBLL.CreateLog(DbContext.Create(dbName), operatorId ?? "", operatorId ?? "", 0, ip ?? "", "", JsonConvert.SerializeObject(content));
+        }
+    }
+
+    /// <summary>The business log of the account set (BaseBusinessLog).</summary>
+    public static class BaseBusinessLogBLL
+    {
+        public static int CreateLog(DbContext db, string userId, string operatorName, int logType, string ip, string title, string content)
+        {
+            using (db) return db.ExecuteNonQuery("insert into BaseBusinessLog (UserID, OperatorName, LogType, IP, Title, Content, CreateTime) values (@userId, @operatorName, @logType, @ip, @title, @content, getdate())",
+                new { userId, operatorName, logType, ip, title, content });
         }
     }
 }

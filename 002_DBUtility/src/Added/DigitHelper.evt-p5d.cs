@@ -10,7 +10,7 @@ namespace DBUtility.Common
         /// </summary>
         public static decimal FormatDecimalNumber(decimal value, string dbName, DigitType type)
         {
-            object digits = new DbHelperSQL(PubConstant.ConnectionString, dbName).GetSingle("select isnull(max(Value),2) from Sysdata where SubName='DecDigit'");
+            object digits = new DbHelperSQL(PubConstant.ConnectionString, dbName).GetSingle("select " + PhoneInterface.SqlBuilder.GetMaxDecValueSQL());
             return Math.Round(value, Convert.ToInt32(digits), MidpointRounding.AwayFromZero);
         }
     }

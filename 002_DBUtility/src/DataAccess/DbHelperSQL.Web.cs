@@ -49,14 +49,6 @@ namespace DBUtility
         public DataTable QueryList(string sql) { return ExecuteData(sql); }
 
         /// <summary>The query's first value; the parameters are given as names and values.</summary>
-        public object GetSingle(string sql, string[] names, object[] values)
-        {
-            SqlParameter[] parameters = new SqlParameter[names.Length];
-            for (int i = 0; i < names.Length; i++)
-            {
-                parameters[i] = new SqlParameter(names[i], values[i] ?? DBNull.Value);
-            }
-            return GetSingle(boundConnectionString, sql, parameters);
-        }
+        public object GetSingle(string sql, string[] names, object[] values) { return GetSingle(boundConnectionString, sql, ToParameters(names, values)); }
     }
 }

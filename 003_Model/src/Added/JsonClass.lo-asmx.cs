@@ -12,24 +12,26 @@ namespace Model
             public ArgExec argExec { get; set; }
         }
 
-        /// <summary>Named request arguments: ToValue reads one, "" when it is absent.</summary>
-        public class ArgTran : Dictionary<string, string>
+        /// <summary>Named request arguments: Get reads one, "" when it is absent.</summary>
+        public class NamedArgs : Dictionary<string, string>
         {
-            public string ToValue(string key)
+            public string Get(string key)
             {
                 string value;
                 return key != null && TryGetValue(key, out value) && value != null ? value : string.Empty;
             }
         }
 
-        /// <summary>Named request arguments: ToKV reads one, "" when it is absent.</summary>
-        public class ArgExec : Dictionary<string, string>
+        /// <summary>The transfer arguments: ToValue reads one.</summary>
+        public class ArgTran : NamedArgs
         {
-            public string ToKV(string key)
-            {
-                string value;
-                return key != null && TryGetValue(key, out value) && value != null ? value : string.Empty;
-            }
+            public string ToValue(string key) { return Get(key); }
+        }
+
+        /// <summary>The run arguments: ToKV reads one.</summary>
+        public class ArgExec : NamedArgs
+        {
+            public string ToKV(string key) { return Get(key); }
         }
     }
 }

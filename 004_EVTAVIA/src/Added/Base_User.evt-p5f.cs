@@ -44,8 +44,7 @@ namespace EVTAVIA
         /// <summary>The signed-in user of the request, as the session keeps it.</summary>
         public static T GetFromSession<T>() where T : Base_User, new()
         {
-            WebUser user = OOUtils.GetLoginUser();
-            return new T { DBName = user == null ? "" : user.DBName };
+            return new T { DBName = WebDb.DbName };
         }
     }
 

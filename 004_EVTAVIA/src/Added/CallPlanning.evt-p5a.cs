@@ -21,12 +21,12 @@ namespace EVTAVIA
     {
         public static DataTable GetBtypeDataForCallPlanning(DbContext db, Model.Web_Query.GetBtypeDataForCallPlanningModel data, ref int total, WebUser user)
         {
-            using (db) return DBUtility.WEBEditionName.WEBEditionNameFactory.Create(user == null ? "" : user.EditionName).GetBtypeDataForCallPlanning(data, ref total, db.DbName);
+            using (db) return WebDb.EditionOf(user).GetBtypeDataForCallPlanning(data, ref total, db.DbName);
         }
 
         public static DataTable GetCallPlanningByBillID(DbContext db, Model.Web_Query.GetCallPlanningByBillIDModel data, ref int total, WebUser user)
         {
-            using (db) return DBUtility.WEBEditionName.WEBEditionNameFactory.Create(user == null ? "" : user.EditionName).GetCallPlanningByBillID(data, ref total, db.DbName);
+            using (db) return WebDb.EditionOf(user).GetCallPlanningByBillID(data, ref total, db.DbName);
         }
     }
 }

@@ -41,14 +41,4 @@ namespace EVTAVIA
             using (db) return db.ExecuteNonQuery("exec " + procedure + " " + string.Join(", ", names), param);
         }
     }
-
-    /// <summary>The business log of the account set (BaseBusinessLog).</summary>
-    public static class BaseBusinessLogBLL
-    {
-        public static int CreateLog(DbContext db, string userId, string operatorName, int logType, string ip, string title, string content)
-        {
-            using (db) return db.ExecuteNonQuery("insert into BaseBusinessLog (UserID, OperatorName, LogType, IP, Title, Content, CreateTime) values (@userId, @operatorName, @logType, @ip, @title, @content, getdate())",
-                new { userId, operatorName, logType, ip, title, content });
-        }
-    }
 }

@@ -23,12 +23,7 @@ namespace EVTAVIA
     public static class CommDBOpenBLL
     {
         /// <summary>The rows as a list of column-name/value dictionaries.</summary>
-        public static List<Dictionary<string, object>> DataTableToDicContent(DataTable dt)
-        {
-            return dt.Rows.Cast<DataRow>()
-                .Select(row => dt.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => row[c] == DBNull.Value ? null : row[c]))
-                .ToList();
-        }
+        public static List<Dictionary<string, object>> DataTableToDicContent(DataTable dt) { return DataDLL.Common.CommonHelper.DataTableToList(dt); }
 
         /// <summary>The error's message with its trace.</summary>
         public static string GetTraceMessage(Exception ex) { return ex.ToString(); }

@@ -11,7 +11,7 @@ namespace EVTAVIA
     {
         private static DBUtility.WEBEditionName.BaseWEBEditionName Edition(WebUser user)
         {
-            return DBUtility.WEBEditionName.WEBEditionNameFactory.Create(user == null ? "" : user.EditionName);
+            return WebDb.EditionOf(user);
         }
 
         /// <summary>The account set worked on is another one than the user's own.</summary>

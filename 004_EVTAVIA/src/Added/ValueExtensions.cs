@@ -24,6 +24,9 @@ namespace EVTAVIA
         public static int ToInt(this string s) { int i; return int.TryParse(s, out i) ? i : 0; }
         public static int ToInt(this double d) => (int)d;
         public static double GetDouble(this string s) { double d; return double.TryParse(s, out d) ? d : 0; }
+        public static Guid ToGuid(this string s) { Guid g; return Guid.TryParse(s, out g) ? g : Guid.Empty; }
+        /// <summary>The text without its outer white space, "" for null.</summary>
+        public static string ValueToUseTrim(this string s) => s == null ? string.Empty : s.Trim();
 
         /// <summary>The text with single quotes doubled, for a quoted SQL literal.</summary>
         public static string StringToSqlStr(this string s) => (s ?? "").Replace("'", "''");

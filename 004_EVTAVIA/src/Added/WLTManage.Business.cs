@@ -47,7 +47,9 @@ namespace EVTAVIA
         public static WebUser User { get { return BaseController.ReadUser(System.Web.HttpContext.Current.Request.Cookies); } }
         public static string DbName { get { WebUser u = User; return u == null ? "" : u.DBName; } }
         /// <summary>The web edition of the current request's user.</summary>
-        public static DBUtility.WEBEditionName.BaseWEBEditionName Edition { get { WebUser u = User; return DBUtility.WEBEditionName.WEBEditionNameFactory.Create(u == null ? "" : u.EditionName); } }
+        public static DBUtility.WEBEditionName.BaseWEBEditionName Edition { get { return EditionOf(User); } }
+        /// <summary>The web edition of the user's account set.</summary>
+        public static DBUtility.WEBEditionName.BaseWEBEditionName EditionOf(WebUser u) { return DBUtility.WEBEditionName.WEBEditionNameFactory.Create(u == null ? "" : u.EditionName); }
     }
 
     public class WLT_SysGlobalSettingBLL

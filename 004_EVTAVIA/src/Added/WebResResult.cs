@@ -138,6 +138,8 @@ namespace EVTAVIA
 
         public void DoSuccess() => SetSuccess();
         public void SetSuccess() { Success = true; success = true; IsSuccess = true; }
+        /// <summary>Marks the reply successful with the given message (message).</summary>
+        public void SetSuccess(object message) { SetSuccess(); this.message = message; }
         public void Failed(object message) { Success = false; success = false; IsSuccess = false; Msg = Convert.ToString(message); }
         public void Failure(string message) => Failed(message);
         public void SetFaild(string message) => Failed(message);

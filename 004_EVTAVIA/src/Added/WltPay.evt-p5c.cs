@@ -1,6 +1,5 @@
 using System.Data;
 using System.Data.SqlClient;
-using System.Net;
 using DBUtility;
 
 namespace WLT_PAY
@@ -18,11 +17,8 @@ namespace WLT_PAY
             /// <summary>GETs the address and reads the answer as a number (0 when it is none).</summary>
             public int HttpGetInt(string url)
             {
-                using (WebClient client = new WebClient())
-                {
-                    int value;
-                    return int.TryParse(client.DownloadString(url).Trim(), out value) ? value : 0;
-                }
+                int value;
+                return int.TryParse(EVTAVIA.RequestHelper.HttpGet(url).Trim(), out value) ? value : 0;
             }
         }
     }

@@ -127,15 +127,25 @@ namespace DBUtility.WEBEditionName
         {
             get
             {
+                System.Web.Security.FormsAuthenticationTicket ticket = Ticket;
+                return ticket == null ? "" : ticket.Name;
+            }
+        }
+
+        /// <summary>The request's valid (unexpired) login ticket; null when there is none.</summary>
+        internal static System.Web.Security.FormsAuthenticationTicket Ticket
+        {
+            get
+            {
                 HttpContext context = HttpContext.Current;
                 HttpCookie cookie = context == null ? null : context.Request.Cookies[System.Web.Security.FormsAuthentication.FormsCookieName];
-                if (cookie == null || string.IsNullOrEmpty(cookie.Value)) return "";
+                if (cookie == null || string.IsNullOrEmpty(cookie.Value)) return null;
                 try
                 {
                     System.Web.Security.FormsAuthenticationTicket ticket = System.Web.Security.FormsAuthentication.Decrypt(cookie.Value);
-                    return ticket == null || ticket.Expired ? "" : ticket.Name;
+                    return ticket == null || ticket.Expired ? null : ticket;
                 }
-                catch (Exception) { return ""; }
+                catch (Exception) { return null; }
             }
         }
     }

@@ -35,12 +35,8 @@ namespace DBUtility.WEBEditionName
             get
             {
                 var user = new WebLoginUser();
-                HttpCookie cookie = HttpContext.Current == null ? null : HttpContext.Current.Request.Cookies[FormsAuthentication.FormsCookieName];
-                if (cookie == null || string.IsNullOrEmpty(cookie.Value)) return user;
-                FormsAuthenticationTicket ticket;
-                try { ticket = FormsAuthentication.Decrypt(cookie.Value); }
-                catch (Exception) { return user; }
-                if (ticket == null || ticket.Expired) return user;
+                FormsAuthenticationTicket ticket = WebRequestUser.Ticket;
+                if (ticket == null) return user;
                 string[] fields = (ticket.UserData ?? "").Split('$');
                 Func<int, string> part = i => i < fields.Length ? fields[i] : "";
                 user.UserCode = ticket.Name ?? "";

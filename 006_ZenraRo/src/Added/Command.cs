@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Xml;
 using DBUtility;
@@ -22,6 +23,20 @@ namespace ZenraRo.Command
 
         /// <summary>The virtual directory the add/edit page works on (ID 0: a new one).</summary>
         public static IISModel EditVirtualDirectory = new IISModel();
+
+        /// <summary>
+        /// The editions an account set can have: the installer's edition classes (its CreatePhone) that the web program
+        /// also has (DBUtility.PhoneInterface, GetPhoneInterface), by name.
+        /// </summary>
+        public static string[] GetEditions()
+        {
+            Type web = typeof(DBUtility.PhoneInterface.BasePhoneInterface);
+            return typeof(WELRENIX.BasePhoneInterface).Assembly.GetTypes()
+                .Where(t => !t.IsAbstract && typeof(WELRENIX.BasePhoneInterface).IsAssignableFrom(t))
+                .Select(t => web.Assembly.GetType(web.Namespace + "." + t.Name))
+                .Where(t => t != null && !t.IsAbstract && web.IsAssignableFrom(t))
+                .Select(t => t.Name).OrderBy(name => name, StringComparer.Ordinal).ToArray();
+        }
 
         public static ArrayList GetAllSiteList()
         {
@@ -161,6 +176,7 @@ namespace ZenraRo.Command
 
     public partial class VirtualDirectoryHelper
     {
+        /// <summary>Runs the statement on the local list, whose table is created first where it doesn't exist yet ("": only that).</summary>
         private static int Execute(string sql, params System.Data.SQLite.SQLiteParameter[] parameters)
         {
             return DbHelperSQLite.Exec(PublicClass.IISSQLiteData,

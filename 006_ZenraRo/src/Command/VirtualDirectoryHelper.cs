@@ -35,7 +35,8 @@ namespace ZenraRo.Command
         public DataSet GetSQLiteVirtualDirectoryData(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select * from VirtualDirectory (nolock) ");
+            Execute("");
+            strSql.Append("select * from VirtualDirectory ");
             if (strWhere.Trim() != "")
             {
                 strSql.Append(" where " + strWhere);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -28,6 +29,10 @@ namespace ZenraRo.Views.Panel
             cbOptVirtualDirectory.SetBinding(ItemsControl.ItemsSourceProperty, "IISModels");
             cbOptVirtualDirectory.SetBinding(Selector.SelectedItemProperty, new Binding("CbVDListSelected") { Mode = BindingMode.TwoWay });
             cbOptVirtualDirectory.SelectionChanged += (s, a) => viewModel.VirtualPathDataSelectionChangedCommand.Execute(null);
+            cbWLTVersionList.DisplayMemberPath = "Edition";
+            cbWLTVersionList.SelectedValuePath = "Id";
+            cbWLTVersionList.SetBinding(ItemsControl.ItemsSourceProperty, "WLTVersionnDataList");
+            cbWLTVersionList.SetBinding(Selector.SelectedValueProperty, new Binding("SelectedWLTVersionData") { Mode = BindingMode.TwoWay });
             cbWLTVersionList.SelectionChanged += (s, a) => viewModel.WLTVersionDataSelectionChangedCommand.Execute(null);
             spGraspCGMWarn.SetBinding(VisibilityProperty, "GraspCGMWarnVisibility");
             btnSave.SetBinding(IsEnabledProperty, "btnSaveIsEnabled");
@@ -35,20 +40,22 @@ namespace ZenraRo.Views.Panel
             {
                 viewModel.LoadedCommand.Execute(null);
                 viewModel.GetGraspDbList();
+                viewModel.GetWLTVersionDataList();
             };
         }
 
-        /// <summary>Saves the account set: the installer sets up its database, then the setting is kept.</summary>
+        /// <summary>Saves the account set: the installer sets up its database in the chosen edition, then the setting is kept under the typed name.</summary>
         private void BtnSave_Click(object sender, RoutedEventArgs e)
         {
             AccountSetModel model = Command.WindowHelper.EditAccountSet ?? new AccountSetModel();
             bool adding = string.IsNullOrEmpty(model.EditionName);
-            model.EditionName = txtAccountSetName.Text.Trim();
+            PageAddAccountSetViewModel.WLTVersionDataModel edition = viewModel.WLTVersionnDataList.FirstOrDefault(x => x.Id == viewModel.SelectedWLTVersionData) ?? new PageAddAccountSetViewModel.WLTVersionDataModel();
+            model.EditionName = edition.Edition;
             model.SqlDbs = cbGraspDBList.Text;
             model.Version = cbWLTVersionList.Text;
             model.SqlServer = PublicClass.SqlServer;
             Command.WindowHelper.EditAccountSet = model;
-            DoWork(adding ? "添加账套设置" : "修改账套设置", model.SqlDbs, model.EditionName, model.Version, model.EditionName, model.EditionName, model.SqlDbs, PublicClass.VirtualName);
+            DoWork(adding ? "添加账套设置" : "修改账套设置", model.SqlDbs, txtAccountSetName.Text.Trim(), edition.ProEdition, edition.Edition, edition.Edition, model.SqlDbs, PublicClass.VirtualName);
         }
     }
 }

@@ -106,6 +106,10 @@ namespace ZenraRo.Views.Panel
                             }
                             break;
                         }
+                    case "添加账套设置失败！":
+                        // The installer could not create the account set's database: the error window tells so.
+                        new Views.Window.CreateDbErrorWindow { Owner = System.Windows.Window.GetWindow(this) }.ShowDialog();
+                        return;
                     case "请确保域名和账套名称个数一致！":
                         message = string.Format("请确保{0}账套服务器域名和账套名称个数一致！", PublicClass.SystemName);
                         break;

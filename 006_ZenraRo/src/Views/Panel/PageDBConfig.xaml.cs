@@ -25,6 +25,9 @@ namespace ZenraRo.Views.Panel
             PublicClass.SqlServer = txtSqlServer.Text.Trim();
             PublicClass.SqlUser = txtSqlUser.Text.Trim();
             PublicClass.SqlPwd = txtSqlPwd.Password;
+            // The account-set list and the database list go to the saved server from now on (as PageAddAccountSet's load sets them).
+            DBUtility.DbHelperSQL.connectionStringtext = string.Format(@"Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3}", PublicClass.SqlServer, "master", PublicClass.SqlUser, PublicClass.SqlPwd);
+            DBUtility.DbHelperSQL.connectionStringtextSqlNew = string.Format(@"Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3}", PublicClass.SqlServer, "ZenraRoData", PublicClass.SqlUser, PublicClass.SqlPwd);
             WindowHelper.ShowPageAccountSetManagement();
         }
     }

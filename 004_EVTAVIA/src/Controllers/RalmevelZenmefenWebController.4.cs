@@ -20,7 +20,7 @@ namespace EVTAVIA.Controllers
         /// <summary>
         /// 关闭看或通审核状态
         /// </summary>
-        [HttpGet, HttpPost]
+        [AcceptVerbs(HttpVerbs.Get | HttpVerbs.Post)]
         public string CloseZENMEFENAuditState()
         {
             WebResResult WR = WebReqDataCheck();

@@ -58,6 +58,7 @@ namespace EVTAVIA.Controllers
                 req.Username = AccessToken;
                 req.Language = Language;
                 req.carnumber = SearchValue;
+                req.DbName = CurrentUser.DBName;
                 var phoneFun = BasePhoneInterface.GetPhoneInterface(CurrentUser.EditionName);
                 var Lb = phoneFun.GetDispatchCarInfo(req);
                 result.Data = Lb;

@@ -1,28 +1,33 @@
 using System;
-using BLL.Interface;
+using System.IO;
+using DBUtility;
+using EVTAVIA;
+using Newtonsoft.Json.Linq;
 using Xunit;
-using static Model.JsonClass;
 
 namespace Backend.Tests
 {
-    /// <summary>
-    /// Phone job 6 (attendance) through its BLL class, as the web method GetUserKaoQinList calls it: the web method
-    /// itself doesn't yet hand the request's DbName on (its JavaScriptSerializer fills PubInterModel.DBName instead).
-    /// </summary>
+    /// <summary>Phone job 6 (attendance) through its web methods: the month's list on SQL Server, the teams in the account set's local SQLite file.</summary>
     public class PhoneJobTests
     {
-        private static T Request<T>() where T : PubInterModel, new()
-        {
-            return new T { EditionName = "ERPV3IITop_98_3", DbName = "ZT001", LoginID = "00001" };
-        }
+        private static readonly AndroidWebSevice Service = new AndroidWebSevice();
 
-        private static void AssertReachesSqlServer(Action job)
+        [Fact] // 6. attendance: the month's list (a table) is written as the phone's reply
+        public void Attendance_list()
         {
+            string reply = null;
             Exception error;
-            Assert.True(SqlServerHost.Reached(job, out error), "no connection to SQL Server; ended with " + error);
+            Assert.True(SqlServerHost.Reached(() => reply = Service.GetUserKaoQinList("{\"EditionName\":\"ERPV3IITop_98_3\",\"DbName\":\"ZT001\",\"LoginID\":\"00001\"}"), out error), "no connection to SQL Server; ended with " + error);
+            Assert.Equal(JTokenType.Array, JObject.Parse(reply)["ResData"].Type);
         }
 
-        [Fact] // 6. attendance
-        public void Attendance_list() { AssertReachesSqlServer(() => new Belrator_UserKaoQin().GetUserKaoQinList(Request<GetUserKaoQinList>())); }
+        [Fact] // 6. attendance: the teams are read from the account set's local file, which gets the attendance tables
+        public void Attendance_teams_from_the_local_file()
+        {
+            Directory.CreateDirectory(SQLiteHelper.DataDirectory);
+            File.Delete(Path.Combine(SQLiteHelper.DataDirectory, "ZT_Attendance"));
+            string reply = Service.GetAttendanceTeamList("{\"EditionName\":\"ERPV3IITop_98_3\",\"dbname\":\"ZT_Attendance\",\"teamid\":\"0\"}");
+            Assert.Equal("{\"Success\":\"1\",\"MsgType\":\"\",\"Detail\":\"\",\"ResData\":[]}", reply);
+        }
     }
 }

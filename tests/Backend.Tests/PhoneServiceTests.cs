@@ -70,6 +70,9 @@ namespace Backend.Tests
         [Fact] // 15. manufacturing
         public void Workshops() { AssertReachesSqlServer(() => Service.GetWorkShopList(Json())); }
 
+        [Fact] // 15. picking: the bill's head and rows (an object and a list) are no procedure parameters
+        public void Pick_bill() { AssertReachesSqlServer(() => Service.SubmitPickBillData(Json(new { BillIndex = new { BillNumberID = "1" }, BillBody = new[] { new { } } }))); }
+
         [Fact] // 16. display plans
         public void Display_plans() { AssertReachesSqlServer(() => Service.GetCommodityDisplayPlanList(Json(new { token = "ERPV3IITop_98_3" }))); }
 

@@ -205,14 +205,16 @@ namespace DBUtility
         {
             using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DbName))
             {
-                return db.ExecuteDataSet(procedure, param, commandType: CommandType.StoredProcedure);
+                return db.ExecuteDataSet(procedure, param as DynamicParameters ?? With(param, null), commandType: CommandType.StoredProcedure);
             }
         }
 
-        /// <summary>The request's fields and the named arguments, as one parameter set.</summary>
+        /// <summary>The request's fields a procedure parameter can take (text, numbers, dates and the like, not its objects and lists) and the named arguments, as one parameter set.</summary>
         internal static DynamicParameters With(object model, object args)
         {
-            DynamicParameters p = new DynamicParameters(model);
+            DynamicParameters p = new DynamicParameters();
+            foreach (System.Reflection.PropertyInfo m in model.GetType().GetProperties())
+                if (m.GetIndexParameters().Length == 0 && (m.PropertyType.IsValueType || m.PropertyType == typeof(string) || m.PropertyType == typeof(byte[]))) p.Add(m.Name, m.GetValue(model));
             p.AddDynamicParams(args);
             return p;
         }

@@ -48,10 +48,10 @@ namespace RALMEVEL.HashObject
 
         public void AddStringValue(string key, object value) { Add(key, value); }
 
-        /// <summary>Sets the value under key (a repeated key keeps the last value).</summary>
+        /// <summary>Sets the value under key (a repeated key keeps the last value); a table is stored as its rows' name/value objects, which both JSON serializers write.</summary>
         public new void Add(string key, object value)
         {
-            this[key] = value;
+            this[key] = value is DataTable dt ? NewByDataTable(dt) : value;
         }
     }
 

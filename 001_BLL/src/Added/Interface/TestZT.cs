@@ -1,6 +1,7 @@
 using System.Data;
 using System.Data.SqlClient;
 using DBUtility;
+using RALMEVEL.HashObject;
 
 namespace BLL.Interface
 {
@@ -11,14 +12,14 @@ namespace BLL.Interface
     /// </summary>
     public partial class TestZT : BaseInterfaceBLL
     {
-        public DataTable GetZTList()
+        public HashObjectList GetZTList()
         {
-            return ConnectSql.GetTab("select * from Belrator_ZT");
+            return HashObject.NewByDataTable(ConnectSql.GetTab("select * from Belrator_ZT"));
         }
 
-        public DataTable GetZTList(string connectionKey)
+        public HashObjectList GetZTList(string connectionKey)
         {
-            return Query("select * from Belrator_ZT where ConnectionKey=@key", null, connectionKey);
+            return HashObject.NewByDataTable(Query("select * from Belrator_ZT where ConnectionKey=@key", null, connectionKey));
         }
 
         public bool GetZTAEExit(string ztCode)

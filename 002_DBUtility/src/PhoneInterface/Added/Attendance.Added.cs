@@ -157,8 +157,21 @@ namespace DBUtility
 
     public partial class SQLiteHelper
     {
-        /// <summary>The account set's local SQLite file (App_Data/&lt;database&gt;).</summary>
-        public static string GetLocalSchema(string dbName) { return System.IO.Path.Combine(DataDirectory, dbName); }
+        /// <summary>The account set's local SQLite file (App_Data/&lt;database&gt;), given the attendance tables where it lacks them.</summary>
+        public static string GetLocalSchema(string dbName)
+        {
+            string file = System.IO.Path.Combine(DataDirectory, dbName);
+            ExecuteNonQuery(file, AttendanceSchema);
+            return file;
+        }
+
+        /// <summary>The attendance tables (Belrator_UserKaoQin) with the columns it reads.</summary>
+        private const string AttendanceSchema =
+            "create table if not exists Attendance_Group (TeamID integer, ParentTeamID integer);" +
+            "create table if not exists Attendance_User (IDNumber text, UserMobile text, TeamID integer, Soft integer, BelongToSoft integer, UserStatus integer, CreateTime text);" +
+            "create table if not exists Attendance_CheckInOut (UserID integer, TeamID integer, TimeID integer, CheckType integer, UserStatus integer, CreateTime text);" +
+            "create table if not exists Attendance_RulesSet (TeamID integer, OnHoliday bit, WeekList text);" +
+            "create table if not exists Attendance_Holiday (Year text, Holiday text, Type text);";
         public static DataTable ExecuteDataTable(string dbFile, string sql) { return ExecuteDataSet(dbFile, sql).Tables[0]; }
     }
 }

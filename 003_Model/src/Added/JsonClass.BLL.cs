@@ -3,6 +3,9 @@ using System.Collections.Generic;
 namespace Model
 {
     // Members of the request and reply models that the business layer (001_BLL) reads and sets.
+    // The display plans read token as the edition and compid as the database (GraspBaseDataTypeID(compid, token, ...)),
+    // and the commission/dispatch/price-password calls pick their edition by UsePassWord: each is the request's
+    // EditionName or DbName under the name read, internal so the request carries it under one name.
     public partial class Belrator_FunctionHelpDescription
     {
         public string BusRoute { get; set; }
@@ -157,8 +160,8 @@ namespace Model
         {
             public string clientcode { get; set; }
             public string[] clientcodes { get; set; }
-            public string compid { get; set; }
-            public string token { get; set; }
+            internal string compid { get { return DbName; } set { DbName = value; } }
+            internal string token { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class GetBTypeVisitDetailData
         {
@@ -190,34 +193,34 @@ namespace Model
         }
         public partial class GetCommodityDisplayAgreementChargeBillDataModel
         {
-            public string token { get; set; }
+            internal string token { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class GetCommodityDisplayAgreementChargeBodyDataModel
         {
-            public string token { get; set; }
+            internal string token { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class GetCommodityDisplayAgreementDataModel
         {
             public string cdaid { get; set; }
-            public string compid { get; set; }
-            public string token { get; set; }
+            internal string compid { get { return DbName; } set { DbName = value; } }
+            internal string token { get { return EditionName; } set { EditionName = value; } }
             public string userid { get; set; }
         }
         public partial class GetCommodityDisplayAgreementListModel
         {
             public string rowindex { get; set; }
-            public string token { get; set; }
+            internal string token { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class GetCommodityDisplayPlanDataModel
         {
-            public string compid { get; set; }
+            internal string compid { get { return DbName; } set { DbName = value; } }
             public string cpid { get; set; }
-            public string token { get; set; }
+            internal string token { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class GetCommodityDisplayPlanListModel
         {
             public string rowindex { get; set; }
-            public string token { get; set; }
+            internal string token { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class GetDailyReport
         {
@@ -240,7 +243,7 @@ namespace Model
         }
         public partial class GetDispatchBillCourse
         {
-            public string UsePassWord { get; set; }
+            internal string UsePassWord { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class GetDispatchBillListModel
         {
@@ -294,7 +297,7 @@ namespace Model
             public string OrderBy { get; set; }
             public string OrderField { get; set; }
             public string PageIndex { get; set; }
-            public string UsePassWord { get; set; }
+            internal string UsePassWord { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class GetPercentageRuleDetailModel
         {
@@ -439,7 +442,7 @@ namespace Model
         }
         public partial class SaleBillBelowMinSalePriceOfPasswordModel
         {
-            public string UsePassWord { get; set; }
+            internal string UsePassWord { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class SubmitBsGatheringModel
         {
@@ -450,11 +453,11 @@ namespace Model
         }
         public partial class SubmitCommodityDisplayAgreementChargeBillModel
         {
-            public string token { get; set; }
+            internal string token { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class SubmitCommodityDisplayAgreementInspectionBillModel
         {
-            public string token { get; set; }
+            internal string token { get { return EditionName; } set { EditionName = value; } }
         }
         public partial class SubmitSaleBillDispatchCancel
         {
@@ -476,11 +479,11 @@ namespace Model
         public partial class SubmitSignAnCommodityDisplayAgreementModel
         {
             public string atype { get; set; }
-            public string compid { get; set; }
+            internal string compid { get { return DbName; } set { DbName = value; } }
             public string cpid { get; set; }
             public string heightsize { get; set; }
             public string mac { get; set; }
-            public string token { get; set; }
+            internal string token { get { return EditionName; } set { EditionName = value; } }
             public string widthsize { get; set; }
         }
         public partial class UserLimits

@@ -436,14 +436,16 @@ namespace Model
             public string FileType { get; set; }
             public string IsToken { get; set; }
             public string IsTokenContent { get; set; }
-            public int UsersId { get; set; }
+            /// <summary>The user's id: encrypted text from the phone, its decrypted number once the service has read it.</summary>
+            public object UsersId { get; set; }
         }
         public partial class GraspBillFileList
         {
             public string BillNumber { get; set; }
             public string IsToken { get; set; }
             public string IsTokenContent { get; set; }
-            public int UsersId { get; set; }
+            /// <summary>The user's id: encrypted text from the phone, its decrypted number once the service has read it.</summary>
+            public object UsersId { get; set; }
         }
         public partial class GraspBillRedAccountModel
         {
@@ -468,7 +470,8 @@ namespace Model
         public partial class LoginRootObject
         {
             public string Lang { get; set; }
-            public string Password { get; set; }
+            /// <summary>The request's password (JSON matches names without case): the same value as PassWord, which the login check hands on.</summary>
+            internal string Password { get { return PassWord; } set { PassWord = value; } }
             public string UserCode { get; set; }
         }
         public partial class MyCustomerCommunicateRootObject

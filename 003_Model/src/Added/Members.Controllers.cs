@@ -5,6 +5,7 @@ using System.Data;
 namespace Model
 {
     // Members the web management controllers (004_EVTAVIA/src/Controllers) read and set on these models.
+    // An internal member is another spelling of a request field and holds its value: form binding sees one name.
     public partial class Web_Query
     {
         public partial class CallPlanningExcelDataModel
@@ -142,7 +143,7 @@ namespace Model
             public string ReceiverCityCode { get; set; }
             public string ReceiverCountyCode { get; set; }
             public string ReceiverProvinceCode { get; set; }
-            public string UserId { get; set; }
+            internal string UserId { get { return UserID; } set { UserID = value; } }
         }
         public partial class GetDispatchBillSetDataModelN
         {
@@ -170,8 +171,8 @@ namespace Model
             public string ai { get; set; }
             public string driverIphone { get; set; }
             public string driverName { get; set; }
-            public string page { get; set; }
-            public string pagesize { get; set; }
+            internal int page { get { return Page; } set { Page = value; } }
+            internal int pagesize { get { return PageSize; } set { PageSize = value; } }
         }
         public partial class GetDispatchGiveBackGoodsReportBillDetailModel
         {
@@ -223,7 +224,7 @@ namespace Model
             public string emptelno { get; set; }
             public string emptelxno { get; set; }
             public string loginname { get; set; }
-            public int page { get; set; }
+            internal int page { get { return Page; } set { Page = value; } }
             public int rows { get; set; }
         }
         public partial class GetUserDispatchAccountReportModel
@@ -509,7 +510,7 @@ namespace Model
         }
         public partial class SubmitDispatchStop
         {
-            public string BillId { get; set; }
+            internal string BillId { get { return BillID; } set { BillID = value; } }
             public string ConvoyId { get; set; }
             public string ConvoyNumStr { get; set; }
             public string ConvoyRemark { get; set; }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Model
 {
     // Members the WEBEditionName folder of DBUtility reads and writes on these models.
+    // An internal member is another spelling of a request field and holds its value: form binding sees one name.
     public partial class Belrator_UpimageDetaModel
     {
         public string data_id { get; set; }
@@ -134,7 +135,7 @@ namespace Model
             public string UserType { get; set; }
             public string endTime { get; set; }
             public string fieldId { get; set; }
-            public int page { get; set; }
+            internal int page { get { return Page; } set { Page = value; } }
             public int rows { get; set; }
             public string salesmanId { get; set; }
             public string signType { get; set; }
@@ -155,10 +156,10 @@ namespace Model
             public int UserPageSize { get; set; }
             public string UserPhone { get; set; }
             public string UserType { get; set; }
-            public string cusid { get; set; }
+            internal string cusid { get { return CusId; } set { CusId = value; } }
             public string endTime { get; set; }
             public string fieldId { get; set; }
-            public int page { get; set; }
+            internal int page { get { return Page; } set { Page = value; } }
             public int rows { get; set; }
             public string startTime { get; set; }
             public string subCompanyID { get; set; }
@@ -357,12 +358,10 @@ namespace Model
         {
             public string BillID { get; set; }
             public string BillNumber { get; set; }
-            public string DBName { get; set; }
         }
         public partial class SubmitAddOrEditBtype
         {
             public string Address { get; set; }
-            public string DBName { get; set; }
             public string EtypeId { get; set; }
             public string FullName { get; set; }
             public string IsAdd { get; set; }

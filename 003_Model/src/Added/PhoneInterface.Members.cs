@@ -1,5 +1,10 @@
 using System.Collections.Generic;
 
+// The other spellings the data layer reads of a request's value are internal (one name for JSON and form binding).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DBUtility")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BLL")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("EVTAVIA")]
+
 // Members of the request and result models that the phone data layer (DBUtility.PhoneInterface)
 // reads and no declaration holds.
 namespace Model
@@ -197,7 +202,7 @@ namespace Model
     {
         public partial class BillStatusRequestModel
         {
-            public string dbName { get; set; }
+            internal string dbName { get { return DbName; } set { DbName = value; } }
         }
     }
     public partial class JsonClass
@@ -288,14 +293,12 @@ namespace Model
     {
         public partial class DispatchStopReason
         {
-            public string DBName { get; set; }
         }
     }
     public partial class JsonClass
     {
         public partial class DispatchTeamUser
         {
-            public string DBName { get; set; }
             public string SysID { get; set; }
             public string beid { get; set; }
             public string teamName { get; set; }
@@ -397,7 +400,6 @@ namespace Model
         public partial class GetApprovedRootObject
         {
             public string BJ { get; set; }
-            public string DBName { get; set; }
             public string ID { get; set; }
             public string IntFlag { get; set; }
             public string MOBarCode { get; set; }
@@ -450,7 +452,7 @@ namespace Model
     {
         public partial class GetAttendanceTeamListModel
         {
-            public string dbname { get; set; }
+            internal string dbname { get { return DbName; } set { DbName = value; } }
             public string teamid { get; set; }
         }
     }
@@ -510,17 +512,19 @@ namespace Model
             public string CompanyCode { get; set; }
             public string Currency { get; set; }
             public string DBTag { get; set; }
-            public string DBname { get; set; }
+            internal string DBname { get { return DbName; } set { DbName = value; } }
             public string KTypeID { get; set; }
             public string PTypeID { get; set; }
             public string Pbrand { get; set; }
             public string Pdate { get; set; }
-            public string Pid { get; set; }
+            /// <summary>The database the ERP 3 IoT stock query opens: the request's DbName.</summary>
+            internal string Pid { get { return DbName; } set { DbName = value; } }
             public string ProdOrDZKTypeID_ { get; set; }
             public string Prrid { get; set; }
             public string Stocktype { get; set; }
             public string Token { get; set; }
-            public string Userid { get; set; }
+            /// <summary>The user the ERP 3 IoT stock query runs for: the request's LoginID.</summary>
+            internal string Userid { get { return LoginID; } set { LoginID = value; } }
             public string WareHouseInCode { get; set; }
             public string WareHouseOutCode { get; set; }
             public string WarehouseID { get; set; }
@@ -574,7 +578,7 @@ namespace Model
         public partial class GetBusinessTripDataObject
         {
             public string BUSI_CODE { get; set; }
-            public string DBNAME { get; set; }
+            internal string DBNAME { get { return DbName; } set { DbName = value; } }
             public string PACKCAR_NAME { get; set; }
             public string VEHICLE_COLOR { get; set; }
         }
@@ -583,7 +587,6 @@ namespace Model
     {
         public partial class GetCheckPhoneBTypeObject
         {
-            public string DBName { get; set; }
             public string MachineNo { get; set; }
             public string Name { get; set; }
         }
@@ -818,7 +821,6 @@ namespace Model
             public string Business_Mode { get; set; }
             public string Comment { get; set; }
             public string CompanyID { get; set; }
-            public string DBName { get; set; }
             public string GUID { get; set; }
             public string Inc { get; set; }
             public string JDID { get; set; }
@@ -834,7 +836,6 @@ namespace Model
     {
         public partial class GetGraspPayQrCodePayStatus
         {
-            public string DBName { get; set; }
             public string JDID { get; set; }
             public string UserCode { get; set; }
         }
@@ -856,7 +857,7 @@ namespace Model
         public partial class GetManufactureTaskBillQueryOfBillBody
         {
             public string BillNo { get; set; }
-            public string dbname { get; set; }
+            internal string dbname { get { return DbName; } set { DbName = value; } }
         }
     }
     public partial class JsonClass
@@ -864,7 +865,7 @@ namespace Model
         public partial class GetManufactureTaskBillQueryOfBillHead
         {
             public string billstatus { get; set; }
-            public string dbname { get; set; }
+            internal string dbname { get { return DbName; } set { DbName = value; } }
         }
     }
     public partial class JsonClass
@@ -873,7 +874,7 @@ namespace Model
         {
             public string ComId { get; set; }
             public string DBillID { get; set; }
-            public string dbName { get; set; }
+            internal string dbName { get { return DbName; } set { DbName = value; } }
         }
     }
     public partial class JsonClass
@@ -898,14 +899,13 @@ namespace Model
         {
             public string DataType { get; set; }
             public string ProdCode { get; set; }
-            public string dbname { get; set; }
+            internal string dbname { get { return DbName; } set { DbName = value; } }
         }
     }
     public partial class JsonClass
     {
         public partial class GetPTypeDetailInfoObject
         {
-            public string DBName { get; set; }
         }
     }
     public partial class JsonClass
@@ -915,7 +915,7 @@ namespace Model
             public string BUSI_TYPE_CODE { get; set; }
             public string CTYPE_NO { get; set; }
             public string CTypeNo { get; set; }
-            public string DBNAME { get; set; }
+            internal string DBNAME { get { return DbName; } set { DbName = value; } }
             public string PINPAI_NO { get; set; }
         }
     }
@@ -924,7 +924,6 @@ namespace Model
         public partial class GetPTypeInfoListObject
         {
             public string BarCodeName { get; set; }
-            public string DBName { get; set; }
             public string PCID { get; set; }
             public string PTypeName { get; set; }
             public string SearchKey { get; set; }
@@ -939,7 +938,6 @@ namespace Model
             public string CompanyCode { get; set; }
             public string Currency { get; set; }
             public string CustomerID { get; set; }
-            public string DBName { get; set; }
             public string DBTag { get; set; }
             public string EndDate { get; set; }
             public string Langtype { get; set; }
@@ -1127,7 +1125,6 @@ namespace Model
         public partial class GetStoreDeliveryOfBillBody
         {
             public string BillTypeID { get; set; }
-            public string DBName { get; set; }
             public string Period { get; set; }
         }
     }
@@ -1136,7 +1133,6 @@ namespace Model
         public partial class GetStoreDeliveryOfBillHead
         {
             public string BillTypeID { get; set; }
-            public string DBName { get; set; }
             public string Period { get; set; }
         }
     }
@@ -1152,7 +1148,6 @@ namespace Model
             public string CompeletDateBegin { get; set; }
             public string CompeletDateEnd { get; set; }
             public string Customer { get; set; }
-            public string DBName { get; set; }
             public string DeliveryType { get; set; }
             public string ICStoreBillTypeID { get; set; }
             public string Period { get; set; }
@@ -1199,7 +1194,6 @@ namespace Model
     {
         public partial class GetUserDispatchAccountReportModel
         {
-            public string DBName { get; set; }
             public string IsShowMoreTypes { get; set; }
             public string Language { get; set; }
             public string UserID { get; set; }
@@ -1234,7 +1228,7 @@ namespace Model
         public partial class GetWorkShopList
         {
             public string CompanyCode { get; set; }
-            public string dbname { get; set; }
+            internal string dbname { get { return DbName; } set { DbName = value; } }
             public string jobnumber { get; set; }
             public string searchtext1 { get; set; }
             public string searchtext2 { get; set; }
@@ -1245,9 +1239,8 @@ namespace Model
     {
         public partial class GetXNStockAreaReport
         {
-            public string DBName { get; set; }
             public string DBTag { get; set; }
-            public string DBname { get; set; }
+            internal string DBname { get { return DbName; } set { DbName = value; } }
             public string KTypeID { get; set; }
             public string PTypeID { get; set; }
             public string RND2151 { get; set; }
@@ -1277,7 +1270,6 @@ namespace Model
             public string B_BillType { get; set; }
             public string B_ID { get; set; }
             public string BillEndDate { get; set; }
-            public string DBName { get; set; }
             public string FBillType { get; set; }
             public string FillDate { get; set; }
             public string ISM { get; set; }
@@ -1340,8 +1332,8 @@ namespace Model
     {
         public partial class PubInterModel
         {
-            /// <summary>The account set's database under the other spelling the data layer reads: the same value as DbName.</summary>
-            public string DBName { get { return DbName; } set { DbName = value; } }
+            /// <summary>The account set's database under the spelling the data layer reads: the same value as DbName, kept out of the request's names (internal) so JSON and form binding see DbName only.</summary>
+            internal string DBName { get { return DbName; } set { DbName = value; } }
         }
     }
     public partial class JsonClass
@@ -1390,7 +1382,7 @@ namespace Model
     {
         public partial class SubmitAuditMoneyBillModel
         {
-            public string dbName { get; set; }
+            internal string dbName { get { return DbName; } set { DbName = value; } }
         }
     }
     public partial class JsonClass
@@ -1448,7 +1440,6 @@ namespace Model
     {
         public partial class SubmitGraspPayMultiBillShare
         {
-            public string DBName { get; set; }
             public string JDID { get; set; }
             public List<dynamic> billList { get; set; }
         }
@@ -1458,7 +1449,6 @@ namespace Model
         public partial class SubmitGraspPayScan
         {
             public string Comment { get; set; }
-            public string DBName { get; set; }
             public string JDID { get; set; }
             public string RealPayMoney { get; set; }
             public string ReqTime { get; set; }
@@ -1471,7 +1461,6 @@ namespace Model
         public partial class SubmitGraspPayScanRefund
         {
             public string Business_ID { get; set; }
-            public string DBName { get; set; }
         }
     }
     public partial class JsonClass
@@ -1522,7 +1511,6 @@ namespace Model
             public List<dynamic> BillDetail { get; set; }
             public BillMasterData BillMaster { get; set; }
             public string BillType { get; set; }
-            public string DBName { get; set; }
         }
     }
     public partial class JsonClass

@@ -6,7 +6,6 @@ namespace Model
 {
     public class ZENMEFENGetPTypeDetailInfoByIDModel : JsonClass.PubInterModel
     {
-        public string DBName { get; set; }
         public string Type { get; set; }
         public string cChannel { get; set; }
         public string searchKey { get; set; }
@@ -44,7 +43,6 @@ namespace Model
 
     public class ZENMEFENGetPTypeImageListModel : JsonClass.PubInterModel
     {
-        public string DBName { get; set; }
         public string RecID { get; set; }
         public string ITEM001 { get; set; }
     }
@@ -56,7 +54,6 @@ namespace Model
 
     public class ZENMEFENSubmitPTypeJoinShoppingCart : JsonClass.PubInterModel
     {
-        public string DBName { get; set; }
         public string UserID { get; set; }
         public string KTypeID { get; set; }
         public string PTypeID { get; set; }

@@ -77,8 +77,8 @@ namespace EVTAVIA.Controllers
             /// 页容量
             /// </summary>
             public int PageSize { get; set; }
-            public string beginDate { get; set; }
-            public string endDate { get; set; }
+            internal string beginDate { get { return BeginDate; } set { BeginDate = value; } }
+            internal string endDate { get { return EndDate; } set { EndDate = value; } }
             public string orderField { get; set; }
             public int orderType { get; set; }
             public string renterName { get; set; }

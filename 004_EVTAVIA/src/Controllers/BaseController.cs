@@ -72,7 +72,6 @@ namespace EVTAVIA.Controllers
         public string CurUserCode { get { return UserID; } }
         public string LoginUserId { get { return UserID; } }
         public string UID { get { return UserID; } }
-        public string LoginNo { get { return UserID; } }
         public string UserCode { get { return UserID; } }
         public string EmployeeCode { get { return UserID; } }
         protected string GetUserId() { return UserID; }
@@ -107,6 +106,8 @@ namespace EVTAVIA.Controllers
         public string CurrDBName { get { return DBName; } }
         public string DataBaseName { get { return DBName; } }
         protected string GetDbName() { return DBName; }
+        /// <summary>The account set the registration pages' seat records are kept in.</summary>
+        public string LoginNo { get { return DBName; } }
         protected string GetCurrentDBName(HttpRequestBase request) { return DBName; }
 
         public string EditionName { get { return CurrentUser == null ? "" : CurrentUser.EditionName; } }
@@ -165,8 +166,8 @@ namespace EVTAVIA.Controllers
         protected string GetCurrentCompany() { return ConnectionString; }
         protected string GetCompanySqlConn(Controller controller) { return ConnectionString; }
 
-        /// <summary>The appSettings key of the store database's connection: the account set's name.</summary>
-        public string supermarketPath { get { return DBName; } }
+        /// <summary>The appSettings key of the store database's connection string.</summary>
+        public string supermarketPath { get { return "supermarketPath"; } }
         #endregion
 
         #region 权限检查

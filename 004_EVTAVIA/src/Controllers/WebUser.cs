@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Web.Security;
 using DBUtility;
 
@@ -30,10 +29,10 @@ namespace EVTAVIA.Controllers
         public string CompanyID { get { return ZtCode; } }
         public string LoginID { get { return ID; } }
 
-        /// <summary>The SQL Server that holds the account sets (the configured server).</summary>
+        /// <summary>The connection string of the user's account set on the configured server (what DbHelperSQL takes).</summary>
         public string DBServerIP
         {
-            get { return new SqlConnectionStringBuilder(ConnectionStringProvider.ConnectionStringPrefix() ?? "").DataSource; }
+            get { return ConnectionStringProvider.GetConnection().GetConnectionString(DBName); }
         }
 
         public static WebUser FromTicket(FormsAuthenticationTicket ticket)

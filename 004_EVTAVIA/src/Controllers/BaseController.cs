@@ -127,11 +127,21 @@ namespace EVTAVIA.Controllers
         public string iP { get { return GetClientIP(); } }
         protected string LogonUserHostAddress() { return GetClientIP(); }
 
-        /// <summary>The value of a request cookie; null when it is not sent.</summary>
+        /// <summary>
+        /// The value of a request cookie; null when it is not sent. The login writes no cookies
+        /// "bsid", "userName" and "userID": its ticket's account set, user name and id stand for them.
+        /// </summary>
         protected string ReadCookie(string name)
         {
             HttpCookie cookie = Request.Cookies[name];
-            return cookie == null ? null : cookie.Value;
+            if (cookie != null) return cookie.Value;
+            switch (name)
+            {
+                case "bsid": return DBName;
+                case "userName": return UserName;
+                case "userID": return UserID;
+                default: return null;
+            }
         }
 
         /// <summary>The request line, for log entries.</summary>

@@ -78,8 +78,11 @@ namespace Backend.Tests
         [Theory]
         [InlineData(typeof(RegisterController), "GetRegisteList", "20", "1")]                     // 20. PC seats
         [InlineData(typeof(WLTManageController), "GetUserUnderUserTeam", "1")]                   // 22. teams
+        [InlineData(typeof(WLTManageController), "GetTeamIDWithLimitName")]                      // 22. item-group rights (LoginUser.DBServerIP)
         [InlineData(typeof(WLTManageController), "GetBTypeLeveal", "20", "1", "")]               // 24. customer levels
         [InlineData(typeof(ShopController), "GetHttpPtype", "B1", "20", "1")]                    // 27. distributor bills
+        [InlineData(typeof(ShopController), "DelHttpBill", "B1")]                                // 27. the account set as the bsid cookie
+        [InlineData(typeof(WLTManageController), "RemoveWebPrintStyle", "S1")]                   // 28. web print styles
         [InlineData(typeof(WltDispatchController), "GetDispatchRateList", "2026-01-01", "2026-01-31", "u1", "1", "20")] // 32. dispatch reports
         [InlineData(typeof(DataQueryController), "GetLiBangBillByBillCode", "B1", "1", "20")]    // 33. receipt return
         [InlineData(typeof(DataQueryController), "GetFinishDataList", "1", "20")]                // 35. completed orders

@@ -252,10 +252,10 @@ namespace Model
             public string DepAdd { get; set; }
             public string District { get; set; }
             public string EMail { get; set; }
-            public string Email { get; set; }
+            internal string Email { get { return EMail; } set { EMail = value; } }
             public string EmployeeCode { get; set; }
             public string EmployeeID { get; set; }
-            public string EtypeId { get; set; }
+            internal string EtypeId { get { return ETypeID; } set { ETypeID = value; } }
             public string Fax { get; set; }
             public string FinanceRemark { get; set; }
             public string FullName { get; set; }
@@ -263,12 +263,12 @@ namespace Model
             public string IsCommonNewName { get; set; }
             public string IsCstApply { get; set; }
             public string IsStop { get; set; }
-            public string LoginId { get; set; }
+            internal string LoginId { get { return LoginID; } set { LoginID = value; } }
             public string Memo { get; set; }
             public string MobilePhone { get; set; }
             public string Nick { get; set; }
             public string OldDataModifyTime { get; set; }
-            public string ParId { get; set; }
+            internal string ParId { get { return ParID; } set { ParID = value; } }
             public string ParentClass { get; set; }
             public string ParentID { get; set; }
             public string ParentUserCode { get; set; }
@@ -292,7 +292,7 @@ namespace Model
             public string Tel { get; set; }
             public string Telephone { get; set; }
             public string TypeID { get; set; }
-            public string TypeId { get; set; }
+            internal string TypeId { get { return TypeID; } set { TypeID = value; } }
             public string Website { get; set; }
             public string Zip { get; set; }
             public string cAccount { get; set; }

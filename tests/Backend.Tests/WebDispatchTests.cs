@@ -15,9 +15,13 @@ namespace Backend.Tests
     /// <summary>Issue 17 for the dispatch and ordering-platform pages (jobs 29-35, 38-42): actions that ended before SQL Server.</summary>
     public class WebDispatchTests
     {
-        // As in WebJobTests: the program runs at the site's root, where the forms sign-in maps its paths.
+        private static readonly string ServerDb;
+
+        // As in WebJobTests: the settings are read from App.config before System.Web starts, and the program runs at the
+        // site's root, where the forms sign-in maps its paths.
         static WebDispatchTests()
         {
+            ServerDb = DBUtility.ConnectionStringProvider.WltMasterDb;
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
         }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 namespace Model
 {
     // Members of the request and reply models that the phone web service (004_EVTAVIA AndroidWebSevice) reads and sets.
+    // An internal member is another spelling of a request field and holds its value: JSON and form binding see one name.
     public partial class MyCustomerCommunicate
     {
         public string AddID { get; set; }
@@ -287,7 +288,7 @@ namespace Model
         {
             public string LVersionNumber { get; set; }
             public string MobileCode { get; set; }
-            public string PtypeId { get; set; }
+            internal string PtypeId { get { return PTypeID; } set { PTypeID = value; } }
         }
         public partial class GetPhotoListObject
         {
@@ -505,7 +506,7 @@ namespace Model
             public string Remark1 { get; set; }
             public string ReplyType { get; set; }
             public string UsersId { get; set; }
-            public string content { get; set; }
+            internal string content { get { return Content; } set { Content = value; } }
         }
         public partial class PhotoReplyList
         {
@@ -608,7 +609,7 @@ namespace Model
         }
         public partial class UploadImageBillindexList
         {
-            public string billid { get; set; }
+            internal string billid { get { return Billid; } set { Billid = value; } }
             public string pages { get; set; }
             public string paixu { get; set; }
             public string tablename { get; set; }

@@ -410,9 +410,9 @@ namespace Model
             public string StockType { get; set; }
             public string Type { get; set; }
             public string Unit { get; set; }
-            public string UserId { get; set; }
+            internal string UserId { get { return UserID; } set { UserID = value; } }
             public string companyName { get; set; }
-            public string id { get; set; }
+            internal string id { get { return ID; } set { ID = value; } }
             public string ipAddress { get; set; }
             public string userAgent { get; set; }
             public string vClient { get; set; }
@@ -442,7 +442,7 @@ namespace Model
         }
         public partial class DispatchMessPublic
         {
-            public string BillId { get; set; }
+            internal string BillId { get { return BillID; } set { BillID = value; } }
             public string ConvoyType { get; set; }
             public string CreateUser { get; set; }
             public string DriverId { get; set; }

@@ -361,7 +361,7 @@ namespace Model
         }
         public partial class SubmitAddOrEditBtype
         {
-            public string Address { get; set; }
+            internal string Address { get { return address; } set { address = value; } }
             public string EtypeId { get; set; }
             public string FullName { get; set; }
             public string IsAdd { get; set; }

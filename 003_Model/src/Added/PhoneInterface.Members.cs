@@ -159,7 +159,7 @@ namespace Model
             public string ParamsJson { get; set; }
             public string ToolCode { get; set; }
             public string ToolName { get; set; }
-            public string UserId { get; set; }
+            internal string UserId { get { return UserID; } set { UserID = value; } }
         }
     }
     public partial class JsonClass
@@ -369,7 +369,7 @@ namespace Model
             public string Token { get; set; }
             public string TranType { get; set; }
             public string UserID { get; set; }
-            public string UserId { get; set; }
+            internal string UserId { get { return UserID; } set { UserID = value; } }
             public string UserName { get; set; }
             public string WhCode { get; set; }
             public string goodscode { get; set; }
@@ -390,7 +390,7 @@ namespace Model
     {
         public partial class GeneralSendTemplateMessageModel
         {
-            public string DBName { get; set; }
+            internal string DBName { get { return DBname; } set { DBname = value; } }
             public string EditionName { get; set; }
             public string TemplateType { get; set; }
         }
@@ -415,7 +415,7 @@ namespace Model
             public string approved { get; set; }
             public string bType { get; set; }
             public string barCode { get; set; }
-            public string billCode { get; set; }
+            internal string billCode { get { return BillCode; } set { BillCode = value; } }
             public string currentbTypeID { get; set; }
             public string currentpTypeID { get; set; }
             public string machineNo { get; set; }
@@ -423,7 +423,7 @@ namespace Model
             public string ptype { get; set; }
             public string tbType { get; set; }
             public string unitCode { get; set; }
-            public string userid { get; set; }
+            internal string userid { get { return UserID; } set { UserID = value; } }
         }
     }
     public partial class JsonClass
@@ -537,7 +537,7 @@ namespace Model
         public partial class GetBillCodeModel
         {
             public string action { get; set; }
-            public string billtype { get; set; }
+            internal string billtype { get { return BillType; } set { BillType = value; } }
             public string index1 { get; set; }
             public string nums { get; set; }
         }
@@ -993,7 +993,7 @@ namespace Model
             public string UnitID { get; set; }
             public string Vendor { get; set; }
             public WhereData Where { get; set; }
-            public string beginDate { get; set; }
+            internal string beginDate { get { return BeginDate; } set { BeginDate = value; } }
             public string cloth { get; set; }
             public string date { get; set; }
             public string days { get; set; }
@@ -1016,7 +1016,7 @@ namespace Model
             public string EMPID { get; set; }
             public string ETypeID { get; set; }
             public FieldData Field { get; set; }
-            public string LoginId { get; set; }
+            internal string LoginId { get { return LoginID; } set { LoginID = value; } }
             public string Mode { get; set; }
             public string SType { get; set; }
             public string SalesReportName { get; set; }
@@ -1172,7 +1172,7 @@ namespace Model
             public AccpowerData accpower { get; set; }
             public string auth { get; set; }
             public string busCarID { get; set; }
-            public string buscarID { get; set; }
+            internal string buscarID { get { return busCarID; } set { busCarID = value; } }
             public string dispatchId { get; set; }
             public int dispatchType { get; set; }
             public int groupId { get; set; }
@@ -1211,7 +1211,7 @@ namespace Model
             public int reportType { get; set; }
             public int requestType { get; set; }
             public SearchDateData searchDate { get; set; }
-            public string userID { get; set; }
+            internal string userID { get { return UserID; } set { UserID = value; } }
             public string vehicleOwner { get; set; }
             public string year { get; set; }
         }
@@ -1232,7 +1232,7 @@ namespace Model
             public string jobnumber { get; set; }
             public string searchtext1 { get; set; }
             public string searchtext2 { get; set; }
-            public string searchtype { get; set; }
+            internal string searchtype { get { return SearchType; } set { SearchType = value; } }
         }
     }
     public partial class JsonClass

@@ -1,6 +1,7 @@
 namespace Model
 {
     // Members of the customer-ordering (Zenmefen) user models that the business layer reads and sets.
+    // An internal member is another spelling of a request field and holds its value: JSON and form binding see one name.
     public partial class Belrator_ZENMEFEN_User
     {
         public string sourcecode { get; set; }
@@ -48,7 +49,7 @@ namespace Model
         public partial class AddNewBtypeRootObject
         {
             public string sourcecode { get; set; }
-            public string usercode { get; set; }
+            internal string usercode { get { return UserCode; } set { UserCode = value; } }
             public string UserCode { get; set; }
             public string RequestID { get; set; }
             public string Type { get; set; }

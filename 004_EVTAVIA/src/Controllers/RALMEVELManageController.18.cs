@@ -544,17 +544,17 @@ namespace EVTAVIA.Controllers
             public string PromoRule { get; set; }
             public string Ruleid { get; set; }
             public string SaleActivity { get; set; }
-            public List<PromoBtypeItem> btypedata { get; set; }
-            public List<PromoEmployeeItem> employeedata { get; set; }
-            public List<PromoPtypeItem> ptypedata { get; set; }
+            internal IEnumerable<PromoBtypeItem> btypedata => BtypeData;
+            internal IEnumerable<PromoEmployeeItem> employeedata => EmployeeData;
+            internal IEnumerable<PromoPtypeItem> ptypedata => PtypeData;
             public List<PromoBrandItem> ptypedata2 { get; set; }
-            public List<PromoStockItem> stockdata { get; set; }
+            internal IEnumerable<PromoStockItem> stockdata => StockData;
         }
 
         /// <summary>
         /// 商品数据
         /// </summary>
-        public class ptypeData
+        public class ptypeData : PromoPtypeItem
         {
             /// <summary>
             /// 商品ID
@@ -636,7 +636,7 @@ namespace EVTAVIA.Controllers
         /// <summary>
         /// 往来单位数据
         /// </summary>
-        public class btypeData
+        public class btypeData : PromoBtypeItem
         {
             /// <summary>
             /// 往来单位ID
@@ -663,7 +663,7 @@ namespace EVTAVIA.Controllers
         /// <summary>
         /// 仓库数据
         /// </summary>
-        public class stockData
+        public class stockData : PromoStockItem
         {
             /// <summary>
             /// 仓库ID
@@ -690,7 +690,7 @@ namespace EVTAVIA.Controllers
         /// <summary>
         /// 员工数据
         /// </summary>
-        public class employeeData
+        public class employeeData : PromoEmployeeItem
         {
             /// <summary>
             /// 员工ID

@@ -54,7 +54,7 @@ namespace EVTAVIA.Controllers
                     rightAlignedCellFont.Boldweight = (short)FontBoldWeight.Bold;
                     rightAlignedCellStyle.SetFont(rightAlignedCellFont);
                     titleCell.CellStyle = rightAlignedCellStyle;
-                    sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, strHeaders.Length - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, strHeaders.Length - 1));
                 }
 
                 //表头行
@@ -109,7 +109,7 @@ namespace EVTAVIA.Controllers
                 {
                     subsidyMoneyList = DapperExtensions.Query<GetPercentageRuleDetailModel>(dbContext,
                             sqlText,
-                            sqlParms, null, false, null, CommandType.Text);
+                            sqlParms, null, true, null, CommandType.Text);
                 }
                 // On a null or empty query result data_percentage stays empty. The sheet then
                 // holds only the title, the header and a totals row of SUM(0) formulas.

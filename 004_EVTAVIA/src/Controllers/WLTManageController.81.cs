@@ -72,7 +72,7 @@ namespace EVTAVIA.Controllers
                     cell.CellStyle = headerStyle;
                     // The title row is one merged cell across all 23 columns (0 to 22). Only its
                     // text and style are shown.
-                    sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(0, 0, 0, 22));
+                    sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(0, 0, 0, 22));
                 }
 
                 //第一行表头

@@ -134,8 +134,23 @@ namespace DBUtility.WEBEditionName
 
     internal static class DataFactory { internal static DbContext CreateDataAccess(string dbName) { return WebDb.Context(dbName); } }
 
-    // The program's local SQLite files, one per account set, under App_Data.
-    internal static class Utils { internal static string GetDbPath(string dbName) { return System.IO.Path.Combine(SQLiteHelper.DataDirectory, dbName + ".db"); } }
+    // The program's local SQLite files, one per account set, under App_Data, given the tables the editions read there
+    // (order-zone entries, their customers and styles, the home page's table choice) where they lack them.
+    internal static class Utils
+    {
+        internal static string GetDbPath(string dbName)
+        {
+            string file = System.IO.Path.Combine(SQLiteHelper.DataDirectory, dbName + ".db");
+            SQLiteHelper.ExecuteNonQuery(file, LocalSchema);
+            return file;
+        }
+
+        private const string LocalSchema =
+            "create table if not exists topicDetails (cusID text, proID text, billType text, typeID text, sty_hookUp text, createTime text);" +
+            "create table if not exists customer (cusID text, cusName text);" +
+            "create table if not exists sellStyle (sty_id text, sty_orderNub text, sty_insideNub text, sty_hookUp text, sty_descrip text);" +
+            "create table if not exists tableSet (sort integer, is_Show integer);";
+    }
 
     internal static class _ObbebexByDBName
     {

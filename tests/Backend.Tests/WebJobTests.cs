@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -90,6 +92,8 @@ namespace Backend.Tests
         [InlineData(typeof(WLTManageController), "GetGraspPayData", "B1", "", "", "", "1", "10")] // 36. payment accounts
         [InlineData(typeof(WLTManageController), "GetGeneralBindingUserList")]                   // 37. WeChat bindings
         [InlineData(typeof(RalmevelZenmefenWebController), "GetRalmevelZenmefenSysDataList", "x")] // 38. ordering platform
+        [InlineData(typeof(WLTManageController), "ExportWorkerPercentageReportData")]            // 40. commission exports (their title merge added once per column)
+        [InlineData(typeof(WLTManageController), "ExportWorkerPercentageReportDetailData")]      // 40.
         public void The_signed_in_users_page_data_is_read_on_the_configured_server(Type controllerType, string action, params string[] args)
         {
             AssertReachesSqlServer(controllerType, action, args, SignIn());
@@ -104,6 +108,31 @@ namespace Backend.Tests
             WLTManageController controller = On(new WLTManageController(), "/WLTManage/InsertOrEditTeamName", "", SignIn());
             Assert.False(SqlServerHost.Reached(() => reply = controller.InsertOrEditTeamName("", "  "), out error), "a nameless team was looked up");
             Assert.Contains("团队名称不可为空", reply);
+        }
+
+        // Job 26: a rebate rule binds (MVC keys a model's properties, as TypeDescriptor lists them, by name without case) and
+        // its lists, as the page posts them (JavaScriptSerializer matches names without case too), are saved on the server.
+        [Fact]
+        public void A_promotion_rule_binds_and_is_saved()
+        {
+            Exception error;
+            Assert.NotEmpty(TypeDescriptor.GetProperties(typeof(RALMEVELManageController.UpdatePromoRule_Request)).Cast<PropertyDescriptor>()
+                .ToDictionary(p => p.Name, StringComparer.OrdinalIgnoreCase));
+            RALMEVELManageController.UpdatePromoRule_Request rule = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<RALMEVELManageController.UpdatePromoRule_Request>(
+                "{\"PromoRule\":\"02\",\"Name\":\"n\",\"ptypedata\":[{\"ptype\":{\"BrandCode\":\"B1\"}}],\"ptypedata2\":[],\"btypedata\":[{\"BrandCode\":\"B1\"}],"
+                + "\"stockdata\":[{\"Stockcode\":\"K1\"}],\"employeedata\":[{\"EmployeeID\":\"E1\"}]}");
+            WLTManageController controller = On(new WLTManageController(), "/WLTManage/UpdatePromoRule", "", SignIn());
+            string reply = null;
+            Assert.True(SqlServerHost.Reached(() => reply = controller.UpdatePromoRule(rule), out error), "ended with " + error + " " + reply);
+        }
+
+        // Job 26: a promotion's order-zone entry is cleared in the account set's local file, which gets its tables where it lacks them.
+        [Fact]
+        public void A_promotion_entry_is_cleared_in_the_local_file()
+        {
+            Directory.CreateDirectory(DBUtility.SQLiteHelper.DataDirectory); // App_Data, as the program ships it
+            File.Delete(Path.Combine(DBUtility.SQLiteHelper.DataDirectory, "ZT001.db"));
+            Assert.Null(Record.Exception(() => On(new WLTManageController(), "/WLTManage/ClearPromo", "", SignIn()).ClearPromo("1", "11")));
         }
 
         private static void AssertReachesSqlServer(Type controllerType, string action, string[] args, HttpCookie signIn)

@@ -46,10 +46,31 @@ namespace DBUtility
             }
         }
 
-        /// <summary>The text encrypted with the default key.</summary>
+        /// <summary>A key of this run only (none is configured or stored): the installer's statements travel under it to MSSQLHelper.</summary>
+        private static readonly string UsrKey = Convert.ToBase64String(new DESCryptoServiceProvider().Key);
+
+        /// <summary>The text encrypted with this run's key; MSSQLHelper runs it as the text again (UsrDecrypto).</summary>
         public string UsrEncrypto(string text)
         {
-            return Encrypt(text);
+            return Encrypt(text, UsrKey);
+        }
+
+        /// <summary>The text UsrEncrypto encrypted; null where the text is not such a cipher (plain SQL: not whole Base64 blocks).</summary>
+        public static string UsrDecrypto(string text)
+        {
+            try
+            {
+                byte[] data = Convert.FromBase64String(text ?? string.Empty);
+                return data.Length == 0 || data.Length % 8 != 0 || Convert.ToBase64String(data) != text ? null : Decrypt(text, UsrKey);
+            }
+            catch (FormatException)
+            {
+                return null;
+            }
+            catch (CryptographicException)
+            {
+                return null;
+            }
         }
 
         public static string Decrypt(string text)

@@ -93,10 +93,16 @@ namespace DBUtility
 
     public class MSSQLHelper : DbHelperSQL
     {
+        /// <summary>The SQL of a statement the installer encrypted (DESEncrypt.UsrEncrypto); other text as it is.</summary>
+        private static string Plain(string sql)
+        {
+            return DESEncrypt.UsrDecrypto(sql) ?? sql;
+        }
+
         /// <summary>Fills the table with the query's rows on the program's own database and returns it.</summary>
         public DataTable GetDataTable(string sql, DataTable table)
         {
-            using (SqlDataAdapter adapter = new SqlDataAdapter(sql, ConnectionString))
+            using (SqlDataAdapter adapter = new SqlDataAdapter(Plain(sql), ConnectionString))
             {
                 adapter.Fill(table);
             }
@@ -106,7 +112,7 @@ namespace DBUtility
         /// <summary>Runs the statement on the program's own database; the table is the caller's result holder.</summary>
         public int ExecuteNonQuery(string sql, DataTable table)
         {
-            return ExecuteSql(sql);
+            return ExecuteSql(Plain(sql));
         }
     }
 }

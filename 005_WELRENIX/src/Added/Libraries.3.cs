@@ -148,10 +148,10 @@ namespace WLTModel
             return new string((Install.VersionValidation ?? "").Where(char.IsLetterOrDigit).ToArray());
         }
 
-        /// <summary>The version database script (Installation\Scripts\WLTVersionDB.sql).</summary>
+        /// <summary>The version database script (Installation\Scripts\WLTVersionDB.sql); where none is shipped, its version table.</summary>
         public static StringBuilder WLTGetSqlsb()
         {
-            return new StringBuilder(InstallScripts.Read("", "WLTVersionDB"));
+            return new StringBuilder(InstallScripts.Read("", "WLTVersionDB", "create table if not exists WLT_Version(EditionName text, SerVer text);"));
         }
 
         /// <summary>Appends the create statement of the version's server table (columns: Installation\Scripts\WLT_SERVER.sql).</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -25,27 +26,40 @@ namespace WELRENIX
             return (value ?? "").Replace("'", "''");
         }
 
+        /// <summary>
+        /// Upgrade steps 77 and 80 run these builders' statements on the setup tool's SQLite file (SqliteHelper /
+        /// DbHelperSQLite.connectionString), which has no conditional DDL: a builder reads that file's schema and gives
+        /// the statement only where it is still needed (or "").
+        /// </summary>
+        private static bool HasColumn(string TableName, string ColumnName)
+        {
+            return Convert.ToInt32(DbHelperSQLite.GetSingle("select count(*) from pragma_table_info(@t) where name = @c collate nocase",
+                new SQLiteParameter("@t", TableName), new SQLiteParameter("@c", ColumnName))) > 0;
+        }
+
+        private static bool HasTable(string TableName)
+        {
+            return Convert.ToInt32(DbHelperSQLite.GetSingle("select count(*) from sqlite_master where type = 'table' and name = @t collate nocase",
+                new SQLiteParameter("@t", TableName))) > 0;
+        }
+
         /// <summary>Adds the column (nullable, with the default) when the table lacks it.</summary>
         public string AlterTableForIfNull(string TableName, string ColumnName, string DefaultValue)
         {
-            return "if col_length('" + Q(TableName) + "','" + Q(ColumnName) + "') is null alter table " + TableName + " add " + ColumnName + " int null default('" + Q(DefaultValue) + "');\r\n";
+            return HasColumn(TableName, ColumnName) ? "" : "alter table " + TableName + " add column " + ColumnName + " int null default '" + Q(DefaultValue) + "';\r\n";
         }
 
         /// <summary>Adds the column (not null, with the default) when the table lacks it.</summary>
         public string AlterTableForIf(string TableName, string ColumnName, string DefaultValue)
         {
-            return "if col_length('" + Q(TableName) + "','" + Q(ColumnName) + "') is null alter table " + TableName + " add " + ColumnName + " int not null default('" + Q(DefaultValue) + "');\r\n";
+            return HasColumn(TableName, ColumnName) ? "" : "alter table " + TableName + " add column " + ColumnName + " int not null default '" + Q(DefaultValue) + "';\r\n";
         }
 
         /// <summary>Adds the column with the default and, where a maximum is given, a check that keeps it at or under it.</summary>
         public string AlterTableForIA(string TableName, string ColumnName, string DefaultValue, string MaxValue = null)
         {
-            string sql = AlterTableForIfNull(TableName, ColumnName, DefaultValue);
-            if (MaxValue != null)
-            {
-                sql += "if col_length('" + Q(TableName) + "','" + Q(ColumnName) + "') is not null and object_id('CK_" + TableName + "_" + ColumnName + "') is null alter table " + TableName + " add constraint CK_" + TableName + "_" + ColumnName + " check(" + ColumnName + " <= " + Convert.ToDecimal(MaxValue) + ");\r\n";
-            }
-            return sql;
+            return HasColumn(TableName, ColumnName) ? "" : "alter table " + TableName + " add column " + ColumnName + " int null default '" + Q(DefaultValue) + "'"
+                + (MaxValue == null ? "" : " check(" + ColumnName + " <= " + Convert.ToDecimal(MaxValue) + ")") + ";\r\n";
         }
 
         /// <summary>The licence id of the account set: its platform and edition.</summary>
@@ -59,17 +73,19 @@ namespace WELRENIX
             return CreateTableIfNotExists(InstallScripts.Read("Script", "t_Traders"), "t_Traders", "TraderId");
         }
 
-        /// <summary>Runs the create script only when the table is missing.</summary>
+        /// <summary>Runs the create script only when the table is missing (and no earlier call of this Install scripted it).</summary>
         public string CreateTableIfNotExists(string CreateScript, string TableName, string KeyColumn)
         {
-            return "if object_id('" + Q(TableName) + "','U') is null\r\nbegin\r\n" + CreateScript + "\r\nend\r\n";
+            return HasTable(TableName) || !createdTables.Add(TableName.ToLowerInvariant()) ? "" : CreateScript + ";\r\n";
         }
+
+        private readonly System.Collections.Generic.HashSet<string> createdTables = new System.Collections.Generic.HashSet<string>();
 
         /// <summary>Creates the table if missing, then renames the column where it still has its old name.</summary>
         public string AlterColumnName(string CreateScript, string TableName, string OldName, string NewName)
         {
             return CreateTableIfNotExists(CreateScript, TableName, OldName)
-                + "if col_length('" + Q(TableName) + "','" + Q(OldName) + "') is not null exec sp_rename '" + Q(TableName + "." + OldName) + "','" + Q(NewName) + "','COLUMN';\r\n";
+                + (HasColumn(TableName, OldName) ? "alter table " + TableName + " rename column " + OldName + " to " + NewName + ";\r\n" : "");
         }
 
         public string getOldVersion()

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Data.SQLite;
 using System.IO;
+using DBUtility;
 using WELRENIX;
 using Xunit;
 
@@ -41,6 +43,53 @@ namespace Backend.Tests
             Install.VersionValidation = "V8.1";
             Assert.True(SqlServerHost.Reached(() => new Install().UpgradeTableData("ZT001", "ERPV3IITop_98_3", "V8.1", "1", false), out error));
             Assert.Null(error);
+        }
+
+        // Job 43: the version check and the version update hand their SQL encrypted to MSSQLHelper, which runs it on the configured server.
+        [Fact]
+        public void The_version_check_and_update_reach_the_configured_server()
+        {
+            Exception error;
+            Assert.True(SqlServerHost.Reached(() => new Install().SQLServerVersionVerification(), out error));
+            Assert.IsType<SqlException>(error);
+            Assert.True(SqlServerHost.Reached(() => new Install().UpdateSysdata(), out error));
+            Assert.IsType<SqlException>(error);
+        }
+
+        // Job 43: on a fresh machine the table structure creates the version file with its version table and records the version.
+        [Fact]
+        public void The_table_structure_records_the_version_in_a_new_version_file()
+        {
+            File.Delete(DataFile("version.db"));
+            Install.VersionValidation = "V8.1";
+
+            Assert.True(new Install().CreateTableStructure("Standard", "V8.1"));
+
+            Assert.Equal(new[] { "Standard" }, Column(DataFile("version.db"), "select EditionName from WLT_Version where SerVer='V8.1'"));
+        }
+
+        // Job 44: upgrade steps 77 and 80 add and rename their columns in the setup tool's SQLite file.
+        [Fact]
+        public void Upgrade_steps_77_and_80_alter_the_setup_tools_file()
+        {
+            string file = DataFile("ZenraRo.db");
+            File.Delete(file);
+            DbHelperSQLite.connectionString = "Data Source=" + file;
+            string tables = "t_trade_content t_product t_KarenPrice t_Customer DeclarePriceTrendRule Region RegionCapacityTrend RegionDailyCapacityTrend "
+                + "RegionDailyCapacityTrendVersion RegionPriceTrend ReportConsumeValue ReportCUserRate ReportDayRate ReportDayRecommendRate30 "
+                + "ReportDayRecommendRate360 ReportDRBuySetValue ReportDRTotal ReportServicePackageBuyWay ReportUpgradeRate ReportPayToM";
+            foreach (string table in tables.Split(' '))
+            {
+                DbHelperSQLite.ExecuteSql("create table " + table + "(Id int)");
+            }
+            DbHelperSQLite.ExecuteSql("create table ConsumeDetailNoRecommendContribute(Rate360 int)");
+            Install.VersionValidation = "V0.80";
+
+            new Install().UpgradeTableStructure();
+
+            Assert.Contains("PZC_GdccsByb", Column(file, "select name from pragma_table_info('t_Customer')"));
+            Assert.Contains("RangeMaxValue", Column(file, "select name from pragma_table_info('t_KarenPrice')"));
+            Assert.Equal(new[] { "FirstDayRate" }, Column(file, "select name from pragma_table_info('ConsumeDetailNoRecommendContribute')"));
         }
 
         // Job 45: the seed settings go into the local SQLite file; an edition other than the standard one adds its own.

@@ -99,7 +99,7 @@ namespace WELRENIX
         public bool SQLServerVersionVerification()
         { 
             bool _result = false;
-            DataTable _dtVV = new DBUtility.MSSQLHelper().GetDataTable(new DBUtility.DESEncrypt().UsrEncrypto("select SERVERPROPERTY ('productversion') PRODUCT_VERISON"), vComm.GetSysCommEty(0));
+            DataTable _dtVV = new DBUtility.MSSQLHelper().GetDataTable(new DBUtility.DESEncrypt().UsrEncrypto("SERVERPROPERTY ('productversion') PRODUCT_VERISON"), vComm.GetSysCommEty(0));
                  if (_dtVV.Rows.Count > 0) 
                  {
                      // Takes the first five characters and drops the dots, so "10.50.xxxx" becomes

@@ -44,7 +44,8 @@ namespace EVTAVIA
     {
         /// <summary>The server's own database (account sets, registration records).</summary>
         public static string LicenseConnectionString() => ConnectionStringProvider.GetConnection().GetConnectionString(ConnectionStringProvider.WltMasterDb);
-        public static string NewConnectionString(BaseController controller) => controller.ConnectionString;
+        /// <summary>The database of the user's account set, which the registration pages open on the licence server.</summary>
+        public static string NewConnectionString(BaseController controller) => controller.DBName;
         public static string GetCurrentEdition(BaseController controller) => controller.EditionName;
         public static string GetGjpSite(BaseController controller) => controller.DBName;
         public static string UserGUID(BaseController controller) => controller.UserID;

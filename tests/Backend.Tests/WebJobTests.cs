@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -85,6 +87,7 @@ namespace Backend.Tests
         [InlineData(typeof(ShopController), "GetHttpPtype", "B1", "20", "1")]                    // 27. distributor bills
         [InlineData(typeof(ShopController), "DelHttpBill", "B1")]                                // 27. the account set as the bsid cookie
         [InlineData(typeof(WLTManageController), "RemoveWebPrintStyle", "S1")]                   // 28. web print styles
+        [InlineData(typeof(WltDispatchController), "GetDispatchCarManageInfo", "C1")]            // 31. dispatch car details, in the user's account set
         [InlineData(typeof(WltDispatchController), "GetDispatchRateList", "2026-01-01", "2026-01-31", "u1", "1", "20")] // 32. dispatch reports
         [InlineData(typeof(DataQueryController), "GetLiBangBillByBillCode", "B1", "1", "20")]    // 33. receipt return
         [InlineData(typeof(DataQueryController), "GetFinishDataList", "1", "20")]                // 35. completed orders
@@ -133,6 +136,36 @@ namespace Backend.Tests
             Directory.CreateDirectory(DBUtility.SQLiteHelper.DataDirectory); // App_Data, as the program ships it
             File.Delete(Path.Combine(DBUtility.SQLiteHelper.DataDirectory, "ZT001.db"));
             Assert.Null(Record.Exception(() => On(new WLTManageController(), "/WLTManage/ClearPromo", "", SignIn()).ClearPromo("1", "11")));
+        }
+
+        private class VerbRequest : HttpRequestBase
+        {
+            private readonly string verb;
+            public VerbRequest(string verb) { this.verb = verb; }
+            public override string HttpMethod { get { return verb; } }
+            public override NameValueCollection Headers { get { return new NameValueCollection(); } }
+            public override NameValueCollection Form { get { return new NameValueCollection(); } }
+            public override NameValueCollection QueryString { get { return new NameValueCollection(); } }
+        }
+
+        private class VerbContext : HttpContextBase
+        {
+            private readonly HttpRequestBase request;
+            public VerbContext(string verb) { request = new VerbRequest(verb); }
+            public override HttpRequestBase Request { get { return request; } }
+        }
+
+        // Job 38: closing the ordering platform's audit state is called by GET and by POST; MVC must find the action for both.
+        [Fact]
+        public void Closing_the_ordering_audit_state_accepts_GET_and_POST()
+        {
+            MethodInfo action = typeof(RalmevelZenmefenWebController).GetMethod("CloseZENMEFENAuditState");
+            foreach (string verb in new[] { "GET", "POST" })
+            {
+                ControllerContext context = new ControllerContext { HttpContext = new VerbContext(verb) };
+                Assert.True(action.GetCustomAttributes(typeof(ActionMethodSelectorAttribute), true).Cast<ActionMethodSelectorAttribute>()
+                    .All(a => a.IsValidForRequest(context, action)), verb + " finds no action");
+            }
         }
 
         private static void AssertReachesSqlServer(Type controllerType, string action, string[] args, HttpCookie signIn)

@@ -46,12 +46,13 @@ namespace Backend.Tests
             Assert.False(error is Newtonsoft.Json.JsonException, "the request was not read in: " + error);
         }
 
-        [Theory] // 31, 34, 40: the web actions' request models bind from a form (MVC maps their properties by name, without case)
+        [Theory] // 26, 31, 34, 40: the web actions' request models bind from a form (MVC maps their properties by name, without case)
         [InlineData(typeof(WltDispatchController), "GetCarDispatchFinishBillList")]
         [InlineData(typeof(DataQueryController), "GetCusSignData")]
         [InlineData(typeof(DataQueryController), "GetCusSignBillData")]
         [InlineData(typeof(DataQueryController), "GetCusSignImageData")]
         [InlineData(typeof(WLTManageController), "ExportWorkerPercentageReportData")]
+        [InlineData(typeof(WLTManageController), "UpdatePromoRule")] // 26. a rebate rule
         public void A_web_request_model_binds(Type controller, string action)
         {
             Type model = controller.GetMethods().First(m => m.Name == action).GetParameters()[0].ParameterType;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -113,14 +112,12 @@ namespace Backend.Tests
             Assert.Contains("团队名称不可为空", reply);
         }
 
-        // Job 26: a rebate rule binds (MVC keys a model's properties, as TypeDescriptor lists them, by name without case) and
-        // its lists, as the page posts them (JavaScriptSerializer matches names without case too), are saved on the server.
+        // Job 26: a rebate rule's lists, as the page posts them (JavaScriptSerializer matches names without case), are saved on
+        // the server (its form binding: RequestModelTests).
         [Fact]
-        public void A_promotion_rule_binds_and_is_saved()
+        public void A_promotion_rule_is_saved()
         {
             Exception error;
-            Assert.NotEmpty(TypeDescriptor.GetProperties(typeof(RALMEVELManageController.UpdatePromoRule_Request)).Cast<PropertyDescriptor>()
-                .ToDictionary(p => p.Name, StringComparer.OrdinalIgnoreCase));
             RALMEVELManageController.UpdatePromoRule_Request rule = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<RALMEVELManageController.UpdatePromoRule_Request>(
                 "{\"PromoRule\":\"02\",\"Name\":\"n\",\"ptypedata\":[{\"ptype\":{\"BrandCode\":\"B1\"}}],\"ptypedata2\":[],\"btypedata\":[{\"BrandCode\":\"B1\"}],"
                 + "\"stockdata\":[{\"Stockcode\":\"K1\"}],\"employeedata\":[{\"EmployeeID\":\"E1\"}]}");

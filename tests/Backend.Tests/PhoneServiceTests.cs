@@ -34,6 +34,9 @@ namespace Backend.Tests
         [Fact] // 1. login: the user's rights
         public void User_limits() { AssertReachesSqlServer(() => Service.GetUserLimits(Json(new { DBKey = "ZT001" }))); }
 
+        [Fact] // 1. login: the account set's uniqueness, a procedure called with no parameters
+        public void Account_set_unique() { AssertReachesSqlServer(() => Service.ZtUnique(Json(new { syid = "ERPV3IITop_98_3", accid = "ZT9", user = new { accid = "ZT9" } }))); }
+
         [Fact] // 2. base-data download: the phone's local stock file is filled from the account set
         public void Goods_stocks_file() { AssertReachesSqlServer(() => Service.DownLoadGoodsStocksDB(Json())); }
 

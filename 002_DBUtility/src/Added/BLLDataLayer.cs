@@ -213,7 +213,7 @@ namespace DBUtility
         internal static DynamicParameters With(object model, object args)
         {
             DynamicParameters p = new DynamicParameters();
-            foreach (System.Reflection.PropertyInfo m in model.GetType().GetProperties())
+            foreach (System.Reflection.PropertyInfo m in (model ?? new object()).GetType().GetProperties())
                 if (m.GetIndexParameters().Length == 0 && (m.PropertyType.IsValueType || m.PropertyType == typeof(string) || m.PropertyType == typeof(byte[]))) p.Add(m.Name, m.GetValue(model));
             p.AddDynamicParams(args);
             return p;

@@ -76,7 +76,7 @@ namespace BLL.Interface
         private List<Dictionary<string, object>> GetPageTables(List<Dictionary<string, object>> dt, int beginSize, int pageSize)
         {
             List<Dictionary<string, object>> newTB = new List<Dictionary<string, object>>();
-            if (dt.Count <= beginSize) { return dt; }
+            if (dt.Count <= beginSize) { return newTB; }
             beginSize = beginSize < 0 ? 0 : beginSize;
             int total = beginSize + pageSize;
             // The end is clamped to the list length, so the last page may hold fewer than pageSize

@@ -155,10 +155,11 @@ namespace BLL.Interface
             }
             catch (Exception e)
             {
-                // The exception message reaches the client, and the payload keeps whatever dt held
-                // when the failure happened.
+                // The exception message reaches the client, and the payload is an empty table.
                 msg = string.Concat(StringTable.GetString(37517), e.Message);
                 collection = StringTable.GetString(4826);
+                WarningCode = StringTable.GetString(3486);
+                dt = new DataTable();
             }
             return InterfaceHashObject(ErrorCode, WarningCode, msg, collection, dt);
         }

@@ -82,6 +82,10 @@ namespace BLL.Interface
                     GetModeWorkFlowSortNum(model.DbName, (Steps)IntConstants.GetInt(6280), StringTable.GetString(24532), model, new SubmitSaleBillDispatchGatheringData(), new SubmitBSBillBackModel(), new SubmitBsGatheringModel(), ref returnData, ref returnGathering, ref billData, ref returnBsBillBack);
                 }
                 bool status = DispatchBillHelper.PosteSubmitSaleBillDispatchData(PhoneModelTools.GetPhoneInterfaceModel(model.AppType), model);
+                if (!status)
+                {
+                    return WebLogicTools.ReturnMsg(new ReturnModel(), StringTable.GetString(3486), "", "", "");
+                }
                 return WebLogicTools.ReturnMsg(new ReturnModel(), StringTable.GetString(3422), "", "", returnData);
             }
             catch (Exception ex)
@@ -128,7 +132,7 @@ namespace BLL.Interface
                 if (returnGathering == StringTable.GetString(3422))
                 {
                     bool status = DispatchBillHelper.PosteSubmitSaleBillDispatchData(PhoneModelTools.GetPhoneInterfaceModel(model.AppType), returnData);
-                    return WebLogicTools.ReturnMsg(new ReturnModel(), StringTable.GetString(3422), "", "", "");
+                    if (status) return WebLogicTools.ReturnMsg(new ReturnModel(), StringTable.GetString(3422), "", "", "");
                 }
                 return WebLogicTools.ReturnMsg(new ReturnModel(), StringTable.GetString(3486), "", "", "");
             }

@@ -44,10 +44,10 @@ namespace BLL.Interface
             HashObject ContactsObject = new HashObject();
             // Both totals are computed over the full unpaged result, not only the current page.
             // Compute with an empty filter applies the expression to every row of dt.
-            ContactsObject.Add("BTypeName", dt.Compute("BTypeName", "").ToString());
-            // A column name with no aggregate function makes Compute throw, so the results of the
-            // stored query must yield a valid expression here.
-            ContactsObject.Add("BNumber", dt.Compute("BNumber", "").ToString());
+            ContactsObject.Add("BTypeName", dt.Compute("Count(BTypeName)", "").ToString());
+            // A column name with no aggregate function makes Compute throw, so each expression
+            // wraps its column in an aggregate.
+            ContactsObject.Add("BNumber", dt.Compute("Sum(BNumber)", "").ToString());
             // Only the paged rows go into the list, while the totals above still describe every
             // row.
             ContactsObject.Add("junor_forminfo", new Public().GetJunorList(data));
@@ -70,8 +70,8 @@ namespace BLL.Interface
             HashObject ContactsObject = new HashObject();
             // Totals come from the whole supplier result; the page below only limits the rows sent
             // back.
-            ContactsObject.Add("BTypeName", dt.Compute("BTypeName", "").ToString());
-            ContactsObject.Add("BNumber", dt.Compute("BNumber", "").ToString());
+            ContactsObject.Add("BTypeName", dt.Compute("Count(BTypeName)", "").ToString());
+            ContactsObject.Add("BNumber", dt.Compute("Sum(BNumber)", "").ToString());
             ContactsObject.Add("junor_forminfo", new Public().GetJunorList(data));
 
             ContactsList.Add(ContactsObject);
@@ -92,8 +92,8 @@ namespace BLL.Interface
             HashObject ContactsObject = new HashObject();
             // Totals cover every detail row returned by the query, regardless of which page is
             // requested.
-            ContactsObject.Add("BTypeName", dt.Compute("BTypeName", "").ToString());
-            ContactsObject.Add("BNumber", dt.Compute("BNumber", "").ToString());
+            ContactsObject.Add("BTypeName", dt.Compute("Count(BTypeName)", "").ToString());
+            ContactsObject.Add("BNumber", dt.Compute("Sum(BNumber)", "").ToString());
             ContactsObject.Add("junor_forminfo", new Public().GetJunorList(data));
 
             ContactsList.Add(ContactsObject);

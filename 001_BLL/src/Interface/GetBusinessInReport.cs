@@ -125,6 +125,7 @@ namespace BLL.Interface
 				FLOG_MSG = string.Empty;
 				model.Phone = GetBillSourceSqlWhere(DA, model.userCode, GetConnstrng(model), model.Phone, model.Ordid, "LXFS", ref FLOG_MSG);
 				AddNOTE(model, FLOG_MSG);
+				check = true;
 				#endregion
 			}
 			catch (System.Exception e)

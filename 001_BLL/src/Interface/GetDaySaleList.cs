@@ -288,10 +288,15 @@ namespace BLL.Interface
                 DataSet ds = basePhoneInterface.GetCollectionTotalDetailReport(back);
 
                 List<Dictionary<string, object>> outobj = new List<Dictionary<string, object>>();
-                // One entry is built per row, not per distinct BTypeName. A customer with n rows
-                // therefore yields n entries, each carrying the same sub-table.
+                // One entry is built per distinct BTypeName, taken from the first row of that
+                // customer, and it carries all of that customer's rows as its sub-table.
+                HashSet<string> seenBType = new HashSet<string>();
                 foreach (DataRow ROW in ds.Tables[0].Rows)
                 {
+                    if (!seenBType.Add(ROW["BTypeName"].ToString()))
+                    {
+                        continue;
+                    }
                     DataTable inobj1 = new DataTable();
                     // Clone copies only the schema, so ImportRow can add the matching rows without
                     // touching the source table.

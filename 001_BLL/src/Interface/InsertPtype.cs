@@ -35,8 +35,8 @@ namespace BLL.Interface
             files.DbName = Model.DbName;
             files.UserName = Model.username;
             // orgposid starts at this value and is only overwritten in the final branch. The
-            // duplicate branches and an exception leave it here, and it is sent back to the client
-            // as the result code.
+            // duplicate branches leave it here, an exception sets it back to it, and it is sent back
+            // to the client as the result code.
             string orgposid = StringTable.GetString(3486);
 
             string msg = string.Empty;
@@ -120,6 +120,7 @@ namespace BLL.Interface
             }
             catch (Exception oe)
             {
+                orgposid = StringTable.GetString(3486);
                 files.LogType = StringTable.GetString(37492);
                 files.LogModule = StringTable.GetString(37475);
                 files.FullName = Model.FullName;
@@ -240,6 +241,7 @@ namespace BLL.Interface
             }
             catch (Exception)
             {
+                orgposid = StringTable.GetString(3486);
                 msg = StringTable.GetString(37506);
                 sid = StringTable.GetString(4826);
                 files.LogType = StringTable.GetString(37492);

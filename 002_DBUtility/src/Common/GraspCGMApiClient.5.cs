@@ -61,7 +61,7 @@ namespace DBUtility.Common
             // in the join to the gift info, whose columns come back null when no gift row exists.
             if (exp.BillTypeID == BillTypeIDDefine.BILL_TYPE_GIFT)
             {
-                sbndx.Append(string.Join(" ", "SELECT a.*,b.GiftRuleType,b.FreeQty,b.FreeRuleQty,b.ActDiscSumBaseBal,b.GiftRuleSum ", BillTypeIDDefine.BILL_TABLE_NDX,
+                sbndx.Append(string.Join(" ", "SELECT a.*,b.GiftRuleType,b.FreeQty,b.FreeRuleQty,b.ActDiscSumBaseBal,b.GiftRuleSum FROM", BillTypeIDDefine.BILL_TABLE_NDX,
                     " a LEFT JOIN ", BillTypeIDDefine.BILL_TABLE_GIFT_BILL_INFO, " b ON a.VchCode=b.VchCode AND b.BillType=", exp.BillTypeID,
                     " WHERE a.VchCode=@VchCode"));
             }

@@ -112,7 +112,7 @@ namespace DBUtility.Common
                                 ";
 
             //退货
-            string sqlTHBill = $@" SELECT [BillNumberID]
+            string sqlTHBill = $@" SELECT COUNT(1)
                                     FROM [dbo].[garbagescrapsold]
                                     where [BillNumberID] = @BillNumberID";
 
@@ -128,9 +128,9 @@ namespace DBUtility.Common
                 // The scrapped/returned check runs before the bill is loaded, so a bill on that
                 // list is never read or sent, only removed.
                 int i = DapperExtensions.ExecuteScalar<int>((IDbConnection)db, sqlTHBill, p);
-                // Only a result of exactly 1 triggers removal; any other value, including 0 when
-                // no row matches, goes on to load the bill.
-                if (i == 1)
+                // Any matching row triggers removal; a count of 0, when no row matches, goes on
+                // to load the bill.
+                if (i > 0)
                 {
                     // Removal happens before the empty result is returned, so a caller that sees
                     // false can treat the platform side as already cleared.

@@ -28,19 +28,19 @@ namespace DBUtility.Common
             // Every column is cast to text and wrapped in COALESCE so that a NULL column gives an
             // empty field instead of making the whole concatenation NULL; fields keep a fixed
             // position between '-' separators.
-            strSql.Append("COALESCE(cast(convert(SalAssignDate,'System.Int32') as varchar),'') +'-'+	");
-            strSql.Append("COALESCE(cast(convert(AssignDate,'System.Int32')	as varchar),'')	+'-'+ ");
-            strSql.Append("COALESCE(cast(convert(FixedDate,'System.Int32')	as varchar),'')	+'-'+");
+            strSql.Append("COALESCE(cast(convert(int,SalAssignDate) as varchar),'') +'-'+	");
+            strSql.Append("COALESCE(cast(convert(int,AssignDate)	as varchar),'')	+'-'+ ");
+            strSql.Append("COALESCE(cast(convert(int,FixedDate)	as varchar),'')	+'-'+");
             strSql.Append("COALESCE(PayMode,'')	+'-'+");
             strSql.Append("COALESCE(AppFlag,'')	+'-'+");
-            strSql.Append("COALESCE(cast(convert(TopDays,'System.Int32')	as varchar),'')	+'-'+");
+            strSql.Append("COALESCE(cast(convert(int,TopDays)	as varchar),'')	+'-'+");
             strSql.Append("COALESCE(SupplyName,'')	+'-'+");
             strSql.Append("COALESCE(BType,'')	+'-'+");
-            strSql.Append("COALESCE(cast(convert(TopLimit,'System.Decimal')	as varchar),'')	+'-'+");
-            strSql.Append("COALESCE(cast(convert(ResetLimitDate,'System.Decimal')	as varchar),'')	+'-'+");
+            strSql.Append("COALESCE(cast(TopLimit	as varchar),'')	+'-'+");
+            strSql.Append("COALESCE(cast(ResetLimitDate	as varchar),'')	+'-'+");
             strSql.Append("COALESCE(ResetLimit,'')	+'-'+");
-            strSql.Append("COALESCE(cast(convert(BClosed,'System.Int32')	as varchar),'')	+'-'+");
-            strSql.Append("COALESCE(cast(convert(BarCodeFreeBillFlag,'System.Int32')	as varchar),'')	+'-'");
+            strSql.Append("COALESCE(cast(convert(int,BClosed)	as varchar),'')	+'-'+");
+            strSql.Append("COALESCE(cast(convert(int,BarCodeFreeBillFlag)	as varchar),'')	+'-' ");
             // A trailing '-' follows the last field, so a row with all thirteen columns NULL
             // returns twelve dashes plus one, and a missing BTypeID returns null rather than an
             // empty string.

@@ -104,7 +104,7 @@ namespace DBUtility.Common
                     var saleOrderDetail = new SaleOrderDetail();
                     saleOrderDetail.Id =ConvertUtility.Get(m.Id);
                     saleOrderDetail.VchCode = m.VchCode;
-                    saleOrderDetail.INDX = 12189255;
+                    saleOrderDetail.INDX = dlyNdxModel.VchCode;
                     saleOrderDetail.InvID = m.InvID;
                     saleOrderDetail.PackDemand = ConvertUtility.Get(m.PackDemand);
                     saleOrderDetail.Discount = m.Discount;

@@ -40,7 +40,10 @@ namespace DBUtility.Common
                     {
                         // cachePopulate runs under the shared lock, so a slow filler blocks misses
                         // on every key.
-                        var item = new CacheItem(key, cachePopulate());
+                        var value = cachePopulate();
+                        if (value == null)
+                            return value;
+                        var item = new CacheItem(key, value);
                         var policy = CreatePolicy(slidingExpiration, absoluteExpiration);
 
                         // Add never replaces an entry that is already there.
@@ -75,7 +78,10 @@ namespace DBUtility.Common
                             // Writes to the console each time the entry is built.
                             Console.WriteLine("出发-出发-出发");
 
-                            var item = new CacheItem(key, cachePopulate());
+                            var value = cachePopulate();
+                            if (value == null)
+                                return value;
+                            var item = new CacheItem(key, value);
 
                             CacheItemPolicy policy;
 

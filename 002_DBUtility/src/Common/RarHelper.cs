@@ -34,9 +34,9 @@ namespace DBUtility.Common
 
                 DirectoryInfo theFolder = new DirectoryInfo(path);//压缩目录实体
 
-                // The arguments carry no command switch, only the archive name and the source
-                // path, both quoted so paths with spaces survive.
-                string zipStr = string.Format("\"{0}\" \"{1}\"", rarName, path);//压缩规则
+                // The a command adds the source path to the archive name, both quoted so paths
+                // with spaces survive.
+                string zipStr = string.Format("a \"{0}\" \"{1}\"", rarName, path);//压缩规则
 
 
                 ProcessStartInfo info = new ProcessStartInfo();
@@ -49,9 +49,8 @@ namespace DBUtility.Common
                 pro.StartInfo = info;
                 bool flagStart = pro.Start();
                 pro.WaitForExit();
-                // After WaitForExit this is always true, so success only means the process ended;
-                // its exit code is not checked.
-                if (pro.HasExited)
+                // Success means the process ended with a zero exit code.
+                if (pro.HasExited && pro.ExitCode == 0)
                 {
                     flag = true;
                 }
@@ -100,7 +99,7 @@ namespace DBUtility.Common
                 pro.StartInfo = info;
                 bool flagStart = pro.Start();
                 pro.WaitForExit();
-                if (pro.HasExited)
+                if (pro.HasExited && pro.ExitCode == 0)
                 {
                     flag = true;
                 }

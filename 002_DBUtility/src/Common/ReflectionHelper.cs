@@ -30,9 +30,9 @@ namespace DBUtility.Common
             ilGenerator.Emit(OpCodes.Ret);
 
             // The delegate is rebuilt on each call, so nothing is reused between calls.
-            var @delegate = (Func<object>)dynamicMethod.CreateDelegate(typeof(Func<object>));
+            var @delegate = (Func<object[], object>)dynamicMethod.CreateDelegate(typeof(Func<object[], object>));
 
-            return @delegate();
+            return @delegate(null);
         }
     }
 

@@ -42,7 +42,7 @@ public static partial class CompressHelper {
             ZOutputStream outZStream = new ZOutputStream(outStream, -1);
             CopyStream(SourceStream, outZStream);
             outZStream.finish();
-            outStream.Close();
+            outStream.Position = 0;
             return (outStream);
         } catch {
             return (null);
@@ -55,7 +55,7 @@ public static partial class CompressHelper {
             ZOutputStream outZStream = new ZOutputStream(outStream);
             CopyStream(SourceStream, outZStream);
             outZStream.finish();
-            outStream.Close();
+            outStream.Position = 0;
             return (outStream);
         } catch {
             return (null);

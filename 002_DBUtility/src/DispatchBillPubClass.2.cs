@@ -55,6 +55,8 @@ namespace DBUtility
 
             if (!string.IsNullOrWhiteSpace(DisplayBillID))
             {
+                DisplayBillID = DisplayBillID.Replace("'", "''");
+                AgreementBillID = AgreementBillID == null ? null : AgreementBillID.Replace("'", "''");
                 string[] tempSqlArray = new string[] {
                     StringResources.GetString(168515), unitCode,
                     StringResources.GetString(169089), unitname1,

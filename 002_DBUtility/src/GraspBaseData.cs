@@ -236,8 +236,12 @@ namespace DBUtility
                 }
             }
 
-            // Unlike GraspBaseDataID, this method never checks whether SqlText is empty. An
-            // unmatched category sends empty query text to ExecuteDataTable.
+            // As in GraspBaseDataID, an unmatched category leaves SqlText empty, so no query is
+            // run and an empty string is returned.
+            if (string.IsNullOrEmpty(SqlText))
+            {
+                return string.Empty;
+            }
             using (DbContext dh = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DbName))
             {
                 // The ID value is supplied as a query parameter under the name ID.

@@ -21,6 +21,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             string strWhere = string.Empty;
             string strSql = string.Empty;
+            string groupWhere = string.Empty;
             string companyChar = BaseBusClass.GetCompanyChar(this, model.accpower.CompanyID, LocalSystemCompanyID);
 
             if (model.requestType == 1 || model.requestType == 2)
@@ -37,7 +38,7 @@ namespace DBUtility.PhoneInterface
             }
             if (model.groupId > 0)
             {
-                strWhere = strWhere + string.Format(" and B.GroupID = {0} ", model.groupId);
+                groupWhere = string.Format(" and B.GroupID = {0} ", model.groupId);
             }
             if (model.requestType == 1)
             {
@@ -139,39 +140,39 @@ namespace DBUtility.PhoneInterface
                             break;
                     }
                 }
-                // Slots 0 to 3 hold the database name and filter twice over. Slots 4 and 5 stay
-                // null.
+                // Slots 0 to 3 hold the database name and filter twice over; only the driver
+                // branches, which join drivers as b, get the group filter. Slots 4 and 5 stay null.
                 string[] pars = new string[6];
                 pars[0] = Enum_DataBaseNames.CMBVDB.ToString();
                 pars[1] = strWhere;
                 pars[2] = Enum_DataBaseNames.CMBVDB.ToString();
-                pars[3] = strWhere;
+                pars[3] = strWhere + groupWhere;
                 strSql = string.Format(@" 
-                          select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from  CMBVDB.dbo.Tb_UserAccountDatas
-                          where AccountType=2 and AccountTypeID in (1,2,6,9,13,15,19,21) and FromAccountOwenType=2
+                          select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from  CMBVDB.dbo.Tb_UserAccountDatas A
+                          where AccountType=2 and AccountTypeID in (1,2,6,9,13,15,19,21) and FromAccountOwenType=2 {1}
                           group by convert(nvarchar(10), ActionDate, 23),AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID
                       union 
                           select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from gpsvdr.dbo.Tb_UserAccountDatas a 
                           left join gpsvdr.dbo.Tb_Driver_New as b on a.FromAccountID=B.DriverID 
-                          where AccountType=2 and AccountTypeID in (8,15,1,17,2) and FromAccountOwenType=1
+                          where AccountType=2 and AccountTypeID in (8,15,1,17,2) and FromAccountOwenType=1 {3}
                           group by convert(nvarchar(10), ActionDate, 23),AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID
                       union
-                          select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from  CMBVDB.dbo.Tb_UserAccountDatas
-                          where AccountType=4 and AccountTypeID in (3,19) and FromAccountOwenType=2
+                          select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from  CMBVDB.dbo.Tb_UserAccountDatas A
+                          where AccountType=4 and AccountTypeID in (3,19) and FromAccountOwenType=2 {1}
                           group by convert(nvarchar(10), ActionDate, 23),AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID
                       union 
                           select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from gpsvdr.dbo.Tb_UserAccountDatas a 
                           left join gpsvdr.dbo.Tb_Driver_New as b on a.FromAccountID=B.DriverID 
-                          where AccountType=4 and AccountTypeID=9 and FromAccountOwenType=1
+                          where AccountType=4 and AccountTypeID=9 and FromAccountOwenType=1 {3}
                           group by convert(nvarchar(10), ActionDate, 23),AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID
                       union
-                          select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from  CMBVDB.dbo.Tb_UserAccountDatas
-                          where AccountType=5 and AccountTypeID in (1,2,3,6,7,8,9,13,15,17,18,19,21) and ToAccountOwenType=2
+                          select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from  CMBVDB.dbo.Tb_UserAccountDatas A
+                          where AccountType=5 and AccountTypeID in (1,2,3,6,7,8,9,13,15,17,18,19,21) and ToAccountOwenType=2 {1}
                           group by convert(nvarchar(10), ActionDate, 23),AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID
                       union 
                           select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from gpsvdr.dbo.Tb_UserAccountDatas a 
-                          left join gpsvdr.dbo.Tb_Driver_New as c on a.ToAccountID=c.DriverID  
-                          where AccountType=5  and AccountTypeID in (1,8,15,17,2) and ToAccountOwenType=1
+                          left join gpsvdr.dbo.Tb_Driver_New as b on a.ToAccountID=b.DriverID  
+                          where AccountType=5  and AccountTypeID in (1,8,15,17,2) and ToAccountOwenType=1 {3}
                           group by convert(nvarchar(10), ActionDate, 23),AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID
                     order by AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID desc
                      ", pars);
@@ -179,8 +180,7 @@ namespace DBUtility.PhoneInterface
             else if (model.requestType == 2)
             {
                 // This switch mirrors the one for request type 1, but the conditions have no
-                // alias. They are inserted into union branches that alias the table as a or not at
-                // all.
+                // alias. They are inserted into union branches that alias the table as A or a.
                 if (model.dispatchType > 0)
                 {
                     switch (model.dispatchType)
@@ -254,10 +254,10 @@ namespace DBUtility.PhoneInterface
                             break;
                     }
                 }
-                // Both branches receive the same filter. The second branch joins drivers as b, so
-                // the group filter on B.GroupID can resolve there.
+                // Both branches receive the same filter. Only the second branch joins drivers as b,
+                // so only it gets the group filter on B.GroupID.
                 strSql = string.Format(@" 
-                          select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from  CMBVDB.dbo.Tb_UserAccountDatas
+                          select convert(nvarchar(10), ActionDate, 23) ActionDate,AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID,sum(Money) Money from  CMBVDB.dbo.Tb_UserAccountDatas A
                           where 1=1 {0}
                           group by convert(nvarchar(10), ActionDate, 23),AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID
                       union 
@@ -265,7 +265,7 @@ namespace DBUtility.PhoneInterface
                           left join gpsvdr.dbo.Tb_Driver_New as b on a.FromAccountID=B.DriverID 
                           where 1=1 {1}
                           group by convert(nvarchar(10), ActionDate, 23),AccountType,FromAccountOwenType,ToAccountOwenType,AccountTypeID
-                     ", new string[] { strWhere, strWhere});
+                     ", new string[] { strWhere, strWhere + groupWhere});
             }
             // The context is opened for the caller's company and must be closed in the finally
             // block below even when the query throws.
@@ -311,11 +311,11 @@ namespace DBUtility.PhoneInterface
             {
                 strWhere = strWhere + string.Format(" and A.ActionDate>='{0}'", Convert.ToDateTime(model.searchDate.datFrom));
             }
-            // Filtering by group relies on the driver table being joined under the alias B in the
-            // query that receives this condition.
+            // Filtering by group relies on the driver table being joined under the alias Driver in
+            // the query that receives this condition.
             if (model.groupId > 0)
             {
-                strWhere = strWhere + string.Format(" and B.GroupID = {0} ", model.groupId);
+                strWhere = strWhere + string.Format(" and Driver.GroupID = {0} ", model.groupId);
             }
             // In this report a month filter is applied only for request type 1, and an end date
             // only for request type 2.
@@ -444,10 +444,9 @@ namespace DBUtility.PhoneInterface
                                 // The sort text is placed only in the {1} slot, which sits after
                                 // the last branch of the union, so it orders the combined result
                                 // of every branch. KeyWord is passed to Format but the string has
-                                // no placeholder for it. The CASE puts AccountType 2 rows by
-                                // FromAccountOwenType and other rows by FromAccountID into one
-                                // descending key, then newest CreateTime first.
-                                sort = string.Format(" order by case when AccountType =2 then  FromAccountOwenType else FromAccountID end desc,CreateTime desc  ", model.KeyWord);
+                                // no placeholder for it. Rows are ordered by DriverID descending,
+                                // then newest ActionDate first.
+                                sort = string.Format(" order by DriverID desc,ActionDate desc  ", model.KeyWord);
                             }
                             break;
                         case "5":
@@ -586,12 +585,13 @@ namespace DBUtility.PhoneInterface
                       where  A.AccountType=4 and A.AccountTypeID =20   and  FromAccountOwenType={2} {0} 
                       group by ActionDate,AccountTypeID,Driver.DriverID 
                     union all  SELECT ActionDate,AccountTypeID,Company.CompanyID DriverID,sum(Money) Money2
-                      from [192.168.0.100].CMBVDB.dbo.Tb_UserAccountDatas A left join Tb_Company as Company on A.FromAccountID=Company.CompanyID 
+                      from [192.168.0.100].CMBVDB.dbo.Tb_UserAccountDatas A left join Tb_Company as Company on A.FromAccountID=Company.CompanyID left join Tb_Driver_New as Driver on A.FromAccountID=Driver.DriverID 
                       where  A.AccountType=2 and A.AccountTypeID =22  and  FromAccountOwenType=1 {0} 
                       group by ActionDate,AccountTypeID,Company.CompanyID 
                     union all SELECT ActionDate,AccountTypeID,Driver.DriverID,sum(Money) Money2
                       from [192.168.0.100].CMBVDB.dbo.Tb_UserAccountDatas A left join Tb_Driver_New as Driver on A.ToAccountID=Driver.DriverID 
-                      where  A.AccountType=5 and (A.AccountTypeID =16 or A.AccountTypeID =27 or A.AccountTypeID =33) and ToAccountOwenType={2}  {0}  {1}
+                      where  A.AccountType=5 and (A.AccountTypeID =16 or A.AccountTypeID =27 or A.AccountTypeID =33) and ToAccountOwenType={2}  {0}
+                      group by ActionDate,AccountTypeID,Driver.DriverID {1}
                      "
                      , strWhere
                      , sort
@@ -611,7 +611,7 @@ namespace DBUtility.PhoneInterface
                 if (mArr.Count() > 0)
                 {
                     dtMaster = mArr[0];
-                    GatheringATypeData = mArr[1];
+                    if (mArr.Count() > 1) GatheringATypeData = mArr[1];
                 }
             }
             finally

@@ -65,6 +65,7 @@ namespace DBUtility.PhoneInterface
             catch (Exception ex)
             {
                 TraceLog.WriteLog(string.Format(StringResources.GetString(7995742), nBillID, ex.ToString()));
+                return "0";
             }
             try
             {

@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
             var returnSign = "0";
             string lastTime = string.Empty;
 
-            string sqlForUpdate = "SELECT  distinct CONVERT(varchar(19),[Datetime], 120 ) As [Datetime] FROM [Belrator_UserSignData] where recordid=@RecordId";
+            string sqlForUpdate = "SELECT top 1 CONVERT(varchar(19),[Datetime], 120 ) As [Datetime] FROM [Belrator_UserSignData] where HotelCode=@HotelCode AND LoginId=@LoginId AND Type=@Type ORDER BY [Datetime] desc";
             DbContext db = new DbContext(WebApiConfig.Get_DBContextConnectiongNew(DbName));
             try
             {
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (Time.ToDateTime() < dt.Rows[0][1].ToString().ToDateTime())
                 {
-                    isReturn = Convert.ToDouble(dt.Rows[0][0].ToString());
+                    isReturn = (Time.ToDateTime() - dt.Rows[0][0].ToString().ToDateTime()).TotalMinutes;
                 }
             }
 
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
         {
             bool getone = false, gettwo = false, getthree = false;
 
-            string sql = "SELECT datediff(SECOND,Datetime,GETDATE()) as chatime, recordid FROM Belrator_CustomersSignData WHERE RecordID=((SELECT [CustomersDataRecID] from [Belrator_06001] WHERE recordid=@BTypeRecID))and (HDTypeID=1 or HDTypeID=102) order by Datetime desc";
+            string sql = string.Format("SELECT datediff(SECOND,Datetime,GETDATE()) as chatime, recordid FROM Belrator_CustomersSignData WHERE RecordID=((SELECT [CustomersDataRecID] from [Belrator_06001] WHERE recordid={0}))and (HDTypeID=1 or HDTypeID=102) order by Datetime desc", BTypeRecID);
             DataTable getoneTable = DBHelperSQL.QueryDataTable(WebApiConfig.Get_DBContextConnectiongNew(DbName), sql);
 
             sql = string.Format(@"select  datediff(SECOND,Datetime,GETDATE()) as chatime, recordid from Belrator_B060002 where LoginID='{0}' and DataState=1 and HDTypeID=103 and b006recordid={1} order by Datetime desc", EscapeSqlText(loginid), BTypeRecID);
@@ -168,11 +168,11 @@ namespace DBUtility.PhoneInterface
             DataTable getthreeTable = DBHelperSQL.QueryDataTable(WebApiConfig.Get_DBContextConnectiongNew(DbName), sql);
             if (getoneTable.Rows.Count > 0)
             {
-                getone = false;
+                getone = true;
             }
             if (gettwoTable.Rows.Count > 0)
             {
-                gettwo = false;
+                gettwo = true;
             }
             if (getthreeTable.Rows.Count > 0)
             {

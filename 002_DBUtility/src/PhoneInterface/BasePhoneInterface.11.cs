@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
       var Signcmd = "";
       var signsn = "";
       //签名时间
-      var dt = DateTime.Now.ToString("yyyyMMddhhmmss");
+      var dt = DateTime.Now.ToString("yyyyMMddHHmmss");
 
       #region 保存用户签名信息
 
@@ -108,6 +108,7 @@ namespace DBUtility.PhoneInterface
       }
       catch
       {
+        throw;
       }
       #endregion
 

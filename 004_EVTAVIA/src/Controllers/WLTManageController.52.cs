@@ -48,7 +48,7 @@ namespace EVTAVIA.Controllers
             // becomes an empty string.
             listTmp[1] = (Request["data"] ?? "").Replace("'", "''");
             listTmp[2] = "',UpdateTime='";
-            listTmp[3] = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+            listTmp[3] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             listTmp[4] = "' where Id='";
             listTmp[5] = (Request["id"] ?? "").Replace("'", "''");
             listTmp[6] = "'";

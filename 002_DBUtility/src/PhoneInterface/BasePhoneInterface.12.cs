@@ -25,14 +25,16 @@ namespace DBUtility.PhoneInterface
         public bool CompleteVisit(string DbName, string SignID, string LoginID, int BTypeRecID, string LodeID)
         {
             if (!string.IsNullOrEmpty(LodeID) && LodeID != "JC000")
-                LodeID = "'" + LodeID + "'";
+                LodeID = "'" + EscapeSql(LodeID) + "'";
             else
                 LodeID = "'null'";
+            SignID = EscapeSql(SignID);
+            LoginID = EscapeSql(LoginID);
             string nowtime = CommonUtil.GetNowTime.ToString("yyyy-MM-dd HH:mm");
-            string strSql = string.Format(@"exec dbo.p_StoreUserVisit '{0}',{1},{2},'{3}','{4}',1", SignID, LoginID, BTypeRecID, LodeID, nowtime);
-            string strSql2 = string.Format(@"exec dbo.P_StoreBelrator_UserSpeak {0},{1},{2},'{3}','{4}'",
+            string strSql = string.Format(@"exec dbo.p_StoreUserVisit '{0}','{1}',{2},{3},'{4}',1 ", SignID, LoginID, BTypeRecID, LodeID, nowtime);
+            string strSql2 = string.Format(@"exec dbo.P_StoreBelrator_UserSpeak '{0}','{1}',{2},'{3}','{4}'",
                 CommonUtil.GetNowTime.ToString("yyyy-MM-dd") + " 00:00", LoginID, BTypeRecID, nowtime, SignID, LodeID);
-            string strSql3 = string.Format(@"exec dbo.P_StoreBelrator_UserMessages {0},'{3}',{1},'{4}','{2}'",
+            string strSql3 = string.Format(@"exec dbo.P_StoreBelrator_UserMessages '{0}','{3}','{1}','{4}',{2}",
                 CommonUtil.GetNowTime.ToString("yyyy-MM-dd") + " 23:59", LoginID, LodeID, BTypeRecID, nowtime);
             strSql += strSql2 + strSql3;
             SqlHelper.ExecuteNonQuery(DbName, CommandType.Text, strSql);
@@ -61,7 +63,7 @@ namespace DBUtility.PhoneInterface
                 LodeID = "'null'";
             }
             string nowtime = CommonUtil.GetNowTime.ToString("yyyy-MM-dd HH:mm");
-            string strSql = string.Format(@"exec dbo.P_Belrator_StoreBelrator_UserSpeak {0},{1},'{2},'{3},1'", LoginID, BTypeRecID, LodeID, nowtime);
+            string strSql = string.Format(@"exec dbo.P_Belrator_StoreBelrator_UserSpeak {0},{1},{2},'{3}',1 ", LoginID, BTypeRecID, LodeID, nowtime);
             string strSql2 = string.Format(@"exec dbo.P_Belrator_StoreBelrator_UserMessages {0},{2},{1},'{3}',{4}", LoginID, BTypeRecID, nowtime, LodeID);
             strSql += strSql2;
             SqlHelper.ExecuteNonQuery(DbName, CommandType.Text, strSql);

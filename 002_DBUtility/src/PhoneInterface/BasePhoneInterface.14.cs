@@ -169,8 +169,8 @@ namespace DBUtility.PhoneInterface
         {
 
             DataTable Tab = DataHelper.CreateDataTable();
-            // "正常" is kept when no row matches or when the query throws, because the catch below
-            // discards the exception.
+            // "正常" is kept when no row matches; if the query throws, the catch below returns the
+            // exception message instead.
             string str = "正常";
 
             try
@@ -186,10 +186,9 @@ namespace DBUtility.PhoneInterface
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
-
+                str = ex.Message;
             }
             return str;
         }

@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
         public DataTable AloneCMPosting(string Cmode, GraspBillDlyAccountObject Model)
         {
             DataTable result = new DataTable();
-            result = DBHelper.CreateAloneCMPostingParam(CurrentUserInfo.CurrentUserDatabase + Model.DbName, CmFieldNum.Dlybill, Model.BillNum, Cmode, Model.IfUseFinalPrice, Model.EditSrc, new DataTable());
+            result = DBHelper.CreateAloneCMPostingParam(SqlHelper.BuildConnectionString(CurrentUserInfo.CurrentUserDatabase, Model.DbName), CmFieldNum.Dlybill, Model.BillNum, Cmode, Model.IfUseFinalPrice, Model.EditSrc, new DataTable());
             return result;
         }
         /// <summary>
@@ -164,7 +164,7 @@ namespace DBUtility.PhoneInterface
             {
                 string SqlQw = "select P_id1 from u_DelyTypeset where DeleteFlag = '0x0'";
                 DataTable oldtb = Dblink.OpenConnectSql(
-                     CurrentUserInfo.CurrentUserDatabase + DbName,
+                     SqlHelper.BuildConnectionString(CurrentUserInfo.CurrentUserDatabase, DbName),
                      SqlQw,
                      new DataTable()
                 );
@@ -172,19 +172,18 @@ namespace DBUtility.PhoneInterface
                 {
                     for (int i = 0; i < oldtb.Rows.Count; i += 1)
                     {
-                        if (RegularHelper.IsNumber(oldtb.Rows[i]["P_id1"].ToString()))
+                        if (RegularHelper.IsNumber(oldtb.Rows[i]["P_id1"].ToString()) && Convert.ToInt32(oldtb.Rows[i]["P_id1"].ToString()) >= maxNum)
                         {
-                            // maxNum and maxNumStr are overwritten on each numeric row, so they
-                            // end up holding the last numeric row as returned, not the largest
-                            // value.
+                            // maxNum and maxNumStr are updated only when a numeric row is not
+                            // below the largest value seen so far, so they hold the largest value.
                             maxNum = Convert.ToInt32(oldtb.Rows[i]["P_id1"].ToString());
                         }
-                        if (RegularHelper.IsNumber(oldtb.Rows[i]["P_id1"].ToString()))
+                        if (RegularHelper.IsNumber(oldtb.Rows[i]["P_id1"].ToString()) && Convert.ToInt32(oldtb.Rows[i]["P_id1"].ToString()) == maxNum)
                         {
                             maxNumStr = oldtb.Rows[i]["P_id1"].ToString();
                         }
                     }
-                    // Both the number and its text come from that same last numeric row; if no row
+                    // Both the number and its text come from the largest numeric row; if no row
                     // is numeric, maxNum stays 0 and maxNumStr stays empty.
                     result = maxNumStr.CutOut('.').MaxString(maxNum, '0');
                     // Only the Tm edition passes BaseInfo as the key field; every other edition
@@ -203,7 +202,7 @@ namespace DBUtility.PhoneInterface
             {
                 string SqlQw = "select P_id2 from u_UnitConversionset where DeleteFlag = '0x0'";
                 DataTable oldtb = Dblink.OpenConnectSql(
-                     CurrentUserInfo.CurrentUserDatabase + DbName,
+                     SqlHelper.BuildConnectionString(CurrentUserInfo.CurrentUserDatabase, DbName),
                      SqlQw,
                      new DataTable()
                 );
@@ -211,13 +210,12 @@ namespace DBUtility.PhoneInterface
                 {
                     for (int i = 0; i < oldtb.Rows.Count; i += 1)
                     {
-                        if (RegularHelper.IsNumber(oldtb.Rows[i]["P_id2"].ToString()))
+                        if (RegularHelper.IsNumber(oldtb.Rows[i]["P_id2"].ToString()) && Convert.ToInt32(oldtb.Rows[i]["P_id2"].ToString()) >= maxNum)
                         {
-                            // As in the P_id1 branch, this keeps the last numeric P_id2 rather
-                            // than the largest one.
+                            // As in the P_id1 branch, this keeps the largest numeric P_id2.
                             maxNum = Convert.ToInt32(oldtb.Rows[i]["P_id2"].ToString());
                         }
-                        if (RegularHelper.IsNumber(oldtb.Rows[i]["P_id2"].ToString()))
+                        if (RegularHelper.IsNumber(oldtb.Rows[i]["P_id2"].ToString()) && Convert.ToInt32(oldtb.Rows[i]["P_id2"].ToString()) == maxNum)
                         {
                             maxNumStr = oldtb.Rows[i]["P_id2"].ToString();
                         }

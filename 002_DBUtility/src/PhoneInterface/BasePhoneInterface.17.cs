@@ -14,10 +14,11 @@ namespace DBUtility.PhoneInterface
     {
         public string GetNewUserCode(string DbName, string BaseInfo)
         {
-            // Stays empty when no member code is all digits, so the result is then just the padded
-            // number.
+            // Ends as the next number padded to four digits; the code read in the loops below is
+            // replaced by it.
             string FactBillCode = "";
-            int number = 1;
+            long number = 1;
+            long code;
             // Both branches run the same steps, so the BaseInfo setting does not change the
             // generated code.
             if (!string.IsNullOrEmpty(BaseInfo))//会员信息设置中开启自动生成编码时
@@ -26,14 +27,14 @@ namespace DBUtility.PhoneInterface
                 DataTable memberTable = SqlHelper.ExecuteDataTable(DBhelper.GetSqlConnStr(DbName), memberSql, null);
                 if (memberTable.Rows.Count > 0)
                 {//当只读状态下默认自动生成最大编码
-                        // No ORDER BY is used, so both values come from the last matching row in
-                        // the order the rows are returned, not from the largest code.
+                        // No ORDER BY is used, so number keeps the largest digit-only code, while
+                        // FactBillCode comes from the last matching row in the order returned.
                         for (int i = 0; i < memberTable.Rows.Count; i=i + 1)
                         {
-                            // Convert.ToInt32 throws for a digit-only code beyond the int range.
-                            if (Regex.IsMatch(memberTable.Rows[i]["Membercode"].ToString(),@"^\d+$")) //纯数字
+                            // A digit-only code beyond the long range is skipped.
+                            if (Regex.IsMatch(memberTable.Rows[i]["Membercode"].ToString(),@"^\d+$") && long.TryParse(memberTable.Rows[i]["Membercode"].ToString(), out code)) //纯数字
                             {
-                                number = Convert.ToInt32(memberTable.Rows[i]["Membercode"]);
+                                number = Math.Max(number, code);
                             }
                             // This pattern also matches an empty code, so an empty Membercode
                             // resets FactBillCode to empty.
@@ -43,14 +44,13 @@ namespace DBUtility.PhoneInterface
                             }
                         }
                 }
-                // Example: with last code "12", number becomes 13 and the result is "12" + "0013"
-                // = "120013".
+                // Example: with largest code "12", number becomes 13 and the result is "0013".
                 number++;
                 memberSql = " select Tmember.MemberID from Hot_Member Tmember where   Tmember.Membercode=@Membercode";
                 // The looked-up MemberID is not used in building the code.
                 int iszhuce = SqlHelper.ExecuteDataRow(DBhelper.GetSqlConnStr(DbName), memberSql, new SqlParameter("@Membercode", number.ToString())).GetIntValue("MemberID");
-                // PadLeft only pads to four digits; a number of 10000 or more is appended in full.
-                FactBillCode = FactBillCode + number.ToString().PadLeft(4, '0');
+                // PadLeft only pads to four digits; a number of 10000 or more is used in full.
+                FactBillCode = number.ToString().PadLeft(4, '0');
             }
             else
             {//未启用自动编码适应文本框输入
@@ -60,9 +60,9 @@ namespace DBUtility.PhoneInterface
                 {//当只有一种编码类型时则根据编码类型为纯数字还是数字字母组合生成最大大编码
                     for (int i = 0; i < memberTable.Rows.Count; i = i + 1)
                     {
-                        if (Regex.IsMatch(memberTable.Rows[i]["Membercode"].ToString(), @"^\d+$")) //纯数字类型
+                        if (Regex.IsMatch(memberTable.Rows[i]["Membercode"].ToString(), @"^\d+$") && long.TryParse(memberTable.Rows[i]["Membercode"].ToString(), out code)) //纯数字类型
                         {
-                            number = Convert.ToInt32(memberTable.Rows[i]["Membercode"]);
+                            number = Math.Max(number, code);
                         }
                         if (Regex.IsMatch(memberTable.Rows[i]["Membercode"].ToString(), @"^[0-9]*$"))
                         {
@@ -70,12 +70,12 @@ namespace DBUtility.PhoneInterface
                         }
                     }
                 }
-                // Same rule as above: the last digit-only code plus the next number padded to four
-                // digits.
+                // Same rule as above: the next number after the largest digit-only code, padded to
+                // four digits.
                 number += 1;
                 memberSql = @"select Tmember.MemberID from Hot_Member Tmember where   Tmember.Membercode=@Membercode";
                 int iszhuce = SqlHelper.ExecuteDataRow(DBhelper.GetSqlConnStr(DbName), memberSql, new SqlParameter("@Membercode", number.ToString())).GetIntValue("MemberID");
-                FactBillCode = FactBillCode + number.ToString().PadLeft(4, '0');
+                FactBillCode = number.ToString().PadLeft(4, '0');
             }
             return FactBillCode;
         }

@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
         {
             var result = false;
             if (BaseInfo == "[]") BaseInfo = "";
-            string strSql = @"EXEC [ERP_SubmitGoAuditGoAccount] '{0}'";
+            string strSql = @"EXEC [ERP_SubmitGoAuditGoAccount] @BaseInfo";
             using (var context = BaseDALEntity.GetDbContext(BaseKWDAL.GetConnStrByDbName(DbName)))
             {
                 result = context.ExecuteSingle<int>(0, strSql, new { BaseInfo = BaseInfo }, null, null, CommandType.Text) > 0;

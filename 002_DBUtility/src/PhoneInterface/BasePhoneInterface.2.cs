@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
             {
                 CountSql.Append(@"select b.UserName,b.ZoneText+' '+b.UserState from tb_CM_CustomerManager a WITH(NOLOCK) 
 inner join View_CM_User b WITH(NOLOCK) on a.userid=b.userid
-where a.managerID=@ComID and (b.deptid in (select deptid from tb_sys_dept where comid=@ComID and isdelete=0 ) or  b.comid=@ComID ) ");
+where a.managerID=@UserID and (b.deptid in (select deptid from tb_sys_dept where comid=@ComID and isdelete=0 ) or  b.comid=@ComID ) ");
             }
 
             Dictionary<string, object> sqlParams = new Dictionary<string, object>();
@@ -74,6 +74,7 @@ where a.managerID=@ComID and (b.deptid in (select deptid from tb_sys_dept where 
             sqlParams.Add("@PageIndex", pageIndex);
             sqlParams.Add("@PageSize", pageSize);
             sqlParams.Add("@ComID", Model.ComID);
+            sqlParams.Add("@UserID", Model.UserID);
 
             DataTable resultTable = new DataTable();
 

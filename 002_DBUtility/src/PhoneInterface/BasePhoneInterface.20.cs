@@ -127,7 +127,7 @@ namespace DBUtility.PhoneInterface
                     string detailProce = string.Format(StringResources.GetString(7375819));
                     using (var context = DbContextManager.GetDbContext(DbConnectionStringCollection.GetDefaultDb(), model.DBName))
                     {
-                        Flag = context.Execute(detailProce, detailPam, null, null, null) > 0;
+                        Flag &= context.Execute(detailProce, detailPam, null, null, null) > 0;
                     }
                 }
             }

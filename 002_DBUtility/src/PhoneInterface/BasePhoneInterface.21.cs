@@ -34,11 +34,11 @@ namespace DBUtility.PhoneInterface
             {
                 if (Model.searchtext1 == "")
                 {
-                    where += " and 1=1";
+                    where += " where 1=1";
                 }
                 else
                 {
-                    where += " and name like '%'+@searchtext1+'%'";
+                    where += " where name like '%'+@searchtext1+'%'";
                 }
             }
             else if (Model.searchtype == "")
@@ -64,7 +64,7 @@ GETDATE() as CreationTime,
 Guid as Id
 from Jbbm_WorkShop  {0}",where);
 
-            DataTable dt = SQLHelper.TelreLorExecuteDataSet(GlobalValue.ConnectionString + Model.dbname, sql, parameters).Tables[0];
+            DataTable dt = SQLHelper.TelreLorExecuteDataSet(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.dbname), sql, parameters).Tables[0];
             return dt;
         }
         #endregion
@@ -115,7 +115,7 @@ select *,'PS' as reftypecode from JL_PS_ReviseProductSchedule
 union all
 select *,'MPT' as reftypecode from jl_mpt_MachinProductTask) as SalesOrder where billstatus=@blhguid");
 
-            return SQLHelper.TelreLorExecuteDataSet(GlobalValue.ConnectionString + Model.dbname, sql, parameters).Tables[0];
+            return SQLHelper.TelreLorExecuteDataSet(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.dbname), sql, parameters).Tables[0];
         }
         #endregion
         #region 根据条件获取生产任务单明细列表
@@ -132,7 +132,7 @@ select *,'MPT' as reftypecode from jl_mpt_MachinProductTask) as SalesOrder where
 
             string sql = string.Format(@"Select *,'' as pTypeCode,'' as PTypeName,'' as PTypeSpec,'' as PTunit,0.00 as NOwPlQty,0.00 as CurrStkQty,0.00 as DiffQty from [dbo].[JL_PM_SalesOrderBody] where deledel=0");
 
-            return SQLHelper.TelreLorExecuteDataSet(GlobalValue.ConnectionString + Model.dbname, sql, parameters).Tables[0];
+            return SQLHelper.TelreLorExecuteDataSet(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.dbname), sql, parameters).Tables[0];
         }
         #endregion
 
@@ -175,7 +175,7 @@ left join [jl_计产分组班组话] as group_detile on resultinfo.producegroupg
 [成本] on [jl_铝批次库存].批次号码=[成本].batchno";
   
             }
-            return SQLHelper.TelreLorExecuteDataSet(GlobalValue.ConnectionString + Model.dbname, sql, parameters).Tables[0];
+            return SQLHelper.TelreLorExecuteDataSet(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.dbname), sql, parameters).Tables[0];
         }
         #endregion
 

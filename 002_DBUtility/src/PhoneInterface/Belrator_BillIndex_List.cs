@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("FDocState='17' and ");
             strSql.AppendFormat("BillNumberID='{0}'", EscapeSql(BillNumberID));
 
-            return DbHelperSQL.Exists(DbHelperSQL.ConnectionString + DbName, strSql.ToString());
+            return DbHelperSQL.Exists(SqlHelper.BuildConnectionString(DbHelperSQL.ConnectionString, DbName), strSql.ToString());
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("where  ");
             strSql.AppendFormat("BillNumberID='{0}'", EscapeSql(BillNumberID));
 
-            int OpRow = DbHelperSQL.ExecuteSql(DbHelperSQL.ConnectionString + DbName, strSql.ToString());
+            int OpRow = DbHelperSQL.ExecuteSql(SqlHelper.BuildConnectionString(DbHelperSQL.ConnectionString, DbName), strSql.ToString());
             if (OpRow > 0)
             {
                 return true;

@@ -51,6 +51,7 @@ namespace DBUtility.PhoneInterface
             {
                 strSql = EmptyBufferHolder.CreateStringBuilder();
                 ResultDetail = ObjectToStringConverter.Hash(RowValueReader.GetItem(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dt), IntConstants.GetInt(199904)), StringResources.GetString(157996)));
+                OrderCode = ResultDetail;
                 // The first status branch is one of two that can cancel. The other four status
                 // checks only set Detail and return, so the branch order decides which message a
                 // bill gets.

@@ -24,16 +24,16 @@ namespace DBUtility.PhoneInterface
             string strUserid = "";
             if ((InstanceHolder0998.IsEmpty(userid) ? 1 : 0) == IntConstants.GetInt(200356))
             {
-                strUserid = Singleton095.AppendCondition(strUserid, StringResources.GetString(7402733), userid, StringResources.GetString(50560));
+                strUserid = Singleton095.AppendCondition(strUserid, StringResources.GetString(7402733), EscapeSqlText(userid), StringResources.GetString(50560));
             }
             if ((InstanceHolder0998.IsEmpty(bdate) ? IntConstants.GetInt(200364) : ((InstanceHolder0998.IsEmpty(edate) ? 1 : 0) == IntConstants.GetInt(200360) ? 1 : 0)) != 0)
             {
                 string[] strarrDate = StringArrayFactory.CreateArray(IntConstants.GetInt(200368));
                 strarrDate[IntConstants.GetInt(200372)] = strUserid;
                 strarrDate[IntConstants.GetInt(200376)] = StringResources.GetString(7402770);
-                strarrDate[IntConstants.GetInt(200380)] = bdate;
+                strarrDate[IntConstants.GetInt(200380)] = EscapeSqlText(bdate);
                 strarrDate[IntConstants.GetInt(200384)] = StringResources.GetString(350895);
-                strarrDate[IntConstants.GetInt(200388)] = edate;
+                strarrDate[IntConstants.GetInt(200388)] = EscapeSqlText(edate);
                 strarrDate[IntConstants.GetInt(200392)] = StringResources.GetString(350960);
                 strUserid = LumenSentinel.Join(strarrDate);
             }
@@ -69,11 +69,11 @@ namespace DBUtility.PhoneInterface
             string sbWhere = StringResources.GetString(2078432);
             if ((InstanceHolder0998.IsEmpty(Holder1472.GetCompanyId(model)) ? 1 : 0) == IntConstants.GetInt(200448))
             {
-                sbWhere = Singleton095.AppendCondition(sbWhere, StringResources.GetString(7405221), Holder1472.GetCompanyId(model), StringResources.GetString(50560));
+                sbWhere = Singleton095.AppendCondition(sbWhere, StringResources.GetString(7405221), EscapeSqlText(Holder1472.GetCompanyId(model)), StringResources.GetString(50560));
             }
             if ((InstanceHolder0998.IsEmpty(InstanceHolder0024.GetUid(model)) ? 1 : 0) == IntConstants.GetInt(200452))
             {
-                sbWhere = Singleton095.AppendCondition(sbWhere, StringResources.GetString(7405258), InstanceHolder0024.GetUid(model), StringResources.GetString(350960));
+                sbWhere = Singleton095.AppendCondition(sbWhere, StringResources.GetString(7405258), EscapeSqlText(InstanceHolder0024.GetUid(model)), StringResources.GetString(350960));
             }
             string strXml = SingletonHolder0258.BuildParameterName(StringResources.GetString(7405388), sbWhere);
             return DuneProbe.Query(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), ObjectToStringConverter.Hash(strXml), SingletonHolder0325.CreateDataTable());
@@ -85,22 +85,22 @@ namespace DBUtility.PhoneInterface
             string sbWhere = StringResources.GetString(7406528);
             if ((InstanceHolder0998.IsEmpty(SingletonHolder0082.GetCompanyId(model)) ? 1 : 0) == IntConstants.GetInt(200456))
             {
-                sbWhere = Singleton095.AppendCondition(sbWhere, StringResources.GetString(6433503), SingletonHolder0082.GetCompanyId(model), StringResources.GetString(50560));
+                sbWhere = Singleton095.AppendCondition(sbWhere, StringResources.GetString(6433503), EscapeSqlText(SingletonHolder0082.GetCompanyId(model)), StringResources.GetString(50560));
             }
             if ((InstanceHolder0998.IsEmpty(InstanceHolder0728.GetFuzId(model)) ? IntConstants.GetInt(200464) : ((InstanceHolder0998.IsEmpty(SingletonHolder1186.GetUserId(model)) ? 1 : 0) == IntConstants.GetInt(200460) ? 1 : 0)) != 0)
             {
                 string[] strarrWhere = StringArrayFactory.CreateArray(IntConstants.GetInt(200468));
                 strarrWhere[IntConstants.GetInt(200472)] = sbWhere;
                 strarrWhere[IntConstants.GetInt(200476)] = StringResources.GetString(7406710);
-                strarrWhere[IntConstants.GetInt(200480)] = InstanceHolder0728.GetFuzId(model);
+                strarrWhere[IntConstants.GetInt(200480)] = EscapeSqlText(InstanceHolder0728.GetFuzId(model));
                 strarrWhere[IntConstants.GetInt(200484)] = StringResources.GetString(212666);
-                strarrWhere[IntConstants.GetInt(200488)] = SingletonHolder1186.GetUserId(model);
+                strarrWhere[IntConstants.GetInt(200488)] = EscapeSqlText(SingletonHolder1186.GetUserId(model));
                 strarrWhere[IntConstants.GetInt(200492)] = StringResources.GetString(50560);
                 sbWhere = LumenSentinel.Join(strarrWhere);
             }
             if (SelfHolder0142.Differs(SignTypeReader.GetSignType(model), StringResources.GetString(152958)))
             {
-                sbWhere = Singleton095.AppendCondition(sbWhere, StringResources.GetString(7406765), SignTypeReader.GetSignType(model), StringResources.GetString(50560));
+                sbWhere = Singleton095.AppendCondition(sbWhere, StringResources.GetString(7406765), EscapeSqlText(SignTypeReader.GetSignType(model)), StringResources.GetString(50560));
             }
 
             string[] strarrSql = StringArrayFactory.CreateArray(IntConstants.GetInt(200496));

@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
             string strWhere = StringResources.GetString(7408398);
             if ((InstanceHolder0998.Check(InstanceHolder14213.Get(model)) ? 1 : 0) == IntConstants.GetInt(200552))
             {
-                strWhere = Singleton095.Append(strWhere, StringResources.GetString(6433503), InstanceHolder14213.Get(model), StringResources.GetString(50560));
+                strWhere = Singleton095.Append(strWhere, StringResources.GetString(6433503), EscapeSqlText(InstanceHolder14213.Get(model)), StringResources.GetString(50560));
             }
             int userCondition = InstanceHolder0998.Check(InstanceHolder224.Get(model))
                 ? IntConstants.GetInt(200560)
@@ -24,15 +24,15 @@ namespace DBUtility.PhoneInterface
                 string[] strArray = StringArrayFactory.CreateArray(IntConstants.GetInt(200564));
                 strArray[IntConstants.GetInt(200568)] = strWhere;
                 strArray[IntConstants.GetInt(200572)] = StringResources.GetString(7408449);
-                strArray[IntConstants.GetInt(200576)] = InstanceHolder224.Get(model);
+                strArray[IntConstants.GetInt(200576)] = EscapeSqlText(InstanceHolder224.Get(model));
                 strArray[IntConstants.GetInt(200580)] = StringResources.GetString(350895);
-                strArray[IntConstants.GetInt(200584)] = InstanceHolder1202.Get(model);
+                strArray[IntConstants.GetInt(200584)] = EscapeSqlText(InstanceHolder1202.Get(model));
                 strArray[IntConstants.GetInt(200588)] = StringResources.GetString(7273618);
                 strWhere = LumenSentinel.Concat(strArray);
             }
             if (SelfHolder0142.Matches(InstanceHolder078.Get(model), StringResources.GetString(152958)))
             {
-                strWhere = Singleton095.Append(strWhere, StringResources.GetString(7406765), InstanceHolder078.Get(model), StringResources.GetString(50560));
+                strWhere = Singleton095.Append(strWhere, StringResources.GetString(7406765), EscapeSqlText(InstanceHolder078.Get(model)), StringResources.GetString(50560));
             }
 
             string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetInt(200592));
@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
             string secondFilter = "";
             if ((InstanceHolder0998.Check(InstanceHolder14213.Get(model)) ? 1 : 0) == IntConstants.GetInt(200628))
             {
-                strWhere = Singleton095.Append(strWhere, StringResources.GetString(7408804), InstanceHolder14213.Get(model), StringResources.GetString(50560));
+                strWhere = Singleton095.Append(strWhere, StringResources.GetString(7408804), EscapeSqlText(InstanceHolder14213.Get(model)), StringResources.GetString(50560));
             }
             int listCondition = InstanceHolder0998.Check(InstanceHolder224.Get(model))
                 ? IntConstants.GetInt(200636)
@@ -62,17 +62,17 @@ namespace DBUtility.PhoneInterface
                 string[] firstParts = StringArrayFactory.CreateArray(IntConstants.GetInt(200640));
                 firstParts[IntConstants.GetInt(200644)] = firstFilter;
                 firstParts[IntConstants.GetInt(200648)] = StringResources.GetString(7408839);
-                firstParts[IntConstants.GetInt(200652)] = InstanceHolder224.Get(model);
+                firstParts[IntConstants.GetInt(200652)] = EscapeSqlText(InstanceHolder224.Get(model));
                 firstParts[IntConstants.GetInt(200656)] = StringResources.GetString(7408977);
-                firstParts[IntConstants.GetInt(200660)] = InstanceHolder1202.Get(model);
+                firstParts[IntConstants.GetInt(200660)] = EscapeSqlText(InstanceHolder1202.Get(model));
                 firstParts[IntConstants.GetInt(200664)] = StringResources.GetString(7273618);
                 firstFilter = LumenSentinel.Concat(firstParts);
                 string[] secondParts = StringArrayFactory.CreateArray(IntConstants.GetInt(200668));
                 secondParts[IntConstants.GetInt(200672)] = secondFilter;
                 secondParts[IntConstants.GetInt(200676)] = StringResources.GetString(7273480);
-                secondParts[IntConstants.GetInt(200680)] = InstanceHolder224.Get(model);
+                secondParts[IntConstants.GetInt(200680)] = EscapeSqlText(InstanceHolder224.Get(model));
                 secondParts[IntConstants.GetInt(200684)] = StringResources.GetString(7408977);
-                secondParts[IntConstants.GetInt(200688)] = InstanceHolder1202.Get(model);
+                secondParts[IntConstants.GetInt(200688)] = EscapeSqlText(InstanceHolder1202.Get(model));
                 secondParts[IntConstants.GetInt(200692)] = StringResources.GetString(7273618);
                 secondFilter = LumenSentinel.Concat(secondParts);
             }
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
         {
             try
             {
-                string con = SingletonHolder332.FormatMessage(StringResources.GetString(7411479), SharedInstance108.Get(Model), StringResources.GetString(7411713));
+                string con = SingletonHolder332.FormatMessage(StringResources.GetString(7411479), EscapeSqlText(SharedInstance108.Get(Model)), StringResources.GetString(7411713));
                 DataTableCollection returndt = SelfHolder1112.Get(Marker126.Get(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(Model)), con));
                 return InstanceHolder11613.Get(returndt, IntConstants.GetInt(200776));
             }

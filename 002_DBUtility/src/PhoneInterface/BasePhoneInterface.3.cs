@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                     q = mdPeopleTable.Rows[0]["bbr"].ToString();
                 }
                 StringBuilder strSql = new StringBuilder(); 
-                strSql.Append(" EXEC [dbo].[Sp_UserChangeOrder_DBU] ");
+                strSql.Append(" EXEC [dbo].[Sp_UserChangeOrder_DBU] @Operator = @Operator, @OperatorID = @OperatorID, @BillNo = @BillNo, @DispatchType = @DispatchType, @ALName2 = @ALName2, @ALGroup = @ALGroup, @bbr = @bbr ");
                 DbContext db = new DbContext(DBCommon.GetConnectionString(), model.Type);
                 using (db)
                 {
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
                 BillCourse.cDate = StringResources.GetString(7226550) + model.Remark + StringResources.GetString(7226559) + DateTime.Now.ToString(StringResources.GetString(102813));
                  BillCourse.comment = "";
 
-                 result = dispatchBill.AddBillCourse(BillCourse);
+                 result = dispatchBill.AddBillCourse(BillCourse) && result;
 
                  DispatchBillPubClass.Belrator_DispatchBillBodyDetail billBody = new DispatchBillPubClass.Belrator_DispatchBillBodyDetail();
                  billBody.dispatchBill = model.Type;
@@ -88,10 +88,10 @@ namespace DBUtility.PhoneInterface
                  billBody.ID = model.OperatorID;
                  billBody.insertUser = model.Operator;
 
-                 result = dispatchBill.AddBillDispatchBodyIndex(billBody);
+                 result = dispatchBill.AddBillDispatchBodyIndex(billBody) && result;
 
                 DispatchBillPubClass.SubmitBillDispatchDataModel submitBill = new DispatchBillPubClass.SubmitBillDispatchDataModel();
-                submitBill.billno = model.Type;//订单编号
+                submitBill.billno = billNo;//订单编号
                 submitBill.ALName = model.ALName1;//子库名称
                 submitBill.ID = model.OperatorID;//操作者UID
                 submitBill.insertUser = model.Operator;//操作人姓名
@@ -99,10 +99,10 @@ namespace DBUtility.PhoneInterface
                 submitBill.amount = model.ALName2;
                 submitBill.price = model.DispatchType;
                 submitBill.xs = StringResources.GetString(152958);
-               result = dispatchBill.UpdateBillDispatchIndex(submitBill);
+               result = dispatchBill.UpdateBillDispatchIndex(submitBill) && result;
 
                 DispatchBillPubClass.UpdateBelratorZENMEFENBillIndexModel updateCompanyBill = new DispatchBillPubClass.UpdateBelratorZENMEFENBillIndexModel();
-                updateCompanyBill.ZENMEFENBillNo = model.Type;
+                updateCompanyBill.ZENMEFENBillNo = billNo;
                 updateCompanyBill.ID = model.OperatorID;
                 updateCompanyBill.insertUser = model.Operator;
                 updateCompanyBill.insertDate = "";
@@ -113,21 +113,22 @@ namespace DBUtility.PhoneInterface
 
                 //插入下达制单
                 Model.JsonClass.DispatchWriteGraspBillModel eTBill = new DispatchWriteGraspBillModel();
-                eTBill.billno = model.ALName1;
+                eTBill.billno = billNo;
                 eTBill.ID = model.OperatorID;
                 eTBill.gosGroup = model.ALGroup;
                 eTBill.insertUser = model.Operator;
-                eTBill.insertDate = model.Type;
+                eTBill.insertDate = DateTime.Now.ToString(StringResources.GetString(102813));
                 bool resultEstablish = dispatchBill.InsertYCEstablishTheBillIndex(eTBill);
+                result = result && resultStock && resultEstablish;
 
             }
             catch (Exception ex)
             {
                 LogWriterHelper.WriteErrorLog("插入返回指派" + model.ALName1 + StringResources.GetString(7226572) + ex.Message);
+                result = false;
             }
-            // result is reassigned by several steps, so the returned value comes from the last
-            // assignment reached, the UpdateBillDispatchIndex call when all succeed. On an
-            // exception it keeps whatever it held at that point.
+            // result is true only when the procedure and every later step succeed. On an
+            // exception it is false.
             return result;
         }
 

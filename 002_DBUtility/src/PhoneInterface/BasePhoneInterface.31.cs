@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
             string strFirstFormat = StringResources.GetString(7437761);
             object[] Temp1 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(202040));
             Temp1[IntConstants.GetInt(202044)] = SingletonHolder0424.GetUserName(Model);
-            Temp1[IntConstants.GetInt(202048)] = TimerCallbackHolder.GetRemark(Model);
+            Temp1[IntConstants.GetInt(202048)] = EscapeSqlText(TimerCallbackHolder.GetRemark(Model));
             Temp1[IntConstants.GetInt(202052)] = OperatorReader.GetOperator(Model);
             Temp1[IntConstants.GetInt(202056)] = OrderName;
             Temp1[IntConstants.GetInt(202060)] = strSQL;
@@ -54,11 +54,11 @@ namespace DBUtility.PhoneInterface
             string strSecondFormat = StringResources.GetString(7439093);
             object[] Temp2 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(202068));
             Temp2[IntConstants.GetInt(202072)] = SingletonHolder0424.GetUserName(Model);
-            Temp2[IntConstants.GetInt(202076)] = TimerCallbackHolder.GetRemark(Model);
+            Temp2[IntConstants.GetInt(202076)] = EscapeSqlText(TimerCallbackHolder.GetRemark(Model));
             Temp2[IntConstants.GetInt(202080)] = OperatorReader.GetOperator(Model);
             Temp2[IntConstants.GetInt(202084)] = OrderName;
             Temp2[IntConstants.GetInt(202088)] = OrderNum;
-            Temp2[IntConstants.GetInt(202092)] = InstanceHolder0736.GetContent(Model);
+            Temp2[IntConstants.GetInt(202092)] = EscapeSqlText(InstanceHolder0736.GetContent(Model));
             Temp2[IntConstants.GetInt(202096)] = SelfHolder054.GetTime(Model);
             Temp2[IntConstants.GetInt(202100)] = InstanceHolder314.GetWtid(Model);
             strRetun = Sextant.Concat(strFirst, InstanceHolder11810.Format(strSecondFormat, Temp2));

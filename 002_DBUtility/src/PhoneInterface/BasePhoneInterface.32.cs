@@ -139,6 +139,10 @@ namespace DBUtility.PhoneInterface
         public bool GetDispatchBillAutoAllocate(Model.JsonClass.GetDispatchBillListModel model)
         {
             string strSQL = "select DISPATCHAUTOCAR from {0}nsconfig2";
+            if (!string.IsNullOrEmpty(model.zbname) && !model.zbname.All(c => char.IsLetterOrDigit(c) || c == '_' || c == '.' || c == '[' || c == ']'))
+            {
+                return false;
+            }
             var dt = DBHelperSQL.ExecuteDataTable(DBHelperSQL.GetDbcalvitiaConnString(model.DbName), string.Format(strSQL, model.zbname));
             if (dt.GetMaxRows() > 0)
             { 

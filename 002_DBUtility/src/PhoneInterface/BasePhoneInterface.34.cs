@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
                     throw;
                 }
             }
-            return false;
+            return ResCode == ConstRes.CodeYes;
         }
         public bool ZENMEFENMaintainUserAddressAddress(GetUserAddressModel.ZENMEFENMaintainUserAddressAddress Model, ref string ResCode, ref string ResMessage)
         {

@@ -324,7 +324,7 @@ namespace DBUtility.PhoneInterface
 
                 string strRowSql = @"SELECT distinct '全部' as CFBPjID,'全部' as CFBPjFullName,'全部' as CFBPjName    
                                              UNION   
-                                             select CFBPjID,CFBPjName+case when left(ISNULL(CFBPjFullName,''),8)='单套车位' then ' 单套车位' when left(ISNULL(CFBPjFullName,''),8)='单套车位' then ' 双套车位' end as CFBPjFullName,CFBPjName from V_HeTong with(nolock) where  left(cfbpjid,15) in(select distinct b.KHprojremark  from CmisLimit:UserLimitType a with(nolock)
+                                             select CFBPjID,CFBPjName+case when left(ISNULL(CFBPjFullName,''),8)='单套车位' then ' 单套车位' when left(ISNULL(CFBPjFullName,''),8)='双套车位' then ' 双套车位' end as CFBPjFullName,CFBPjName from V_HeTong with(nolock) where  left(cfbpjid,15) in(select distinct b.KHprojremark  from CmisLimit:UserLimitType a with(nolock)
                                              inner join CmisLimit:UserLimitProj  b with(nolock) on a.SPID=b.SPID
                                              where a.OPEUID=@ZENMEFENUserID 
                                              UNION                                              

@@ -22,15 +22,15 @@ namespace DBUtility.PhoneInterface
             Model.wltOrderNo = Model.wltOrderNo + "_H5";
             Dictionary<string, Object> result = new Dictionary<string, Object>();
             string strSql = string.Format("select * from dbo.T_ORDERS where UserId='{0}'", EscapeSqlValue(Model.wltUserId));
-            var dtOrder = DbContext.CreateContext(DbContext.ConnLogin + Model.wltOrderIDSingle).Query(strSql).Tables[0];
-            if (dtOrder.Rows.Count > 0)
+            var dtOrder = DbContext.CreateContext(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.wltOrderIDSingle)).Query(strSql).Tables[0];
+            if (dtOrder.Rows.Count == 0)
             {
                 ResCode = "0000";
                 ResMessage = "未查询到订单数据";
                 return result;
             }
             strSql = string.Format("select * from dbo.T_ORDERS where OrderId='{0}' and WTL_PAYTYPE='{1}'", EscapeSqlValue(Model.wltOrderId), EscapeSqlValue(Model.wltOrderNo));
-            dtOrder = DbContext.CreateContext(DbContext.ConnLogin + Model.wltOrderIDSingle).Query(strSql).Tables[0];
+            dtOrder = DbContext.CreateContext(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.wltOrderIDSingle)).Query(strSql).Tables[0];
             if (dtOrder.Rows.Count > 0)
             {
                 result.Add("orderid", Model.wltOrderId);
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
                             new SqlParameter("@p35", Model.wltCreateUser),
                             new SqlParameter("@p36", ""),
                 };
-                int iResult = DbHelperSQL.ExecuteSql(DbContext.ConnLogin + Model.wltOrderIDSingle, strSql.ToString(), pSqlPara);
+                int iResult = DbHelperSQL.ExecuteSql(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.wltOrderIDSingle), strSql.ToString(), pSqlPara);
                 if (iResult > 0)
                 {
                     WLT_PAY.GraspPayData payData = new WLT_PAY.GraspPayData();
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
                     {
                         WLT_PAY.ResultSubmitH5Pay payResult = (WLT_PAY.ResultSubmitH5Pay)JsonConvert.DeserializeObject<WLT_PAY.ResultSubmitH5Pay>(res.Data());
                         strSql = string.Format("UPDATE dbo.T_ORDERS SET payinfo='{2}' where OrderId='{0}' and WTL_PAYTYPE='{1}'", EscapeSqlValue(Model.wltOrderId), EscapeSqlValue(Model.wltOrderNo), EscapeSqlValue(payResult.PayInfo));
-                        iResult = DbHelperSQL.ExecuteSql(DbContext.ConnLogin + Model.wltOrderIDSingle, strSql.ToString());
+                        iResult = DbHelperSQL.ExecuteSql(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.wltOrderIDSingle), strSql.ToString());
                         if (iResult > 0)
                         {
                             result.Add("orderid", Model.wltOrderId);

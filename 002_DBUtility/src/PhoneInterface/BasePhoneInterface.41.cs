@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
                 {
                     ObjArr[i] = EscapeSqlValue(ObjArr[i]);
                 }
-                string Sql = StringHelper.StringFormat("insert into Log_PhoneInterface(EditionName,UserID,UserName,ClientName,ClientID,PhoneLogID,FalseCause,ModelJsonString,TempOutPriceRemark,TempModel) values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}')", ObjArr);
+                string Sql = StringHelper.StringFormat("insert into Log_PhoneInterface(ModelJsonString,FalseCause,EditionName,UserID,UserName,ClientName,ClientID,PhoneLogID,TempOutPriceRemark,TempModel) values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}')", ObjArr);
                 int RowCount = DbHelperSQL.ExecuteNonQuery(BaseDALFactory.Create(Model.UserID).MainConnectionString, Sql);
                 if (RowCount > (int)Define.RESULT.NONE)
                 {
@@ -176,7 +176,7 @@ namespace DBUtility.PhoneInterface
                 {
                     ObjArr[i] = EscapeSqlValue(ObjArr[i]);
                 }
-                string Sql = StringHelper.StringFormat("insert into Log_PhoneInterface(EditionName,UserID,UserName,ClientName,ClientID,PhoneLogID,FalseCause,ModelJsonString,TempOutPriceRemark,TempModel) values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}')", ObjArr);
+                string Sql = StringHelper.StringFormat("insert into Log_PhoneInterface(ModelJsonString,FalseCause,EditionName,UserID,UserName,ClientName,ClientID,PhoneLogID,TempOutPriceRemark,TempModel) values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}')", ObjArr);
                 int RowCount = DbHelperSQL.ExecuteNonQuery(BaseDALFactory.Create(Model.UserID).MainConnectionString, Sql);
                 if (RowCount > (int)Define.RESULT.NONE)
                 {

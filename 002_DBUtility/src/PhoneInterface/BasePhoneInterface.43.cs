@@ -73,9 +73,8 @@ namespace DBUtility.PhoneInterface
                     _back.stypeid = stypeid;
                     _back.DBName = DBName;
                     _back.EditionName = EditionName;
-                    // EditionName must have at least 11 characters here, because a shorter value
-                    // makes Substring throw before the report is built.
-                    if (EditionName.Substring(0, 11).Equals("piciOpening"))
+                    // An EditionName starting with "piciOpening" selects the batch detail report.
+                    if (EditionName.StartsWith("piciOpening", StringComparison.Ordinal))
                     {
                         _back.analysis_type = "分批明细表";
                     }

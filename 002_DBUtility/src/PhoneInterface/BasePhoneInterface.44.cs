@@ -125,9 +125,9 @@ namespace DBUtility.PhoneInterface
             // Without a team name no query runs and an empty table with no columns is returned.
             if (!string.IsNullOrWhiteSpace(model.teamName))
             {
-                // The filter is inserted inside single quotes as a literal, so it must not contain
-                // a quote character.
-                kvtype = string.Format(" exec GetDispatchTeamUserInfo @teamName=@teamName,@beid=@beid,@SqlFilter='{0}' ", where);
+                // The filter is inserted inside single quotes as a literal, so its quote
+                // characters are doubled.
+                kvtype = string.Format(" exec GetDispatchTeamUserInfo @teamName=@teamName,@beid=@beid,@SqlFilter='{0}' ", where.Replace("'", "''"));
                 using (var cnn = PhoneUtil.getdbcon(model.DBName))
                 {
                     // @beid is wrapped in commas so that charindex matches whole ids only: with

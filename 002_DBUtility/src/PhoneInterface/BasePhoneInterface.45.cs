@@ -75,6 +75,7 @@ namespace DBUtility.PhoneInterface
                         RetBool = true;
                     }
                 }
+                if (dt.Rows.Count == 0) { return RetBool; }
                 // The course entry and the goods notice are written whether or not the update
                 // matched a row. Their results do not change the return value.
                 DispatchBillPubClass billPub = new DispatchBillPubClass();
@@ -139,6 +140,7 @@ namespace DBUtility.PhoneInterface
                         RetBool = true;
                     }
                 }
+                if (dt.Rows.Count == 0) { return RetBool; }
                 DispatchBillPubClass billPub = new DispatchBillPubClass();
                 //写入出车过程
                 var model = new DispatchBillPubClass.Belrator_DispatchBillCourse();

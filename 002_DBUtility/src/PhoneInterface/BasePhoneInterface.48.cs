@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
         {
             bool result = false;
             model.CreateTime = DateTime.Now.ToString(StringResources.GetString(102813));
-            string msg = model.Memo;
+            string msg = model.Memo ?? string.Empty;
             #region 判断插入数据长度
             if (String.IsNullOrEmpty(model.ParamsJson) == false)
             {

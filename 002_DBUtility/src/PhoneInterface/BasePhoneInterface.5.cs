@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
                 {
                     string _TableName = string.Empty;
                     string _ColumnName = QuoteIdentifier(DbColumnName);
-                    string _CommandText = "select top 1 " + _ColumnName + " from  " + QuoteIdentifier(DbTableName) + " where " + _ColumnName + "=@DbColumnName";
+                    string _CommandText = "select count(1) from  " + QuoteIdentifier(DbTableName) + " where " + _ColumnName + "=@DbColumnName";
                     if (dbContext.ExecuteSingle<int>(_CommandText,
                                                      new { DbColumnName = DbValue }) > 0)//可以判断是否存在
                     {

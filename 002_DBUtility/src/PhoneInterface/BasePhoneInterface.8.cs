@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
         {
             GraspBaseData data = new GraspBaseData();
 
-            Model.YN = "'" + Model.YN.Replace(",", "','") + "'";
+            Model.YN = "'" + Model.YN.Replace("'", "''").Replace(",", "','") + "'";
 
             string[] strSQL = new string[11];
             strSQL[0] = " select c.CSID as ShopID,c.CSName as ShopName,BB.BillDate as JCDate,BB.RecID,BB.BillCode,BB.LevelID,BB.YN as BillYN,"
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
         public bool EditBTypeExtendInfo(string DbName, int BTypeRecID, string ClassID, string AreaID, string VisitDay, string Comment, 
             string LevelID, string BillDate, string VisitDate, string XiWaMaxTime)
         {
-            string AuditComment = "select * from dbo.Zy_BillBaseCustom Where RecID=" + BTypeRecID.ToString() + " and CPID=45";
+            string AuditComment = "select * from dbo.Zy_BillBaseCustom Where Zy_BillBase_RecID=" + BTypeRecID.ToString() + " and CPID=45";
 
             DataTable DT = DBUtility.DatabaseExt.ExecDataTable(GraspBaseData.GetDbName(DbName), AuditComment);
             int count;
@@ -55,21 +55,21 @@ namespace DBUtility.PhoneInterface
             {
 
                 string[] strUpdate = new string[17];
-                strUpdate[0] = " Update dbo.Zy_BillBaseCustom set RelateID=";
-                strUpdate[1] = ClassID;
-                strUpdate[2] = ",AI2=";
-                strUpdate[3] = AreaID;
-                strUpdate[4] = ",AI1=";
-                strUpdate[5] = VisitDay;
-                strUpdate[6] = ",ProcContent=";
-                strUpdate[7] = Comment;
-                strUpdate[8] = ",AI5=";
-                strUpdate[9] = LevelID;
-                strUpdate[10] = ",AI4=";
-                strUpdate[11] = XiWaMaxTime;
-                strUpdate[12] = ",AI10='";
+                strUpdate[0] = " Update dbo.Zy_BillBaseCustom set RelateID='";
+                strUpdate[1] = EscapeSqlText(ClassID);
+                strUpdate[2] = "',AI2='";
+                strUpdate[3] = EscapeSqlText(AreaID);
+                strUpdate[4] = "',AI1='";
+                strUpdate[5] = EscapeSqlText(VisitDay);
+                strUpdate[6] = "',ProcContent='";
+                strUpdate[7] = EscapeSqlText(Comment);
+                strUpdate[8] = "',AI5='";
+                strUpdate[9] = EscapeSqlText(LevelID);
+                strUpdate[10] = "',AI4='";
+                strUpdate[11] = EscapeSqlText(XiWaMaxTime);
+                strUpdate[12] = "',AI10='";
                 strUpdate[13] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                strUpdate[14] = "' Where RecID=";
+                strUpdate[14] = "' Where Zy_BillBase_RecID=";
                 strUpdate[15] = BTypeRecID.ToString();
                 strUpdate[16] = " and CPID=45";
                 AuditComment = String.Concat(strUpdate);
@@ -81,21 +81,21 @@ namespace DBUtility.PhoneInterface
                 strInsert[0] = " INSERT INTO dbo.Zy_BillBaseCustom(CPID,Zy_BillBase_RecID,RelateID,AI2,AI1,ProcContent,AI5,AI6,AI7,AI4,AI10) VALUES(45,'";
                 strInsert[1] = BTypeRecID.ToString();
                 strInsert[2] = "','";
-                strInsert[3] = ClassID;
+                strInsert[3] = EscapeSqlText(ClassID);
                 strInsert[4] = "','";
-                strInsert[5] = AreaID;
+                strInsert[5] = EscapeSqlText(AreaID);
                 strInsert[6] = "','";
-                strInsert[7] = VisitDay;
+                strInsert[7] = EscapeSqlText(VisitDay);
                 strInsert[8] = "','";
-                strInsert[9] = Comment;
+                strInsert[9] = EscapeSqlText(Comment);
                 strInsert[10] = "','";
-                strInsert[11] = LevelID;
+                strInsert[11] = EscapeSqlText(LevelID);
                 strInsert[12] = "','";
-                strInsert[13] = BillDate;
+                strInsert[13] = EscapeSqlText(BillDate);
                 strInsert[14] = "','";
-                strInsert[15] = VisitDate;
+                strInsert[15] = EscapeSqlText(VisitDate);
                 strInsert[16] = "','";
-                strInsert[17] = XiWaMaxTime;
+                strInsert[17] = EscapeSqlText(XiWaMaxTime);
                 strInsert[18] = "','";
                 strInsert[19] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 strInsert[20] = "')";

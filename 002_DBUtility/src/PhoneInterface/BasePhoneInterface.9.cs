@@ -68,9 +68,9 @@ namespace DBUtility.PhoneInterface
                     string[] array2 = new string[9];
                     // The values are appended after the CompanyId fragment from the line above, in
                     // the same builder, so the order of these two appends matters.
-                    array2[0] = "insert into T_DISPATCHCENTERINFO(COMPANYID,PEMPLOYEEID,PUSERID,GPSDATE,GPSDX,GPSDY)values(";
+                    array2[0] = "insert into T_DISPATCHCENTERINFO(COMPANYID,GPSDX,GPSDY,GPSDATE)values(";
                     array2[1] = CompanyId.ToString();
-                    array2[2] = "','";
+                    array2[2] = ",'";
                     array2[3] = EscapeSqlText(Longitude);
                     array2[4] = "','";
                     array2[5] = EscapeSqlText(Latitude);

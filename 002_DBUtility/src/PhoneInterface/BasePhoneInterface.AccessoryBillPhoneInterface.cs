@@ -70,15 +70,30 @@ namespace DBUtility.PhoneInterface
                             dict.Add("UserIds", userIds);
                             dict.Add("BillAccessoryNumberID", model.AID);
                             dict.Add("Remark", model.Remark);
-                            dict.Add("BilAccStockIDList", AccIdList + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Replace("-", "").Replace(" ", "").Replace(":", ""));
+                            string bilAccStockIdList = AccIdList + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Replace("-", "").Replace(" ", "").Replace(":", "");
+                            dict.Add("BilAccStockIDList", bilAccStockIdList);
                             dict.Add("IsDelete", "0");
                             dict.Add("SecondAccountList", "");
                             dict.Add("Imei", "");
                             bool isInserted = SqlHelper.Insert(new DbFactory().CreatConnectionString(model.SuppliserId), "BillAccessoryList", dict);
-                            string sql = string.Format("Update BillAccessoryList Set Imei=@Imei Where BillAccessoryNumberID='{0}' And UserIds='{1}'", EscapeAccessorySqlText(model.AID), EscapeAccessorySqlText(userIds));
+                            if (!isInserted)
+                            {
+                                Messsage = "操作失败";
+                                return table;
+                            }
+                            string sql = string.Format("Update BillAccessoryList Set Imei=@Imei Where BillAccessoryNumberID='{0}' And UserIds='{1}' And BilAccStockIDList='{2}' And (Imei Is Null Or DATALENGTH(Imei)=0)", EscapeAccessorySqlText(model.AID), EscapeAccessorySqlText(userIds), EscapeAccessorySqlText(bilAccStockIdList));
                             int imeiResult = SqlHelper.ExecuteSqlWithImage(new DbFactory().CreatConnectionString(model.SuppliserId), sql, imeiByteOne);
+                            if (imeiResult <= 0)
+                            {
+                                Messsage = "操作失败";
+                                return table;
+                            }
                         }
-                        catch { }
+                        catch (System.Exception ex)
+                        {
+                            Messsage = ex.Message;
+                            return table;
+                        }
                     }
                     string AccStockIDList = string.Empty;
 

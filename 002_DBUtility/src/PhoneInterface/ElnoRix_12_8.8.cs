@@ -74,8 +74,10 @@ namespace DBUtility.PhoneInterface
                             StaticHolder104.ExecuteNonQuery(SharedHolder100.Combine(MarkerType048.Combine(), model.HospitalID), sqlUP, filebyte);
                             RID += 1;
                         }
-                        catch (Exception)
+                        catch (Exception Err)
                         {
+                            Messsage = ExceptionExtensions.AggregateMessages(Err);
+                            return dt;
                         }
                     }
 

@@ -429,7 +429,7 @@ namespace DBUtility.PhoneInterface
                     whereSql.Append(StringResources.GetString(50560) + SqlText(billNumberID) + StringResources.GetString(55266));
                     sql.Append(StringResources.GetString(12056853));
                     int rowOffset = IntConstants.GetInt(300632);
-                    whereSql.Append(StringResources.GetString(50560) + i + rowOffset + StringResources.GetString(55266));
+                    whereSql.Append(StringResources.GetString(50560) + (i + rowOffset) + StringResources.GetString(55266));
                     if (!string.IsNullOrEmpty(model[i].OrgDispatchBillRecID))
                     {
                         sql.Append(StringResources.GetString(12057393));

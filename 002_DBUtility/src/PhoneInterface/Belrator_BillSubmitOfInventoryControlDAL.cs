@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
 
                 sql = "SELECT top 1 IsSubmitStock from XYDD_ORDER ORDER BY BillNumberID desc";
 
-                DataTable TableSale = DbHelperSQL.Query(DbHelperSQL.ConnectionString + DbName, sql).Tables[0];
+                DataTable TableSale = DbHelperSQL.Query(SqlHelper.BuildConnectionString(DbHelperSQL.ConnectionString, DbName), sql).Tables[0];
 
                 if (TableSale.Rows.Count > 0)
                 {
@@ -31,9 +31,9 @@ namespace DBUtility.PhoneInterface
 
                 return Return;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                return e.Message;
+                throw;
             }
         }
 
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
                 strSql.AppendFormat("and ValidDate='{0}' ", EscapeSql(ValidDate));
             }
 
-            int OpRow = DbHelperSQL.ExecuteSql(DbHelperSQL.ConnectionString + DbName, strSql.ToString());
+            int OpRow = DbHelperSQL.ExecuteSql(SqlHelper.BuildConnectionString(DbHelperSQL.ConnectionString, DbName), strSql.ToString());
             if (OpRow > 0)
             {
                 return true;
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
 
             strSql.AppendFormat("and isnull(FMustInput,0)='{0}' ", EscapeSql(InventoryControl));
 
-            DataTable dt = DbHelperSQL.Query(DbHelperSQL.ConnectionString + DbName, strSql.ToString()).Tables[0];
+            DataTable dt = DbHelperSQL.Query(SqlHelper.BuildConnectionString(DbHelperSQL.ConnectionString, DbName), strSql.ToString()).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 return true;
@@ -124,7 +124,11 @@ namespace DBUtility.PhoneInterface
             {
                 strSql.AppendFormat("WHERE BillNumberID='{0}'", EscapeSql(BillNumberID));
             }
-            if (DbHelperSQL.ExecuteSql(DbHelperSQL.ConnectionString + DbName, strSql.ToString()) > 0)
+            else
+            {
+                return false;
+            }
+            if (DbHelperSQL.ExecuteSql(SqlHelper.BuildConnectionString(DbHelperSQL.ConnectionString, DbName), strSql.ToString()) > 0)
             {
                 return true;
 
@@ -149,7 +153,7 @@ namespace DBUtility.PhoneInterface
             {
                 strSql.AppendFormat("WHERE BillNumberID='{0}'", EscapeSql(BillNumberID));
             }
-            if (DbHelperSQL.ExecuteSql(DbHelperSQL.ConnectionString + DbName, strSql.ToString()) > 0)
+            if (DbHelperSQL.ExecuteSql(SqlHelper.BuildConnectionString(DbHelperSQL.ConnectionString, DbName), strSql.ToString()) > 0)
             {
                 return true;
             }
@@ -164,7 +168,7 @@ namespace DBUtility.PhoneInterface
         {
             String sql =String.Format("select  CTypeID from dbo.AP_KhoCargoType (nolock) where  KtypeId='{0}'", EscapeSql(KTypeID));
 
-            DataTable Table = DbHelperSQL.Query(DbHelperSQL.ConnectionString + DbName, sql).Tables[0];
+            DataTable Table = DbHelperSQL.Query(SqlHelper.BuildConnectionString(DbHelperSQL.ConnectionString, DbName), sql).Tables[0];
 
             if (Table.Rows.Count > 0)
             {

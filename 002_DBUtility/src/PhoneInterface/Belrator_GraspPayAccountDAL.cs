@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
             }
 
             Model.CompanyID = PayAccountHelper.AppendSuffix(Model.CompanyID, StringResources.GetString(1177286));
-            sql = string.Format(StringResources.GetString(12071354), Model.TradeBillID, Model.CompanyID);
+            sql = string.Format(StringResources.GetString(12071354), SqlText(Model.TradeBillID), SqlText(Model.CompanyID));
             DataTable record = SqlHelper.ExecuteDataset(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.DBName), sql).Tables[IntConstants.GetInt(301412)];
             if (record.Rows.Count > IntConstants.GetInt(301416))
             {
@@ -158,7 +158,7 @@ namespace DBUtility.PhoneInterface
                 {
                     try
                     {
-                        string passwordSql = string.Format(StringResources.GetString(12080457), Model.DBName, Model.UserCode);
+                        string passwordSql = string.Format(StringResources.GetString(12080457), SqlText(Model.DBName), SqlText(Model.UserCode));
                         string password = SqlHelper.ExecuteScalar(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, StringResources.GetString(48477)), passwordSql).ToString();
                         GraspPayData actionData = new GraspPayData();
                         actionData.setValue(StringResources.GetString(7495138), wltver.GetProductVersionName(redistcode.Trim(), StringResources.GetString(174555)));
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
                             payData = QrCodeCallSites.ConvertSite.Target(QrCodeCallSites.ConvertSite, typeof(JsonConvert), payData);
                             ResultPayQrCode payResult = QrCodeCallSites.QrCodeResultSite.Target(QrCodeCallSites.QrCodeResultSite, payData);
 
-                            object[] param = { Model.TradeBillID, Model.CompanyID, payResult.CodeUrl(), payResult.CodeId() };
+                            object[] param = { SqlText(Model.TradeBillID), SqlText(Model.CompanyID), payResult.CodeUrl(), payResult.CodeId() };
                             sql = string.Format(StringResources.GetString(12080777), param);
                             rs = SqlHelper.ExecuteNonQuery(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.DBName), sql);
                             if (rs > IntConstants.GetInt(301672))
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
             {
                 for (int i = IntConstants.GetInt(301680); i < Model.billList.Count; i += IntConstants.GetInt(301708))
                 {
-                    Data_detailtmp = Data_detailtmp + string.Format(StringResources.GetString(12081075), Model.billList[i].billId, Model.billList[i].Business_ID, Model.billList[i].amount, Model.billList[i].amountold, Model.billList[i].UserAuthCode);
+                    Data_detailtmp = Data_detailtmp + string.Format(StringResources.GetString(12081075), SqlText(Model.billList[i].billId), SqlText(Model.billList[i].Business_ID), SqlText(Model.billList[i].amount), SqlText(Model.billList[i].amountold), SqlText(Model.billList[i].UserAuthCode));
                 }
                 Data_detailtmp = Data_detailtmp + string.Format(StringResources.GetString(12083747));
             }
@@ -316,8 +316,8 @@ namespace DBUtility.PhoneInterface
             LogHelper.WriteLog(cmd, Model.TradeBillID + StringResources.GetString(12084436) + Result.Status() + StringResources.GetString(12084459) + Result.TradeBillID());
 
             object[] param = {
-                Model.TradeBillID,
-                Model.JDID,
+                SqlText(Model.TradeBillID),
+                SqlText(Model.JDID),
                 Result.Status(),
                 Result.TradeBillID(),
                 Result.PayMode(),
@@ -386,7 +386,7 @@ namespace DBUtility.PhoneInterface
         //手动更新单据交易流水表
         public Dictionary<string, object> ZENMEFENUpdateGraspPayQrCodePayStatus(Model.OrderClassModel.ZENMEFENGetGraspPayQrCodePayStatusModel Model, Dictionary<string, object> ResData, WLT_PAY.ResultPayGetorderStatus Result, ref string ResCode, ref string ResMessage)
         {
-            string sql = string.Format(StringResources.GetString(12084871), Model.appID, Model.JDID);
+            string sql = string.Format(StringResources.GetString(12084871), SqlText(Model.appID), SqlText(Model.JDID));
             DataTable dttmp = SqlHelper.ExecuteDataset(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.DBName), sql).Tables[IntConstants.GetInt(301936)];
             if (dttmp.Rows.Count > IntConstants.GetInt(301940))
             {
@@ -404,8 +404,8 @@ namespace DBUtility.PhoneInterface
             string datatmp = StringResources.GetString(152972);
             string format = StringResources.GetString(12085252) + datatmp + StringResources.GetString(12085752);
             object[] param = {
-                Model.appID,
-                Model.JDID,
+                SqlText(Model.appID),
+                SqlText(Model.JDID),
                 Result.Status(),
                 Result.TradeBillID(),
                 Result.PayMode(),
@@ -442,7 +442,7 @@ namespace DBUtility.PhoneInterface
             Dictionary<string, object> ResData = new Dictionary<string, object>();
             try
             {
-                string passwordSql = string.Format(StringResources.GetString(12080457), Model.DBName, Model.UserCode);
+                string passwordSql = string.Format(StringResources.GetString(12080457), SqlText(Model.DBName), SqlText(Model.UserCode));
                 string password = SqlHelper.ExecuteScalar(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, StringResources.GetString(48477)), passwordSql).ToString();
 
                 WLT_PAY.GraspPayData actionData = new WLT_PAY.GraspPayData();
@@ -483,7 +483,7 @@ namespace DBUtility.PhoneInterface
                     ResultPayScan payResult = ScanCallSites.ScanResultSite.Target(ScanCallSites.ScanResultSite, payData);
 
                     string cmd = StringResources.GetString(12095328);
-                    object[] param = { Model.TradeBillID, Model.JDID, payResult.OutTradeNo(), payResult.ProviderCode(), payResult.ProviderIndex(), payResult.Status() };
+                    object[] param = { SqlText(Model.TradeBillID), SqlText(Model.JDID), payResult.OutTradeNo(), payResult.ProviderCode(), payResult.ProviderIndex(), payResult.Status() };
                     string sql = string.Format(cmd, param);
                     int rs = SqlHelper.ExecuteNonQuery(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.DBName), sql);
                     if (rs > IntConstants.GetInt(302364))
@@ -531,7 +531,7 @@ namespace DBUtility.PhoneInterface
         {
             Dictionary<string, object> ResData = new Dictionary<string, object>();
 
-            string sql = String.Format(StringResources.GetString(12095618), Model.Business_ID);
+            string sql = String.Format(StringResources.GetString(12095618), SqlText(Model.Business_ID));
 
             DataTable dttmp = SqlHelper.ExecuteDataset(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.DBName), sql).Tables[IntConstants.GetInt(302368)];
             if (dttmp.Rows.Count > IntConstants.GetInt(302372))
@@ -637,6 +637,11 @@ namespace DBUtility.PhoneInterface
                 Detail = StringResources.GetString(12084834);
                 return ResData;
             }
+        }
+
+        private static string SqlText(object value)
+        {
+            return value == null ? null : value.ToString().Replace("'", "''");
         }
 
         private static CallSite<Func<CallSite, object, object>> CreateInvokeSite(int binderFlagsKey, int nameKey, int argumentFlagsKey)

@@ -55,6 +55,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (Exception)
             {
+                throw;
             }
             return dt_return;
         }

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
         public bool IsWeekAttendanceValid(string DbName, string weeks, string TeamID)
         {
             bool flag = false;
-            string SQLStringifdate = "select * from Attendance_RulesSet where TeamID=" + TeamID;
+            string SQLStringifdate = "select * from Attendance_RulesSet where TeamID='" + SqlText(TeamID) + "'";
             DataTable dtset = SQLiteHelper.ExecuteDataTable(SQLiteHelper.GetLocalSchema(DbName), SQLStringifdate);
             if (dtset.Rows.Count >= 1)
             {
@@ -38,9 +38,9 @@ namespace DBUtility.PhoneInterface
             bool flag = false;
             string[] s = new string[5];
             s[0] = "select * from Attendance_Holiday where  Year='";
-            s[1] = weeks;
+            s[1] = SqlText(weeks);
             s[2] = "' and Holiday='";
-            s[3] = TeamID;
+            s[3] = SqlText(TeamID);
             s[4] = "'";
             string SQLStringifdate = string.Concat(s);
             DataTable dt = SQLiteHelper.ExecuteDataTable(SQLiteHelper.GetLocalSchema(DbName), SQLStringifdate);
@@ -62,9 +62,9 @@ namespace DBUtility.PhoneInterface
             bool flag = false;
             string[] s = new string[5];
             s[0] = "select * from Attendance_Holiday where  Year='";
-            s[1] = weeks;
+            s[1] = SqlText(weeks);
             s[2] = "' and Holiday='";
-            s[3] = TeamID;
+            s[3] = SqlText(TeamID);
             s[4] = "'";
             string SQLStringifdate = string.Concat(s);
             DataTable dt = SQLiteHelper.ExecuteDataTable(SQLiteHelper.GetLocalSchema(DbName), SQLStringifdate);
@@ -88,9 +88,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] s = new string[5];
                 s[0] = "select * from Attendance_User where IDNumber like '%";
-                s[1] = id;
+                s[1] = SqlText(id);
                 s[2] = "%' and Soft=1 and  TeamID=";
-                s[3] = TeamID;
+                s[3] = "'" + SqlText(TeamID) + "'";
                 s[4] = " and UserStatus<>6";
                 string SQLStringifdate = string.Concat(s);
                 DataTable dtlogin = SQLiteHelper.ExecuteDataTable(SQLiteHelper.GetLocalSchema(DbName), SQLStringifdate);
@@ -106,15 +106,15 @@ namespace DBUtility.PhoneInterface
             bool isqian = false;
             string[] s = new string[16];
             s[0] = "select * from Attendance_CheckInOut where CreateTime like '%";
-            s[1] = date;
+            s[1] = SqlText(date);
             s[2] = "%' and UserID=";
-            s[3] = login;
+            s[3] = "'" + SqlText(login) + "'";
             s[4] = " and CheckType=";
-            s[5] = signtype;
+            s[5] = "'" + SqlText(signtype) + "'";
             s[6] = " and TeamID=";
-            s[7] = TeamID;
+            s[7] = "'" + SqlText(TeamID) + "'";
             s[8] = " and TimeID=";
-            s[9] = TimeID;
+            s[9] = "'" + SqlText(TimeID) + "'";
             s[10] = " and UserStatus<>6 ";
             string strsql = string.Concat(s);
             DataTable dtqian = SQLiteHelper.ExecuteDataTable(SQLiteHelper.GetLocalSchema(DbName), strsql);
@@ -130,9 +130,9 @@ namespace DBUtility.PhoneInterface
             string[] s = new string[]
            {
                 "select * from Attendance_User where (BelongToSoft=1 and Soft=1)  and UserMobile='"
-               ,phonenum
+               ,SqlText(phonenum)
                ,"' and CreateTime<='"
-               ,date
+               ,SqlText(date)
                ," 23:59:59.999' and UserStatus<>6"
            };
             string SQLStringifdate = string.Concat(s);

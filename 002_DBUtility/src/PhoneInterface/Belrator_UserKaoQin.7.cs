@@ -107,11 +107,14 @@ namespace DBUtility.PhoneInterface
             {
                 sqlVisit += "AND WT_CR_Creditrate.Btype=CAST('" + gd.GraspBase_ID + "' AS INT)";
             }
+            if (cntStr != "1")
+            {
+                sqlVisit += " GROUP BY ClientName,ClientCode,gd.GraspBase_Value ";
+            }
             sqlVisit += " UNION ALL ";
             sqlVisit += "SELECT ClientName AS name,ClientCode AS code,Desc1 AS lable,CAST(COUNT(1) AS CHAR(1)) AS cnt FROM WT_CR_Creditrate_Record re LEFT JOIN WT_CR_Creditrate ON re.RelationId=WT_CR_Creditrate.ClientCode  " +
             " WHERE " + sqlAddFilter + "  AND re.ClientCode IN (SELECT ClientCode FROM (SELECT RelationId AS ClientCode,MAX(Id) AS Id FROM WT_CR_Creditrate_Record WHERE TYPE='客户拜访' GROUP BY RelationId) t)" +
-            "  AND Desc1 = '未拜访'" +
-             " GROUP BY ClientName ";
+            "  AND Desc1 = '未拜访' ";
             if (gd.GraspBase_ID.ToInt() == 0)
             {
                 sqlVisit += "AND WT_CR_Creditrate.BType IN (8153952,8151970) ";
@@ -120,6 +123,7 @@ namespace DBUtility.PhoneInterface
             {
                 sqlVisit += "AND WT_CR_Creditrate.Btype=CAST('" + gd.GraspBase_ID + "' AS INT)";
             }
+            sqlVisit += " GROUP BY ClientName,ClientCode,Desc1 ";
            
             //统一结果集
             string sqlJoin = "SELECT c.[name] AS name,c.code AS code,CASE WHEN v.lable IS NULL THEN '' ELSE v.lable END AS lable,"+
@@ -127,7 +131,7 @@ namespace DBUtility.PhoneInterface
                         "FROM ({0}) c "+
                         " LEFT JOIN ({1}) v "+
                         "ON c.code=v.code" ;
-            string sqlOrder =" ORDER BY "+ orderCol1 +" desc, "+ orderCol2;
+            string sqlOrder =" ORDER BY cnt desc, code";
 
             string sql = string.Format(sqlJoin, unVistStr, sqlVisit) + sqlOrder;
             return SqlHelper.ExecuteDataSet(CommandType.Text, sql).Tables[0];

@@ -208,8 +208,8 @@ namespace DBUtility.PhoneInterface
 
                     for (int index = 0; index < model.ImageList.Count; index++)
                     {
-                        // A failed decode or insert for one image is swallowed and the loop moves
-                        // on. totalNum then counts only the images that reached the update.
+                        // A failed decode or insert for one image is passed on to the outer
+                        // handler, which ends the loop and reports the error message.
                         try
                         {
                             byte[] fileBytes = Convert.FromBase64String(model.ImageList[index].ToString());
@@ -245,6 +245,7 @@ namespace DBUtility.PhoneInterface
                         }
                         catch
                         {
+                            throw;
                         }
                     }
 

@@ -24,6 +24,8 @@ namespace DBUtility.PhoneInterface
     internal partial class BillAuditService2 : PhoneCommodityOperationsExtended
     {
 
+        private static readonly object BillPictureLock = new object();
+
         public BillAuditService2()
         {
 
@@ -64,6 +66,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 b = false;
+                return "调用P_BillConfim出错";
             }
 
             InParam = SqlHelper.CreateParams("@nvcGuid", CM.SysUtil.UserGuid, "@accid", nBillID, "@parttype", BillIndexType, "@EmpID", OperatorId, "@dtConfirm", ConfirmDate, "@AudStat", AudStat, "@AudExplain", AudExplain);
@@ -75,10 +78,10 @@ namespace DBUtility.PhoneInterface
             else
             {
                 b = false;
+                return "调用P_UnExamineInterface出错";
             }
 
-            // Once both procedures have run, the reply is the same acknowledgement whatever they
-            // returned.
+            // Once both procedures have run successfully, the reply is the acknowledgement.
             return GetACK_OK();
         }
 
@@ -222,15 +225,22 @@ namespace DBUtility.PhoneInterface
                             picture.Add("CreateDate", "");
                             picture.Add("Sort", 0);
                             picture.Add("Note", "");
-                            bool inserted = SqlHelper.InsertData(SQlDbStringHander.C_String(EditionName, SQLDbHandle.DbConn(model.Module)), "BillPicture", picture);
+                            lock (BillPictureLock)
+                            {
+                                bool inserted = SqlHelper.InsertData(SQlDbStringHander.C_String(EditionName, SQLDbHandle.DbConn(model.Module)), "BillPicture", picture);
+                                if (!inserted)
+                                {
+                                    continue;
+                                }
 
-                            string safeId = Convert.ToString((object)model.Id).Replace("'", "''");
-                            string safeType = Convert.ToString((object)BillType).Replace("'", "''");
-                            // This targets the row with the highest ID for this bill and type, so
-                            // it only reaches the picture just inserted if the insert above ran
-                            // first and no other insert for the same bill came in between.
-                            string updateSql = string.Format("UPDATE BillPicture SET Picture=@Picture WHERE ID=(SELECT MAX(ID) FROM BillPicture WHERE BillId='{0}' AND BillType='{1}')", safeId, safeType);
-                            int updated = SqlHelper.UpdateImage(SQlDbStringHander.C_String(EditionName, SQLDbHandle.DbConn(model.Module)), updateSql, buffer);
+                                string safeId = Convert.ToString((object)model.Id).Replace("'", "''");
+                                string safeType = Convert.ToString((object)BillType).Replace("'", "''");
+                                // This targets the row with the highest ID for this bill and type, so
+                                // it only reaches the picture just inserted if the insert above ran
+                                // first and no other insert for the same bill came in between.
+                                string updateSql = string.Format("UPDATE BillPicture SET Picture=@Picture WHERE ID=(SELECT MAX(ID) FROM BillPicture WHERE BillId='{0}' AND BillType='{1}')", safeId, safeType);
+                                int updated = SqlHelper.UpdateImage(SQlDbStringHander.C_String(EditionName, SQLDbHandle.DbConn(model.Module)), updateSql, buffer);
+                            }
                             rst += 1;
                         }
                         catch

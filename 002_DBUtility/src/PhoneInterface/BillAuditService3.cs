@@ -40,22 +40,6 @@ namespace DBUtility.PhoneInterface
             IDataParameter[] Parameters = { new SqlParameter("@li_billindex", DbConvert.ToInt32(BillIndexType)),
                 new SqlParameter("@BillId", nBillID),new SqlParameter("@li_billtype", BillIndexType),new SqlParameter("@si_auditperson", OperatorId)
             ,new SqlParameter("@ldt_auditdate", tm),new SqlParameter("@wc_Remark", AudExplain),new SqlParameter("@ls_Date", "")  };
-            bool result;
-            if (SqlHelper.ExecuteProcedure(SqlHelper.LocalConnectionString(DbName), "y_unaudit_account", Parameters) > 0)
-                result = true;
-            else
-                result = false;
-
-            // 增加反审核记录
-            IDataParameter[] sqlParameter = { new SqlParameter("@ld_date", DateTime.Now),
-                new SqlParameter("@nBillID", nBillID),new SqlParameter("@ls_BillType", BillIndexType),new SqlParameter("@OperatorId", OperatorId)
-            ,new SqlParameter("@WC_Explain", tm),new SqlParameter("@wc_Auditing", AudExplain),new SqlParameter("@AuditingStat", AudStat)
-            ,new SqlParameter("@EditionName", EditionName)  };
-            if (SqlHelper.ExecuteProcedure(SqlHelper.LocalConnectionString(DbName), "yp_AccountBIllAuditLog_Insert", sqlParameter) > 0)
-                result = true;
-            else
-                result = false;
-
             // 判断审核权限，权限不足时不允许反审核
             string SelectString = "";
             SelectString = "IF(select count(1) from #temp)=0 begin select 0 SystemId,'spSuperAD' ParameterDisplayName,'spSuperAD' ParameterName, '' ParameterValue union all select 1 SystemId,'spSuperAD' ParameterDisplayName,'spSuperAD' ParameterName,'' ParameterValue union all select 0 SystemId,'PersonnelId' ParameterDisplayName,'PersonnelId' ParameterName, " + DbConvert.ToInt32(OperatorId) + " ParameterValue union all select 1 SystemId,'PersonnelId' ParameterDisplayName,'PersonnelId' ParameterName, '' ParameterValue end ";
@@ -76,7 +60,28 @@ namespace DBUtility.PhoneInterface
             {
                 return "该单据已被关联，不能进行反审核操作!";
             }
-            return "反审核完成";
+
+            bool result;
+            if (SqlHelper.ExecuteProcedure(SqlHelper.LocalConnectionString(DbName), "y_unaudit_account", Parameters) > 0)
+                result = true;
+            else
+                result = false;
+            if (!result)
+            {
+                return "反审核失败";
+            }
+
+            // 增加反审核记录
+            IDataParameter[] sqlParameter = { new SqlParameter("@ld_date", DateTime.Now),
+                new SqlParameter("@nBillID", nBillID),new SqlParameter("@ls_BillType", BillIndexType),new SqlParameter("@OperatorId", OperatorId)
+            ,new SqlParameter("@WC_Explain", tm),new SqlParameter("@wc_Auditing", AudExplain),new SqlParameter("@AuditingStat", AudStat)
+            ,new SqlParameter("@EditionName", EditionName)  };
+            if (SqlHelper.ExecuteProcedure(SqlHelper.LocalConnectionString(DbName), "yp_AccountBIllAuditLog_Insert", sqlParameter) > 0)
+                result = true;
+            else
+                result = false;
+
+            return result ? "反审核完成" : "反审核记录保存失败";
         }
 
         /// <summary>
@@ -201,6 +206,10 @@ namespace DBUtility.PhoneInterface
                             };
 
                             bool flag = SqlHelper.ModifyWithReturn(SqlHelper.LocalConnectionString(model.DbName), "t103", dictionaryImages);
+                            if (!flag)
+                            {
+                                continue;
+                            }
 
                             var commands = string.Format("cmd92994|@nBillID={0}|@BillIndexType={1}", model.BillNumberId, operation);
                             var Com = SqlHelper.ExecuteSqlInsertImg(SqlHelper.LocalConnectionString(model.DbName), commands, base64_data);
@@ -212,10 +221,10 @@ namespace DBUtility.PhoneInterface
                         }
                     }
                     string IntStrings = string.Empty;
-                    int IntCounts = model.FlieURI.Count;
+                    int IntCounts = Every;
                     string commond = string.Concat(new string[] { "cmd92913|@ii_err=", IntCounts.ToString(), "|@nBillID=", model.BillNumberId, "|@file_path=", operation, "|" });
-                    var Files = DapperExtensions.Query(DbContext, commond, null, null, null, CommandType.Text);
-                    Messsage = "保存成功";
+                    var Files = DapperExtensions.Query(DbContext, APIs, commond, null, null, CommandType.Text);
+                    Messsage = Every == model.FlieURI.Count ? "保存成功" : "部分文件保存失败";
                     if (Files.Rows.Count > 0)
                     {
                         foreach (DataRow row in Files.Rows)

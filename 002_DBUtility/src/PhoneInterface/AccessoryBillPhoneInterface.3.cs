@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
                 param_Express[IntConstants.GetInt(220776)] = StringResources.GetString(8362042);
                 param_Express[IntConstants.GetInt(220780)] = str_OutDeptName;
                 param_Express[IntConstants.GetInt(220784)] = StringResources.GetString(58088);
-                param_Express[IntConstants.GetInt(220788)] = SingletonHolder0497.GetText(model);
+                param_Express[IntConstants.GetInt(220788)] = EscapeSqlLiteral(SingletonHolder0497.GetText(model));
                 param_Express[IntConstants.GetInt(220792)] = StringResources.GetString(6365062);
                 sql_Express = InstanceHolder11810.Format(LumenSentinel.Concat(param_Express), new object[IntConstants.GetInt(220796)]);
                 dt_Select_Express = SingletonHolder0867.Query(this, sql_Express, Holder145.GetImageObjectId(model));
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
                 param_Data[IntConstants.GetInt(220812)] = StringResources.GetString(8364882);
                 param_Data[IntConstants.GetInt(220816)] = str_OutDeptName;
                 param_Data[IntConstants.GetInt(220820)] = StringResources.GetString(58088);
-                param_Data[IntConstants.GetInt(220824)] = SingletonHolder0497.GetText(model);
+                param_Data[IntConstants.GetInt(220824)] = EscapeSqlLiteral(SingletonHolder0497.GetText(model));
                 param_Data[IntConstants.GetInt(220828)] = StringResources.GetString(6365062);
                 sql_PickUp = InstanceHolder11810.Format(LumenSentinel.Concat(param_Data), new object[IntConstants.GetInt(220832)]);
                 dt_Select_PickUp = SingletonHolder0867.Query(this, sql_PickUp, Holder145.GetImageObjectId(model));
@@ -76,13 +76,13 @@ namespace DBUtility.PhoneInterface
                 param_Cancel[IntConstants.GetInt(220852)] = StringResources.GetString(8367286);
                 param_Cancel[IntConstants.GetInt(220856)] = str_OutDeptName;
                 param_Cancel[IntConstants.GetInt(220860)] = StringResources.GetString(58088);
-                param_Cancel[IntConstants.GetInt(220864)] = SingletonHolder0497.GetText(model);
+                param_Cancel[IntConstants.GetInt(220864)] = EscapeSqlLiteral(SingletonHolder0497.GetText(model));
                 param_Cancel[IntConstants.GetInt(220868)] = StringResources.GetString(8370272);
                 param_Cancel[IntConstants.GetInt(220872)] = xml_sltype;
                 param_Cancel[IntConstants.GetInt(220876)] = StringResources.GetString(8371380);
                 param_Cancel[IntConstants.GetInt(220880)] = str_OutDeptName;
                 param_Cancel[IntConstants.GetInt(220884)] = StringResources.GetString(58088);
-                param_Cancel[IntConstants.GetInt(220888)] = SingletonHolder0497.GetText(model);
+                param_Cancel[IntConstants.GetInt(220888)] = EscapeSqlLiteral(SingletonHolder0497.GetText(model));
                 param_Cancel[IntConstants.GetInt(220892)] = StringResources.GetString(6371728);
                 resultStr = InstanceHolder11810.Format(LumenSentinel.Concat(param_Cancel), new object[IntConstants.GetInt(220896)]);
             }

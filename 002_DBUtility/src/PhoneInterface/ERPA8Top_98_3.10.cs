@@ -20,6 +20,7 @@ namespace DBUtility.PhoneInterface
 
             var ErrMsgPrefixStr = "更新销售单发货状态失败，失败原因：";
             var LowerCaseStr = String.Empty;
+            var escapedBillNo = (model.BillNO ?? string.Empty).Replace("'", "''");
             
             if ((EntityOperate.GetTheEnterpriseID(model).Equals("054838")))
             {
@@ -38,12 +39,12 @@ namespace DBUtility.PhoneInterface
             {
                 syncPhoneDeliveryStatusSQL = string.Format(StringResources.GetString(6362244) + ErrMsgPrefixStr +
                                                            StringResources.GetString(6363252) + LowerCaseStr +
-                                                           model.BillNO + StringResources.GetString(6365062));
+                                                           escapedBillNo + StringResources.GetString(6365062));
                 syncPhoneDeliveryStatusTable = GetDataTableByQueryText(syncPhoneDeliveryStatusSQL, GetPhoneInterfaceProperty(model));
 
                 syncPhoneDeliveryStatusSQL2 = string.Format(StringResources.GetString(6365396) + ErrMsgPrefixStr +
                                                             StringResources.GetString(6366426) + LowerCaseStr +
-                                                            model.BillNO + StringResources.GetString(6365062));
+                                                            escapedBillNo + StringResources.GetString(6365062));
                 syncPhoneDeliveryStatusTable2 = GetDataTableByQueryText(syncPhoneDeliveryStatusSQL2, GetPhoneInterfaceProperty(model));
 
                 using (var dbContext = new DbContext(DbContext.GetConnectionString(), GetPhoneInterfaceProperty(model)))
@@ -54,9 +55,9 @@ namespace DBUtility.PhoneInterface
                 //更新销售单发货状态
                 exeResult = string.Format(StringResources.GetString(6367936) + ErrMsgPrefixStr +
                                           StringResources.GetString(6368806) + LowerCaseStr +
-                                          model.BillNO + StringResources.GetString(6369698) + ErrMsgPrefixStr +
+                                          escapedBillNo + StringResources.GetString(6369698) + ErrMsgPrefixStr +
                                           StringResources.GetString(6370862) + LowerCaseStr +
-                                          StringResources.GetString(58088) + model.BillNO +
+                                          StringResources.GetString(58088) + escapedBillNo +
                                           StringResources.GetString(6371728));
             }
 
@@ -135,7 +136,7 @@ namespace DBUtility.PhoneInterface
         public override bool SubmitGraspBillPrintSuccess(SubmitGraspBillPrintSuccess  model)
          {
              var secondKey = UNIMethodV2.GetSecondKey(model.BillType, GetPhoneInterfaceProperty(model));
-             var SqlText = string.Format(StringResources.GetString(6428545), model.BillNo, secondKey);
+             var SqlText = string.Format(StringResources.GetString(6428545), (model.BillNo ?? string.Empty).Replace("'", "''"), secondKey);
              var execResultInsert = DbHelperFactory.Instance.GetDbHelper(GetPhoneInterfaceProperty(model)).ExecuteNonQuery(SqlText);
               return (execResultInsert > 0);
          } 

@@ -52,7 +52,7 @@ SELECT  COUNT(DISTINCT C.id) AS DeviceCountCumulative ,
                           ELSE NULL
                      END), 0) SaleNum ,
         CONVERT(VARCHAR(8), DATEADD(HOUR, +8, adddatetime), 112) orderdate
-FROM    tb_Order_{2}_{3}{4}";
+FROM    tb_Order_{2}_{3}{4} A";
 
 
 
@@ -80,6 +80,9 @@ WHERE PType IN {0}",PTids,areaTypeName);
             if (model.belongDate.Year != model.endDate.Year || model.belongDate.Month != model.endDate.Month)
             {
                 sql = sql + string.Format(@"
+GROUP BY CONVERT(VARCHAR(8), DATEADD(HOUR, +8, adddatetime), 112)
+HAVING CONVERT(VARCHAR(8), DATEADD(HOUR, +8, adddatetime), 112) >= CONVERT(VARCHAR(8), @BeginDate, 112)
+        AND CONVERT(VARCHAR(8), DATEADD(HOUR, +8, adddatetime), 112) <= CONVERT(VARCHAR(8), @EndDate, 112)
 UNION ALL
 SELECT  COUNT(DISTINCT C.id) AS DeviceCountCumulative ,
         COALESCE(SUM(A.realFee), 0) / 100 AS SaleCountCumulative ,
@@ -99,9 +102,10 @@ SELECT  COUNT(DISTINCT C.id) AS DeviceCountCumulative ,
                           ELSE NULL
                      END), 0) SaleNum ,
         CONVERT(VARCHAR(8), DATEADD(HOUR, +8, adddatetime), 112) orderdate
-FROM    tb_Order_{0}_{1}{2}", AppCommon.GetTodayOfMonth(), AppCommon.GetYesterdayOfMonth(), areaTypeName);
+FROM    tb_Order_{0}_{1}{2} A", AppCommon.GetTodayOfMonth(), AppCommon.GetYesterdayOfMonth(), areaTypeName);
                 sql = sql + string.Format(@"
-"+areaTypeName+"WHERE PType IN {0}",PTids);
+         left join   tb_Device_{1} (nolock) C on a.deviceid=c.id
+WHERE PType IN {0}",PTids,areaTypeName);
                 if (model.deviceid != 0)
                 {
                     sql = sql + string.Format(@" AND A.deviceid = '{0}'", model.deviceid);

@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             }
             if (DESEncrypt.Decrypt(model.loginType) == "1" || DESEncrypt.Decrypt(model.loginType) == "2")
             {
-                buscarWhere = string.Format(" and buscar in (select BusCarID from TUserBusCar where  UserID='{0}')", (model.userID ?? string.Empty).Replace("'", "''"));
+                buscarWhere = string.Format(" and buscar in (select BusCarID from TUserBusCar where  UserID='{0}')", (DESEncrypt.Decrypt(model.userID) ?? string.Empty).Replace("'", "''"));
             }
             if (!string.IsNullOrEmpty(model.buscarID))
             {

@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
                     null,
                     System.Data.CommandType.StoredProcedure);
 
-                if (tableArr.Count() > 0)
+                if (tableArr.Count() > 2)
                 {
                     // The bill header key is added only when the first table has rows, so an
                     // unknown bill yields a dictionary without that key while the fee tables are
@@ -52,9 +52,8 @@ namespace DBUtility.PhoneInterface
                         //改成只取第一行，不然返回数据格式不符合APP要求。
                         dic.Add(StringResources.GetString(7103733), BasePhoneInterface.GetModelFromDB<ChargeBillIndex>(tableArr[0]).FirstOrDefault());
                     }
-                    // Only the first result table is checked for rows; the second and third are
-                    // indexed directly, so the procedure must return at least three tables or this
-                    // throws IndexOutOfRangeException.
+                    // The second and third result tables are read only when the procedure returned
+                    // at least three.
                     dic.Add(StringResources.GetString(7103764), tableArr[1]);
                     dic.Add(StringResources.GetString(7103803), tableArr[2]);
                 }
@@ -91,7 +90,7 @@ namespace DBUtility.PhoneInterface
                     null,
                     System.Data.CommandType.StoredProcedure);
 
-                if (tableArr.Count() > 0)
+                if (tableArr.Count() > 2)
                 {
                     if (tableArr[0].Rows.Count > 0)
                     {
@@ -100,8 +99,8 @@ namespace DBUtility.PhoneInterface
                         dic.Add(StringResources.GetString(7112504), Convert.ToString(tableArr[0].Rows[0][0]));
                     }
 
-                    // As in the bill query, the second and third tables are read without a count
-                    // check, so the procedure must always return three result sets.
+                    // As in the bill query, the second and third tables are read only when three
+                    // result sets came back.
                     dic.Add(StringResources.GetString(7112529), tableArr[1]);
                     dic.Add(StringResources.GetString(7112560), tableArr[2]);
                 }

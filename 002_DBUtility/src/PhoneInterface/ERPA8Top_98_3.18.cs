@@ -62,9 +62,9 @@ namespace DBUtility.PhoneInterface
             try
             {
                 Tables = cnn.ExecuteDataTables(proc, new { model.MemberID, model.BillNo }, null, null, CommandType.StoredProcedure);
-                // This guard only ensures one result set exists, yet Tables[1] and Tables[2] are
+                // This guard ensures three result sets exist, since Tables[1] and Tables[2] are
                 // read below.
-                if (Tables.Count() > 0)
+                if (Tables.Count() > 2)
                 {
                     if (Tables[0].Rows.Count > 0)
                     {
@@ -189,11 +189,11 @@ namespace DBUtility.PhoneInterface
                 MyMakeCommissionUnitCusApp = GraspBaseData.GetMyMakeCommissionUnitCusApp(model.MemberID, model.Data_Source_ID, (int)GraspBaseDataEnum.loginType, model.CenterVenderID);
                 MyMakeCommissionUnitNO = ISNull(GetCenterWhereString(model.MemberID, (int)GraspBaseDataEnum.loginType, model.CenterVenderID), Check.NoSql());
             }
-            // The statement places a summary row block and two detail blocks one after another
-            // with UNION ALL. All parts of a UNION ALL must have the same number of columns in the
-            // same order.
+            // The statement returns the summary row as its own result set, then places two detail
+            // blocks one after another with UNION ALL. All parts of a UNION ALL must have the same
+            // number of columns in the same order.
             string[] temp = new string[25];
-            temp[0] = " (                                                                                                                                                ";
+            temp[0] = " ";
             temp[1] = " SELECT CASE WHEN ISNULL(A.TO_BE_SIGN_COUNT,0) < 0 THEN 0 ELSE ISNULL(A.TO_BE_SIGN_COUNT,0) END TO_BE_SIGN_COUNT ,                                ";
             temp[2] = strCusApp;
             temp[3] = " 		CASE WHEN ISNULL(B.ANNIVERSARY_COUNT,0) < 0 THEN 0 ELSE ISNULL(B.ANNIVERSARY_COUNT,0) END ANNIVERSARY_COUNT                                ";
@@ -222,12 +222,12 @@ namespace DBUtility.PhoneInterface
                     temp[12] = " AND ((CONVERT( VARCHAR(8) , PB.ENTER_DATE , 112 ) <= @AgreementEndDate AND CONVERT( VARCHAR(8) , PB.ENTER_DATE , 112 ) >= @AgreementStartDate) OR (CONVERT( VARCHAR(8) , PB.AGREEMENT_END_DATE, 112 ) <= @AgreementEndDate AND CONVERT( VARCHAR(8) , PB.AGREEMENT_END_DATE , 112 ) >= @AgreementStartDate)) AND PB.AgreementStatus IN(@AgreementStatus) ";
                     break;
             }
-            temp[13] = " ) AS B ) AS MyDisplayAgreementSummary                                                                                                       ";
-            temp[14] = " UNION ALL                                                                                                                                       ";
+            temp[13] = " ) AS B                                                                                                                                          ";
+            temp[14] = " ;                                                                                                                                               ";
             // This first detail block carries the label for agreements waiting to be signed. The
             // label text itself is data returned to the client.
             temp[15] = " ( SELECT '待签约端架协议数' AS USER_NAME , @MemberID USER_NO , PB.PROMOTION_ID ,'' AS PROTOCOL_LIST ,                            ";
-            temp[16] = " 			  PB.PROTOCOL_NO ,（CONVERT( VARCHAR(8) , PB.ENTER_DATE , 112 ) + ' ' + PB.APPLY_STATUS ) AS APPLY_STATUS ,                                           ";
+            temp[16] = " 			  PB.PROTOCOL_NO ,(CONVERT( VARCHAR(8) , PB.ENTER_DATE , 112 ) + ' ' + PB.APPLY_STATUS ) AS APPLY_STATUS ,                                           ";
             temp[17] = " 			  RTRIM(CONVERT( NUMERIC( 18 , 2 ) , PH.SUPPLIER_GIVE_RATE )) + '%' AS SUPPLIER_GIVE_RATE ,	 RTRIM(CONVERT( NUMERIC( 18 , 2 ) , PH.DEPOT_SPLIT_RATE )) + '%' AS DEPOT_SPLIT_RATE ,	PB.AGREEMENT_START_DATE                                                                      ";
             temp[18] = " 			FROM  	   PromotionHead AS PH WITH ( NOLOCK ) , PromotionBasic AS PB WITH ( NOLOCK ) ,				                                     ";
             temp[19] = " 					   CusApp AS CA WITH ( NOLOCK )                                                                                              ";

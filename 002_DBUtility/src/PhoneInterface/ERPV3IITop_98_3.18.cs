@@ -36,17 +36,16 @@ namespace DBUtility.PhoneInterface
                     CustomerID = model.CustomerID,
                     StartDate = model.StartDate,
                 }, command_Type: CommandType.StoredProcedure);
-                // An empty result array skips every key, so the caller gets an empty dictionary
-                // rather than an error; indexes 1 and 2 below assume the procedure returns at
-                // least three tables.
-                if (ReturnData.Count() > 0)
+                // Fewer than three result tables skip every key, so the caller gets an empty
+                // dictionary rather than an error.
+                if (ReturnData.Count() > 2)
                 {
                     // The "ChargeBillIndex" key is only present when the header table has rows, so
                     // callers must check for the key before reading it.
                     if (ReturnData[0].Rows.Count > 0)
                     { ReturnBackData.Add("ChargeBillIndex", BasePhoneInterface.GetModelFromDB<ChargeBillIndex>(ReturnData[0]).FirstOrDefault()); }
                     // Item tables are added as raw DataTables even when empty, so these keys exist
-                    // whenever any table came back.
+                    // whenever the three tables came back.
                     ReturnBackData.Add("ChargeBillItem", ReturnData[1]);
                     ReturnBackData.Add("ChargeBillItemSCJE", ReturnData[2]);
                 }
@@ -71,7 +70,7 @@ namespace DBUtility.PhoneInterface
                     CustomerID = model.CustomerID,
                     ChargeBillCode = model.ChargeBillCode
                 }, command_Type: CommandType.StoredProcedure);
-                if (ReturnData.Count() > 0)
+                if (ReturnData.Count() > 2)
                 {
                     // The "ChargeBillBodyList" key is missing when the first table is empty.
                     if (ReturnData[0].Rows.Count > 0)

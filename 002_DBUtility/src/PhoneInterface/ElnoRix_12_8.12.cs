@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 //获取充盈费到账单
                 sql = string.Format("Data/ChargeBill/get_CommodityDisplayAgreementChargeBillData.sql");
                 dt_compaynumber = context.ExecuteSqlQuery(sql, new { ezbuyid = model.ebbid, designateagreementcompanytype = model.dactype });
-                if ((dt_compaynumber.Count()) > 0)
+                if ((dt_compaynumber.Count()) > 1)
                 {
                     if (dt_compaynumber[0].Rows.Count > 0)
                     {
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
                 //获取充盈费到账单
                 sql = string.Format("Data/ChargeBill/get_CommodityDisplayAgreementChargeBodyData.sql");
                 dt_compaynumber = context.ExecuteSqlQuery(sql, new { ezbuyid = model.ebbid, materialnumber = model.mbbillnumber });
-                if ((dt_compaynumber.Count()) > 0)
+                if ((dt_compaynumber.Count()) > 1)
                 {
                     if (dt_compaynumber[0].Rows.Count > 0)
                     {

@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
                 using (DbContext db = DbContextProvider.GetInstance(SoftAuthorization.GetConnstring(), DbName))
                 {
                     msg = string.Format("select top 1 BillState from BillIndex where BillID = @BillID and VchCode = @VchCode;");
-                    Model.billstate = db.ExecuteSingle<int>(0, msg);
+                    Model.billstate = db.ExecuteSingle<int>(0, msg, new { Model.BillID, Model.VchCode });
                 }
             }
 

@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
                     {
                         IsSpec = "1";
                     }
-                    sb.AppendFormat(addpType, PTypeID, BarCodeList[j].InitCode, IsSpec);
+                    sb.AppendFormat(addpType, PTypeID, (BarCodeList[j].InitCode ?? string.Empty).Replace("'", "''"), IsSpec);
                 }
                 using (DbContext Db = DbContext.CreateContext(Config.ConnectionString, DbName))
                 {
@@ -144,9 +144,9 @@ namespace DBUtility.PhoneInterface
             string[] conditions = new string[]{
                         " and ( (b.Fv09 = 1  and b.Fv04 = ",
                         "@MachineNo",
-                        "  ) and (b.Fv09 = 2   and   b.Fv04 = ",
+                        "  ) or (b.Fv09 = 2   and   b.Fv04 = ",
                         "@MachineNo",
-                        " ) and (b.Fv09 = 3   and     b.Fv04 = ",
+                        " ) or (b.Fv09 = 3   and     b.Fv04 = ",
                         "@MachineNo",
                         " )) "
             };
@@ -173,7 +173,7 @@ namespace DBUtility.PhoneInterface
                 sqlParameters[5] = DBOperate.CreateMySqlParameter("@ptype", model.ptype);
                 sqlParameters[6] = DBOperate.CreateMySqlParameter("@bType", model.bType);
                 sqlParameters[7] = DBOperate.CreateMySqlParameter("@billCode", model.billCode);
-                sqlParameters[8] = DBOperate.CreateMySqlParameter("@@currentbTypeId", model.currentbTypeID);
+                sqlParameters[8] = DBOperate.CreateMySqlParameter("@currentbTypeId", model.currentbTypeID);
                 sqlParameters[9] = DBOperate.CreateMySqlParameter("@currentpTypeId", model.currentpTypeID);
                 sqlParameters[10] = DBOperate.CreateMySqlParameter("@currentpTypeId", model.UserCode);
                 sqlParameters[11] = DBOperate.CreateMySqlParameter("@IsOpenTopNo190", "");

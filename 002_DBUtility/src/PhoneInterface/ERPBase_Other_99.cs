@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
                 {
                     selsql = "VIEW_ANALYSISOFP_99_new" + Querytype;
                     int result = db.Execute(selsql, parameters);
-                    if (result > 1)
+                    if (result > 0)
                     {
                         ss = "保存成功!";
                     }

@@ -40,12 +40,13 @@ namespace DBUtility.PhoneInterface
             int? commandTimeout = null;
             if (InstanceHolder0806.AreEqual(whereWhat, StringResources.GetString(2027340)))
             {
+                string flowId = SingletonHolder0497.GetFlowId(model)?.Replace("'", "''");
                 string[] chukArr = StringArrayFactory.CreateArray(IntConstants.GetInt(251440));
                 chukArr[IntConstants.GetInt(251444)] = StringResources.GetString(6362244);
                 chukArr[IntConstants.GetInt(251448)] = jianshua_staney;
                 chukArr[IntConstants.GetInt(251452)] = StringResources.GetString(6363252);
                 chukArr[IntConstants.GetInt(251456)] = inStoreJiaoYing_JiaoYing;
-                chukArr[IntConstants.GetInt(251460)] = SingletonHolder0497.GetFlowId(model);
+                chukArr[IntConstants.GetInt(251460)] = flowId;
                 chukArr[IntConstants.GetInt(251464)] = StringResources.GetString(6365062);
                 sqlChuk = InstanceHolder11810.Format(LumenSentinel.Concat(chukArr), ObjectArrayFactory.CreateArray(IntConstants.GetInt(251468)));
 
@@ -57,7 +58,7 @@ namespace DBUtility.PhoneInterface
                 ruArr[IntConstants.GetInt(251480)] = jianshua_staney;
                 ruArr[IntConstants.GetInt(251484)] = StringResources.GetString(6366426);
                 ruArr[IntConstants.GetInt(251488)] = inStoreJiaoYing_JiaoYing;
-                ruArr[IntConstants.GetInt(251492)] = SingletonHolder0497.GetFlowId(model);
+                ruArr[IntConstants.GetInt(251492)] = flowId;
                 ruArr[IntConstants.GetInt(251496)] = StringResources.GetString(6365062);
                 sqlRu = InstanceHolder11810.Format(LumenSentinel.Concat(ruArr), ObjectArrayFactory.CreateArray(IntConstants.GetInt(251500)));
 
@@ -77,13 +78,13 @@ namespace DBUtility.PhoneInterface
                 send[IntConstants.GetInt(251516)] = jianshua_staney;
                 send[IntConstants.GetInt(251520)] = StringResources.GetString(6368806);
                 send[IntConstants.GetInt(251524)] = inStoreJiaoYing_JiaoYing;
-                send[IntConstants.GetInt(251528)] = SingletonHolder0497.GetFlowId(model);
+                send[IntConstants.GetInt(251528)] = flowId;
                 send[IntConstants.GetInt(251532)] = StringResources.GetString(6369698);
                 send[IntConstants.GetInt(251536)] = jianshua_staney;
                 send[IntConstants.GetInt(251540)] = StringResources.GetString(6370862);
                 send[IntConstants.GetInt(251544)] = inStoreJiaoYing_JiaoYing;
                 send[IntConstants.GetInt(251548)] = StringResources.GetString(58088);
-                send[IntConstants.GetInt(251552)] = SingletonHolder0497.GetFlowId(model);
+                send[IntConstants.GetInt(251552)] = flowId;
                 send[IntConstants.GetInt(251556)] = StringResources.GetString(6371728);
                 inSQL = InstanceHolder11810.Format(LumenSentinel.Concat(send), ObjectArrayFactory.CreateArray(IntConstants.GetInt(251560)));
             }

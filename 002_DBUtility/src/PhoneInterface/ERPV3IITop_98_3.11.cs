@@ -41,10 +41,14 @@ namespace DBUtility.PhoneInterface
                 string orgCode = Holder0782.GetOrgCodes(this, Holder145.GetImageObjectId(model), TimerCallbackHolder.GetRemark(model));
                 ModelMessageWriter.SetOrgCode(model, orgCode);
             }
+            else
+            {
+                ModelMessageWriter.SetOrgCode(model, SingletonHolder0318.GetOrgCode(model).Replace("'", "''"));
+            }
             sqlWhere = Singleton095.Concat(sqlWhere, StringResources.GetString(6455299), SingletonHolder0318.GetOrgCode(model), StringResources.GetString(50560));
             if ((InstanceHolder0998.IsNullOrEmpty(KelpToken.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(253908))
             {
-                sqlWhere = Singleton095.Concat(sqlWhere, StringResources.GetString(6455348), KelpToken.GetValue(model), StringResources.GetString(50560));
+                sqlWhere = Singleton095.Concat(sqlWhere, StringResources.GetString(6455348), KelpToken.GetValue(model).Replace("'", "''"), StringResources.GetString(50560));
             }
             string classCodes = PhoneNumberFormatter.Format(this, Holder145.GetImageObjectId(model));
             if ((InstanceHolder0998.IsNullOrEmpty(classCodes) ? 1 : 0) == IntConstants.GetInt(253912))
@@ -53,7 +57,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((InstanceHolder0998.IsNullOrEmpty(KelpProbe.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(253916))
             {
-                sqlWhere = Singleton095.Concat(sqlWhere, StringResources.GetString(6455410), KelpProbe.GetValue(model), StringResources.GetString(50560));
+                sqlWhere = Singleton095.Concat(sqlWhere, StringResources.GetString(6455410), KelpProbe.GetValue(model).Replace("'", "''"), StringResources.GetString(50560));
             }
 
             string Ptypewhere1 = "";

@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
             }
             if (!string.IsNullOrWhiteSpace(model.BranchCode))
             {
-                tempSql.Append(@" and s1.wldw_code in @BranchCode ");
+                tempSql.Append(@" and a.branchCode in @BranchCode ");
             }
             bool isLimitShow = BizFactory.FirmConfig.GetJmData(model.GuidId);
             if (!string.IsNullOrWhiteSpace(model.QueryPYM))
@@ -70,12 +70,12 @@ namespace DBUtility.PhoneInterface
                 // KeySearchType hash code, which is appended to the PYM column name; for example,
                 // 2 selects p.PYM2. The rule's from and len cut the same segment out of both the
                 // input and the stored code before comparing them.
-                tempSql.AppendFormat(@"select  1 from (select PYMRuleCode=isnull(gvrp.PYMRuleCode,''),ManufacturerName=isnull(gm.Name,'')  from  gy_wlfzrelation c with(nolock) 
+                tempSql.AppendFormat(@" and exists(select  1 from (select PYMRuleCode=isnull(gvrp.PYMRuleCode,''),ManufacturerName=isnull(gm.Name,''),KeyCode=isnull(gvrp.KeyCode,'')  from  gy_wlfzrelation c with(nolock) 
                                     left join gy_manufacturer gm WITH (NOLOCK) on gm.Code = c.ManufacturerCode and gm.IsDeleted = 0  
                                     left join gy_validate_rulepymdetail gvrp WITH (NOLOCK) on c.ManufacturerCode = gvrp.KeyCode and gvrp.IsDeleted = 0 and gvrp.TableName = 'gy_manufacturer'--  and gvrp.IsScan = 1 
                                     where c.isdeleted =0 and c.PCode =@PCode and  c.ExpiryDate>='{1}' )t  
                                     Inner join gy_validate_rulepym gvr WITH (NOLOCK) on gvr.Code = t.PYMRuleCode and gvr.IsDeleted = 0 {0}
-                                    where p.ManufacturerCode=isnull(gvrp.KeyCode,'') and  (substring(@PYMWithoutFormat,gvr.[from],gvr.[len])=substring(upper(p.PYM{2}),gvr.[from],gvr.[len]) or substring(@PYMWithoutFormat,gvr.[from],gvr.[len])=substring(p.pym,gvr.[from],gvr.[len]) or substring(upper(isnull(@ManufactureName,'')),gvr.[from],gvr.[len])=substring(upper(isnull(gm.name,'')),gvr.[from],gvr.[len]))", pymSql.ToString(), DateTime.Now.ToString("yyyy-MM-dd"), model.KeySearchType.GetHashCode());
+                                    where p.ManufacturerCode=t.KeyCode and  (substring(@PYMWithoutFormat,gvr.[from],gvr.[len])=substring(upper(p.PYM{2}),gvr.[from],gvr.[len]) or substring(@PYMWithoutFormat,gvr.[from],gvr.[len])=substring(p.pym,gvr.[from],gvr.[len]) or substring(upper(isnull(@ManufactureName,'')),gvr.[from],gvr.[len])=substring(upper(isnull(t.ManufacturerName,'')),gvr.[from],gvr.[len])))", pymSql.ToString(), DateTime.Now.ToString("yyyy-MM-dd"), model.KeySearchType.GetHashCode());
 
             }
             // Mode "2" hides products and firms flagged zxk_hide.
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             }
             if (!string.IsNullOrWhiteSpace(model.PYMWithoutFormat))
             {
-                ssql.AppendFormat(@"select  isforceincludedisplay=cast(0 as bit),BranchCode=s1.wldw_code,StockNum=isnull(a.stock_num,0),a.py_per,a.py_remark,a.py_line,ptype=cast(1 as bit),unitprice=cast(0 as bit),
+                ssql.AppendFormat(@"select  isforceincludedisplay=cast(0 as bit),BranchCode=a.branchCode,StockNum=isnull(a.stock_num,0),a.py_per,a.py_remark,a.py_line,ptype=cast(1 as bit),unitprice=cast(0 as bit),
                                 1 AS IsOwnPtype,p.PCode,P.PM,P.GG,p.Origin,p.Texture,P.JX,P.JXMode,isnull(M.MarkName,'') as MarkName,P.UnitCode,UnitName=[dbo].fn_getptypeunitcode(p.pcode,p.unitCode),p.Pm as cPName,p.py_code,
                                 u.name as unitname,m.name+'['+p.gg+']' as showmc,p.is_xpc, p.is_medical,p.is_tj,m.name as YHShowMc,m.name as MC,isnull(p.sellprice,0) as price ,p.firstletter,p.medicinecode as pihao,p.firstletter as firstletterCopy");
 
@@ -134,21 +134,21 @@ namespace DBUtility.PhoneInterface
                 // manufacturer name with its spec. The same {0} date and {1} column suffix apply
                 // here as in the rule check above.
                 ssql.AppendFormat(@" ,showmcCopy=case when Exists(select 1 from (
-                                        	select PYMRuleCode=isnull(gvrp.PYMRuleCode,''),ManufacturerName=isnull(gm.Name,'')
+                                        	select PYMRuleCode=isnull(gvrp.PYMRuleCode,''),ManufacturerName=isnull(gm.Name,''),KeyCode=isnull(gvrp.KeyCode,'')
                                         		FROM wlfzPtype_Def c WITH (NOLOCK)
                                         	left join gy_manufacturer gm WITH (NOLOCK) ON gm.Code = c.ManufacturerCode
                                         	LEFT join #wlfzPymRule gvrp WITH (NOLOCK) ON c.ManufacturerCode = gvrp.KeyCode and gvrp.TableName = 'gy_manufacturer' --and gvrp.IsScan = 1
                                         	where  c.PCode =@PCode and c.ExpiryDate >= '{0}'
                                         )t 
                                         Inner join #wlfzManufacturer gvr WITH (NOLOCK) on gvr.Code = t.PYMRuleCode
-                        where p.ManufacturerCode=isnull(gvrp.KeyCode,'') and  (substring(@PYMWithoutFormat,gvr.[from],gvr.[len])=substring(upper(p.PYM{1}),gvr.[from],gvr.[len]) or substring(@PYMWithoutFormat,gvr.[from],gvr.[len])=substring(p.pym,gvr.[from],gvr.[len]) or substring(upper(isnull(@ManufactureName,'')),gvr.[from],gvr.[len])=substring(upper(isnull(gm.name,'')),gvr.[from],gvr.[len]))) then  '' else  m.name+'['+d.ggyx_per+d.gglimit+p.gg+']' end,
+                        where p.ManufacturerCode=t.KeyCode and  (substring(@PYMWithoutFormat,gvr.[from],gvr.[len])=substring(upper(p.PYM{1}),gvr.[from],gvr.[len]) or substring(@PYMWithoutFormat,gvr.[from],gvr.[len])=substring(p.pym,gvr.[from],gvr.[len]) or substring(upper(isnull(@ManufactureName,'')),gvr.[from],gvr.[len])=substring(upper(isnull(t.ManufacturerName,'')),gvr.[from],gvr.[len]))) then  '' else  m.name+'['+d.ggyx_per+d.gglimit+p.gg+']' end,
                                         PM_SaleBill=case when charindex(    upper(isnull(@ManufactureName,''))  ,upper([dbo].[fn_getptypehistorybranch](@PCode,0))     )>0 then m.Name
                                                         else p.PYM END
                                         ", DateTime.Now.ToString("yyyy-MM-dd"), model.KeySearchType.GetHashCode());
             }
             else
             {
-                ssql.Append(@" , showmcCopy= case when p.isRelated=1 then m.name   else  m.name+'['+d.ggyx_per+d.gglimit+p.gg+']' end,  PM_SaleBill=case when charindex(     upper(isnull(@PYMWithoutFormat,''))  ,upper([dbo].[fn_getptypehistorybranch](@PCode,0))     )>0 then  ltrim(rtrim(m.Name))
+                ssql.Append(@" , showmcCopy= case when p.isRelated=1 then m.name   else  m.name+'['+d.ggyx_per+d.gglimit+p.gg+']' end,  PM_SaleBill=case when charindex(     upper(isnull(@ManufactureName,''))  ,upper([dbo].[fn_getptypehistorybranch](@PCode,0))     )>0 then  ltrim(rtrim(m.Name))
                                                         else p.PYM END, u.name+'【'+p.number_per+'支'+'/'+p.package_boxnumperbox+'盒】' as unitnamepack");
             }
             #region 特价门店权限
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
             // A single branch joins the special-price branch table directly. More than one branch
             // uses a distinct list of product codes taken from #branchs, which stops one product
             // from producing one row per branch.
-            if (model.BranchCode.Split(',').Length == 1)
+            if ((model.BranchCode ?? string.Empty).Split(',').Length == 1)
             {
                 tejiaJoin.Append(@" left outer join gy_marketingpriceptypebranch gtb WITH (NOLOCK) 
                                        ON gtb.ptypecode=p.pcode 
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
                                 Left Join gy_organization Cx1 WITH (NOLOCK) On p.xzbm11 = Cx1.Code And p.gycode = Cx1.GyCode And Cx1.Type = 2 And Cx1.IsDeleted = 0 --营销部门
 
                                 LEFT join S_CompanyParameter S WITH (NOLOCK) ON s.KeyCode=WFB2.FirmCode AND s.Type=1 and S.KeyResult=26   --指定关系公司库存
-                                left join gy_ptypepermit gp WITH (NOLOCK) on p.pcode = gp.pcode and gp.IsDeleted = 0
+                                left join gy_ptypepermit gpp WITH (NOLOCK) on p.pcode = gpp.pcode and gpp.IsDeleted = 0
 
                                 left outer join  gy_ptype_unit h WITH (NOLOCK) on h.code=p.unitCode and h.isdeleted=0 
                                 where p.IsDeleted=0--产品数据状态
@@ -250,7 +250,7 @@ namespace DBUtility.PhoneInterface
                 {
                     UserCode = model.UserCode,
                     PCode = model.PCode,
-                    BranchCode = model.BranchCode.Split(','),
+                    BranchCode = (model.BranchCode ?? string.Empty).Split(','),
                     FirstBranchCode = model.BranchCode?.Split(',').First(),
                     Date = model.Date,
                     ManufactureName = model.ManufacturerName,

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
             string ledger_name = LogFormatter.GetValue(this, Holder145.GetImageObjectId(model), StringResources.GetString(1410703));
             if (InstanceHolder0998.Check(SharedHolder31.GetChannelAccount(model)) ? IntConstants.GetInt(259736) != 0 : (InstanceHolder0998.Check(SingletonHolder0916.GetUserAccountUid(model)) ? 1 : 0) == IntConstants.GetInt(259732))
             {
-                condition = Sextant.Concat(condition, Holder0652.Format(StringResources.GetString(1702169), SharedHolder31.GetChannelAccount(model), SingletonHolder0916.GetUserAccountUid(model)));
+                condition = Sextant.Concat(condition, Holder0652.Format(StringResources.GetString(1702169), EscapeSqlValue(SharedHolder31.GetChannelAccount(model)), EscapeSqlValue(SingletonHolder0916.GetUserAccountUid(model))));
             }
             if ((InstanceHolder0998.Check(MarkerType031.GetSupplierGuid(model)) ? 1 : 0) == IntConstants.GetInt(259740))
             {
@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((InstanceHolder0998.Check(SelfHolder0252.GetWarehouseGuid(model)) ? 1 : 0) == IntConstants.GetInt(259744))
             {
-                dispatch_account_condition = Sextant.Concat(dispatch_account_condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(1702524), SelfHolder0252.GetWarehouseGuid(model)));
+                dispatch_account_condition = Sextant.Concat(dispatch_account_condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(1702524), EscapeSqlValue(SelfHolder0252.GetWarehouseGuid(model))));
             }
             if (SelfHolder0142.Matches(TimerCallbackHolder.GetRemark(model), StringResources.GetString(337809)))
             {
@@ -81,11 +81,11 @@ namespace DBUtility.PhoneInterface
             string order_create_account_guid_tmp = string.Empty;
             if (InstanceHolder0998.Check(SharedHolder35.GetChannelAccount(model)) ? IntConstants.GetInt(259816) != 0 : (InstanceHolder0998.Check(InstanceHolder1492.GetUserAccountUid(model)) ? 1 : 0) == IntConstants.GetInt(259812))
             {
-                condition = Sextant.Concat(condition, Holder0652.Format(StringResources.GetString(1702169), SharedHolder35.GetChannelAccount(model), InstanceHolder1492.GetUserAccountUid(model)));
+                condition = Sextant.Concat(condition, Holder0652.Format(StringResources.GetString(1702169), EscapeSqlValue(SharedHolder35.GetChannelAccount(model)), EscapeSqlValue(InstanceHolder1492.GetUserAccountUid(model))));
             }
             if ((InstanceHolder0998.Check(MarkerType142.GetVisitAccountGuid(model)) ? 1 : 0) == IntConstants.GetInt(259820))
             {
-                condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(1204805), MarkerType142.GetVisitAccountGuid(model)));
+                condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(1204805), EscapeSqlValue(MarkerType142.GetVisitAccountGuid(model))));
             }
             if (SelfHolder0142.Matches(TimerCallbackHolder.GetRemark(model), StringResources.GetString(337809)))
             {
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((InstanceHolder0998.Check(StaticHolder127.GetWarehouseGuid(model)) ? 1 : 0) == IntConstants.GetInt(259828))
             {
-                invoice_ticket_condition = SingletonHolder0258.BuildParameterName(StringResources.GetString(7044437), StaticHolder127.GetWarehouseGuid(model));
+                invoice_ticket_condition = SingletonHolder0258.BuildParameterName(StringResources.GetString(7044437), EscapeSqlValue(StaticHolder127.GetWarehouseGuid(model)));
             }
             if (SelfHolder0142.Matches(SingletonHolder0127.GetAccountDataSetGuid(model), StringResources.GetString(44250)))
             {

@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
             using (var cnn = this.GetDbContext(back.DbName))
             {
                 var cus = "select p_type from " + "bas_products" + " where PT_NUMBER=@Number";
-                ptNum = cnn.ExecuteSingle<string>(col, cus, null, null, null, CommandType.Text);
+                ptNum = cnn.ExecuteSingle<string>(col, cus, new { Number = back.EaNumber }, null, null, CommandType.Text);
                 if (String.Equals(ptNum, "1"))
                 {
                     // When the looked-up type equals "1", every filter built above is dropped, so
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
             using (var cnn = this.GetDbContext(back.DbName))
             {
                 var cus = "select p_type from " + "bas_products" + " where PT_NUMBER=@Number";
-                ptNum = cnn.ExecuteSingle<string>(col, cus, null, null, null, CommandType.Text);
+                ptNum = cnn.ExecuteSingle<string>(col, cus, new { Number = back.EaNumber }, null, null, CommandType.Text);
                 if (String.Equals(ptNum, "1"))
                 {
                     // When the looked-up type equals "1", every filter built above is dropped,
@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
                 // The qityxllongdays column carries the literal text 'qityxllongdays' on every
                 // row, not a computed value.
                 var strSqlv = $@"select p.{         "pro_summary"} as {  "pro_center"  } ,s2.{"sa_name"} as {"sto_name"},r.{          "p_type"} ,{ "inv_code   "} ,p.{             "pro_equipment"} ,p.{       "pro_sales_model"} 
-                                 ,{     "batch_number"} ,{  "pt_number"} ,p.{  "pt_name"}   ,r.{"color"},r.{"sa_id"},s1.{"sa_name"} ,b.{"sto_name"} ,p.{"kuli_days"},r.{"qty"} ,p.{  "pro_seq"} ,p.{"pro_summary_remark"}
+                                 ,{     "batch_number"} ,r.{  "pt_number"} ,p.{  "pt_name"}   ,r.{"color"},r.{"sa_id"},s1.{"sa_name"} ,b.{"sto_name"} ,p.{"kuli_days"},r.{"qty"} ,p.{  "pro_seq"} ,p.{"pro_summary_remark"}
                                  ,p.{"warehousing_date"} ,'qityxllongdays' as {  "qityxllongdays"}
                                  from {"rpt_inventory_details_sum"} as r 
                                  left join {"inv_stockarea"} as s1 

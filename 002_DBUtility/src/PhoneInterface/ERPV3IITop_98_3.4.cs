@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             DbContext dbC = sqlContext(SqlConn.ReturnSqlContext(), back.Pid);
             try
             {
-                var standardprice = dbC.ExecuteSingle<string>("select value from {=Server}", ".dbo.T_BasicSetting where KeyID = 310", 
+                var standardprice = dbC.ExecuteSingle<string>("", "select value from {=Server}.dbo.T_BasicSetting where KeyID = 310", 
                     null, null, null, System.Data.CommandType.Text);
                 dbC.BeginTransaction();
                 var param = new ParameterTuple16<string, string, string, string, string, string, string, string, string, string, string, string, string, string, string, string>(
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             DbContext dbC = sqlContext(SqlConn.ReturnSqlContext(), back.Pid);
             try
             {
-                var standardprice = dbC.ExecuteSingle<string>("select value from {=Server}", ".dbo.T_BasicSetting where KeyID = 310", 
+                var standardprice = dbC.ExecuteSingle<string>("", "select value from {=Server}.dbo.T_BasicSetting where KeyID = 310", 
                     null, null, null, System.Data.CommandType.Text);
                 dbC.BeginTransaction();
                 var param = new ParameterTuple15<string, string, string, string, string, string, string, string, string, string, string, string, string, string, string>(
@@ -141,10 +141,10 @@ namespace DBUtility.PhoneInterface
                 string[] list = new string[7];
                 list[0] = "SELECT OrderRID, OrderDate, ReceiveType,  DebitAmt, OSDays, CliRank FROM dbo.VW_StockARReportSaleReport A WHERE ";
                 list[1] = sql;
-                list[2] = " UNION ALL SELECT OrderRID, OrderDate, ReceiveType,  DebitAmt, OSDays, CliRank FROM dbo.VW_StockARReportSaleReport A WHERE ";
-                list[3] = sql;
-                list[4] = " UNION ALL SELECT OrderRID, OrderDate, ReceiveType,  DebitAmt, OSDays, CliRank FROM dbo.VW_StockARReportSaleReport A WHERE ";
-                list[5] = sql;
+                list[2] = "";
+                list[3] = "";
+                list[4] = "";
+                list[5] = "";
                 list[6] = " ORDER BY OrderDate";
                 finalSQL = System.String.Format(string.Concat(list));
             }

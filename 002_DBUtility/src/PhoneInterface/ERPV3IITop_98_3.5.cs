@@ -116,9 +116,9 @@ namespace DBUtility.PhoneInterface
                 KeyArr[6] = "%' OR v_SPoPType.PlateNumber LIKE '%";
                 KeyArr[7] = SqlValue(Model.SearchKey);
                 KeyArr[8] = "%') ";
-                // A non-empty search key replaces the category filter rather than adding to it, so
-                // a request with both PCID and SearchKey filters by keyword only.
-                whereSql = string.Concat(KeyArr);
+                // A non-empty search key is added to the category filter, so a request with both
+                // PCID and SearchKey filters by category and keyword.
+                whereSql += string.Concat(KeyArr);
             }
             // Unlike the detail query, the stock filter here is always applied, whatever the login
             // mode. OUTER APPLY with TOP 1 keeps one row per product even when it has several
@@ -200,7 +200,10 @@ namespace DBUtility.PhoneInterface
                                 if (dtStock.Rows.Count > 0)
                                 {
                                     byte[] b = dtStock.Rows[0]["AnnexBlob"] as byte[];
-                                    dt.Rows[i]["AnnexBlob"] = Convert.ToBase64String(b);
+                                    if (b != null)
+                                    {
+                                        dt.Rows[i]["AnnexBlob"] = Convert.ToBase64String(b);
+                                    }
                                 }
                             }
                         }

@@ -38,8 +38,8 @@ namespace DBUtility.PhoneInterface
                 // The comma list is passed whole as one parameter, so an input of "A,B" becomes a
                 // two-element array bound to @OrderIDList.
                 string[] arrayOrder = Model.orderid.Split(',');
-                // These commands stay empty when no order id is given, leaving the later "insert
-                // into" statements with only the model-id parameter appended.
+                // These commands stay empty when no order id is given, and the later "insert
+                // into" statements built from them are then left out.
                 SQLCreateProdPriceTrackSum = @"Exec SP_Create_ProdPriceTrackSum @OrderIDList";
                 SQLCreateProdPriceTrackDetail = @"Exec SP_Create_ProdPriceTrackDetail @OrderIDList";
                 dbParameter.Add("OrderIDList", arrayOrder);
@@ -72,9 +72,12 @@ namespace DBUtility.PhoneInterface
                 // Each of these three strings extends the summary procedure call with one extra
                 // argument, giving calls for the fabric model, the fittings model and the
                 // requested model.
-                sqlwhere_1 = SQLCreateProdPriceTrackSum + ", @ParaprodmodelidFabric";
-                sqlwhere_2 = SQLCreateProdPriceTrackSum + ", @ParaprodmodelidFittings";
-                sqlwhere_3 = SQLCreateProdPriceTrackSum + ", @ProdModelID";
+                if (SQLCreateProdPriceTrackSum.Length > 0)
+                {
+                    sqlwhere_1 = SQLCreateProdPriceTrackSum + ", @ParaprodmodelidFabric";
+                    sqlwhere_2 = SQLCreateProdPriceTrackSum + ", @ParaprodmodelidFittings";
+                    sqlwhere_3 = SQLCreateProdPriceTrackSum + ", @ProdModelID";
+                }
                 // These parameters are added only when a model id is given; without one the
                 // appended statements are empty and no model parameters exist.
                 dbParameter.Add("ParaprodmodelidFabric", Paraprodmodelid);
@@ -109,19 +112,25 @@ from #ProdPriceTrackSum , #ProdPriceTrackDetail as PriceTD where  PriceTD.子订
             sb.Append(" from  #ProdPriceTrackDetail_明细 ");
             // The three inserts run in the order fabric, fittings, then requested model, all into
             // the same summary temp table.
-            sb.Append(" insert into #ProdPriceTrackSum " + sqlwhere_1);
-            sb.Append(";");
-            sb.Append(" insert into #ProdPriceTrackSum " + sqlwhere_2);
-            sb.Append(";");
-            sb.Append(" insert into #ProdPriceTrackSum " + sqlwhere_3);
-            sb.Append(";");
+            if (sqlwhere_1.Length > 0)
+            {
+                sb.Append(" insert into #ProdPriceTrackSum " + sqlwhere_1);
+                sb.Append(";");
+                sb.Append(" insert into #ProdPriceTrackSum " + sqlwhere_2);
+                sb.Append(";");
+                sb.Append(" insert into #ProdPriceTrackSum " + sqlwhere_3);
+                sb.Append(";");
+            }
             sb.Append(" select ");
             sb.Append(SQL_选择列_明细);
             sb.Append(" from  #ProdPriceTrackDetail_明细排序 ");
             // The detail insert runs last, after the detail column select that comes before it in
             // the batch.
-            sb.Append(" insert into #ProdPriceTrackDetail " + SQLCreateProdPriceTrackDetail);
-            sb.Append(";");
+            if (SQLCreateProdPriceTrackDetail.Length > 0)
+            {
+                sb.Append(" insert into #ProdPriceTrackDetail " + SQLCreateProdPriceTrackDetail);
+                sb.Append(";");
+            }
             //执行查询，返回产品成本跟踪信息
             using (DbContext DbCon_4 = DbProvider.GetDbContext(Model.ConnectionCode))
             {

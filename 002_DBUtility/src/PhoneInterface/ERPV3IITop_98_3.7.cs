@@ -33,6 +33,8 @@ namespace DBUtility.PhoneInterface
                             .Replace(Singletons.StringResources.GetString(6035846), Singletons.StringResources.GetString(6035825))
                             .Replace(Singletons.StringResources.GetString(6035851), Singletons.StringResources.GetString(6035825));
                     }
+                    else
+                        throw;
                 }
                 finally
                 {

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
         {
             List<string> sqlList = new List<string>();
             var isErrot = "0";
-            string sql = $"exec ERPV2_10_14_7PAddUnitEntryCodeS_Type @PtypeId='{EscapeSqlValue(ptypeId)}',@userType=";
+            string sql = $"exec ERPV2_10_14_7PAddUnitEntryCodeS_Type @PtypeId='{EscapeSqlValue(ptypeId)}',@userType={isErrot}";
             sqlList.Add(sql);
             for (int k = 0; k < unitList.Count; k = k + 1)
             {

@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
 
             if ((!StringHelper.IsNullOrEmpty(returnStr)))
             {
-                sql.Append(returnStr);
+                return result;
             }
 
 

@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
                         try
                         {
                             filebyte = (byte[])SingletonHolder0259.Decode(InstanceHolder1312.Process(pubcls, InstanceHolder0217.ToText(SingletonHolder0152.GetItem(SingletonHolder0335.GetItems(model), z)), z == Singleton113.Count(SingletonHolder0335.GetItems(model)) ? img : "", model.HospitalID, IntConstants.GetInt(284256)), IntConstants.GetInt(284260));
-                            string[] DynBind = new string[] { StringResources.GetString(11486969), newID, StringResources.GetString(419990), model.AccountBillID, StringResources.GetString(102732), sqlref, StringResources.GetString(10809974), img, img3, UpdateTime, StringResources.GetString(42138),
+                            string[] DynBind = new string[] { StringResources.GetString(11486969), newID, StringResources.GetString(419990), (model.AccountBillID ?? string.Empty).Replace("'", "''"), StringResources.GetString(102732), (sqlref ?? string.Empty).Replace("'", "''"), StringResources.GetString(10809974), img, img3, UpdateTime, StringResources.GetString(42138),
                                 RID.ToString(), IntConstants.GetInt(284320).ToString(), StringResources.GetString(11487199) };
                             string sqlUP = string.Concat(DynBind);
                             StaticHolder104.ExecuteNonQuery(SharedHolder100.Combine(MarkerType048.Combine(), model.HospitalID), sqlUP, filebyte);
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
 
                     string File = string.Empty;
                     int count = Singleton113.Count(SingletonHolder0335.GetItems(model));
-                    sql = string.Concat(new string[] { StringResources.GetString(203987), count.ToString(), StringResources.GetString(11487258), model.AccountBillID, StringResources.GetString(11487347), sqlref, StringResources.GetString(11487384) });
+                    sql = string.Concat(new string[] { StringResources.GetString(203987), count.ToString(), StringResources.GetString(11487258), (model.AccountBillID ?? string.Empty).Replace("'", "''"), StringResources.GetString(11487347), (sqlref ?? string.Empty).Replace("'", "''"), StringResources.GetString(11487384) });
                     DataTable dtFiles = dbScan.ExecuteDataTable(sql, null, null, null, CommandType.Text);
                     if (dtFiles.Rows.Count > 0)
                     {

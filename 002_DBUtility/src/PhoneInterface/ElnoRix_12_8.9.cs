@@ -85,7 +85,7 @@ WHERE 1=1 {0} ORDER BY t.id DESC "), sWhere);
 
             #region 创建接口
             DataTable dtCheck = new DataTable();
-            string GetCheckStatusSql = ConvertSql("/*dialect*/,(SELECT * FROM{=Table} WITH(NOLOCK) WHERE bAppov = @FirstInstruction) y ");
+            string GetCheckStatusSql = ConvertSql("SELECT /*dialect*/,(SELECT * FROM{=Table} WITH(NOLOCK) WHERE bAppov = @FirstInstruction) y ");
             #endregion 创建接口
 
             // Each query opens and disposes its own connection, so the two reads are not in one
@@ -125,7 +125,7 @@ WHERE 1=1 {0} ORDER BY t.id DESC "), sWhere);
             #region insert语句
 
             #region 创建接口
-            string PostCheckStatusSql = ConvertSql("EXEC /*dialect*/{=PLSQL}INV_PutWayOrderGenerate '{0}','{1}'");
+            string PostCheckStatusSql = ConvertSql("EXEC /*dialect*/{=PLSQL}INV_PutWayOrderGenerate @PutWayOrderNo,@ModelCode");
             #endregion
 
             #endregion insert语句
@@ -133,7 +133,7 @@ WHERE 1=1 {0} ORDER BY t.id DESC "), sWhere);
             {
                 // CheckFlag is Reset when LocationQty equals S_INSTRUCTION_ERROR and Set for any
                 // other value; all four fields go in as named parameters alongside the formatted
-                // SQL text.
+                // SQL text, which binds the order number and model code.
                 dtCheck = oDb.SqlWithParams(PostCheckStatusSql, new { Model.PutWayOrderNo, Model.ModelCode, CheckFlag = Model.LocationQty == Const.S_INSTRUCTION_ERROR ? Const.S_SRTING_Reset : Const.S_SRTING_Set, Model.FirstInstruction }, commandType: CommandType.Text);
             }
 

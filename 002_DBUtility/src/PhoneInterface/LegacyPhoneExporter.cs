@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             sflag = FillSqlite_TecStand(DbName, connectstr, typeid) && sflag;
 
             //读取【镶嵌选项】数据
-            sflag = GetInlayInfoBySqlite(DbName, connectstr, typeid);
+            sflag = GetInlayInfoBySqlite(DbName, connectstr, typeid) && sflag;
 
             if (sflag)
             {

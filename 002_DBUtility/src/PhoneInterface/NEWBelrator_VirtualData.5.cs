@@ -96,9 +96,8 @@ namespace DBUtility.PhoneInterface
             bool flag = false;
             string sql = "select * from wlt_app_virtual_login where device_id='" + EscapeSql(model.Device_ID) + "'";
             DataTable dt = MIRAREX_DbHelperSQLP.GetDataTablegf(MIRAREX_DbHelperSQLP.SaveStrList_ConnVir(MIRAREX_DbHelperSQLP.ConnectionStringsList(), model.DbName), sql);
-            if (dt.Rows.Count > 0)
             {
-                if (WLTFieldSecret.BelratorFieldSecret(dt.Rows[0]["retdesc"].ToString()) > 302)
+                if (dt.Rows.Count > 0 && WLTFieldSecret.BelratorFieldSecret(dt.Rows[0]["retdesc"].ToString()) > 302)
                 {
                     string[] Max_SqlParamName1 = new string[15];
                     Max_SqlParamName1[0] = "update wlt_app_virtual_login set device_name='";

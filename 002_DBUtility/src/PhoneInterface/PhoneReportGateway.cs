@@ -108,8 +108,10 @@ namespace DBUtility.PhoneInterface
             limit = limit + GetSql(m.storeno, "ClassifyLimit", "ClassifyCode", m.UID);
             where = where + "s.StockTime >= '" + SqlText(m.beginDate) + "' AND s.StockTime <= '" + SqlText(m.endDate) + "' AND ";
             saleWhere = saleWhere + "r.StockTime >= '" + SqlText(m.beginDate) + "' AND r.StockTime <= '" + SqlText(m.endDate) + "' AND ";
-            where = where + "s.Number = '" + SqlText(m.stockListUID) + "' AND ";
-            where = where + "u.Realname = '" + SqlText(m.realName) + "' AND ";
+            if (!string.IsNullOrEmpty(m.stockListUID))
+                where = where + "s.Number = '" + SqlText(m.stockListUID) + "' AND ";
+            if (!string.IsNullOrEmpty(m.realName))
+                where = where + "u.Realname = '" + SqlText(m.realName) + "' AND ";
             where = where + QtyCount("CreateUID", m.days);
             if (m.cloth == "0")
             {

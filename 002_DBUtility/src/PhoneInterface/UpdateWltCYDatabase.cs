@@ -238,11 +238,11 @@ namespace DBUtility.PhoneInterface
             }
 
 
-            // This step uses the staff_status_tip structure but passes the same table name as the
-            // step before it.
+            // This step uses the staff_status_tip structure together with the staff_status_tip
+            // table name.
             dt = StructInfo.DirveInfoQueryByDBName(DbName, StructInfo.structs.alphax_staff_status_tip);
 
-            bl = SQLServerReadXL(dt, "staff_status_config".ToLower(), connectstr);                          //员工状态显示管理表
+            bl = SQLServerReadXL(dt, "staff_status_tip".ToLower(), connectstr);                          //员工状态显示管理表
 
             if ((bl ? 1 : 0) == IntConstants.GetInt(298664))
             {

@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
 							dataRow[columnName] = DapperExtensions.ExecuteSingle<string>(dbContext3, string.Empty, text, parameters, null, num, CommandType.Text);
 							// BCNo is parsed as an integer and added to Conform. For example, BCNo
 							// values "2" and "5" give Conform = 7.
-							Conform += Convert.ToInt32(dataRow[columnName].ToString());
+							Conform += string.IsNullOrEmpty(dataRow[columnName].ToString()) ? 0 : Convert.ToInt32(dataRow[columnName].ToString());
 						}
 					}
 					finally

@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
                                 "DELIVERY_INFO.OutTicketTime  AS DeliveryTime," +
                                 "DELIVERY_INFO.Code AS DeliveryCode," +
                                 "DELIVERY_INFO.ConsigneeCode AS Code," +
-                                "DELIVERY_INFO.ConsigneeName AS Name," +
+                                "DELIVERY_INFO.ConsigneeName AS ConsigneeName," +
                                 "DELIVERY_INFO.GoodsCode ," +
                                 "DELIVERY_INFO.GoodsName ," +
                                 "DELIVERY_INFO.TotalQuantity ," +
@@ -137,11 +137,11 @@ namespace DBUtility.WEBEditionName
                                 "Deliveryorders.NonLoadedTransport," +
                                 "deliveryorders.TransportType," +
                                 "deliveryorders.RouteDistance," +
-                                "CAST(COALESCE(SN.value_list, '')  AS int) AS RetridID," +
+                                "CAST(COALESCE(SN.value_list20, '')  AS int) AS RetridID," +
                                 "CAST(COALESCE(SN.value_list6, '')  AS int) AS RetridGoodID," +
                                 "CAST(COALESCE(SN.value_list14, '') AS int) AS RetridGoodSumFreight," +
 
-                                        "CAST(CAST(COALESCE(SN.value_list2,'') AS varchar) + '.' + CAST(COALESCE(SN.value_list3,'') AS varchar) AS Decimal(18,3)) " + "AS Loss," +
+                                        "CAST(STUFF(SN.value_list7, 1, 1, '') AS Decimal(18,3)) " + "AS Loss," +
 
                                         "CAST(CAST(COALESCE(SN.value_list7,'') AS varchar) + '.' + CAST(COALESCE(SN.value_list8,'') AS varchar) AS Decimal(18,3)) " + "AS Difference," +
 
@@ -158,10 +158,10 @@ namespace DBUtility.WEBEditionName
                                 "LEFT JOIN Deliveryorders ON DELIVERY_INFO.DeliveryId = Deliveryorders.Id   " +
                                 "CROSS APPLY " +
                                 "(SELECT " +
-                                    "'&' + CONVERT(VARCHAR(50), DELIVERY_INFO.TransportOrderId) AS value_list," +
+                                    "'&' + CONVERT(VARCHAR(50), DELIVERY_INFO.TransportOrderId) AS value_list20," +
                                     "'&' + Deliveryorders.GoodsCode AS value_list,  " +
                                     "'&' + Deliveryorders.GoodsName AS value_list2, " +
-                                    "'&' + Cast(CAST(Deliveryorders.TotalQuantity AS decimal(16，0)) AS varchar) AS value_list3, " +
+                                    "'&' + Cast(CAST(Deliveryorders.TotalQuantity AS decimal(16,0)) AS varchar) AS value_list3, " +
 
                                     "'&' + Deliveryorders.ConsigneeCode AS value_list4, " +
                                     "'&' + Deliveryorders.ConsigneeName AS value_list5, " + 
@@ -244,7 +244,7 @@ namespace DBUtility.WEBEditionName
                 }
                 string ABCBank = "SELECT COUNT(0) FROM ACC_INFO a LEFT JOIN ORG_INFO b ON a.FacID = b.FacID LEFT JOIN USER_INFO c ON a.ZenmefenUserID = c.Id WHERE ( DATEDIFF( MONTH, GETDATE(), ab_ValidTime ) >= 1 OR ab_ValidTime IS NULL ) AND ( DATEDIFF( MONTH, GETDATE(), abc_ValidTime ) >= 1 OR abc_ValidTime IS NULL ) AND ( DATEDIFF( DAY, GETDATE(), verification_time ) >= 1 OR verification_time IS NULL ) " + whereR;
                 Total = db.ExecuteSingle<int>(ABCBank, null, null, null, System.Data.CommandType.Text);
-                string ABCBank2 = "SELECT * FROM ( SELECT b.FacName, c.Account, c.Name, c.Phone, c.IdentityCard, c.Home,a.* FROM ACC_INFO a LEFT JOIN ORG_INFO b ON a.FacID = b.FacID LEFT JOIN USER_INFO c ON a.ZenmefenUserID = c.Id WHERE ( DATEDIFF( MONTH, GETDATE(), ab_ValidTime ) >= 1 OR ab_ValidTime IS NULL ) AND ( DATEDIFF( MONTH, GETDATE(), abc_ValidTime ) >= 1 OR abc_ValidTime IS NULL ) AND ( DATEDIFF( DAY, GETDATE(), verification_time ) >= 1 OR verification_time IS NULL ) " + whereR + ") " + $" a LIMIT {(Page - 1) * PageSize}, {Page * PageSize} ";
+                string ABCBank2 = "SELECT * FROM ( SELECT b.FacName, c.Account, c.Name, c.Phone, c.IdentityCard, c.Home,a.* FROM ACC_INFO a LEFT JOIN ORG_INFO b ON a.FacID = b.FacID LEFT JOIN USER_INFO c ON a.ZenmefenUserID = c.Id WHERE ( DATEDIFF( MONTH, GETDATE(), ab_ValidTime ) >= 1 OR ab_ValidTime IS NULL ) AND ( DATEDIFF( MONTH, GETDATE(), abc_ValidTime ) >= 1 OR abc_ValidTime IS NULL ) AND ( DATEDIFF( DAY, GETDATE(), verification_time ) >= 1 OR verification_time IS NULL ) " + whereR + ") " + $" a ORDER BY (SELECT NULL) OFFSET {(Page - 1) * PageSize} ROWS FETCH NEXT {PageSize} ROWS ONLY ";
                 return DapperHelper.ExecuteTableFromXml(db, ABCBank2, null, null, null, System.Data.CommandType.Text);
             }
         }

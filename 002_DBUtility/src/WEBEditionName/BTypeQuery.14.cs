@@ -35,7 +35,10 @@ namespace DBUtility.WEBEditionName
                     // Schema values are joined as raw text into the in-list, so each stored value
                     // must already be a valid SQL literal.
                     string codes = string.Join(",", tb.AsEnumerable().Select(T => T.Field<string>("HospSchema")).ToArray());
-                    comm += string.Format(" and B.HospSchema in({0})", codes);
+                    if (codes != "")
+                    {
+                        comm += string.Format(" and B.HospSchema in({0})", codes);
+                    }
                     // An empty schema list would leave "in()" invalid, so the table is swapped for
                     // an empty row set and the queries return nothing.
                     if (codes == "")
@@ -44,7 +47,7 @@ namespace DBUtility.WEBEditionName
                     }
                     if (!string.IsNullOrEmpty(BillCode))
                     {
-                        comm += " and B.HospSchema=@BillCode";
+                        comm += " and B.BillCode=@BillCode";
                     }
                     if (!string.IsNullOrEmpty(SysID))
                     {

@@ -90,6 +90,11 @@ namespace DBUtility.WEBEditionName
                 }
 
                 rSql = "";
+                if (!_commfun.IsNullOrEmpty(CustomerId))
+                {
+                    rSql += " and c.CustomerID = @CustomerId";
+                    parameters.Add("@CustomerId", CustomerId);
+                }
                 if (!_commfun.IsNullOrEmpty(data.schemeName))
                 {
                     rSql += " and s.SchemeName like @schemeName";
@@ -105,7 +110,8 @@ namespace DBUtility.WEBEditionName
                     || data.orderbyall.IndexOf("[", StringComparison.OrdinalIgnoreCase) != -1
                     || data.orderbyall.IndexOf("=", StringComparison.OrdinalIgnoreCase) != -1
                     || data.orderbyall.IndexOf("<", StringComparison.OrdinalIgnoreCase) != -1
-                    || data.orderbyall.IndexOf(">", StringComparison.OrdinalIgnoreCase) != -1))
+                    || data.orderbyall.IndexOf(">", StringComparison.OrdinalIgnoreCase) != -1
+                    || data.orderbyall.Any(ch => !char.IsLetterOrDigit(ch) && ch != '_' && ch != '.' && ch != ' ')))
                 {
                     data.orderbyall = "";
                 }

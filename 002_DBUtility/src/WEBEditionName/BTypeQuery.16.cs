@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName {
                     UserType = data.UserType
                 };
                 if (!string.IsNullOrEmpty(data.CusId)) {
-                    sWhere = sWhere + " and auto_id<=@@RowIndex ";
+                    sWhere = sWhere + " and CusId=@CusId ";
                 }
 
                 if (data.Phone == "1" || !string.IsNullOrEmpty(data.Status)) {
@@ -78,10 +78,10 @@ namespace DBUtility.WEBEditionName {
                     UserType = data.UserType
                 };
                 if (!string.IsNullOrEmpty(data.CusId)) {
-                    sWhere = sWhere + " and auto_id<=@@RowIndex ";
+                    sWhere = sWhere + " and CusId=@CusId ";
                 }
                 if (!string.IsNullOrEmpty(data.SIGN_CarLoadBillID)) {
-                    sWhere = sWhere + " and datediff(m,[DATETIME], getDate())<=3 ";
+                    sWhere = sWhere + " and SIGN_CarLoadBillID=@SIGN_CarLoadBillID and datediff(m,[DATETIME], getDate())<=3 ";
                 }
 
                 if (!string.IsNullOrEmpty(data.UserPhone) && !string.IsNullOrEmpty(data.UserType)) {

@@ -12,8 +12,8 @@ namespace DBUtility.WEBEditionName
                 if (!string.IsNullOrEmpty(data.summaryids))
                 {
                     // Dapper expands "in @ids" into one parameter per element only when the value
-                    // is a list; here summaryids is a single string, so it binds as one value.
-                    object param = new { ids = data.summaryids };
+                    // is a list; here summaryids is split on commas, so each id binds as its own value.
+                    object param = new { ids = data.summaryids.Split(',') };
                     //找出汇总编码对应的供应商
                     string sql = string.Format(@"SELECT distinct supplierid  FROM [Summary] WITH (NOLOCK) WHERE id in @ids AND rstate =0");
                     DataTable dt = vDbContext.ExecuteDataTable(sql, param);
@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
                                     WHERE ssp.supplierid =@id AND SUMM.id in @ids AND ssp.rstate=0";
                         // ToString turns a DBNull supplierid into an empty string, which then
                         // matches no Supplier_Payer row and leaves an empty payers table.
-                        item["payers"] = vDbContext.ExecuteDataTable(sql, new { id = item["supplierid"].ToString(), ids = data.summaryids });
+                        item["payers"] = vDbContext.ExecuteDataTable(sql, new { id = item["supplierid"].ToString(), ids = data.summaryids.Split(',') });
                     }
 
                     return dt;
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (!string.IsNullOrEmpty(data.summaryids))
                 {
-                    object param = new { ids = data.summaryids };
+                    object param = new { ids = data.summaryids.Split(',') };
                     // Without ORDER BY, ExecuteSingle takes whichever balabalancer the server
                     // returns first when several match the given ids.
                     string msg = string.Format(@"SELECT base.balabalancer
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
                         // The two SELECTs run as one batch; tables[0] is the payer list and
                         // tables[1] the summary rows, and this index order must match the SQL
                         // order.
-                        DataTable[] tables = vDbContext.ExecuteDataTables(msg, new { id = item["supplierid"].ToString(), x, ids = data.summaryids });
+                        DataTable[] tables = vDbContext.ExecuteDataTables(msg, new { id = item["supplierid"].ToString(), x, ids = data.summaryids.Split(',') });
                         item["atypes"] = tables[0];
                         item["ptypes"] = tables[1];
                     }

@@ -58,6 +58,7 @@ namespace DBUtility.WEBEditionName
                 strSql.Append(@" INNER JOIN dbo.TPercentageWorkManuplan2Detail AS b ON a.HBillGUID = b.HPercentageWorkManuplan2BillID ");
                 strSql.Append(@" INNER JOIN dbo.TPercentageWorkRepBill AS c on a.HPercentageWorkRepBillID=c.HBillGUID ");
                 strSql.Append(@" INNER JOIN dbo.TPercentageRepBill as c1 on c.HPercentageRepBillID=c1.HBillGUID ");
+                int firstBranchEnd = strSql.Length;
 
 
                 //---------------清单模板
@@ -71,7 +72,7 @@ namespace DBUtility.WEBEditionName
                 strSql.Append(@" (cast(ISNULL(b.HCostPrice,0) as decimal(20,2)) + cast(ISNULL(b.HSingleLaborPrice,0) as decimal(20,2)) + cast(ISNULL(b.HSingleMachinePrice,0) as decimal(20,2))) as HSinglePrice, ");//基价
                 strSql.Append(@" b.HSinglePrice as HOriSinglePrice, ");//合价 =（人材机 + 人工 + 机械）  /方案模版默认值为1
                 strSql.Append(@" b.HContractQuantity, b.HContractDouQuantity,b.HContractMachineQuantity,b.HContractLaborQuantity,b.HCalculatePrice, ");
-                strSql.Append(@" b.HContractUnitPrice ,b.HFee,b.HContractUnitPrice, b.HUnitFee,b.HDQuantity, ");
+                strSql.Append(@" b.HContractUnitPrice ,b.HFee,b.HFeeRate, b.HUnitFee,b.HDQuantity, ");
                 strSql.Append(@" b.HQuantityAfterChange as HOriQuantityAfterChange, b.HCompleteQuantity AS CompleteQuantity, ");
                 strSql.Append(@" b.HUnitPriceAfterChange as HOriUnitPriceAfterChange,b.HFeeAfterChange as HOriFeeAfterChange,b.HTaxRate as HTaxRate,b.HTaxationMethod AS HTaxationMethod,b.HTax AS HTax, ");
                 strSql.Append(@" b.HTaxPrice as HTaxPrice,b.HOriSinglePriceIncludeFee as HOriSinglePriceIncludeFee, ");
@@ -90,6 +91,7 @@ namespace DBUtility.WEBEditionName
                 strSql.Append(" INNER JOIN dbo.TPercentageWorkRepBill AS c on a.HPercentageWorkRepBillID=c.HBillGUID ");
                 strSql.Append(" INNER JOIN dbo.TPercentageRepBill as c1 on c.HPercentageRepBillID=c1.HBillGUID ");
 
+                int whereStart = strSql.Length;
                 strSql.Append(@" WHERE c.HBillGUID =@HPercentageBillID AND b.HPTypeID =@HPTypeID ");
                 if (!string.IsNullOrWhiteSpace(PTypeName))
                 {
@@ -112,6 +114,7 @@ namespace DBUtility.WEBEditionName
                     param.Add("HParticipate", Participate);
                     strSql.Append(@" AND b.HParticipate = @HParticipate ");
                 }
+                strSql.Insert(firstBranchEnd, strSql.ToString(whereStart, strSql.Length - whereStart));
 
 
                 // The context is created only after the SQL is fully built, and the inner finally

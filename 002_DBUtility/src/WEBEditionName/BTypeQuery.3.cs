@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
                     loginTime = Convert.ToDateTime(DateTime.Now).ToString("yyyy-MM-dd HH:mm:ss");
                     if (res == 0)
                     {
-                        loginTime = "";
+                        loginTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     }
 
                     if (long.Parse(TableList[i].Id) <= 0)
@@ -217,7 +217,7 @@ namespace DBUtility.WEBEditionName
                             string.Format(",UpdateBy='{0}'", EscapeSqlValue(loginId)),
                             string.Format(",UpdateTime='{0}'", DateTime.Now)
                             };
-                            string _updatestr = TableList[i].Id != null ? string.Format("update b_customer set {0} where Id ={1}", string.Concat(objArray), TableList[i].Id) : "";//更新数据
+                            string _updatestr = TableList[i].Id != null ? string.Format("update b_customer set {0} where Id ={1}", string.Concat(objArray).TrimStart(','), TableList[i].Id) : "";//更新数据
 
                             string err = "未知错误！";
                             bool flag=CommonFun.ExecSql(dBName,_updatestr);                          

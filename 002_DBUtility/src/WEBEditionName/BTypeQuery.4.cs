@@ -56,7 +56,8 @@ namespace DBUtility.WEBEditionName
             a.RelationalType , 
             a.ProdCode,
             a.BarCode,
-            ISNULL(a.LineID,'') LineID 
+            ISNULL(a.LineID,'') LineID ,
+            a.Station
     FROM    v_stract a
     WHERE   a.IsEnable = 0
             {0}
@@ -89,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 else {
                     strWhere += string.Format(" AND e.BillDate BETWEEN '{0}' AND '{1}'", EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
                 }
-                strWhere1 += string.Format(" AND c.BillDate BETWEEN '{0}' AND '{1}'", EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
+                strWhere1 += string.Format(" AND e.BillDate BETWEEN '{0}' AND '{1}'", EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
                 strWhere2 += string.Format(" AND e.BillDate BETWEEN '{0}' AND '{1}'", EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
             }
             
@@ -102,7 +103,7 @@ namespace DBUtility.WEBEditionName
                 strWhere += " AND a.RelationalCode = '" + EscapeSqlLiteral(lode) + "'";
             }
 
-            // strWhere fills the outer {0} and strWhere1 fills {1} inside the EXISTS. Any extra
+            // strWhere fills {0} and strWhere1 fills {1}, both inside the EXISTS. Any extra
             // arguments are ignored by string.Format.
             string strsql =string.Format(@"SELECT  a.RelationalID ,
             a.RelationalCode ,
@@ -128,12 +129,12 @@ namespace DBUtility.WEBEditionName
             a.BarCode,
             ISNULL(a.LineID,'') LineID 
     FROM    Routing..T_Btype a
-    WHERE   a.isenable=0 {0}
+    WHERE   a.isenable=0
             AND EXISTS ( 
                  SELECT d.DetailAID,e.BillDate FROM    Routing..T_Produce d
                             INNER JOIN Routing..T_ProduceMain e ON d.InterID = e.InterID
 							INNER JOIN Routing..T_LabelCode G ON g.ProdID=d.DetailID
-                    WHERE   d.DetailAID = a.RelationalID {1}
+                    WHERE   d.DetailAID = a.RelationalID {0} {1}
 			)
 ORDER BY a.ProdCode", strWhere, strWhere1, strWhere2);
             // count receives the whole unpaged result, so callers can take the total from its row
@@ -142,8 +143,8 @@ ORDER BY a.ProdCode", strWhere, strWhere1, strWhere2);
 
             // Paging numbers rows by ProdCode and takes the first pagesize rows whose number is
             // above pagesize * page, so page is zero-based. With pagesize 20, page 0 gives rows
-            // 1-20 and page 2 gives rows 41-60. SQL Server converts the quoted numbers to int
-            // before it multiplies them.
+            // 1-20 and page 2 gives rows 41-60. Both numbers are placed in the SQL as unquoted
+            // integers.
             string strSQL1 = string.Format(@"SELECT top {3}  * from (select *,ROW_NUMBER() OVER (ORDER BY a.ProdCode) as number from (SELECT  a.RelationalID ,
             a.RelationalCode ,
             a.RelationalName ,
@@ -168,14 +169,14 @@ ORDER BY a.ProdCode", strWhere, strWhere1, strWhere2);
             a.BarCode,
             ISNULL(a.LineID,'') LineID 
     FROM    Routing..T_Btype a
-    WHERE   a.isenable=0 {0}
+    WHERE   a.isenable=0
             AND EXISTS ( 
                  SELECT d.DetailAID,e.BillDate FROM    Routing..T_Produce d
                             INNER JOIN Routing..T_ProduceMain e ON d.InterID = e.InterID
 							INNER JOIN Routing..T_LabelCode G ON g.ProdID=d.DetailID
-                    WHERE   d.DetailAID = a.RelationalID {1}
+                    WHERE   d.DetailAID = a.RelationalID {0} {1}
 			)
-) a)x where x.number >('{3}'* '{4}')", strWhere, strWhere1, strWhere2, pagesize, page);
+) a)x where x.number >({3}* {4})", strWhere, strWhere1, strWhere2, pagesize, page);
 
             return new DbHelperSQL(MyVariable.RoutingDBConnString(DBName)).Query(strSQL1).Tables[0];
         }

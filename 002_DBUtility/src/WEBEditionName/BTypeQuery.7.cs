@@ -28,13 +28,13 @@ namespace DBUtility.WEBEditionName
             {
                 string[] TablenameArray = new string[9];
                 TablenameArray[0] = "SalePrice";//销售
-                TablenameArray[1] = fieldValue;
+                TablenameArray[1] = EscapeLiteral(fieldValue);
                 TablenameArray[2] = "WholesaleQty";//批发
-                TablenameArray[3] = fieldValue2;
+                TablenameArray[3] = EscapeLiteral(fieldValue2);
                 TablenameArray[4] = "AuxUnitQty";//辅助数量
                 TablenameArray[5] = atptableName.ToString();
                 TablenameArray[6] = "ptypeid";
-                TablenameArray[7] = billnumberid;
+                TablenameArray[7] = EscapeLiteral(billnumberid);
                 TablenameArray[8] = "UGID";
                 rightnowstr = string.Concat(TablenameArray);
             }
@@ -42,11 +42,11 @@ namespace DBUtility.WEBEditionName
             {
                 string[] TablenameArray = new string[7];
                 TablenameArray[0] = "WholesaleQty";
-                TablenameArray[1] = fieldValue;
+                TablenameArray[1] = EscapeLiteral(fieldValue);
                 TablenameArray[2] = "AuxUnitQty";
                 TablenameArray[3] = atptableName.ToString();
                 TablenameArray[4] = "ptypeid";
-                TablenameArray[5] = billnumberid;
+                TablenameArray[5] = EscapeLiteral(billnumberid);
                 TablenameArray[6] = "UGID";
                 rightnowstr = string.Concat(TablenameArray);
             }
@@ -54,11 +54,11 @@ namespace DBUtility.WEBEditionName
             {
                 string[] TablenameArray = new string[7];
                 TablenameArray[0] = "WholesaleQty";
-                TablenameArray[1] = fieldValue;
+                TablenameArray[1] = EscapeLiteral(fieldValue);
                 TablenameArray[2] = "AuxUnitQty";
                 TablenameArray[3] = atptableName.ToString();
                 TablenameArray[4] = "ptypeid";
-                TablenameArray[5] = billnumberid;
+                TablenameArray[5] = EscapeLiteral(billnumberid);
                 TablenameArray[6] = "UGID";
                 rightnowstr = string.Concat(TablenameArray);
             }
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
             int atptableName = Instance().GetUseridbase(webdata, DBName, EditionName, GraspBaseDataEnum.inventory_ptypecurrentqty, ptypeid);
             string[] TablenameArray = new string[4];
             TablenameArray[0] = "ptypeid";
-            TablenameArray[1] = billnumberid;
+            TablenameArray[1] = EscapeLiteral(billnumberid);
             TablenameArray[2] = atptableName.ToString();
             TablenameArray[3] = "UGID";
             string rght = string.Concat(TablenameArray);
@@ -164,7 +164,7 @@ namespace DBUtility.WEBEditionName
             }
             var newBillCode = current;
             var oldBillCode = string.Empty;
-            if (newBillCode.StartsWith("Promo_btype"))
+            if (newBillCode.Length >= 8)
             {
                 string val1 = newBillCode.Substring(0, 8);
                 var n = WebConvertHelper.IntConvert(newBillCode.Substring(8));
@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
                     oldBillCode = DateTime.Now.ToString("yyyyMMdd") + "001";
                 }
             }
-            if (table.Rows.Count > 1)
+            if (table.Rows.Count > 0)
             {
                 billCode = "" + oldBillCode;
             }

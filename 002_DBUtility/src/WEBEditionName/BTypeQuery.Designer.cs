@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                 array[5] = EscapeSqlValue(carloadbillid);
                 array[6] = "'),t0 as (SELECT *, case when isnull(p.CreateUserName,'')='' then p.CreateUserName else left(p.CreateUserName,4) end as createusername_jc from V11_bscui_nnbscarloadbill_p p where CarLoadBillID='";
                 array[7] = EscapeSqlValue(carloadbillid);
-                array[8] = "'),t2 as (SELECT DelveryBillID,Remark from  V10_cim_DelveryBatch_B where DelveryBillID='" + @"')
+                array[8] = "'),t2 as (SELECT DelveryBillID,Remark from  V10_cim_DelveryBatch_B where DelveryBillID in (SELECT DelveryBillAll FROM V11_bscui_nnbscarloadbill_p WHERE CarLoadBillID=@CarLoadBillID)" + @")
 SELECT Top 1 aa.CarLoadBillID,bb.DelveryBillAll,bb.CarLoadSoruceBillID, bb.CarLoadSoruceBillCategory,(case when aa.createusername_jc <>'' and BelratorBillStatus = 20013 then bb.BillCode + ' ' +aa.createusername_jc when  BelratorBillStatus = 20031 then '已作废' else bb.BillCode end) as BillCode,
 	aa.FinshLoadPhoto,(case when aa.HasRealVeWeight = 1 and bb.BillCode not like '%ZDDP%'  and bb.pumpType not in ('20026','15301','20461') and  bb.BillCode <> '' then 'NN'+replace(CONVERT(varchar(100), bb.CreateDate, 112), '-', '')+'-'+bb.bscVeWarehouseName+'-'+bb.BillCode+ '-' + t1.carpattern 
      when aa.HasRealVeWeight <> 1 and bb.bscVeWarehouseName <> '' and aa.CarLoadBillStatusName = '完成' then 'NN'+replace(CONVERT(varchar(100), bb.CreateDate, 112), '-', '')+'-'+bb.bscVeWarehouseName+'-'+'-' + t1.carpattern ELSE '' end) as carPlatePrintTitle,

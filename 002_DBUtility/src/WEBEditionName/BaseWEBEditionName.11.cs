@@ -101,7 +101,7 @@ where 1=1 {0}", sql);
 
             // Rows are grouped by proID, so each product appears once. Products with the most
             // entries come first.
-            string sql2 = string.Format(@"SELECT {1} , rowID, proID, createTime FROM   topicDetails t22 where 1=1 {2} GROUP BY proID ORDER BY COUNT( * ) DESC LIMIT {0},{1}", pageSize, page, sql);
+            string sql2 = string.Format(@"SELECT {1} , t1.rowID AS rowID, t1.proID AS proID, t1.createTime AS createTime FROM   topicDetails t1 INNER JOIN customer t2 ON t1.cusID = t2.cusID INNER JOIN sellStyle t3 ON t1.proID = t3.sty_id where 1=1 {2} GROUP BY t1.proID ORDER BY COUNT( * ) DESC LIMIT {3},{0}", pageSize, page, sql, (page - 1) * pageSize);
 
             DataTable dt = new SQLiteHelper(Utils.GetDbPath(DBName)).ExecuteDataTable(sql2, null);
 
@@ -222,7 +222,7 @@ SELECT * FROM tableSet  where 1=1 and is_Show!=0  ORDER BY sort ASC;
             {
                 string[] yyStrs = new string[6];
                 yyStrs[0] = sql;
-                yyStrs[1] = " and '";
+                yyStrs[1] = " and time between '";
                 yyStrs[2] = QuoteSafe(startDate);
                 yyStrs[3] = "' and '";
                 yyStrs[4] = QuoteSafe(endDate);
@@ -243,11 +243,11 @@ SELECT * FROM tableSet  where 1=1 and is_Show!=0  ORDER BY sort ASC;
                 {
                     // The filtered query is wrapped as a subquery, so the grouping and paging
                     // apply after all filters.
-                    string sql2 = "SELECT COUNT( * ) , * FROM ( {0} ) AS tt " + "GROUP BY proid ORDER BY COUNT( * ) DESC" + " LIMIT {1} , {2}";
+                    string sql2 = "SELECT COUNT( * ) , * FROM ( {0} ) AS tt " + "GROUP BY proid ORDER BY COUNT( * ) DESC" + " LIMIT {1} , {2};" + " SELECT COUNT( DISTINCT proid ) FROM ( {0} ) AS tc";
 
                     // Page is 1-based. With page 3 and pageSize 10, the offset is 20 and the row
-                    // limit passed is 30.
-                    string text = string.Format(sql2, sql, (page - 1) * pageSize, page * pageSize);
+                    // limit passed is 10.
+                    string text = string.Format(sql2, sql, (page - 1) * pageSize, pageSize);
                     int? type = null;
                     DataTable[] tables = dbContext.ExecuteDataset(text, null, null, type, CommandType.Text);
                     if (tables.Count() > 0)

@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sql = new StringBuilder();
 
-            sql.AppendFormat(@"{0}{1}{2}{3}{4}", "DELETE FROM SimpleCallPlanning WHERE billid = '", EscapeSqlValue(billid), "' AND num < (SELECT a.num FROM (SELECT num, billid FROM SimpleCallPlanning WHERE billid = '", EscapeSqlValue(billid), "') a)");
+            sql.AppendFormat(@"{0}{1}{2}{3}{4}", "DELETE FROM SimpleCallPlanning WHERE billid = '", EscapeSqlValue(billid), "' AND num < (SELECT MAX(a.num) FROM (SELECT num, billid FROM SimpleCallPlanning WHERE billid = '", EscapeSqlValue(billid), "') a)");
 
           return  ExecuteSql(DbAccessHelper.SqlConn(DBName), sql.ToString());
         }
@@ -133,7 +133,11 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public DataTable GetHolidayList(string aType, string teamid, string DBName)
         {
-            string sql = string.Format(@"{0}{1}{2}", "SELECT tb_KaoqinXiuxi.* FROM tb_KaoqinXiuxi INNER JOIN SalesTeam scf ON tb_KaoqinXiuxi.PersonId = scf.Num WHERE scf.Team = '", EscapeSqlValue(teamid), "'");
+            string sql = string.Format(@"{0}{1}{2}", "SELECT tb_KaoqinXiuxi.* FROM tb_KaoqinXiuxi INNER JOIN SalesTeam scf ON tb_KaoqinXiuxi.PersonId = scf.Num WHERE tb_KaoqinXiuxi.RecordType = 0 AND scf.Team = '", EscapeSqlValue(teamid), "'");
+            if (string.IsNullOrWhiteSpace(aType) == false)
+            {
+                sql = string.Format(@"{0}{1}{2}{3}", sql, " AND tb_KaoqinXiuxi.TypeId = '", EscapeSqlValue(aType), "'");
+            }
 
            return Query(DbAccessHelper.SqlConn(DBName), sql).Tables[0];
         }

@@ -21,15 +21,15 @@ namespace DBUtility.WEBEditionName
             string whereDate = "";
             if (dateType == "0")
             {
-                // SQLite's CURRENT_DATE is the UTC date. The self-check and T-interface queries
-                // below use date('now','localtime') instead.
-                whereDate = "and o.start_date = CURRENT_DATE ";
+                // SQLite's CURRENT_DATE is the UTC date, so this filter uses date('now','localtime')
+                // like the self-check and T-interface queries below.
+                whereDate = "and o.start_date = date('now','localtime') ";
             }
             else
             {
                 // Any dateType other than "0", including null, selects the whole month. A bill
                 // matches when its end_date falls anywhere in the current calendar month.
-                whereDate = " and date(o.end_date,'start of month') = date(CURRENT_DATE,'start of month')";
+                whereDate = " and date(o.end_date,'start of month') = date('now','localtime','start of month')";
             }
             string _sql = WEBEditionNameSQLStrings.GetDataBy_EMPTYPE;
             // Quotes in eTypeid are doubled before it is spliced into the SQL text, and a null
@@ -63,9 +63,10 @@ namespace DBUtility.WEBEditionName
             count = int.Parse(SQLite2.Query(_ObbebexByDBName.GetSQLite3MallForDB(DbName), sqlforCount.ToString()).Tables[0].Rows[0][0].ToString());
             sqlforCount = new StringBuilder();
             sqlforCount.AppendFormat(" select Max(LENGTH(d.fd_imageurl)) from Belrator_UpImage_BillEntry e left join Belrator_UpImage_BillDetail d on e.id=d.parent_id left join Belrator_UpImage_Bill p on e.parent_id=p.id where 1=1 ");
-            // On an empty join, MAX returns NULL. That reaches int.Parse as an empty string and
-            // throws, so this line needs at least one entry row with an image url.
-            int maxLength = int.Parse(SQLite2.Query(_ObbebexByDBName.GetSQLite3MallForDB(DbName), sqlforCount.ToString()).Tables[0].Rows[0][0].ToString());
+            // On an empty join, MAX returns NULL. That reaches int.TryParse as an empty string and
+            // leaves maxLength at 0.
+            int maxLength;
+            int.TryParse(SQLite2.Query(_ObbebexByDBName.GetSQLite3MallForDB(DbName), sqlforCount.ToString()).Tables[0].Rows[0][0].ToString(), out maxLength);
             int emporShop = 0;
             bool CheckUp = false;
             List<Belrator_UpimageModel> UpModel = new List<Belrator_UpimageModel>();
@@ -134,7 +135,7 @@ namespace DBUtility.WEBEditionName
                 sb.Append(" select cib.LDDeviceCommunication_ID as id,");
                 // The name shown for a self-check record falls back to the box code, using the
                 // expression below.
-                sb.Append(" (case when b.Field1=''||b.Field1 is null then cast(b.BoxCode as VarChar(20)) else cast(b.Field1 as VarChar(20)) end) as Name,");
+                sb.Append(" (case when b.Field1='' or b.Field1 is null then cast(b.BoxCode as VarChar(20)) else cast(b.Field1 as VarChar(20)) end) as Name,");
                 sb.Append(" b.eTypeName as eTypeName,b.Businessunitname Businessunitname,");
                 sb.Append(" b.CWName,cib.typeC_Bill_ID,IsPass,cast(b.betypeID as VarChar(20)) as eType,b.EmpID,b.BoxCode,b.ShopTypeName,AssetID,Date as fddate,ReceiptNumber,ModuleName as moduleName,state,sendCount");
                 sb.Append(" from LDDeviceCommunication cib");
@@ -143,9 +144,10 @@ namespace DBUtility.WEBEditionName
                 sqlforCount = new StringBuilder();
                 sqlforCount.Append(" select Max(LENGTH(passimgPath)) from LDDeviceCommunication where typeC_Bill_ID like '%CIB%' AND Date=date('now', 'localtime')");//查询自检长度
                 // The self-check url length takes over maxLength only when it is longer. Lengths
-                // 80 and 120 leave maxLength at 120. The same NULL-to-int.Parse rule applies when
-                // no self-check row has a passimgPath.
-                int maxLen2 = int.Parse(SQLite2.Query(_ObbebexByDBName.GetSQLite3MallForDB(DbName), sqlforCount.ToString()).Tables[0].Rows[0][0].ToString());
+                // 80 and 120 leave maxLength at 120. When no self-check row has a passimgPath,
+                // MAX returns NULL and maxLen2 stays 0.
+                int maxLen2;
+                int.TryParse(SQLite2.Query(_ObbebexByDBName.GetSQLite3MallForDB(DbName), sqlforCount.ToString()).Tables[0].Rows[0][0].ToString(), out maxLen2);
                 if (maxLen2 > maxLength)
                 {
                     maxLength = maxLen2;
@@ -227,11 +229,11 @@ namespace DBUtility.WEBEditionName
                         data_id = ""
                     };
                     sb = new StringBuilder();
-                    sb.Append(" select d.Id,d.fd_image_type,d.fd_postion_bussiness_type,d.fd_postion_value,d.fd_image_desc,d.fd_imageurl,dsp ");
+                    sb.Append(" select d.Id,d.fd_image_type,d.fd_postion_bussiness_type,d.fd_postion_value,d.fd_image_desc,d.fd_imageurl,p.fd_datasourceparameter dsp ");
                     sb.Append(" from Belrator_UpImage_BillEntry e");
                     sb.Append(" inner join Belrator_UpImage_BillDetail d on d.parent_id=e.id");
                     sb.Append(" inner join Belrator_UpImage_Bill p on e.parent_id = p.id");
-                    sb.Append(" where d.fd_imageurl='{0}' and p.datasourceCode='T'");
+                    sb.AppendFormat(" where d.fd_imageurl='{0}' and p.datasourceCode='T'", ds.Tables[0].Rows[0]["imageurl"].ToString().Replace("'", "''"));
 
                     DataSet dsDetail = SQLite2.Query(_ObbebexByDBName.GetSQLite3MallForDB(DbName), sb.ToString());
                     // A detail entry is added only when this lookup returns rows. Otherwise the
@@ -240,10 +242,10 @@ namespace DBUtility.WEBEditionName
                     if (dsDetail.Tables[0].Rows.Count > 0)
                     {
                         mode = new Belrator_UpimageDetaModel();
-                        // The detail takes its ids, url, date and position fields from the same
-                        // first row that built the staff record.
-                        mode.entry_id = ds.Tables[0].Rows[0]["Id"].ToString();
-                        mode.data_id = ds.Tables[0].Rows[0]["Id"].ToString();
+                        // The detail takes its ids from the lookup row, and its url, date and
+                        // position fields from the same first row that built the staff record.
+                        mode.entry_id = dsDetail.Tables[0].Rows[0]["Id"].ToString();
+                        mode.data_id = dsDetail.Tables[0].Rows[0]["Id"].ToString();
                         mode.sid = ds.Tables[0].Rows[0]["imageurl"].ToString();
                         mode.fddate = ds.Tables[0].Rows[0]["fddate"].ToString();
                         mode.foleder = ds.Tables[0].Rows[0]["fd_image_type"].ToString();

@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public bool DeleteMiniProgramUsers(string DBName,string SysID)
         { 
-                 int sl=sqlhelper.ExecuteNonquerysql(sqlhelper.CR(DBName),DBUtility.sqlhelper.forDel("WEB_MiniProgramUsers","Person='"+EscapeSqlQuote(SysID)+"' and Flag=0")); 
+                 int sl=sqlhelper.ExecuteNonquerysql(sqlhelper.CR(DBName),DBUtility.sqlhelper.forDel("WEB_MiniProgramUsers","Person='"+EscapeSqlQuote(SysID)+"' and (Flag='0' or Flag='A')")); 
                 if(sl>0)
                 {
                     return true;

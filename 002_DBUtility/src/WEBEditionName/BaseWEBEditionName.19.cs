@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName {
 			string sql =
 				string.Format(
 					"select id,phoneIMIE,phoneSN,phoneNum from(select id,phoneIMIE,phoneSN,phoneNum,ROW_NUMBER() OVER (ORDER BY id DESC) as rowNum from appBindPhoneWithTotall where deleted=0 {0} )as tableTemp where rowNum BETWEEN {1} and {2}",
-					strWhere, pageSize, (page - 1)*pageSize);
+					strWhere, (page - 1)*pageSize + 1, page*pageSize);
 			return DbHelperSQLT.GetDSFromSql(Common.GetDBName(DBName), sql, "t_cht").Tables[0];
 		}
 
@@ -73,9 +73,9 @@ namespace DBUtility.WEBEditionName {
 		public bool BinOrRelPhoneImie(string DBName, string IMIE, string deleted) {
 			string[] sqStrings = new string[6];
 			sqStrings[0] = "where phoneIMIE='";
-			sqStrings[1] = EscapeSqlValue(deleted);
+			sqStrings[1] = EscapeSqlValue(IMIE);
 			sqStrings[2] = "' and deleted='";
-			sqStrings[3] = EscapeSqlValue(IMIE);
+			sqStrings[3] = EscapeSqlValue(deleted);
 			sqStrings[4] = "'";
 			string wherId = string.Concat(sqStrings);
 
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName {
 					return "";
 				}
 
-				string phonesql = string.Format("select count(id) int from appBindPhoneWithTotall where phoneNum='{0}'",
+				string phonesql = string.Format("select count(id) int from appBindPhoneWithTotall where phoneNum='{1}'",
 					EscapeSqlValue(LoginID), EscapeSqlValue(phoneNum), EscapeSqlValue(IMIE));
 
 				return DbHelperSQLT.ExecuteSqlFromSql(Common.GetDBName(DBName), phonesql) > 0 ? phoneNum : "";

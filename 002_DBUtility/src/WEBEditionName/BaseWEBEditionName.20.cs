@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
 
                 result = string.Format(Statements.CarManage.CarUpdateSql, fdata);
 
-                if (SqlHelper.ExecuteNonQuery(DatabaseUtility.Instance.GetConnectString(DBName), result) > 0)
+                if (SqlHelper.ExecuteNonQuery(DatabaseUtility.Instance.GetConnectString(DBName), result) <= 0)
                 {
                     errorcode = 1;
                     return Com.GetStatu_String("txtCarNameUpdateFailed");
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
 
                 result = string.Format(Statements.CarManage.CarInsertSql, fdata);
 
-                if (SqlHelper.ExecuteNonQuery(DatabaseUtility.Instance.GetConnectString(DBName), result) > 0) //插入失败
+                if (SqlHelper.ExecuteNonQuery(DatabaseUtility.Instance.GetConnectString(DBName), result) <= 0) //插入失败
                 {
                     errorcode = 1;
                     return Com.GetStatu_String("txtCarNameInsertFailed");

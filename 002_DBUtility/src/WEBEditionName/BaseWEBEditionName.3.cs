@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
             // Any other value, including null, takes the vehicle branch and its CarCode counter.
             if (BaseInfo == "UserInfo")
             {
-                string strSY = @"Select top 1  CusCode From UserInfo Order By CreateTime Desc";                
+                string strSY = @"Select CodeName,CodeValue From CodeRule Where CodeName In ('UserCodeNo','UserCodePrefix')";
                 DataTable dt = DbHelperFactory.DbHelper(DbTypePublic.MainType, DbTypePublic.Device, DbName).Query(strSY).ConvertTo<DataTable>();
                 if (dt.Rows.Count > 0)
                 {
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                string strSY = @"Select top 1  CusCode From CarInfo Order By CreateTime Desc";
+                string strSY = @"Select CodeName,CodeValue From CodeRule Where CodeName In ('CarCodeNo','CarCodePrefix')";
                 DataTable dt = DbHelperFactory.DbHelper(DbTypePublic.MainType, DbTypePublic.Device, DbName).Query(strSY).ConvertTo<DataTable>();
                 if (dt.Rows.Count > 0)
                 {
@@ -93,10 +93,10 @@ namespace DBUtility.WEBEditionName
                     switch (RightMode)
                     {
                         case "Colleague":
-                            SQLWhere = " Select EditOther AS EditsTime,EditSelf AS EditTimes,DeleteOther,RollOther,EditChargeType FROM BaseInofRight WHERE TypeID= @ETypeID And DutyID IN(@ParID,@szTypeID) Order By EditChargeType Desc,EditOther Desc";
+                            SQLWhere = " Select top 1 EditOther AS EditsTime,EditSelf AS EditTimes,DeleteOther,RollOther,EditChargeType FROM BaseInofRight WHERE TypeID= @ETypeID And DutyID IN(@ParID,@szTypeID) Order By EditChargeType Desc,EditOther Desc";
                             break;
                         case "Group":
-                            SQLWhere = " Select EditGroup AS EditsTime,EditSelf AS EditTimes,DeleteGroup as DeleteOther,RollGroup as RollOther FROM BaseInofRight WHERE TypeID= @ETypeID And DutyID IN(@ParID,@szTypeID) Order By EditChargeType Desc,EditGroup Desc";
+                            SQLWhere = " Select top 1 EditGroup AS EditsTime,EditSelf AS EditTimes,DeleteGroup as DeleteOther,RollGroup as RollOther FROM BaseInofRight WHERE TypeID= @ETypeID And DutyID IN(@ParID,@szTypeID) Order By EditChargeType Desc,EditGroup Desc";
                             break;
                     }
                     StringBuilder strSql = new StringBuilder();

@@ -32,28 +32,28 @@ namespace DBUtility.WEBEditionName
             StringBuilder sql = new StringBuilder();
             if (type == StringResources.GetString(587088))
             {
-                sql.Append("(" + fileExtension
-                      + "','" + classid
-                       + "','" + loginid
+                sql.Append("('" + EscapeSqlText(fileExtension)
+                      + "','" + EscapeSqlText(classid)
+                       + "','" + EscapeSqlText(loginid)
                          + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffffff")
-                         + "','" + fileid
+                         + "','" + EscapeSqlText(fileid)
                          + "'," + filesize
-                         + ",'" + fullname
-                         + "','" + fileurl
+                         + ",'" + EscapeSqlText(fullname)
+                         + "','" + EscapeSqlText(fileurl)
                          + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffffff")
                          + StringResources.GetString(587364) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffffff")
                  + StringResources.GetString(168304));
             }
             else
             {
-                sql.Append("('" + typeid
-                      + "','" + parid
-                       + "','" + leveal
-                         + StringResources.GetString(587613) + fullname
-                         + "','" + namepy
+                sql.Append("('" + EscapeSqlText(typeid)
+                      + "','" + EscapeSqlText(parid)
+                       + "','" + EscapeSqlText(leveal)
+                         + StringResources.GetString(587613) + EscapeSqlText(fullname)
+                         + "','" + EscapeSqlText(namepy)
                          + StringResources.GetString(587364) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffffff")
                  + StringResources.GetString(587636));
-                sql.Append(StringResources.GetString(587643) + parid + StringResources.GetString(587813));
+                sql.Append(StringResources.GetString(587643) + EscapeSqlText(parid) + StringResources.GetString(587813));
             }
             return LanternQueue.ExecuteSql(SharedHolder100.Combine(MarkerType048.Combine(), DBName), sql.ToString());
         }
@@ -185,7 +185,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder StrSql = new StringBuilder();
 
-            StrSql.Append("delete from AutoCheckInPerson where LoginID =" + LoginID + " and Num =" + Num + StringResources.GetString(50560));
+            StrSql.Append("delete from AutoCheckInPerson where LoginID ='" + EscapeSqlText(LoginID) + "' and Num ='" + EscapeSqlText(Num) + StringResources.GetString(50560));
             return LanternQueue.ExecuteSql(SharedHolder100.Combine(MarkerType048.Combine(), DBName), StrSql.ToString());
         }
     }

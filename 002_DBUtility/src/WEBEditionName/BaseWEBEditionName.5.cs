@@ -259,7 +259,7 @@ namespace DBUtility.WEBEditionName
                 {
                     sql = "UPDATE  " + CMConstant.Container_WystmS_Name + " SET Presettext= Wystms007," + CMConstant.TableField_CreateDate + "='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where Wystms007<>''";
                 }
-                rt = DBAccess.ExecCommandByDBName(DBName, sql.ToString()).ToString();
+                rt = DBAccess.ExecCommandByDBName(Path.Combine(CMConstant.DbFolder_VersionPathList_DBName, DBName), sql.ToString()).ToString();
             }
 
 
@@ -267,12 +267,14 @@ namespace DBUtility.WEBEditionName
             // current background colour (default "white") and release flag N.
             StringBuilder fg = strSql.Append(" insert into " + CMConstant.Container_WystmS_Name + " (" + CMConstant.TableField_Type + "," + TypeName + "," + CMConstant.TableField_BackgroundColor + "," + CMConstant.TableField_IssueRelease + "," + CMConstant.TableField_CreateDate + ") values ");
             fg = strSql.Append(" ('" + CMConstant.VersionRecord_WEBEditionName + "','" + TypeValues + "','" + BackgroundColor + "','N','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " ')");
-            // This runs after the insert and refills Presettext from Wystms005 in the same batch.
-            fg = strSql.Append(" update " + CMConstant.Container_WystmS_Name + "  set Presettext= Wystms005 where Wystms005<>''");
+            // Except for the language setting, this runs after the insert and refills Presettext
+            // from Wystms005 in the same batch.
+            if (TypeName != CMConstant.TableField_Font)
+                fg = strSql.Append(" update " + CMConstant.Container_WystmS_Name + "  set Presettext= Wystms005 where Wystms005<>''");
 
             // The method returns true only when the returned count from the whole batch is above
             // zero.
-            if (DBAccess.ExecCommandByDBName(CMConstant.DbFolder_VersionPathList_DBName, strSql.ToString()) > 0)
+            if (DBAccess.ExecCommandByDBName(Path.Combine(CMConstant.DbFolder_VersionPathList_DBName, DBName), strSql.ToString()) > 0)
                 return true;
             else
                 return false;

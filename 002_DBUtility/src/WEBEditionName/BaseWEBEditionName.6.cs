@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
        public int DeleteBtypeLode(string num, string DBName)
        {
            StringBuilder strSql = new StringBuilder();
-           strSql.Append("update cus_customerlode set  customerlodename=@customerlodename, customerlodename=@customerlodename, lodecode=@lodecode where num = '" + EscapeSqlValue(num) + "' and customerlodename = '" + EscapeSqlValue(num) + "'");
+           strSql.Append("update cus_customerlode set is_delete=1 where num = '" + EscapeSqlValue(num) + "'");
            return FactoryDbHelper.GetDBHelper(DBName).Update(strSql.ToString());
        }
 
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
        public int DelCusLode(string num, string lodeid, string DBName)
        {
            StringBuilder strSql = new StringBuilder();
-           strSql.Append("update cus_customer set  num=@num, lodeid=@lodeid, is_lode=@is_lode where num = '" + EscapeSqlValue(num) + "' and lodeid = '" + EscapeSqlValue(lodeid) + "' and is_lode = '" + EscapeSqlValue(num) + "'");
+           strSql.Append("update cus_customer set is_lode=0 where num = '" + EscapeSqlValue(num) + "' and lodeid = '" + EscapeSqlValue(lodeid) + "'");
            return FactoryDbHelper.GetDBHelper(DBName).Update(strSql.ToString());
        }
 
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
        public int DelJurisdiction(string num, string rightid, string DBName)
        {
            StringBuilder strSql = new StringBuilder();
-           strSql.Append("update cus_customer_right set  num=@num, rightid=@rightid, is_right=@is_right where  rightid = '" + EscapeSqlValue(rightid) + "' and num = '" + EscapeSqlValue(num) + "'");
+           strSql.Append("update cus_customer_right set is_right=0 where  rightid = '" + EscapeSqlValue(rightid) + "' and num = '" + EscapeSqlValue(num) + "'");
            return FactoryDbHelper.GetDBHelper(DBName).Update(strSql.ToString());
        }
 

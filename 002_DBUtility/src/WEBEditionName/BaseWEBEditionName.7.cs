@@ -179,15 +179,14 @@ namespace DBUtility.WEBEditionName
                     // The cell keeps its queried value and no counter changes.
                     if (!Gasket.Invoke(this, string.Concat(month, StringResources.GetString(58039), api), DBName).Contains(api))
                     {
-                        // The check uses only the day-of-month part of the local clock. The year
-                        // and month being reported do not enter it, and days after that number are
-                        // blanked instead of classified.
+                        // The check compares the reported year, month and day with the local
+                        // date, and days after today are blanked instead of classified.
                         DateTime now = DateTime.Now;
                         string today = now.ToString(StringResources.GetString(2049932));
                         string[] todayParts = today.Split((char)IntConstants.GetInt(63992));
                         string col = todayParts[IntConstants.GetInt(63996)];
-                        // Converting day to text and back gives day unchanged.
-                        if (Convert.ToInt32(col) > Convert.ToInt32(day.ToString()))
+                        // The date is built with the same calendar that gave monthday.
+                        if (new DateTime(year, months, day, Thread.CurrentThread.CurrentCulture.Calendar) > now.Date)
                         {
                             // Blanking rewrites only the in-memory cell of dt1. The queried table
                             // dt is never changed.

@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
             System.Data.DataTable dt = DBUtility.DbHelperSQLP.Query(BaseWEBEditionNameInfo.ConnectionStringFactory(DBName), sql).Tables[0];
             // This is true only when the isstop values of rows with this name add up to more than
             // zero.
-            return Convert.ToInt32(dt.Rows[0][0]) > 0 ? true : false;
+            return dt.Rows[0][0] != DBNull.Value && Convert.ToInt32(dt.Rows[0][0]) > 0 ? true : false;
         }
 
 

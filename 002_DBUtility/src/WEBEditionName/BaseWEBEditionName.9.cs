@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
                     {
                         retValue = DbHelperSQL.DataToString(dt,"Exeurl",0);
                     }
-                    else if (DataTableToUpDate.ToInt32(dt.Rows[0]["ServerIP"]) == 1)
+                    else if (DbHelperSQL.ToInt32(dt.Rows.Count) > 1)
                     {
                         retValue = DbHelperSQL.DataToString(dt,"ServerIP",1);
                     }

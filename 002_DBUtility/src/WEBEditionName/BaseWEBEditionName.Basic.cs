@@ -89,14 +89,14 @@ where BTYPEID='20052' " + sqlWhere + ")t where t.num between {0} and {1}", page 
             GraspBaseData gbdModel = GraspBaseData.getModel();
             int getID = gbdModel.getStartingNumber(DBName, EditionName, GraspBaseDataEnum.SaveLatLong_SetCode, typeid);
             #endregion
-            string sql = "insert into TW_ATTACH_LATLONG (LONG,LAT,TIME,CODE) values (@LONG,@LAT,@TIME,@CODE)";
-            object croperty = new { LONG = Long, LAT = Lat, TIME = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), CODE = getID };
+            string sql = @"UPDATE TW_ATTACH_LATLONG SET LONG = @LONG,LAT = @LAT,CODE = @CODE,TIME = @TIME 
+        where CODE = @CODE";
+            object croperty = new { LONG = Long, LAT = Lat, TIME = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), CODE = getID };
             int count = DbContext.getContext(DBName).Execute(sql, croperty, null, null, null);
             if (count == 0)
             {
-                object commPara = new { LONG = Long, LAT = Lat, TIME = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), CODE = getID };
-                sql = @"UPDATE TW_ATTACH_LATLONG SET LONG = @LONG,LAT = @LAT,CODE = @CODE,TIME = @TIME 
-        where CODE = @CODE";
+                object commPara = new { LONG = Long, LAT = Lat, TIME = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), CODE = getID };
+                sql = "insert into TW_ATTACH_LATLONG (LONG,LAT,TIME,CODE) values (@LONG,@LAT,@TIME,@CODE)";
                 count = DbContext.getContext(DBName).Execute(sql, commPara, null, null, null);
             }
 
@@ -120,7 +120,7 @@ where BTYPEID='20052' " + sqlWhere + ")t where t.num between {0} and {1}", page 
             #endregion
 
             string sql = @"insert into TW_ATTACH_LATLONG (LONG,LAT,CODE,TIME,IsPurview) values (@LONG,@LAT,@CODE,@TIME,@IsPurview)";
-            object property = new { LONG = Longitude, LAT = Latitude, CODE = getID, TIME = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), IsPurview = 1 };
+            object property = new { LONG = Longitude, LAT = Latitude, CODE = getID, TIME = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), IsPurview = 1 };
             int count = DbContext.getContext(DBName).Execute(sql, property, null, null, null);
             return count;
         }
@@ -143,7 +143,7 @@ where BTYPEID='20052' " + sqlWhere + ")t where t.num between {0} and {1}", page 
             StringBuilder commbuild = new StringBuilder();
             StringBuilder sb = commbuild.Append(@"update TW_ATTACH_LATLONG set Lat=@LAT,Long=@LONG,TIME=@TIME,IsPurview=0
         where CODE=@CODE");
-            object property = new { LAT = Latitude, LONG = Longitude, TIME = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), CODE = getID };
+            object property = new { LAT = Latitude, LONG = Longitude, TIME = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), CODE = getID };
             int count = DbContext.getContext(DBName).Execute(commbuild.ToString(), property, null, null, null);
             return count;
         }

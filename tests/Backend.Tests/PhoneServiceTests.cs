@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using EVTAVIA;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -63,6 +64,13 @@ namespace Backend.Tests
 
         [Fact] // 11. sales reports
         public void Sale_report() { AssertReachesSqlServer(() => Service.GetPTypeSaleReport(Json())); }
+
+        [Fact] // 11. sales reports (the day's sale list, customer visits): a page past the last is empty, not the whole list again
+        public void A_page_past_the_last_is_empty()
+        {
+            List<Dictionary<string, object>> rows = new List<Dictionary<string, object>> { new Dictionary<string, object>() };
+            Assert.Empty(new BLL.Interface.BaseInterfaceBLL().GetPageTable(rows, 1));
+        }
 
         [Fact] // 12. boss dashboard
         public void Stats_board() { AssertReachesSqlServer(() => Service.GetStatsBoardOfSaleReport(Json(new { CompanyCode = "ZT001", SessionID = "1" }))); }

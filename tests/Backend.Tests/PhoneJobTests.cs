@@ -19,6 +19,10 @@ namespace Backend.Tests
             Exception error;
             Assert.True(SqlServerHost.Reached(() => reply = Service.GetUserKaoQinList("{\"EditionName\":\"ERPV3IITop_98_3\",\"DbName\":\"ZT001\",\"LoginID\":\"00001\"}"), out error), "no connection to SQL Server; ended with " + error);
             Assert.Equal(JTokenType.Array, JObject.Parse(reply)["ResData"].Type);
+
+            // the day's state: a failed read is an error, not an empty state
+            Assert.True(SqlServerHost.Reached(() => new BLL.Interface.Belrator_UserKaoQin().GetUserKaoQinState(new Model.JsonClass.GetUserKaoQinState { DbName = "ZT001", LoginID = "00001", TeamID = "1" }), out error));
+            Assert.IsType<System.Data.SqlClient.SqlException>(error);
         }
 
         [Fact] // 6. attendance: the teams are read from the account set's local file, which gets the attendance tables

@@ -57,19 +57,19 @@ namespace DBUtility.WEBEditionName
                     {
                         carInfoWhere,
                         StringResources.GetString(2110685),
-                        EscapeSqlText(item.Number),
+                        EscapeSql(item.Number),
                         StringResources.GetString(2110704),
-                        EscapeSqlText(item.CarNumber),
+                        EscapeSql(item.CarNumber),
                         StringResources.GetString(2110725),
-                        EscapeSqlText(item.CarMemberPhone),
+                        EscapeSql(item.CarMemberPhone),
                         StringResources.GetString(2110750),
-                        EscapeSqlText(item.CarOneCloudNumber),
+                        EscapeSql(item.CarOneCloudNumber),
                         StringResources.GetString(2110779),
-                        EscapeSqlText(item.CarOneSummaryCode),
+                        EscapeSql(item.CarOneSummaryCode),
                         StringResources.GetString(2110804)
                     });
-                    numberList = numberList + string.Format(string.Concat(StringResources.GetString(2110847), EscapeSqlText(item.Number), StringResources.GetString(2110876), EscapeSqlText(item.CarNumber), StringResources.GetString(1678950)));
-                    vehicleNumberList = vehicleNumberList + string.Format(string.Concat(StringResources.GetString(2110917), EscapeSqlText(item.Number), StringResources.GetString(2110948), EscapeSqlText(item.CarNumber), StringResources.GetString(1678950)));
+                    numberList = numberList + string.Format(string.Concat(StringResources.GetString(2110847), EscapeSql(item.Number), StringResources.GetString(2110876), EscapeSql(item.CarNumber), StringResources.GetString(1678950)));
+                    vehicleNumberList = vehicleNumberList + string.Format(string.Concat(StringResources.GetString(2110917), EscapeSql(item.Number), StringResources.GetString(2110948), EscapeSql(item.CarNumber), StringResources.GetString(1678950)));
                 }
                 numberList = numberList.Trim().TrimEnd(new char[] { ',' }).TrimEnd(new char[] { ',' }) + StringResources.GetString(246115);
                 vehicleNumberList = vehicleNumberList.Trim().TrimEnd(new char[] { ',' }).TrimEnd(new char[] { ',' }) + StringResources.GetString(246115);
@@ -120,49 +120,49 @@ namespace DBUtility.WEBEditionName
                         item.CarOneLatitude = StringResources.GetString(44250);
                     }
                     object[] insertArgs = new object[22];
-                    insertArgs[0] = EscapeSqlText(item.Number);
-                    insertArgs[1] = EscapeSqlText(item.CarNumber);
+                    insertArgs[0] = EscapeSql(item.Number);
+                    insertArgs[1] = EscapeSql(item.CarNumber);
                     insertArgs[2] = addCarNumber;
-                    insertArgs[3] = EscapeSqlText(item.CarAfterAddress);
-                    insertArgs[4] = EscapeSqlText(item.Number);
-                    insertArgs[5] = EscapeSqlText(item.CarNumber);
-                    insertArgs[6] = EscapeSqlText(item.CarNumber);
-                    insertArgs[7] = EscapeSqlText(item.CloudNumberText);
-                    insertArgs[8] = EscapeSqlText(item.Number);
+                    insertArgs[3] = EscapeSql(item.CarAfterAddress);
+                    insertArgs[4] = EscapeSql(item.Number);
+                    insertArgs[5] = EscapeSql(item.CarNumber);
+                    insertArgs[6] = EscapeSql(item.CarNumber);
+                    insertArgs[7] = EscapeSql(item.CloudNumberText);
+                    insertArgs[8] = EscapeSql(item.Number);
                     insertArgs[9] = CarLoadBillID;
                     insertArgs[10] = addCarNumber;
-                    insertArgs[11] = EscapeSqlText(item.CarAfterAddress);
-                    insertArgs[12] = EscapeSqlText(item.CarOneCloudNumber);
-                    insertArgs[13] = EscapeSqlText(item.CarOneAPPPhoneNumber);
+                    insertArgs[11] = EscapeSql(item.CarAfterAddress);
+                    insertArgs[12] = EscapeSql(item.CarOneCloudNumber);
+                    insertArgs[13] = EscapeSql(item.CarOneAPPPhoneNumber);
                     insertArgs[14] = summaryNameNullity;
                     insertArgs[15] = summaryNullity;
                     insertArgs[16] = addressNullity;
-                    insertArgs[17] = EscapeSqlText(item.CloudNumber1);
-                    insertArgs[18] = EscapeSqlText(item.CarOneLatitude);
-                    insertArgs[19] = EscapeSqlText(item.CarOneLongitude);
-                    insertArgs[20] = EscapeSqlText(item.CloudNumber2);
-                    insertArgs[21] = EscapeSqlText(item.CloudNumber3);
+                    insertArgs[17] = EscapeSql(item.CloudNumber1);
+                    insertArgs[18] = EscapeSql(item.CarOneLatitude);
+                    insertArgs[19] = EscapeSql(item.CarOneLongitude);
+                    insertArgs[20] = EscapeSql(item.CloudNumber2);
+                    insertArgs[21] = EscapeSql(item.CloudNumber3);
                     sql = sql + string.Format(string.Format(StringResources.GetString(2139675), insertArgs));
 
                     string[] parts = new string[67];
                     parts[0] = StringResources.GetString(2141923);
-                    parts[1] = EscapeSqlText(item.Number);
+                    parts[1] = EscapeSql(item.Number);
                     parts[2] = StringResources.GetString(1131170);
-                    parts[3] = EscapeSqlText(item.CarNumber);
+                    parts[3] = EscapeSql(item.CarNumber);
                     parts[4] = StringResources.GetString(2142087);
-                    parts[5] = EscapeSqlText(item.CarNumber);
+                    parts[5] = EscapeSql(item.CarNumber);
                     parts[6] = StringResources.GetString(102732);
-                    parts[7] = EscapeSqlText(item.CloudNumberText);
+                    parts[7] = EscapeSql(item.CloudNumberText);
                     parts[8] = StringResources.GetString(102732);
-                    parts[9] = EscapeSqlText(item.CarMemberPhone);
+                    parts[9] = EscapeSql(item.CarMemberPhone);
                     parts[10] = StringResources.GetString(102732);
-                    parts[11] = EscapeSqlText(item.Number);
+                    parts[11] = EscapeSql(item.Number);
                     parts[12] = StringResources.GetString(102732);
-                    parts[13] = EscapeSqlText(item.CarOneCloudNumber);
+                    parts[13] = EscapeSql(item.CarOneCloudNumber);
                     parts[14] = StringResources.GetString(102732);
                     parts[15] = cloudNumber;
                     parts[16] = StringResources.GetString(2143685);
-                    parts[17] = EscapeSqlText(item.CarAfterAddress);
+                    parts[17] = EscapeSql(item.CarAfterAddress);
                     parts[18] = StringResources.GetString(2143732);
                     parts[19] = cloudNumber2;
                     parts[20] = StringResources.GetString(102732);
@@ -177,23 +177,23 @@ namespace DBUtility.WEBEditionName
                     parts[28] = StringResources.GetString(2143786);
                     parts[29] = cloudNumber4;
                     parts[30] = StringResources.GetString(2143839);
-                    parts[31] = EscapeSqlText(item.Number);
+                    parts[31] = EscapeSql(item.Number);
                     parts[32] = StringResources.GetString(1131170);
-                    parts[33] = EscapeSqlText(item.CarNumber);
+                    parts[33] = EscapeSql(item.CarNumber);
                     parts[34] = StringResources.GetString(2144209);
-                    parts[35] = EscapeSqlText(item.CarAfterAddress);
+                    parts[35] = EscapeSql(item.CarAfterAddress);
                     parts[36] = StringResources.GetString(2144579);
-                    parts[37] = EscapeSqlText(item.Number);
+                    parts[37] = EscapeSql(item.Number);
                     parts[38] = StringResources.GetString(1131170);
-                    parts[39] = EscapeSqlText(item.CarNumber);
+                    parts[39] = EscapeSql(item.CarNumber);
                     parts[40] = StringResources.GetString(2144887);
-                    parts[41] = EscapeSqlText(item.Number);
+                    parts[41] = EscapeSql(item.Number);
                     parts[42] = StringResources.GetString(1131170);
-                    parts[43] = EscapeSqlText(item.CarNumber);
+                    parts[43] = EscapeSql(item.CarNumber);
                     parts[44] = StringResources.GetString(2145485);
                     parts[45] = CarLoadBillID;
                     parts[46] = StringResources.GetString(2145528);
-                    parts[47] = EscapeSqlText(item.CarAfterAddress);
+                    parts[47] = EscapeSql(item.CarAfterAddress);
                     parts[48] = StringResources.GetString(2145886);
                     parts[49] = cloudNumber2;
                     parts[50] = StringResources.GetString(2145993);
@@ -203,15 +203,15 @@ namespace DBUtility.WEBEditionName
                     parts[54] = StringResources.GetString(2146033);
                     parts[55] = cloudNumber3;
                     parts[56] = StringResources.GetString(2146052);
-                    parts[57] = EscapeSqlText(item.Number);
+                    parts[57] = EscapeSql(item.Number);
                     parts[58] = StringResources.GetString(1131170);
-                    parts[59] = EscapeSqlText(item.CarNumber);
+                    parts[59] = EscapeSql(item.CarNumber);
                     parts[60] = StringResources.GetString(2146348);
-                    parts[61] = EscapeSqlText(item.CarAfterAddress);
+                    parts[61] = EscapeSql(item.CarAfterAddress);
                     parts[62] = StringResources.GetString(2146934);
-                    parts[63] = EscapeSqlText(item.Number);
+                    parts[63] = EscapeSql(item.Number);
                     parts[64] = StringResources.GetString(1131170);
-                    parts[65] = EscapeSqlText(item.CarNumber);
+                    parts[65] = EscapeSql(item.CarNumber);
                     parts[66] = StringResources.GetString(2147041);
                     sql = sql + string.Format(string.Concat(parts));
                 }
@@ -272,7 +272,7 @@ namespace DBUtility.WEBEditionName
                 string swaybillBrokerageNumber = StringResources.GetString(158035);
                 foreach (EditBelratorCarLoadBillDataModel item in billDataList)
                 {
-                    str23 = string.Concat(str23, StringResources.GetString(50560), EscapeSqlText(item.Number), StringResources.GetString(55266));
+                    str23 = string.Concat(str23, StringResources.GetString(50560), EscapeSql(item.Number), StringResources.GetString(55266));
                 }
                 if (str23.Length > 3)
                 {
@@ -305,13 +305,13 @@ namespace DBUtility.WEBEditionName
                 updateParts[2] = StringResources.GetString(165134);
                 updateParts[3] = swaybillBrokerageNumber;
                 updateParts[4] = StringResources.GetString(2152338);
-                updateParts[5] = EscapeSqlText(Address);
+                updateParts[5] = EscapeSql(Address);
                 updateParts[6] = StringResources.GetString(2152371);
-                updateParts[7] = EscapeSqlText(Longitude);
+                updateParts[7] = EscapeSql(Longitude);
                 updateParts[8] = StringResources.GetString(2152408);
-                updateParts[9] = EscapeSqlText(Latitude);
+                updateParts[9] = EscapeSql(Latitude);
                 updateParts[10] = StringResources.GetString(2152443);
-                updateParts[11] = EscapeSqlText(AddressName);
+                updateParts[11] = EscapeSql(AddressName);
                 updateParts[12] = StringResources.GetString(2152484);
                 sql = sql + string.Format(string.Concat(updateParts));
 
@@ -480,11 +480,6 @@ namespace DBUtility.WEBEditionName
                 }
                 return false;
             }
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value?.Replace("'", "''");
         }
     }
 }

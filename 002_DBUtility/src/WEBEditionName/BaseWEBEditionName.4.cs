@@ -32,28 +32,28 @@ namespace DBUtility.WEBEditionName
             StringBuilder sql = new StringBuilder();
             if (type == StringResources.GetString(587088))
             {
-                sql.Append("('" + EscapeSqlText(fileExtension)
-                      + "','" + EscapeSqlText(classid)
-                       + "','" + EscapeSqlText(loginid)
+                sql.Append("('" + EscapeSql(fileExtension)
+                      + "','" + EscapeSql(classid)
+                       + "','" + EscapeSql(loginid)
                          + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffffff")
-                         + "','" + EscapeSqlText(fileid)
+                         + "','" + EscapeSql(fileid)
                          + "'," + filesize
-                         + ",'" + EscapeSqlText(fullname)
-                         + "','" + EscapeSqlText(fileurl)
+                         + ",'" + EscapeSql(fullname)
+                         + "','" + EscapeSql(fileurl)
                          + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffffff")
                          + StringResources.GetString(587364) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffffff")
                  + StringResources.GetString(168304));
             }
             else
             {
-                sql.Append("('" + EscapeSqlText(typeid)
-                      + "','" + EscapeSqlText(parid)
-                       + "','" + EscapeSqlText(leveal)
-                         + StringResources.GetString(587613) + EscapeSqlText(fullname)
-                         + "','" + EscapeSqlText(namepy)
+                sql.Append("('" + EscapeSql(typeid)
+                      + "','" + EscapeSql(parid)
+                       + "','" + EscapeSql(leveal)
+                         + StringResources.GetString(587613) + EscapeSql(fullname)
+                         + "','" + EscapeSql(namepy)
                          + StringResources.GetString(587364) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffffff")
                  + StringResources.GetString(587636));
-                sql.Append(StringResources.GetString(587643) + EscapeSqlText(parid) + StringResources.GetString(587813));
+                sql.Append(StringResources.GetString(587643) + EscapeSql(parid) + StringResources.GetString(587813));
             }
             return LanternQueue.ExecuteSql(SharedHolder100.Combine(MarkerType048.Combine(), DBName), sql.ToString());
         }
@@ -185,7 +185,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder StrSql = new StringBuilder();
 
-            StrSql.Append("delete from AutoCheckInPerson where LoginID ='" + EscapeSqlText(LoginID) + "' and Num ='" + EscapeSqlText(Num) + StringResources.GetString(50560));
+            StrSql.Append("delete from AutoCheckInPerson where LoginID ='" + EscapeSql(LoginID) + "' and Num ='" + EscapeSql(Num) + StringResources.GetString(50560));
             return LanternQueue.ExecuteSql(SharedHolder100.Combine(MarkerType048.Combine(), DBName), StrSql.ToString());
         }
     }

@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
                 for (int i = 0; i < TableList.Count; i++)
                 {
                     int typeCount = 0;
-                    string countSql = StringResources.GetString(432926) + TableList[i].ClientID + StringResources.GetString(51021);
+                    string countSql = StringResources.GetString(432926) + QuoteSafeText(TableList[i].ClientID) + StringResources.GetString(51021);
                     typeCount = conn.ExecuteSingle<int>(IntConstants.GetInt(124448), countSql, commandType: CommandType.Text);
                     string strDate = DateTime.Now.ToString(StringResources.GetString(102813));
                     if (typeCount == 0)
@@ -42,19 +42,19 @@ namespace DBUtility.WEBEditionName
                     }
                     if (TableList[i].opType == StringResources.GetString(44253))
                     {
-                        DataTable employeeTable = PubConstant.hzsqlserversqlhelper(DBName).Query(StringResources.GetString(433162) + TableList[i].EmployeeCode + StringResources.GetString(50560)).Tables[0];
+                        DataTable employeeTable = PubConstant.hzsqlserversqlhelper(DBName).Query(StringResources.GetString(433162) + QuoteSafeText(TableList[i].EmployeeCode) + StringResources.GetString(50560)).Tables[0];
                         TableList[i].EmployeeID = employeeTable.Rows.Count > 0 ? employeeTable.Rows[0][0].ToString() : StringResources.GetString(433292);
                         if (TableList[i].ParentClass != "")
                         {
-                            string parentSql = StringResources.GetString(2491169) + TableList[i].ParentClass + StringResources.GetString(391758);
+                            string parentSql = StringResources.GetString(2491169) + QuoteSafeText(TableList[i].ParentClass) + StringResources.GetString(391758);
                             DataTable parentTable = PubConstant.hzsqlserversqlhelper(DBName).Query(parentSql).Tables[0];
-                            TableList[i].ParentID = parentTable.Rows[0][StringResources.GetString(2491238)].ToString();
+                            TableList[i].ParentID = parentTable.Rows.Count > 0 ? parentTable.Rows[0][StringResources.GetString(2491238)].ToString() : TableList[i].ParentID;
                         }
                         if (TableList[i].ParentClass == StringResources.GetString(194616))
                         {
                             TableList[i].ParentID = StringResources.GetString(44253);
                         }
-                        if (Convert.ToInt32(PubConstant.hzsqlserversqlhelper(DBName).GetSingle(StringResources.GetString(2491295) + TableList[i].ClientName + StringResources.GetString(50560))) > 0)
+                        if (Convert.ToInt32(PubConstant.hzsqlserversqlhelper(DBName).GetSingle(StringResources.GetString(2491295) + QuoteSafeText(TableList[i].ClientName) + StringResources.GetString(50560))) > 0)
                         {
                             return StringResources.GetString(2491392);
                         }
@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
                         }
                         TableList[i].SeaNum = seaNum;
                         string parentTypeId = "";
-                        DataTable parentIdTable = PubConstant.hzsqlserversqlhelper(DBName).Query(StringResources.GetString(2491401) + TableList[i].ParentClass + StringResources.GetString(50560)).Tables[0];
+                        DataTable parentIdTable = PubConstant.hzsqlserversqlhelper(DBName).Query(StringResources.GetString(2491401) + QuoteSafeText(TableList[i].ParentClass) + StringResources.GetString(50560)).Tables[0];
                         if (parentIdTable.Rows.Count > 0)
                         {
                             parentTypeId = parentIdTable.Rows[0][StringResources.GetString(2491238)].ToString();
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
                         if (resultTable.Rows.Count > 0)
                         {
                             DbHelperSQL helper = PubConstant.hzsqlserversqlhelper(DBName);
-                            string typeIdSql = string.Concat(StringResources.GetString(434811), TableList[i].SeaNum, StringResources.GetString(434894), TableList[i].ClientName, StringResources.GetString(51021));
+                            string typeIdSql = string.Concat(StringResources.GetString(434811), QuoteSafeText(TableList[i].SeaNum), StringResources.GetString(434894), QuoteSafeText(TableList[i].ClientName), StringResources.GetString(51021));
                             typeId = helper.GetSingle(typeIdSql, IntConstants.GetInt(124532)).ToString();
                             if (string.IsNullOrEmpty(typeId))
                             {
@@ -213,22 +213,22 @@ namespace DBUtility.WEBEditionName
                         GraspBaseData baseData = new GraspBaseData();
                         int newId = baseData.GetNewID(DBName, EditionName, GraspBaseDataEnum.Btype, typeId);
                         StringBuilder sbSql = new StringBuilder();
-                        sbSql.Append(string.Format(StringResources.GetString(444191), TableList[i].RangeStart, TableList[i].RangeEnd, DateTime.Now.ToString(StringResources.GetString(102813)), newId));
+                        sbSql.Append(string.Format(StringResources.GetString(444191), QuoteSafeText(TableList[i].RangeStart), QuoteSafeText(TableList[i].RangeEnd), DateTime.Now.ToString(StringResources.GetString(102813)), newId));
                         if (PubConstant.hzsqlserversqlhelper(DBName).Query(StringResources.GetString(438924) + newId.ToString() + StringResources.GetString(50560)).Tables[0].Rows.Count > 0)
                         {
-                            sbSql.Append(string.Format(StringResources.GetString(447353), TableList[i].Province, TableList[i].City, TableList[i].Area, TableList[i].Street, DateTime.Now.ToString(StringResources.GetString(102813)), newId, strDate));
+                            sbSql.Append(string.Format(StringResources.GetString(447353), QuoteSafeText(TableList[i].Province), QuoteSafeText(TableList[i].City), QuoteSafeText(TableList[i].Area), QuoteSafeText(TableList[i].Street), DateTime.Now.ToString(StringResources.GetString(102813)), newId, strDate));
                         }
                         else
                         {
-                            sbSql.Append(string.Format(StringResources.GetString(2497491), newId, TableList[i].Province, TableList[i].City, TableList[i].Area, TableList[i].Street, DateTime.Now.ToString(StringResources.GetString(102813)), strDate));
+                            sbSql.Append(string.Format(StringResources.GetString(2497491), newId, QuoteSafeText(TableList[i].Province), QuoteSafeText(TableList[i].City), QuoteSafeText(TableList[i].Area), QuoteSafeText(TableList[i].Street), DateTime.Now.ToString(StringResources.GetString(102813)), strDate));
                         }
-                        sbSql.Append(string.Format(StringResources.GetString(445239), newId, DateTime.Now.ToString(StringResources.GetString(102813)), TableList[i].ClientID));
+                        sbSql.Append(string.Format(StringResources.GetString(445239), newId, DateTime.Now.ToString(StringResources.GetString(102813)), QuoteSafeText(TableList[i].ClientID)));
                         if (!string.IsNullOrEmpty(TableList[i].RangeStart.ToString()) && !string.IsNullOrEmpty(TableList[i].RangeEnd.ToString()))
                         {
                             sbSql.Append(StringResources.GetString(437401) + newId.ToString() + StringResources.GetString(391758));
-                            sbSql.Append(string.Format(StringResources.GetString(445983), newId, TableList[i].RangeStart.ToString(), TableList[i].RangeEnd.ToString(), DateTime.Now.ToString(StringResources.GetString(438462))));
+                            sbSql.Append(string.Format(StringResources.GetString(445983), newId, QuoteSafeText(TableList[i].RangeStart.ToString()), QuoteSafeText(TableList[i].RangeEnd.ToString()), DateTime.Now.ToString(StringResources.GetString(438462))));
                         }
-                        sbSql.Append(string.Format(StringResources.GetString(446933), newId, TableList[i].Memo));
+                        sbSql.Append(string.Format(StringResources.GetString(446933), newId, QuoteSafeText(TableList[i].Memo)));
                         SubmitAddOrEditBtype btype = new SubmitAddOrEditBtype();
                         btype.TypeId = typeId;
                         btype.Phone = TableList[i].MobilePhone;
@@ -274,9 +274,49 @@ namespace DBUtility.WEBEditionName
                         {
                             levelCode = StringResources.GetString(46131);
                         }
+                        else if (levelName == StringResources.GetString(432759))
+                        {
+                            levelCode = StringResources.GetString(432913);
+                        }
+                        else if (levelName == StringResources.GetString(432770))
+                        {
+                            levelCode = StringResources.GetString(432916);
+                        }
+                        else if (levelName == StringResources.GetString(432781))
+                        {
+                            levelCode = StringResources.GetString(46027);
+                        }
+                        else if (levelName == StringResources.GetString(432792))
+                        {
+                            levelCode = StringResources.GetString(46455);
+                        }
+                        else if (levelName == StringResources.GetString(432803))
+                        {
+                            levelCode = StringResources.GetString(432921);
+                        }
+                        else if (levelName == StringResources.GetString(2491554))
+                        {
+                            levelCode = StringResources.GetString(2050976);
+                        }
+                        else if (levelName == StringResources.GetString(2491565))
+                        {
+                            levelCode = StringResources.GetString(2050981);
+                        }
+                        else if (levelName == StringResources.GetString(2491576))
+                        {
+                            levelCode = StringResources.GetString(46419);
+                        }
+                        else if (levelName == StringResources.GetString(2491587))
+                        {
+                            levelCode = StringResources.GetString(46207);
+                        }
+                        else if (levelName == StringResources.GetString(2491598))
+                        {
+                            levelCode = StringResources.GetString(2050986);
+                        }
                         else if (levelName == StringResources.GetString(432825))
                         {
-                            levelCode = "";
+                            levelCode = StringResources.GetString(2050991);
                         }
                         else if (levelName == StringResources.GetString(432814))
                         {
@@ -289,33 +329,33 @@ namespace DBUtility.WEBEditionName
                         GraspBaseData baseData = new GraspBaseData();
                         int newId = baseData.GetNewID(DBName, EditionName, GraspBaseDataEnum.Btype, typeId);
                         StringBuilder sbSql = new StringBuilder();
-                        sbSql.Append(string.Format(StringResources.GetString(444191), TableList[i].RangeStart, TableList[i].RangeEnd, DateTime.Now.ToString(StringResources.GetString(102813)), newId));
+                        sbSql.Append(string.Format(StringResources.GetString(444191), QuoteSafeText(TableList[i].RangeStart), QuoteSafeText(TableList[i].RangeEnd), DateTime.Now.ToString(StringResources.GetString(102813)), newId));
                         if (PubConstant.hzsqlserversqlhelper(DBName).Query(StringResources.GetString(438924) + newId.ToString() + StringResources.GetString(50560)).Tables[0].Rows.Count > 0)
                         {
-                            sbSql.Append(string.Format(StringResources.GetString(447353), TableList[i].Province, TableList[i].City, TableList[i].Area, TableList[i].Street, DateTime.Now.ToString(StringResources.GetString(102813)), newId, strDate));
+                            sbSql.Append(string.Format(StringResources.GetString(447353), QuoteSafeText(TableList[i].Province), QuoteSafeText(TableList[i].City), QuoteSafeText(TableList[i].Area), QuoteSafeText(TableList[i].Street), DateTime.Now.ToString(StringResources.GetString(102813)), newId, strDate));
                         }
                         else
                         {
-                            sbSql.Append(string.Format(StringResources.GetString(448145), newId, TableList[i].Province, TableList[i].City, TableList[i].Area, TableList[i].Street, DateTime.Now.ToString(StringResources.GetString(102813)), strDate));
+                            sbSql.Append(string.Format(StringResources.GetString(448145), newId, QuoteSafeText(TableList[i].Province), QuoteSafeText(TableList[i].City), QuoteSafeText(TableList[i].Area), QuoteSafeText(TableList[i].Street), DateTime.Now.ToString(StringResources.GetString(102813)), strDate));
                         }
                         object[] updateArgs = new object[11];
-                        updateArgs[0] = TableList[i].ClientName == null ? "" : TableList[i].ClientName.ToString();
-                        updateArgs[1] = TableList[i].Contacts == null ? "" : TableList[i].Contacts.ToString();
-                        updateArgs[2] = TableList[i].Nick == null ? "" : TableList[i].Nick.ToString();
-                        updateArgs[3] = TableList[i].MobilePhone == null ? "" : TableList[i].MobilePhone.ToString();
-                        updateArgs[4] = TableList[i].Telephone == null ? "" : TableList[i].Telephone.ToString();
-                        updateArgs[5] = TableList[i].Email == null ? "" : TableList[i].Email.ToString();
-                        updateArgs[6] = (TableList[i].Remark != "" && TableList[i].Remark != null) ? StringResources.GetString(50560) + TableList[i].Remark.ToString() + StringResources.GetString(50560) : StringResources.GetString(44250);
-                        updateArgs[7] = TableList[i].TypeID == null ? "" : TableList[i].TypeID.ToString();
-                        updateArgs[8] = TableList[i].Address == null ? "" : TableList[i].Address.ToString();
+                        updateArgs[0] = TableList[i].ClientName == null ? "" : QuoteSafeText(TableList[i].ClientName.ToString());
+                        updateArgs[1] = TableList[i].Contacts == null ? "" : QuoteSafeText(TableList[i].Contacts.ToString());
+                        updateArgs[2] = TableList[i].Nick == null ? "" : QuoteSafeText(TableList[i].Nick.ToString());
+                        updateArgs[3] = TableList[i].MobilePhone == null ? "" : QuoteSafeText(TableList[i].MobilePhone.ToString());
+                        updateArgs[4] = TableList[i].Telephone == null ? "" : QuoteSafeText(TableList[i].Telephone.ToString());
+                        updateArgs[5] = TableList[i].Email == null ? "" : QuoteSafeText(TableList[i].Email.ToString());
+                        updateArgs[6] = (TableList[i].Remark != "" && TableList[i].Remark != null) ? StringResources.GetString(50560) + QuoteSafeText(TableList[i].Remark.ToString()) + StringResources.GetString(50560) : StringResources.GetString(44250);
+                        updateArgs[7] = TableList[i].TypeID == null ? "" : QuoteSafeText(TableList[i].TypeID.ToString());
+                        updateArgs[8] = TableList[i].Address == null ? "" : QuoteSafeText(TableList[i].Address.ToString());
                         updateArgs[9] = !string.IsNullOrEmpty(levelCode) ? StringResources.GetString(2492687) + levelCode + StringResources.GetString(50560) : "";
-                        updateArgs[10] = TableList[i].Website.ToString() == null ? "" : TableList[i].Website.ToString();
+                        updateArgs[10] = TableList[i].Website == null ? "" : QuoteSafeText(TableList[i].Website.ToString());
                         sbSql.Append(string.Format(StringResources.GetString(2498223), updateArgs));
-                        sbSql.Append(string.Format(StringResources.GetString(446933), newId, TableList[i].Memo));
+                        sbSql.Append(string.Format(StringResources.GetString(446933), newId, QuoteSafeText(TableList[i].Memo)));
                         if (!string.IsNullOrEmpty(TableList[i].RangeStart.ToString()) && !string.IsNullOrEmpty(TableList[i].RangeEnd.ToString()))
                         {
                             sbSql.Append(StringResources.GetString(437401) + newId.ToString() + StringResources.GetString(391758));
-                            sbSql.Append(string.Format(StringResources.GetString(3781447), newId, TableList[i].RangeStart.ToString(), TableList[i].RangeEnd.ToString(), DateTime.Now.ToString(StringResources.GetString(438462))));
+                            sbSql.Append(string.Format(StringResources.GetString(3781447), newId, QuoteSafeText(TableList[i].RangeStart.ToString()), QuoteSafeText(TableList[i].RangeEnd.ToString()), DateTime.Now.ToString(StringResources.GetString(438462))));
                         }
                         SystemCommon.RefreshBtypeCache(DBName, typeId);
                         SubmitAddOrEditBtype btype = new SubmitAddOrEditBtype();
@@ -332,7 +372,7 @@ namespace DBUtility.WEBEditionName
                         {
                             MergeResult = MergeResult + TableList[i].ClientName + StringResources.GetString(449705);
                             sbSql = new StringBuilder();
-                            sbSql.Append(string.Format(StringResources.GetString(449722), newId, DateTime.Now.ToString(StringResources.GetString(102813)), TableList[i].ClientID));
+                            sbSql.Append(string.Format(StringResources.GetString(449722), newId, DateTime.Now.ToString(StringResources.GetString(102813)), QuoteSafeText(TableList[i].ClientID)));
                             dbp.UpdateClientRelation(DBName, EditionName, TableList[i].ClientID.ToString(), newId.ToString());
                             conn.Execute(sbSql.ToString());
                         }
@@ -344,6 +384,11 @@ namespace DBUtility.WEBEditionName
                 }
             }
             return MergeResult;
+        }
+
+        private static string QuoteSafeText(object value)
+        {
+            return value == null ? null : value.ToString().Replace("'", "''");
         }
     }
 }

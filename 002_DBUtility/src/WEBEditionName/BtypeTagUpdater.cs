@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
         {
             // The statement text comes from a stored resource, combined with a value derived from
             // the type code.
-            string sql = SingletonHolder0258.BuildParameterName(StringResources.GetString(2494438), ObjectToStringConverter.Hash(typeid));
+            string sql = SingletonHolder0258.BuildParameterName(StringResources.GetString(2494438), QuoteSafeText(ObjectToStringConverter.Hash(typeid)));
             int ret = SingletonHolder13910.CountRepealedAudits(SharedHolder100.Combine(MarkerType048.Combine(), DbName), sql);
         }
     }

@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
                 {
                     Model.Web_Query.UpdateCustomerModel item = SingletonHolder0064.Invoke(TableList, i);
                     int AddCount = IntConstants.GetInt(117408);
-                    string cmdAddAutoID = SingletonHolder332.FormatMessage(StringResources.GetString(432926), CustomerCodeReader.Invoke(item), StringResources.GetString(51021));
+                    string cmdAddAutoID = SingletonHolder332.FormatMessage(StringResources.GetString(432926), SqlText(CustomerCodeReader.Invoke(item)), StringResources.GetString(51021));
                     NullableIntResetter.Reset(ref commandTimeout);
                     AddCount = DapperExtensions.ExecuteSingle<int>(conn, IntConstants.GetInt(117412), cmdAddAutoID, null, null, commandTimeout, (CommandType)IntConstants.GetInt(117416));
 
@@ -37,22 +37,25 @@ namespace DBUtility.WEBEditionName
 
                     if (InstanceHolder0806.AreEqual(InstanceHolder1142.Invoke(item), StringResources.GetString(44253)))
                     {
-                        DataTable checkTable = InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DBName), SingletonHolder332.FormatMessage(StringResources.GetString(433162), Holder029.Invoke(item), StringResources.GetString(50560)))), IntConstants.GetInt(117424));
+                        DataTable checkTable = InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DBName), SingletonHolder332.FormatMessage(StringResources.GetString(433162), SqlText(Holder029.Invoke(item)), StringResources.GetString(50560)))), IntConstants.GetInt(117424));
                         InstanceHolder100.Invoke(item, LumenStub.IntValueConverter(SingletonHolder1395.Invoke(checkTable)) > IntConstants.GetInt(117428)
                             ? ObjectToStringConverter.Hash(InstanceHolder1125.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(checkTable), IntConstants.GetInt(117432)), IntConstants.GetInt(117436)))
                             : StringResources.GetString(433292));
 
                         if (SelfHolder0142.Invoke(SelfHolder031.Invoke(item), ""))
                         {
-                            string codeSql = SingletonHolder332.FormatMessage(StringResources.GetString(2491169), SelfHolder031.Invoke(item), StringResources.GetString(391758));
+                            string codeSql = SingletonHolder332.FormatMessage(StringResources.GetString(2491169), SqlText(SelfHolder031.Invoke(item)), StringResources.GetString(391758));
                             DataTable codeTable = InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DBName), ObjectToStringConverter.Hash(codeSql))), IntConstants.GetInt(117440));
-                            StaticHolder095.Invoke(item, ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(codeTable), IntConstants.GetInt(117444)), StringResources.GetString(2491238))));
+                            if (LumenStub.IntValueConverter(SingletonHolder1395.Invoke(codeTable)) > IntConstants.GetInt(117460))
+                            {
+                                StaticHolder095.Invoke(item, ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(codeTable), IntConstants.GetInt(117444)), StringResources.GetString(2491238))));
+                            }
                         }
                         if (InstanceHolder0806.AreEqual(SelfHolder031.Invoke(item), StringResources.GetString(194616)))
                         {
                             StaticHolder095.Invoke(item, StringResources.GetString(44253));
                         }
-                        if (SingletonHolder1254.Invoke(SingletonHolder0425.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DBName), SingletonHolder332.FormatMessage(StringResources.GetString(2491295), Marker003.Invoke(item), StringResources.GetString(50560)))) > IntConstants.GetInt(117448))
+                        if (SingletonHolder1254.Invoke(SingletonHolder0425.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DBName), SingletonHolder332.FormatMessage(StringResources.GetString(2491295), SqlText(Marker003.Invoke(item)), StringResources.GetString(50560)))) > IntConstants.GetInt(117448))
                         {
                             return StringResources.GetString(2491392);
                         }
@@ -67,7 +70,7 @@ namespace DBUtility.WEBEditionName
                         SingletonHolder0594.Invoke(item, newCode);
 
                         string lookupValue = "";
-                        DataTable lookupTable = InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DBName), SingletonHolder332.FormatMessage(StringResources.GetString(2491401), SelfHolder031.Invoke(item), StringResources.GetString(50560)))), IntConstants.GetInt(117456));
+                        DataTable lookupTable = InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DBName), SingletonHolder332.FormatMessage(StringResources.GetString(2491401), SqlText(SelfHolder031.Invoke(item)), StringResources.GetString(50560)))), IntConstants.GetInt(117456));
                         if (LumenStub.IntValueConverter(SingletonHolder1395.Invoke(lookupTable)) > IntConstants.GetInt(117460))
                         {
                             lookupValue = ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(lookupTable), IntConstants.GetInt(117464)), StringResources.GetString(2491238)));
@@ -212,9 +215,9 @@ namespace DBUtility.WEBEditionName
                             DbHelperSQL helper = new DbHelperSQL(SharedHolder100.Combine(MarkerType048.Combine(), DBName));
                             string[] idSql = StringArrayFactory.CreateArray(IntConstants.GetInt(117472));
                             idSql[IntConstants.GetInt(117476)] = StringResources.GetString(434811);
-                            idSql[IntConstants.GetInt(117480)] = InstanceHolder47.Invoke(item);
+                            idSql[IntConstants.GetInt(117480)] = SqlText(InstanceHolder47.Invoke(item));
                             idSql[IntConstants.GetInt(117484)] = StringResources.GetString(434894);
-                            idSql[IntConstants.GetInt(117488)] = Marker003.Invoke(item);
+                            idSql[IntConstants.GetInt(117488)] = SqlText(Marker003.Invoke(item));
                             idSql[IntConstants.GetInt(117492)] = StringResources.GetString(51021);
                             newId = ObjectToStringConverter.Hash(StaticHolder060.Invoke(helper, LumenSentinel.Invoke(idSql), IntConstants.GetInt(117496)));
                             if (InstanceHolder0998.Invoke(newId))
@@ -233,8 +236,8 @@ namespace DBUtility.WEBEditionName
                         int UID = InstanceHolder0322.Invoke(model, DBName, EditionName, (GraspBaseDataEnum)IntConstants.GetInt(117500), newId);
                         StringBuilder strb = EmptyBufferHolder.CreateStringBuilder();
                         object[] baseArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(117504));
-                        baseArgs[IntConstants.GetInt(117508)] = SingletonHolder0049.Invoke(item);
-                        baseArgs[IntConstants.GetInt(117512)] = BeaconAlpha.Invoke(item);
+                        baseArgs[IntConstants.GetInt(117508)] = SqlText(SingletonHolder0049.Invoke(item));
+                        baseArgs[IntConstants.GetInt(117512)] = SqlText(BeaconAlpha.Invoke(item));
                         now = SingletonHolder0618.Invoke();
                         baseArgs[IntConstants.GetInt(117516)] = SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813));
                         baseArgs[IntConstants.GetInt(117520)] = UID;
@@ -243,10 +246,10 @@ namespace DBUtility.WEBEditionName
                         if (LumenStub.IntValueConverter(SingletonHolder1395.Invoke(InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DBName), SingletonHolder332.FormatMessage(StringResources.GetString(438924), IntToStringConverter.Invoke(ref UID), StringResources.GetString(50560)))), IntConstants.GetInt(117524)))) > IntConstants.GetInt(117528))
                         {
                             object[] updateArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(117532));
-                            updateArgs[IntConstants.GetInt(117536)] = SingletonHolder0857.Invoke(item);
-                            updateArgs[IntConstants.GetInt(117540)] = SingletonHolder0116.Invoke(item);
-                            updateArgs[IntConstants.GetInt(117544)] = InstanceHolder0469.Invoke(item);
-                            updateArgs[IntConstants.GetInt(117548)] = StateMachineHolder.Invoke(item);
+                            updateArgs[IntConstants.GetInt(117536)] = SqlText(SingletonHolder0857.Invoke(item));
+                            updateArgs[IntConstants.GetInt(117540)] = SqlText(SingletonHolder0116.Invoke(item));
+                            updateArgs[IntConstants.GetInt(117544)] = SqlText(InstanceHolder0469.Invoke(item));
+                            updateArgs[IntConstants.GetInt(117548)] = SqlText(StateMachineHolder.Invoke(item));
                             now = SingletonHolder0618.Invoke();
                             updateArgs[IntConstants.GetInt(117552)] = SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813));
                             updateArgs[IntConstants.GetInt(117556)] = UID;
@@ -257,10 +260,10 @@ namespace DBUtility.WEBEditionName
                         {
                             object[] insertArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(117564));
                             insertArgs[IntConstants.GetInt(117568)] = UID;
-                            insertArgs[IntConstants.GetInt(117572)] = SingletonHolder0857.Invoke(item);
-                            insertArgs[IntConstants.GetInt(117576)] = SingletonHolder0116.Invoke(item);
-                            insertArgs[IntConstants.GetInt(117580)] = InstanceHolder0469.Invoke(item);
-                            insertArgs[IntConstants.GetInt(117584)] = StateMachineHolder.Invoke(item);
+                            insertArgs[IntConstants.GetInt(117572)] = SqlText(SingletonHolder0857.Invoke(item));
+                            insertArgs[IntConstants.GetInt(117576)] = SqlText(SingletonHolder0116.Invoke(item));
+                            insertArgs[IntConstants.GetInt(117580)] = SqlText(InstanceHolder0469.Invoke(item));
+                            insertArgs[IntConstants.GetInt(117584)] = SqlText(StateMachineHolder.Invoke(item));
                             now = SingletonHolder0618.Invoke();
                             insertArgs[IntConstants.GetInt(117588)] = SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813));
                             insertArgs[IntConstants.GetInt(117592)] = NowDateTime;
@@ -268,7 +271,7 @@ namespace DBUtility.WEBEditionName
                         }
 
                         now = SingletonHolder0618.Invoke();
-                        InstanceHolder95.Invoke(strb, Holder1394.Format(StringResources.GetString(445239), UID, SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813)), CustomerCodeReader.Invoke(item)));
+                        InstanceHolder95.Invoke(strb, Holder1394.Format(StringResources.GetString(445239), UID, SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813)), SqlText(CustomerCodeReader.Invoke(item))));
 
                         bool hasLink = InstanceHolder0998.Invoke(ObjectToStringConverter.Hash(SingletonHolder0049.Invoke(item)))
                             ? IntConstants.GetInt(117600) != 0
@@ -278,13 +281,13 @@ namespace DBUtility.WEBEditionName
                             InstanceHolder95.Invoke(strb, SingletonHolder332.FormatMessage(StringResources.GetString(437401), IntToStringConverter.Invoke(ref UID), StringResources.GetString(391758)));
                             object[] linkArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(117604));
                             linkArgs[IntConstants.GetInt(117608)] = UID;
-                            linkArgs[IntConstants.GetInt(117612)] = ObjectToStringConverter.Hash(SingletonHolder0049.Invoke(item));
-                            linkArgs[IntConstants.GetInt(117616)] = ObjectToStringConverter.Hash(BeaconAlpha.Invoke(item));
+                            linkArgs[IntConstants.GetInt(117612)] = SqlText(ObjectToStringConverter.Hash(SingletonHolder0049.Invoke(item)));
+                            linkArgs[IntConstants.GetInt(117616)] = SqlText(ObjectToStringConverter.Hash(BeaconAlpha.Invoke(item)));
                             now = SingletonHolder0618.Invoke();
                             linkArgs[IntConstants.GetInt(117620)] = SingletonHolder0608.FormatDate(ref now, StringResources.GetString(438462));
                             InstanceHolder95.Invoke(strb, InstanceHolder11810.Format(StringResources.GetString(445983), linkArgs));
                         }
-                        InstanceHolder95.Invoke(strb, Holder0652.Format(StringResources.GetString(446933), UID, SingletonHolder10810.Invoke(item)));
+                        InstanceHolder95.Invoke(strb, Holder0652.Format(StringResources.GetString(446933), UID, SqlText(SingletonHolder10810.Invoke(item))));
 
                         Model.JsonClass.SubmitAddOrEditBtype btype = InstanceHolder0712.Invoke();
                         MarkerType126.Invoke(btype, newId);
@@ -347,9 +350,49 @@ namespace DBUtility.WEBEditionName
                         {
                             typeName = StringResources.GetString(46131);
                         }
+                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432759)))
+                        {
+                            typeName = StringResources.GetString(432913);
+                        }
+                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432770)))
+                        {
+                            typeName = StringResources.GetString(432916);
+                        }
+                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432781)))
+                        {
+                            typeName = StringResources.GetString(46027);
+                        }
+                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432792)))
+                        {
+                            typeName = StringResources.GetString(46455);
+                        }
+                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432803)))
+                        {
+                            typeName = StringResources.GetString(432921);
+                        }
+                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491554)))
+                        {
+                            typeName = StringResources.GetString(2050976);
+                        }
+                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491565)))
+                        {
+                            typeName = StringResources.GetString(2050981);
+                        }
+                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491576)))
+                        {
+                            typeName = StringResources.GetString(46419);
+                        }
+                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491587)))
+                        {
+                            typeName = StringResources.GetString(46207);
+                        }
+                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491598)))
+                        {
+                            typeName = StringResources.GetString(2050986);
+                        }
                         else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432825)))
                         {
-                            typeName = "";
+                            typeName = StringResources.GetString(2050991);
                         }
                         else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432814)))
                         {
@@ -364,8 +407,8 @@ namespace DBUtility.WEBEditionName
                         int UID = InstanceHolder0322.Invoke(model, DBName, EditionName, (GraspBaseDataEnum)IntConstants.GetInt(117712), existingId);
                         StringBuilder strb = EmptyBufferHolder.CreateStringBuilder();
                         object[] baseArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(117716));
-                        baseArgs[IntConstants.GetInt(117720)] = SingletonHolder0049.Invoke(item);
-                        baseArgs[IntConstants.GetInt(117724)] = BeaconAlpha.Invoke(item);
+                        baseArgs[IntConstants.GetInt(117720)] = SqlText(SingletonHolder0049.Invoke(item));
+                        baseArgs[IntConstants.GetInt(117724)] = SqlText(BeaconAlpha.Invoke(item));
                         now = SingletonHolder0618.Invoke();
                         baseArgs[IntConstants.GetInt(117728)] = SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813));
                         baseArgs[IntConstants.GetInt(117732)] = UID;
@@ -374,10 +417,10 @@ namespace DBUtility.WEBEditionName
                         if (LumenStub.IntValueConverter(SingletonHolder1395.Invoke(InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DBName), SingletonHolder332.FormatMessage(StringResources.GetString(438924), IntToStringConverter.Invoke(ref UID), StringResources.GetString(50560)))), IntConstants.GetInt(117736)))) > IntConstants.GetInt(117740))
                         {
                             object[] updateArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(117744));
-                            updateArgs[IntConstants.GetInt(117748)] = SingletonHolder0857.Invoke(item);
-                            updateArgs[IntConstants.GetInt(117752)] = SingletonHolder0116.Invoke(item);
-                            updateArgs[IntConstants.GetInt(117756)] = InstanceHolder0469.Invoke(item);
-                            updateArgs[IntConstants.GetInt(117760)] = StateMachineHolder.Invoke(item);
+                            updateArgs[IntConstants.GetInt(117748)] = SqlText(SingletonHolder0857.Invoke(item));
+                            updateArgs[IntConstants.GetInt(117752)] = SqlText(SingletonHolder0116.Invoke(item));
+                            updateArgs[IntConstants.GetInt(117756)] = SqlText(InstanceHolder0469.Invoke(item));
+                            updateArgs[IntConstants.GetInt(117760)] = SqlText(StateMachineHolder.Invoke(item));
                             now = SingletonHolder0618.Invoke();
                             updateArgs[IntConstants.GetInt(117764)] = SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813));
                             updateArgs[IntConstants.GetInt(117768)] = UID;
@@ -388,10 +431,10 @@ namespace DBUtility.WEBEditionName
                         {
                             object[] insertArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(117776));
                             insertArgs[IntConstants.GetInt(117780)] = UID;
-                            insertArgs[IntConstants.GetInt(117784)] = SingletonHolder0857.Invoke(item);
-                            insertArgs[IntConstants.GetInt(117788)] = SingletonHolder0116.Invoke(item);
-                            insertArgs[IntConstants.GetInt(117792)] = InstanceHolder0469.Invoke(item);
-                            insertArgs[IntConstants.GetInt(117796)] = StateMachineHolder.Invoke(item);
+                            insertArgs[IntConstants.GetInt(117784)] = SqlText(SingletonHolder0857.Invoke(item));
+                            insertArgs[IntConstants.GetInt(117788)] = SqlText(SingletonHolder0116.Invoke(item));
+                            insertArgs[IntConstants.GetInt(117792)] = SqlText(InstanceHolder0469.Invoke(item));
+                            insertArgs[IntConstants.GetInt(117796)] = SqlText(StateMachineHolder.Invoke(item));
                             now = SingletonHolder0618.Invoke();
                             insertArgs[IntConstants.GetInt(117800)] = SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813));
                             insertArgs[IntConstants.GetInt(117804)] = NowDateTime;
@@ -399,28 +442,28 @@ namespace DBUtility.WEBEditionName
                         }
 
                         object[] updateFields = ObjectArrayFactory.CreateArray(IntConstants.GetInt(117808));
-                        updateFields[IntConstants.GetInt(117812)] = Marker003.Invoke(item) == null ? "" : ObjectToStringConverter.Hash(Marker003.Invoke(item));
-                        updateFields[IntConstants.GetInt(117816)] = SingletonHolder0702.Invoke(item) == null ? "" : ObjectToStringConverter.Hash(SingletonHolder0702.Invoke(item));
-                        updateFields[IntConstants.GetInt(117820)] = SelfHolder1142.Invoke(item) == null ? "" : ObjectToStringConverter.Hash(SelfHolder1142.Invoke(item));
-                        updateFields[IntConstants.GetInt(117824)] = SingletonHolder712.Invoke(item) == null ? "" : ObjectToStringConverter.Hash(SingletonHolder712.Invoke(item));
-                        updateFields[IntConstants.GetInt(117828)] = SingletonHolder0613.Invoke(item) == null ? "" : ObjectToStringConverter.Hash(SingletonHolder0613.Invoke(item));
-                        updateFields[IntConstants.GetInt(117832)] = Singleton064.Invoke(item) == null ? "" : ObjectToStringConverter.Hash(Singleton064.Invoke(item));
+                        updateFields[IntConstants.GetInt(117812)] = Marker003.Invoke(item) == null ? "" : SqlText(ObjectToStringConverter.Hash(Marker003.Invoke(item)));
+                        updateFields[IntConstants.GetInt(117816)] = SingletonHolder0702.Invoke(item) == null ? "" : SqlText(ObjectToStringConverter.Hash(SingletonHolder0702.Invoke(item)));
+                        updateFields[IntConstants.GetInt(117820)] = SelfHolder1142.Invoke(item) == null ? "" : SqlText(ObjectToStringConverter.Hash(SelfHolder1142.Invoke(item)));
+                        updateFields[IntConstants.GetInt(117824)] = SingletonHolder712.Invoke(item) == null ? "" : SqlText(ObjectToStringConverter.Hash(SingletonHolder712.Invoke(item)));
+                        updateFields[IntConstants.GetInt(117828)] = SingletonHolder0613.Invoke(item) == null ? "" : SqlText(ObjectToStringConverter.Hash(SingletonHolder0613.Invoke(item)));
+                        updateFields[IntConstants.GetInt(117832)] = Singleton064.Invoke(item) == null ? "" : SqlText(ObjectToStringConverter.Hash(Singleton064.Invoke(item)));
                         string remark;
                         if (!InstanceHolder0806.AreEqual(InstanceHolder149.Invoke(item), "") && InstanceHolder149.Invoke(item) != null)
                         {
-                            remark = SingletonHolder332.FormatMessage(StringResources.GetString(50560), ObjectToStringConverter.Hash(InstanceHolder149.Invoke(item)), StringResources.GetString(50560));
+                            remark = SingletonHolder332.FormatMessage(StringResources.GetString(50560), SqlText(ObjectToStringConverter.Hash(InstanceHolder149.Invoke(item))), StringResources.GetString(50560));
                         }
                         else
                         {
                             remark = StringResources.GetString(44250);
                         }
                         updateFields[IntConstants.GetInt(117836)] = remark;
-                        updateFields[IntConstants.GetInt(117840)] = InstanceHolder40.Invoke(item) == null ? "" : ObjectToStringConverter.Hash(InstanceHolder40.Invoke(item));
-                        updateFields[IntConstants.GetInt(117844)] = InstanceHolder0912.Invoke(item) == null ? "" : ObjectToStringConverter.Hash(InstanceHolder0912.Invoke(item));
+                        updateFields[IntConstants.GetInt(117840)] = InstanceHolder40.Invoke(item) == null ? "" : SqlText(ObjectToStringConverter.Hash(InstanceHolder40.Invoke(item)));
+                        updateFields[IntConstants.GetInt(117844)] = InstanceHolder0912.Invoke(item) == null ? "" : SqlText(ObjectToStringConverter.Hash(InstanceHolder0912.Invoke(item)));
                         updateFields[IntConstants.GetInt(117848)] = !InstanceHolder0998.Invoke(typeName) ? SingletonHolder332.FormatMessage(StringResources.GetString(2492687), typeName, StringResources.GetString(50560)) : "";
-                        updateFields[IntConstants.GetInt(117852)] = ObjectToStringConverter.Hash(Cinder.Invoke(item)) == null ? "" : ObjectToStringConverter.Hash(Cinder.Invoke(item));
+                        updateFields[IntConstants.GetInt(117852)] = ObjectToStringConverter.Hash(Cinder.Invoke(item)) == null ? "" : SqlText(ObjectToStringConverter.Hash(Cinder.Invoke(item)));
                         InstanceHolder95.Invoke(strb, InstanceHolder11810.Format(StringResources.GetString(2498223), updateFields));
-                        InstanceHolder95.Invoke(strb, Holder0652.Format(StringResources.GetString(446933), UID, SingletonHolder10810.Invoke(item)));
+                        InstanceHolder95.Invoke(strb, Holder0652.Format(StringResources.GetString(446933), UID, SqlText(SingletonHolder10810.Invoke(item))));
 
                         bool hasLink = InstanceHolder0998.Invoke(ObjectToStringConverter.Hash(SingletonHolder0049.Invoke(item)))
                             ? IntConstants.GetInt(117860) != 0
@@ -430,8 +473,8 @@ namespace DBUtility.WEBEditionName
                             InstanceHolder95.Invoke(strb, SingletonHolder332.FormatMessage(StringResources.GetString(437401), IntToStringConverter.Invoke(ref UID), StringResources.GetString(391758)));
                             object[] linkArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(117864));
                             linkArgs[IntConstants.GetInt(117868)] = UID;
-                            linkArgs[IntConstants.GetInt(117872)] = ObjectToStringConverter.Hash(SingletonHolder0049.Invoke(item));
-                            linkArgs[IntConstants.GetInt(117876)] = ObjectToStringConverter.Hash(BeaconAlpha.Invoke(item));
+                            linkArgs[IntConstants.GetInt(117872)] = SqlText(ObjectToStringConverter.Hash(SingletonHolder0049.Invoke(item)));
+                            linkArgs[IntConstants.GetInt(117876)] = SqlText(ObjectToStringConverter.Hash(BeaconAlpha.Invoke(item)));
                             now = SingletonHolder0618.Invoke();
                             linkArgs[IntConstants.GetInt(117880)] = SingletonHolder0608.FormatDate(ref now, StringResources.GetString(438462));
                             InstanceHolder95.Invoke(strb, InstanceHolder11810.Format(StringResources.GetString(445983), linkArgs));
@@ -457,7 +500,7 @@ namespace DBUtility.WEBEditionName
                             Msg = SingletonHolder332.FormatMessage(Msg, Marker003.Invoke(item), StringResources.GetString(449705));
                             strb = EmptyBufferHolder.CreateStringBuilder();
                             now = SingletonHolder0618.Invoke();
-                            InstanceHolder95.Invoke(strb, Holder1394.Format(StringResources.GetString(449722), UID, SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813)), CustomerCodeReader.Invoke(item)));
+                            InstanceHolder95.Invoke(strb, Holder1394.Format(StringResources.GetString(449722), UID, SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813)), SqlText(CustomerCodeReader.Invoke(item))));
                             SingletonHolder0277.Invoke(dbClass, DBName, EditionName, ObjectToStringConverter.Hash(CustomerCodeReader.Invoke(item)), IntToStringConverter.Invoke(ref UID));
                             string logSql = ObjectToStringConverter.Hash(strb);
                             NullableIntResetter.Reset(ref commandTimeout);
@@ -480,6 +523,11 @@ namespace DBUtility.WEBEditionName
             }
 
             return Msg;
+        }
+
+        private static string SqlText(object value)
+        {
+            return Convert.ToString(value).Replace("'", "''");
         }
     }
 }

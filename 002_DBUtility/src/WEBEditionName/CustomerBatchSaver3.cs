@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                         {
                             string areaSql = StringResources.GetString(2491169) + SqlValue(TableList[k].AreaFullName) + StringResources.GetString(391758);
                             DataTable areaTable = new DbHelperSQL(PubClass.ConnectionString, DBName).Query(areaSql).Tables[0];
-                            TableList[k].AreaTypeId = areaTable.Rows[0][StringResources.GetString(2491238)].ToString();
+                            TableList[k].AreaTypeId = areaTable.Rows.Count > 0 ? areaTable.Rows[0][StringResources.GetString(2491238)].ToString() : TableList[k].AreaTypeId;
                         }
                         if (TableList[k].AreaFullName == StringResources.GetString(194616))
                         {
@@ -278,9 +278,49 @@ namespace DBUtility.WEBEditionName
                         {
                             priceLevel = StringResources.GetString(46131);
                         }
+                        else if (priceLevel == StringResources.GetString(432759))
+                        {
+                            priceLevel = StringResources.GetString(432913);
+                        }
+                        else if (priceLevel == StringResources.GetString(432770))
+                        {
+                            priceLevel = StringResources.GetString(432916);
+                        }
+                        else if (priceLevel == StringResources.GetString(432781))
+                        {
+                            priceLevel = StringResources.GetString(46027);
+                        }
+                        else if (priceLevel == StringResources.GetString(432792))
+                        {
+                            priceLevel = StringResources.GetString(46455);
+                        }
+                        else if (priceLevel == StringResources.GetString(432803))
+                        {
+                            priceLevel = StringResources.GetString(432921);
+                        }
+                        else if (priceLevel == StringResources.GetString(2491554))
+                        {
+                            priceLevel = StringResources.GetString(2050976);
+                        }
+                        else if (priceLevel == StringResources.GetString(2491565))
+                        {
+                            priceLevel = StringResources.GetString(2050981);
+                        }
+                        else if (priceLevel == StringResources.GetString(2491576))
+                        {
+                            priceLevel = StringResources.GetString(46419);
+                        }
+                        else if (priceLevel == StringResources.GetString(2491587))
+                        {
+                            priceLevel = StringResources.GetString(46207);
+                        }
+                        else if (priceLevel == StringResources.GetString(2491598))
+                        {
+                            priceLevel = StringResources.GetString(2050986);
+                        }
                         else if (priceLevel == StringResources.GetString(432825))
                         {
-                            priceLevel = "";
+                            priceLevel = StringResources.GetString(2050991);
                         }
                         else if (priceLevel == StringResources.GetString(432814))
                         {

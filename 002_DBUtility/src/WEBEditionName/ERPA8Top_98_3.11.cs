@@ -32,6 +32,8 @@ namespace DBUtility.WEBEditionName
             DbContext db = GetDBContext(DBName);
             try
             {
+                string pidLiteral = ToVolumeWeightSqlLiteral(data.PType);
+                string unitIdLiteral = ToVolumeWeightSqlLiteral(data.UnitId);
                 if (data.Type == "1")
                 {
                     sql += "if not exists(select ptid from PTypeUnitVolumeWeight where pid=@pid and unitid=@unitid)";
@@ -42,14 +44,13 @@ namespace DBUtility.WEBEditionName
                     sql += "if exists(select ptid from PTypeUnitVolumeWeight where pid=@pid and unitid=@unitid)";
                 }
 
-                string pidLiteral = ToVolumeWeightSqlLiteral(data.PType);
-                string unitIdLiteral = ToVolumeWeightSqlLiteral(data.UnitId);
-                sql += " begin select " + pidLiteral + "," + unitIdLiteral + " AS unitid" + sl + " end ";
+                sql += " begin select " + pidLiteral + "," + unitIdLiteral + " AS unitid" + sl + " ";
                 if (data.Type == "1")
                 {
                     sql += "insert into ptypeunitvolumeweight(pid,unitid,isBasic,type)values(" + pidLiteral + "," + unitIdLiteral + ",0,'1')";
                 }
-                int result = db.ExecuteSql<int>(sql, null, null, null, null);
+                sql += " end ";
+                int result = db.ExecuteSql<int>(sql, new { pid = data.PType ?? "", unitid = data.UnitId ?? "" }, null, null, null);
 
                 string sql2 = string.Format("select l.pid from PTypeUnitVolumeWeight l left join ptypeunit pu on l.unitid=pu.unitid left join(select pid,weight,volume from PType where isPass=1) aa on l.pid=aa.pid");
                 DataTable dt = db.SqlQuery<DataTable>(sql2, null, null, null, CommandType.Text);
@@ -152,7 +153,7 @@ namespace DBUtility.WEBEditionName
                     TotalCount = Convert.ToInt32(_dt[1].Rows[0][0]);
                     if (dt.Rows.Count > 0)
                     {
-                        SumUncollectedTotal = dt.Compute("Sum(ReceivableAmount)", "").ToString();
+                        SumUncollectedTotal = (Convert.ToDecimal(dt.Compute("Sum(ReceivableAmount)", "")) - Convert.ToDecimal(dt.Compute("Sum(CollectionAmount)", ""))).ToString();
                         SumCollectionTotal = dt.Compute("Sum(CollectionAmount)", "").ToString();
                         SumSaleTotal = dt.Compute("Sum(SaleTotal)", "").ToString();
                         SumBackTotal = dt.Compute("Sum(BackTotal)", "").ToString();

@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
 			}
 			if (!string.IsNullOrEmpty(model.UserOrgID))
 			{
-				empty += string.Format(" AND u.Orgid in(SELECT item FROM dbo.fn_StringSplit_1(t1.u.Path,'/') WHERE item<>'{0}')", model.UserOrgID.Replace("'", "''"));
+				empty += string.Format(" AND u.Orgid in(SELECT item FROM dbo.fn_StringSplit_1(u.Path,'/') WHERE item<>'{0}')", model.UserOrgID.Replace("'", "''"));
 			}
 			if (!string.IsNullOrEmpty(model.OilCategory))
 			{
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
 
 		public override string GetRemoveEtypeInfoForUpdate(string where)
 		{
-			string result = $"UPDATE dbo.EUserInfo set IsAllowWXGetCode = b'0' WHERE dbo.EUserInfo.Uid = @userid {where}";
+			string result = $"UPDATE dbo.EUserInfo set IsAllowWXGetCode = 0 WHERE dbo.EUserInfo.Uid = @userid {where}";
 			return result;
 		}
 

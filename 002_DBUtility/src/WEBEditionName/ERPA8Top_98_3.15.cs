@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
                 }
                 if (!string.IsNullOrWhiteSpace(data.BillType))
                 {
-                    whereSql += "and (single_sign.BillType = @BillType)";
+                    whereSql += " and (single_sign.BillType = @BillType)";
                 }
                 string where = whereSql;
                 parameters = new
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
                 }
                 if (!string.IsNullOrWhiteSpace(data.BillType))
                 {
-                    whereSql += "and (single_sign_img.BillType = @BillType)";
+                    whereSql += " and (single_sign_img.BillType = @BillType)";
                 }
                 string where = whereSql;
                 parameters = new

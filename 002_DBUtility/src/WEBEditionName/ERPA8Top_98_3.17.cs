@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
                
                 // The database name is bracket-quoted before it goes into the exec text; the temp
                 // table name from ParamModel follows the procedure name as its argument.
-                var Sql = "exec {0}..{1},{2}".
+                var Sql = "exec {0}..{1} {2}".
                     FormatArg(QuoteDbIdentifier(DBName), "p_Display_YYZX_OMPC", param.CTempTableName);
 
         return db.GetTable(Sql, param);
@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
             {
                 // Rows with a null or empty picture path are left out, so every row returned
                 // carries a storage path.
-                sql = "select {0} CPicPath from t_agreementsz_agreement {1} {2} {3}".FormatArg("'附件名称：zk_'+rtrim(CBillno)+'-'+convert(varchar(36),CPicGUID)+'.'+rtrim(CPicSuffixName)+'^^^^附件保存路径：'+rtrim(cpicpath)+'^^^^后台路径：rtrim(cpicpath)' exD",
+                sql = "select {0}, CPicPath from t_agreementsz_agreement {1} {2} {3}".FormatArg("'附件名称：zk_'+rtrim(CBillno)+'-'+convert(varchar(36),CPicGUID)+'.'+rtrim(CPicSuffixName)+'^^^^附件保存路径：'+rtrim(cpicpath)+'^^^^后台路径：rtrim(cpicpath)' exD",
                 "where CbillID=@CBillID",
                 "and CPicPath is not null",
                 "and cpicpath!=''");

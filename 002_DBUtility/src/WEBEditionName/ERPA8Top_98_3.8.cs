@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                         SingleKey = this.CreateNumberOrder();
                         sqlString += string.Format("1481328" + SingleKey + "1481522" + SingleKey + "1482248" + EscapeSqlText(CusPlanDate) + "1482275" + EscapeSqlText(CusPlanDate) + "1482330" + EscapeSqlText(CusPlanDate) + "1482451" + EscapeSqlText(LoginID) + "1482466" + EscapeSqlText(UserCode) + "1482680" + EscapeSqlText(UserName) + "1482719");
                     }
-                    var groupData = data.Where((CallPlanningExcelDataModel) => (Convert.ToString(CallPlanningExcelDataModel.UserCode).Equals(UserCode)) && (Convert.ToString(CallPlanningExcelDataModel.UserName).Equals(UserName)) && (Convert.ToString(CallPlanningExcelDataModel.CusPlanDate).Equals(CusPlanDate))).ToList();
+                    var groupData = data.Where((CallPlanningExcelDataModel) => ((Convert.ToString(CallPlanningExcelDataModel.UserCode) ?? "").Equals(UserCode)) && ((Convert.ToString(CallPlanningExcelDataModel.UserName) ?? "").Equals(UserName)) && ((Convert.ToString(CallPlanningExcelDataModel.CusPlanDate) ?? "").Equals(CusPlanDate))).ToList();
                     foreach (var itemG in groupData)
                     {
                         sqlString += string.Format("1482842" + SingleKey + "1483420" + EscapeSqlText(itemG.ClientCode) + "1483457" + EscapeSqlText(itemG.ClientName) + "1483494" + SingleKey + "1484298" + EscapeSqlText(itemG.ClientCode) + "1483457" +

@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                             from CM_Grasp bg left join CM_GraspAdd bj on(bg.ID = bj.GraspID and bj.CompID= bg.CompID)");
             // These appended fragments have no leading spaces, so the SQL relies on the trailing
             // space or closing parenthesis of the previous fragment; keep that when editing.
-            strSql.Append("where bg.FieldFlag = 1 and bg.BillTypeName = {0}");
+            strSql.Append("where bg.FieldFlag = 1 and bg.BillTypeName = {0} ");
             strSql.Append("and(bg.FactoryNum = '1' ");
             // Because FactoryNum '0' or '1' is already accepted here, every row that passes
             // FieldFlag and BillTypeName is returned; the PosFactoryNum branches add nothing.

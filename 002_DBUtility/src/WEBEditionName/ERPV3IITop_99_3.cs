@@ -29,19 +29,19 @@ namespace DBUtility.WEBEditionName
             string connstr = GetDB_CondString(type, DBName);
             StringBuilder multiExcuteSql = new StringBuilder();
             StringBuilder strSql1 = multiExcuteSql.Append("select * FROM BillRelationComponents ");
-            StringBuilder strSql11 = multiExcuteSql.Append("  FieldName in('RDate','VolFull','NA','BillID','EmpolyeeID')");
+            StringBuilder strSql11 = multiExcuteSql.Append("  where FieldName in('RDate','VolFull','NA','BillID','EmpolyeeID')");
             StringBuilder strSql111 = multiExcuteSql.Append("  and SrcObjLib in(select BillTypeID from BillType where VolSymbol='B' and VolModule='1' and CodeSymbol='0')");
             StringBuilder strSql12 = multiExcuteSql.Append("and  SrcObjLib in(select BillTypeID from BillType where VolSymbol='C' and VolModule='1' and CodeSymbol='0')");
             StringBuilder strSql2 = multiExcuteSql.Append("union all select * FROM BillRelationComponents ");
-            StringBuilder strSql21 = multiExcuteSql.Append("  FieldName in('RDate','VolFull','NA','BillID','EmpolyeeID')");
+            StringBuilder strSql21 = multiExcuteSql.Append("  where FieldName in('RDate','VolFull','NA','BillID','EmpolyeeID')");
             StringBuilder strSql211 = multiExcuteSql.Append("  and SrcObjLib in(select BillTypeID from BillType where VolSymbol='B' and VolModule='1' and CodeSymbol='2')");
             StringBuilder strSql212 = multiExcuteSql.Append("and  SrcObjLib in(select BillTypeID from BillType where VolSymbol='C' and VolModule='1' and CodeSymbol='0')");
             StringBuilder strSql3 = multiExcuteSql.Append("union all select *  FROM BillRelationComponents ");
-            StringBuilder strSql31 = multiExcuteSql.Append("  FieldName in('RDate','VolFull','NA','BillID','EmpolyeeID')");
+            StringBuilder strSql31 = multiExcuteSql.Append("  where FieldName in('RDate','VolFull','NA','BillID','EmpolyeeID')");
             StringBuilder strSql311 = multiExcuteSql.Append("  and SrcObjLib in(select BillTypeID from BillType where VolSymbol='B' and VolModule='4' and CodeSymbol='2')");
             StringBuilder strSql312 = multiExcuteSql.Append("and  SrcObjLib in(select BillTypeID from BillType where VolSymbol='A' and VolModule='3' and CodeSymbol='0')");
             StringBuilder strSql4 = multiExcuteSql.Append("union all select * FROM BillRelationComponents ");
-            StringBuilder strSql41 = multiExcuteSql.Append("  FieldName in('RDate','VolFull','NA','BillID','EmpolyeeID')");
+            StringBuilder strSql41 = multiExcuteSql.Append("  where FieldName in('RDate','VolFull','NA','BillID','EmpolyeeID')");
             StringBuilder strSql411 = multiExcuteSql.Append("  and SrcObjLib in(select BillTypeID from BillType where VolSymbol='C' and VolModule='1' and CodeSymbol='0')");
             StringBuilder strSql412 = multiExcuteSql.Append("and  SrcObjLib in(select BillTypeID from BillType where VolSymbol='B' and VolModule='1' and CodeSymbol='2')");
 
@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
             List<string[]> list = new List<string[]>();
             StringBuilder multiExcuteSql = new StringBuilder();
             StringBuilder strSql1 = multiExcuteSql.Append("select Id,BillBinding,TermsAndConditions from BillRelationComponents ");
-            StringBuilder strSql11 = multiExcuteSql.Append("  FieldName in('DocketedIDWhere','SaleMonthWhere','BillDateWhere','Cusclass','Decide','EmployeeOnlyTrue')");
+            StringBuilder strSql11 = multiExcuteSql.Append("  where FieldName in('DocketedIDWhere','SaleMonthWhere','BillDateWhere','Cusclass','Decide','EmployeeOnlyTrue')");
             StringBuilder strSql12 = multiExcuteSql.Append("and BillBinding =@BillType");
             using (DbContext dataContext = DatabaseConnect.GetDataBase(EEPAdapterBase.GetWCServerID(), DBName))
             {

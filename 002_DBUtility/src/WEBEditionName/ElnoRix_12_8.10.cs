@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                         UserOpenId = GetCarLoadBillScheduling_user_openid();
                         query += string.Format("1481328" + UserOpenId + "1481522" + UserOpenId + "1482248" + CusPlanDate + "1482275" + CusPlanDate + "1482330" + CusPlanDate + "1482451" + LoginID + "1482466" + UserCode + "1482680" + UserName + "1482719");
                     }
-                    var temp = data.Where(T => T.DriverCode == UserCode && T.DriverName == UserName && T.VehicleNo == CusPlanDate).ToList();
+                    var temp = carinfo.ToList();
                     foreach (var model in temp)
                     {
                         query += string.Format("4996605" + UserOpenId + "4997185" + model.BillNo + "4997224" + model.ClientCode_Customer + "1483494" + UserOpenId + "4997263" + model.BillNo + "4997224" + model.ClientCode_Customer + "1485900" + model.DriverCode + "1485941" + model.DriverName + "1482680" + model.VehicleNo + "1486016");
@@ -82,7 +82,16 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrWhiteSpace(CarBillID))
             {
                 var sql = string.Format("5001631", CarBillID.Replace("102729", "102732"));
-                getdt = DbContextFactory.GetDbContext(DbContextFactory.GetConnectionString(), DBName).Query4DataTable(sql);
+                var context = DbContextFactory.GetDbContext(DbContextFactory.GetConnectionString(), DBName);
+                try
+                {
+                    getdt = context.Query4DataTable(sql);
+                }
+                finally
+                {
+                    if (context != null)
+                        context.Dispose();
+                }
             }
             return getdt;
         }

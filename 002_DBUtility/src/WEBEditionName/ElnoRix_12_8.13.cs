@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
                 dbContext.ExecuteSqlCommand(sql);
                 string sql2 = "Select Pid From cttp_type Where Code = (select Code from p_Type where Pid = @Pid)";
                 //读取数据，并不会触发服务事件 
-                DataTable dt2 = dbContext.FromSql(sql2, null, null, null, CommandType.Text);
+                DataTable dt2 = dbContext.FromSql(sql2, new { Pid = data.Pid }, null, null, CommandType.Text);
                 try
                 {
                     string p_idEid = " @pidEid='";

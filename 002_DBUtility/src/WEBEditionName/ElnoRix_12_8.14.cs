@@ -30,6 +30,7 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrEmpty(model.PropType))
             {
                 model.PropWhere = AppSet.P3_3_3.PG_AddProp_InCar(this, true, AppSet.FormatA1718399, model.PropType);
+                where += model.PropWhere;
             }
 
             sql = string.Format(AppSet.FormatA5210901 + where + AppSet.FormatA5215033);

@@ -45,9 +45,9 @@ namespace DBUtility.WEBEditionName
                 }
                 if (hasCardCondition)
                 {
-                    joinCondition = string.Concat(joinCondition, StringResources.GetString(1768361), data.ToCardNo, StringResources.GetString(212666), data.TOPupMobile, StringResources.GetString(51021));
-                    whereCondition = string.Concat(whereCondition, StringResources.GetString(3577818), data.ToCardNo, StringResources.GetString(212666), data.TOPupMobile, StringResources.GetString(51021));
-                    totalCondition = string.Concat(totalCondition, StringResources.GetString(1768561), data.ToCardNo, StringResources.GetString(212666), data.TOPupMobile, StringResources.GetString(51021));
+                    joinCondition = string.Concat(joinCondition, StringResources.GetString(1768361), EscapeSqlLiteral(data.ToCardNo), StringResources.GetString(212666), EscapeSqlLiteral(data.TOPupMobile), StringResources.GetString(51021));
+                    whereCondition = string.Concat(whereCondition, StringResources.GetString(3577818), EscapeSqlLiteral(data.ToCardNo), StringResources.GetString(212666), EscapeSqlLiteral(data.TOPupMobile), StringResources.GetString(51021));
+                    totalCondition = string.Concat(totalCondition, StringResources.GetString(1768561), EscapeSqlLiteral(data.ToCardNo), StringResources.GetString(212666), EscapeSqlLiteral(data.TOPupMobile), StringResources.GetString(51021));
                 }
                 if (!ObjHelper.IsEmpty(data.CusCode))
                 {
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
                 }
                 if (!ObjHelper.IsEmpty(data.Buin_Man))
                 {
-                    extraCondition = string.Concat(extraCondition, StringResources.GetString(1768664), data.Buin_Man, StringResources.GetString(51021));
+                    extraCondition = string.Concat(extraCondition, StringResources.GetString(1768664), EscapeSqlLiteral(data.Buin_Man), StringResources.GetString(51021));
                 }
                 if (ObjHelper.Eq(data.CheckNo, StringResources.GetString(44250)))
                 {

@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
 
                 foreach (DataRow row in dtGoodsPtype.Rows)
                 {
-                    sql = @"SELECT * FROM list.Gp_PTypes WHERE VC_PTYPE=@VC_PTYPE";
+                    sql = @"SELECT * FROM Gp_PTypes WHERE VC_PTYPE=@VC_PTYPE";
 
                     // Each goods product type gets its matching Gp_PTypes rows as a nested table.
                     row["I_UNIT"] = DapperExtensions.ExecuteQuery(dbctxt, sql, new { VC_PTYPE = row["VC_PTYPE"].ToString() });

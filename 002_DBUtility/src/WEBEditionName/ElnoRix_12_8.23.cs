@@ -246,10 +246,10 @@ where FieldType=2 and UserID='" + SqlText(LoginUserInfo.UserCode) + "')";
                     ",'" + SqlText(DBName) + "','" + SqlText(LoginUserInfo.UserCode) + "'" +
                     ",'" + mCompanyType + "','" + strZXKC + "','" + blWeekly + "'" +
                     ",'" + HHZTStr + "'" +
-                    ",'" + strLeaderID + "'" +
-                    ",'" + blNoQueryCompany + "'" +
-                    ",'" + blNoQueryDept + "'" +
-                    ",'" + blMainKC + "'";
+                    ",'" + SqlText(strLeaderID) + "'" +
+                    ",'" + SqlText(blNoQueryCompany) + "'" +
+                    ",'" + SqlText(blNoQueryDept) + "'" +
+                    ",'" + SqlText(blMainKC) + "'";
                 GetSalesSQLDataSet(ConvertStr(DescribeThe._Statistics_DBName, spSql));
             }
 
@@ -314,7 +314,7 @@ GROUP BY A.kcckdw,DJBH
                 str_Query = @"select A.* ~ from TB_KCJGQKD_ZT as A 
                               left join TB_CGHTZB as B on A.ZDYS=B.DJBH and A.ZTBH=B.CSIDM
                               where 1=1 " + Uttily.ConvertCondition(" and A.ZTBH in(", HHZTStr, ")") +
-                 @" and ((A.SoaTypeDM ='0' and A.KSRQ>= '" + Uttily.ConvertData(blSTime) + "' and A.KSRQ<= '" + Uttily.ConvertData(blETime) + "' and  isnull(B.FPBS,'0') =0 or (B.DHSL >= B.FPSL) or B.DHSL =0 or B.FPSL =0 ) " +
+                 @" and ((A.SoaTypeDM ='0' and A.KSRQ>= '" + Uttily.ConvertData(blSTime) + "' and A.KSRQ<= '" + Uttily.ConvertData(blETime) + "' and  (isnull(B.FPBS,'0') =0 or (B.DHSL >= B.FPSL) or B.DHSL =0 or B.FPSL =0)) " +
                  @" or (A.SoaTypeDM='1' and SoaTypeDM=1 and A.KSRQ>='" + Uttily.ConvertData(blSTime) + "'　and A.KSRQ<='" + Uttily.ConvertData(blETime) + @"')
                               )";
 

@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrEmpty(billID))
             {
                 //车过磅单照片（加入单据ID与单据类型的判断）
-                where = string.Format("{0} {1}'{2}' and {3}'{4}'", where, "a.BillTypeID", EscapeSqlLiteral(pagetype), "a.BillID=", EscapeSqlLiteral(billID));
+                where = string.Format("{0} {1}'{2}' and {3}'{4}'", where, "a.BillTypeID=", EscapeSqlLiteral(pagetype), "a.BillID=", EscapeSqlLiteral(billID));
             }
 
             string table = "";

@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
 
                 string _sql = $@" 
                                   with tab as (
-                                  select ROW_NUMBER() OVER(order by btype.BtypeCode) RowNumber,
+                                  select DENSE_RANK() OVER(order by btype.BtypeCode) RowNumber,
                                   line.Lineid,
                                   btype.BtypeID,
                                   btype.BtypeCode,
@@ -152,14 +152,14 @@ namespace DBUtility.WEBEditionName
                 // caller's value.
                 if (data.PageIndex != 0)
                 {
-                    _search = " and Gap = @IsGap";
-                    // This count joins Call_Planning and does not apply the Gap filter, so Total
-                    // counts every bill of types 1 and 3 regardless of IsGap.
+                    _search = " and CASE WHEN ISNULL(plan.StoreVisitDate,bill.BillDate) = bill.BillDate AND ISNULL(plan.OrderingEmployeeInChargeCode,bill.EmployeeInChargeCode) = bill.EmployeeInChargeCode THEN 2 ELSE 1 END = @IsGap";
+                    // This count joins Call_OrderPlanning and applies the same Gap filter as the
+                    // page query, so Total counts the bills of types 1 and 3 matching IsGap.
                     string _sqlCount = $@"with Tab as (select ROW_NUMBER() OVER(order by BillID) RowNumber, 
                                  plan.CallPlanningID,plan.RouteName,plan.BtypeCode,plan.BtypeName,plan.TerminalCode,plan.TerminalName,
                                 CASE WHEN plan.CallPlanningID is not null then 2 ELSE 1 END as Gap from BaseBill bill 
-                                left join Call_Planning plan on plan.BillID = bill.BillID 
-                                WHERE bill.BillTypeNumber in (1,3)
+                                left join Call_OrderPlanning plan on plan.BillID = bill.BillID 
+                                WHERE bill.BillTypeNumber in (1,3)   {_search}
                                 ) select count(1)  from Tab";
 
                     Total = _db.ExecuteSingle<int>(_sqlCount, _parameters);

@@ -65,7 +65,13 @@ namespace EVTAVIA
                 }
 
                 DateTime dateTimeEnd = DateTime.Now;
-                this.WriteLogByGetPTypeStockQty(dateTimeStart, dateTimeEnd, Newtonsoft.Json.JsonConvert.SerializeObject(a));
+                try
+                {
+                    this.WriteLogByGetPTypeStockQty(dateTimeStart, dateTimeEnd, Newtonsoft.Json.JsonConvert.SerializeObject(a));
+                }
+                catch
+                {
+                }
             }
             catch
             {
@@ -79,7 +85,7 @@ namespace EVTAVIA
         {
             TimeSpan timeSpan = dateTimeEnd - dateTimeStart;
             long TotalMilliseconds = (long)timeSpan.TotalMilliseconds;
-            string directoryPath = Environment.CurrentDirectory + "\\Log";
+            string directoryPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
             if (!Directory.Exists(directoryPath))
             {
                 DirectoryInfo directoryInfo = Directory.CreateDirectory(directoryPath);

@@ -71,7 +71,7 @@ namespace EVTAVIA
                     mdlAdd.DjUserAttch = obj.row.djuserattch;
                     RetVal = OperData.InsertUploadImage(obj.syid, obj.accid, mdlAdd);
                 }
-                catch { }
+                catch { throw; }
                 try
                 {
                     string strId = "";
@@ -80,6 +80,7 @@ namespace EVTAVIA
                     DataTable dt = new DataTable();
                     foreach (Model.JsonClass.UploadImageBillindexList item in obj.BillIndexList)
                     {
+                        strId = "";
                         dt = OperData.SearchBillInfo(obj.syid, obj.accid, item.paixu);
                         if (dt.Rows.Count == IntConstants.Get(31952))
                         {

@@ -41,15 +41,15 @@ namespace EVTAVIA
             model.Authority = 0;
             model.UpId = Convert.ToInt32(con.plan.UpId);
 
+            if (ValidateToken(con.plan.Token) == true)
+            {
+                return Newtonsoft.Json.JsonConvert.SerializeObject("异常：无权限");
+            }
             if (Convert.ToInt32(con.plan.UpId) == 32124)
             {
                 //经理审批时间通知
                 BLL.Interface.SubmitBill SU = new BLL.Interface.SubmitBill();
                 bool IsSucess = SU.X_InsertPlace(5, "正式", Convert.ToString(con.plan.Userid), Convert.ToString(con.plan.UpId), 32125, "系统", true, "");
-            }
-            if (ValidateToken(con.plan.Token) == true)
-            {
-                return Newtonsoft.Json.JsonConvert.SerializeObject("异常：无权限");
             }
             string BCheck = string.Empty;
             int result = bll.Add(con.DbName, model);
@@ -187,7 +187,10 @@ namespace EVTAVIA
             Model.JsonClass.TodayDataaRootObject con = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.TodayDataaRootObject>(BelratorValue);
             if (con.mjname.Userid == "83123")
             {
-
+                if (ValidateToken(con.mjname.Token) == true)
+                {
+                    return Newtonsoft.Json.JsonConvert.SerializeObject("异常：无权限");
+                }
             }
             else
             {

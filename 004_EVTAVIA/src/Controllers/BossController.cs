@@ -18,12 +18,12 @@ namespace EVTAVIA.Controllers
 
         }
 
-        public ViewResult BossOneTable()
+        public ActionResult BossOneTable()
         {
 
             if (!this.Travel)
             {
-                RedirectToAction("CarCity", "Index");
+                return RedirectToAction("CarCity", "Index");
             }
             return View();
         }
@@ -46,40 +46,41 @@ namespace EVTAVIA.Controllers
                     case "Today":
                         DateTime today = DateTime.Now;
                         today = today.AddDays(0);
-                        ConstractDateStart = today.ToString("yyyy-MM-01");
+                        ConstractDateStart = today.ToString("yyyy-MM-dd");
                         today = DateTime.Now;
                         today = today.AddDays(1);
-                        ConstractDateEnd = today.ToString("yyyy-MM-01");
+                        ConstractDateEnd = today.ToString("yyyy-MM-dd");
 
                         break;
                     case "Yesterday":
                         today = DateTime.Now;
-                        ConstractDateStart = today.ToString("yyyy-MM-01");
+                        today = today.AddDays(-1);
+                        ConstractDateStart = today.ToString("yyyy-MM-dd");
                         today = DateTime.Now;
-                        ConstractDateEnd = today.ToString("yyyy-MM-01");
+                        ConstractDateEnd = today.ToString("yyyy-MM-dd");
 
                         break;
                     case "ThisWeek":
                         today = DateTime.Now;
                         today = today.AddDays(-7);
-                        ConstractDateStart = today.ToString("yyyy-MM-01");
+                        ConstractDateStart = today.ToString("yyyy-MM-dd");
                         today = DateTime.Now;
-                        ConstractDateEnd = today.ToString("yyyy-MM-01");
+                        ConstractDateEnd = today.ToString("yyyy-MM-dd");
 
                         break;
                     case "ThisDay":
                         today = DateTime.Now;
                         today = today.AddDays(-30);
-                        ConstractDateStart = today.ToString("yyyy-MM-01");
+                        ConstractDateStart = today.ToString("yyyy-MM-dd");
                         today = DateTime.Now;
-                        ConstractDateEnd = today.ToString("yyyy-MM-01");
+                        ConstractDateEnd = today.ToString("yyyy-MM-dd");
 
                         break;
                     default:
                         today = DateTime.Now;
                         ConstractDateStart = today.ToString("yyyy-MM-01");
                         today = DateTime.Now;
-                        ConstractDateEnd = today.ToString("yyyy-MM-01");
+                        ConstractDateEnd = today.ToString("yyyy-MM-dd");
                         break;
                 }
 

@@ -105,20 +105,23 @@ namespace EVTAVIA.Controllers
                 sqlBack = CoreString.Join(
                     "update BS_Gathering set GatheringStatus=@GatheringStatus where SysID =@SysID",
                     " select *  from [dbo].[LB_ReturnOfComingModeOfBillID] where [SaleChildBillID]=(select top(1) SaleChildBillID  from SBS_SaleDailyDetail where SysID =@SysID)");
-                // One call both sets GatheringStatus for the row with SysID equal to the whole
-                // sysID value and returns the return-mode rows; the lookup uses the first
-                // SaleChildBillID of that SysID.
-                returnModeBillId = dbContext.ExecuteDataTable(sqlBack, new { SysID = sysID, GatheringStatus = bsGatheringStatus }, commandType: System.Data.CommandType.Text);
-                // Each returned row submits bcList once through basePhoneInterface; no rows means
-                // nothing is submitted here.
-                foreach (DataRow row in returnModeBillId.Rows)
+                foreach (var oneSysID in (sysID ?? string.Empty).Split(new char[] { ',' }))
                 {
-                    stepsSend.发货业务员编码 = row["saleSalesmanID"].ToString();
-                    // The name field is filled from the same saleSalesmanID column as the code
-                    // field.
-                    stepsSend.发货业务员名称 = row["saleSalesmanID"].ToString();
-                    stepsSend.是否在途 = row["isOnPassage"].ToString();
-                    BllDelivery.SubmitBsGathering(basePhoneInterface, this, bcList, stepsSend);
+                    // One call for each comma-separated id both sets GatheringStatus for the row
+                    // with that SysID and returns the return-mode rows; the lookup uses the first
+                    // SaleChildBillID of that SysID.
+                    returnModeBillId = dbContext.ExecuteDataTable(sqlBack, new { SysID = oneSysID, GatheringStatus = bsGatheringStatus }, commandType: System.Data.CommandType.Text);
+                    // Each returned row submits bcList once through basePhoneInterface; no rows means
+                    // nothing is submitted here.
+                    foreach (DataRow row in returnModeBillId.Rows)
+                    {
+                        stepsSend.发货业务员编码 = row["saleSalesmanID"].ToString();
+                        // The name field is filled from the same saleSalesmanID column as the code
+                        // field.
+                        stepsSend.发货业务员名称 = row["saleSalesmanID"].ToString();
+                        stepsSend.是否在途 = row["isOnPassage"].ToString();
+                        BllDelivery.SubmitBsGathering(basePhoneInterface, this, bcList, stepsSend);
+                    }
                 }
             }
 
@@ -131,7 +134,7 @@ namespace EVTAVIA.Controllers
                 resp.ErrorCode = 0;
                 resp.ErrorInfo = "成功";
                 // sysID may hold several ids joined by commas; each piece is submitted on its own
-                // below, while the update above used the unsplit value.
+                // below, as each piece was for the update above.
                 if (CoreString.IsNullOrWhiteSpace(sysID) == false)
                 {
                     // Split keeps empty pieces, so "a,,b" gives three items and one of them is an

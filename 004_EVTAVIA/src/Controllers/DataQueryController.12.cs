@@ -151,8 +151,8 @@ namespace EVTAVIA.Controllers
                 {
                     var reader = new XmlTextReader(stream_response);
                     reader.XmlResolver = null;
-                    var aa = reader.NodeType;
-                    var bb = reader.Value;
+                    var aa = reader.MoveToContent();
+                    var bb = reader.ReadElementContentAsString();
                     bb = bb.Replace("\r\n", "");
                     bb = bb.Replace("\n", "");
                     return bb;

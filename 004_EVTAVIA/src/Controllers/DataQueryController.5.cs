@@ -31,7 +31,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 DataTable dt = new DataTable();
-                DataTable dtall = BLL.Web_ForDW_Info.GetFinishDataList(ReadIniFile(this), page, pagesize, ref dt, "Rdate <='" + DateTime.Now.ToString("yyyy-MM-dd") + "'", "Rdate <='" + DateTime.Now.ToString("yyyy-MM-dd") + ":59:59'", "Finsh", "Daccount,Amount,SMoney,Lengthen,Boli", DataWeb.GetBLLCompany(this));
+                DataTable dtall = BLL.Web_ForDW_Info.GetFinishDataList(ReadIniFile(this), page, pagesize, ref dt, "Rdate >='" + DateTime.Now.ToString("yyyy-MM-dd") + "'", "Rdate <='" + DateTime.Now.ToString("yyyy-MM-dd") + " 23:59:59'", "Finsh", "Daccount,Amount,SMoney,Lengthen,Boli", DataWeb.GetBLLCompany(this));
 
                 #region 统计
                 int bl = 0;
@@ -58,7 +58,7 @@ namespace EVTAVIA.Controllers
                 #endregion
                 AjaxTableResult<object> res = new AjaxTableResult<object>();
                 res.data = ModelConvertHelper<All_Query_Info>.ConvertToModel(dt);
-                res.success = page == 1;
+                res.success = true;
                 res.records = dtall.Rows.Count;
                 return Json(res);
             }

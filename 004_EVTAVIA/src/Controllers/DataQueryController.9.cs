@@ -101,11 +101,11 @@ namespace EVTAVIA.Controllers
                 long len = ms.Seek(0, SeekOrigin.Begin);
                 return this.File(ms, "application/ms-excel", "美团接单日期及回单明细.xls");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 // Any exception from the count query, the history save, the data fetch or the
                 // sheet building ends here, so the caller still gets a file with the same name
-                // holding only the title and headers, with no data rows.
+                // holding the title, the headers and a row stating that the export failed.
                 HSSFWorkbook book = new HSSFWorkbook();
                 var sheet = book.CreateSheet("报表");
                 CellRangeAddress range = new CellRangeAddress(0, 0, 0, 17);
@@ -125,6 +125,7 @@ namespace EVTAVIA.Controllers
                 row1.CreateCell(3).SetCellValue("录单时间");
                 row1.CreateCell(4).SetCellValue("回单数量");
                 row1.CreateCell(5).SetCellValue("理赔回调时间");
+                sheet.CreateRow(3).CreateCell(0).SetCellValue("导出失败：" + ex.Message);
 
                 MemoryStream ms = new MemoryStream();
                 book.Write(ms);

@@ -96,7 +96,7 @@ namespace EVTAVIA.Controllers
                         if (dsa.Rows.Count > 0)
                         {
                             //设置Cookie
-                            FormsAuthen(username, "", "", "", "", "", dstokens.Rows[0]["MobilePWD"].ToString(), "", "", "2");
+                            FormsAuthen(this.Request["Username"].ToString(), "", "", "", "", "", dstokens.Rows[0]["MobilePWD"].ToString(), "", "", "2");
                             return this.Content("1");
                         }
                         else
@@ -124,7 +124,7 @@ namespace EVTAVIA.Controllers
                             if (dsb.Rows.Count > 0)
                             {
                                 //设置Cookie
-                                FormsAuthen(username, "", "", "", "", "", "", "", "", "1");
+                                FormsAuthen(this.Request["Username"].ToString(), "", "", "", "", "", "", "", "", "1");
                                 return this.Content("1");
                             }
                             else
@@ -146,7 +146,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception e)
             {
-                return this.Content(e.ToString());
+                return this.Content("2000");
             }
         }
 

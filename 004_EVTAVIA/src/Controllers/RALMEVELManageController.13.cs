@@ -232,7 +232,7 @@ namespace EVTAVIA.Controllers
 
                 string sql = string.Format(
                     "select distinct wd.updateuserid from OMSSysManage.RALMEVEL_Platform_data wd where 1=1 {0}", Param);
-                int totalCount = (int)dbOpt.GetValue(sql);
+                int totalCount = dbOpt.Query(sql).Tables[0].Rows.Count;
                 string sql2 = string.Format(
                     "select distinct userid,LogName as UserName from systemManage.sysManage_operaterLog wd where 1=1 {0} order by userid offset {2} ROWS FETCH NEXT {1} ROWS ONLY ",
                     Param, (object)pageSize, (object)((page - 1) * pageSize));

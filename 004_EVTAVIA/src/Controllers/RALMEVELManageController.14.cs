@@ -108,7 +108,7 @@ namespace EVTAVIA.Controllers
                     using (var db = new DBUtility.DbContext(GetUserSqlConnStr()))
                     {
 
-                        String sql1 = string.Format("update  {0}LoginUser set UserRank={1}-40 where UserRank<50  and IsOrNotEffective =1 and (UserType=0 or UserType IS NULL)", SystemSetting.SystemDBPrefix, SystemSetting.SystemDBPrefix);
+                        String sql1 = string.Format("update  {0}LoginUser set UserRank=-40 where UserRank<50  and IsOrNotEffective =1 and (UserType=0 or UserType IS NULL)", SystemSetting.SystemDBPrefix);
                         int trans = db.Execute(sql1, null, null, null, null);
                       
 

@@ -72,7 +72,7 @@ namespace EVTAVIA.Controllers
                 sb.Append(" left join dbo.GambleItemsMaster AS B on A.RoomID=B.ItemID) AS T WHERE 1=1");
                 if (RuleUserArr.Length > 0)
                 {
-                    sb.Append("  and T.PID in(select PID from PercentageBillUser where PercentageType=@PercentageType and UserID in (@RuleUserArr))");
+                    sb.Append("  and (T.PID in(select PID from PercentageBillUser where PercentageType=@PercentageType and UserID in (@RuleUserArr))");
                     dbpn.Add("@RuleUserArr", RuleUserArr);
                 }
                 if (RuleItemArr.Length > 0)
@@ -85,10 +85,14 @@ namespace EVTAVIA.Controllers
                     }
                     else
                     {
-                        sb.AppendLine(" and");
+                        sb.AppendLine(" and (");
                     }
                     sb.AppendLine(" T.PID in(select PID from PercentageBillGambleItems where PercentageType=@PercentageType and ItemId in (@RuleItemArr))");
                     dbpn.Add("@RuleItemArr", RuleItemArr);
+                }
+                if (RuleUserArr.Length > 0 || RuleItemArr.Length > 0)
+                {
+                    sb.Append(")");
                 }
                 // A blank or whitespace bill ID means rules on every bill are checked. A given ID
                 // narrows the check to that bill.
@@ -136,30 +140,30 @@ namespace EVTAVIA.Controllers
                 SqlDbParameters dbp = new SqlDbParameters();
 
                 StringBuilder strB = new StringBuilder();
-                strB.Append("SELECT  A.[PercentageBillID], [PercentageName], [PercentageNumber], [PercentageType], [PercentageTime], [Status], [GambleItemName], [Name] FROM ( ");
+                strB.Append("SELECT  A.[PercentageBillID], [PercentageName], [PercentageNumber], [PercentageType], [PercentageTime], [Status], [GambleItemName], A.[Name] FROM ( ");
                 strB.Append("SELECT PercentageBillID, PercentageName, ");
                 strB.Append("PercentageNumber , PercentageType , PercentageTime , Status,[Name]  ");
                 strB.Append("FROM dbo.PercentageBill  ");
 
-                // Only the values "PercentageName" and "PercentageNumber" pick a search column.
-                // Any other Type, or a blank Value, adds no name or number condition.
-                if (Type == "PercentageName" && !string.IsNullOrWhiteSpace(Value))
-                {
-                    dbp.Add("@Value", Value);
-                    strB.Append(" AND  PercentageName LIKE '%'+@Value+'%'  ");
-                    strB.Append(@") AS A LEFT JOIN ( SELECT D.[PercentageBillID],STUFF((
+                strB.Append(@") AS A LEFT JOIN ( SELECT D.[PercentageBillID],STUFF((
                                                             SELECT ',' + ItemMchName +'@'+ A.Name FROM [RALMEVEL_GameManageAreano].[dbo].[ItemMaster] A
                                                             INNER JOIN  [RALMEVEL_GameManageAreano].[dbo].[PTypeMaster]  B 
                                                             ON A.PTypeID = B.PTypeID  INNER JOIN  RALMEVEL_CenterManageArea.dbo.PercentageBillItems C ON A.[ItemID] = C.[ItemID]
                                                               WHERE C.[PercentageBillID] = D.[PercentageBillID] ORDER BY  D.PercentageBillID
                                                      	FOR XML PATH('')),1,1,'') GambleItemName,D.[Name] FROM [CenterManage].[dbo].[PercentageBill] D) B ON A.[PercentageBillID] = B.[PercentageBillID] ");
+                // Only the values "PercentageName" and "PercentageNumber" pick a search column.
+                // Any other Type, or a blank Value, adds no name or number condition.
+                if (Type == "PercentageName" && !string.IsNullOrWhiteSpace(Value))
+                {
+                    dbp.Add("@Value", Value);
+                    strB.Append(" WHERE  PercentageName LIKE '%'+@Value+'%'  ");
                 }
                 if (Type == "PercentageNumber" && !string.IsNullOrWhiteSpace(Value))
                 {
                     // The wildcards are added here as well as in the SQL. For input "12" the
                     // pattern becomes '%%12%%', which matches the same rows as '%12%'.
                     dbp.Add("@Value", "%" + Value + "%");
-                    strB.Append(" AND  PercentageNumber LIKE '%'+@Value+'%'  ");
+                    strB.Append(" WHERE  PercentageNumber LIKE '%'+@Value+'%'  ");
                 }
 
            

@@ -96,7 +96,8 @@ namespace EVTAVIA.Controllers
             string strSql = string.Empty;
             try
             {
-                strSql = string.Format(string.Concat(StringTable.Get(1023206), Request["SysID"], StringTable.Get(1023666)), new object[IntConstants.Get(157116)]);
+                string sysID = EscapeSql(Request["SysID"] ?? string.Empty).Replace("{", "{{").Replace("}", "}}");
+                strSql = string.Format(string.Concat(StringTable.Get(1023206), sysID, StringTable.Get(1023666)), new object[IntConstants.Get(157116)]);
                 using (DbContext dbContext = new DbHelper(AppConfig.GetAppConfigValue("ConnectionString"), new CommHelper().GetCallClassName(this)))
                 {
                     webResult.Data = new CommHelperOA().ResToJson(dbContext.ExecuteQueryCmd(strSql, null, null, null, CommandType.Text));

@@ -46,7 +46,7 @@ namespace EVTAVIA.Controllers
                 filter[4] = " and m.OrgID in";
                 filter[5] = wBase.GetOrgcodeWhere2(WorkContext, GraspBaseDataEnum.Org);
                 filter[6] = "";
-                filter[7] = Request[""];
+                filter[7] = (Request[""] ?? "").Replace("'", "''").Replace("{", "{{").Replace("}", "}}");
                 filter[8] = "";
 
 

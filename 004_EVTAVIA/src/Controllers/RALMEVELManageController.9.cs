@@ -38,9 +38,9 @@ namespace EVTAVIA.Controllers
             List<string> list = new List<string>();
             for (int i = 0; i < temp1; i++)
             {
-                list.Add(id.Substring(6000, i * 6000));
+                list.Add(id.Substring(i * 6000, 6000));
             }
-            list.Add(id);
+            list.Add(id.Substring(temp1 * 6000));
             return list.ToArray();
         }
 

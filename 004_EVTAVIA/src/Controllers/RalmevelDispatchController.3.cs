@@ -70,19 +70,19 @@ namespace EVTAVIA.Controllers
                 string code = "";
                 if (carLoadBillStatuss.Count > 0)
                 {
-                    if (string.IsNullOrEmpty(addressName))
+                    if (!string.IsNullOrEmpty(addressName))
                     {
                         des = Md5Helper.Record(des, Md5Helper.AddressNameDes(), addressName, Md5Helper.LogisticsTransportSaveAudit());
                     }
-                    if (string.IsNullOrEmpty(address))
+                    if (!string.IsNullOrEmpty(address))
                     {
                         des = Md5Helper.Record(des, Md5Helper.AddressDes(), address, Md5Helper.LogisticsTransportSaveAudit());
                     }
-                    if (string.IsNullOrEmpty(longitude))
+                    if (!string.IsNullOrEmpty(longitude))
                     {
                         des = Md5Helper.Record(des, Md5Helper.LongitudeDes(), longitude, Md5Helper.LogisticsTransportSaveAudit());
                     }
-                    if (string.IsNullOrEmpty(latitude))
+                    if (!string.IsNullOrEmpty(latitude))
                     {
                         des = Md5Helper.Record(des, Md5Helper.LatitudeDes(), latitude, Md5Helper.LogisticsTransportSaveAudit());
                     }

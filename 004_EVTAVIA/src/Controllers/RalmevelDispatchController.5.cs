@@ -96,6 +96,10 @@ namespace EVTAVIA.Controllers
 								{
 									billId = billTable.Rows[0][0].ToString();
 								}
+								else
+								{
+									billId = Tips.Info408096;
+								}
 								string strSql2 = string.Format(string.Concat(new string[]
 								{
 									Tips.Info409390,

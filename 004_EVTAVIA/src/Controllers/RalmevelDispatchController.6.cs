@@ -56,6 +56,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception ex)
             {
+                webret.Success = 1;
                 webret.ErrMsg = ex.Message;
                 webret.Data = "操作异常！";
                 return webret.ToWebZipString();
@@ -123,6 +124,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception ex)
             {
+                webret.Success = 1;
                 webret.ErrMsg = ex.Message;
                 webret.Data = "操作异常！";
                 return webret.ToWebZipString();

@@ -24,9 +24,9 @@ namespace EVTAVIA.Controllers
                 {
                     using (DbContext dc = DbContext.CreateContext(SysConfig.Db_NineWords))
                     {
-                        // A match on any row, including the caller's own, counts as in use, so
-                        // resubmitting the current app id is rejected.
-                        string sql_Check = "select count(WeChatAppID) from Smp_SystemConfig where WeChatAppID = @WeChatAppID";
+                        // A match on any other account's row counts as in use; the caller's own
+                        // row is excluded, so resubmitting the current app id is allowed.
+                        string sql_Check = "select count(WeChatAppID) from Smp_SystemConfig where WeChatAppID = @WeChatAppID and RefershToken<>@RefershToken";
                         var parms_Check = new { WeChatAppID = data.WeChatAppID, RefershToken = this.GetRequestToken() };
                         if (dc.ExecuteSingle<int>(0, sql_Check, parms_Check, null, null, CommandType.Text) > 0)
                         {
@@ -123,10 +123,10 @@ namespace EVTAVIA.Controllers
                 }
 
                 //判断当前账户是否存在
-                var sql_CheckExite = "select count(WeChatAppID) from Smp_SystemConfig where WeChatAppID = @WeChatAppID";
+                var sql_CheckExite = "select count(WeChatAppID) from Smp_SystemConfig where WeChatAppID = @WeChatAppID and RefershToken<>@RefershToken";
 
-                // As in SaveSetWechatConfig, this check counts the caller's own row too, so an
-                // account cannot reuse the id it already holds.
+                // As in SaveSetWechatConfig, this check skips the caller's own row, so an
+                // account can reuse the id it already holds.
                 using (DbContext dc = DbContext.CreateContext(SysConfig.Db_NineWords))
                 {
                     var parms_Check = new { WeChatAppID = WeChatAppID, RefershToken = this.GetRequestToken() };

@@ -459,9 +459,10 @@ namespace EVTAVIA.Controllers
                 string machineterm = string.Concat(" and CellPhoneMac = '", this.wltver.GetNTCode(LoginStatus, "16"), "' ");
                 int logincount = new DBUtility.DbHelperSQL(DataBaseConfig.DBRegister, this.LoginNo).Query("select id from T_XT_LOGININFO where loginstatus = '1'" + term).Tables[0].Rows.Count;
                 int limit = 0;
-                if (!string.IsNullOrEmpty(new DBUtility.DbHelperSQL(DataBaseConfig.DBRegister, this.LoginNo).Query(string.Concat("select top 1 computercount from T_XT_LOGININFO where 1=1", term, machineterm)).Tables[0].Rows[0]["computercount"] + ""))
+                DataTable limitdt = new DBUtility.DbHelperSQL(DataBaseConfig.DBRegister, this.LoginNo).Query(string.Concat("select top 1 computercount from T_XT_LOGININFO where 1=1", term, machineterm)).Tables[0];
+                if (limitdt.Rows.Count > 0 && !string.IsNullOrEmpty(limitdt.Rows[0]["computercount"] + ""))
                 {
-                    limit = Convert.ToInt32(new DBUtility.DbHelperSQL(DataBaseConfig.DBRegister, this.LoginNo).Query(string.Concat("select top 1 computercount from T_XT_LOGININFO where 1=1", term, machineterm)).Tables[0].Rows[0]["computercount"] + "");
+                    limit = Convert.ToInt32(limitdt.Rows[0]["computercount"] + "");
                 }
                 if (logincount >= limit)
                 {
@@ -525,7 +526,7 @@ namespace EVTAVIA.Controllers
                 {
                     this.readataVirual();
                 }
-                pagesql = string.Format(string.Format("select * from (select row_number() over(order by id desc) as rowid,* from T_XT_LOGININFO where 1=1 {0}) t where rowid between {1} and {2}", term, (model.page - 1) * model.rows + 1, model.page * model.rows));
+                pagesql = string.Format(string.Format("select count(1) from T_XT_LOGININFO where 1=1 {0}; select * from (select row_number() over(order by id desc) as rowid,* from T_XT_LOGININFO where 1=1 {0}) t where rowid between {1} and {2}", term, (model.page - 1) * model.rows + 1, model.page * model.rows));
                 using (DBUtility.DbContext dataop = new DBUtility.DbContext(DataBaseConfig.DBRegister, this.LoginNo))
                 {
                     int? timeout = null;

@@ -39,7 +39,7 @@ namespace EVTAVIA.Controllers
             string DateToHour="";
             if (pagetype.Equals("Edit"))
             {
-                DateToHour += $" ,PTypeID ='{EscapeSqlLiteral(billnumberId)}' and Company =631 ";  
+                DateToHour += $" ,PTypeID ='{EscapeSqlLiteral(billnumberId)}' and Company ='{GetUserInfo().CompanyId}' ";  
             }
             var DateStr = "exec P_CMCenterAllotData @visitType=11,@copyDate='{0}',@pasteDate='{1}',@hour={2}{3}";
             DateToHour = string.Format(DateStr, EscapeSqlLiteral(staDate), EscapeSqlLiteral(endDate), hour , DateToHour);

@@ -46,6 +46,7 @@ namespace EVTAVIA.Controllers
             {
                 // On failure the full exception text goes back in Error, with an empty table
                 // instead of null.
+                ErrorCode = 0;
                 Error = e.ToString();
                 return new DataTable();
             }
@@ -163,8 +164,8 @@ namespace EVTAVIA.Controllers
                 }
                 using(DBUtility.DbContext dbh = DBUtility.DbContext.Create(c_App.GetConn(), CurrentUser))
                 {
-                    res.ErrorCode = 1;
                     res.Tables.Add(dbh.ExecuteRead(sSQL, ps, null, null, CommandType.Text));
+                    res.ErrorCode = 1;
                     return res.ToJson();
                 }
             }

@@ -22,7 +22,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 //剔除开始日期为空的
-                var checkStateCode1029 = data.Where(T => T.StartDate != "").ToList();
+                var checkStateCode1029 = data.Where(T => !string.IsNullOrWhiteSpace(T.StartDate)).ToList();
                 //相同时间客户id人员id一样的只要一条
                 var CodeDiff = checkStateCode1029.GroupBy(T => new { T.StartDate, T.DistributorNo, T.Operator, T.Supervisor, T.ApprovalStatus, T.ClientReminder }).ToList();
 

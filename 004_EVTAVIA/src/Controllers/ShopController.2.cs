@@ -93,9 +93,9 @@ namespace EVTAVIA.Controllers
                 str = HttpUtility.UrlDecode(str);//进行UrlDecode转换
                 JObject data_json = (JObject)JsonConvert.DeserializeObject(str);
                 string models = "";
-                for (int i = 0; i < data_json["CusCode"].Count(); i += 4)
+                for (int i = 0; i < data_json["CusCode"].Count(); i++)
                 {
-                    if (i != data_json["CusCode"].Count() - 4)
+                    if (i != data_json["CusCode"].Count() - 1)
                     {
                         models = models + EscapeCodeLiteral(data_json["CusCode"][i]["Code"]) + "','";
                     }

@@ -45,7 +45,7 @@ namespace EVTAVIA.Controllers
                     comm[1] = ToSqlLiteral(billID);
                     comm[2] = @",Rate=";
                     comm[3] = ToSqlLiteral(SSpass);
-                    comm[4] = @",Status=0";
+                    comm[4] = @",Status=0  where shop_id=" + ToSqlLiteral(shopID);
 
                     if (db.ExecuteSql(string.Concat(comm)) > 0)
                     {
@@ -96,7 +96,7 @@ namespace EVTAVIA.Controllers
         {
             try
             {
-                if (new DbHelperSQL(LoginUtility.GetConnectionString(), LoginUtility.GetShopID(this)).ExecuteSql(@" select count(*) from score_visitconfig where made=20 and status=0 and shop_id =" + ToSqlLiteral(Request["ShopID"])) > 0)
+                if (Convert.ToInt32(new DbHelperSQL(LoginUtility.GetConnectionString(), LoginUtility.GetShopID(this)).GetSingle(@" select count(*) from score_visitconfig where made=20 and status=0 and shop_id =" + ToSqlLiteral(Request["ShopID"]))) > 0)
                 {
                     return Json(DataConvert.ToString(true));
                 }
@@ -200,7 +200,7 @@ namespace EVTAVIA.Controllers
                        LEFT JOIN score_visittarget ay on alg.id=ay.access_id and alg.shop_id=ay.shop_id
                        where alg.type=0 and  flag=1 and UpdateID = -1 {0}
           				GROUP BY alg.bill_id,ay.CallBackTypeID,ay.result
-						ORDER BY alg.creation_time) as temp", where, ((JumpPage - 1) * JumpPageSize + 1), JumpPage * JumpPageSize);
+						ORDER BY alg.creation_time) as temp", where, ((JumpPage - 1) * JumpPageSize), JumpPageSize);
 
                     DataTable[] ols = db.GetDataSetBySQL(sQL, null, null, null, CommandType.Text);
                     if (ols.Count() > 1)

@@ -30,7 +30,7 @@ namespace EVTAVIA.Controllers
                 strArr[3] = userId.ToString();
                 strArr[4] = " ";
                 System.Data.DataTable dt = sql.Query(string.Concat(strArr)).Tables[0];
-                yearNum = new DBUtility.DbHelperSQL(BaseMethod.GetConnectionString(), GetUserName()).Query("select IsNull(Max(TaskSchoolYear),0) from TaskSchedule").Tables[0].Rows.Count;
+                yearNum = Convert.ToInt32(new DBUtility.DbHelperSQL(BaseMethod.GetConnectionString(), GetUserName()).Query("select IsNull(Max(TaskSchoolYear),0) from TaskSchedule").Tables[0].Rows[0][0]);
                 r.data = dt;
                 r.code = 0;
                 r.count = yearNum;

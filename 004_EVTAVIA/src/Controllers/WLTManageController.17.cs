@@ -28,7 +28,7 @@ namespace EVTAVIA.Controllers
                     strNewUserLimit = Request["Newpros"].Replace("'", "''");
                     strGroupID = Request["GroupID"].Replace("'", "''");
 
-                    strCurrentUserLimit = string.Concat(strCurrentUserLimit, "|", strGroupID, "|");
+                    strCurrentUserLimit = string.Empty;
 
                     string[] apss = { strCurrentUserLimit, StringTable.Get(659789), strGroupID, StringTable.Get(660249), DateTime.Now.ToString("yyyy-MM-dd"), StringTable.Get(660587), strNewUserLimit, "|" };
                     strCurrentUserLimit = string.Concat(apss);

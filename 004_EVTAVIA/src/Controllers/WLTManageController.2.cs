@@ -160,7 +160,8 @@ namespace EVTAVIA.Controllers
 			}
 			ViewBag.WLTGlobalOrgTopCode = text11;
 			ViewBag.WLTGlobalSettingList = dataTable;
-			ViewBag.WLTGlobalOrgTopCodeName = new SU_OrgBLL(base.CurrentUser.UserID).GetModel(text11).cName;
+			var globalOrgTop = new SU_OrgBLL(base.CurrentUser.UserID).GetModel(text11);
+			ViewBag.WLTGlobalOrgTopCodeName = globalOrgTop != null ? globalOrgTop.cName : "";
 			return View();
 		}
 	}

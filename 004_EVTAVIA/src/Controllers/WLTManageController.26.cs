@@ -144,6 +144,10 @@ namespace EVTAVIA.Controllers
 
                 bool saved = this.Bll.WLTManage.AddPeriod(check, pmStartDate, pmEndDate, strdatename, enddatename, txtbfullname, rsRemark, billNumber, billnumberId,
                     this.CompanyId, this.ConnectionString, "保存周期", this.UserCode, Session["UserName"]);
+                if (!saved)
+                {
+                    return Json(this, "false");
+                }
                 // The refresh runs after the save call.
                 this.RefreshBill(billnumberId, "保存周期");
                 return Json(this, "true");
@@ -219,6 +223,10 @@ namespace EVTAVIA.Controllers
                 // Confirm keeps the existing bill, so no new number is generated here.
                 bool saved = this.Bll.WLTManage.UpdatePeriod(check, pmStartDate, pmEndDate, strdatename, enddatename, txtbfullname, rsRemark, billNid, billnumberId,
                     this.CompanyId, this.ConnectionString, "保存周期", this.UserCode, Session["UserName"]);
+                if (!saved)
+                {
+                    return Json(this, "false");
+                }
                 this.RefreshBill(billnumberId, "保存周期");
                 return Json(this, "true");
             }

@@ -82,7 +82,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception ex)
             {
-                return ToJson(1, ex.Message);
+                return ToJson(0, ex.Message);
             }
         }
         #endregion
@@ -121,7 +121,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception ex)
             {
-                return ToJson(1, ex.Message);
+                return ToJson(0, ex.Message);
             }
 
         }

@@ -46,6 +46,7 @@ namespace EVTAVIA.Controllers
             string OptionHFKWD = "";
             string OptionSFKWD = "";
             string OptionYDL = "";
+            string OptionKXYD = "";
             // Each match overwrites its variable, so if several rows share a TypCode the last one
             // in dt wins. Label swaps are written back into dt, so ViewBag.dt carries labels
             // rather than stored codes.
@@ -86,7 +87,7 @@ namespace EVTAVIA.Controllers
                     {
                         dt.Rows[i]["Name"] = "否";
                     }
-                    OptionZXS = dt.Rows[i]["Name"].ToString();
+                    OptionKXYD = dt.Rows[i]["Name"].ToString();
                 }
                 if (dt.Rows[i]["TypCode"].ToString() == "JBPJ1")
                 {

@@ -63,7 +63,8 @@ namespace EVTAVIA.Controllers
             var visitTimes = excute.GraspBaseDatas(CurrentUser, EnterpriseCode, GraspBaseDataEnum.CusPersonVisittimes,
                 Request["cusPersonCode"]);
             var topCount = Convert.ToInt32(visitTimes);
-            var dt = DbHelperFactory.GetInstance().GetDbHelper(CurrentUser).Query(string.Format("select top {0} * from XSHD_Plan order by RelateDate desc", topCount)).Tables[0];
+            var cusPersonCode = (Request["cusPersonCode"] ?? "").Replace("'", "''");
+            var dt = DbHelperFactory.GetInstance().GetDbHelper(CurrentUser).Query(string.Format("select top {0} * from XSHD_Plan where EmployeeCode = '{1}' order by RelateDate desc", topCount, cusPersonCode)).Tables[0];
             ViewBag.LastThreeTimes = dt;
             string strHTML = "";
             foreach (DataRow item in dt.Rows)

@@ -68,6 +68,10 @@ namespace EVTAVIA.Controllers
             {
                 return "操作未成功，请稍后再试！";
             }
+            if (string.IsNullOrEmpty(typevalues) || !Regex.IsMatch(typevalues, @"^\s*[A-Za-z_][A-Za-z0-9_]*\s*=\s*(?:N?'(?:[^']|'')*'|-?\d+(?:\.\d+)?|NULL)\s*(?:,\s*[A-Za-z_][A-Za-z0-9_]*\s*=\s*(?:N?'(?:[^']|'')*'|-?\d+(?:\.\d+)?|NULL)\s*)*$", RegexOptions.IgnoreCase))
+            {
+                return "操作未成功，请稍后再试！";
+            }
             string[] sql = new string[5];
             sql[0] = " UPDATE SysParameter SET ";
             sql[1] = typevalues;

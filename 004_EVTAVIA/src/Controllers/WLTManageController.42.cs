@@ -42,9 +42,10 @@ namespace EVTAVIA.Controllers
                 DbContext db = (new BLL.tb_SetUp_Manage()).GetCurrSysDbContext(this);
                 try
                 {
-                    for (int i = 0; i < TableList.Count; i += 50)
+                    for (int i = 0; i < TableList.Count; i++)
                     {
                         DataTable dt = new DataTable();
+                        TelNumber = TableList[i].TelNumber;
 
 
                         if (this.Request.HttpMethod == "GET")

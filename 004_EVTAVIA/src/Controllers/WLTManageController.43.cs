@@ -66,7 +66,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception e)
             {
-                return Success(e.Message);
+                return Error(e.Message);
             }
             
         }      
@@ -189,8 +189,8 @@ rtrim(ltrim(fcjh)) in ({ new DBUtility.AnalysisSQL().FormatINSQL(FcjhList2.Skip(
                 RD.Code =200;
                 DbHelperSQL DbHelperSQL = new DbHelperSQL(new WLTEntities().Database.Connection.ConnectionString);
                 RD.Data =DbHelperSQL.Query("select top " + pageSize + " * from (select row_number() over(order by fdate desc) as rownumber,* from balance where 1=1) t where rownumber > " + (page - 1) * pageSize + " order by fdate desc").Tables[0];
-                RD.TotalItems = DbHelperSQL.Query(@"select count(0) from balance 
-where  fdate >= convert(datetime, convert(varchar(6), getdate() - 35, 112) + '01')").Tables[0].Rows.Count;
+                RD.TotalItems = Convert.ToInt32(DbHelperSQL.Query(@"select count(0) from balance 
+where  fdate >= convert(datetime, convert(varchar(6), getdate() - 35, 112) + '01')").Tables[0].Rows[0][0]);
                 return Success(RD);
             }
             catch (Exception e)

@@ -32,8 +32,6 @@ namespace EVTAVIA.Controllers
 where PRINT_TEAM_ID not in (select print_team_id from REC_PRINT_TEAM_CLOUD where CLOUD_STATUS != '2' or CLOUD_STATUS is null)
  ";
                     var drTeam = new DBUtility.DbHelperSQL(PubConstant.ConnectionString, UserID).GetDataTable(sqlTeam);
-                    if (drTeam.Rows.Count > 0)
-                        return RedirectToAction("WLTClassTeam", "WLTClassTeam", new { MessageInfo = $"共查询到{drTeam.Rows.Count}个班次。" }); 
                     // Each copied row gets a new 32-character bill number (a GUID with its hyphens
                     // removed), CLOUD_STATUS 0 and an empty error, and shifts already in the cloud
                     // table with a status other than 2 are skipped.
@@ -57,7 +55,9 @@ SELECT ORG_CODE
 	,getdate() OPERATE_DATE
 from REC_PRINT_TEAM 
 where PRINT_TEAM_ID not in (select print_team_id from REC_PRINT_TEAM_CLOUD where CLOUD_STATUS != '2')";
-                    new DBUtility.DbHelperSQL(PubConstant.ConnectionString, UserID).ExecteNonQuerySql(uSql0);
+                    // With no shift to copy the insert is skipped; the resync below still runs.
+                    if (drTeam.Rows.Count > 0)
+                        new DBUtility.DbHelperSQL(PubConstant.ConnectionString, UserID).ExecteNonQuerySql(uSql0);
                 }
                 // A missing LXORG_KIND is let through; only a present value other than "1" is
                 // refused, as JSON rather than a redirect.
@@ -80,8 +80,9 @@ select CONVERT(varchar(100),END_TIME,23) END_TIME,CONVERT(varchar(100),START_TIM
                 if (drsssj != null && drsssj.Count > 0)
                 {
                     // Dates are compared as yyyy-mm-dd strings, from CONVERT style 23.
+                    string endTime = EscapeSqlText(drsssj[0].END_TIME);
                     var uSql = $@"update REC_PRINT_TEAM SET SYNC_STATUS='0' where PRINT_TEAM_ID in( 
-       select  PRINT_TEAM_ID from REC_PRINT_TEAM where ORG_CODE='{EscapeSqlText(Session["ORG_CODE"].ToString())}' and '{EscapeSqlText(drsssj[0].START_TIME)}'<=BILL_DATE and BILL_DATE<=ISNULL('{EscapeSqlText(drsssj[0].END_TIME)}',CONVERT(VARCHAR(10),GETDATE(),120))  ) ";
+       select  PRINT_TEAM_ID from REC_PRINT_TEAM where ORG_CODE='{EscapeSqlText(Session["ORG_CODE"].ToString())}' and '{EscapeSqlText(drsssj[0].START_TIME)}'<=BILL_DATE and BILL_DATE<=ISNULL({(endTime == null ? "NULL" : "'" + endTime + "'")},CONVERT(VARCHAR(10),GETDATE(),120))  ) ";
 
                     new DBUtility.DbHelperSQL(PubConstant.ConnectionString, UserID).ExecteNonQuerySql(uSql);
                 }
@@ -91,7 +92,7 @@ select CONVERT(varchar(100),END_TIME,23) END_TIME,CONVERT(varchar(100),START_TIM
                     // If no record has CJ_MONEY above zero, the subquery gives null and no row is
                     // updated.
                     var uSql = $@"update REC_CAOJIAO_MONEY SET SYNC_STATUS='0'
-where ORG_CODE='{orgCode}' and  LAST_UPDATE<=
+where ORG_CODE='{orgCode}' and  CONVERT(varchar(100),LAST_UPDATE,23)<=
 	(select top 1 CONVERT(varchar(100),LAST_UPDATE,23) LAST_UPDATE from REC_CAOJIAO_MONEY where ORG_CODE='{orgCode}'
 and REC_CAOJIAO_MONEY.CJ_MONEY > 0.0 order by LAST_UPDATE desc)
 

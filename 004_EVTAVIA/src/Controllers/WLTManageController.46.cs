@@ -70,7 +70,7 @@ namespace EVTAVIA.Controllers
                 string strSql = @"
                 SELECT COUNT(*) 
                   FROM Sys_BluetoothPrintStyleTab 
-                 WHERE AttributeValue = '" + ToSqlText(printStyle.AttributeValue) + "'";
+                 WHERE AttributeValue = '" + ToSqlText(printStyle.AttributeValue) + "' AND DocumentType = '" + ToSqlText(printStyle.DocumentType) + "'";
 
                 if (printStyle.OperateType == "Edit")
                 {

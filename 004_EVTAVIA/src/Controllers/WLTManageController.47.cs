@@ -27,16 +27,8 @@ namespace EVTAVIA.Controllers
             if (!string.IsNullOrEmpty(StyleID))
             {
                 DbHelperSQL db = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID());
-                string[] list = new string[7];
-                list[0] = "UPDATE   oms_webprintstyle  SET StyleName=N'";
-                list[1] = EscapeSqlText(StyleName);
-                list[2] = "',BillType='";
-                list[3] = EscapeSqlText(BillType);
-                list[4] = "' WHERE ID='";
-                list[5] = EscapeSqlText(StyleID);
-                list[6] = "' ";
-                string strSQL1 = string.Concat(list);
-                int myint = Convert.ToInt32(db.GetSingle(strSQL1).ToString());
+                string strSQL1 = "SELECT COUNT(1) FROM oms_webprintstyle WHERE StyleName=@StyleName AND BillType=@BillType AND ID<>@StyleID";
+                int myint = Convert.ToInt32(db.GetSingle(strSQL1, new[] { "@StyleName", "@BillType", "@StyleID" }, new object[] { StyleName, BillType, StyleID }));
 
                 if (myint > 0)
                 {
@@ -64,14 +56,8 @@ namespace EVTAVIA.Controllers
             else
             {
                 DbHelperSQL db = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID());
-                string[] list2 = new string[5];
-                list2[0] = "UPDATE   oms_webprintstyle  SET StyleName=N'";
-                list2[1] = EscapeSqlText(StyleName);
-                list2[2] = "',BillType='";
-                list2[3] = EscapeSqlText(BillType);
-                list2[4] = "' ";
-                string strSQL1 = string.Concat(list2);
-                int myint = Convert.ToInt32(db.GetSingle(strSQL1).ToString());
+                string strSQL1 = "SELECT COUNT(1) FROM oms_webprintstyle WHERE StyleName=@StyleName AND BillType=@BillType";
+                int myint = Convert.ToInt32(db.GetSingle(strSQL1, new[] { "@StyleName", "@BillType" }, new object[] { StyleName, BillType }));
 
                 if (myint > 0)
                 {
@@ -80,24 +66,9 @@ namespace EVTAVIA.Controllers
                 else
                 {
                     DbHelperSQL db1 = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID());
-                    string[] list3 = new string[15];
-                    list3[0] = "INSERT INTO oms_webprintstyle(StyleName, StyleJson,BillType,UpdateTime) SELECT N'";
-                    list3[1] = Guid.NewGuid().ToString("");
-                    list3[2] = "','";
-                    list3[3] = EscapeSqlText(StyleName);
-                    list3[4] = "','";
-                    list3[5] = EscapeSqlText(BillType);
-                    list3[6] = "','";
-                    list3[7] = EscapeSqlText(StyleJson);
-                    list3[8] = "','";
-                    list3[9] = EscapeSqlText(CurrentUserName);
-                    list3[10] = "','";
-                    list3[11] = Convert.ToDateTime(DateTime.Now).ToString("yyyy-MM-dd HH:mm:ss");
-                    list3[12] = "','";
-                    list3[13] = Convert.ToDateTime(DateTime.Now).ToString("yyyy-MM-dd HH:mm:ss");
-                    list3[14] = "' FROM oms_webprintstyle";
-                    string strSQL = string.Concat(list3);
-                    int r = db1.ExecuteSqlNoQuery(strSQL);
+                    string strSQL = "INSERT INTO oms_webprintstyle(ID, StyleName, BillType, StyleJson, UpdateTime) VALUES(@ID, @StyleName, @BillType, @StyleJson, @UpdateTime)";
+                    int r = db1.ExecuteSql(strSQL, new[] { "@ID", "@StyleName", "@BillType", "@StyleJson", "@UpdateTime" },
+                        new object[] { Guid.NewGuid().ToString(""), StyleName, BillType, StyleJson, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
 
                     DataTable dt = new DbHelperSQL(OMS4WLT.ConnOMS(), CurrentUserID()).GetDataTable(string.Concat("", EscapeSqlText(BillType), ""));
                     if (dt.Rows.Count == 1)

@@ -17,9 +17,21 @@ namespace DBUtility
             return transaction ?? (context == null ? null : context.Transaction);
         }
 
-        /// <summary>ADO.NET parameters (one or a list) as Dapper parameters; any other object as it is.</summary>
-        private static object Param(object param)
+        /// <summary>ADO.NET parameters (one or a list) as Dapper parameters; a plain value (or an object[]) for a statement
+        /// written with {0}, {1} ... is bound there as @p0, @p1 ...; any other object as it is.</summary>
+        private static object Param(ref string sql, object param)
         {
+            object[] values = param as object[] ?? (param is string || param is ValueType ? new[] { param } : null);
+            if (values != null && sql.Contains("{0}"))
+            {
+                DynamicParameters bound = new DynamicParameters();
+                for (int i = 0; i < values.Length; i++)
+                {
+                    sql = sql.Replace("{" + i + "}", "@p" + i);
+                    bound.Add("p" + i, values[i]);
+                }
+                return bound;
+            }
             IEnumerable<IDataParameter> list = param as IEnumerable<IDataParameter>;
             if (param is IDataParameter) list = new[] { (IDataParameter)param };
             if (list == null) return param;
@@ -44,18 +56,18 @@ namespace DBUtility
 
         public static int Execute(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return SqlMapper.Execute(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
+            return SqlMapper.Execute(cnn, sql, Param(ref sql, param), Tran(cnn, transaction), commandTimeout, commandType);
         }
 
         public static T ExecuteScalar<T>(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return SqlMapper.ExecuteScalar<T>(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
+            return SqlMapper.ExecuteScalar<T>(cnn, sql, Param(ref sql, param), Tran(cnn, transaction), commandTimeout, commandType);
         }
 
         /// <summary>The first column of the first row, or defaultValue when there is none (or it is NULL).</summary>
         public static T ExecuteSingle<T>(this IDbConnection cnn, T defaultValue, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
-            object value = SqlMapper.ExecuteScalar(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
+            object value = SqlMapper.ExecuteScalar(cnn, sql, Param(ref sql, param), Tran(cnn, transaction), commandTimeout, commandType);
             if (value == null || value is DBNull) return defaultValue;
             if (value is T) return (T)value;
             return (T)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
@@ -63,7 +75,7 @@ namespace DBUtility
 
         public static IEnumerable<T> Query<T>(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, bool buffered = true, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return SqlMapper.Query<T>(cnn, sql, Param(param), Tran(cnn, transaction), buffered, commandTimeout, commandType);
+            return SqlMapper.Query<T>(cnn, sql, Param(ref sql, param), Tran(cnn, transaction), buffered, commandTimeout, commandType);
         }
 
         /// <summary>The first result set as a table.</summary>
@@ -74,12 +86,12 @@ namespace DBUtility
 
         public static T QueryFirstOrDefault<T>(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return SqlMapper.QueryFirstOrDefault<T>(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
+            return SqlMapper.QueryFirstOrDefault<T>(cnn, sql, Param(ref sql, param), Tran(cnn, transaction), commandTimeout, commandType);
         }
 
         public static IDataReader ExecuteDataReader(IDbConnection cnn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return SqlMapper.ExecuteReader(cnn, sql, Param(param), Tran(cnn, transaction), commandTimeout, commandType);
+            return SqlMapper.ExecuteReader(cnn, sql, Param(ref sql, param), Tran(cnn, transaction), commandTimeout, commandType);
         }
 
         /// <summary>The first result set as a table.</summary>

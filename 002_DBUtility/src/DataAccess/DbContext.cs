@@ -114,7 +114,12 @@ namespace DBUtility
         public DataTable GetDataTable(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
         public DataTable ExecuteQuery(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null) { return ExecuteDataTable(sql, param, transaction, commandTimeout, commandType); }
         public object GetSingle(string sql, object param = null) { return ExecuteSingle<object>(null, sql, param); }
-        public bool Exists(string sql, object param = null) { return Convert.ToInt32(ExecuteSingle<object>(0, sql, param)) != 0; }
+        /// <summary>True when the statement answers a row; a number answered (a count) only when it isn't 0.</summary>
+        public bool Exists(string sql, object param = null)
+        {
+            object first = ExecuteSingle<object>(null, sql, param);
+            return first != null && (first is string || first is DateTime || !(first is IConvertible) || Convert.ToDecimal(first) != 0);
+        }
 
         public void Open()
         {

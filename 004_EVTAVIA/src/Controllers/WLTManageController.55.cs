@@ -80,7 +80,7 @@ namespace EVTAVIA.Controllers
         public string GetDispatchModeWorkflow()
         {
             string sql = "select GetDispatchOperateCode from Entity where code={0}";
-            DataTable ds = DbContext.GetDbContext(Session, Request).ExecuteDataSet(sql).Tables[0];
+            DataTable ds = DbContext.GetDbContext(Session, Request).ExecuteDataTable(sql, GetEntCode(Session));
             return ObjectToJson(ds);
         }
         /// <summary>
@@ -128,7 +128,7 @@ namespace EVTAVIA.Controllers
                     if (PromptNoDispatchBillInLogInt)
                     {
                         string sql = "select * from LogisticsInformationTracking where EntCode={0} and IsSureOrder=1 and status in ('待分拨') and IsNormalOrder=1  ";
-                        IsDispatched = dc.Exists(sql, GetEntCode(Session));
+                        IsDispatched = !dc.Exists(sql, GetEntCode(Session));
                     }
                     if (IsDispatched == true)//订单分拨完毕
                     {

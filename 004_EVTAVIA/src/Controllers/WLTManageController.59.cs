@@ -57,9 +57,15 @@ namespace EVTAVIA.Controllers
                 else
                 {
                     var dh = WebHelper.GetDB("*", HttpContext.Request);
-                    // This counts every row of the table before the name check, and the count is
-                    // used only to derive the new IDs.
-                    int count = dh.Query("select fsysid from OMS_SYN.B_PromotionType").Tables[0].Rows.Count;
+                    // This reads every ID of the table before the name check, and the highest
+                    // numeric ID is used only to derive the new IDs.
+                    int count = 0;
+                    foreach (DataRow idRow in dh.Query("select fsysid from OMS_SYN.B_PromotionType").Tables[0].Rows)
+                    {
+                        int idValue;
+                        if (int.TryParse(Convert.ToString(idRow["fsysid"]), out idValue) && idValue > count)
+                            count = idValue;
+                    }
 
                     string[] paraNames_Check = { "fullName" };
                     object[] paraValue_Check = { fullName };
@@ -73,9 +79,9 @@ namespace EVTAVIA.Controllers
                     {
                         string[] paraNames_Insert = { "sysID", "sortID", "fullName", "giftType", "sysDate" };
                         object[] paraValue_Insert = new object[paraNames_Insert.Length];
-                        // The new sysID is the current row count plus one, padded to three digits,
-                        // and the sort ID is the same number unpadded. With 12 existing rows this
-                        // gives "013" and "13"; from 999 rows on the sysID simply grows longer,
+                        // The new sysID is the highest existing numeric ID plus one, padded to three
+                        // digits, and the sort ID is the same number unpadded. With a highest ID of
+                        // 12 this gives "013" and "13"; from 999 on the sysID simply grows longer,
                         // e.g. "1000".
                         paraValue_Insert[0] = (count + 1).ToString("000");
                         paraValue_Insert[1] = (count + 1).ToString();

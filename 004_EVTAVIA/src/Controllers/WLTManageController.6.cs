@@ -56,6 +56,7 @@ namespace EVTAVIA.Controllers
                         string text = baseWEBEditionName.GetFileName(fileName);
                         // Any extension outside these four is replaced, so the stored name always
                         // ends in one of the listed values or "-1.png".
+                        extension = "-1" + extension.ToLower();
                         if (extension.ToLower() != "-1.jpg" && extension.ToLower() != "-1.jpeg" && extension.ToLower() != "-1.bmp" && extension.ToLower() != "-1.gif")
                         {
                             extension = "-1.png";

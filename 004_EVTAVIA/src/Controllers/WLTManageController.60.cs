@@ -25,10 +25,11 @@ namespace EVTAVIA.Controllers
                 List<SqlParameter> parm = new List<SqlParameter>();
                 //规则名称
                 string Name = "";
-                if (string.IsNullOrEmpty(model.Name))
+                if (string.IsNullOrEmpty(model.Name) && !(model.PromoRule.Equals("01") && !string.IsNullOrEmpty(model.Ruleid)))
                 {
                     // A null PromoRule throws here, and the catch returns that as a failure. An
-                    // empty name stays empty for rule "00" and becomes "返利" for every other rule.
+                    // empty name stays empty for rule "00" and for an edited rule "01", and becomes
+                    // "返利" for every other rule.
                     if (model.PromoRule.Equals("00"))
                     {
                         model.Name = "";
@@ -212,11 +213,11 @@ namespace EVTAVIA.Controllers
                     }
                 }
                 //生成sql
-                sbSql.AppendFormat("{0}", ssql);
+                sbSql.Insert(0, ssql + "\r\n DECLARE @PID INT = SCOPE_IDENTITY();\r\n");
 
                 List<SqlParameter> lstParas = null;
-                // Runs the whole batch in one call: the child INSERTs first, then the rule INSERT
-                // with SelectIdentitySql last.
+                // Runs the whole batch in one call: the rule INSERT with SelectIdentitySql first,
+                // then the child INSERTs using its new ID as @PID.
                 GetDbHelperMis().ExecuteSql(sbSql.ToString(),  parm,ref lstParas);
                 return ReturnData("OK");
             }

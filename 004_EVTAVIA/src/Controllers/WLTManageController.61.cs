@@ -60,7 +60,8 @@ namespace EVTAVIA.Controllers
                                                                 set Status = 0,UpdateBy = @ADUser,UpdateDate= '" + DateTime.Now + @"'  where Status =2
                                                                 " + str + @"
                                                                 and @SDate between sdate and edate
-                                                                and @EDate between sdate and edate");
+                                                                and @EDate between sdate and edate;
+                                                                select @@ROWCOUNT");
             DbContext db = new DbContext(GetDbConnection(), this);
             int i1;
             try

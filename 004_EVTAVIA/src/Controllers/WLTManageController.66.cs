@@ -88,7 +88,7 @@ namespace EVTAVIA.Controllers
                                 }
                             }
                         }
-                        if (SqlHelper.UpdateTransForAffect(CommandType.Text, SqlConnectionOfStringWLT, msg) > 0)
+                        if (msg == "" || SqlHelper.UpdateTransForAffect(CommandType.Text, SqlConnectionOfStringWLT, msg) > 0)
                         {
                             webResResult.state = ResultState.Success;
                             webResResult.resMsg = "保存成功";

@@ -39,7 +39,7 @@ namespace EVTAVIA.Controllers
                     List<ResultGetGeneralBindingStatus> list = JsonConvert.DeserializeObject<List<ResultGetGeneralBindingStatus>>(msg2.object_result.result().ToString());
                     // The {0,7} format right-aligns LoginID to width 7 with leading spaces, so
                     // "42" becomes "     42".
-                    string str2 = string.Format("https://bind.example/wltwecaht/account/user_bind_access?user_id={0,7}&access_token={1}&cabinet_no={2}&goods_path_no={3}&goods_id={4}&return_url={5}", LoginID, list[0].can_show_wxbind, list[0].total_wechat_notbind_name, list[0].binding_status, list[0].qrcode_url);
+                    string str2 = string.Format("https://bind.example/wltwecaht/account/user_bind_access?user_id={0,7}&access_token={1}&cabinet_no={2}&goods_path_no={3}&goods_id={4}&return_url={5}", LoginID, list[0].can_show_wxbind, list[0].total_wechat_notbind_name, list[0].binding_status, list[0].qrcode_url, string.Empty);
                     // Extra text is appended only for binding status "0".
                     if (string.Equals(list[0].binding_status, "0"))
                     {

@@ -129,7 +129,7 @@ namespace EVTAVIA.Controllers
                 {
                     #region 根据团队sysid获取配送团队队名称
                     string sqlTeamName = @"select  ReName from wlt_dispatchteam WHERE  SysID = @TeamID";
-                    webResResult.DataCount = _Context.ExecuteSingle<int>(sqlTeamName, param);
+                    webResResult.Msg = _Context.ExecuteSingle<string>(sqlTeamName, param);
                     #endregion
 
                     string sql = @"select rel.SysID,rel.REPSysID,rec.REName from wlt_wltrelateperson as rel

@@ -96,7 +96,7 @@ namespace EVTAVIA.Controllers
                     string sqlExist;
                     int count;
                     sqlExist = @"INSERT INTO [ai_user](LoginID, CreateUser, CreateDateTime, DispatchTeam, DispatchTeamUser) 
-                            SELECT @LoginID, @LoginID, @CreateDateTime, @DispatchTeam, @DispatchTeamUser " + "\n";
+                            SELECT @LoginID, @LoginID, @CreateDateTime, @DispatchTeam, @DispatchTeamUser WHERE NOT EXISTS (SELECT 1 FROM [ai_user] WHERE LoginID=@LoginID) " + "\n";
                     sqlExist += @"UPDATE [ai_user] SET DispatchTeam=@DispatchTeam, DispatchTeamUser=@DispatchTeamUser WHERE LoginID=@LoginID AND 1=1 " + sqlwhere + " ";
                     count = db.ExecuteNonQuery(sqlExist, param, null, null, null);
 
@@ -171,8 +171,8 @@ namespace EVTAVIA.Controllers
                 object obj = new
                 {
                     PtypeID = strWhere,
-                    totalCount = (data.Current - 1) * data.PageSize + 1,
-                    PageSize = (data.Current * data.PageSize),
+                    totalCount = (data.Current - 1) * data.PageSize,
+                    PageSize = data.PageSize,
                 };
 
                 DbContext db = DbContext.CreateContext(GetConnectionString(), base.base_dbType);

@@ -22,6 +22,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 var re = new List<GetPercentageRuleDetailModel>();
+                int? totalCount = null;
                 var parms = new SqlDbParameters();
                 // The current user's ID is passed as CreatedBy, so results depend on who calls.
                 parms.Add("@CreatedBy", CurrentUser.UserID);
@@ -53,6 +54,7 @@ namespace EVTAVIA.Controllers
                     res.PercentPmgx = res.Rows.Sum(x => x.PercentPmgx);
                     // A PageIndex of 0 means no paging and the whole list is returned. Pages are
                     // 1-based: PageIndex 3 with PageSize 20 skips 40 rows and takes rows 41 to 60.
+                    totalCount = res.Rows.Count();
                     if (data.PageIndex != 0)
                     {
                         res.Rows = res.Rows.Skip((data.PageIndex - 1) * data.PageSize).Take(data.PageSize).ToList();
@@ -62,9 +64,8 @@ namespace EVTAVIA.Controllers
                         res.Rows = res.Rows.ToList();
                     }
                 }
-                // This counts only the rows being returned, so when a page is requested it is the
-                // page size or fewer, not the full match count.
-                info.msgArrCount = res.Rows.Count();
+                // This is the full match count taken before paging, not just the rows being returned.
+                info.msgArrCount = totalCount ?? res.Rows.Count();
                 info.retVal = res;
                 info.execSuccess(ActExecCode.Normal);
                 return JSONHelper.ToJSON(info);

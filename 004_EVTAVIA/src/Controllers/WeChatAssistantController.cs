@@ -40,7 +40,7 @@ namespace EVTAVIA.Controllers
             DataTable result_dt = RALMEVELPubMethod.GetTableList(dt);
 
             AjaxTableResult<object> resullt = new AjaxTableResult<object>();
-            for (int i = page; i < page + pagesize && i < dt.Rows.Count; i++)
+            for (int i = (page - 1) * pagesize; i < page * pagesize && i < dt.Rows.Count; i++)
             {
                 DataRow dr = result_dt.Rows.Add(dt.Rows[i].ItemArray);
             }
@@ -57,7 +57,8 @@ namespace EVTAVIA.Controllers
         {
             string id = Request["id"];
             BaseWEBEditionName WHND = GetUserDataBase(GetUserDataBase());   //获取一个数据库连接
-            string status = setapiDel(GetTableList.excuteSQL(WHND, SessionLogo, "update Belrator_UserWeChat set IsDel = 1 where ID = '" + (id ?? string.Empty).Replace("'", "''") + "' "));
+            GetTableList.excuteSQL(WHND, SessionLogo, "update Belrator_UserWeChat set IsDel = 1 where ID = '" + (id ?? string.Empty).Replace("'", "''") + "' ");
+            string status = setapiDel(GetTableList.excuteSQL(WHND, SessionLogo, "select * from Belrator_UserWeChat where ID = '" + (id ?? string.Empty).Replace("'", "''") + "' "));
             bool tr = BLLCommon.UpdateUserWeChat(WHND, SessionLogo, id);
             bool tr2 = BLLCommon.DeleteUserWeChat(WHND, SessionLogo, id);
             if (tr && tr2)

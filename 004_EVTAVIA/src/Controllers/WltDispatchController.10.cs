@@ -24,6 +24,7 @@ namespace EVTAVIA.Controllers
         {
             var res = new WebResResult();
             res.SetDefaultSystemError(WebResResult.InterfaceLog);
+            bool hasCancelErr = false;
             try
             {
                 #region 操作数据库
@@ -99,6 +100,7 @@ namespace EVTAVIA.Controllers
                         else
                         {
                             res.errmsg = "发货单撤销接口：该发货单已被核或为首次新增(或已撤单)单据";
+                            hasCancelErr = true;
                         }
 
                     }
@@ -133,7 +135,8 @@ namespace EVTAVIA.Controllers
                 res.errmsg= "发货单撤销错误请通知IT";
                 return JsonHelp.WebResResultToJson(res);
             }
-            res.errmsg = "所有发货单均已撤销";
+            if (!hasCancelErr)
+                res.errmsg = "所有发货单均已撤销";
             return JsonHelp.WebResResultToJson(res);
         }
       

@@ -68,6 +68,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception e)
             {
+                wr.success = ERROR.error;
                 wr.data = Judge.ReplaceSpecialChar(e);
                 wr.msg = "操作异常";
                 return JsonConvert.SerializeObject(wr);
@@ -136,6 +137,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception e)
             {
+                wr.success = ERROR.error;
                 wr.data = Judge.ReplaceSpecialChar(e);
                 wr.msg = "操作异常";
                 return JsonConvert.SerializeObject(wr);

@@ -27,11 +27,11 @@ namespace EVTAVIA.Controllers
 
                     string[] list = new string[7];
                     list[0] = " SELECT ";
-                    list[1] = EscapeSql(item.Systemdate);
+                    list[1] = "'" + EscapeSql(item.Systemdate) + "'";
                     list[2] = "id";
-                    list[3] = EscapeSql(item.BillID);
+                    list[3] = "'" + EscapeSql(item.BillID) + "'";
                     list[4] = " = ";
-                    list[5] = EscapeSql(item.BillDate);
+                    list[5] = "'" + EscapeSql(item.BillDate) + "'";
                     list[6] = ", ";
                     idLists = serviceIDList + string.Format(string.Concat(list), new object[0]);
                 }
@@ -62,6 +62,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception ex)
             {
+                result.Success = 0;
                 result.Message = ex.Message;
                 result.Content = "";
                 return Newtonsoft.Json.JsonConvert.SerializeObject(result);

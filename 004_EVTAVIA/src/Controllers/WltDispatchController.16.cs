@@ -119,8 +119,9 @@ namespace EVTAVIA.Controllers
             {
                 LogService.Logger(result, ex);
                 // Exceptions from the eligibility check and from the confirmation it calls are
-                // both reported under the confirmation log name.
-                result.SetSuccessResult(Common.GetLogFileName("确认装车",10507));
+                // both reported with the confirmation's failure message.
+                result.code = 0;
+                result.SetSuccessResult("生成单据失败!");
                 return result.ToJson();
             }
         }
@@ -193,6 +194,7 @@ namespace EVTAVIA.Controllers
                     // submitted before a failure are not undone.
                     if (type > (int)LoadType.FullCar)
                     {
+                        result.code = 0;
                         result.SetSuccessResult("生成单据失败!");
                         return result.ToJson();
                     }
@@ -204,7 +206,8 @@ namespace EVTAVIA.Controllers
             catch (Exception ex)
             {
                 LogService.Logger(result, ex);
-                result.SetSuccessResult(Common.GetLogFileName("确认装车",10507));
+                result.code = 0;
+                result.SetSuccessResult("生成单据失败!");
                 return result.ToJson();
             }
         }

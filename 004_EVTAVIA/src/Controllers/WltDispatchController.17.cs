@@ -77,7 +77,7 @@ namespace EVTAVIA.Controllers
 
                 try
                 {
-                    tsql = string.Format("{0}u/sp_get_No_Wool_VehicleList", Const.WMS_GD_DB);
+                    tsql = string.Format("{0}sp_get_No_Wool_VehicleList", Const.WMS_GD_DB);
 
                     // The procedure must return at least two result sets. Set 0 is a single status
                     // row and set 1 holds the waybills still needing a location. If either is

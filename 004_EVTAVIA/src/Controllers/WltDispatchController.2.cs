@@ -42,7 +42,7 @@ namespace EVTAVIA.Controllers
                 DataTable dtInfo = BLLUserOrder.GetDispatchCarRate(WEBEditionNameFactory.Create(CurrentUser.EditionName), start, pageLength, out totalCount, bs, LoginUserInfo);
                 tableReturn.data = dtInfo;
                 tableReturn.draw = draw;
-                tableReturn.recordsFiltered = dtInfo.Rows.Count;
+                tableReturn.recordsFiltered = totalCount;
                 tableReturn.recordsTotal = totalCount;
                 return Content(JsonConvert.SerializeObject(tableReturn));
             }

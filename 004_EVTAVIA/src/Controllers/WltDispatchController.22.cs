@@ -130,7 +130,7 @@ namespace EVTAVIA.Controllers
                 {
                     // Cancelling resets Status to 0, sets Reserved3 to -1 and clears Reserved1;
                     // the ID is passed as the @ID parameter, not concatenated into the SQL.
-                    string sql = string.Format("  UPDATE  SendBill SET Status = 0,Reserved3=-1 , Reserved1='' WHERE  ID=@ID ");
+                    string sql = string.Format("  UPDATE  SendBill SET Status = 0,Reserved3=-1 , Reserved1='' WHERE  ID=@ID ; DECLARE @Cnt INT = @@ROWCOUNT; SELECT @Cnt AS Cnt, CASE WHEN @Cnt > 0 THEN 'ok' ELSE 'fail' END AS Result, CASE WHEN @Cnt > 0 THEN '' ELSE '取消失败' END AS Message ");
                     DataTable[] dt = WltDispatchService.DbDataExecuteCommand(WLTDbConn, sql, BillId, null, null, CommandType.Text);
                     // The command's first result table is expected to hold a single row with
                     // Result and Message columns; "ok" means success.

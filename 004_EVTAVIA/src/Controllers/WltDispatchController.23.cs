@@ -46,12 +46,12 @@ namespace EVTAVIA.Controllers
                     var _row = _sheet.CreateRow(i + 1);
                     _row.CreateCell(0).SetCellValue(i + 1);
                     _row.CreateCell(1).SetCellValue(_dt.Rows[i]["OrderNo"].ToString());
-                    _row.CreateCell(2).SetCellValue(Convert.ToDouble(_dt.Rows[i]["CreateTime"].ToString()));
-                    _row.CreateCell(3).SetCellValue(Convert.ToDouble(_dt.Rows[i]["ConsignorProvinceName"].ToString()));
+                    _row.CreateCell(2).SetCellValue(_dt.Rows[i]["CreateTime"].ToString());
+                    _row.CreateCell(3).SetCellValue(_dt.Rows[i]["ConsignorProvinceName"].ToString());
                     _row.CreateCell(4).SetCellValue(_dt.Rows[i]["ConsignorCityName"].ToString());
                     _row.CreateCell(5).SetCellValue(_dt.Rows[i]["OrderCarLoadTitle"].ToString());
                     _row.CreateCell(6).SetCellValue(_dt.Rows[i]["ConsigneeProvinceName"].ToString());
-                    _row.CreateCell(7).SetCellValue(Convert.ToDouble(_dt.Rows[i]["ConsigneeCityName"].ToString()));
+                    _row.CreateCell(7).SetCellValue(_dt.Rows[i]["ConsigneeCityName"].ToString());
                 }
 
                 var _ms = new System.IO.MemoryStream();

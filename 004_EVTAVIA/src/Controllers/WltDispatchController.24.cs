@@ -99,17 +99,17 @@ namespace EVTAVIA.Controllers
                 // one keeps its "0".
                 if (tab.Rows.Count > 0)
                 {
-                    OrderCountTitle = tab.Compute("订单量", "").ToString();
-                    Remark = tab.Compute("订单号", "").ToString();
-                    OrderCountTitle1 = tab.Compute("派单服务量", "").ToString();
-                    Remark1 = tab.Compute("派单C", "").ToString();
-                    OrderCountTitle2 = tab.Compute("人工跟进求量", "").ToString();
-                    Remark2 = tab.Compute("人工跟进量C", "").ToString();
-                    OrderCountTitle3 = tab.Compute("服务质量差求量", "").ToString();
-                    Remark3 = tab.Compute("服务质量差C", "").ToString();
-                    OrderCountTitle4 = tab.Compute("3分钟应答量", "").ToString();
-                    Remark4 = tab.Compute("3分钟应答量C", "").ToString();
-                    OrderCountTitle5 = tab.Compute("短信发送量", "").ToString();
+                    OrderCountTitle = tab.Rows[0]["订单量"].ToString();
+                    Remark = tab.Rows[0]["订单号"].ToString();
+                    OrderCountTitle1 = tab.Rows[0]["派单服务量"].ToString();
+                    Remark1 = tab.Rows[0]["派单C"].ToString();
+                    OrderCountTitle2 = tab.Rows[0]["人工跟进求量"].ToString();
+                    Remark2 = tab.Rows[0]["人工跟进量C"].ToString();
+                    OrderCountTitle3 = tab.Rows[0]["服务质量差求量"].ToString();
+                    Remark3 = tab.Rows[0]["服务质量差C"].ToString();
+                    OrderCountTitle4 = tab.Rows[0]["3分钟应答量"].ToString();
+                    Remark4 = tab.Rows[0]["3分钟应答量C"].ToString();
+                    OrderCountTitle5 = tab.Rows[0]["短信发送量"].ToString();
                 }
                 return JV.ToJson(new
                 {

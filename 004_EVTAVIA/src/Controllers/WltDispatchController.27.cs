@@ -25,16 +25,15 @@ namespace EVTAVIA.Controllers
     {
         public FileResult ExportDispatchAccountDetailReportdata(GetUserDispatchAccountReportModel model)
         {
-            // The workbook is created before the try so the catch block can still write whatever
-            // was built before a failure. _Roles comes from splitting the LxId text on one
+            // The workbook is created before the try.
+            // _Roles comes from splitting the LxId text on one
             // separator character. Its order fixes the column order of both the header row and
             // every party row. Each entry must also match a column name in _PartyList.
             DataTable _PartyList = new DataTable(); DataTable _Detail = new DataTable(); int RowsCount = IntConstants.Get(99396); DataTable _totals = new DataTable(); int RowIndex = IntConstants.Get(99400); string TempUserLx = model.LxId.ToString(); char[] Sign = new char[IntConstants.Get(99404)]; Sign[IntConstants.Get(99408)] = (char)IntConstants.Get(99412); string[] _Roles = TempUserLx.Split(Sign); HSSFWorkbook hSSFWorkbook = new HSSFWorkbook();
             try
             {
                 ISheet _Sheet = hSSFWorkbook.CreateSheet(StringTable.Get(156034));
-                // The title cell is written before LoadDataTable runs, so even a workbook returned
-                // from the catch block keeps the merged title row.
+                // The title cell is written before LoadDataTable runs.
                 CellRangeAddress _Cra = new CellRangeAddress(IntConstants.Get(99416), IntConstants.Get(99420), IntConstants.Get(99424), IntConstants.Get(99428)); int _H1 = _Sheet.AddMergedRegion(_Cra); IRow _Row = _Sheet.CreateRow(RowIndex);
                 _Row.CreateCell(IntConstants.Get(99432)).SetCellValue(StringTable.Get(507101));
                 ICellStyle _H1styleChild = hSSFWorkbook.CreateCellStyle(); _H1styleChild.VerticalAlignment = (VerticalAlignment)IntConstants.Get(99436); _H1styleChild.Alignment = (HorizontalAlignment)IntConstants.Get(99440);
@@ -218,10 +217,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception)
             {
-                MemoryStream _memoryStream = new MemoryStream();
-                hSSFWorkbook.Write(_memoryStream);
-                _memoryStream.Seek(IntConstants.Get(99924), (SeekOrigin)IntConstants.Get(99928));
-                return File(_memoryStream, StringTable.Get(156047), StringTable.Get(507366));
+                throw;
             }
         }
 
@@ -229,7 +225,7 @@ namespace EVTAVIA.Controllers
         /// Builds a trim set whose size and one set slot come from IntConstants. Any other slots
         /// keep the default '\0'. If the size is greater than one, TrimEnd therefore also strips
         /// trailing NUL characters. If the index is outside the array, this throws
-        /// IndexOutOfRangeException, which the export's catch block handles.
+        /// IndexOutOfRangeException, which the export's catch block rethrows.
         /// </summary>
         private static char[] BuildTrimChars(int sizeKey, int indexKey, int charKey)
         {

@@ -68,10 +68,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception)
             {
-                MemoryStream ms = new MemoryStream();
-                book.Write(ms);
-                ms.Seek(0, SeekOrigin.Begin);
-                return File(ms, "application/vnd.ms-excel", "运费科目报表.xls");
+                throw;
             }
         }
 
@@ -168,8 +165,8 @@ namespace EVTAVIA.Controllers
                     int? timeout = null;
                     result.code = 0;
                     // Reads a single TCWDate value as a string; code is set to 0 before the read,
-                    // so a failure here is caught and code ends as 0 with the literal "TCWDate" as
-                    // data.
+                    // and a failure here is caught and code is set back to -1 with the literal
+                    // "TCWDate" as data.
                     result.data = DBUtility.DapperExtensions.ExecuteSingle<string>((IDbConnection)dbb, "TCWDate", sql, null, null, timeout, CommandType.Text);
                     return JsonHelper.ToJson(result);
                 }
@@ -177,6 +174,7 @@ namespace EVTAVIA.Controllers
             catch (Exception e)
             {
                 result.AddMessage(e.Message);
+                result.code = -1;
                 // On failure data is the literal column name, not a date, so clients must check
                 // code or the message.
                 result.data = "TCWDate";

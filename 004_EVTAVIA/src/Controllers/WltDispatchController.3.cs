@@ -203,7 +203,8 @@ namespace EVTAVIA.Controllers
             WebResResult webResResult = WebApiResultService.Instance.CreateNewWebApiResult();
             var context = DbHelperFactory.Instance.GetDbHelper(base.Account);
             string sql = @"SELECT SI.* FROM Animt_Sysinfo SI WHERE SI.InfoKey='AllowInvalidCarLoadBill'";
-            webResResult.IntResult = ((int)context.GetSingle(sql) > 0 ? (int)WebApiResultCode.ValidRequestOk : (int)WebApiResultCode.ValidRequestFail);
+            int? singleValue = context.GetSingle(sql) as int?;
+            webResResult.IntResult = ((singleValue ?? 0) > 0 ? (int)WebApiResultCode.ValidRequestOk : (int)WebApiResultCode.ValidRequestFail);
             return webResResult.ToSerializeObject();
         }
         #endregion

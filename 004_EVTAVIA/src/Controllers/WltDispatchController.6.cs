@@ -47,7 +47,7 @@ namespace EVTAVIA.Controllers
             {
                 string billBeginDate_ = billBeginDate;
                 string billEndDate_ = billEndDate;
-                string stypeID_ = OOUtils.IsEmptyguid(lodeID) ? "" : FormatShortGuidIdList(lodeID);
+                string stypeID_ = OOUtils.IsEmptyguid(stypeID) ? "" : FormatShortGuidIdList(stypeID);
                 string ktypeID_ = OOUtils.IsEmptyguid(ktypeID) ? "" : FormatShortGuidIdList(ktypeID);
                 string etypeID_ = OOUtils.IsEmptyguid(etypeID) ? "" : FormatShortGuidIdList(etypeID);
                 string billStatus_ = OOUtils.IsEmptyguid(billStatus) ? "" : billStatus;
@@ -97,7 +97,7 @@ namespace EVTAVIA.Controllers
             {
                 string billBeginDate_ = billBeginDate;
                 string billEndDate_ = billEndDate;
-                string stypeID_ = OOUtils.IsEmptyguid(lodeID) ? "" : FormatShortGuidIdList(lodeID);
+                string stypeID_ = OOUtils.IsEmptyguid(stypeID) ? "" : FormatShortGuidIdList(stypeID);
                 string ktypeID_ = OOUtils.IsEmptyguid(ktypeID) ? "" : FormatShortGuidIdList(ktypeID);
                 string etypeID_ = OOUtils.IsEmptyguid(etypeID) ? "" : FormatShortGuidIdList(etypeID);
                 string billStatus_ = OOUtils.IsEmptyguid(billStatus) ? "" : billStatus;
@@ -150,7 +150,7 @@ namespace EVTAVIA.Controllers
             {
                 string billBeginDate_ = billBeginDate;
                 string billEndDate_ = billEndDate;
-                string stypeID_ = OOUtils.IsEmptyguid(lodeID) ? "" : FormatShortGuidIdList(lodeID);
+                string stypeID_ = OOUtils.IsEmptyguid(stypeID) ? "" : FormatShortGuidIdList(stypeID);
                 string ktypeID_ = OOUtils.IsEmptyguid(ktypeID) ? "" : FormatShortGuidIdList(ktypeID);
                 string billStatus_ = OOUtils.IsEmptyguid(billStatus) ? "" : billStatus;
                 object dict = bsBllBtypeBillInfo.GetMapBtypeBillInfoParams(billBeginDate_, billEndDate_, stypeID_, ktypeID_, billStatus_, btypeID, selectLodeID, "", Longitude, Latitude); 

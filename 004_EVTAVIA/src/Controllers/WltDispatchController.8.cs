@@ -133,12 +133,14 @@ namespace EVTAVIA.Controllers
                     result.Message = ds[1];
                     return PubInstance.ResulteResultToJson(result);
                 }
+                result.Tag = WebResTag.Error;
                 result.Message = ds[0].Rows[0]["Msg"];
                 return PubInstance.ResulteResultToJson(result);
             }
             catch (Exception ex)
             {
                 result.ErrMessage = ex.Message;
+                result.Tag = WebResTag.Error;
                 result.Message = "获取配载调度汇总明细失败";
                 return PubInstance.ResulteResultToJson(result);
             }
@@ -198,6 +200,7 @@ namespace EVTAVIA.Controllers
             catch (Exception ex)
             {
                 result.ErrMessage = ex.Message;
+                result.Tag = WebResTag.Error;
                 result.Message = "校验运单指派资格失败";
                 return PubInstance.ResulteResultToJson(result);
             }

@@ -24,6 +24,7 @@ namespace EVTAVIA.Controllers
 {
     public partial class WltDispatchController : BaseController
     {
+        [System.Web.Mvc.NonAction]
         public DataTable GetDispatchInfo(string strSql)
         {
             try

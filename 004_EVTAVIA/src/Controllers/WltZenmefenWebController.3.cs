@@ -42,9 +42,11 @@ namespace EVTAVIA.Controllers
                     sqlwhere += " and id in(";
                     for (int i = 0; i < Unitlist.Count; i++)
                     {
-                        sqlwhere += "'" + (Unitlist[i].id ?? string.Empty).Replace("'", "''");
+                        sqlwhere += "'" + (Unitlist[i].id ?? string.Empty).Replace("'", "''") + "'";
                         if (i == Unitlist.Count - 1)
                             sqlwhere += ")";
+                        else
+                            sqlwhere += ",";
                     }
                 }
                 // Only htid goes in as a parameter; the id list is written into the SQL text

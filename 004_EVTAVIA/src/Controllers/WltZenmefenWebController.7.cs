@@ -81,9 +81,12 @@ namespace EVTAVIA.Controllers
                     else
                     {
                         sql = string.Format("UPDATE tbl_lqp_temp SET BankID = @BankID, isAccessCash = @isAccessCash, Account = @Account" +
-                            ", BankUserID = @BankUserID, UseWeChatPay = @UseWeChatPay WHERE " + data.ExecSql);
+                            ", BankUserID = @BankUserID, UseWeChatPay = @UseWeChatPay WHERE ID = @ID");
+                        // ExecSql is the row's condition as the page sends it (ID='...'); only its value goes in.
+                        System.Text.RegularExpressions.Match rowCondition = System.Text.RegularExpressions.Regex.Match(data.ExecSql, @"^\s*\[?ID\]?\s*=\s*(?:N?')?(.*?)'?\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
                         param = new
                         {
+                            ID = rowCondition.Success ? rowCondition.Groups[1].Value.Replace("''", "'") : data.ExecSql,
                             BankID = data.BankID,
                             isAccessCash = isAccessInsert,
                             Account = data.Account,

@@ -138,9 +138,12 @@ namespace EVTAVIA
                 XmlDocument xd = new XmlDocument();
                 string parameterinfo2 = xd.InnerXml;
                 byte[] bytes = Encoding.UTF8.GetBytes(parameterinfo2);
-                System.IO.Stream reqStream = myReq.GetRequestStream();
-                reqStream.Write(bytes, 0, bytes.Length);
-                reqStream.Close();
+                if (bytes.Length > 0 && myReq.Method != "GET")
+                {
+                    System.IO.Stream reqStream = myReq.GetRequestStream();
+                    reqStream.Write(bytes, 0, bytes.Length);
+                    reqStream.Close();
+                }
                 System.Net.WebResponse myRep = myReq.GetResponse();
                 System.IO.Stream newStream = myRep.GetResponseStream();
                 System.IO.StreamReader sr = new System.IO.StreamReader(newStream, System.Text.Encoding.GetEncoding("utf-8"));

@@ -22,6 +22,10 @@ namespace EVTAVIA
 
         public override void OnActionExecuted(HttpActionExecutedContext actionExecutedContext)
         {
+            if (actionExecutedContext.Response == null)
+            {
+                return;
+            }
             actionExecutedContext.Response.Headers.Add("Access-Control-Allow-Origin", "*");
             // Access-Control-Allow-Headers
             actionExecutedContext.Response.Headers.Add("Access-Control-Allow-Headers", "x-cer,content-type");

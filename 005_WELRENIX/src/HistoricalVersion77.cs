@@ -110,6 +110,10 @@ namespace WELRENIX
                 // The structure step must come first so the columns referenced below exist before
                 // the data batch runs.
                 bool structureResult = TableStructure();
+                if (!structureResult)
+                {
+                    return false;
+                }
 
                 string CommandText = string.Empty;
 

@@ -107,10 +107,11 @@ namespace WELRENIX
 
                 strSql.Append(")");
             }
-            // The edition button value must parse as an Int32 here. Convert.ToInt32 throws
-            // FormatException on non-numeric text and returns 0 for null. Only values above 123
-            // add the MachineType row.
-            if (Convert.ToInt32(VersionOld.GetAppVersionEditionButton()) > 123)
+            // The edition button value is either numeric or an edition name. Numeric values
+            // above 123, or the edition name compared below, add the MachineType row.
+            string editionButton = VersionOld.GetAppVersionEditionButton();
+            int editionNumber;
+            if ((int.TryParse(editionButton, out editionNumber) && editionNumber > 123) || editionButton == "京沈250")
 	        {
                 // MachineType only changes the default shown in ParamName. The option list is
                 // chosen separately below.

@@ -30,9 +30,9 @@ namespace WELRENIX
             strsql.Append("SELECT top 100 B.* \r\n");
             strsql.Append("  FROM (SELECT * \r\n");
             strsql.Append("          FROM wltlogin \r\n");
-            strsql.Append("         WHERE  MacAddress IN (");
+            strsql.Append("         WHERE  MacAddress IN ('{0}'");
             strsql.Append(")\r\n ) B\r\n");
-            strsql.Append("  LEFT JOIN (select '{0}' as '@PerformID') A\r\n");
+            strsql.Append("  LEFT JOIN (select '$PerformID$' as '@PerformID') A\r\n");
             strsql.Append("    ON A.@PerformID = B.PerformID\r\n");
             strsql.Append(" WHERE (A.@PerformID IS null  or  A.@PerformID='')\r\n");
             strsql.Append("    OR (CompanyNO =  PerformID or CompanyNO = (select top 1 CompanyNO from wltlogin where PerformID = A.@PerformID))\r\n");

@@ -26,9 +26,9 @@ namespace WELRENIX
             // Any existing 'wlt' entry is dropped from both sysservers and sys.servers, so the add
             // below starts with no entry present.
             StringBuilder str1 = strSql.Append("if(select count(1) from sysservers where upper(srvname)=upper('wlt')) >0\r\n");
-            StringBuilder str2 = strSql.Append("   exec wlt..sp_dropserver 'wlt'\r\n");
+            StringBuilder str2 = strSql.Append("   exec sp_dropserver 'wlt', 'droplogins'\r\n");
             StringBuilder str3 = strSql.Append("if (select count(1) from sys.servers where upper(name)=upper('wlt')) >0\r\n");
-            StringBuilder str4 = strSql.Append("    exec sp_dropserver 'wlt'\r\n");
+            StringBuilder str4 = strSql.Append("    exec sp_dropserver 'wlt', 'droplogins'\r\n");
             // The add runs only if both drops left no 'wlt' entry, so an entry that could not be
             // dropped is never added a second time.
             StringBuilder str5 = strSql.Append("if (select count(1) from sys.servers where upper(name)=upper('wlt')) <1\r\n");

@@ -140,11 +140,10 @@ namespace WELRENIX
                 // The exception text is appended so the log keeps the full error detail.
                 string Em = "异常类:" + System.Reflection.MethodBase.GetCurrentMethod() + "异常信息:" + ex;
                 Public.WLTLogAdd(Em, serverVersion);
+                return false;
 
 
             }
-            // This returns true even after an exception, so callers learn of failures only from
-            // the log.
             return (true);
         }
 
@@ -178,11 +177,11 @@ namespace WELRENIX
             StringBuilder strSql = new StringBuilder();
             // Single quotes in the names are doubled inside the check's string literals, so O'K
             // becomes O''K. A null name is checked as an empty string.
-            strSql.Append("if not exists(select 1 from all_tab_columns where table_name ='" + (TableName ?? "").Replace("'", "''") + "' and column_name='" + (ColumnName ?? "").Replace("'", "''") + "')");
+            strSql.Append("declare n number; begin select count(1) into n from all_tab_columns where table_name ='" + (TableName ?? "").Replace("'", "''") + "' and column_name='" + (ColumnName ?? "").Replace("'", "''") + "';");
             strSql.Append("\r\n");
             // Table name, column name, type and constraint go into the ALTER text as they are.
             // They must already be valid identifiers and SQL fragments.
-            strSql.Append("    ALTER TABLE " + TableName + " ADD " + ColumnName + " " + DataType + " " + Constraint);
+            strSql.Append("    if n = 0 then execute immediate '" + ("ALTER TABLE " + TableName + " ADD " + ColumnName + " " + DataType + " " + Constraint).Replace("'", "''") + "'; end if; end;");
             strSql.Append("\r\n");
             int ix = ClassLibraryMD.Public.ExecuteNonQuery(strSql.ToString());
             return strSql.ToString();

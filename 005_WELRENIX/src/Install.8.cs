@@ -47,12 +47,12 @@ namespace WELRENIX
 
             DataTable dt = new DataTable();
 
-            sql = string.Format(@"	SELECT COLUMN_NAME name from information_schema.columns
-                                                where TABLE_NAME='{0}' and COLUMN_DEFAULT is not null and COLUMN_NAME ='{1}'", TabelName, ColumnName);
+            sql = string.Format(@"	SELECT dc.name name from sys.default_constraints dc inner join sys.columns c on dc.parent_object_id = c.object_id and dc.parent_column_id = c.column_id
+                                                where dc.parent_object_id = object_id('{0}') and c.name ='{1}'", TabelName, ColumnName);
 
             dt = DbUtility.Query(sql).Tables[0];
 
-            // The drop runs only when information_schema reports a default on this column, because
+            // The drop runs only when a default constraint is found on this column, because
             // a column can hold just one default.
             if (dt.Rows.Count > 0)
             {

@@ -71,6 +71,11 @@ namespace ZenraRo.Views.Panel
                 }));
 
                 string message = string.Empty;
+                if (es.Error != null)
+                {
+                    MessageBox.Show(es.Error.Message, "温馨提示", MessageBoxButton.OK, MessageBoxImage.Information);
+                    return;
+                }
                 // Cases match the helper's exact return text, including the trailing "\r\n"
                 // variant. Any unmatched text is shown to the user as it is.
                 switch (ReturnValues)

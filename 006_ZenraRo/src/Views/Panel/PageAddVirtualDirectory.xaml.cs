@@ -133,13 +133,17 @@ namespace ZenraRo.Views.Panel
                     Model.Path = txtPhysicalPath.Text.Trim();// 物理目录路径
                     Model.Remark = txtCorporateName.Text.Trim();// 用户备注
                     Model.Name = string.Format("{0}:{1}", PublicClass.SerVer, PublicClass.SerEdition);// 
+                    if (cbWebSiteName.SelectedItem == null)
+                    {
+                        MessageBoxResult result = MessageBox.Show("请先选择网站", "提示", MessageBoxButton.OK, MessageBoxImage.Information); return;
+                    }
                     Model.Object2 = cbWebSiteName.SelectedItem.ToString();// 网站名称
                     //保存 
                     directoryCheck.Model = Model;
                     try
                     {
                         VirtualDirectoryHelper virecthelper = new VirtualDirectoryHelper();
-                        if (Directory.Exists(Model.Path)) //判断物理目录是否已经存在
+                        if (Directory.Exists(Model.Path) && !(WindowHelper.EditVirtualDirectory.ID != 0 && string.Equals(Model.Path, Path, StringComparison.OrdinalIgnoreCase))) //判断物理目录是否已经存在
                         {
                             MessageBoxResult result = MessageBox.Show("虚拟目录的用途说明不能为空，请输入!", "提示", MessageBoxButton.OK, MessageBoxImage.Information);
                             return;
@@ -168,7 +172,7 @@ namespace ZenraRo.Views.Panel
                                             File.Delete(dirpath);
                                         }
                                     }
-                                    Directory.Delete(Path);
+                                    Directory.Delete(Path, true);
                                 }
                                 if (string.IsNullOrEmpty(Object2))
                                 {

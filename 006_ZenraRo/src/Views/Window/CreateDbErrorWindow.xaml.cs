@@ -34,7 +34,7 @@ namespace ZenraRo.Views.Window
                 // Any failure to start the browser is swallowed, so the click does nothing and the
                 // window stays open.
                 ProcessStartInfo info = new ProcessStartInfo(@"IEXPLORE.EXE", url);
-                info.UseShellExecute = FormHelper.Language == LaunguageTypes.SimpleChinese;
+                info.UseShellExecute = true;
                 info.CreateNoWindow = FormHelper.Language == LaunguageTypes.SimpleChinese;
                 Process p = Process.Start(info);
             }

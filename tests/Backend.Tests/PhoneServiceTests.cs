@@ -32,6 +32,15 @@ namespace Backend.Tests
             Assert.True(SqlServerHost.Reached(call, out error), "no connection to SQL Server; ended with " + error);
         }
 
+        /// <summary>A call with an expired token is refused before it gets to the account set's database.</summary>
+        private static void AssertRefusedBeforeSqlServer(Func<string> call)
+        {
+            string reply = null;
+            Exception error;
+            Assert.False(SqlServerHost.Reached(() => reply = call(), out error), "the call went on to SQL Server");
+            Assert.Equal(Newtonsoft.Json.JsonConvert.SerializeObject("异常：无权限"), reply);
+        }
+
         [Fact] // 1. login: the user's rights
         public void User_limits() { AssertReachesSqlServer(() => Service.GetUserLimits(Json(new { DBKey = "ZT001" }))); }
 
@@ -65,6 +74,9 @@ namespace Backend.Tests
         [Fact] // 11. sales reports
         public void Sale_report() { AssertReachesSqlServer(() => Service.GetPTypeSaleReport(Json())); }
 
+        [Fact] // 11. the day's business report: a user whose token has expired gets no report
+        public void Today_report_needs_a_live_token() { AssertRefusedBeforeSqlServer(() => Service.TodayDataa(Json(new { mjname = new { Userid = "83123", Token = "1" } }))); }
+
         [Fact] // 11. sales reports (the day's sale list, customer visits): a page past the last is empty, not the whole list again
         public void A_page_past_the_last_is_empty()
         {
@@ -89,6 +101,9 @@ namespace Backend.Tests
 
         [Fact] // 17. daily reports
         public void Daily_report() { AssertReachesSqlServer(() => Service.SubmitDailyData(Json())); }
+
+        [Fact] // 17. plans: a manager's plan with an expired token writes no approval notice
+        public void Plan_needs_a_live_token() { AssertRefusedBeforeSqlServer(() => Service.AddPlan(Json(new { plan = new { UpId = "32124", Userid = "1", Token = "1" } }))); }
 
         [Fact] // 28. printing: the user's cloud printers
         public void Cloud_printers() { AssertReachesSqlServer(() => Service.GetUserCloudPrintTeamPrinterList(Json())); }

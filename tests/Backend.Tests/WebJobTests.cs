@@ -44,6 +44,14 @@ namespace Backend.Tests
             Assert.Equal("2002", result.Content);
         }
 
+        // Job 18: a login that breaks off (here: no OpenID field at all) answers with its failure code, not the exception text.
+        [Fact]
+        public void A_login_that_breaks_off_answers_with_its_failure_code()
+        {
+            ContentResult result = (ContentResult)On(new LoginController(), "/Login/GetLoginValidate", "").GetLoginValidate();
+            Assert.Equal("2000", result.Content);
+        }
+
         [Fact]
         public void A_login_is_checked_on_the_configured_server()
         {
@@ -150,6 +158,38 @@ namespace Backend.Tests
             private readonly HttpRequestBase request;
             public VerbContext(string verb) { request = new VerbRequest(verb); }
             public override HttpRequestBase Request { get { return request; } }
+        }
+
+        // The boss's report page is for signed-in users: a visitor is sent on instead of getting the page.
+        [Fact]
+        public void The_boss_report_sends_a_visitor_on()
+        {
+            ActionResult result = On(new BossController(), "/Boss/BossOneTable", "").BossOneTable();
+            Assert.IsType<RedirectToRouteResult>(result);
+        }
+
+        // A dispatch save that fails on the server is reported as failed (Success 1), not as saved (0).
+        [Fact]
+        public void A_failed_dispatch_save_is_reported_as_failed()
+        {
+            Exception error;
+            string reply = null;
+            RalmevelDispatchController controller = On(new RalmevelDispatchController(), "/RalmevelDispatch/SaveDispatchCar", "", SignIn());
+            Model.Web_Query.SaveDispatchCarModel car = new Model.Web_Query.SaveDispatchCarModel
+            {
+                DispatchGrapsBillNumber = "D1",
+                CheckDispatchModel = new System.Collections.Generic.List<Model.Web_Query.CheckDispatchBillInfo> { new Model.Web_Query.CheckDispatchBillInfo { CarNumber = "C1", BelratorZENMEFENBillIndex = "1", DriverID = "E1" } }
+            };
+            Assert.True(SqlServerHost.Reached(() => reply = controller.SaveDispatchCar(car), out error), "ended with " + error);
+            Assert.Equal(1, (int)Newtonsoft.Json.Linq.JObject.Parse(new DBUtility.Common.GZipHelper().Decompress(reply))["Success"]);
+        }
+
+        // A long id is cut into pieces of 6000 characters, the rest last.
+        [Fact]
+        public void A_long_id_is_cut_into_6000_character_pieces()
+        {
+            string id = new string('a', 6000) + "b";
+            Assert.Equal(new[] { new string('a', 6000), "b" }, new RALMEVELManageController().GetParentsByTypeID("", "", id));
         }
 
         // Job 38: closing the ordering platform's audit state is called by GET and by POST; MVC must find the action for both.

@@ -143,6 +143,56 @@ namespace Backend.Tests
             Assert.Null(Record.Exception(() => On(new WLTManageController(), "/WLTManage/ClearPromo", "", SignIn()).ClearPromo("1", "11")));
         }
 
+        // Job 25: a salesperson lookup that fails on the server is answered with ErrorCode 0, not the success code 1.
+        [Fact]
+        public void A_failed_salesperson_lookup_is_not_reported_as_success()
+        {
+            Exception error;
+            string reply = null;
+            ShopController shop = On(new ShopController(), "/Shop/GetLodeByCallPlanning", "", SignIn());
+            Assert.True(SqlServerHost.Reached(() => reply = shop.GetLodeByCallPlanning("E1"), out error), "ended with " + error + " " + reply);
+            Assert.Equal(0, (int)Newtonsoft.Json.Linq.JObject.Parse(reply)["ErrorCode"]);
+        }
+
+        // Job 25: a call-plan import row without a start date is left out instead of failing the import, which goes on to write its log on the server.
+        [Fact]
+        public void A_call_plan_row_without_a_start_date_is_left_out()
+        {
+            Exception error;
+            string reply = null;
+            ShopController shop = On(new ShopController(), "/Shop/CallPlanningExcelData", "", SignIn());
+            var rows = new System.Collections.Generic.List<Model.Web_Query.CallPlanningExcelDataModel> { new Model.Web_Query.CallPlanningExcelDataModel { DistributorNo = "D1", Operator = "O1" } };
+            Assert.True(SqlServerHost.Reached(() => reply = shop.CallPlanningExcelData(rows), out error), "ended with " + error + " " + reply);
+        }
+
+        // Job 21: report-form content that can't be saved is answered with success=false.
+        [Fact]
+        public void A_report_form_that_is_not_saved_is_not_reported_as_saved()
+        {
+            WLTManageController controller = On(new WLTManageController(), "/WLTManage/SaveReportForms", "", SignIn());
+            byte[] body = System.Text.Encoding.UTF8.GetBytes("{\"book\":\"b1\",\"time\":\"2026-01\",\"content\":\"c\"}");
+            controller.ControllerContext = new ControllerContext(new BodyContext(HttpContext.Current, body), new RouteData(), controller);
+            ActionResult reply = null;
+            Exception error;
+            Assert.True(SqlServerHost.Reached(() => reply = controller.SaveReportForms(), out error), "ended with " + error);
+            Assert.False((bool)Newtonsoft.Json.Linq.JObject.FromObject(((JsonResult)reply).Data)["success"]);
+        }
+
+        /// <summary>The request of the context, with the body as its input stream.</summary>
+        private class BodyContext : HttpContextWrapper
+        {
+            private readonly HttpRequestBase request;
+            public BodyContext(HttpContext context, byte[] body) : base(context) { request = new BodyRequest(context.Request, body); }
+            public override HttpRequestBase Request { get { return request; } }
+        }
+
+        private class BodyRequest : HttpRequestWrapper
+        {
+            private readonly Stream body;
+            public BodyRequest(HttpRequest request, byte[] body) : base(request) { this.body = new MemoryStream(body); }
+            public override Stream InputStream { get { return body; } }
+        }
+
         private class VerbRequest : HttpRequestBase
         {
             private readonly string verb;

@@ -193,6 +193,34 @@ namespace Backend.Tests
             public override Stream InputStream { get { return body; } }
         }
 
+        // Job 30: a no-vehicle-carriage check that could not be made does not let the bills through.
+        [Fact]
+        public void An_unmade_carriage_check_does_not_clear_the_bills()
+        {
+            string reply = On(new WltDispatchController(), "/WltDispatch/JudgeNoNeedDispatchEligibility", "", SignIn()).JudgeNoNeedDispatchEligibility(
+                new System.Collections.Generic.List<Model.Web_Query.CheckDispatchBillInfo> { new Model.Web_Query.CheckDispatchBillInfo { BillID = "1", BillDate = "2026-01-01", Systemdate = "2026-01-01" } });
+            Assert.Equal(0, (int)Newtonsoft.Json.Linq.JObject.Parse(reply)["Success"]);
+        }
+
+        // Job 30: a loading confirmation that failed is not reported as confirmed.
+        [Fact]
+        public void A_failed_loading_confirmation_is_reported_failed()
+        {
+            string reply = On(new WltDispatchController(), "/WltDispatch/JudgeCompleteDispatchCarLoadEligibility", "", SignIn())
+                .JudgeCompleteDispatchCarLoadEligibility(new Model.Web_Query.CompleteDispatchCarLoadModel { CarNumber = "C1" });
+            Assert.Equal(0, (int)Newtonsoft.Json.Linq.JObject.Parse(reply)["code"]);
+        }
+
+        // Job 30: the dispatch helper that runs the statement it is given is no action a request can reach.
+        [Fact]
+        public void The_dispatch_statement_helper_is_no_action()
+        {
+            MethodInfo helper = typeof(WltDispatchController).GetMethod("GetDispatchInfo");
+            ControllerContext context = new ControllerContext { HttpContext = new VerbContext("GET") };
+            Assert.False(helper.GetCustomAttributes(typeof(ActionMethodSelectorAttribute), true).Cast<ActionMethodSelectorAttribute>()
+                .All(a => a.IsValidForRequest(context, helper)), "MVC finds it as an action");
+        }
+
         private class VerbRequest : HttpRequestBase
         {
             private readonly string verb;

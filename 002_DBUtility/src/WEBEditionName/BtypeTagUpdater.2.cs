@@ -94,79 +94,7 @@ namespace DBUtility.WEBEditionName
                         dic[StringResources.GetString(2491526)] = string.Empty;
                         dic[StringResources.GetString(2491547)] = string.Empty;
                         string levelName = TableList[i].CustomerLevel;
-                        string levelCode = "";
-                        if (levelName == StringResources.GetString(337809))
-                        {
-                            levelCode = StringResources.GetString(152958);
-                        }
-                        else if (levelName == StringResources.GetString(432715))
-                        {
-                            levelCode = StringResources.GetString(152972);
-                        }
-                        else if (levelName == StringResources.GetString(432726))
-                        {
-                            levelCode = StringResources.GetString(46367);
-                        }
-                        else if (levelName == StringResources.GetString(432737))
-                        {
-                            levelCode = StringResources.GetString(152997);
-                        }
-                        else if (levelName == StringResources.GetString(432748))
-                        {
-                            levelCode = StringResources.GetString(46131);
-                        }
-                        else if (levelName == StringResources.GetString(432759))
-                        {
-                            levelCode = StringResources.GetString(432913);
-                        }
-                        else if (levelName == StringResources.GetString(432770))
-                        {
-                            levelCode = StringResources.GetString(432916);
-                        }
-                        else if (levelName == StringResources.GetString(432781))
-                        {
-                            levelCode = StringResources.GetString(46027);
-                        }
-                        else if (levelName == StringResources.GetString(432792))
-                        {
-                            levelCode = StringResources.GetString(46455);
-                        }
-                        else if (levelName == StringResources.GetString(432803))
-                        {
-                            levelCode = StringResources.GetString(432921);
-                        }
-                        else if (levelName == StringResources.GetString(2491554))
-                        {
-                            levelCode = StringResources.GetString(2050976);
-                        }
-                        else if (levelName == StringResources.GetString(2491565))
-                        {
-                            levelCode = StringResources.GetString(2050981);
-                        }
-                        else if (levelName == StringResources.GetString(2491576))
-                        {
-                            levelCode = StringResources.GetString(46419);
-                        }
-                        else if (levelName == StringResources.GetString(2491587))
-                        {
-                            levelCode = StringResources.GetString(46207);
-                        }
-                        else if (levelName == StringResources.GetString(2491598))
-                        {
-                            levelCode = StringResources.GetString(2050986);
-                        }
-                        else if (levelName == StringResources.GetString(432825))
-                        {
-                            levelCode = StringResources.GetString(2050991);
-                        }
-                        else if (levelName == StringResources.GetString(432814))
-                        {
-                            levelCode = StringResources.GetString(46077);
-                        }
-                        else
-                        {
-                            levelCode = StringResources.GetString(44253);
-                        }
+                        string levelCode = PriceLevelCode(levelName);
                         dic[StringResources.GetString(2491609)] = levelCode;
                         dic[StringResources.GetString(2491626)] = (TableList[i].Remark != "" && TableList[i].Remark != null) ? TableList[i].Remark : StringResources.GetString(44241);
                         dic[StringResources.GetString(2491647)] = StringResources.GetString(44250);
@@ -254,78 +182,7 @@ namespace DBUtility.WEBEditionName
                         string typeId = TableList[i].TypeID;
                         string levelCode = TableList[i].CustomerLevel.ToString();
                         string levelName = levelCode;
-                        if (levelName == StringResources.GetString(337809))
-                        {
-                            levelCode = StringResources.GetString(152958);
-                        }
-                        else if (levelName == StringResources.GetString(432715))
-                        {
-                            levelCode = StringResources.GetString(152972);
-                        }
-                        else if (levelName == StringResources.GetString(432726))
-                        {
-                            levelCode = StringResources.GetString(46367);
-                        }
-                        else if (levelName == StringResources.GetString(432737))
-                        {
-                            levelCode = StringResources.GetString(152997);
-                        }
-                        else if (levelName == StringResources.GetString(432748))
-                        {
-                            levelCode = StringResources.GetString(46131);
-                        }
-                        else if (levelName == StringResources.GetString(432759))
-                        {
-                            levelCode = StringResources.GetString(432913);
-                        }
-                        else if (levelName == StringResources.GetString(432770))
-                        {
-                            levelCode = StringResources.GetString(432916);
-                        }
-                        else if (levelName == StringResources.GetString(432781))
-                        {
-                            levelCode = StringResources.GetString(46027);
-                        }
-                        else if (levelName == StringResources.GetString(432792))
-                        {
-                            levelCode = StringResources.GetString(46455);
-                        }
-                        else if (levelName == StringResources.GetString(432803))
-                        {
-                            levelCode = StringResources.GetString(432921);
-                        }
-                        else if (levelName == StringResources.GetString(2491554))
-                        {
-                            levelCode = StringResources.GetString(2050976);
-                        }
-                        else if (levelName == StringResources.GetString(2491565))
-                        {
-                            levelCode = StringResources.GetString(2050981);
-                        }
-                        else if (levelName == StringResources.GetString(2491576))
-                        {
-                            levelCode = StringResources.GetString(46419);
-                        }
-                        else if (levelName == StringResources.GetString(2491587))
-                        {
-                            levelCode = StringResources.GetString(46207);
-                        }
-                        else if (levelName == StringResources.GetString(2491598))
-                        {
-                            levelCode = StringResources.GetString(2050986);
-                        }
-                        else if (levelName == StringResources.GetString(432825))
-                        {
-                            levelCode = StringResources.GetString(2050991);
-                        }
-                        else if (levelName == StringResources.GetString(432814))
-                        {
-                            levelCode = StringResources.GetString(46077);
-                        }
-                        else
-                        {
-                            levelCode = StringResources.GetString(44253);
-                        }
+                        levelCode = PriceLevelCode(levelName);
                         GraspBaseData baseData = new GraspBaseData();
                         int newId = baseData.GetNewID(DBName, EditionName, GraspBaseDataEnum.Btype, typeId);
                         StringBuilder sbSql = new StringBuilder();
@@ -389,6 +246,85 @@ namespace DBUtility.WEBEditionName
         private static string QuoteSafeText(object value)
         {
             return value == null ? null : value.ToString().Replace("'", "''");
+        }
+
+        /// <summary>The stored code of a price level name; the default level for any other name.</summary>
+        private static string PriceLevelCode(string levelName)
+        {
+            string levelCode;
+            if (levelName == StringResources.GetString(337809))
+            {
+                levelCode = StringResources.GetString(152958);
+            }
+            else if (levelName == StringResources.GetString(432715))
+            {
+                levelCode = StringResources.GetString(152972);
+            }
+            else if (levelName == StringResources.GetString(432726))
+            {
+                levelCode = StringResources.GetString(46367);
+            }
+            else if (levelName == StringResources.GetString(432737))
+            {
+                levelCode = StringResources.GetString(152997);
+            }
+            else if (levelName == StringResources.GetString(432748))
+            {
+                levelCode = StringResources.GetString(46131);
+            }
+            else if (levelName == StringResources.GetString(432759))
+            {
+                levelCode = StringResources.GetString(432913);
+            }
+            else if (levelName == StringResources.GetString(432770))
+            {
+                levelCode = StringResources.GetString(432916);
+            }
+            else if (levelName == StringResources.GetString(432781))
+            {
+                levelCode = StringResources.GetString(46027);
+            }
+            else if (levelName == StringResources.GetString(432792))
+            {
+                levelCode = StringResources.GetString(46455);
+            }
+            else if (levelName == StringResources.GetString(432803))
+            {
+                levelCode = StringResources.GetString(432921);
+            }
+            else if (levelName == StringResources.GetString(2491554))
+            {
+                levelCode = StringResources.GetString(2050976);
+            }
+            else if (levelName == StringResources.GetString(2491565))
+            {
+                levelCode = StringResources.GetString(2050981);
+            }
+            else if (levelName == StringResources.GetString(2491576))
+            {
+                levelCode = StringResources.GetString(46419);
+            }
+            else if (levelName == StringResources.GetString(2491587))
+            {
+                levelCode = StringResources.GetString(46207);
+            }
+            else if (levelName == StringResources.GetString(2491598))
+            {
+                levelCode = StringResources.GetString(2050986);
+            }
+            else if (levelName == StringResources.GetString(432825))
+            {
+                levelCode = StringResources.GetString(2050991);
+            }
+            else if (levelName == StringResources.GetString(432814))
+            {
+                levelCode = StringResources.GetString(46077);
+            }
+            else
+            {
+                levelCode = StringResources.GetString(44253);
+            }
+            return levelCode;
         }
     }
 }

@@ -99,79 +99,7 @@ namespace DBUtility.WEBEditionName
                         StaticHolder054.Invoke(parameters, StringResources.GetString(2491547), string.Empty);
 
                         string typeKey = SelfHolder106.Invoke(item);
-                        string typeName = "";
-                        if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(337809)))
-                        {
-                            typeName = StringResources.GetString(152958);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432715)))
-                        {
-                            typeName = StringResources.GetString(152972);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432726)))
-                        {
-                            typeName = StringResources.GetString(46367);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432737)))
-                        {
-                            typeName = StringResources.GetString(152997);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432748)))
-                        {
-                            typeName = StringResources.GetString(46131);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432759)))
-                        {
-                            typeName = StringResources.GetString(432913);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432770)))
-                        {
-                            typeName = StringResources.GetString(432916);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432781)))
-                        {
-                            typeName = StringResources.GetString(46027);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432792)))
-                        {
-                            typeName = StringResources.GetString(46455);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432803)))
-                        {
-                            typeName = StringResources.GetString(432921);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491554)))
-                        {
-                            typeName = StringResources.GetString(2050976);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491565)))
-                        {
-                            typeName = StringResources.GetString(2050981);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491576)))
-                        {
-                            typeName = StringResources.GetString(46419);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491587)))
-                        {
-                            typeName = StringResources.GetString(46207);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491598)))
-                        {
-                            typeName = StringResources.GetString(2050986);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432825)))
-                        {
-                            typeName = StringResources.GetString(2050991);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432814)))
-                        {
-                            typeName = StringResources.GetString(46077);
-                        }
-                        else
-                        {
-                            typeName = StringResources.GetString(44253);
-                        }
+                        string typeName = PriceLevelCode(typeKey);
                         StaticHolder054.Invoke(parameters, StringResources.GetString(2491609), typeName);
 
                         string remark;
@@ -330,78 +258,7 @@ namespace DBUtility.WEBEditionName
                         string existingId = InstanceHolder40.Invoke(item);
                         string typeName = ObjectToStringConverter.Hash(SelfHolder106.Invoke(item));
                         string typeKey = typeName;
-                        if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(337809)))
-                        {
-                            typeName = StringResources.GetString(152958);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432715)))
-                        {
-                            typeName = StringResources.GetString(152972);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432726)))
-                        {
-                            typeName = StringResources.GetString(46367);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432737)))
-                        {
-                            typeName = StringResources.GetString(152997);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432748)))
-                        {
-                            typeName = StringResources.GetString(46131);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432759)))
-                        {
-                            typeName = StringResources.GetString(432913);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432770)))
-                        {
-                            typeName = StringResources.GetString(432916);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432781)))
-                        {
-                            typeName = StringResources.GetString(46027);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432792)))
-                        {
-                            typeName = StringResources.GetString(46455);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432803)))
-                        {
-                            typeName = StringResources.GetString(432921);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491554)))
-                        {
-                            typeName = StringResources.GetString(2050976);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491565)))
-                        {
-                            typeName = StringResources.GetString(2050981);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491576)))
-                        {
-                            typeName = StringResources.GetString(46419);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491587)))
-                        {
-                            typeName = StringResources.GetString(46207);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491598)))
-                        {
-                            typeName = StringResources.GetString(2050986);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432825)))
-                        {
-                            typeName = StringResources.GetString(2050991);
-                        }
-                        else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432814)))
-                        {
-                            typeName = StringResources.GetString(46077);
-                        }
-                        else
-                        {
-                            typeName = StringResources.GetString(44253);
-                        }
+                        typeName = PriceLevelCode(typeKey);
 
                         GraspBaseData model = Holder0803.Invoke();
                         int UID = InstanceHolder0322.Invoke(model, DBName, EditionName, (GraspBaseDataEnum)IntConstants.GetInt(117712), existingId);
@@ -528,6 +385,85 @@ namespace DBUtility.WEBEditionName
         private static string SqlText(object value)
         {
             return Convert.ToString(value).Replace("'", "''");
+        }
+
+        /// <summary>The stored code of a price level name; the default level for any other name.</summary>
+        private static string PriceLevelCode(string typeKey)
+        {
+            string typeName;
+            if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(337809)))
+            {
+                typeName = StringResources.GetString(152958);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432715)))
+            {
+                typeName = StringResources.GetString(152972);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432726)))
+            {
+                typeName = StringResources.GetString(46367);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432737)))
+            {
+                typeName = StringResources.GetString(152997);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432748)))
+            {
+                typeName = StringResources.GetString(46131);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432759)))
+            {
+                typeName = StringResources.GetString(432913);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432770)))
+            {
+                typeName = StringResources.GetString(432916);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432781)))
+            {
+                typeName = StringResources.GetString(46027);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432792)))
+            {
+                typeName = StringResources.GetString(46455);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432803)))
+            {
+                typeName = StringResources.GetString(432921);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491554)))
+            {
+                typeName = StringResources.GetString(2050976);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491565)))
+            {
+                typeName = StringResources.GetString(2050981);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491576)))
+            {
+                typeName = StringResources.GetString(46419);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491587)))
+            {
+                typeName = StringResources.GetString(46207);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(2491598)))
+            {
+                typeName = StringResources.GetString(2050986);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432825)))
+            {
+                typeName = StringResources.GetString(2050991);
+            }
+            else if (InstanceHolder0806.AreEqual(typeKey, StringResources.GetString(432814)))
+            {
+                typeName = StringResources.GetString(46077);
+            }
+            else
+            {
+                typeName = StringResources.GetString(44253);
+            }
+            return typeName;
         }
     }
 }

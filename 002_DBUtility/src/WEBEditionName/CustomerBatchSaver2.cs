@@ -98,79 +98,7 @@ namespace DBUtility.WEBEditionName
                         StaticHolder054.Invoke(them, StringResources.GetString(2491526), string.Empty);
                         StaticHolder054.Invoke(them, StringResources.GetString(2491547), string.Empty);
                         string definition = SelfHolder106.Invoke(TableList[i]);
-                        string definitionCode = "";
-                        if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(337809)))
-                        {
-                            definitionCode = StringResources.GetString(152958);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432715)))
-                        {
-                            definitionCode = StringResources.GetString(152972);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432726)))
-                        {
-                            definitionCode = StringResources.GetString(46367);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432737)))
-                        {
-                            definitionCode = StringResources.GetString(152997);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432748)))
-                        {
-                            definitionCode = StringResources.GetString(46131);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432759)))
-                        {
-                            definitionCode = StringResources.GetString(432913);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432770)))
-                        {
-                            definitionCode = StringResources.GetString(432916);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432781)))
-                        {
-                            definitionCode = StringResources.GetString(46027);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432792)))
-                        {
-                            definitionCode = StringResources.GetString(46455);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432803)))
-                        {
-                            definitionCode = StringResources.GetString(432921);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491554)))
-                        {
-                            definitionCode = StringResources.GetString(2050976);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491565)))
-                        {
-                            definitionCode = StringResources.GetString(2050981);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491576)))
-                        {
-                            definitionCode = StringResources.GetString(46419);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491587)))
-                        {
-                            definitionCode = StringResources.GetString(46207);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491598)))
-                        {
-                            definitionCode = StringResources.GetString(2050986);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432825)))
-                        {
-                            definitionCode = StringResources.GetString(2050991);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432814)))
-                        {
-                            definitionCode = StringResources.GetString(46077);
-                        }
-                        else
-                        {
-                            definitionCode = StringResources.GetString(44253);
-                        }
+                        string definitionCode = PriceLevelCode(definition);
                         StaticHolder054.Invoke(them, StringResources.GetString(2491609), definitionCode);
                         string remark;
                         if (!InstanceHolder0806.AreEqual(InstanceHolder149.Invoke(TableList[i]), "") && InstanceHolder149.Invoke(TableList[i]) != null)
@@ -315,79 +243,7 @@ namespace DBUtility.WEBEditionName
                     {
                         string existingId = InstanceHolder40.Invoke(TableList[i]);
                         string definition = ObjectToStringConverter.Hash(SelfHolder106.Invoke(TableList[i]));
-                        string definitionCode;
-                        if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(337809)))
-                        {
-                            definitionCode = StringResources.GetString(152958);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432715)))
-                        {
-                            definitionCode = StringResources.GetString(152972);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432726)))
-                        {
-                            definitionCode = StringResources.GetString(46367);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432737)))
-                        {
-                            definitionCode = StringResources.GetString(152997);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432748)))
-                        {
-                            definitionCode = StringResources.GetString(46131);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432759)))
-                        {
-                            definitionCode = StringResources.GetString(432913);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432770)))
-                        {
-                            definitionCode = StringResources.GetString(432916);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432781)))
-                        {
-                            definitionCode = StringResources.GetString(46027);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432792)))
-                        {
-                            definitionCode = StringResources.GetString(46455);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432803)))
-                        {
-                            definitionCode = StringResources.GetString(432921);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491554)))
-                        {
-                            definitionCode = StringResources.GetString(2050976);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491565)))
-                        {
-                            definitionCode = StringResources.GetString(2050981);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491576)))
-                        {
-                            definitionCode = StringResources.GetString(46419);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491587)))
-                        {
-                            definitionCode = StringResources.GetString(46207);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491598)))
-                        {
-                            definitionCode = StringResources.GetString(2050986);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432825)))
-                        {
-                            definitionCode = StringResources.GetString(2050991);
-                        }
-                        else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432814)))
-                        {
-                            definitionCode = StringResources.GetString(46077);
-                        }
-                        else
-                        {
-                            definitionCode = StringResources.GetString(44253);
-                        }
+                        string definitionCode = PriceLevelCode(definition);
                         GraspBaseData baseData = Holder0803.Invoke();
                         int typeId = InstanceHolder0322.Invoke(baseData, DBName, EditionName, (GraspBaseDataEnum)IntConstants.GetInt(118200), existingId);
                         StringBuilder sqlBuilder = EmptyBufferHolder.CreateStringBuilder();
@@ -497,6 +353,85 @@ namespace DBUtility.WEBEditionName
         private static string EscapeSqlText(object value)
         {
             return value == null ? "" : value.ToString().Replace("'", "''");
+        }
+
+        /// <summary>The stored code of a price level name; the default level for any other name.</summary>
+        private static string PriceLevelCode(string definition)
+        {
+            string definitionCode;
+            if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(337809)))
+            {
+                definitionCode = StringResources.GetString(152958);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432715)))
+            {
+                definitionCode = StringResources.GetString(152972);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432726)))
+            {
+                definitionCode = StringResources.GetString(46367);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432737)))
+            {
+                definitionCode = StringResources.GetString(152997);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432748)))
+            {
+                definitionCode = StringResources.GetString(46131);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432759)))
+            {
+                definitionCode = StringResources.GetString(432913);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432770)))
+            {
+                definitionCode = StringResources.GetString(432916);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432781)))
+            {
+                definitionCode = StringResources.GetString(46027);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432792)))
+            {
+                definitionCode = StringResources.GetString(46455);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432803)))
+            {
+                definitionCode = StringResources.GetString(432921);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491554)))
+            {
+                definitionCode = StringResources.GetString(2050976);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491565)))
+            {
+                definitionCode = StringResources.GetString(2050981);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491576)))
+            {
+                definitionCode = StringResources.GetString(46419);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491587)))
+            {
+                definitionCode = StringResources.GetString(46207);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(2491598)))
+            {
+                definitionCode = StringResources.GetString(2050986);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432825)))
+            {
+                definitionCode = StringResources.GetString(2050991);
+            }
+            else if (InstanceHolder0806.AreEqual(definition, StringResources.GetString(432814)))
+            {
+                definitionCode = StringResources.GetString(46077);
+            }
+            else
+            {
+                definitionCode = StringResources.GetString(44253);
+            }
+            return definitionCode;
         }
     }
 

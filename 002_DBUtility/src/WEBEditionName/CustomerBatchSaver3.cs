@@ -96,79 +96,7 @@ namespace DBUtility.WEBEditionName
                         procParams.Add(StringResources.GetString(2491526), string.Empty);
                         procParams.Add(StringResources.GetString(2491547), string.Empty);
                         string priceLevel = TableList[k].PriceLevel;
-                        string priceValue = "";
-                        if (priceLevel == StringResources.GetString(337809))
-                        {
-                            priceValue = StringResources.GetString(152958);
-                        }
-                        else if (priceLevel == StringResources.GetString(432715))
-                        {
-                            priceValue = StringResources.GetString(152972);
-                        }
-                        else if (priceLevel == StringResources.GetString(432726))
-                        {
-                            priceValue = StringResources.GetString(46367);
-                        }
-                        else if (priceLevel == StringResources.GetString(432737))
-                        {
-                            priceValue = StringResources.GetString(152997);
-                        }
-                        else if (priceLevel == StringResources.GetString(432748))
-                        {
-                            priceValue = StringResources.GetString(46131);
-                        }
-                        else if (priceLevel == StringResources.GetString(432759))
-                        {
-                            priceValue = StringResources.GetString(432913);
-                        }
-                        else if (priceLevel == StringResources.GetString(432770))
-                        {
-                            priceValue = StringResources.GetString(432916);
-                        }
-                        else if (priceLevel == StringResources.GetString(432781))
-                        {
-                            priceValue = StringResources.GetString(46027);
-                        }
-                        else if (priceLevel == StringResources.GetString(432792))
-                        {
-                            priceValue = StringResources.GetString(46455);
-                        }
-                        else if (priceLevel == StringResources.GetString(432803))
-                        {
-                            priceValue = StringResources.GetString(432921);
-                        }
-                        else if (priceLevel == StringResources.GetString(2491554))
-                        {
-                            priceValue = StringResources.GetString(2050976);
-                        }
-                        else if (priceLevel == StringResources.GetString(2491565))
-                        {
-                            priceValue = StringResources.GetString(2050981);
-                        }
-                        else if (priceLevel == StringResources.GetString(2491576))
-                        {
-                            priceValue = StringResources.GetString(46419);
-                        }
-                        else if (priceLevel == StringResources.GetString(2491587))
-                        {
-                            priceValue = StringResources.GetString(46207);
-                        }
-                        else if (priceLevel == StringResources.GetString(2491598))
-                        {
-                            priceValue = StringResources.GetString(2050986);
-                        }
-                        else if (priceLevel == StringResources.GetString(432825))
-                        {
-                            priceValue = StringResources.GetString(2050991);
-                        }
-                        else if (priceLevel == StringResources.GetString(432814))
-                        {
-                            priceValue = StringResources.GetString(46077);
-                        }
-                        else
-                        {
-                            priceValue = StringResources.GetString(44253);
-                        }
+                        string priceValue = PriceLevelCode(priceLevel);
                         procParams.Add(StringResources.GetString(2491609), priceValue);
                         procParams.Add(StringResources.GetString(2491626), TableList[k].CreditTotal != "" && TableList[k].CreditTotal != null ? TableList[k].CreditTotal : StringResources.GetString(44241));
                         procParams.Add(StringResources.GetString(2491647), StringResources.GetString(44250));
@@ -258,78 +186,7 @@ namespace DBUtility.WEBEditionName
                     {
                         string typeId = TableList[k].TypeId;
                         string priceLevel = TableList[k].PriceLevel.ToString();
-                        if (priceLevel == StringResources.GetString(337809))
-                        {
-                            priceLevel = StringResources.GetString(152958);
-                        }
-                        else if (priceLevel == StringResources.GetString(432715))
-                        {
-                            priceLevel = StringResources.GetString(152972);
-                        }
-                        else if (priceLevel == StringResources.GetString(432726))
-                        {
-                            priceLevel = StringResources.GetString(46367);
-                        }
-                        else if (priceLevel == StringResources.GetString(432737))
-                        {
-                            priceLevel = StringResources.GetString(152997);
-                        }
-                        else if (priceLevel == StringResources.GetString(432748))
-                        {
-                            priceLevel = StringResources.GetString(46131);
-                        }
-                        else if (priceLevel == StringResources.GetString(432759))
-                        {
-                            priceLevel = StringResources.GetString(432913);
-                        }
-                        else if (priceLevel == StringResources.GetString(432770))
-                        {
-                            priceLevel = StringResources.GetString(432916);
-                        }
-                        else if (priceLevel == StringResources.GetString(432781))
-                        {
-                            priceLevel = StringResources.GetString(46027);
-                        }
-                        else if (priceLevel == StringResources.GetString(432792))
-                        {
-                            priceLevel = StringResources.GetString(46455);
-                        }
-                        else if (priceLevel == StringResources.GetString(432803))
-                        {
-                            priceLevel = StringResources.GetString(432921);
-                        }
-                        else if (priceLevel == StringResources.GetString(2491554))
-                        {
-                            priceLevel = StringResources.GetString(2050976);
-                        }
-                        else if (priceLevel == StringResources.GetString(2491565))
-                        {
-                            priceLevel = StringResources.GetString(2050981);
-                        }
-                        else if (priceLevel == StringResources.GetString(2491576))
-                        {
-                            priceLevel = StringResources.GetString(46419);
-                        }
-                        else if (priceLevel == StringResources.GetString(2491587))
-                        {
-                            priceLevel = StringResources.GetString(46207);
-                        }
-                        else if (priceLevel == StringResources.GetString(2491598))
-                        {
-                            priceLevel = StringResources.GetString(2050986);
-                        }
-                        else if (priceLevel == StringResources.GetString(432825))
-                        {
-                            priceLevel = StringResources.GetString(2050991);
-                        }
-                        else if (priceLevel == StringResources.GetString(432814))
-                        {
-                            priceLevel = StringResources.GetString(46077);
-                        }
-                        else
-                        {
-                            priceLevel = StringResources.GetString(44253);
-                        }
+                        priceLevel = PriceLevelCode(priceLevel);
                         GraspBaseData gbs = new GraspBaseData();
                         int recId = gbs.GetRecId(DBName, EditionName, GraspBaseDataEnum.Btype, typeId);
                         StringBuilder sbSql = new StringBuilder();
@@ -403,6 +260,85 @@ namespace DBUtility.WEBEditionName
         private static string SqlValue(object value)
         {
             return value == null ? "" : value.ToString().Replace("'", "''");
+        }
+
+        /// <summary>The stored code of a price level name; the default level for any other name.</summary>
+        private static string PriceLevelCode(string priceLevel)
+        {
+            string priceValue;
+            if (priceLevel == StringResources.GetString(337809))
+            {
+                priceValue = StringResources.GetString(152958);
+            }
+            else if (priceLevel == StringResources.GetString(432715))
+            {
+                priceValue = StringResources.GetString(152972);
+            }
+            else if (priceLevel == StringResources.GetString(432726))
+            {
+                priceValue = StringResources.GetString(46367);
+            }
+            else if (priceLevel == StringResources.GetString(432737))
+            {
+                priceValue = StringResources.GetString(152997);
+            }
+            else if (priceLevel == StringResources.GetString(432748))
+            {
+                priceValue = StringResources.GetString(46131);
+            }
+            else if (priceLevel == StringResources.GetString(432759))
+            {
+                priceValue = StringResources.GetString(432913);
+            }
+            else if (priceLevel == StringResources.GetString(432770))
+            {
+                priceValue = StringResources.GetString(432916);
+            }
+            else if (priceLevel == StringResources.GetString(432781))
+            {
+                priceValue = StringResources.GetString(46027);
+            }
+            else if (priceLevel == StringResources.GetString(432792))
+            {
+                priceValue = StringResources.GetString(46455);
+            }
+            else if (priceLevel == StringResources.GetString(432803))
+            {
+                priceValue = StringResources.GetString(432921);
+            }
+            else if (priceLevel == StringResources.GetString(2491554))
+            {
+                priceValue = StringResources.GetString(2050976);
+            }
+            else if (priceLevel == StringResources.GetString(2491565))
+            {
+                priceValue = StringResources.GetString(2050981);
+            }
+            else if (priceLevel == StringResources.GetString(2491576))
+            {
+                priceValue = StringResources.GetString(46419);
+            }
+            else if (priceLevel == StringResources.GetString(2491587))
+            {
+                priceValue = StringResources.GetString(46207);
+            }
+            else if (priceLevel == StringResources.GetString(2491598))
+            {
+                priceValue = StringResources.GetString(2050986);
+            }
+            else if (priceLevel == StringResources.GetString(432825))
+            {
+                priceValue = StringResources.GetString(2050991);
+            }
+            else if (priceLevel == StringResources.GetString(432814))
+            {
+                priceValue = StringResources.GetString(46077);
+            }
+            else
+            {
+                priceValue = StringResources.GetString(44253);
+            }
+            return priceValue;
         }
     }
 }

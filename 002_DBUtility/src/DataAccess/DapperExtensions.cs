@@ -22,16 +22,7 @@ namespace DBUtility
         private static object Param(ref string sql, object param)
         {
             object[] values = param as object[] ?? (param is string || param is ValueType ? new[] { param } : null);
-            if (values != null && sql.Contains("{0}"))
-            {
-                DynamicParameters bound = new DynamicParameters();
-                for (int i = 0; i < values.Length; i++)
-                {
-                    sql = sql.Replace("{" + i + "}", "@p" + i);
-                    bound.Add("p" + i, values[i]);
-                }
-                return bound;
-            }
+            if (values != null && sql.Contains("{0}")) return Positional(ref sql, values);
             IEnumerable<IDataParameter> list = param as IEnumerable<IDataParameter>;
             if (param is IDataParameter) list = new[] { (IDataParameter)param };
             if (list == null) return param;
@@ -41,6 +32,18 @@ namespace DBUtility
                 if (p != null) parameters.Add(p.ParameterName, p.Value is DBNull ? null : p.Value, null, p.Direction);
             }
             return parameters;
+        }
+
+        /// <summary>The values bound to {0}, {1} ... of the statement, which then reads @p0, @p1 ...</summary>
+        public static DynamicParameters Positional(ref string sql, System.Collections.IList values)
+        {
+            DynamicParameters bound = new DynamicParameters();
+            for (int i = 0; i < values.Count; i++)
+            {
+                sql = sql.Replace("{" + i + "}", "@p" + i);
+                bound.Add("p" + i, values[i]);
+            }
+            return bound;
         }
 
         /// <summary>The context of one database on the configured server.</summary>

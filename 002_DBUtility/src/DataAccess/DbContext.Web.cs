@@ -49,12 +49,7 @@ namespace DBUtility
         /// <summary>The first value of the statement; {0}, {1} ... in it stand for the arguments, bound as parameters.</summary>
         public object ExecuteScalar(string sql, params object[] args)
         {
-            Dapper.DynamicParameters parameters = new Dapper.DynamicParameters();
-            for (int i = 0; i < args.Length; i++)
-            {
-                sql = sql.Replace("{" + i + "}", "@p" + i);
-                parameters.Add("p" + i, args[i]);
-            }
+            Dapper.DynamicParameters parameters = DapperExtensions.Positional(ref sql, args);
             return ExecuteScalar<object>(sql, parameters);
         }
 

@@ -32,12 +32,7 @@ namespace EVTAVIA
         /// <summary>The statement's rows; {0}, {1} ... in it stand for the arguments, bound as parameters.</summary>
         public static DataTable ExecuteDataTable(this DbContext db, string sql, params object[] args)
         {
-            Dapper.DynamicParameters parameters = new Dapper.DynamicParameters();
-            for (int i = 0; i < args.Length; i++)
-            {
-                sql = sql.Replace("{" + i + "}", "@p" + i);
-                parameters.Add("p" + i, args[i]);
-            }
+            Dapper.DynamicParameters parameters = DBUtility.DapperExtensions.Positional(ref sql, args);
             return db.ExecuteDataTable(sql, (object)parameters);
         }
     }

@@ -183,12 +183,7 @@ namespace DBUtility.WEBEditionName
         internal static DataTable SqlQuery(this string database, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
             System.Collections.IList list = param as System.Collections.IList;
-            if (list != null)
-            {
-                Dapper.DynamicParameters positional = new Dapper.DynamicParameters();
-                for (int i = 0; i < list.Count; i++) { sql = sql.Replace("{" + i + "}", "@p" + i); positional.Add("p" + i, list[i]); }
-                param = positional;
-            }
+            if (list != null) param = DapperExtensions.Positional(ref sql, list);
             using (DbContext db = DbContext.Create(database)) { return db.ExecuteDataTable(sql, param, null, commandTimeout, commandType); }
         }
 

@@ -185,19 +185,9 @@ namespace EVTAVIA
         public string TodayDataa(string BelratorValue)
         {
             Model.JsonClass.TodayDataaRootObject con = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.TodayDataaRootObject>(BelratorValue);
-            if (con.mjname.Userid == "83123")
+            if (ValidateToken(con.mjname.Token) == true)
             {
-                if (ValidateToken(con.mjname.Token) == true)
-                {
-                    return Newtonsoft.Json.JsonConvert.SerializeObject("异常：无权限");
-                }
-            }
-            else
-            {
-                if (ValidateToken(con.mjname.Token) == true)
-                {
-                    return Newtonsoft.Json.JsonConvert.SerializeObject("异常：无权限");
-                }
+                return Newtonsoft.Json.JsonConvert.SerializeObject("异常：无权限");
             }
 
 

@@ -12,7 +12,7 @@ namespace EVTAVIA
         public static IConnectionStringProvider GetCompanyInfo() => ConnectionStringProvider.GetConnection();
     }
 
-    // The shop's visit records (ShopController.5): the visit configuration, the salesmen and their
+    // The shop's visit records (ShopController.PassShopsAndVisits.cs): the visit configuration, the salesmen and their
     // access log with its visit targets, all in the shop's database.
     public class AccLogIndex
     {

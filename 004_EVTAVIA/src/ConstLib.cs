@@ -1,6 +1,6 @@
 namespace EVTAVIA
 {
-    // The numbered scripts of the call-plan import (ShopController.11); the controller's comments
+    // The numbered scripts of the call-plan import (ShopController.CallPlanningExcel.cs); the controller's comments
     // number the customer check 1006 and the operator check 1007; the repeat check's number is not stated.
     public static class ConstLib
     {

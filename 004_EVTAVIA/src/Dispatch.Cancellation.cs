@@ -4,7 +4,7 @@ using DBUtility;
 
 namespace EVTAVIA
 {
-    // The dispatch-bill cancellation of the web pages (WltDispatchController.9-10): the order
+    // The dispatch-bill cancellation of the web pages (WltDispatchController.DispatchInfo.cs and .CancelDispatch.cs): the order
     // system's database, the bill keys' DES text and the request of the controller's context.
 
     /// <summary>The program's settings (Web.config).</summary>

@@ -977,7 +977,7 @@ namespace WlStockRank.comMthod
 
 namespace EVTAVIA
 {
-    // The dispatch print, plan and loading lists (WltDispatchController.7): the account set's procedures, one page at a time.
+    // The dispatch print, plan and loading lists (WltDispatchController.DispatchBillDetails.cs): the account set's procedures, one page at a time.
     internal static class DispatchProcedures
     {
         internal static DataTable Run(string connectionString, string procedure, object param)

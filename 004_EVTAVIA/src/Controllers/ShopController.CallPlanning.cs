@@ -1,6 +1,6 @@
 namespace EVTAVIA.Controllers
 {
-    // The call-planning lists the shop pages take from their own queries (ShopController.10).
+    // The call-planning lists the shop pages take from their own queries (ShopController.CallPlanningQueries.cs).
     public partial class ShopController
     {
         private static class DealerCommon

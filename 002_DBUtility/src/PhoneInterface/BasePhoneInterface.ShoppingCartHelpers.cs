@@ -6,7 +6,7 @@ using Dapper;
 using Model;
 using Newtonsoft.Json;
 
-// What BasePhoneInterface.41.cs (the ordering platform's stock and shopping-cart members) calls and no
+// What BasePhoneInterface.ZENMEFENShoppingCart.cs (the ordering platform's stock and shopping-cart members) calls and no
 // file held: the edition by name, the batch stock read under its shorter name, the request's run as the
 // account set's procedure of the member's name, the logged request's fields and the log's database.
 namespace DBUtility.PhoneInterface

@@ -5,7 +5,7 @@ using Dapper;
 using Model;
 using Newtonsoft.Json;
 
-// What BasePhoneInterface.43.cs (the ordering platform's stock display, template messages and product
+// What BasePhoneInterface.ZENMEFENPTypeDetail.cs (the ordering platform's stock display, template messages and product
 // detail page) calls and no file held: the account set's stock settings, the image address, the
 // contexts on the configured server, the value readers and the error log.
 namespace DBUtility.PhoneInterface

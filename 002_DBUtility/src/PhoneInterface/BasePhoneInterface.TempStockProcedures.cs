@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using Dapper;
 
-// What BasePhoneInterface.40.cs (the ordering platform's temporary-stock check before a bill is saved)
+// What BasePhoneInterface.ZENMEFENStockCheck.cs (the ordering platform's temporary-stock check before a bill is saved)
 // calls and no file held: the edition by name, its settings, the contexts on the configured server, the
 // temporary-stock procedures of the account set (named as the members, as the DAL's other procedure
 // members are) and the stock row check of a report line.

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-// The ordering platform's (客户通) pay-data interface that BasePhoneInterface.38 runs on: its request
+// The ordering platform's (客户通) pay-data interface that BasePhoneInterface.ZENMEFENWeChatPay.cs runs on: its request
 // types, statements, column names, pay-channel codes, reply codes and messages. No file held them;
-// they are written from that file's calls, with the reply codes and messages of its sibling (.37).
+// they are written from that file's calls, with the reply codes and messages of its sibling (BasePhoneInterface.ZENMEFENH5Pay.cs).
 namespace DBUtility.PhoneInterface
 {
     /// <summary>The request types of the platform's interface calls (the log names a request by them).</summary>
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
         public const string 支付宝 = "支付宝";
     }
 
-    /// <summary>The reply codes (BasePhoneInterface.37/.41: "0" done, "0000" answered without the data).</summary>
+    /// <summary>The reply codes (BasePhoneInterface.ZENMEFENH5Pay.cs and .ZENMEFENShoppingCart.cs: "0" done, "0000" answered without the data).</summary>
     internal static class BusinessErrCode
     {
         public const string ErrCodeSuccess = "0";

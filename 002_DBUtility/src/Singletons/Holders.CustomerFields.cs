@@ -1,6 +1,6 @@
 using Model;
 
-// The obfuscator's field readers of the customer update that BasePhoneInterface.insertdata (.7) records:
+// The obfuscator's field readers of the customer update that BasePhoneInterface.insertdata (BasePhoneInterface.CustomerInsert.cs) records:
 // each returns one field. The account set, its edition and the customer's type id are read by name
 // (SingletonHolder56 reads EditionName elsewhere too) and DataType chooses a new row or an update;
 // the SQL that lists the other fields is hidden, so they are matched in the order the statement writes

@@ -3,7 +3,7 @@ using DBUtility;
 using DBUtility.PhoneInterface;
 using Model;
 
-// What BasePhoneInterface.42.cs (an order's products put back into the ordering platform's shopping
+// What BasePhoneInterface.ZENMEFENOrderToShoppingCart.cs (an order's products put back into the ordering platform's shopping
 // cart) calls and no file held: the request's fields, its statements' parameters by name, the account
 // set's settings and user condition, and the site password of the cart configuration.
 namespace DBUtility.PhoneInterface

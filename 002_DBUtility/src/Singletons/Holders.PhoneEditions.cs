@@ -432,7 +432,7 @@ namespace DBUtility.PhoneInterface
 
 namespace Singletons
 {
-    // UpdateBIllDispatchState's calls under this edition's names (see Holders.Added.cs).
+    // UpdateBIllDispatchState's calls under this edition's names (see Holders.PhoneRequests.cs).
     internal static partial class SharedHolder105 { internal static string GetKind(GetDispatchBillListModel m) { return GetFlag(m); } }
     internal static partial class SingletonHolder0497 { internal static string GetFlowId(GetDispatchBillListModel m) { return GetText(m); } }
     internal static partial class EmptyHolder152 { internal static string GetValue(BasePhoneInterface phone, string dbName) { return GetConfigValue(phone, dbName); } }

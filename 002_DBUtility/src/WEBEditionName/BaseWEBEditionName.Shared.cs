@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
             return list;
         }
 
-        // moved from BTypeQuery.2.cs (BTypeQuery)
+        // moved from BTypeQuery
         public virtual int GetRemoveAndRedWord(string DBName)
         {
             DispatchBillPubClass TBC = new DispatchBillPubClass();
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
             return flag;
         }
 
-        // moved from BTypeQuery.cs (BTypeQuery)
+        // moved from BTypeQuery
         public virtual DataTable GetDlySaleAndBakDlyOrderN(string where, string DBName, string dispatchBillType)
         {
             string strnumber = string.Empty;
@@ -138,19 +138,19 @@ namespace DBUtility.WEBEditionName
             return DBUtilityHelper.QueryDataBySql(new StringBuilder().Append("USE [").Append(DBName).Append("] ").Append(strSql).ToString(), CommandType.Text);
         }
 
-        // moved from BTypeQuery.2.cs (BTypeQuery)
+        // moved from BTypeQuery
         public virtual DataTable GetStockSelectN(string DBName, string stypeId)
         {
             return new DbHelperSQL(new DbFactory().GetDb(), DBName).Query(SQLStrings.GetStockSelect(true)).Tables[0];
         }
 
-        // moved from BTypeQuery.2.cs (BTypeQuery)
+        // moved from BTypeQuery
         public virtual DataTable GetStockSelect(string STypeID,string DBName)
         {
             return new DbHelperSQL(new DbFactory().GetDb(), DBName).Query(SQLStrings.GetStockSelect(false)).Tables[0];
         }
 
-        // moved from BTypeQuery.2.cs (BTypeQuery)
+        // moved from BTypeQuery
         public virtual int UpdateBtypeAddress(string address, string btypeid, string DBName)
         {
             DbHelperSQL DBSql = new DbHelperSQL(new DbFactory().GetDb(), DBName);
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
             return DBSql.ExecuteSql("UPDATE [Btype] SET [Address]=@Address where BTypeID=@BTypeID", parameters);
         }
 
-        // moved from BTypeQuery.2.cs (BTypeQuery)
+        // moved from BTypeQuery
         public virtual DataTable GetTree(string DBName,string TypeT,string id)
         {
             #region
@@ -184,19 +184,19 @@ namespace DBUtility.WEBEditionName
             #endregion
         }
 
-        // moved from BTypeQuery.2.cs (BTypeQuery)
+        // moved from BTypeQuery
         public virtual DataTable GetTodayBillTotalWithMap(string btypeid, string DBName)
         {
             return new DbHelperSQL(new DbFactory().GetDb(), DBName).Query(SQLStrings.GetTodayBillTotalWithMap(btypeid)).Tables[0];
         }
 
-        // moved from BTypeQuery.2.cs (BTypeQuery)
+        // moved from BTypeQuery
         public virtual DataTable GetCustomerInfoWithMap(string btypeid, string DBName)
         {
             return new DbHelperSQL(new DbFactory().GetDb(), DBName).Query(SQLStrings.GetCustomerInfoWithMap(btypeid, " order by "+ SQLStrings.BoosCount + " asc ")).Tables[0];
         }
 
-        // moved from ElnoRix_12_8.2.cs (ElnoRix_12_8)
+        // moved from ElnoRix_12_8
 		public virtual bool CheckMobileWhenUpdateBtype(string btypeid, string mobile, string DBName)
 		{
 			// A blank mobile always passes; otherwise it fails when Get_AdjResult on the matching
@@ -208,7 +208,7 @@ namespace DBUtility.WEBEditionName
 			return true;
 		}
 
-        // moved from ElnoRix_12_8.3.cs (ElnoRix_12_8)
+        // moved from ElnoRix_12_8
         /// <summary>
         /// 新增/修改端午客户档案
         /// </summary>
@@ -626,13 +626,13 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
             return result;
         }
 
-        // moved from ElnoRix_12_8.4.cs (ElnoRix_12_8)
+        // moved from ElnoRix_12_8
         public virtual DataTable GetStockAll(string DBName)
         {
             return DbHelperSQL.Query(new DbContext(DbContext.SysTemDBName, DBName), DESEncrypt.Decrypt("i6Lcr1zS8HCEkjNvRX9d/Suy+wzkGFPjThQ/ILsk0Lc="), null).Tables[EnumState.零.ToInt()];
         }
 
-        // moved from ERPA8Top_98_3.19.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// Builds the sales-return analysis list in three stages: an optional product filter, a
         /// customer filter chosen by a stored setting, and a column set chosen by type.
@@ -727,7 +727,7 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
             return dt;
         }
 
-        // moved from ElnoRix_12_8.5.cs (ElnoRix_12_8)
+        // moved from ElnoRix_12_8
         /// <summary>
         /// Returns the check rows for this edition by running a query built from the caller's text
         /// against the database named by DBName.
@@ -746,7 +746,7 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
                 IntConstants.GetInt(138928));
         }
 
-        // moved from ElnoRix_12_8.4.cs (ElnoRix_12_8)
+        // moved from ElnoRix_12_8
         public virtual DataTable GetBtypeFinishTableList(int page, int pagesize, ref DataTable count, string begindate, string enddate, string loginid, string lode, string DBName)
         {
             string where = string.Format(DESEncrypt.Decrypt("oSJuT8ie/r0UVKVXxDCGQMDi158T3+kW7xDf53eV5F6dlk9VtO9v/olNJ62SJmO0O+ThSLuz2f5eTYfz8P+1VZI91AEP29jW4Jq6EaX+L4tUhRHOJbWK89fF5opDbZ3ts9mt4KmQ7riKJGrW"));
@@ -796,13 +796,13 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
             return DbHelperSQL.Query(new DbContext(DbContext.SysTemDBName, DBName), jp, null).Tables[EnumState.零.ToInt()];
         }
 
-        // moved from ElnoRix_12_8.4.cs (ElnoRix_12_8)
+        // moved from ElnoRix_12_8
         public virtual DataTable GetBtypeidToSelect(string DBName)
         {
             return DbHelperSQL.Query(new DbContext(DbContext.SysTemDBName, DBName), "select BtypeId as value,fullname as text from BuyOrSell   where ISNULL(BuyOrSellname,'')!='供应商'", null).Tables[EnumState.零.ToInt()];
         }
 
-        // moved from BTypeQuery.5.cs (BTypeQuery)
+        // moved from BTypeQuery
         /// <summary>
         /// 获取个人修改客户列表
         /// </summary>
@@ -919,7 +919,7 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
             return dataTable;
         }
 
-        // moved from BTypeQuery.5.cs (BTypeQuery)
+        // moved from BTypeQuery
         /// <summary>
         /// 删除删除修改信息
         /// </summary>
@@ -933,7 +933,7 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
             return DbContext.ExecuteNonQuery(ClsConnectionSQLServer.Instance.GetConnectionString(DBName), sql);
         }
 
-        // moved from BTypeQuery.5.cs (BTypeQuery)
+        // moved from BTypeQuery
         /// <summary>
         /// 获取修改信息的提交人账号
         /// </summary>
@@ -954,7 +954,7 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
             return dataTable;
         }
 
-        // moved from BTypeQuery.5.cs (BTypeQuery)
+        // moved from BTypeQuery
         /// <summary>
         /// 修改更改
         /// </summary>
@@ -980,7 +980,7 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
             return DbContext.ExecuteNonQuery(ClsConnectionSQLServer.Instance.GetConnectionString(DBName), sqlText);
         }
 
-        // moved from ERPA8Top_98_3.3.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         public virtual DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
         {
             string CustomSql = "";
@@ -1031,7 +1031,7 @@ page * pagesize + ""};
             return DbHp.GetDataTable(DbHp.GetPetaPocoDbContext(DbConfigHelp.Instance().GetDbContext(), DBName), sql, true);
         }
 
-        // moved from ERPA8Top_98_3.3.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         public virtual DataTable GetSimpleCallPlanBtype(string selectType, string search, string parid, int pageSize, int page, ref int total, string DBName)
         {
             string CustomSql = "";
@@ -1086,7 +1086,7 @@ page * pagesize + ""};
             return DbHp.GetDataTable(DbHp.GetPetaPocoDbContext(DbConfigHelp.Instance().GetDbContext(), DBName), sql, true);
         }
 
-        // moved from ERPA8Top_98_3.3.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// This count overload builds its filter with the same rules as the paged picker, so a
         /// blank parid and a blank term count every row in t_BD_Btype.
@@ -1130,7 +1130,7 @@ page * pagesize + ""};
             return Convert.ToInt32(DbHp.ExecuteScalar(DbHp.GetPetaPocoDbContext(DbConfigHelp.Instance().GetDbContext(), DBName), sql));
         }
 
-        // moved from ElnoRix_12_8.cs_0747b01c.cs (ElnoRix_12_8)
+        // moved from ElnoRix_12_8
         public virtual DataTable GetBackcustomerSelect(int pagesize, int page, string parid, string DBName)
         {
             // With no parent given, the list defaults to parents "0" and "1".
@@ -1140,7 +1140,7 @@ page * pagesize + ""};
             return DbFactory.GetDbContext(DBName).QuerySql(sql).Tables[0];
         }
 
-        // moved from ElnoRix_12_8.cs_0747b01c.cs (ElnoRix_12_8)
+        // moved from ElnoRix_12_8
         public virtual int GetBackcustomerSelect( string parid, string DBName)
         {
             // Uses the same default parent list as the paged query, "0,1", so the count and the
@@ -1152,7 +1152,7 @@ page * pagesize + ""};
             return Convert.ToInt32(DbFactory.GetDbContext(DBName).QueryScalar(sql));
         }
 
-        // moved from ERPA8Top_98_3.4.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// 获取生产企业信息
         /// </summary>
@@ -1193,7 +1193,7 @@ page * pagesize + ""};
             #endregion
         }
 
-        // moved from ERPA8Top_98_3.4.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// 计算出生产企业数量
         /// </summary>
@@ -1231,7 +1231,7 @@ page * pagesize + ""};
 
         }
 
-        // moved from ERPA8Top_98_3.4.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// 获取补录审核信息
         /// </summary>
@@ -1253,7 +1253,7 @@ where ParID='{0}' and BackNum is not null and isdelete=0 and BackNum like '%补�
 
         }
 
-        // moved from ERPA8Top_98_3.4.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// 计算出补录审核数量
         /// </summary>
@@ -1271,7 +1271,7 @@ where ParID='{0}' and BackNum is not null and isdelete=0 and BackNum like '%补�
 
         }
 
-        // moved from ERPA8Top_98_3.4.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// 获取生产企业卡证信息
         /// </summary>
@@ -1331,7 +1331,7 @@ where t.num>{1} and t.num<={2}", strsql, (pageNo - 1) * pageSize + 0, pageNo * p
             return result;
         }
 
-        // moved from ERPA8Top_98_3.4.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// 获取生产企业卡证统计信息
         /// </summary>
@@ -1368,7 +1368,7 @@ from  ELcustomsBook a,customer b where a.P_etpsInnerID=b.[CInnerCode] {0}", cont
             return result;
         }
 
-        // moved from ERPA8Top_98_3.4.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// 获取生产企业备案详细信息
         /// </summary>
@@ -1391,7 +1391,7 @@ from  ELcustomsBook a,customer b where a.P_etpsInnerID=b.[CInnerCode] {0}", cont
             return details;
         }
 
-        // moved from BTypeQuery.7.cs (BTypeQuery)
+        // moved from BTypeQuery
         /// <summary>
         /// 查询促销价
         /// </summary>
@@ -1420,7 +1420,7 @@ from  ELcustomsBook a,customer b where a.P_etpsInnerID=b.[CInnerCode] {0}", cont
             return dt;
         }
 
-        // moved from ElnoRix_12_8.7.cs (ElnoRix_12_8)
+        // moved from ElnoRix_12_8
         public virtual DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, string saleitemid, string promoName, int pageSize, int page, ref int counts, string DBName)
         {
             var strWhere = string.Empty;
@@ -1463,7 +1463,7 @@ from  ELcustomsBook a,customer b where a.P_etpsInnerID=b.[CInnerCode] {0}", cont
             return recode.GetWEBRecodeDB(DBName).ExecuteDataTable(CommandType.Text, strSql);
         }
 
-        // moved from ERPA8Top_98_3.5.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
 		public virtual bool ImportPeriodPromotionData(string billCode, string staDate, string endDate1, string btypeids, string LoginId, string DBName)
 		{
 			string SqlString = "@SqlString=SELECT B.BTypeID,B.SafeNum,B.TopNum,B.BarCode,B.PID,B.Specification,B.Unitid,B.ComPID,B.PTypeID FROM T_Franchisee AS A WITH ( NOLOCK ) INNER JOIN dbo.T_DecideTieredPrice AS B WITH ( NOLOCK ) ON A.PTypeID = B.BTypeID WHERE A.OperateDateTime <= @EndDate AND A.OperateDateTime >= @StaDate GROUP BY B.BTypeID,B.TopNum,B.SafeNum,B.BarCode,B.PID,B.Specification,B.Unitid,B.ComPID,B.PTypeID" + "@EndDate=" + endDate1 + "@StaDate=" + staDate;
@@ -1532,7 +1532,7 @@ from  ELcustomsBook a,customer b where a.P_etpsInnerID=b.[CInnerCode] {0}", cont
 			}
 		}
 
-        // moved from BTypeQuery.7.cs (BTypeQuery)
+        // moved from BTypeQuery
         /// <summary>
         /// 查询最大单号
         /// </summary>
@@ -1545,7 +1545,7 @@ from  ELcustomsBook a,customer b where a.P_etpsInnerID=b.[CInnerCode] {0}", cont
             return dt;
         }
 
-        // moved from ERPA8Top_98_3.4.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// 获取生产企业信息
         /// </summary>
@@ -1592,7 +1592,7 @@ isnull(mobile,'') as mobile,isnull(conman,'') as conman,isnull(BankCard,'') as B
             #endregion
         }
 
-        // moved from ERPA8Top_99_3.cs (ERPA8Top_99_3)
+        // moved from ERPA8Top_99_3
         /// <summary>
         /// 获取所有显示配置字段
         /// </summary>
@@ -1640,7 +1640,7 @@ isnull(mobile,'') as mobile,isnull(conman,'') as conman,isnull(BankCard,'') as B
             return dt;
         }
 
-        // moved from ERPA8Top_99_3.cs (ERPA8Top_99_3)
+        // moved from ERPA8Top_99_3
         /// <summary>
         /// 第十次修改-商业企业标准版-20150121-构建C#查询数据库方式
         /// </summary>
@@ -1752,7 +1752,7 @@ isnull(mobile,'') as mobile,isnull(conman,'') as conman,isnull(BankCard,'') as B
                 return "保存自定义字段成功";
         }
 
-        // moved from ERPA8Top_99_3.cs (ERPA8Top_99_3)
+        // moved from ERPA8Top_99_3
         /// <summary>
         /// A8顶级企业版-20150121-销售开票模块新增选单字段
         /// </summary>
@@ -1806,7 +1806,7 @@ isnull(mobile,'') as mobile,isnull(conman,'') as conman,isnull(BankCard,'') as B
             return list;
         }
 
-        // moved from ElnoRix_12_8.10.cs (ElnoRix_12_8)
+        // moved from ElnoRix_12_8
         public virtual DataTable GetStockListByStype(string StypeID, string DBName)
         {
             var context = DbContextFactory.GetDbContext(DbContextFactory.GetConnectionString(), DBName);
@@ -1824,7 +1824,7 @@ isnull(mobile,'') as mobile,isnull(conman,'') as conman,isnull(BankCard,'') as B
             }
         }
 
-        // moved from ERPA8Top_98_3.8.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         public virtual DataTable GetStypeListIndependentPrice( string DBName)
         {
             DbContext _context = ConnectionProvider.GetDbContext(OpenCertificateProvider.GetCertificateType(), DBName);
@@ -1851,7 +1851,7 @@ where
             }
         }
 
-        // moved from ERPA8Top_98_3.13.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         /// <summary>
         /// 采集确认看板分页查询(动态sql)
         /// </summary>
@@ -1931,7 +1931,7 @@ where
             }
         }
 
-        // moved from ERPA8Top_98_3.15.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         public virtual DataTable GetMoneyBillAtypeList(string DBName)
         {
             DbContext DB = DbContext.Create(DbContext.ConnName, DBName);
@@ -1947,7 +1947,7 @@ where
             }
         }
 
-        // moved from ERPA8Top_98_3.15.cs (ERPA8Top_98_3)
+        // moved from ERPA8Top_98_3
         public virtual DataTable GetCashAtypeList(string DBName)
         {
             DbContext DB = DbContext.Create(DbContext.ConnName, DBName);

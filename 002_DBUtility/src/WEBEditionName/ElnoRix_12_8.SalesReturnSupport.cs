@@ -10,7 +10,7 @@ using System.Web.Security;
 
 namespace DBUtility.WEBEditionName
 {
-    // What the sales-return analysis (ElnoRix_12_8.23.cs) runs on: the signed-in web user, the report period of
+    // What the sales-return analysis (ElnoRix_12_8.SalesReturnAnalysis.cs) runs on: the signed-in web user, the report period of
     // the request, statements on the configured server (they name their database themselves: "USE [db];" or
     // "[db].dbo.procedure"), the account set's list settings (TS_SysInfo) and the report's HTML table.
     internal partial class ElnoRix_12_8

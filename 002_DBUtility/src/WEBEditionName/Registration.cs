@@ -1,4 +1,4 @@
-// Licence and registration stand-ins for the base edition's registration members (BaseWEBEditionName.8/.9/.17:
+// Licence and registration stand-ins for the base edition's registration members (BaseWEBEditionName.ImageTypes/.Registration/.VirtualData:
 // GetIfRegister, GetRegister, the register-info reads, GetRegisterIDIstop, GetlistVirtual and the registry saves).
 // No registration data or key exists on this machine and none is made: every registration check answers
 // "not registered", the vendor's registration server (DataComm) is not had and always refuses (no rows, nothing

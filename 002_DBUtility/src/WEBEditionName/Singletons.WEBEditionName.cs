@@ -243,7 +243,7 @@ namespace Singletons
     internal static partial class Holder1364 { internal static int GetValue(GetDispatchGiveBackGoodsReportDataModel model) { return model.Page; } }
     internal static partial class SingletonHolder0936 { internal static int GetValue(GetDispatchGiveBackGoodsReportDataModel model) { return model.PageSize; } }
 
-    // The uploaded-image lists: the fields in the order the readable list (BaseWEBEditionName.14) fills them.
+    // The uploaded-image lists: the fields in the order the readable list (BaseWEBEditionName.ImagesByEmployee) fills them.
     internal static partial class InstanceHolder243 { internal static void Set(Belrator_UpimageModel item, string value) { item.name = value; } }
     internal static partial class InstanceHolder0666 { internal static void Set(Belrator_UpimageModel item, string value) { item.typeName = value; } }
     internal static partial class SingletonHolder1279 { internal static void Set(Belrator_UpimageModel item, string value) { item.type = value; } }

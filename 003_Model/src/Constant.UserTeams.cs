@@ -1,6 +1,6 @@
 namespace Model
 {
-    // The user-team pages (WLTManageController.63): their statements, columns and messages. Each message is its
+    // The user-team pages (WLTManageController): their statements, columns and messages. Each message is its
     // own name, as the part's other messages are. The statements are filled with string.Format by their callers:
     // users (Base_User: uu_num, uu_name, uu_nicheng, uu_mobilephone) and their teams (Base_UserTeamUser).
     public static partial class Constant

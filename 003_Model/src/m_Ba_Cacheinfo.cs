@@ -1,6 +1,6 @@
 namespace Model
 {
-    /// <summary>The SQL of the shop pages' call planning (ShopController.10), run on the user's account set.</summary>
+    /// <summary>The SQL of the shop pages' call planning (ShopController), run on the user's account set.</summary>
     public class m_Ba_Cacheinfo
     {
         public static class QueryCategory

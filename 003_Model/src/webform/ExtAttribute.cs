@@ -1,6 +1,6 @@
 namespace Model.webform
 {
-    // The web pages' session keys and reply codes (WltDispatchController.9).
+    // The web pages' session keys and reply codes (WltDispatchController).
     public static class ExtAttribute
     {
         public static class SystemKey

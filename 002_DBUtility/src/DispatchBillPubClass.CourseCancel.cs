@@ -3,7 +3,7 @@ using System.Data;
 
 namespace DBUtility
 {
-    // The dispatch-bill cancellation of the web pages (WltDispatchController.10): the bill's course
+    // The dispatch-bill cancellation of the web pages (WltDispatchController.CancelDispatch.cs): the bill's course
     // is loaded for the signed-in account, given its step, and saved as one course record.
     public partial class DispatchBillPubClass
     {

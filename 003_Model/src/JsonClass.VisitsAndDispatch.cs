@@ -828,11 +828,11 @@ namespace Model
 
             // The values set here are in place before Json.NET fills the object from a response,
             // so they only remain where the JSON leaves a field out.
-            InstanceHolder10.SetValue(this, EmbeddedStringReader.ReadString(4));
-            SingletonHolder33.SetValue(this, EmbeddedStringReader.ReadString(4));
+            SumQty = EmbeddedStringReader.ReadString(4);
+            SumTotal = EmbeddedStringReader.ReadString(4);
             // An absent body list then leaves an empty list rather than null, so callers can
             // iterate BodyList without a null check.
-            SingletonHolder55.SetValue(this, new List<GetDaySalePTypeListData>());
+            BodyList = new List<GetDaySalePTypeListData>();
 
         }
         //总数量
@@ -850,22 +850,22 @@ namespace Model
 
             // Each value here starts as an empty string, so a row whose JSON omits a field does
             // not leave null in it.
-            SingletonHolder44.SetValue(this, string.Empty);
-            SingletonHolder31.SetValue(this, string.Empty);
-            InstanceHolder42.SetValue(this, string.Empty);
-            SingletonHolder53.SetValue(this, string.Empty);
-            SingletonHolder12.SetValue(this, string.Empty);
-            InstanceHolder49.SetValue(this, string.Empty);
-            SingletonHolder13.SetValue(this, string.Empty);
-            InstanceHolder35.SetValue(this, string.Empty);
-            SingletonHolder43.SetValue(this, string.Empty);
-            SingletonHolder30.SetValue(this, string.Empty);
-            InstanceHolder01.SetValue(this, string.Empty);
-            SingletonHolder35.SetValue(this, string.Empty);
-            SingletonHolder38.SetValue(this, string.Empty);
-            InstanceHolder03.SetValue(this, string.Empty);
-            SingletonHolder50.SetValue(this, string.Empty);
-            InstanceHolder55.SetValue(this, string.Empty);
+            PTypeID = string.Empty;
+            PTypeCode = string.Empty;
+            PTypeName = string.Empty;
+            Standard = string.Empty;
+            Type = string.Empty;
+            Area = string.Empty;
+            BaseQty = string.Empty;
+            sUnitQty = string.Empty;
+            BaseTaxPrice = string.Empty;
+            UnitID = string.Empty;
+            UnitNum = string.Empty;
+            UnitRate = string.Empty;
+            UnitName = string.Empty;
+            UnitQty = string.Empty;
+            TaxPrice = string.Empty;
+            TaxTotal = string.Empty;
         }
         public string PTypeID { get; set; }
 
@@ -927,8 +927,8 @@ namespace Model
         {
             // These run before the caller or Json.NET sets any property, so any value assigned
             // afterwards replaces them.
-            SingletonHolder15.SetValue(this, EmbeddedStringReader.ReadString(7));
-            InstanceHolder36.SetValue(this, EmbeddedStringReader.ReadString(16));
+            DataType = EmbeddedStringReader.ReadString(7);
+            CountNub = EmbeddedStringReader.ReadString(16);
         }
         //业务员ID
         public string ETypeID { get; set; }

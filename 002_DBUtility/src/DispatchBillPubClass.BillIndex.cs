@@ -8,7 +8,7 @@ namespace DBUtility
         /// </summary>
         public bool UpdateBelratorZENMEFENBillIndex(UpdateBelratorZENMEFENBillIndexModel model)
         {
-            using (DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), model.DbName))
+            using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName))
             {
                 return db.Execute("update BelratorZENMEFENBillIndex set CarID=@CarID, DispatchType=@DispatchType, DispatchUserID=@DispatchUserID, DispatchDate=@DispatchDate where id=@BillID and BillType=@BillType",
                     new { model.CarID, model.DispatchType, model.DispatchUserID, model.DispatchDate, model.BillID, model.BillType }) > 0;

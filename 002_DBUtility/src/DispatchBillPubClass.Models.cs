@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Singletons;
+using System.IO;
 
 namespace DBUtility
 {
@@ -41,7 +42,7 @@ namespace DBUtility
                     break;
             }
 
-            DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+            DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
             try
             {
                 DapperExtensions.Execute(dbContext, StringResources.GetString(168468),
@@ -50,7 +51,7 @@ namespace DBUtility
             }
             finally
             {
-                if (dbContext != null) SingletonHolder1434.Dispose2(dbContext);
+                if (dbContext != null) dbContext.Dispose();
             }
 
             if (!string.IsNullOrWhiteSpace(DisplayBillID))
@@ -86,14 +87,14 @@ namespace DBUtility
                     sqlcmd = sqlcmd + string.Format(string.Concat(typeSqlArray));
                 }
 
-                DbContext dbContext1 = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+                DbContext dbContext1 = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
                 try
                 {
                     DapperExtensions.Execute(dbContext1, sqlcmd, null, null, null, null);
                 }
                 finally
                 {
-                    if (dbContext1 != null) SingletonHolder1434.Dispose2(dbContext1);
+                    if (dbContext1 != null) dbContext1.Dispose();
                 }
             }
             return result;
@@ -118,7 +119,7 @@ namespace DBUtility
             string ret = "";
             string sqlcmd = string.Empty;
 
-            DataTable dtImg_ = SingletonHolder0325.CreateDataTable();
+            DataTable dtImg_ = new DataTable();
 
             if (!string.IsNullOrWhiteSpace(BillID))
             {
@@ -129,26 +130,26 @@ namespace DBUtility
                     StringResources.GetString(174143)
                 };
                 sqlcmd = string.Format(string.Concat(tempSqlArray));
-                DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+                DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
                 try
                 {
                     ret = DapperExtensions.ExecuteSingle<string>(dbContext, "", sqlcmd, null, null, null, System.Data.CommandType.Text);
                 }
                 finally
                 {
-                    if (dbContext != null) SingletonHolder1434.Dispose2(dbContext);
+                    if (dbContext != null) dbContext.Dispose();
                 }
                 if (!string.IsNullOrWhiteSpace(ret))
                 {
-                    ret = StringResources.GetString(174527) + SingletonHolder026.Replace(ret, StringResources.GetString(174532), StringResources.GetString(174535));
-                    string imgPath = Singleton136.GetFullPath(ret);
+                    ret = StringResources.GetString(174527) + ret.Replace(StringResources.GetString(174532), StringResources.GetString(174535));
+                    string imgPath = Path.GetFullPath(ret);
                     if (!string.IsNullOrWhiteSpace(imgPath))
                     {
                         try
                         {
-                            if (SingletonHolder0468.Exists(imgPath))
+                            if (File.Exists(imgPath))
                             {
-                                SharedHolder091.Delete(imgPath);
+                                File.Delete(imgPath);
                             }
                         }
                         catch (Exception)

@@ -42,7 +42,7 @@ namespace DBUtility
 
                 Qstr.AppendFormat(StringResources.GetString(58099));
 
-                DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Model.DbName);
+                DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), Model.DbName);
                 try
                 {
                     // Steps is sent as the enum member name, not its numeric value; a value with
@@ -164,7 +164,7 @@ namespace DBUtility
                      }
                 }
 
-                DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Model.DbName);
+                DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), Model.DbName);
                 int result;
                 try
                 {
@@ -207,7 +207,7 @@ namespace DBUtility
 
                 Qstr.Append(StringResources.GetString(135278));
 
-                DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), ListModel.DbName);
+                DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), ListModel.DbName);
                 int result;
                 try
                 {
@@ -246,7 +246,7 @@ namespace DBUtility
                           return blResule;
                      }
 
-                     DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Model.DbName);
+                     DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), Model.DbName);
                      try
                      {
                           // A null timeout leaves the command timeout to the DbContext default.

@@ -118,7 +118,7 @@ namespace DBUtility
 
             // The context is disposed on every return path, including the early return of a parsed
             // ID.
-            using (DbContext dh = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DbName))
+            using (DbContext dh = new DbContext(ConnectionStringProvider.GetConnection(), DbName))
             {
                 // An unmatched category leaves SqlText empty, so the query is skipped and the
                 // method returns 0 instead of executing empty text.
@@ -242,7 +242,7 @@ namespace DBUtility
             {
                 return string.Empty;
             }
-            using (DbContext dh = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DbName))
+            using (DbContext dh = new DbContext(ConnectionStringProvider.GetConnection(), DbName))
             {
                 // The ID value is supplied as a query parameter under the name ID.
                 dt = dh.ExecuteDataTable(SqlText, new { ID }, null, null, CommandType.Text);

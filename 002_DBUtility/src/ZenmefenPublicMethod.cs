@@ -64,7 +64,7 @@ namespace DBUtility
                     }
 
 
-                    DbContext dbHelper = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+                    DbContext dbHelper = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
 
                     try
                     {
@@ -120,7 +120,7 @@ namespace DBUtility
             try
             {
                 string StrSql = string.Format("select FjlCode,Name,ZENMEFENUserID,Status from auth_user where ZENMEFENOpenID=@ZENMEFENOpenID");
-                DbContext dbHelper = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Convert.ToString(Model.CompanyCode));
+                DbContext dbHelper = new DbContext(ConnectionStringProvider.GetConnection(), Convert.ToString(Model.CompanyCode));
                 
                 try
                 {
@@ -191,7 +191,7 @@ namespace DBUtility
                 string Result = "OK";
                 string StrSql = string.Empty;
                 int sycnBoundFlage = 1;
-                DbContext dbHelper = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Convert.ToString(Model.CompanyCode));
+                DbContext dbHelper = new DbContext(ConnectionStringProvider.GetConnection(), Convert.ToString(Model.CompanyCode));
                 try
                 {
                     StrSql = string.Format(@"select SycnBoundFlage from auth_user where ZENMEFENOpenID=@ZENMEFENOpenID");
@@ -295,7 +295,7 @@ namespace DBUtility
                 // A blank user ID does nothing and returns false.
                 if (!string.IsNullOrWhiteSpace(ZENMEFENUserID))
                 {
-                    var dbHelpers = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Convert.ToString(DBName));
+                    var dbHelpers = new DbContext(ConnectionStringProvider.GetConnection(), Convert.ToString(DBName));
                     
                     try
                     {
@@ -342,7 +342,7 @@ namespace DBUtility
                 // a second one.
                 string StrSql = "select * from pos_order_hd where BillID=@BillID ";
                 System.Data.DataTable dts;
-                DbContext queryHelper = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+                DbContext queryHelper = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
                 try
                 {
                     dts = queryHelper.ExecuteDataTable(StrSql, new { BillID = BillID }, null, null, CommandType.Text);
@@ -396,7 +396,7 @@ namespace DBUtility
 
                 // For any other edition StrSql still holds the select, so the count below is not
                 // an update count.
-                DbContext dbHelper = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+                DbContext dbHelper = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
                 try
                 {
                     int count = dbHelper.Execute(Convert.ToString(StrSql), new { BillID = BillID }, null);

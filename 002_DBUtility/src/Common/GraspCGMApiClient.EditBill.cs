@@ -93,20 +93,20 @@ namespace DBUtility.Common
             string strSql2 = "";
             try
             {
-            	CMD = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), ClientContextProvider.TryGetInstance(this));
+            	CMD = new DbContext(ConnectionStringProvider.GetConnection(), ClientContextProvider.TryGetInstance(this));
                 try
                 {
-                    EmptyHolder04.ExecuteProcedure(CMD, strSql.ToString(), new { BillNumberID, VchCode, BillTypeID, EditBillID, BillType }, null, null, null);
+                    DapperExtensions.Execute(CMD, strSql.ToString(), new { BillNumberID, VchCode, BillTypeID, EditBillID, BillType }, null, null, null);
 
                     strSql2 = StringResources.GetString(12215725);
                     if (IsZENMEFENBill)
                         strSql2 = StringResources.GetString(12215776);
 
-                    SingletonHolder0476.Execute(CMD, strSql2, new { BillNumberID, BillTypeID }, null, null);
+                    DapperExtensions.Execute(CMD, strSql2, new { BillNumberID, BillTypeID }, null, null);
 
                     if (IsZENMEFENBill == true)
                     {
-                        EmptyHolder04.ExecuteProcedure(CMD, strSql1.ToString(), new { BillNumberID, BillDate, BTypeRecID }, null, null, null);
+                        DapperExtensions.Execute(CMD, strSql1.ToString(), new { BillNumberID, BillDate, BTypeRecID }, null, null, null);
                     }
 
                     result = true;
@@ -118,7 +118,7 @@ namespace DBUtility.Common
             }
             catch(Exception e)
             {
-            	InstanceHolder702.LogError(string.Concat(StringResources.GetString(12215835), e.ToString()));
+            	LogHelper.Error(string.Concat(StringResources.GetString(12215835), e.ToString()));
                 result = false;
             }
             return result;

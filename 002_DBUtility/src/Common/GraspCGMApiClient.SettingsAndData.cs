@@ -5,7 +5,6 @@ using System.Configuration;
 using System.Data;
 using System.IO;
 using DBUtility.PhoneInterface;
-using Singletons;
 
 namespace DBUtility.Common
 {

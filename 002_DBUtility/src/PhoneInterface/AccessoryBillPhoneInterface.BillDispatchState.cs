@@ -29,19 +29,19 @@ namespace DBUtility.PhoneInterface
             string sql_PickUp = "";
             string xml_sltype = StringResources.GetString(8360957);
             string str_OutDeptName = string.Empty;
-            if (CarrierGolf.IsMatch(SharedHolder105.GetFlag(model), StringResources.GetString(46100)))
+            if (model.IsBusiness == StringResources.GetString(46100))
             {
                 xml_sltype = StringResources.GetString(8360970);
             }
 
-            string strSql = EmptyHolder152.GetConfigValue(this, Holder145.GetImageObjectId(model));
-            string str_failmsg = SingletonHolder0855.GetFirmValue(this, Holder145.GetImageObjectId(model));
-            if ((InstanceHolder0998.IsNullOrEmpty(str_failmsg) ? 1 : 0) == IntConstants.GetInt(220756))
+            string strSql = EmptyHolder152.GetConfigValue(this, model.DbName);
+            string str_failmsg = SingletonHolder0855.GetFirmValue(this, model.DbName);
+            if ((string.IsNullOrEmpty(str_failmsg) ? 1 : 0) == IntConstants.GetInt(220756))
             {
-                str_OutDeptName = InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(8360993), str_failmsg, StringResources.GetString(51021)), new object[IntConstants.GetInt(220760)]);
+                str_OutDeptName = string.Format(string.Concat(StringResources.GetString(8360993), str_failmsg, StringResources.GetString(51021)), new object[IntConstants.GetInt(220760)]);
             }
             string sql_weight = strSql;
-            if (InstanceHolder0806.AreEqual(sql_weight, StringResources.GetString(2027340)))
+            if (sql_weight == StringResources.GetString(2027340))
             {
                 string[] param_Express = new string[IntConstants.GetInt(220764)];
                 param_Express[IntConstants.GetInt(220768)] = StringResources.GetString(8361074);
@@ -49,10 +49,10 @@ namespace DBUtility.PhoneInterface
                 param_Express[IntConstants.GetInt(220776)] = StringResources.GetString(8362042);
                 param_Express[IntConstants.GetInt(220780)] = str_OutDeptName;
                 param_Express[IntConstants.GetInt(220784)] = StringResources.GetString(58088);
-                param_Express[IntConstants.GetInt(220788)] = EscapeSqlLiteral(SingletonHolder0497.GetText(model));
+                param_Express[IntConstants.GetInt(220788)] = EscapeSqlLiteral(model.BillId);
                 param_Express[IntConstants.GetInt(220792)] = StringResources.GetString(6365062);
-                sql_Express = InstanceHolder11810.Format(LumenSentinel.Concat(param_Express), new object[IntConstants.GetInt(220796)]);
-                dt_Select_Express = SingletonHolder0867.Query(this, sql_Express, Holder145.GetImageObjectId(model));
+                sql_Express = string.Format(string.Concat(param_Express), new object[IntConstants.GetInt(220796)]);
+                dt_Select_Express = SingletonHolder0867.Query(this, sql_Express, model.DbName);
 
                 string[] param_Data = new string[IntConstants.GetInt(220800)];
                 param_Data[IntConstants.GetInt(220804)] = StringResources.GetString(8363892);
@@ -60,14 +60,14 @@ namespace DBUtility.PhoneInterface
                 param_Data[IntConstants.GetInt(220812)] = StringResources.GetString(8364882);
                 param_Data[IntConstants.GetInt(220816)] = str_OutDeptName;
                 param_Data[IntConstants.GetInt(220820)] = StringResources.GetString(58088);
-                param_Data[IntConstants.GetInt(220824)] = EscapeSqlLiteral(SingletonHolder0497.GetText(model));
+                param_Data[IntConstants.GetInt(220824)] = EscapeSqlLiteral(model.BillId);
                 param_Data[IntConstants.GetInt(220828)] = StringResources.GetString(6365062);
-                sql_PickUp = InstanceHolder11810.Format(LumenSentinel.Concat(param_Data), new object[IntConstants.GetInt(220832)]);
-                dt_Select_PickUp = SingletonHolder0867.Query(this, sql_PickUp, Holder145.GetImageObjectId(model));
+                sql_PickUp = string.Format(string.Concat(param_Data), new object[IntConstants.GetInt(220832)]);
+                dt_Select_PickUp = SingletonHolder0867.Query(this, sql_PickUp, model.DbName);
 
-                using (DbContext context = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model)))
+                using (DbContext context = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName))
                 {
-                    dt_Update = EmptyChecksumHolder.FetchData(context, sql_PickUp, null, null, null, (CommandType)IntConstants.GetInt(220836));
+                    dt_Update = DapperExtensions.ExecuteDataTable(context, sql_PickUp, null, null, null, (CommandType)IntConstants.GetInt(220836));
                 }
 
                 string[] param_Cancel = new string[IntConstants.GetInt(220840)];
@@ -76,37 +76,37 @@ namespace DBUtility.PhoneInterface
                 param_Cancel[IntConstants.GetInt(220852)] = StringResources.GetString(8367286);
                 param_Cancel[IntConstants.GetInt(220856)] = str_OutDeptName;
                 param_Cancel[IntConstants.GetInt(220860)] = StringResources.GetString(58088);
-                param_Cancel[IntConstants.GetInt(220864)] = EscapeSqlLiteral(SingletonHolder0497.GetText(model));
+                param_Cancel[IntConstants.GetInt(220864)] = EscapeSqlLiteral(model.BillId);
                 param_Cancel[IntConstants.GetInt(220868)] = StringResources.GetString(8370272);
                 param_Cancel[IntConstants.GetInt(220872)] = xml_sltype;
                 param_Cancel[IntConstants.GetInt(220876)] = StringResources.GetString(8371380);
                 param_Cancel[IntConstants.GetInt(220880)] = str_OutDeptName;
                 param_Cancel[IntConstants.GetInt(220884)] = StringResources.GetString(58088);
-                param_Cancel[IntConstants.GetInt(220888)] = EscapeSqlLiteral(SingletonHolder0497.GetText(model));
+                param_Cancel[IntConstants.GetInt(220888)] = EscapeSqlLiteral(model.BillId);
                 param_Cancel[IntConstants.GetInt(220892)] = StringResources.GetString(6371728);
-                resultStr = InstanceHolder11810.Format(LumenSentinel.Concat(param_Cancel), new object[IntConstants.GetInt(220896)]);
+                resultStr = string.Format(string.Concat(param_Cancel), new object[IntConstants.GetInt(220896)]);
             }
             #endregion
 
-            if ((InstanceHolder0998.IsNullOrEmpty(resultStr) ? 1 : 0) == IntConstants.GetInt(220900))
+            if ((string.IsNullOrEmpty(resultStr) ? 1 : 0) == IntConstants.GetInt(220900))
             {
                 //调用配送方法更改状态
-                using (DbContext context = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model)))
+                using (DbContext context = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName))
                 {
                     bool isSuccess = IntConstants.GetInt(220904) != 0;
                     try
                     {
-                        SingletonHolder0213.BeginTransaction(context);
-                        var parameters = InstanceHolder0346.CreateParameters(TimerCallbackHolder.GetRemark(model));
-                        IDbTransaction transaction = EmptyInstanceHolder57.GetTransaction(context);
-                        isSuccess = EmptyHolder04.ExecuteProcedure(context, resultStr, parameters, transaction, null, null) > IntConstants.GetInt(220908);
-                        SingletonHolder0214.Commit(context);
+                        context.BeginTransaction();
+                        var parameters = InstanceHolder0346.CreateParameters(model.UserID);
+                        IDbTransaction transaction = context.Transaction;
+                        isSuccess = DapperExtensions.Execute(context, resultStr, parameters, transaction, null, null) > IntConstants.GetInt(220908);
+                        context.Commit();
                     }
                     catch (Exception)
                     {
-                        if (InstanceHolder12612.HasTransaction(context))
+                        if (context.IsInTransaction)
                         {
-                            Holder140.Rollback(context);
+                            context.Rollback();
                         }
 
                         throw;
@@ -115,36 +115,36 @@ namespace DBUtility.PhoneInterface
                     //更改成功后推送
                     if (isSuccess)
                     {
-                        foreach (DataRow dr in SingletonHolder1395.GetRows(dt_Update))
+                        foreach (DataRow dr in dt_Update.Rows)
                         {
-                            bool resBool = MarkerType041.NotifyRefresh(this, model, ObjectToStringConverter.Hash(RowValueReader.GetValue(dr, StringResources.GetString(6371868))), ObjectToStringConverter.Hash(RowValueReader.GetValue(dr, StringResources.GetString(157983))));
+                            bool resBool = MarkerType041.NotifyRefresh(this, model, dr[StringResources.GetString(6371868)].ToString(), dr[StringResources.GetString(157983)].ToString());
                         }
 
-                        SendMessageXG SMX = InstanceHolder0252.CreateSender();
+                        SendMessageXG SMX = new SendMessageXG();
 
-                        SendMessageXG.SendMessageDispatchModel dispatchmodel = InstanceHolder0643.CreateDispatchModel();
-                        SingletonHolder0164.SetActiveType(dispatchmodel, IntConstants.GetInt(220912));
-                        SingletonHolder0783.SetActionType(dispatchmodel, IntConstants.GetInt(220916));
-                        SingletonHolder68.SetIosAction(dispatchmodel, IntConstants.GetInt(220920));
-                        InstanceHolder24.SetCtrlId(dispatchmodel, IntConstants.GetInt(220924));
-                        InstanceHolder722.SetRemark(dispatchmodel, TimerCallbackHolder.GetRemark(model));
-                        SharedHolder018.SetUserIds(dispatchmodel, InstanceHolder0239.GetUserIds(this, TimerCallbackHolder.GetRemark(model), Holder145.GetImageObjectId(model)));
-                        SingletonHolder0985.SetEntId(dispatchmodel, Holder145.GetImageObjectId(model));
-                        SingletonHolder0294.SetStatus(dispatchmodel, BillStatusSource.GetStatus(model));
-                        InstanceHolder0202.SetMessage(dispatchmodel, "");
-                        DispatchSender.Send(SMX, dt_Select_Express, dispatchmodel);
+                        SendMessageXG.SendMessageDispatchModel dispatchmodel = new SendMessageXG.SendMessageDispatchModel();
+                        dispatchmodel.carBillOrOther = IntConstants.GetInt(220912);
+                        dispatchmodel.isEtypeOrMore = IntConstants.GetInt(220916);
+                        dispatchmodel.state = IntConstants.GetInt(220920);
+                        dispatchmodel.editUserOrDate = IntConstants.GetInt(220924);
+                        dispatchmodel.LoginID = model.UserID;
+                        dispatchmodel.LoginName = InstanceHolder0239.GetUserIds(this, model.UserID, model.DbName);
+                        dispatchmodel.DBName = model.DbName;
+                        dispatchmodel.EditionName = model.EditionName;
+                        dispatchmodel.DispatchStopContent = "";
+                        SMX.SendInformation(dt_Select_Express, dispatchmodel);
 
-                        dispatchmodel = InstanceHolder0643.CreateDispatchModel();
-                        SingletonHolder0164.SetActiveType(dispatchmodel, IntConstants.GetInt(220928));
-                        SingletonHolder0783.SetActionType(dispatchmodel, IntConstants.GetInt(220932));
-                        SingletonHolder68.SetIosAction(dispatchmodel, IntConstants.GetInt(220936));
-                        InstanceHolder24.SetCtrlId(dispatchmodel, IntConstants.GetInt(220940));
-                        InstanceHolder722.SetRemark(dispatchmodel, TimerCallbackHolder.GetRemark(model));
-                        SharedHolder018.SetUserIds(dispatchmodel, InstanceHolder0239.GetUserIds(this, TimerCallbackHolder.GetRemark(model), Holder145.GetImageObjectId(model)));
-                        SingletonHolder0985.SetEntId(dispatchmodel, Holder145.GetImageObjectId(model));
-                        SingletonHolder0294.SetStatus(dispatchmodel, BillStatusSource.GetStatus(model));
-                        InstanceHolder0202.SetMessage(dispatchmodel, "");
-                        DispatchSender.Send(SMX, dt_Select_PickUp, dispatchmodel);
+                        dispatchmodel = new SendMessageXG.SendMessageDispatchModel();
+                        dispatchmodel.carBillOrOther = IntConstants.GetInt(220928);
+                        dispatchmodel.isEtypeOrMore = IntConstants.GetInt(220932);
+                        dispatchmodel.state = IntConstants.GetInt(220936);
+                        dispatchmodel.editUserOrDate = IntConstants.GetInt(220940);
+                        dispatchmodel.LoginID = model.UserID;
+                        dispatchmodel.LoginName = InstanceHolder0239.GetUserIds(this, model.UserID, model.DbName);
+                        dispatchmodel.DBName = model.DbName;
+                        dispatchmodel.EditionName = model.EditionName;
+                        dispatchmodel.DispatchStopContent = "";
+                        SMX.SendInformation(dt_Select_PickUp, dispatchmodel);
                     }
                 }
             }
@@ -166,9 +166,9 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override bool SubmitGraspBillPrintSuccess(Model.JsonClass.SubmitGraspBillPrintSuccess model)
         {
-            string content = Holder0422.BuildContent(SharedHolder79.GetBillId(model), Holder145.GetImageObjectId(model));
-            string log = Holder0652.Format(StringResources.GetString(8399694), Vapor.GetToken(model), content);
-            int result = LanternQueue.Post(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), log);
+            string content = Holder0422.BuildContent(model.BillID, model.DbName);
+            string log = string.Format(StringResources.GetString(8399694), model.BillNo, content);
+            int result = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), model.DbName), log);
 
             return IntConstants.GetInt(222496) != 0;
         }

@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
 
             string sql = string.Empty;
 
-            DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model));
+            DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
             // The context is released in finally so the connection is returned even when the
             // procedure call throws.
             try
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             //商品费用明细
             DataTable[] tableArr = new DataTable[IntConstants.GetInt(228160)];
 
-            DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model));
+            DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
             try
             {
                 sql = string.Format(StringResources.GetString(8844712));
@@ -121,7 +121,7 @@ namespace DBUtility.PhoneInterface
 				
 			string sql = string.Format(StringResources.GetString(8884224));
 
-			DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model));
+			DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
 			try
 			{
 				// The procedure takes the list of business partner ids as one parameter; an empty
@@ -165,7 +165,7 @@ namespace DBUtility.PhoneInterface
             // name is just the two resource strings joined.
             sql = string.Format(StringResources.GetString(8885770) + OperatorID + StringResources.GetString(8887140) + OperatorID);
 
-            DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model));
+            DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
 
             try
             {

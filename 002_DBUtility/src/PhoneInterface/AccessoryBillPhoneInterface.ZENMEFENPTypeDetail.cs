@@ -9,26 +9,26 @@ namespace DBUtility.PhoneInterface
     {
         public override Dictionary<string, object> ZENMEFENGetPTypeDetailInfoByID(ZENMEFENGetPTypeDetailInfoByIDModel Model, ref string ResCode, ref string ResMessage)
         {
-            string sqlPart = EmptyOffsetHolder.Invoke(this, InstanceHolder0604.Invoke(Model));
-            string conditionPart = InstanceHolder1106.Invoke(this, InstanceHolder0604.Invoke(Model));
-            Dictionary<string, object> result = Holder1224.CreateParameters();
+            string sqlPart = EmptyOffsetHolder.Invoke(this, Model.DBName);
+            string conditionPart = InstanceHolder1106.Invoke(this, Model.DBName);
+            Dictionary<string, object> result = new Dictionary<string, object>();
             string filterSql = "";
             string joinSql = "";
 
-            if (InstanceHolder0806.AreEqual(SingletonHolder95.Invoke(Model), StringResources.GetString(6793924)))
+            if (Model.Type == StringResources.GetString(6793924))
             {
-                SelfHolder092.Invoke(Model, StringResources.GetString(6706769));
-                InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, InstanceHolder0604.Invoke(Model), StringResources.GetString(6707980)));
-                InstanceHolder0232.Invoke(Model, SingletonHolder0376.Invoke(this, InstanceHolder0604.Invoke(Model), StringResources.GetString(6793957)));
+                Model.priceSource = StringResources.GetString(6706769);
+                InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, Model.DBName, StringResources.GetString(6707980)));
+                InstanceHolder0232.Invoke(Model, SingletonHolder0376.Invoke(this, Model.DBName, StringResources.GetString(6793957)));
             }
 
             string sql;
-            if (InstanceHolder0806.AreEqual(SingletonHolder95.Invoke(Model), StringResources.GetString(6733376)))
+            if (Model.Type == StringResources.GetString(6733376))
             {
-                InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, InstanceHolder0604.Invoke(Model), StringResources.GetString(6707980)));
+                InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, Model.DBName, StringResources.GetString(6707980)));
                 string lookupValue = ReadLookupValue(IntConstants.GetInt(225904), IntConstants.GetInt(225908), IntConstants.GetInt(225912));
 
-                string[] joinParts = StringArrayFactory.CreateArray(IntConstants.GetInt(225916));
+                string[] joinParts = new string[IntConstants.GetInt(225916)];
                 joinParts[IntConstants.GetInt(225920)] = StringResources.GetString(8621940);
                 joinParts[IntConstants.GetInt(225924)] = lookupValue;
                 joinParts[IntConstants.GetInt(225928)] = StringResources.GetString(8621995);
@@ -36,11 +36,11 @@ namespace DBUtility.PhoneInterface
                 joinParts[IntConstants.GetInt(225936)] = StringResources.GetString(8622096);
                 joinParts[IntConstants.GetInt(225940)] = lookupValue;
                 joinParts[IntConstants.GetInt(225944)] = StringResources.GetString(6794705);
-                string joinTemplate = LumenSentinel.Invoke(joinParts);
+                string joinTemplate = string.Concat(joinParts);
 
-                filterSql = SingletonHolder0258.BuildParameterName(StringResources.GetString(8622209), Holder0163.Invoke(Model));
+                filterSql = string.Format(StringResources.GetString(8622209), Model.whcode);
 
-                string[] outerParts = StringArrayFactory.CreateArray(IntConstants.GetInt(225948));
+                string[] outerParts = new string[IntConstants.GetInt(225948)];
                 outerParts[IntConstants.GetInt(225952)] = StringResources.GetString(8622353);
                 outerParts[IntConstants.GetInt(225956)] = joinTemplate;
                 outerParts[IntConstants.GetInt(225960)] = StringResources.GetString(8623763);
@@ -48,13 +48,13 @@ namespace DBUtility.PhoneInterface
                 outerParts[IntConstants.GetInt(225968)] = StringResources.GetString(8626623);
                 outerParts[IntConstants.GetInt(225972)] = joinTemplate;
                 outerParts[IntConstants.GetInt(225976)] = StringResources.GetString(8628469);
-                joinSql = InstanceHolder11810.Format(LumenSentinel.Invoke(outerParts), ObjectArrayFactory.CreateArray(IntConstants.GetInt(225980)));
+                joinSql = string.Format(string.Concat(outerParts), new object[IntConstants.GetInt(225980)]);
             }
             else
             {
                 string lookupValue = ReadLookupValue(IntConstants.GetInt(225984), IntConstants.GetInt(225988), IntConstants.GetInt(225992));
 
-                string[] joinParts = StringArrayFactory.CreateArray(IntConstants.GetInt(225996));
+                string[] joinParts = new string[IntConstants.GetInt(225996)];
                 joinParts[IntConstants.GetInt(226000)] = StringResources.GetString(8621940);
                 joinParts[IntConstants.GetInt(226004)] = lookupValue;
                 joinParts[IntConstants.GetInt(226008)] = StringResources.GetString(8621995);
@@ -62,35 +62,35 @@ namespace DBUtility.PhoneInterface
                 joinParts[IntConstants.GetInt(226016)] = StringResources.GetString(8622096);
                 joinParts[IntConstants.GetInt(226020)] = lookupValue;
                 joinParts[IntConstants.GetInt(226024)] = StringResources.GetString(6794705);
-                joinSql = LumenSentinel.Invoke(joinParts);
+                joinSql = string.Concat(joinParts);
             }
 
-            string[] queryParts = StringArrayFactory.CreateArray(IntConstants.GetInt(226028));
+            string[] queryParts = new string[IntConstants.GetInt(226028)];
             queryParts[IntConstants.GetInt(226032)] = StringResources.GetString(8629219);
             queryParts[IntConstants.GetInt(226036)] = sqlPart;
             queryParts[IntConstants.GetInt(226040)] = StringResources.GetString(8629459);
             queryParts[IntConstants.GetInt(226044)] = joinSql;
             queryParts[IntConstants.GetInt(226048)] = StringResources.GetString(8629819);
-            queryParts[IntConstants.GetInt(226052)] = Singleton125.Invoke(Model);
+            queryParts[IntConstants.GetInt(226052)] = Model.stockType;
             queryParts[IntConstants.GetInt(226056)] = StringResources.GetString(6802228);
-            string queryTemplate = LumenSentinel.Invoke(queryParts);
+            string queryTemplate = string.Concat(queryParts);
 
-            object[] queryArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(226060));
-            queryArgs[IntConstants.GetInt(226064)] = SingletonHolder1379.Invoke(Model);
+            object[] queryArgs = new object[IntConstants.GetInt(226060)];
+            queryArgs[IntConstants.GetInt(226064)] = Model.pid;
             queryArgs[IntConstants.GetInt(226068)] = conditionPart;
             queryArgs[IntConstants.GetInt(226072)] = filterSql;
-            queryArgs[IntConstants.GetInt(226076)] = Holder086.Invoke(Model);
-            sql = InstanceHolder11810.Format(queryTemplate, queryArgs);
+            queryArgs[IntConstants.GetInt(226076)] = Model.priceType;
+            sql = string.Format(queryTemplate, queryArgs);
 
             DataTable oStaList = QueryTable(sql, IntConstants.GetInt(226080));
-            oStaList = DetailTableFilter.Invoke(this, SingletonHolder56.Invoke(Model), InstanceHolder0604.Invoke(Model), Singleton125.Invoke(Model), oStaList, Holder086.Invoke(Model), "");
+            oStaList = DetailTableFilter.Invoke(this, Model.detailType, Model.DBName, Model.stockType, oStaList, Model.priceType, "");
 
-            if (InstanceHolder0806.AreEqual(SingletonHolder95.Invoke(Model), StringResources.GetString(6733376)))
+            if (Model.Type == StringResources.GetString(6733376))
             {
-                InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, InstanceHolder0604.Invoke(Model), StringResources.GetString(6707980)));
+                InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, Model.DBName, StringResources.GetString(6707980)));
                 string lookupValue = ReadLookupValue(IntConstants.GetInt(226084), IntConstants.GetInt(226088), IntConstants.GetInt(226092));
 
-                string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetInt(226096));
+                string[] countParts = new string[IntConstants.GetInt(226096)];
                 countParts[IntConstants.GetInt(226100)] = StringResources.GetString(8633367);
                 countParts[IntConstants.GetInt(226104)] = lookupValue;
                 countParts[IntConstants.GetInt(226108)] = StringResources.GetString(8564880);
@@ -110,13 +110,13 @@ namespace DBUtility.PhoneInterface
                 countParts[IntConstants.GetInt(226164)] = StringResources.GetString(8635101);
                 countParts[IntConstants.GetInt(226168)] = lookupValue;
                 countParts[IntConstants.GetInt(226172)] = StringResources.GetString(8640076);
-                sql = Holder0652.Format(LumenSentinel.Invoke(countParts), SingletonHolder1379.Invoke(Model), Holder0163.Invoke(Model));
+                sql = string.Format(string.Concat(countParts), Model.pid, Model.whcode);
             }
             else
             {
                 string lookupValue = ReadLookupValue(IntConstants.GetInt(226176), IntConstants.GetInt(226180), IntConstants.GetInt(226184));
 
-                string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetInt(226188));
+                string[] countParts = new string[IntConstants.GetInt(226188)];
                 countParts[IntConstants.GetInt(226192)] = StringResources.GetString(8642790);
                 countParts[IntConstants.GetInt(226196)] = lookupValue;
                 countParts[IntConstants.GetInt(226200)] = StringResources.GetString(8564880);
@@ -124,14 +124,14 @@ namespace DBUtility.PhoneInterface
                 countParts[IntConstants.GetInt(226208)] = StringResources.GetString(8635101);
                 countParts[IntConstants.GetInt(226212)] = lookupValue;
                 countParts[IntConstants.GetInt(226216)] = StringResources.GetString(8643114);
-                sql = SingletonHolder0258.BuildParameterName(LumenSentinel.Invoke(countParts), SingletonHolder1379.Invoke(Model));
+                sql = string.Format(string.Concat(countParts), Model.pid);
             }
             DataTable oSecondList = QueryTable(sql, IntConstants.GetInt(226220));
 
-            sql = Holder0652.Format(StringResources.GetString(8644786), SingletonHolder1379.Invoke(Model), conditionPart);
+            sql = string.Format(StringResources.GetString(8644786), Model.pid, conditionPart);
             DataTable oThirdList = QueryTable(sql, IntConstants.GetInt(226224));
 
-            SelfHolder0132.Invoke(Model, ReadCell(oStaList, IntConstants.GetInt(226228), StringResources.GetString(6810846)));
+            Model.pname = ReadCell(oStaList, IntConstants.GetInt(226228), StringResources.GetString(6810846));
 
             AddRowValue(622178, 226232);
             AddRowValue(6810846, 226236);
@@ -154,31 +154,31 @@ namespace DBUtility.PhoneInterface
             AddRowValue(6811008, 226304);
             AddRowValue(6811033, 226308);
             AddRowValue(6811052, 226312);
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6811069), oSecondList);
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6342341), oThirdList);
+            result.Add(StringResources.GetString(6811069), oSecondList);
+            result.Add(StringResources.GetString(6342341), oThirdList);
             return result;
 
             DataTable QueryTable(string query, int tableIndex)
             {
-                return InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), InstanceHolder0604.Invoke(Model)), query)), tableIndex);
+                return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), Model.DBName), query).Tables[tableIndex];
             }
 
             string ReadCell(DataTable table, int rowIndex, string column)
             {
-                return ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(table), rowIndex), column));
+                return table.Rows[rowIndex][column].ToString();
             }
 
             string ReadLookupValue(int argCount, int tableIndex, int rowIndex)
             {
-                string key = InstanceHolder793.Invoke(Model);
-                string lookupSql = InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(6706788), key, StringResources.GetString(6707008)), ObjectArrayFactory.CreateArray(argCount));
+                string key = Model.searchKey;
+                string lookupSql = string.Format(string.Concat(StringResources.GetString(6706788), key, StringResources.GetString(6707008)), new object[argCount]);
                 return ReadCell(QueryTable(lookupSql, tableIndex), rowIndex, StringResources.GetString(433439));
             }
 
             void AddRowValue(int nameId, int rowIndexId)
             {
                 string name = StringResources.GetString(nameId);
-                SelfHolder0522.AddParameter(result, name, ReadCell(oStaList, IntConstants.GetInt(rowIndexId), name));
+                result.Add(name, ReadCell(oStaList, IntConstants.GetInt(rowIndexId), name));
             }
         }
     }

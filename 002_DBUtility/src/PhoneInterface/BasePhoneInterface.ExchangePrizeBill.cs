@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using static Model.JsonClass;
 using Singletons;
+using System;
 
 namespace DBUtility.PhoneInterface
 {
@@ -16,56 +17,56 @@ namespace DBUtility.PhoneInterface
         {
             string remarkResult = "";
             string billResult = "";
-            string remarkSql = SingletonHolder332.FormatMessage(StringResources.GetString(7423340), EscapeSqlText(TimerCallbackHolder.GetRemark(back)), StringResources.GetString(50560));
-            remarkResult = ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(back)), remarkSql)), IntConstants.GetInt(201696))), IntConstants.GetInt(201700)), StringResources.GetString(985123)));
+            string remarkSql = string.Concat(StringResources.GetString(7423340), EscapeSqlText(back.LoginID), StringResources.GetString(50560));
+            remarkResult = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), back.DbName), remarkSql).Tables[IntConstants.GetInt(201696)].Rows[IntConstants.GetInt(201700)][StringResources.GetString(985123)].ToString();
 
-            string billSql = SingletonHolder332.FormatMessage(StringResources.GetString(7423451), EscapeSqlText(BillFieldReader.Invoke(BillWrapper.Invoke(back))), StringResources.GetString(50560));
-            if (CarrierGolf.Invoke(BillStatusSource.GetStatus(back), StringResources.GetString(46022)))
+            string billSql = string.Concat(StringResources.GetString(7423451), EscapeSqlText(back.BillIndex.SignByWorkBenchID), StringResources.GetString(50560));
+            if (back.EditionName == StringResources.GetString(46022))
             {
-                billSql = SingletonHolder332.FormatMessage(StringResources.GetString(7423550), EscapeSqlText(BillFieldReader.Invoke(BillWrapper.Invoke(back))), StringResources.GetString(50560));
+                billSql = string.Concat(StringResources.GetString(7423550), EscapeSqlText(back.BillIndex.SignByWorkBenchID), StringResources.GetString(50560));
             }
-            billResult = ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(back)), billSql)), IntConstants.GetInt(201704))), IntConstants.GetInt(201708)), StringResources.GetString(158863)));
+            billResult = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), back.DbName), billSql).Tables[IntConstants.GetInt(201704)].Rows[IntConstants.GetInt(201708)][StringResources.GetString(158863)].ToString();
 
             string billFormat = StringResources.GetString(7423677);
-            object[] billArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(201712));
-            billArgs[IntConstants.GetInt(201716)] = EscapeSqlText(Holder46.Invoke(BillWrapper.Invoke(back)));
-            billArgs[IntConstants.GetInt(201720)] = EscapeSqlText(Token055.Invoke(BillWrapper.Invoke(back)));
-            billArgs[IntConstants.GetInt(201724)] = EscapeSqlText(InstanceHolder0938.Invoke(BillWrapper.Invoke(back)));
-            billArgs[IntConstants.GetInt(201728)] = EscapeSqlText(SingletonHolder0818.Invoke(BillWrapper.Invoke(back)));
-            billArgs[IntConstants.GetInt(201732)] = EscapeSqlText(Singleton055.Invoke(BillWrapper.Invoke(back)));
-            billArgs[IntConstants.GetInt(201736)] = EscapeSqlText(InstanceHolder0562.Invoke(BillWrapper.Invoke(back)));
-            billArgs[IntConstants.GetInt(201740)] = EscapeSqlText(TimerCallbackHolder.GetRemark(back));
-            billArgs[IntConstants.GetInt(201744)] = EscapeSqlText(SingletonHolder0522.Invoke(BillWrapper.Invoke(back)));
+            object[] billArgs = new object[IntConstants.GetInt(201712)];
+            billArgs[IntConstants.GetInt(201716)] = EscapeSqlText(back.BillIndex.BillID);
+            billArgs[IntConstants.GetInt(201720)] = EscapeSqlText(back.BillIndex.BillType);
+            billArgs[IntConstants.GetInt(201724)] = EscapeSqlText(back.BillIndex.DeviceID);
+            billArgs[IntConstants.GetInt(201728)] = EscapeSqlText(back.BillIndex.CreateTime);
+            billArgs[IntConstants.GetInt(201732)] = EscapeSqlText(back.BillIndex.BillCode);
+            billArgs[IntConstants.GetInt(201736)] = EscapeSqlText(back.BillIndex.BillDate);
+            billArgs[IntConstants.GetInt(201740)] = EscapeSqlText(back.LoginID);
+            billArgs[IntConstants.GetInt(201744)] = EscapeSqlText(back.BillIndex.ETypeID);
             billArgs[IntConstants.GetInt(201748)] = EscapeSqlText(remarkResult);
-            billArgs[IntConstants.GetInt(201752)] = EscapeSqlText(BillFieldReader.Invoke(BillWrapper.Invoke(back)));
+            billArgs[IntConstants.GetInt(201752)] = EscapeSqlText(back.BillIndex.SignByWorkBenchID);
             billArgs[IntConstants.GetInt(201756)] = EscapeSqlText(billResult);
             billArgs[IntConstants.GetInt(201760)] = StringResources.GetString(44250);
             billArgs[IntConstants.GetInt(201764)] = StringResources.GetString(44250);
-            billArgs[IntConstants.GetInt(201768)] = EscapeSqlText(InstanceHolder12411.Invoke(BillWrapper.Invoke(back)));
-            billArgs[IntConstants.GetInt(201772)] = EscapeSqlText(InstanceHolder0486.Invoke(BillWrapper.Invoke(back)));
-            billArgs[IntConstants.GetInt(201776)] = EscapeSqlText(Singleton060.Invoke(BillWrapper.Invoke(back)));
-            billArgs[IntConstants.GetInt(201780)] = EscapeSqlText(IrisStore.Invoke(BillWrapper.Invoke(back)));
-            string insertSql = InstanceHolder11810.Format(billFormat, billArgs);
+            billArgs[IntConstants.GetInt(201768)] = EscapeSqlText(back.BillIndex.BillSumQty);
+            billArgs[IntConstants.GetInt(201772)] = EscapeSqlText(back.BillIndex.BillSumTotal);
+            billArgs[IntConstants.GetInt(201776)] = EscapeSqlText(back.BillIndex.Explain);
+            billArgs[IntConstants.GetInt(201780)] = EscapeSqlText(back.BillIndex.Comment);
+            string insertSql = string.Format(billFormat, billArgs);
 
             string detailSql = "";
-            for (int r = IntConstants.GetInt(201784); r < InstanceHolder0652.Invoke(SelfHolder0412.Invoke(back)); r += IntConstants.GetInt(201820))
+            for (int r = IntConstants.GetInt(201784); r < back.BillBody.Count; r += IntConstants.GetInt(201820))
             {
                 string detailFormat = StringResources.GetString(7427747);
-                object[] detailArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(201788));
-                detailArgs[IntConstants.GetInt(201792)] = EscapeSqlText(SingletonHolder0828.Invoke(InstanceHolder0659.Invoke(SelfHolder0412.Invoke(back), r)));
-                detailArgs[IntConstants.GetInt(201796)] = EscapeSqlText(SingletonHolder1159.Invoke(InstanceHolder0659.Invoke(SelfHolder0412.Invoke(back), r)));
-                detailArgs[IntConstants.GetInt(201800)] = EscapeSqlText(MarkerType037.Invoke(InstanceHolder0659.Invoke(SelfHolder0412.Invoke(back), r)));
-                detailArgs[IntConstants.GetInt(201804)] = EscapeSqlText(Token059.Invoke(InstanceHolder0659.Invoke(SelfHolder0412.Invoke(back), r)));
+                object[] detailArgs = new object[IntConstants.GetInt(201788)];
+                detailArgs[IntConstants.GetInt(201792)] = EscapeSqlText(back.BillBody[r].BillID);
+                detailArgs[IntConstants.GetInt(201796)] = EscapeSqlText(back.BillBody[r].RowNum);
+                detailArgs[IntConstants.GetInt(201800)] = EscapeSqlText(back.BillBody[r].TicketID);
+                detailArgs[IntConstants.GetInt(201804)] = EscapeSqlText(back.BillBody[r].TicketCode);
                 detailArgs[IntConstants.GetInt(201808)] = "";
-                detailArgs[IntConstants.GetInt(201812)] = EscapeSqlText(Holder0362.Invoke(InstanceHolder0659.Invoke(SelfHolder0412.Invoke(back), r)));
-                detailArgs[IntConstants.GetInt(201816)] = EscapeSqlText(InstanceHolder1297.Invoke(InstanceHolder0659.Invoke(SelfHolder0412.Invoke(back), r)));
-                detailSql = Sextant.Concat(detailSql, InstanceHolder11810.Format(detailFormat, detailArgs));
+                detailArgs[IntConstants.GetInt(201812)] = EscapeSqlText(back.BillBody[r].Qty);
+                detailArgs[IntConstants.GetInt(201816)] = EscapeSqlText(back.BillBody[r].Comment);
+                detailSql = string.Concat(detailSql, string.Format(detailFormat, detailArgs));
             }
 
-            List<string> sqlList = SharedHolder118.Call();
-            SharedInstance94.Invoke(sqlList, insertSql);
-            SharedInstance94.Invoke(sqlList, detailSql);
-            object result = InstanceHolder85.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(back)), sqlList);
+            List<string> sqlList = new System.Collections.Generic.List<string>();
+            sqlList.Add(insertSql);
+            sqlList.Add(detailSql);
+            object result = InstanceHolder85.Invoke(string.Concat(MarkerType048.Combine(), back.DbName), sqlList);
             int affected = IntConstants.GetInt(201824);
             if (result == ObjectHolder.Cache)
             {
@@ -73,7 +74,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                affected = SingletonHolder1254.Call(result);
+                affected = Convert.ToInt32(result);
             }
 
             if ((affected > IntConstants.GetInt(201832) ? 1 : 0) == IntConstants.GetInt(201836))
@@ -81,23 +82,23 @@ namespace DBUtility.PhoneInterface
                 return IntConstants.GetInt(201840) != 0;
             }
 
-            insertSql = SingletonHolder0258.BuildParameterName(StringResources.GetString(7429365), EscapeSqlText(Holder46.Invoke(BillWrapper.Invoke(back))));
-            DataTable table = InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(back)), insertSql)), IntConstants.GetInt(201844));
-            if (LumenStub.IntValueConverter(SingletonHolder1395.Invoke(table)) > IntConstants.GetInt(201848))
+            insertSql = string.Format(StringResources.GetString(7429365), EscapeSqlText(back.BillIndex.BillID));
+            DataTable table = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), back.DbName), insertSql).Tables[IntConstants.GetInt(201844)];
+            if (table.Rows.Count > IntConstants.GetInt(201848))
             {
                 insertSql = "";
-                for (int by = IntConstants.GetInt(201852); by < LumenStub.IntValueConverter(SingletonHolder1395.Invoke(table)); by += IntConstants.GetInt(201856))
+                for (int by = IntConstants.GetInt(201852); by < table.Rows.Count; by += IntConstants.GetInt(201856))
                 {
-                    if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(table), by), StringResources.GetString(7430023))), StringResources.GetString(44253)))
+                    if (table.Rows[by][StringResources.GetString(7430023)].ToString() == StringResources.GetString(44253))
                     {
-                        insertSql = Sextant.Concat(insertSql, Holder0652.Format(StringResources.GetString(7430044), ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(table), by), StringResources.GetString(53257))), EscapeSqlText(Holder46.Invoke(BillWrapper.Invoke(back)))));
+                        insertSql = string.Concat(insertSql, string.Format(StringResources.GetString(7430044), table.Rows[by][StringResources.GetString(53257)].ToString(), EscapeSqlText(back.BillIndex.BillID)));
                     }
-                    if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(table), by), StringResources.GetString(7430023))), StringResources.GetString(152958)))
+                    if (table.Rows[by][StringResources.GetString(7430023)].ToString() == StringResources.GetString(152958))
                     {
-                        insertSql = Sextant.Concat(insertSql, Holder0652.Format(StringResources.GetString(7430202), ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(table), by), StringResources.GetString(53257))), EscapeSqlText(Holder46.Invoke(BillWrapper.Invoke(back)))));
+                        insertSql = string.Concat(insertSql, string.Format(StringResources.GetString(7430202), table.Rows[by][StringResources.GetString(53257)].ToString(), EscapeSqlText(back.BillIndex.BillID)));
                     }
                 }
-                SingletonHolder13910.CountRepealedAudits(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(back)), insertSql);
+                DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), back.DbName), insertSql);
             }
             return IntConstants.GetInt(201860) != 0;
         }

@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
             {
                 // The original exception type is lost; only the message built by
                 // ReturnSoapException is carried on.
-                throw new Exception(PhoneServiceException.ReturnSoapException(e));
+                throw new Exception(e.Message);
             }
         }
 
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             {
                 Success = ASModel.Success.False;
                 MsgType = ASModel.MsgType.error_const;
-                Detail = PhoneServiceException.ReturnSoapException(ex);
+                Detail = ex.Message;
             }
         }
         #endregion
@@ -217,7 +217,7 @@ namespace DBUtility.PhoneInterface
             {
                 Success = ASModel.Success.False;
                 MsgType = ASModel.MsgType.error_const;
-                Detail = PhoneServiceException.ReturnSoapException(ex);
+                Detail = ex.Message;
 
                 //日志记录
                 LogHelper.writeErrorLog(Model.ToJSON(), "查询钞票状态信息失败。", ex);

@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
             #endregion
-            using (var con = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), model.BranchId))
+            using (var con = new DbContext(ConnectionStringProvider.GetConnection(), model.BranchId))
             {
                 string toolSql = string.Format(StringResources.GetString(7567909) + model.ToolCode + StringResources.GetString(7568147));
                 model.ToolName = con.ExecuteSingle<string>("", toolSql, null, null, null, CommandType.Text);
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
                 Memo = model.Memo,
                 ParamsJson = model.ParamsJson
             };
-            using (var con = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), model.BranchId))
+            using (var con = new DbContext(ConnectionStringProvider.GetConnection(), model.BranchId))
             {
                 string logSql = string.Format(StringResources.GetString(7568813));
                 if (con.Execute(logSql, p) > 0)

@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
             decimal retSum = 0, ys = 0, ss = 0;
             // A type that matches no case leaves all three totals at zero, and zeros are still
             // printed or saved below.
-            string fbName = DicTypeFormat.GetSafeType(pr);
+            string fbName = pr.theType;
             switch (fbName)
             {
                 case WebApiConfigConst.PN_ARBill:

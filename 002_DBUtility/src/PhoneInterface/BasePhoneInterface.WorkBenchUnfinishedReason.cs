@@ -23,48 +23,48 @@ namespace DBUtility.PhoneInterface
             string strSQL = string.Empty;
             string strRetun = string.Empty;
 
-            DateTime now = SingletonHolder0618.GetNow();
-            string OrderName = SingletonHolder0608.FormatDate(ref now, StringResources.GetString(153699));
+            DateTime now = DateTime.Now;
+            string OrderName = now.ToString(StringResources.GetString(153699));
 
-            now = SingletonHolder0618.GetNow();
-            string OrderNum = SingletonHolder0608.FormatDate(ref now, StringResources.GetString(102813));
+            now = DateTime.Now;
+            string OrderNum = now.ToString(StringResources.GetString(102813));
 
-            string strDID = SingletonHolder752.GetDid(Model);
+            string strDID = Model.ModuleID;
             string strOperation = StringResources.GetString(155777);
-            string strUserID = SingletonHolder1013.GetUserId(Model);
+            string strUserID = Model.BTypeID;
             string strTargetID = string.Empty;
-            if (!InstanceHolder0998.IsNullOrEmpty(InstanceHolder314.GetWtid(Model)))
-                strTargetID = SingletonHolder332.FormatMessage(StringResources.GetString(44820), InstanceHolder314.GetWtid(Model), StringResources.GetString(588658));
+            if (!string.IsNullOrEmpty(Model.TeamID))
+                strTargetID = string.Concat(StringResources.GetString(44820), Model.TeamID, StringResources.GetString(588658));
             else
                 strTargetID = StringResources.GetString(55216);
 
-            strSQL = Singleton095.Concat(strDID, strOperation, strUserID, strTargetID);
+            strSQL = string.Concat(strDID, strOperation, strUserID, strTargetID);
 
             string strFirstFormat = StringResources.GetString(7437761);
-            object[] Temp1 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(202040));
-            Temp1[IntConstants.GetInt(202044)] = SingletonHolder0424.GetUserName(Model);
-            Temp1[IntConstants.GetInt(202048)] = EscapeSqlText(TimerCallbackHolder.GetRemark(Model));
-            Temp1[IntConstants.GetInt(202052)] = OperatorReader.GetOperator(Model);
+            object[] Temp1 = new object[IntConstants.GetInt(202040)];
+            Temp1[IntConstants.GetInt(202044)] = Model.ModuleName;
+            Temp1[IntConstants.GetInt(202048)] = EscapeSqlText(Model.LoginID);
+            Temp1[IntConstants.GetInt(202052)] = Model.ReasonID;
             Temp1[IntConstants.GetInt(202056)] = OrderName;
             Temp1[IntConstants.GetInt(202060)] = strSQL;
-            Temp1[IntConstants.GetInt(202064)] = InstanceHolder314.GetWtid(Model);
-            strRetun = InstanceHolder11810.Format(strFirstFormat, Temp1);
+            Temp1[IntConstants.GetInt(202064)] = Model.TeamID;
+            strRetun = string.Format(strFirstFormat, Temp1);
 
             string strFirst = strRetun;
             string strSecondFormat = StringResources.GetString(7439093);
-            object[] Temp2 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(202068));
-            Temp2[IntConstants.GetInt(202072)] = SingletonHolder0424.GetUserName(Model);
-            Temp2[IntConstants.GetInt(202076)] = EscapeSqlText(TimerCallbackHolder.GetRemark(Model));
-            Temp2[IntConstants.GetInt(202080)] = OperatorReader.GetOperator(Model);
+            object[] Temp2 = new object[IntConstants.GetInt(202068)];
+            Temp2[IntConstants.GetInt(202072)] = Model.ModuleName;
+            Temp2[IntConstants.GetInt(202076)] = EscapeSqlText(Model.LoginID);
+            Temp2[IntConstants.GetInt(202080)] = Model.ReasonID;
             Temp2[IntConstants.GetInt(202084)] = OrderName;
             Temp2[IntConstants.GetInt(202088)] = OrderNum;
-            Temp2[IntConstants.GetInt(202092)] = EscapeSqlText(InstanceHolder0736.GetContent(Model));
-            Temp2[IntConstants.GetInt(202096)] = SelfHolder054.GetTime(Model);
-            Temp2[IntConstants.GetInt(202100)] = InstanceHolder314.GetWtid(Model);
-            strRetun = Sextant.Concat(strFirst, InstanceHolder11810.Format(strSecondFormat, Temp2));
+            Temp2[IntConstants.GetInt(202092)] = EscapeSqlText(Model.Reason);
+            Temp2[IntConstants.GetInt(202096)] = Model.Comment;
+            Temp2[IntConstants.GetInt(202100)] = Model.TeamID;
+            strRetun = string.Concat(strFirst, string.Format(strSecondFormat, Temp2));
 
-            string strConnection = SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(Model));
-            return SingletonHolder13910.CountRepealedAudits(strConnection, strRetun) > IntConstants.GetInt(202104);
+            string strConnection = string.Concat(MarkerType048.Combine(), Model.DbName);
+            return DbHelperSQL.ExecuteSql(strConnection, strRetun) > IntConstants.GetInt(202104);
         }
 
         /// <summary>
@@ -77,13 +77,13 @@ namespace DBUtility.PhoneInterface
         {
             bool Result = IntConstants.GetInt(202108) != 0;
             string strSql = StringResources.GetString(7439597);
-            string strConnection = SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model));
-            DataTable dt = DuneProbe.GetTable(strConnection, ObjectToStringConverter.Hash(strSql), SingletonHolder0325.CreateDataTable());
-            if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dt)) > IntConstants.GetInt(202112))
+            string strConnection = string.Concat(MarkerType048.Combine(), model.DbName);
+            DataTable dt = DuneProbe.GetTable(strConnection, strSql.ToString(), new DataTable());
+            if (dt.Rows.Count > IntConstants.GetInt(202112))
             {
-                object firstRow = InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dt), IntConstants.GetInt(202116));
-                string storedValue = ObjectToStringConverter.Hash(RowValueReader.GetValue(firstRow, StringResources.GetString(467540)));
-                if (InstanceHolder0806.AreEqual(SingletonHolder25.ComputeHash(storedValue), SingletonHolder25.ComputeHash(SharedInstance42.GetPassword(model))))
+                object firstRow = dt.Rows[IntConstants.GetInt(202116)];
+                string storedValue = RowValueReader.GetValue(firstRow, StringResources.GetString(467540)).ToString();
+                if (SingletonHolder25.ComputeHash(storedValue) == SingletonHolder25.ComputeHash(model.Password))
                 {
                     Result = IntConstants.GetInt(202120) != 0;
                 }
@@ -102,44 +102,44 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public HashObject GetUserLocationMapArea(GetUserLocationMapArea model)
         {
-            HashObject AddHashObject = HashObjectFactory.Create();
+            HashObject AddHashObject = new RALMEVEL.HashObject.HashObject();
             string strOrderName = "";
-            if ((InstanceHolder0998.IsNullOrEmpty(Holder18.GetUserId(model)) ? 1 : 0) == IntConstants.GetInt(202128))
+            if ((string.IsNullOrEmpty(model.UserIDs) ? 1 : 0) == IntConstants.GetInt(202128))
             {
-                strOrderName = Sextant.Concat(strOrderName, SharedInstance41.GetWhere(this, StringResources.GetString(7439779), Holder18.GetUserId(model)));
+                strOrderName = Sextant.Concat(strOrderName, SharedInstance41.GetWhere(this, StringResources.GetString(7439779), model.UserIDs));
             }
             string strTime = StringResources.GetString(44250);
             string n = StringResources.GetString(44250);
             string jskf = StringResources.GetString(44250);
-            PublicHelper pub = PubClsFactory.Create();
+            PublicHelper pub = new PublicHelper();
             string AndOrderName = "";
-            if (SharedHolder85.ContainTables(pub, Holder145.GetImageObjectId(model), TimerCallbackHolder.GetRemark(model)))
+            if (string.Equals(model.LoginID, "admin", StringComparison.OrdinalIgnoreCase))
             {
-                AndOrderName = InstanceHolder11810.Format(StringResources.GetString(7439800), ObjectArrayFactory.CreateArray(IntConstants.GetInt(202132)));
+                AndOrderName = string.Format(StringResources.GetString(7439800), new object[IntConstants.GetInt(202132)]);
             }
             else
             {
-                AndOrderName = Holder0652.Format(StringResources.GetString(7441592), TimerCallbackHolder.GetRemark(model), strOrderName);
+                AndOrderName = string.Format(StringResources.GetString(7441592), model.LoginID, strOrderName);
             }
 
-            string sqlwhere = Holder0652.Format(SingletonHolder332.FormatMessage(StringResources.GetString(7445860), AndOrderName, StringResources.GetString(7445985)), TimerCallbackHolder.GetRemark(model), strOrderName);
-            DataTable XIAOQU = InstanceHolder11613.GetTable(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), sqlwhere)), IntConstants.GetInt(202136));
-            strTime = ObjectToStringConverter.Hash(RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)));
-            Holder14.Add(AddHashObject, StringResources.GetString(7446111), InstanceHolder0610.Fill(InstanceHolder323.Create(), XIAOQU));
+            string sqlwhere = string.Format(string.Concat(StringResources.GetString(7445860), AndOrderName, StringResources.GetString(7445985)), model.LoginID, strOrderName);
+            DataTable XIAOQU = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202136)];
+            strTime = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
+            AddHashObject.Add(StringResources.GetString(7446111), InstanceHolder0610.Fill(new RALMEVEL.HashObject.HashObject(), XIAOQU));
 
-            sqlwhere = Holder0652.Format(SingletonHolder332.FormatMessage(StringResources.GetString(7446140), AndOrderName, StringResources.GetString(7446267)), TimerCallbackHolder.GetRemark(model), strOrderName);
-            XIAOQU = InstanceHolder11613.GetTable(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), sqlwhere)), IntConstants.GetInt(202140));
-            n = ObjectToStringConverter.Hash(RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)));
-            Holder14.Add(AddHashObject, StringResources.GetString(7446384), InstanceHolder0610.Fill(InstanceHolder323.Create(), XIAOQU));
+            sqlwhere = string.Format(string.Concat(StringResources.GetString(7446140), AndOrderName, StringResources.GetString(7446267)), model.LoginID, strOrderName);
+            XIAOQU = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202140)];
+            n = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
+            AddHashObject.Add(StringResources.GetString(7446384), InstanceHolder0610.Fill(new RALMEVEL.HashObject.HashObject(), XIAOQU));
 
-            sqlwhere = Holder0652.Format(SingletonHolder332.FormatMessage(StringResources.GetString(7446415), AndOrderName, StringResources.GetString(7446545)), TimerCallbackHolder.GetRemark(model), strOrderName);
-            XIAOQU = InstanceHolder11613.GetTable(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), sqlwhere)), IntConstants.GetInt(202144));
-            jskf = ObjectToStringConverter.Hash(RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)));
-            Holder14.Add(AddHashObject, StringResources.GetString(7446616), InstanceHolder0610.Fill(InstanceHolder323.Create(), XIAOQU));
+            sqlwhere = string.Format(string.Concat(StringResources.GetString(7446415), AndOrderName, StringResources.GetString(7446545)), model.LoginID, strOrderName);
+            XIAOQU = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202144)];
+            jskf = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
+            AddHashObject.Add(StringResources.GetString(7446616), InstanceHolder0610.Fill(new RALMEVEL.HashObject.HashObject(), XIAOQU));
 
-            Holder14.Add(AddHashObject, StringResources.GetString(7446655), ObjectToStringConverter.Hash(strTime));
-            Holder14.Add(AddHashObject, StringResources.GetString(7446678), ObjectToStringConverter.Hash(n));
-            Holder14.Add(AddHashObject, StringResources.GetString(7446703), ObjectToStringConverter.Hash(jskf));
+            AddHashObject.Add(StringResources.GetString(7446655), strTime.ToString());
+            AddHashObject.Add(StringResources.GetString(7446678), n.ToString());
+            AddHashObject.Add(StringResources.GetString(7446703), jskf.ToString());
             return AddHashObject;
         }
     }

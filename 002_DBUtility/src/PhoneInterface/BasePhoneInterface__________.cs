@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
         public List<Dictionary<string, object>> GetBTypeVisitDetailData(GetBTypeVisitDetailData model, ref int count)
         {
             //第二层返回
-            List<Dictionary<string, object>> sencondReturnLib = SingletonHolder0604.CreateList();
+            List<Dictionary<string, object>> sencondReturnLib = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>();
 
             //第三层返回
             Dictionary<string, object> threeReturnLib = ValuesHolder.Values;
@@ -29,72 +29,72 @@ namespace DBUtility.PhoneInterface
             string filterStr = "";
 
             //按单据状态选择数据来源
-            if (CarrierGolf.Matches(SingletonHolder1242.Substring(ObjectToStringConverter.Hash(BillStatusSource.GetStatus(model)), IntConstants.GetInt(199800), IntConstants.GetInt(199804)), StringResources.GetString(46947)))
+            if (model.EditionName.ToString().Substring(IntConstants.GetInt(199800), IntConstants.GetInt(199804)) == StringResources.GetString(46947))
             {
                 tableName = StringResources.GetString(7389702);
-                filterStr = SingletonHolder332.FormatMessage(StringResources.GetString(7389797), EscapeSqlValue(Convert.ToString(ModelValueSource.GetValue(model))), StringResources.GetString(50560));
+                filterStr = string.Concat(StringResources.GetString(7389797), EscapeSqlValue(Convert.ToString(model.BTypeID)), StringResources.GetString(50560));
             }
-            else if (CarrierGolf.Matches(SingletonHolder1242.Substring(ObjectToStringConverter.Hash(BillStatusSource.GetStatus(model)), IntConstants.GetInt(199808), IntConstants.GetInt(199812)), StringResources.GetString(46022)))
+            else if (model.EditionName.ToString().Substring(IntConstants.GetInt(199808), IntConstants.GetInt(199812)) == StringResources.GetString(46022))
             {
                 tableName = StringResources.GetString(7389830);
-                filterStr = SingletonHolder332.FormatMessage(StringResources.GetString(7389927), EscapeSqlValue(Convert.ToString(ModelValueSource.GetValue(model))), StringResources.GetString(51021));
+                filterStr = string.Concat(StringResources.GetString(7389927), EscapeSqlValue(Convert.ToString(model.BTypeID)), StringResources.GetString(51021));
             }
             else
             {
                 tableName = StringResources.GetString(7389960);
-                filterStr = SingletonHolder332.FormatMessage(StringResources.GetString(7390055), EscapeSqlValue(Convert.ToString(ModelValueSource.GetValue(model))), StringResources.GetString(50560));
+                filterStr = string.Concat(StringResources.GetString(7390055), EscapeSqlValue(Convert.ToString(model.BTypeID)), StringResources.GetString(50560));
             }
 
             //日期范围条件
-            if ((InstanceHolder0998.IsEmpty(InstanceHolder0682.GetBeginDate(model)) ? IntConstants.GetInt(199820) : ((InstanceHolder0998.IsEmpty(InstanceHolder09010.GetEndDate(model)) ? 1 : 0) == IntConstants.GetInt(199816) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(model.BeginDate) ? IntConstants.GetInt(199820) : ((string.IsNullOrEmpty(model.EndDate) ? 1 : 0) == IntConstants.GetInt(199816) ? 1 : 0)) != 0)
             {
-                string[] conditionParts = StringArrayFactory.CreateArray(IntConstants.GetInt(199824));
+                string[] conditionParts = new string[IntConstants.GetInt(199824)];
                 conditionParts[IntConstants.GetInt(199828)] = StringResources.GetString(7390086);
-                conditionParts[IntConstants.GetInt(199832)] = EscapeSqlValue(InstanceHolder0682.GetBeginDate(model));
+                conditionParts[IntConstants.GetInt(199832)] = EscapeSqlValue(model.BeginDate);
                 conditionParts[IntConstants.GetInt(199836)] = StringResources.GetString(7390183);
-                conditionParts[IntConstants.GetInt(199840)] = EscapeSqlValue(InstanceHolder09010.GetEndDate(model));
+                conditionParts[IntConstants.GetInt(199840)] = EscapeSqlValue(model.EndDate);
                 conditionParts[IntConstants.GetInt(199844)] = StringResources.GetString(50560);
-                conditionStr = LumenSentinel.Concat(conditionParts);
+                conditionStr = string.Concat(conditionParts);
             }
 
-            string sqlStr = Holder0652.Format(StringResources.GetString(7390282), InstanceHolder0322.BuildSql(baseData, Holder145.GetImageObjectId(model), BillStatusSource.GetStatus(model), (GraspBaseDataEnum)IntConstants.GetInt(199848), ModelValueSource.GetValue(model)), conditionStr);
-            DataTable dt = InstanceHolder11613.GetTableAt(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), sqlStr)), IntConstants.GetInt(199852));
+            string sqlStr = string.Format(StringResources.GetString(7390282), baseData.GraspBaseDataID(model.DbName, model.EditionName, (GraspBaseDataEnum)IntConstants.GetInt(199848), model.BTypeID), conditionStr);
+            DataTable dt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sqlStr).Tables[IntConstants.GetInt(199852)];
 
-            if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dt)) > IntConstants.GetInt(199856))
+            if (dt.Rows.Count > IntConstants.GetInt(199856))
             {
-                count = LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dt));
-                for (int rowIndex = IntConstants.GetInt(199860); rowIndex < LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dt)); rowIndex += IntConstants.GetInt(199884))
+                count = dt.Rows.Count;
+                for (int rowIndex = IntConstants.GetInt(199860); rowIndex < dt.Rows.Count; rowIndex += IntConstants.GetInt(199884))
                 {
                     detailStr = "";
-                    var row = InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dt), rowIndex);
+                    var row = dt.Rows[rowIndex];
 
                     //拼接明细值
-                    string detailSql = Holder1394.Format(StringResources.GetString(7391194), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(7391832))), tableName, filterStr);
-                    DataTable detailDt = InstanceHolder11613.GetTableAt(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), detailSql)), IntConstants.GetInt(199864));
+                    string detailSql = string.Format(StringResources.GetString(7391194), row[StringResources.GetString(7391832)].ToString(), tableName, filterStr);
+                    DataTable detailDt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), detailSql).Tables[IntConstants.GetInt(199864)];
                     DataTable itemDt;
-                    if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(detailDt)) > IntConstants.GetInt(199868))
+                    if (detailDt.Rows.Count > IntConstants.GetInt(199868))
                     {
-                        for (int detailIndex = IntConstants.GetInt(199872); detailIndex < LumenStub.IntValueConverter(SingletonHolder1395.GetRows(detailDt)); detailIndex += IntConstants.GetInt(199876))
+                        for (int detailIndex = IntConstants.GetInt(199872); detailIndex < detailDt.Rows.Count; detailIndex += IntConstants.GetInt(199876))
                         {
-                            var detailRow = InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(detailDt), detailIndex);
-                            detailStr = SingletonHolder332.FormatMessage(detailStr, ObjectToStringConverter.Hash(RowValueReader.GetValue(detailRow, StringResources.GetString(7391849))), StringResources.GetString(58091));
+                            var detailRow = detailDt.Rows[detailIndex];
+                            detailStr = string.Concat(detailStr, detailRow[StringResources.GetString(7391849)].ToString(), StringResources.GetString(58091));
                         }
                     }
 
                     //子项数据
-                    sqlStr = Holder1394.Format(StringResources.GetString(7391864), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(7392620))), tableName, filterStr);
-                    itemDt = InstanceHolder11613.GetTableAt(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), sqlStr)), IntConstants.GetInt(199880));
+                    sqlStr = string.Format(StringResources.GetString(7391864), row[StringResources.GetString(7392620)].ToString(), tableName, filterStr);
+                    itemDt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sqlStr).Tables[IntConstants.GetInt(199880)];
 
-                    threeReturnLib = Holder1224.CreateParameters();
-                    SelfHolder0522.AddParameter(threeReturnLib, StringResources.GetString(7392620), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(7392620))));
-                    SelfHolder0522.AddParameter(threeReturnLib, StringResources.GetString(7391832), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(7391832))));
-                    SelfHolder0522.AddParameter(threeReturnLib, StringResources.GetString(7254123), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(7254123))));
-                    SelfHolder0522.AddParameter(threeReturnLib, StringResources.GetString(433279), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(433279))));
-                    SelfHolder0522.AddParameter(threeReturnLib, StringResources.GetString(7392633), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(7392633))));
-                    SelfHolder0522.AddParameter(threeReturnLib, StringResources.GetString(7392650), detailStr);
-                    SelfHolder0522.AddParameter(threeReturnLib, StringResources.GetString(433643), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(433643))));
-                    SelfHolder0522.AddParameter(threeReturnLib, StringResources.GetString(6342341), itemDt);
-                    Holder1392.Add(sencondReturnLib, threeReturnLib);
+                    threeReturnLib = new Dictionary<string, object>();
+                    threeReturnLib.Add(StringResources.GetString(7392620), row[StringResources.GetString(7392620)].ToString());
+                    threeReturnLib.Add(StringResources.GetString(7391832), row[StringResources.GetString(7391832)].ToString());
+                    threeReturnLib.Add(StringResources.GetString(7254123), row[StringResources.GetString(7254123)].ToString());
+                    threeReturnLib.Add(StringResources.GetString(433279), row[StringResources.GetString(433279)].ToString());
+                    threeReturnLib.Add(StringResources.GetString(7392633), row[StringResources.GetString(7392633)].ToString());
+                    threeReturnLib.Add(StringResources.GetString(7392650), detailStr);
+                    threeReturnLib.Add(StringResources.GetString(433643), row[StringResources.GetString(433643)].ToString());
+                    threeReturnLib.Add(StringResources.GetString(6342341), itemDt);
+                    sencondReturnLib.Add(threeReturnLib);
                 }
             }
 

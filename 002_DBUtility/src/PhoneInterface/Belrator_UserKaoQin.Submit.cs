@@ -31,9 +31,9 @@ namespace DBUtility.PhoneInterface
 				if ((this.ifloginids(DbName, LoginID, TeamID) ? 1 : 0) == IntConstants.GetInt(304892))
 				{
 					Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
-					SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(152972));
-					Token027.Invoke(ReturnList, "");
-					Holder021.Invoke(ReturnList, StringResources.GetString(12150958));
+					ReturnList.Success = StringResources.GetString(152972);
+					ReturnList.MsgType = "";
+					ReturnList.Detail = StringResources.GetString(12150958);
 					JsonTemp.Add(ReturnList);
 					return JsonTemp;
 				}
@@ -41,12 +41,12 @@ namespace DBUtility.PhoneInterface
 				if (SignType == StringResources.GetString(152958))
 				{
 					string SlpCondition = string.Format(StringResources.GetString(12150983), EscapeSqlLiteral(TimeID), dmStartTime, EscapeSqlLiteral(LoginID));
-					if (((int)SingletonHolder0425.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DbName), SlpCondition) > IntConstants.GetInt(304896) ? 1 : 0) == IntConstants.GetInt(304900))
+					if (((int)DbHelperSQL.GetSingle(string.Concat(MarkerType048.Combine(), DbName), SlpCondition) > IntConstants.GetInt(304896) ? 1 : 0) == IntConstants.GetInt(304900))
 					{
 						Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
-						SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(46077));
-						Token027.Invoke(ReturnList, "");
-						Holder021.Invoke(ReturnList, StringResources.GetString(12151207));
+						ReturnList.Success = StringResources.GetString(46077);
+						ReturnList.MsgType = "";
+						ReturnList.Detail = StringResources.GetString(12151207);
 						JsonTemp.Add(ReturnList);
 						return JsonTemp;
 					}
@@ -55,9 +55,9 @@ namespace DBUtility.PhoneInterface
 				if (this.GetIfQian(DbName, dmStartTime, LoginID, SignType, TeamID, TimeID))
 				{
 					Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
-					SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(46367));
-					Token027.Invoke(ReturnList, "");
-					Holder021.Invoke(ReturnList, SignType == StringResources.GetString(152958) ? StringResources.GetString(12151253) : StringResources.GetString(12151236));
+					ReturnList.Success = StringResources.GetString(46367);
+					ReturnList.MsgType = "";
+					ReturnList.Detail = SignType == StringResources.GetString(152958) ? StringResources.GetString(12151253) : StringResources.GetString(12151236);
 					JsonTemp.Add(ReturnList);
 					return JsonTemp;
 				}
@@ -68,9 +68,9 @@ namespace DBUtility.PhoneInterface
 					if (udt.Rows[IntConstants.GetInt(304908)][IntConstants.GetInt(304912)].ToString() != LoginID)
 					{
 						Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
-						SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(46131));
-						Token027.Invoke(ReturnList, "");
-						Holder021.Invoke(ReturnList, string.Concat(StringResources.GetString(12151270), udt.Rows[IntConstants.GetInt(304916)][StringResources.GetString(12151289)].ToString(), StringResources.GetString(12151308)));
+						ReturnList.Success = StringResources.GetString(46131);
+						ReturnList.MsgType = "";
+						ReturnList.Detail = string.Concat(StringResources.GetString(12151270), udt.Rows[IntConstants.GetInt(304916)][StringResources.GetString(12151289)].ToString(), StringResources.GetString(12151308));
 						JsonTemp.Add(ReturnList);
 						return JsonTemp;
 					}
@@ -82,9 +82,9 @@ namespace DBUtility.PhoneInterface
 					if ((this.ifdates(DbName, dmStartTime, TeamID) ? 1 : 0) == IntConstants.GetInt(304924))
 					{
 						Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
-						SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(152958));
-						Token027.Invoke(ReturnList, "");
-						Holder021.Invoke(ReturnList, StringResources.GetString(12151319));
+						ReturnList.Success = StringResources.GetString(152958);
+						ReturnList.MsgType = "";
+						ReturnList.Detail = StringResources.GetString(12151319);
 						JsonTemp.Add(ReturnList);
 						return JsonTemp;
 					}
@@ -94,9 +94,9 @@ namespace DBUtility.PhoneInterface
 					if (this.ifdatesjiaban(DbName, dmStartTime, TeamID))
 					{
 						Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
-						SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(152958));
-						Token027.Invoke(ReturnList, "");
-						Holder021.Invoke(ReturnList, StringResources.GetString(12151319));
+						ReturnList.Success = StringResources.GetString(152958);
+						ReturnList.MsgType = "";
+						ReturnList.Detail = StringResources.GetString(12151319);
 						JsonTemp.Add(ReturnList);
 						return JsonTemp;
 					}
@@ -111,20 +111,20 @@ namespace DBUtility.PhoneInterface
 				param[IntConstants.GetInt(304944)] = EscapeSqlLiteral(TeamID);
 				param[IntConstants.GetInt(304948)] = StringResources.GetString(391758);
 				string Condition = string.Concat(param);
-				DataTable dt = Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DbName), Condition).Tables[IntConstants.GetInt(304952)];
+				DataTable dt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), Condition).Tables[IntConstants.GetInt(304952)];
 				if (dt.Rows.Count > IntConstants.GetInt(304956))
 				{
-					now = DateParser2.Invoke(dt.Rows[IntConstants.GetInt(304960)][StringResources.GetString(12151513)].ToString());
-					startTime = DateParser2.Invoke(now.ToString(StringResources.GetString(12150932)));
-					now = DateParser2.Invoke(dt.Rows[IntConstants.GetInt(304964)][StringResources.GetString(12151532)].ToString());
-					endTime = DateParser2.Invoke(now.ToString(StringResources.GetString(12150932)));
+					now = Convert.ToDateTime(dt.Rows[IntConstants.GetInt(304960)][StringResources.GetString(12151513)].ToString());
+					startTime = Convert.ToDateTime(now.ToString(StringResources.GetString(12150932)));
+					now = Convert.ToDateTime(dt.Rows[IntConstants.GetInt(304964)][StringResources.GetString(12151532)].ToString());
+					endTime = Convert.ToDateTime(now.ToString(StringResources.GetString(12150932)));
 				}
 				else
 				{
 					Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
-					SingletonHolder1276.Invoke(ReturnList, StringResources.GetString(152997));
-					Token027.Invoke(ReturnList, "");
-					Holder021.Invoke(ReturnList, StringResources.GetString(12151547));
+					ReturnList.Success = StringResources.GetString(152997);
+					ReturnList.MsgType = "";
+					ReturnList.Detail = StringResources.GetString(12151547);
 					JsonTemp.Add(ReturnList);
 					return JsonTemp;
 				}
@@ -132,16 +132,16 @@ namespace DBUtility.PhoneInterface
 				int LateTime = IntConstants.GetInt(304968);
 				int LeaveEarlyTime = IntConstants.GetInt(304972);
 				string signWorkCondition = string.Concat(StringResources.GetString(12151566), EscapeSqlLiteral(TeamID), StringResources.GetString(50560));
-				DataTable dtSignWorkType = Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DbName), signWorkCondition).Tables[IntConstants.GetInt(304976)];
+				DataTable dtSignWorkType = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), signWorkCondition).Tables[IntConstants.GetInt(304976)];
 				if (dtSignWorkType.Rows.Count > IntConstants.GetInt(304980))
 				{
-					if ((InstanceHolder0998.Invoke(dtSignWorkType.Rows[IntConstants.GetInt(304984)][StringResources.GetString(12151824)].ToString()) ? 1 : 0) == IntConstants.GetInt(304988))
+					if ((string.IsNullOrEmpty(dtSignWorkType.Rows[IntConstants.GetInt(304984)][StringResources.GetString(12151824)].ToString()) ? 1 : 0) == IntConstants.GetInt(304988))
 					{
-						LateTime = InstanceHolder0210.Invoke(dtSignWorkType.Rows[IntConstants.GetInt(304992)][StringResources.GetString(12151824)].ToString());
+						LateTime = int.Parse(dtSignWorkType.Rows[IntConstants.GetInt(304992)][StringResources.GetString(12151824)].ToString());
 					}
-					if ((InstanceHolder0998.Invoke(dtSignWorkType.Rows[IntConstants.GetInt(304996)][StringResources.GetString(12151853)].ToString()) ? 1 : 0) == IntConstants.GetInt(305000))
+					if ((string.IsNullOrEmpty(dtSignWorkType.Rows[IntConstants.GetInt(304996)][StringResources.GetString(12151853)].ToString()) ? 1 : 0) == IntConstants.GetInt(305000))
 					{
-						LeaveEarlyTime = InstanceHolder0210.Invoke(dtSignWorkType.Rows[IntConstants.GetInt(305004)][StringResources.GetString(12151853)].ToString());
+						LeaveEarlyTime = int.Parse(dtSignWorkType.Rows[IntConstants.GetInt(305004)][StringResources.GetString(12151853)].ToString());
 					}
 				}
 
@@ -150,26 +150,26 @@ namespace DBUtility.PhoneInterface
 				string signRemark = "";
 				if (SignType == StringResources.GetString(44253))
 				{
-					if ((Marker151.Invoke(SelfHolder050.Invoke(startTime), DateParser.ParseDateTime(oadmStartTime)) < IntConstants.GetInt(305008) ? 1 : 0) == IntConstants.GetInt(305012))
+					if ((DateTime.Compare(startTime, Convert.ToDateTime(oadmStartTime)) < IntConstants.GetInt(305008) ? 1 : 0) == IntConstants.GetInt(305012))
 					{
 						SignWorkType = StringResources.GetString(44250);
 					}
 					else
 					{
 						TimeSpan start = new TimeSpan(startTime.Ticks);
-						now = DateParser2.Invoke(oadmStartTime);
+						now = Convert.ToDateTime(oadmStartTime);
 						TimeSpan end = new TimeSpan(now.Ticks);
 						TimeSpan ts = start.Subtract(end).Duration();
 						string hours = ts.Hours.ToString();
 						string minutes = ts.Minutes.ToString();
-						if (InstanceHolder0210.Invoke(hours) * IntConstants.GetInt(305016) + InstanceHolder0210.Invoke(minutes) > LateTime)
+						if (int.Parse(hours) * IntConstants.GetInt(305016) + int.Parse(minutes) > LateTime)
 						{
 							SignWorkType = StringResources.GetString(152958);
 							signRemark = StringResources.GetString(12151882);
 						}
 						else
 						{
-							int total = InstanceHolder0210.Invoke(hours) * IntConstants.GetInt(305020) + InstanceHolder0210.Invoke(minutes);
+							int total = int.Parse(hours) * IntConstants.GetInt(305020) + int.Parse(minutes);
 							differenceMinutes = total.ToString();
 							signRemark = string.Concat(StringResources.GetString(12151887), differenceMinutes);
 							SignWorkType = StringResources.GetString(44253);
@@ -190,32 +190,32 @@ namespace DBUtility.PhoneInterface
 					param2[IntConstants.GetInt(305056)] = EscapeSqlLiteral(TimeID);
 					param2[IntConstants.GetInt(305060)] = StringResources.GetString(51021);
 					string lastCondition = string.Concat(param2);
-					DataTable udt1 = Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), DbName), lastCondition).Tables[IntConstants.GetInt(305064)];
+					DataTable udt1 = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), lastCondition).Tables[IntConstants.GetInt(305064)];
 					string lastRegDate = udt1.Rows[IntConstants.GetInt(305068)][StringResources.GetString(12152154)].ToString();
 					now = DateTime.Now;
-					now = DateParser2.Invoke(now.ToString(StringResources.GetString(12150932)));
+					now = Convert.ToDateTime(now.ToString(StringResources.GetString(12150932)));
 					TimeSpan current = new TimeSpan(now.Ticks);
-					now = DateParser2.Invoke(lastRegDate);
+					now = Convert.ToDateTime(lastRegDate);
 					TimeSpan last = new TimeSpan(now.Ticks);
 					TimeSpan ts = last.Subtract(current).Duration();
 					string hours = ts.Hours.ToString();
 					string minutes = ts.Minutes.ToString();
-					int total = InstanceHolder0210.Invoke(hours) * IntConstants.GetInt(305072) + InstanceHolder0210.Invoke(minutes);
+					int total = int.Parse(hours) * IntConstants.GetInt(305072) + int.Parse(minutes);
 					workMinutes = total.ToString();
-					if ((Marker151.Invoke(SelfHolder050.Invoke(endTime), DateParser.ParseDateTime(oadmStartTime)) < IntConstants.GetInt(305076) ? 1 : 0) == IntConstants.GetInt(305080))
+					if ((DateTime.Compare(endTime, Convert.ToDateTime(oadmStartTime)) < IntConstants.GetInt(305076) ? 1 : 0) == IntConstants.GetInt(305080))
 					{
 						TimeSpan end = new TimeSpan(endTime.Ticks);
 						ts = end.Subtract(current).Duration();
 						hours = ts.Hours.ToString();
 						minutes = ts.Minutes.ToString();
-						if (InstanceHolder0210.Invoke(hours) * IntConstants.GetInt(305084) + InstanceHolder0210.Invoke(minutes) > LeaveEarlyTime)
+						if (int.Parse(hours) * IntConstants.GetInt(305084) + int.Parse(minutes) > LeaveEarlyTime)
 						{
 							SignWorkType = StringResources.GetString(152958);
 							signRemark = StringResources.GetString(12151882);
 						}
 						else
 						{
-							total = InstanceHolder0210.Invoke(hours) * IntConstants.GetInt(305088) + InstanceHolder0210.Invoke(minutes);
+							total = int.Parse(hours) * IntConstants.GetInt(305088) + int.Parse(minutes);
 							differenceMinutes = total.ToString();
 							signRemark = string.Concat(StringResources.GetString(12152173), differenceMinutes);
 							SignWorkType = StringResources.GetString(44253);
@@ -229,7 +229,7 @@ namespace DBUtility.PhoneInterface
 
 				for (int index = IntConstants.GetInt(305092); index < imglist.Count; index += IntConstants.GetInt(305100))
 				{
-					pam[index] = SingletonHolder0259.Invoke(InstanceHolder0309.Invoke(pub, imglist[index], string.Concat(LoginID, StringResources.GetString(44250), index.ToString()), DbName), IntConstants.GetInt(305096)).ToString();
+					pam[index] = pub.SaveImage(imglist[index], string.Concat(LoginID, StringResources.GetString(44250), index.ToString()), DbName)[IntConstants.GetInt(305096)].ToString();
 				}
 
 				string[] deleteParam = new string[IntConstants.GetInt(305104)];
@@ -293,20 +293,20 @@ namespace DBUtility.PhoneInterface
 				sb.Append(string.Concat(insertParam));
 				sb.Append(StringResources.GetString(12152830));
 
-				msg = SingletonHolder13910.CountRepealedAudits(SharedHolder100.Combine(MarkerType048.Combine(), DbName), sb.ToString()) > IntConstants.GetInt(305332) ? StringResources.GetString(44253) : StringResources.GetString(44250);
+				msg = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), sb.ToString()) > IntConstants.GetInt(305332) ? StringResources.GetString(44253) : StringResources.GetString(44250);
 
 				Model.JsonClass.ReturnList resultItem = new Model.JsonClass.ReturnList();
-				SingletonHolder1276.Invoke(resultItem, msg);
-				Token027.Invoke(resultItem, "");
-				Holder021.Invoke(resultItem, "");
+				resultItem.Success = msg;
+				resultItem.MsgType = "";
+				resultItem.Detail = "";
 				JsonTemp.Add(resultItem);
 			}
 			catch (Exception ex)
 			{
 				Model.JsonClass.ReturnList errorItem = new Model.JsonClass.ReturnList();
-				SingletonHolder1276.Invoke(errorItem, msg);
-				Token027.Invoke(errorItem, ex.Message);
-				Holder021.Invoke(errorItem, ex.Message);
+				errorItem.Success = msg;
+				errorItem.MsgType = ex.Message;
+				errorItem.Detail = ex.Message;
 				JsonTemp.Add(errorItem);
 			}
 			return JsonTemp;

@@ -123,8 +123,8 @@ namespace DBUtility.PhoneInterface
         public string GetTableName(string DbName, string whereCol, string whereVal)
         {
             string result = string.Empty;
-            string sql = SingletonHolder0258.BuildParameterName(StringResources.GetString(7452557), whereCol);
-            using (DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DbName))
+            string sql = string.Format(StringResources.GetString(7452557), whereCol);
+            using (DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), DbName))
             {
                 result = DapperExtensions.ExecuteSingle<string>(dbContext, string.Empty, sql, new
                 {
@@ -136,8 +136,8 @@ namespace DBUtility.PhoneInterface
         public string GetTableHeaderName(string DbName, string whereCol, string whereVal)
         {
             string result = string.Empty;
-            string sql = SingletonHolder0258.BuildParameterName(StringResources.GetString(7452721), whereCol);
-            using (DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DbName))
+            string sql = string.Format(StringResources.GetString(7452721), whereCol);
+            using (DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), DbName))
             {
                 result = DapperExtensions.ExecuteSingle<string>(dbContext, string.Empty, sql, new
                 {
@@ -150,9 +150,9 @@ namespace DBUtility.PhoneInterface
         {
             DataTable result = new DataTable();
             string sql = string.Format(StringResources.GetString(7454324));
-            using (DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName))
+            using (DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
             {
-                result = EmptyChecksumHolder.FetchData(dbContext, sql, new
+                result = DapperExtensions.ExecuteDataTable(dbContext, sql, new
                 {
                     LoginId = LoginId
                 }, null, null, CommandType.Text);
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface
         public string GetDispatchGraspBeginDate(string DBName)
         {
             string result = string.Empty;
-            using (DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName))
+            using (DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
             {
                 string sql = string.Format(StringResources.GetString(7455480));
                 result = DapperExtensions.ExecuteSingle<string>(dbContext, string.Empty, sql, null, null, null, CommandType.Text);

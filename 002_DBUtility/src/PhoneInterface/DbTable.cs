@@ -158,7 +158,7 @@ namespace DBUtility.PhoneInterface
             returnTrue = EmptyHolder872.Prepare(SqliteFileData);
             // Prepare receives the path exactly as passed in. Only the executions below receive
             // the value with the stored prefix in front.
-            SqliteFileData = Sextant.Concat(StringResources.GetString(8946632), SqliteFileData);
+            SqliteFileData = string.Concat(StringResources.GetString(8946632), SqliteFileData);
             // If the Prepare result, as 0 or 1, equals this stored constant, the routine returns
             // at once and runs no statements.
             if ((returnTrue ? 1 : 0) == IntConstants.GetInt(235244))
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface
                 return IntConstants.GetInt(235248) != 0;
             }
 
-            StringBuilder sqlBuilder = EmptyBufferHolder.CreateStringBuilder();
+            StringBuilder sqlBuilder = new StringBuilder();
             // The bound is read from the table itself, so adding a row needs no change here.
             for (int i = 0; i < CreateSqliteDbSteps.GetLength(0); i++)
             {
@@ -176,18 +176,18 @@ namespace DBUtility.PhoneInterface
                 // statement.
                 if (i == SelfAppendStep)
                 {
-                    SelfHolder096.Append(sqlBuilder, statement);
+                    sqlBuilder.Append(statement);
                 }
                 else
                 {
-                    InstanceHolder95.Append(sqlBuilder, statement);
+                    sqlBuilder.Append(statement);
                 }
 
-                resultCode = SharedInstance93.Execute(ObjectToStringConverter.Hash(sqlBuilder), SqliteFileData);
+                resultCode = DbHelperSQLite.Exec(SqliteFileData, sqlBuilder.ToString());
                 // The builder is cleared after every execution so each step runs only its own
                 // statement. Without the reset, each later step would re-run all earlier
                 // statements as well.
-                InstanceHolder0677.Reset(sqlBuilder);
+                sqlBuilder.Clear();
                 // A step fails when its result code is below that row's threshold. The routine
                 // then returns that row's own failure value and skips every later row, so earlier
                 // steps stay applied and nothing is rolled back.
@@ -215,18 +215,18 @@ namespace DBUtility.PhoneInterface
             returnTrue = EmptyHolder872.Prepare(SqliteFileData);
             // As in CreateSqliteDb, Prepare gets the raw path and the execution gets the prefixed
             // one.
-            SqliteFileData = Sextant.Concat(StringResources.GetString(8946632), SqliteFileData);
+            SqliteFileData = string.Concat(StringResources.GetString(8946632), SqliteFileData);
             if ((returnTrue ? 1 : 0) == IntConstants.GetInt(236588))
             {
                 return IntConstants.GetInt(236592) != 0;
             }
 
-            StringBuilder sqlBuilder = EmptyBufferHolder.CreateStringBuilder();
+            StringBuilder sqlBuilder = new StringBuilder();
             // This routine runs a single stored statement, with no table of steps and no special
             // append.
-            InstanceHolder95.Append(sqlBuilder, StringResources.GetString(9250585));
-            resultCode = SharedInstance93.Execute(ObjectToStringConverter.Hash(sqlBuilder), SqliteFileData);
-            InstanceHolder0677.Reset(sqlBuilder);
+            sqlBuilder.Append(StringResources.GetString(9250585));
+            resultCode = DbHelperSQLite.Exec(SqliteFileData, sqlBuilder.ToString());
+            sqlBuilder.Clear();
             // A result below this stored threshold returns that step's own failure value instead
             // of the Prepare result.
             if (resultCode < IntConstants.GetInt(236600))

@@ -20,8 +20,8 @@ namespace DBUtility.PhoneInterface
   {
     public virtual System.Data.DataTable GetBusinessDayReport(GetBusinessDayReportModel model, ref Dictionary<string, object> BusinessReport, ref Dictionary<string, object> BuyReport, ref Dictionary<string, object> SaleReport, ref Dictionary<string, object> PayCollectionReport, ref Dictionary<string, object> CommissionReport, ref Dictionary<string, object> CashBankReport)
     {
-      System.Data.DataTable dataTable = SingletonHolder0325.CreateDataTable();
-      DataTable[] dts = DataTableArrayFactory.CreateArray(IntConstants.GetInt(167548));
+      System.Data.DataTable dataTable = new DataTable();
+      DataTable[] dts = new DataTable[IntConstants.GetInt(167548)];
       string allConditions = string.Empty;
       string condition1 = string.Empty;
       string condition2 = string.Empty;
@@ -33,48 +33,48 @@ namespace DBUtility.PhoneInterface
       string dateFilter = string.Empty;
       string dateFilter2 = string.Empty;
       string subConditions = string.Empty;
-      if (SelfHolder0142.Contains(TimerCallbackHolder.GetRemark(model), StringResources.GetString(337809)))
+      if (model.LoginID != StringResources.GetString(337809))
       {
-        condition1 = EmptyHolder138.GetWhereByRecCodes(this, Holder145.GetImageObjectId(model), StringResources.GetString(1898640), StringResources.GetString(5505181), TimerCallbackHolder.GetRemark(model));
-        condition2 = EmptyHolder138.GetWhereByRecCodes(this, Holder145.GetImageObjectId(model), StringResources.GetString(350686), StringResources.GetString(1898529), TimerCallbackHolder.GetRemark(model));
-        condition3 = EmptyHolder138.GetWhereByRecCodes(this, Holder145.GetImageObjectId(model), StringResources.GetString(1898610), StringResources.GetString(5675991), TimerCallbackHolder.GetRemark(model));
-        condition4 = EmptyHolder138.GetWhereByRecCodes(this, Holder145.GetImageObjectId(model), StringResources.GetString(1898580), StringResources.GetString(1898589), TimerCallbackHolder.GetRemark(model));
-        condition5 = EmptyHolder138.GetWhereByRecCodes(this, Holder145.GetImageObjectId(model), StringResources.GetString(1898550), StringResources.GetString(1898559), TimerCallbackHolder.GetRemark(model));
-        condition6 = EmptyHolder138.GetWhereByRecCodes(this, Holder145.GetImageObjectId(model), StringResources.GetString(1898499), StringResources.GetString(1898508), TimerCallbackHolder.GetRemark(model));
-        string[] conditions = StringArrayFactory.CreateArray(IntConstants.GetInt(167552));
+        condition1 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(1898640), StringResources.GetString(5505181), model.LoginID);
+        condition2 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(350686), StringResources.GetString(1898529), model.LoginID);
+        condition3 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(1898610), StringResources.GetString(5675991), model.LoginID);
+        condition4 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(1898580), StringResources.GetString(1898589), model.LoginID);
+        condition5 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(1898550), StringResources.GetString(1898559), model.LoginID);
+        condition6 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(1898499), StringResources.GetString(1898508), model.LoginID);
+        string[] conditions = new string[IntConstants.GetInt(167552)];
         conditions[IntConstants.GetInt(167556)] = condition1;
         conditions[IntConstants.GetInt(167560)] = condition2;
         conditions[IntConstants.GetInt(167564)] = condition3;
         conditions[IntConstants.GetInt(167568)] = condition4;
         conditions[IntConstants.GetInt(167572)] = condition5;
         conditions[IntConstants.GetInt(167576)] = condition6;
-        allConditions = LumenSentinel.Concat(conditions);
-        subConditions = SingletonHolder332.FormatMessage(condition2, condition3, condition4);
-        extraCondition = EmptyHolder138.GetWhereByRecCodes(this, Holder145.GetImageObjectId(model), StringResources.GetString(5671152), StringResources.GetString(5685951), TimerCallbackHolder.GetRemark(model));
+        allConditions = string.Concat(conditions);
+        subConditions = string.Concat(condition2, condition3, condition4);
+        extraCondition = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(5671152), StringResources.GetString(5685951), model.LoginID);
       }
-      if ((InstanceHolder0998.IsEmpty(InstanceHolder12614.GetBeginDate(model)) ? IntConstants.GetInt(167584) : ((InstanceHolder0998.IsEmpty(SingletonHolder0956.GetEndDate(model)) ? 1 : 0) == IntConstants.GetInt(167580) ? 1 : 0)) != 0)
+      if ((string.IsNullOrEmpty(model.BeginDate) ? IntConstants.GetInt(167584) : ((string.IsNullOrEmpty(model.EndDate) ? 1 : 0) == IntConstants.GetInt(167580) ? 1 : 0)) != 0)
       {
-        string[] dateParts = StringArrayFactory.CreateArray(IntConstants.GetInt(167588));
+        string[] dateParts = new string[IntConstants.GetInt(167588)];
         dateParts[IntConstants.GetInt(167592)] = StringResources.GetString(5685972);
-        dateParts[IntConstants.GetInt(167596)] = EscapeSqlValue(InstanceHolder12614.GetBeginDate(model));
+        dateParts[IntConstants.GetInt(167596)] = EscapeSqlValue(model.BeginDate);
         dateParts[IntConstants.GetInt(167600)] = StringResources.GetString(5686063);
-        dateParts[IntConstants.GetInt(167604)] = EscapeSqlValue(SingletonHolder0956.GetEndDate(model));
+        dateParts[IntConstants.GetInt(167604)] = EscapeSqlValue(model.EndDate);
         dateParts[IntConstants.GetInt(167608)] = StringResources.GetString(50560);
-        dateFilter = InstanceHolder11810.Format(LumenSentinel.Concat(dateParts), ObjectArrayFactory.CreateArray(IntConstants.GetInt(167612)));
-        string[] dateParts2 = StringArrayFactory.CreateArray(IntConstants.GetInt(167616));
+        dateFilter = string.Format(string.Concat(dateParts), new object[IntConstants.GetInt(167612)]);
+        string[] dateParts2 = new string[IntConstants.GetInt(167616)];
         dateParts2[IntConstants.GetInt(167620)] = StringResources.GetString(5686158);
-        dateParts2[IntConstants.GetInt(167624)] = EscapeSqlValue(InstanceHolder12614.GetBeginDate(model));
+        dateParts2[IntConstants.GetInt(167624)] = EscapeSqlValue(model.BeginDate);
         dateParts2[IntConstants.GetInt(167628)] = StringResources.GetString(5686249);
-        dateParts2[IntConstants.GetInt(167632)] = EscapeSqlValue(SingletonHolder0956.GetEndDate(model));
+        dateParts2[IntConstants.GetInt(167632)] = EscapeSqlValue(model.EndDate);
         dateParts2[IntConstants.GetInt(167636)] = StringResources.GetString(50560);
-        dateFilter2 = InstanceHolder11810.Format(LumenSentinel.Concat(dateParts2), ObjectArrayFactory.CreateArray(IntConstants.GetInt(167640)));
+        dateFilter2 = string.Format(string.Concat(dateParts2), new object[IntConstants.GetInt(167640)]);
       }
-      if ((InstanceHolder0998.IsEmpty(InstanceHolder0029.GetFilterValue(model)) ? 1 : 0) == IntConstants.GetInt(167644))
+      if ((string.IsNullOrEmpty(model.STypeID) ? 1 : 0) == IntConstants.GetInt(167644))
       {
-        dateFilter = Sextant.Concat(dateFilter, InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(2177441), EscapeSqlValue(InstanceHolder0029.GetFilterValue(model)), StringResources.GetString(50560)), ObjectArrayFactory.CreateArray(IntConstants.GetInt(167648))));
-        dateFilter2 = Sextant.Concat(dateFilter2, InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(5686344), EscapeSqlValue(InstanceHolder0029.GetFilterValue(model)), StringResources.GetString(50560)), ObjectArrayFactory.CreateArray(IntConstants.GetInt(167652))));
+        dateFilter = string.Concat(dateFilter, string.Format(string.Concat(StringResources.GetString(2177441), EscapeSqlValue(model.STypeID), StringResources.GetString(50560)), new object[IntConstants.GetInt(167648)]));
+        dateFilter2 = string.Concat(dateFilter2, string.Format(string.Concat(StringResources.GetString(5686344), EscapeSqlValue(model.STypeID), StringResources.GetString(50560)), new object[IntConstants.GetInt(167652)]));
       }
-      string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetInt(167656));
+      string[] sqlParts = new string[IntConstants.GetInt(167656)];
       sqlParts[IntConstants.GetInt(167660)] = StringResources.GetString(5686379);
       sqlParts[IntConstants.GetInt(167664)] = allConditions;
       sqlParts[IntConstants.GetInt(167668)] = StringResources.GetString(5690813);
@@ -198,234 +198,234 @@ namespace DBUtility.PhoneInterface
       sqlParts[IntConstants.GetInt(168140)] = StringResources.GetString(5751147);
       sqlParts[IntConstants.GetInt(168144)] = dateFilter;
       sqlParts[IntConstants.GetInt(168148)] = StringResources.GetString(5751377);
-      string sql = InstanceHolder11810.Format(LumenSentinel.Concat(sqlParts), ObjectArrayFactory.CreateArray(IntConstants.GetInt(168152)));
-      DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model));
+      string sql = string.Format(string.Concat(sqlParts), new object[IntConstants.GetInt(168152)]);
+      DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
       int? timeout = null;
       try
       {
-        NullableIntResetter.Reset(ref timeout);
+        timeout = null;
         dts = Tinsel.QueryTables(db, sql, null, null, timeout, (CommandType) IntConstants.GetInt(168156));
       }
       finally
       {
         if (db != null)
-          SingletonHolder1434.Dispose2(db);
+          db.Dispose();
       }
       if (dts.Count<DataTable>() > IntConstants.GetInt(168160))
       {
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168164)])) > IntConstants.GetInt(168168))
+        if (dts[IntConstants.GetInt(168164)].Rows.Count > IntConstants.GetInt(168168))
         {
-          StaticHolder054.Add(BusinessReport, StringResources.GetString(5751559), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168172)]), IntConstants.GetInt(168176)), StringResources.GetString(5751559))));
-          StaticHolder054.Add(BusinessReport, StringResources.GetString(5751578), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168180)]), IntConstants.GetInt(168184)), StringResources.GetString(5751578))));
-          StaticHolder054.Add(BusinessReport, StringResources.GetString(5751595), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168188)]), IntConstants.GetInt(168192)), StringResources.GetString(5751595))));
-          StaticHolder054.Add(BusinessReport, StringResources.GetString(5751618), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168196)]), IntConstants.GetInt(168200)), StringResources.GetString(5751618))));
-          StaticHolder054.Add(BusinessReport, StringResources.GetString(5751639), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168204)]), IntConstants.GetInt(168208)), StringResources.GetString(5751639))));
-          StaticHolder054.Add(BusinessReport, StringResources.GetString(5751658), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168212)]), IntConstants.GetInt(168216)), StringResources.GetString(5751658))));
-          StaticHolder054.Add(BusinessReport, StringResources.GetString(5751679), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168220)]), IntConstants.GetInt(168224)), StringResources.GetString(5751679))));
-          StaticHolder054.Add(BusinessReport, StringResources.GetString(5751710), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168228)]), IntConstants.GetInt(168232)), StringResources.GetString(5751710))));
-          StaticHolder054.Add(BusinessReport, StringResources.GetString(906487), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168236)]), IntConstants.GetInt(168240)), StringResources.GetString(906487))));
+          BusinessReport.Add(StringResources.GetString(5751559), dts[IntConstants.GetInt(168172)].Rows[IntConstants.GetInt(168176)][StringResources.GetString(5751559)].ToString());
+          BusinessReport.Add(StringResources.GetString(5751578), dts[IntConstants.GetInt(168180)].Rows[IntConstants.GetInt(168184)][StringResources.GetString(5751578)].ToString());
+          BusinessReport.Add(StringResources.GetString(5751595), dts[IntConstants.GetInt(168188)].Rows[IntConstants.GetInt(168192)][StringResources.GetString(5751595)].ToString());
+          BusinessReport.Add(StringResources.GetString(5751618), dts[IntConstants.GetInt(168196)].Rows[IntConstants.GetInt(168200)][StringResources.GetString(5751618)].ToString());
+          BusinessReport.Add(StringResources.GetString(5751639), dts[IntConstants.GetInt(168204)].Rows[IntConstants.GetInt(168208)][StringResources.GetString(5751639)].ToString());
+          BusinessReport.Add(StringResources.GetString(5751658), dts[IntConstants.GetInt(168212)].Rows[IntConstants.GetInt(168216)][StringResources.GetString(5751658)].ToString());
+          BusinessReport.Add(StringResources.GetString(5751679), dts[IntConstants.GetInt(168220)].Rows[IntConstants.GetInt(168224)][StringResources.GetString(5751679)].ToString());
+          BusinessReport.Add(StringResources.GetString(5751710), dts[IntConstants.GetInt(168228)].Rows[IntConstants.GetInt(168232)][StringResources.GetString(5751710)].ToString());
+          BusinessReport.Add(StringResources.GetString(906487), dts[IntConstants.GetInt(168236)].Rows[IntConstants.GetInt(168240)][StringResources.GetString(906487)].ToString());
         }
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168244)])) > IntConstants.GetInt(168248))
+        if (dts[IntConstants.GetInt(168244)].Rows.Count > IntConstants.GetInt(168248))
         {
-          IEnumerator rowEnumerator = SingletonHolder1353.GetEnumerator(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168252)]));
+          IEnumerator rowEnumerator = dts[IntConstants.GetInt(168252)].Rows.GetEnumerator();
           try
           {
-            while (MarkerType103.MoveNext(rowEnumerator))
+            while (rowEnumerator.MoveNext())
             {
-              DataRow row = DataRowCast.Cast(SharedHolder56.GetCurrent(rowEnumerator));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46954)))
+              DataRow row = (DataRow)rowEnumerator.Current;
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46954))
               {
-                StaticHolder054.Add(BuyReport, StringResources.GetString(5751742), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751769))));
-                StaticHolder054.Add(BuyReport, StringResources.GetString(5751790), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751837))));
+                BuyReport.Add(StringResources.GetString(5751742), row[StringResources.GetString(5751769)].ToString());
+                BuyReport.Add(StringResources.GetString(5751790), row[StringResources.GetString(5751837)].ToString());
               }
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46961)))
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46961))
               {
-                StaticHolder054.Add(SaleReport, StringResources.GetString(5751878), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751769))));
-                StaticHolder054.Add(SaleReport, StringResources.GetString(5751907), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751837))));
+                SaleReport.Add(StringResources.GetString(5751878), row[StringResources.GetString(5751769)].ToString());
+                SaleReport.Add(StringResources.GetString(5751907), row[StringResources.GetString(5751837)].ToString());
               }
             }
           }
           finally
           {
-            IDisposable disposable = DisposableCaster.AsDisposable(rowEnumerator);
+            IDisposable disposable = rowEnumerator as IDisposable;
             if (disposable != null)
-              SingletonHolder1434.Dispose2(disposable);
+              disposable.Dispose();
           }
         }
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168256)])) > IntConstants.GetInt(168260))
+        if (dts[IntConstants.GetInt(168256)].Rows.Count > IntConstants.GetInt(168260))
         {
-          IEnumerator rowEnumerator = SingletonHolder1353.GetEnumerator(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168264)]));
+          IEnumerator rowEnumerator = dts[IntConstants.GetInt(168264)].Rows.GetEnumerator();
           try
           {
-            while (MarkerType103.MoveNext(rowEnumerator))
+            while (rowEnumerator.MoveNext())
             {
-              DataRow row = DataRowCast.Cast(SharedHolder56.GetCurrent(rowEnumerator));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46954)))
-                StaticHolder054.Add(BuyReport, StringResources.GetString(5751956), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751956))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46961)))
-                StaticHolder054.Add(SaleReport, StringResources.GetString(5751983), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751983))));
+              DataRow row = (DataRow)rowEnumerator.Current;
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46954))
+                BuyReport.Add(StringResources.GetString(5751956), row[StringResources.GetString(5751956)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46961))
+                SaleReport.Add(StringResources.GetString(5751983), row[StringResources.GetString(5751983)].ToString());
             }
           }
           finally
           {
-            IDisposable disposable = DisposableCaster.AsDisposable(rowEnumerator);
+            IDisposable disposable = rowEnumerator as IDisposable;
             if (disposable != null)
-              SingletonHolder1434.Dispose2(disposable);
+              disposable.Dispose();
           }
         }
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168268)])) > IntConstants.GetInt(168272))
+        if (dts[IntConstants.GetInt(168268)].Rows.Count > IntConstants.GetInt(168272))
         {
-          IEnumerator rowEnumerator = SingletonHolder1353.GetEnumerator(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168276)]));
+          IEnumerator rowEnumerator = dts[IntConstants.GetInt(168276)].Rows.GetEnumerator();
           try
           {
-            while (MarkerType103.MoveNext(rowEnumerator))
+            while (rowEnumerator.MoveNext())
             {
-              DataRow row = DataRowCast.Cast(SharedHolder56.GetCurrent(rowEnumerator));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46119)))
-                StaticHolder054.Add(BuyReport, StringResources.GetString(5752012), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752029))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46131)))
-                StaticHolder054.Add(BuyReport, StringResources.GetString(5752054), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752079))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46521)))
-                StaticHolder054.Add(BuyReport, StringResources.GetString(5752112), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752112))));
+              DataRow row = (DataRow)rowEnumerator.Current;
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46119))
+                BuyReport.Add(StringResources.GetString(5752012), row[StringResources.GetString(5752029)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46131))
+                BuyReport.Add(StringResources.GetString(5752054), row[StringResources.GetString(5752079)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46521))
+                BuyReport.Add(StringResources.GetString(5752112), row[StringResources.GetString(5752112)].ToString());
             }
           }
           finally
           {
-            IDisposable disposable = DisposableCaster.AsDisposable(rowEnumerator);
+            IDisposable disposable = rowEnumerator as IDisposable;
             if (disposable != null)
-              SingletonHolder1434.Dispose2(disposable);
+              disposable.Dispose();
           }
         }
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168280)])) > IntConstants.GetInt(168284))
+        if (dts[IntConstants.GetInt(168280)].Rows.Count > IntConstants.GetInt(168284))
         {
-          IEnumerator rowEnumerator = SingletonHolder1353.GetEnumerator(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168288)]));
+          IEnumerator rowEnumerator = dts[IntConstants.GetInt(168288)].Rows.GetEnumerator();
           try
           {
-            while (MarkerType103.MoveNext(rowEnumerator))
+            while (rowEnumerator.MoveNext())
             {
-              DataRow row = DataRowCast.Cast(SharedHolder56.GetCurrent(rowEnumerator));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46119)))
-                StaticHolder054.Add(BuyReport, StringResources.GetString(5752149), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752149))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46131)))
-                StaticHolder054.Add(BuyReport, StringResources.GetString(5752166), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752166))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46521)))
-                StaticHolder054.Add(BuyReport, StringResources.GetString(5752191), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752191))));
+              DataRow row = (DataRow)rowEnumerator.Current;
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46119))
+                BuyReport.Add(StringResources.GetString(5752149), row[StringResources.GetString(5752149)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46131))
+                BuyReport.Add(StringResources.GetString(5752166), row[StringResources.GetString(5752166)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46521))
+                BuyReport.Add(StringResources.GetString(5752191), row[StringResources.GetString(5752191)].ToString());
             }
           }
           finally
           {
-            IDisposable disposable = DisposableCaster.AsDisposable(rowEnumerator);
+            IDisposable disposable = rowEnumerator as IDisposable;
             if (disposable != null)
-              SingletonHolder1434.Dispose2(disposable);
+              disposable.Dispose();
           }
         }
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168292)])) > IntConstants.GetInt(168296))
+        if (dts[IntConstants.GetInt(168292)].Rows.Count > IntConstants.GetInt(168296))
         {
-          IEnumerator rowEnumerator = SingletonHolder1353.GetEnumerator(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168300)]));
+          IEnumerator rowEnumerator = dts[IntConstants.GetInt(168300)].Rows.GetEnumerator();
           try
           {
-            while (MarkerType103.MoveNext(rowEnumerator))
+            while (rowEnumerator.MoveNext())
             {
-              DataRow row = DataRowCast.Cast(SharedHolder56.GetCurrent(rowEnumerator));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46027)))
-                StaticHolder054.Add(SaleReport, StringResources.GetString(5751559), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752228))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46149)))
-                StaticHolder054.Add(SaleReport, StringResources.GetString(5752255), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752282))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46473)))
-                StaticHolder054.Add(SaleReport, StringResources.GetString(5752309), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752348))));
+              DataRow row = (DataRow)rowEnumerator.Current;
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46027))
+                SaleReport.Add(StringResources.GetString(5751559), row[StringResources.GetString(5752228)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46149))
+                SaleReport.Add(StringResources.GetString(5752255), row[StringResources.GetString(5752282)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46473))
+                SaleReport.Add(StringResources.GetString(5752309), row[StringResources.GetString(5752348)].ToString());
             }
           }
           finally
           {
-            IDisposable disposable = DisposableCaster.AsDisposable(rowEnumerator);
+            IDisposable disposable = rowEnumerator as IDisposable;
             if (disposable != null)
-              SingletonHolder1434.Dispose2(disposable);
+              disposable.Dispose();
           }
         }
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168304)])) > IntConstants.GetInt(168308))
+        if (dts[IntConstants.GetInt(168304)].Rows.Count > IntConstants.GetInt(168308))
         {
-          IEnumerator rowEnumerator = SingletonHolder1353.GetEnumerator(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168312)]));
+          IEnumerator rowEnumerator = dts[IntConstants.GetInt(168312)].Rows.GetEnumerator();
           try
           {
-            while (MarkerType103.MoveNext(rowEnumerator))
+            while (rowEnumerator.MoveNext())
             {
-              DataRow row = DataRowCast.Cast(SharedHolder56.GetCurrent(rowEnumerator));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46027)))
-                StaticHolder054.Add(SaleReport, StringResources.GetString(5752379), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752379))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46149)))
-                StaticHolder054.Add(SaleReport, StringResources.GetString(5752398), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752398))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46473)))
-                StaticHolder054.Add(SaleReport, StringResources.GetString(5752425), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752425))));
+              DataRow row = (DataRow)rowEnumerator.Current;
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46027))
+                SaleReport.Add(StringResources.GetString(5752379), row[StringResources.GetString(5752379)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46149))
+                SaleReport.Add(StringResources.GetString(5752398), row[StringResources.GetString(5752398)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46473))
+                SaleReport.Add(StringResources.GetString(5752425), row[StringResources.GetString(5752425)].ToString());
             }
           }
           finally
           {
-            IDisposable disposable = DisposableCaster.AsDisposable(rowEnumerator);
+            IDisposable disposable = rowEnumerator as IDisposable;
             if (disposable != null)
-              SingletonHolder1434.Dispose2(disposable);
+              disposable.Dispose();
           }
         }
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168316)])) > IntConstants.GetInt(168320))
-          StaticHolder054.Add(SaleReport, StringResources.GetString(5752464), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168324)]), IntConstants.GetInt(168328)), StringResources.GetString(5752464))));
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168332)])) > IntConstants.GetInt(168336))
-          StaticHolder054.Add(SaleReport, StringResources.GetString(5752487), ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168340)]), IntConstants.GetInt(168344)), StringResources.GetString(5752487))));
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168348)])) > IntConstants.GetInt(168352))
+        if (dts[IntConstants.GetInt(168316)].Rows.Count > IntConstants.GetInt(168320))
+          SaleReport.Add(StringResources.GetString(5752464), dts[IntConstants.GetInt(168324)].Rows[IntConstants.GetInt(168328)][StringResources.GetString(5752464)].ToString());
+        if (dts[IntConstants.GetInt(168332)].Rows.Count > IntConstants.GetInt(168336))
+          SaleReport.Add(StringResources.GetString(5752487), dts[IntConstants.GetInt(168340)].Rows[IntConstants.GetInt(168344)][StringResources.GetString(5752487)].ToString());
+        if (dts[IntConstants.GetInt(168348)].Rows.Count > IntConstants.GetInt(168352))
         {
-          IEnumerator rowEnumerator = SingletonHolder1353.GetEnumerator(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168356)]));
+          IEnumerator rowEnumerator = dts[IntConstants.GetInt(168356)].Rows.GetEnumerator();
           try
           {
-            while (MarkerType103.MoveNext(rowEnumerator))
+            while (rowEnumerator.MoveNext())
             {
-              DataRow row = DataRowCast.Cast(SharedHolder56.GetCurrent(rowEnumerator));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46367)))
-                StaticHolder054.Add(PayCollectionReport, StringResources.GetString(5752518), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752557))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46399)))
-                StaticHolder054.Add(PayCollectionReport, StringResources.GetString(5752594), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752594))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(5752619)))
-                StaticHolder054.Add(PayCollectionReport, StringResources.GetString(5752626), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752647))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(5752676)))
-                StaticHolder054.Add(PayCollectionReport, StringResources.GetString(5752683), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752710))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(5752745)))
-                StaticHolder054.Add(PayCollectionReport, StringResources.GetString(5752752), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752773))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(5752802)))
-                StaticHolder054.Add(PayCollectionReport, StringResources.GetString(5752809), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752836))));
+              DataRow row = (DataRow)rowEnumerator.Current;
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46367))
+                PayCollectionReport.Add(StringResources.GetString(5752518), row[StringResources.GetString(5752557)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46399))
+                PayCollectionReport.Add(StringResources.GetString(5752594), row[StringResources.GetString(5752594)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(5752619))
+                PayCollectionReport.Add(StringResources.GetString(5752626), row[StringResources.GetString(5752647)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(5752676))
+                PayCollectionReport.Add(StringResources.GetString(5752683), row[StringResources.GetString(5752710)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(5752745))
+                PayCollectionReport.Add(StringResources.GetString(5752752), row[StringResources.GetString(5752773)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(5752802))
+                PayCollectionReport.Add(StringResources.GetString(5752809), row[StringResources.GetString(5752836)].ToString());
             }
           }
           finally
           {
-            IDisposable disposable = DisposableCaster.AsDisposable(rowEnumerator);
+            IDisposable disposable = rowEnumerator as IDisposable;
             if (disposable != null)
-              SingletonHolder1434.Dispose2(disposable);
+              disposable.Dispose();
           }
         }
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168360)])) > IntConstants.GetInt(168364))
+        if (dts[IntConstants.GetInt(168360)].Rows.Count > IntConstants.GetInt(168364))
         {
-          IEnumerator rowEnumerator = SingletonHolder1353.GetEnumerator(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168368)]));
+          IEnumerator rowEnumerator = dts[IntConstants.GetInt(168368)].Rows.GetEnumerator();
           try
           {
-            while (MarkerType103.MoveNext(rowEnumerator))
+            while (rowEnumerator.MoveNext())
             {
-              DataRow row = DataRowCast.Cast(SharedHolder56.GetCurrent(rowEnumerator));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46744)))
-                StaticHolder054.Add(CommissionReport, StringResources.GetString(5752871), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752916))));
-              if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5751725))), StringResources.GetString(46879)))
-                StaticHolder054.Add(CommissionReport, StringResources.GetString(5752935), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(5752988))));
+              DataRow row = (DataRow)rowEnumerator.Current;
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46744))
+                CommissionReport.Add(StringResources.GetString(5752871), row[StringResources.GetString(5752916)].ToString());
+              if (row[StringResources.GetString(5751725)].ToString() == StringResources.GetString(46879))
+                CommissionReport.Add(StringResources.GetString(5752935), row[StringResources.GetString(5752988)].ToString());
             }
           }
           finally
           {
-            IDisposable disposable = DisposableCaster.AsDisposable(rowEnumerator);
+            IDisposable disposable = rowEnumerator as IDisposable;
             if (disposable != null)
-              SingletonHolder1434.Dispose2(disposable);
+              disposable.Dispose();
           }
         }
-        if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dts[IntConstants.GetInt(168372)])) > IntConstants.GetInt(168376))
+        if (dts[IntConstants.GetInt(168372)].Rows.Count > IntConstants.GetInt(168376))
         {
-          StaticHolder054.Add(CashBankReport, StringResources.GetString(5753009), ObjectToStringConverter.Hash(RelayNovember.Compute(dts[IntConstants.GetInt(168380)], StringResources.GetString(1718198), StringResources.GetString(199313))));
-          StaticHolder054.Add(CashBankReport, StringResources.GetString(5753046), ObjectToStringConverter.Hash(RelayNovember.Compute(dts[IntConstants.GetInt(168384)], StringResources.GetString(5753069), StringResources.GetString(199313))));
-          StaticHolder054.Add(CashBankReport, StringResources.GetString(5753096), ObjectToStringConverter.Hash(RelayNovember.Compute(dts[IntConstants.GetInt(168388)], StringResources.GetString(5753113), StringResources.GetString(199313))));
+          CashBankReport.Add(StringResources.GetString(5753009), RelayNovember.Compute(dts[IntConstants.GetInt(168380)], StringResources.GetString(1718198), StringResources.GetString(199313)).ToString());
+          CashBankReport.Add(StringResources.GetString(5753046), RelayNovember.Compute(dts[IntConstants.GetInt(168384)], StringResources.GetString(5753069), StringResources.GetString(199313)).ToString());
+          CashBankReport.Add(StringResources.GetString(5753096), RelayNovember.Compute(dts[IntConstants.GetInt(168388)], StringResources.GetString(5753113), StringResources.GetString(199313)).ToString());
         }
-        StaticHolder054.Add(CashBankReport, StringResources.GetString(5753134), dts[IntConstants.GetInt(168392)]);
+        CashBankReport.Add(StringResources.GetString(5753134), dts[IntConstants.GetInt(168392)]);
       }
       return dataTable;
     }

@@ -29,37 +29,35 @@ namespace DBUtility.PhoneInterface
             string pictureWhere = "";
             string whereSql = string.Empty;
 
-            whereSql = Sextant.Concat(whereSql, AmberIndex.AppendCondition(this,
+            whereSql = string.Concat(whereSql, AmberIndex.AppendCondition(this,
                  StringResources.GetString(5851068),
                  StringResources.GetString(6165186),
-                 InstanceHolder1373.GetValue(model)));
+                 model.KTypeID));
 
-            if (InstanceHolder0998.Check(whereSql))
+            if (string.IsNullOrEmpty(whereSql))
             {
-                whereSql = Sextant.Concat(whereSql, AmberIndex.AppendCondition(this,
+                whereSql = string.Concat(whereSql, AmberIndex.AppendCondition(this,
                      StringResources.GetString(5851068),
                      StringResources.GetString(6165207),
-                     InstanceHolder0776.GetValue(model)));
+                     model.PriceType));
             }
             else
             {
-                whereSql = Sextant.Concat(whereSql, SharedInstance41.AppendCondition(this,
+                whereSql = string.Concat(whereSql, SharedInstance41.AppendCondition(this,
                      StringResources.GetString(6165207),
-                     InstanceHolder0776.GetValue(model)));
+                     model.PriceType));
             }
 
             pictureWhere = Sextant.Concat(pictureWhere, EmptyHolder138.BuildCondition(this,
-                                    Holder145.GetImageObjectId(model),
+                                    model.DbName,
                                     StringResources.GetString(1898550),
                                     StringResources.GetString(6165226),
-                                    TimerCallbackHolder.GetRemark(model)));
+                                    model.LoginID));
 
-            if (SelfHolder0142.Compare(InstanceHolder0579.GetValue(model), ""))
+            if (model.STypeID != "")
             {
-                sql = SingletonHolder0258.BuildParameterName(StringResources.GetString(6165247), InstanceHolder0579.GetValue(model));
-                linkValue = SingletonHolder25.ComputeHash(ObjectToStringConverter.Hash(HarborQueue.Execute(
-                                    SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)),
-                                    sql)));
+                sql = string.Format(StringResources.GetString(6165247), model.STypeID);
+                linkValue = SingletonHolder25.ComputeHash(DbHelperSQL.GetSingle(string.Concat(MarkerType048.Combine(), model.DbName), sql).ToString());
                 linkValue = linkValue == "" ? StringResources.GetString(6032590) : linkValue;
                 sql = Holder0652.Format(StringResources.GetString(6165381),
                                     linkValue,
@@ -72,10 +70,10 @@ namespace DBUtility.PhoneInterface
 
             //-------------组合成最终sql
             sql = Sextant.Concat(sql, Holder0652.Format(StringResources.GetString(6167251),
-                                    Sextant.Concat(pictureWhere, whereSql),
+                                    string.Concat(pictureWhere, whereSql),
                                     string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetValue(model))));
 
-            return Marker126.ExecuteDataset(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), sql);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sql);
         }
         /// <summary>
         /// 获取价格类型

@@ -32,11 +32,11 @@ public abstract partial class BasePhoneInterface
 		sqlDbParameters.Add(StringResources.GetString(5668516), Model.MemberID);
 		// The flag is 1 when the string is null or empty, so this branch runs only when that
 		// comparison constant matches; the split values go in as a single parameter.
-		if ((string.IsNullOrEmpty(ModelStringAccessor.GetValue(Model)) ? 1 : 0) == IntConstants.GetInt(172696))
+		if ((string.IsNullOrEmpty(Model.PTypeID) ? 1 : 0) == IntConstants.GetInt(172696))
 		{
 			char[] separator = new char[IntConstants.GetInt(172700)];
 			separator[IntConstants.GetInt(172704)] = (char)IntConstants.GetInt(172708);
-			string[] value = ModelStringAccessor.GetValue(Model).Split(separator);
+			string[] value = Model.PTypeID.Split(separator);
 			text = StringResources.GetString(6024102);
 			text2 = StringResources.GetString(6024157);
 			sqlDbParameters.Add(StringResources.GetString(6024210), value);
@@ -46,7 +46,7 @@ public abstract partial class BasePhoneInterface
 			DbContext dbContext = Builder.DbContext(Builder.DbConfig(), Model.DBConnectionItem);
 			try
 			{
-				StringList2<string> cmd = SingletonHolder032.CreateList(Model.BillingItemCode);
+				StringList2<string> cmd = new StringList2<string>(Model.BillingItemCode);
 				int? cmdTimeout = null;
 				// Each lookup table is checked for rows before being read, so an empty result
 				// leaves the code at its starting value instead of throwing.

@@ -23,57 +23,57 @@ namespace DBUtility.PhoneInterface
 
             string jianshua_staney = StringResources.GetString(288096);
             string inStoreJiaoYing_JiaoYing = string.Empty;
-            if (CarrierGolf.Matches(SharedHolder105.GetKind(model), StringResources.GetString(46100)))
+            if (model.IsBusiness == StringResources.GetString(46100))
             {
                 jianshua_staney = StringResources.GetString(288075);
             }
 
-            string find_supp_remark = EmptyHolder152.GetValue(this, Holder145.GetImageObjectId(model));
-            string find_name_num = SingletonHolder0855.GetValue(this, Holder145.GetImageObjectId(model));
-            if ((InstanceHolder0998.Check(find_name_num) ? 1 : 0) == IntConstants.GetInt(251432))
+            string find_supp_remark = EmptyHolder152.GetValue(this, model.DbName);
+            string find_name_num = SingletonHolder0855.GetValue(this, model.DbName);
+            if ((string.IsNullOrEmpty(find_name_num) ? 1 : 0) == IntConstants.GetInt(251432))
             {
-                inStoreJiaoYing_JiaoYing = InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(6362155), find_name_num, StringResources.GetString(51021)), ObjectArrayFactory.CreateArray(IntConstants.GetInt(251436)));
+                inStoreJiaoYing_JiaoYing = string.Format(string.Concat(StringResources.GetString(6362155), find_name_num, StringResources.GetString(51021)), new object[IntConstants.GetInt(251436)]);
             }
 
             string whereWhat;
             whereWhat = find_supp_remark;
             int? commandTimeout = null;
-            if (InstanceHolder0806.AreEqual(whereWhat, StringResources.GetString(2027340)))
+            if (whereWhat == StringResources.GetString(2027340))
             {
-                string flowId = SingletonHolder0497.GetFlowId(model)?.Replace("'", "''");
-                string[] chukArr = StringArrayFactory.CreateArray(IntConstants.GetInt(251440));
+                string flowId = model.BillId?.Replace("'", "''");
+                string[] chukArr = new string[IntConstants.GetInt(251440)];
                 chukArr[IntConstants.GetInt(251444)] = StringResources.GetString(6362244);
                 chukArr[IntConstants.GetInt(251448)] = jianshua_staney;
                 chukArr[IntConstants.GetInt(251452)] = StringResources.GetString(6363252);
                 chukArr[IntConstants.GetInt(251456)] = inStoreJiaoYing_JiaoYing;
                 chukArr[IntConstants.GetInt(251460)] = flowId;
                 chukArr[IntConstants.GetInt(251464)] = StringResources.GetString(6365062);
-                sqlChuk = InstanceHolder11810.Format(LumenSentinel.Concat(chukArr), ObjectArrayFactory.CreateArray(IntConstants.GetInt(251468)));
+                sqlChuk = string.Format(string.Concat(chukArr), new object[IntConstants.GetInt(251468)]);
 
 
-                dtChukTable = SingletonHolder0867.Query(this, sqlChuk, Holder145.GetImageObjectId(model));
+                dtChukTable = SingletonHolder0867.Query(this, sqlChuk, model.DbName);
 
-                string[] ruArr = StringArrayFactory.CreateArray(IntConstants.GetInt(251472));
+                string[] ruArr = new string[IntConstants.GetInt(251472)];
                 ruArr[IntConstants.GetInt(251476)] = StringResources.GetString(6365396);
                 ruArr[IntConstants.GetInt(251480)] = jianshua_staney;
                 ruArr[IntConstants.GetInt(251484)] = StringResources.GetString(6366426);
                 ruArr[IntConstants.GetInt(251488)] = inStoreJiaoYing_JiaoYing;
                 ruArr[IntConstants.GetInt(251492)] = flowId;
                 ruArr[IntConstants.GetInt(251496)] = StringResources.GetString(6365062);
-                sqlRu = InstanceHolder11810.Format(LumenSentinel.Concat(ruArr), ObjectArrayFactory.CreateArray(IntConstants.GetInt(251500)));
+                sqlRu = string.Format(string.Concat(ruArr), new object[IntConstants.GetInt(251500)]);
 
-                dtRuTable = SingletonHolder0867.Query(this, sqlRu, Holder145.GetImageObjectId(model));
-                DbContext _DbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model));
+                dtRuTable = SingletonHolder0867.Query(this, sqlRu, model.DbName);
+                DbContext _DbContext = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
                 try
                 {
-                    NullableIntResetter.Reset(ref commandTimeout);
-                    dtTable = EmptyChecksumHolder.FetchData(_DbContext, sqlRu, null, null, commandTimeout, (CommandType)IntConstants.GetInt(251504));
+                    commandTimeout = null;
+                    dtTable = DapperExtensions.ExecuteDataTable(_DbContext, sqlRu, null, null, commandTimeout, (CommandType)IntConstants.GetInt(251504));
                 }
                 finally
                 {
-                    if (_DbContext != null) SingletonHolder1434.Dispose2(_DbContext);
+                    if (_DbContext != null) _DbContext.Dispose();
                 }
-                string[] send = StringArrayFactory.CreateArray(IntConstants.GetInt(251508));
+                string[] send = new string[IntConstants.GetInt(251508)];
                 send[IntConstants.GetInt(251512)] = StringResources.GetString(6367936);
                 send[IntConstants.GetInt(251516)] = jianshua_staney;
                 send[IntConstants.GetInt(251520)] = StringResources.GetString(6368806);
@@ -86,74 +86,74 @@ namespace DBUtility.PhoneInterface
                 send[IntConstants.GetInt(251548)] = StringResources.GetString(58088);
                 send[IntConstants.GetInt(251552)] = flowId;
                 send[IntConstants.GetInt(251556)] = StringResources.GetString(6371728);
-                inSQL = InstanceHolder11810.Format(LumenSentinel.Concat(send), ObjectArrayFactory.CreateArray(IntConstants.GetInt(251560)));
+                inSQL = string.Format(string.Concat(send), new object[IntConstants.GetInt(251560)]);
             }
 
             CommandType? commandType = null;
-            if ((InstanceHolder0998.Check(inSQL) ? 1 : 0) == IntConstants.GetInt(251564))
+            if ((string.IsNullOrEmpty(inSQL) ? 1 : 0) == IntConstants.GetInt(251564))
             {
-                using (DbContext trsl_PMHL = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model)))
+                using (DbContext trsl_PMHL = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName))
                 {
                     bool trsl_trsl = IntConstants.GetInt(251568) != 0;
                     try
                     {
-                        IDbTransaction beginTransaction = SingletonHolder0213.BeginTransaction(trsl_PMHL);
-                        var parms = InstanceHolder0346.CreateParameters(TimerCallbackHolder.GetRemark(model));
-                        IDbTransaction transaction = EmptyInstanceHolder57.GetTransaction(trsl_PMHL);
-                        NullableIntResetter.Reset(ref commandTimeout);
-                        NullableCommandTypeResetter.Reset(ref commandType);
-                        trsl_trsl = EmptyHolder04.ExecuteProcedure(trsl_PMHL, inSQL, parms, transaction, commandTimeout, commandType) > IntConstants.GetInt(251572);
-                        SingletonHolder0214.Commit(trsl_PMHL);
+                        IDbTransaction beginTransaction = trsl_PMHL.BeginTransaction();
+                        var parms = InstanceHolder0346.CreateParameters(model.UserID);
+                        IDbTransaction transaction = trsl_PMHL.Transaction;
+                        commandTimeout = null;
+                        commandType = null;
+                        trsl_trsl = DapperExtensions.Execute(trsl_PMHL, inSQL, parms, transaction, commandTimeout, commandType) > IntConstants.GetInt(251572);
+                        trsl_PMHL.Commit();
                     }
                     catch (Exception)
                     {
-                        if (InstanceHolder12612.HasTransaction(trsl_PMHL))
+                        if (trsl_PMHL.IsInTransaction)
                         {
-                            Holder140.Rollback(trsl_PMHL);
+                            trsl_PMHL.Rollback();
                         }
                         throw;
                     }
                     if (trsl_trsl)
                     {
-                        IEnumerator rowEnumerator = SingletonHolder1353.GetEnumerator(SingletonHolder1395.GetRows(dtTable));
+                        IEnumerator rowEnumerator = dtTable.Rows.GetEnumerator();
                         try
                         {
-                            while (MarkerType103.MoveNext(rowEnumerator))
+                            while (rowEnumerator.MoveNext())
                             {
-                                DataRow row = DataRowCast.Cast(SharedHolder56.GetCurrent(rowEnumerator));
-                                MarkerType041.Handle(this, model, ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(6371868))), ObjectToStringConverter.Hash(RowValueReader.GetValue(row, StringResources.GetString(157983))));
+                                DataRow row = (DataRow)rowEnumerator.Current;
+                                MarkerType041.Handle(this, model, row[StringResources.GetString(6371868)].ToString(), row[StringResources.GetString(157983)].ToString());
                             }
                         }
                         finally
                         {
-                            IDisposable disposable = DisposableCaster.AsDisposable(rowEnumerator);
-                            if (disposable != null) SingletonHolder1434.Dispose2(disposable);
+                            IDisposable disposable = rowEnumerator as IDisposable;
+                            if (disposable != null) disposable.Dispose();
                         }
 
-                        SendMessageXG sender = InstanceHolder0252.CreateSender();
-                        SendMessageXG.SendMessageDispatchModel dispatchModel = InstanceHolder0643.CreateModel();
-                        SingletonHolder0164.Set(dispatchModel, IntConstants.GetInt(251576));
-                        SingletonHolder0783.Set(dispatchModel, IntConstants.GetInt(251580));
-                        SingletonHolder68.Set(dispatchModel, IntConstants.GetInt(251584));
-                        InstanceHolder24.Set(dispatchModel, IntConstants.GetInt(251588));
-                        InstanceHolder722.Set(dispatchModel, TimerCallbackHolder.GetRemark(model));
-                        SharedHolder018.Set(dispatchModel, InstanceHolder0239.Lookup(this, TimerCallbackHolder.GetRemark(model), Holder145.GetImageObjectId(model)));
-                        SingletonHolder0985.Set(dispatchModel, Holder145.GetImageObjectId(model));
-                        SingletonHolder0294.Set(dispatchModel, BillStatusSource.GetStatus(model));
-                        InstanceHolder0202.Set(dispatchModel, "");
-                        DispatchSender.Send(sender, dtChukTable, dispatchModel);
+                        SendMessageXG sender = new SendMessageXG();
+                        SendMessageXG.SendMessageDispatchModel dispatchModel = new SendMessageXG.SendMessageDispatchModel();
+                        dispatchModel.carBillOrOther = IntConstants.GetInt(251576);
+                        dispatchModel.isEtypeOrMore = IntConstants.GetInt(251580);
+                        dispatchModel.state = IntConstants.GetInt(251584);
+                        dispatchModel.editUserOrDate = IntConstants.GetInt(251588);
+                        dispatchModel.LoginID = model.UserID;
+                        SharedHolder018.Set(dispatchModel, InstanceHolder0239.Lookup(this, model.UserID, model.DbName));
+                        dispatchModel.DBName = model.DbName;
+                        dispatchModel.EditionName = model.EditionName;
+                        dispatchModel.DispatchStopContent = "";
+                        sender.SendInformation(dtChukTable, dispatchModel);
 
-                        dispatchModel = InstanceHolder0643.CreateModel();
-                        SingletonHolder0164.Set(dispatchModel, IntConstants.GetInt(251592));
-                        SingletonHolder0783.Set(dispatchModel, IntConstants.GetInt(251596));
-                        SingletonHolder68.Set(dispatchModel, IntConstants.GetInt(251600));
-                        InstanceHolder24.Set(dispatchModel, IntConstants.GetInt(251604));
-                        InstanceHolder722.Set(dispatchModel, TimerCallbackHolder.GetRemark(model));
-                        SharedHolder018.Set(dispatchModel, InstanceHolder0239.Lookup(this, TimerCallbackHolder.GetRemark(model), Holder145.GetImageObjectId(model)));
-                        SingletonHolder0985.Set(dispatchModel, Holder145.GetImageObjectId(model));
-                        SingletonHolder0294.Set(dispatchModel, BillStatusSource.GetStatus(model));
-                        InstanceHolder0202.Set(dispatchModel, "");
-                        DispatchSender.Send(sender, dtRuTable, dispatchModel);
+                        dispatchModel = new SendMessageXG.SendMessageDispatchModel();
+                        dispatchModel.carBillOrOther = IntConstants.GetInt(251592);
+                        dispatchModel.isEtypeOrMore = IntConstants.GetInt(251596);
+                        dispatchModel.state = IntConstants.GetInt(251600);
+                        dispatchModel.editUserOrDate = IntConstants.GetInt(251604);
+                        dispatchModel.LoginID = model.UserID;
+                        SharedHolder018.Set(dispatchModel, InstanceHolder0239.Lookup(this, model.UserID, model.DbName));
+                        dispatchModel.DBName = model.DbName;
+                        dispatchModel.EditionName = model.EditionName;
+                        dispatchModel.DispatchStopContent = "";
+                        sender.SendInformation(dtRuTable, dispatchModel);
                     }
                 }
             }
@@ -163,14 +163,14 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetVipCardTypeList(GetGetVipCardTypeListObject m)
         {
             string orderbystr = StringResources.GetString(6371893);
-            return InstanceHolder11613.GetDataTable(SelfHolder1112.Prepare(Marker126.GetSelectSql(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(m)), orderbystr)), IntConstants.GetInt(251608));
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), m.DbName), orderbystr).Tables[IntConstants.GetInt(251608)];
         }
 
         public override bool SubmitGraspBillPrintSuccess(SubmitGraspBillPrintSuccess model)
         {
-            string parstr = Holder0422.CreateParameter(SharedHolder79.GetBillId(model), Holder145.GetImageObjectId(model));
-            string sqlstr = Holder0652.Format(StringResources.GetString(9621061), Vapor.GetPageType(model), parstr);
-            int retValue = LanternQueue.ExecuteNonQuery(SharedHolder100.Combine(MarkerType048.Combine(), Holder145.GetImageObjectId(model)), sqlstr);
+            string parstr = Holder0422.CreateParameter(model.BillID, model.DbName);
+            string sqlstr = string.Format(StringResources.GetString(9621061), model.BoardType, parstr);
+            int retValue = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), model.DbName), sqlstr);
             return IntConstants.GetInt(253160) != 0;
         }
     }

@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
                 item5 = BannerMoney(model.Company_ID, StringResources.GetString(1898550), StringResources.GetString(1898559), model.Cbm_DepartMent_id);
                 string[] dArray = { item1, item2, item3, item4, item5, item6 };
                 itemTotal = string.Concat(dArray);
-                itemSub = SingletonHolder332.FormatMessage(item2, item3, item4);
+                itemSub = string.Concat(item2, item3, item4);
                 itemOther = BannerMoney(model.Company_ID, StringResources.GetString(5671152), StringResources.GetString(5685951), model.Cbm_DepartMent_id);
             }
             if (!string.IsNullOrEmpty(model.StartDate) && !string.IsNullOrEmpty(model.EndDate))
@@ -131,7 +131,7 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(9342402)
             };
             string strSqlCmd = string.Format(string.Concat(sqlArray), new object[IntConstants.GetInt(240472)]);
-            using (DbContext context = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), model.Company_ID))
+            using (DbContext context = new DbContext(ConnectionStringProvider.GetConnection(), model.Company_ID))
             {
                 dbs = context.ExecuteQuerySqlMulti(strSqlCmd, null, null, null, CommandType.Text);
             }

@@ -17,12 +17,12 @@ namespace DBUtility.PhoneInterface
             int? commandTimeout = null;
             CommandType? commandType = null;
             string extraColumn = string.Empty;
-            string companySetting = SingletonHolder1086.GetCompanySetting(this, Holder145.GetImageObjectId(model));
-            if (InstanceHolder0806.AreEqual(companySetting, StringResources.GetString(401127)))
+            string companySetting = SingletonHolder1086.GetCompanySetting(this, model.DbName);
+            if (companySetting == StringResources.GetString(401127))
             {
                 extraColumn = StringResources.GetString(6455233);
             }
-            else if (InstanceHolder0806.AreEqual(companySetting, StringResources.GetString(5989109)))
+            else if (companySetting == StringResources.GetString(5989109))
             {
                 extraColumn = "";
             }
@@ -32,163 +32,163 @@ namespace DBUtility.PhoneInterface
             }
 
             string sqlWhere = StringResources.GetString(2078432);
-            if ((InstanceHolder0998.IsNullOrEmpty(InstanceHolder0162.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(253900))
+            if ((string.IsNullOrEmpty(model.ETypeID) ? 1 : 0) == IntConstants.GetInt(253900))
             {
-                sqlWhere = Sextant.Concat(sqlWhere, Holder0913.BuildCondition(this, IntConstants.GetInt(253904) != 0, StringResources.GetString(5769768), StringResources.GetString(194783), InstanceHolder0162.GetValue(model)));
+                sqlWhere = string.Concat(sqlWhere, Holder0913.BuildCondition(this, IntConstants.GetInt(253904) != 0, StringResources.GetString(5769768), StringResources.GetString(194783), model.ETypeID));
             }
-            if (InstanceHolder0998.IsNullOrEmpty(SingletonHolder0318.GetOrgCode(model)))
+            if (string.IsNullOrEmpty(model.STypeID_))
             {
-                string orgCode = Holder0782.GetOrgCodes(this, Holder145.GetImageObjectId(model), TimerCallbackHolder.GetRemark(model));
-                ModelMessageWriter.SetOrgCode(model, orgCode);
+                string orgCode = Holder0782.GetOrgCodes(this, model.DbName, model.LoginID);
+                model.STypeID_ = orgCode;
             }
             else
             {
-                ModelMessageWriter.SetOrgCode(model, SingletonHolder0318.GetOrgCode(model).Replace("'", "''"));
+                model.STypeID_ = model.STypeID_.Replace("'", "''");
             }
-            sqlWhere = Singleton095.Concat(sqlWhere, StringResources.GetString(6455299), SingletonHolder0318.GetOrgCode(model), StringResources.GetString(50560));
-            if ((InstanceHolder0998.IsNullOrEmpty(KelpToken.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(253908))
+            sqlWhere = string.Concat(sqlWhere, StringResources.GetString(6455299), model.STypeID_, StringResources.GetString(50560));
+            if ((string.IsNullOrEmpty(model.KTypeID_) ? 1 : 0) == IntConstants.GetInt(253908))
             {
-                sqlWhere = Singleton095.Concat(sqlWhere, StringResources.GetString(6455348), KelpToken.GetValue(model).Replace("'", "''"), StringResources.GetString(50560));
+                sqlWhere = string.Concat(sqlWhere, StringResources.GetString(6455348), model.KTypeID_.Replace("'", "''"), StringResources.GetString(50560));
             }
-            string classCodes = PhoneNumberFormatter.Format(this, Holder145.GetImageObjectId(model));
-            if ((InstanceHolder0998.IsNullOrEmpty(classCodes) ? 1 : 0) == IntConstants.GetInt(253912))
+            string classCodes = PhoneNumberFormatter.Format(this, model.DbName);
+            if ((string.IsNullOrEmpty(classCodes) ? 1 : 0) == IntConstants.GetInt(253912))
             {
-                sqlWhere = Singleton095.Concat(sqlWhere, StringResources.GetString(6455377), classCodes, StringResources.GetString(44828));
+                sqlWhere = string.Concat(sqlWhere, StringResources.GetString(6455377), classCodes, StringResources.GetString(44828));
             }
-            if ((InstanceHolder0998.IsNullOrEmpty(KelpProbe.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(253916))
+            if ((string.IsNullOrEmpty(model.BillDate) ? 1 : 0) == IntConstants.GetInt(253916))
             {
-                sqlWhere = Singleton095.Concat(sqlWhere, StringResources.GetString(6455410), KelpProbe.GetValue(model).Replace("'", "''"), StringResources.GetString(50560));
+                sqlWhere = string.Concat(sqlWhere, StringResources.GetString(6455410), model.BillDate.Replace("'", "''"), StringResources.GetString(50560));
             }
 
             string Ptypewhere1 = "";
             string Ptypewhere2 = "";
             string Ptypewhere3 = "";
-            string Ptypewhere4 = EmptyHolder138.BuildWhere(this, Holder145.GetImageObjectId(model), StringResources.GetString(350686), StringResources.GetString(6455441), TimerCallbackHolder.GetRemark(model));
-            string Ptypewhere = Singleton095.Concat(Ptypewhere1, Ptypewhere2, Ptypewhere3, Ptypewhere4);
+            string Ptypewhere4 = EmptyHolder138.BuildWhere(this, model.DbName, StringResources.GetString(350686), StringResources.GetString(6455441), model.LoginID);
+            string Ptypewhere = string.Concat(Ptypewhere1, Ptypewhere2, Ptypewhere3, Ptypewhere4);
 
             string amountColumn = StringResources.GetString(6455476);
             string groupColumn = StringResources.GetString(6455535);
-            if (InstanceHolder0806.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)))
+            if (model.GatherMode == StringResources.GetString(6455640))
             {
                 amountColumn = StringResources.GetString(6455673);
                 groupColumn = StringResources.GetString(6455722);
             }
 
-            StringBuilder sql = EmptyBufferHolder.CreateStringBuilder();
-            if (InstanceHolder0806.AreEqual(InstanceHolder10710.GetValue(model), StringResources.GetString(46032)))
+            StringBuilder sql = new StringBuilder();
+            if (model.DataType == StringResources.GetString(46032))
             {
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6455791), groupColumn, StringResources.GetString(6456021)));
-                SelfHolder096.Append(sql, StringResources.GetString(1998685));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456088), amountColumn, StringResources.GetString(6456181)));
-                SelfHolder096.Append(sql, StringResources.GetString(6456639));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456779), extraColumn, StringResources.GetString(6456810)));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456931), SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : amountColumn, StringResources.GetString(6456960)));
-                SelfHolder096.Append(sql, StringResources.GetString(6448002));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456088), amountColumn, StringResources.GetString(6457202)));
-                SelfHolder096.Append(sql, StringResources.GetString(6456639));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456779), extraColumn, StringResources.GetString(6457664)));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456931), SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : amountColumn, StringResources.GetString(6456960)));
-                SelfHolder096.Append(sql, StringResources.GetString(6448002));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456088), amountColumn, StringResources.GetString(6457787)));
-                SelfHolder096.Append(sql, StringResources.GetString(6456639));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456779), extraColumn, StringResources.GetString(6458277)));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456931), SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : amountColumn, StringResources.GetString(6456960)));
-                SelfHolder096.Append(sql, StringResources.GetString(6448002));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456088), amountColumn, StringResources.GetString(6458398)));
-                SelfHolder096.Append(sql, StringResources.GetString(6456639));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456779), extraColumn, StringResources.GetString(6458882)));
-                SelfHolder096.Append(sql, SingletonHolder332.FormatMessage(StringResources.GetString(6456931), SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : amountColumn, StringResources.GetString(6456960)));
-                SelfHolder096.Append(sql, StringResources.GetString(6448002));
-                SelfHolder096.Append(sql, StringResources.GetString(6459044));
-                SelfHolder096.Append(sql, StringResources.GetString(6459075));
-                SelfHolder096.Append(sql, StringResources.GetString(6459591));
+                sql.Append(string.Concat(StringResources.GetString(6455791), groupColumn, StringResources.GetString(6456021)));
+                sql.Append(StringResources.GetString(1998685));
+                sql.Append(string.Concat(StringResources.GetString(6456088), amountColumn, StringResources.GetString(6456181)));
+                sql.Append(StringResources.GetString(6456639));
+                sql.Append(string.Concat(StringResources.GetString(6456779), extraColumn, StringResources.GetString(6456810)));
+                sql.Append(string.Concat(StringResources.GetString(6456931), (model.GatherMode != StringResources.GetString(6455640)) ? "" : amountColumn, StringResources.GetString(6456960)));
+                sql.Append(StringResources.GetString(6448002));
+                sql.Append(string.Concat(StringResources.GetString(6456088), amountColumn, StringResources.GetString(6457202)));
+                sql.Append(StringResources.GetString(6456639));
+                sql.Append(string.Concat(StringResources.GetString(6456779), extraColumn, StringResources.GetString(6457664)));
+                sql.Append(string.Concat(StringResources.GetString(6456931), (model.GatherMode != StringResources.GetString(6455640)) ? "" : amountColumn, StringResources.GetString(6456960)));
+                sql.Append(StringResources.GetString(6448002));
+                sql.Append(string.Concat(StringResources.GetString(6456088), amountColumn, StringResources.GetString(6457787)));
+                sql.Append(StringResources.GetString(6456639));
+                sql.Append(string.Concat(StringResources.GetString(6456779), extraColumn, StringResources.GetString(6458277)));
+                sql.Append(string.Concat(StringResources.GetString(6456931), (model.GatherMode != StringResources.GetString(6455640)) ? "" : amountColumn, StringResources.GetString(6456960)));
+                sql.Append(StringResources.GetString(6448002));
+                sql.Append(string.Concat(StringResources.GetString(6456088), amountColumn, StringResources.GetString(6458398)));
+                sql.Append(StringResources.GetString(6456639));
+                sql.Append(string.Concat(StringResources.GetString(6456779), extraColumn, StringResources.GetString(6458882)));
+                sql.Append(string.Concat(StringResources.GetString(6456931), (model.GatherMode != StringResources.GetString(6455640)) ? "" : amountColumn, StringResources.GetString(6456960)));
+                sql.Append(StringResources.GetString(6448002));
+                sql.Append(StringResources.GetString(6459044));
+                sql.Append(StringResources.GetString(6459075));
+                sql.Append(StringResources.GetString(6459591));
 
-                string[] firstParts = StringArrayFactory.CreateArray(IntConstants.GetInt(253920));
+                string[] firstParts = new string[IntConstants.GetInt(253920)];
                 firstParts[IntConstants.GetInt(253924)] = StringResources.GetString(6459600);
                 firstParts[IntConstants.GetInt(253928)] = amountColumn;
                 firstParts[IntConstants.GetInt(253932)] = StringResources.GetString(6459697);
-                firstParts[IntConstants.GetInt(253936)] = SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : amountColumn;
+                firstParts[IntConstants.GetInt(253936)] = (model.GatherMode != StringResources.GetString(6455640)) ? "" : amountColumn;
                 firstParts[IntConstants.GetInt(253940)] = StringResources.GetString(6459967);
-                SelfHolder096.Append(sql, LumenSentinel.Concat(firstParts));
-                SelfHolder096.Append(sql, StringResources.GetString(6460072));
+                sql.Append(string.Concat(firstParts));
+                sql.Append(StringResources.GetString(6460072));
 
-                string[] secondParts = StringArrayFactory.CreateArray(IntConstants.GetInt(253944));
+                string[] secondParts = new string[IntConstants.GetInt(253944)];
                 secondParts[IntConstants.GetInt(253948)] = StringResources.GetString(6459600);
                 secondParts[IntConstants.GetInt(253952)] = amountColumn;
                 secondParts[IntConstants.GetInt(253956)] = StringResources.GetString(6460105);
-                secondParts[IntConstants.GetInt(253960)] = SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : amountColumn;
+                secondParts[IntConstants.GetInt(253960)] = (model.GatherMode != StringResources.GetString(6455640)) ? "" : amountColumn;
                 secondParts[IntConstants.GetInt(253964)] = StringResources.GetString(6459967);
-                SelfHolder096.Append(sql, LumenSentinel.Concat(secondParts));
+                sql.Append(string.Concat(secondParts));
 
-                SelfHolder096.Append(sql, StringResources.GetString(6460399));
-                SelfHolder096.Append(sql, StringResources.GetString(6460424));
-                SelfHolder096.Append(sql, StringResources.GetString(6460568));
-                SelfHolder096.Append(sql, StringResources.GetString(6460645));
-                SelfHolder096.Append(sql, StringResources.GetString(6461105));
-                SelfHolder096.Append(sql, Ptypewhere);
-                SelfHolder096.Append(sql, Singleton095.Concat(StringResources.GetString(6461132), sqlWhere, StringResources.GetString(6461147), SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : StringResources.GetString(6461281)));
+                sql.Append(StringResources.GetString(6460399));
+                sql.Append(StringResources.GetString(6460424));
+                sql.Append(StringResources.GetString(6460568));
+                sql.Append(StringResources.GetString(6460645));
+                sql.Append(StringResources.GetString(6461105));
+                sql.Append(Ptypewhere);
+                sql.Append(string.Concat(StringResources.GetString(6461132), sqlWhere, StringResources.GetString(6461147), (model.GatherMode != StringResources.GetString(6455640)) ? "" : StringResources.GetString(6461281)));
             }
-            else if (InstanceHolder0806.AreEqual(InstanceHolder10710.GetValue(model), StringResources.GetString(6461328)))
+            else if (model.DataType == StringResources.GetString(6461328))
             {
                 string sqlFormat = StringResources.GetString(6461337);
-                object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(253968));
+                object[] formatArgs = new object[IntConstants.GetInt(253968)];
                 formatArgs[IntConstants.GetInt(253972)] = sqlWhere;
                 formatArgs[IntConstants.GetInt(253976)] = extraColumn;
                 formatArgs[IntConstants.GetInt(253980)] = Ptypewhere;
                 formatArgs[IntConstants.GetInt(253984)] = amountColumn;
-                formatArgs[IntConstants.GetInt(253988)] = SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : amountColumn;
-                formatArgs[IntConstants.GetInt(253992)] = SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : StringResources.GetString(6461281);
+                formatArgs[IntConstants.GetInt(253988)] = (model.GatherMode != StringResources.GetString(6455640)) ? "" : amountColumn;
+                formatArgs[IntConstants.GetInt(253992)] = (model.GatherMode != StringResources.GetString(6455640)) ? "" : StringResources.GetString(6461281);
                 formatArgs[IntConstants.GetInt(253996)] = groupColumn;
-                FjordStore.AppendFormat(sql, sqlFormat, formatArgs);
+                sql.AppendFormat(sqlFormat, formatArgs);
             }
             else
             {
                 string sqlFormat = StringResources.GetString(6466755);
-                object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(254000));
+                object[] formatArgs = new object[IntConstants.GetInt(254000)];
                 formatArgs[IntConstants.GetInt(254004)] = sqlWhere;
                 formatArgs[IntConstants.GetInt(254008)] = extraColumn;
                 formatArgs[IntConstants.GetInt(254012)] = Ptypewhere;
                 formatArgs[IntConstants.GetInt(254016)] = amountColumn;
-                formatArgs[IntConstants.GetInt(254020)] = SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : amountColumn;
-                formatArgs[IntConstants.GetInt(254024)] = SelfHolder0142.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)) ? "" : StringResources.GetString(6461281);
-                FjordStore.AppendFormat(sql, sqlFormat, formatArgs);
+                formatArgs[IntConstants.GetInt(254020)] = (model.GatherMode != StringResources.GetString(6455640)) ? "" : amountColumn;
+                formatArgs[IntConstants.GetInt(254024)] = (model.GatherMode != StringResources.GetString(6455640)) ? "" : StringResources.GetString(6461281);
+                sql.AppendFormat(sqlFormat, formatArgs);
             }
 
-            if (InstanceHolder0806.AreEqual(InstanceHolder0466.GetValue(model), StringResources.GetString(6455640)))
+            if (model.GatherMode == StringResources.GetString(6455640))
             {
-                SelfHolder096.Append(sql, StringResources.GetString(933885));
-                SelfHolder096.Append(sql, StringResources.GetString(6479543));
-                SelfHolder096.Append(sql, StringResources.GetString(6479761));
-                SelfHolder096.Append(sql, StringResources.GetString(6479969));
-                SelfHolder096.Append(sql, StringResources.GetString(6480377));
-                SelfHolder096.Append(sql, StringResources.GetString(6480523));
-                SelfHolder096.Append(sql, StringResources.GetString(6480562));
-                SelfHolder096.Append(sql, StringResources.GetString(6480667));
-                SelfHolder096.Append(sql, StringResources.GetString(6480857));
-                SelfHolder096.Append(sql, StringResources.GetString(6480902));
-                SelfHolder096.Append(sql, StringResources.GetString(6480965));
+                sql.Append(StringResources.GetString(933885));
+                sql.Append(StringResources.GetString(6479543));
+                sql.Append(StringResources.GetString(6479761));
+                sql.Append(StringResources.GetString(6479969));
+                sql.Append(StringResources.GetString(6480377));
+                sql.Append(StringResources.GetString(6480523));
+                sql.Append(StringResources.GetString(6480562));
+                sql.Append(StringResources.GetString(6480667));
+                sql.Append(StringResources.GetString(6480857));
+                sql.Append(StringResources.GetString(6480902));
+                sql.Append(StringResources.GetString(6480965));
             }
             else
             {
-                SelfHolder096.Append(sql, "");
-                SelfHolder096.Append(sql, StringResources.GetString(6481022));
-                SelfHolder096.Append(sql, StringResources.GetString(6481051));
-                SelfHolder096.Append(sql, StringResources.GetString(6479761));
-                SelfHolder096.Append(sql, StringResources.GetString(6481267));
-                SelfHolder096.Append(sql, StringResources.GetString(1891127));
-                SelfHolder096.Append(sql, StringResources.GetString(6481411));
-                SelfHolder096.Append(sql, StringResources.GetString(6481518));
-                SelfHolder096.Append(sql, StringResources.GetString(6481561));
-                SelfHolder096.Append(sql, StringResources.GetString(6481602));
+                sql.Append("");
+                sql.Append(StringResources.GetString(6481022));
+                sql.Append(StringResources.GetString(6481051));
+                sql.Append(StringResources.GetString(6479761));
+                sql.Append(StringResources.GetString(6481267));
+                sql.Append(StringResources.GetString(1891127));
+                sql.Append(StringResources.GetString(6481411));
+                sql.Append(StringResources.GetString(6481518));
+                sql.Append(StringResources.GetString(6481561));
+                sql.Append(StringResources.GetString(6481602));
             }
 
-            List<GetDaySalePTypeListData> GetDaySalePTypeList = InstanceHolder1092.CreateList();
-            using (DbContext CB = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model)))
+            List<GetDaySalePTypeListData> GetDaySalePTypeList = new System.Collections.Generic.List<GetDaySalePTypeListData>();
+            using (DbContext CB = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName))
             {
-                string sqlText = ObjectToStringConverter.Hash(sql);
+                string sqlText = sql.ToString();
                 int buffered = IntConstants.GetInt(254028);
-                NullableIntResetter.Reset(ref commandTimeout);
-                NullableCommandTypeResetter.Reset(ref commandType);
+                commandTimeout = null;
+                commandType = null;
                 GetDaySalePTypeList = CB.Query<GetDaySalePTypeListData>(sqlText, param: null, transaction: null, buffered: buffered != 0, commandTimeout: commandTimeout, commandType: commandType).ToList();
             }
             return GetDaySalePTypeList;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using Singletons;
+using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
@@ -16,31 +17,31 @@ namespace DBUtility.PhoneInterface
             string condition = string.Empty;
             string areaSql = string.Empty;
             string dispatch_account_condition = string.Empty;
-            string ledger_name = LogFormatter.GetValue(this, Holder145.GetImageObjectId(model), StringResources.GetString(1410703));
-            if (InstanceHolder0998.Check(SharedHolder31.GetChannelAccount(model)) ? IntConstants.GetInt(259736) != 0 : (InstanceHolder0998.Check(SingletonHolder0916.GetUserAccountUid(model)) ? 1 : 0) == IntConstants.GetInt(259732))
+            string ledger_name = LogFormatter.GetValue(this, model.DbName, StringResources.GetString(1410703));
+            if (string.IsNullOrEmpty(model.BeginDate) ? IntConstants.GetInt(259736) != 0 : (string.IsNullOrEmpty(model.EndDate) ? 1 : 0) == IntConstants.GetInt(259732))
             {
-                condition = Sextant.Concat(condition, Holder0652.Format(StringResources.GetString(1702169), EscapeSqlValue(SharedHolder31.GetChannelAccount(model)), EscapeSqlValue(SingletonHolder0916.GetUserAccountUid(model))));
+                condition = string.Concat(condition, string.Format(StringResources.GetString(1702169), EscapeSqlValue(model.BeginDate), EscapeSqlValue(model.EndDate)));
             }
-            if ((InstanceHolder0998.Check(MarkerType031.GetSupplierGuid(model)) ? 1 : 0) == IntConstants.GetInt(259740))
+            if ((string.IsNullOrEmpty(model.STypeID) ? 1 : 0) == IntConstants.GetInt(259740))
             {
-                condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(1702473), SingletonHolder026.Replace(MarkerType031.GetSupplierGuid(model), StringResources.GetString(102729), StringResources.GetString(102732))));
+                condition = string.Concat(condition, string.Format(StringResources.GetString(1702473), model.STypeID.Replace(StringResources.GetString(102729), StringResources.GetString(102732))));
             }
-            if ((InstanceHolder0998.Check(SelfHolder0252.GetWarehouseGuid(model)) ? 1 : 0) == IntConstants.GetInt(259744))
+            if ((string.IsNullOrEmpty(model.DeliveryUserID) ? 1 : 0) == IntConstants.GetInt(259744))
             {
-                dispatch_account_condition = Sextant.Concat(dispatch_account_condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(1702524), EscapeSqlValue(SelfHolder0252.GetWarehouseGuid(model))));
+                dispatch_account_condition = string.Concat(dispatch_account_condition, string.Format(StringResources.GetString(1702524), EscapeSqlValue(model.DeliveryUserID)));
             }
-            if (SelfHolder0142.Matches(TimerCallbackHolder.GetRemark(model), StringResources.GetString(337809)))
+            if (model.LoginID != StringResources.GetString(337809))
             {
-                if (InstanceHolder0998.Check(MarkerType031.GetSupplierGuid(model)))
+                if (string.IsNullOrEmpty(model.STypeID))
                 {
-                    condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(7030466), EmptyHolder40.Resolve(this, Holder145.GetImageObjectId(model), TimerCallbackHolder.GetRemark(model), "")));
+                    condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(7030466), EmptyHolder40.Resolve(this, model.DbName, model.LoginID, "")));
                 }
             }
-            DbContext hugeContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model));
+            DbContext hugeContext = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
             int? timeout = null;
             try
             {
-                string[] sqlArr = StringArrayFactory.CreateArray(IntConstants.GetInt(259748));
+                string[] sqlArr = new string[IntConstants.GetInt(259748)];
                 sqlArr[IntConstants.GetInt(259752)] = StringResources.GetString(1702567);
                 sqlArr[IntConstants.GetInt(259756)] = ledger_name;
                 sqlArr[IntConstants.GetInt(259760)] = StringResources.GetString(7030513);
@@ -54,13 +55,13 @@ namespace DBUtility.PhoneInterface
                 sqlArr[IntConstants.GetInt(259792)] = StringResources.GetString(1703645);
                 sqlArr[IntConstants.GetInt(259796)] = ledger_name;
                 sqlArr[IntConstants.GetInt(259800)] = StringResources.GetString(7031117);
-                areaSql = Holder0652.Format(LumenSentinel.Join(sqlArr), condition, dispatch_account_condition);
-                NullableIntResetter.Reset(ref timeout);
-                resultDataTable = EmptyChecksumHolder.FetchData(hugeContext, areaSql, null, null, timeout, (System.Data.CommandType)IntConstants.GetInt(259804));
+                areaSql = string.Format(string.Concat(sqlArr), condition, dispatch_account_condition);
+                timeout = null;
+                resultDataTable = DapperExtensions.ExecuteDataTable(hugeContext, areaSql, null, null, timeout, (System.Data.CommandType)IntConstants.GetInt(259804));
             }
             finally
             {
-                if (hugeContext != null) SingletonHolder1434.Dispose2(hugeContext);
+                if (hugeContext != null) hugeContext.Dispose();
             }
             return resultDataTable;
         }
@@ -71,49 +72,49 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetUserDispatchAccountDetailReport(Model.JsonClass.GetUserDispatchAccountDetailReportModel model, ref System.Data.DataTable GatheringATypeData)
         {
             System.Data.DataTable resultDataTable = new System.Data.DataTable();
-            System.Data.DataTable[] dataTableArr = DataTableArrayFactory.CreateArray(IntConstants.GetInt(259808));
+            System.Data.DataTable[] dataTableArr = new DataTable[IntConstants.GetInt(259808)];
             string areaSql = string.Empty;
             string condition = string.Empty;
             string invoice_ticket_condition = string.Empty;
             string invoice_ticket_data_condition = string.Empty;
-            string ledger_name = LogFormatter.GetValue(this, Holder145.GetImageObjectId(model), StringResources.GetString(1410703));
+            string ledger_name = LogFormatter.GetValue(this, model.DbName, StringResources.GetString(1410703));
             string order_create_account_guid = string.Empty;
             string order_create_account_guid_tmp = string.Empty;
-            if (InstanceHolder0998.Check(SharedHolder35.GetChannelAccount(model)) ? IntConstants.GetInt(259816) != 0 : (InstanceHolder0998.Check(InstanceHolder1492.GetUserAccountUid(model)) ? 1 : 0) == IntConstants.GetInt(259812))
+            if (string.IsNullOrEmpty(model.BeginDate) ? IntConstants.GetInt(259816) != 0 : (string.IsNullOrEmpty(model.EndDate) ? 1 : 0) == IntConstants.GetInt(259812))
             {
-                condition = Sextant.Concat(condition, Holder0652.Format(StringResources.GetString(1702169), EscapeSqlValue(SharedHolder35.GetChannelAccount(model)), EscapeSqlValue(InstanceHolder1492.GetUserAccountUid(model))));
+                condition = string.Concat(condition, string.Format(StringResources.GetString(1702169), EscapeSqlValue(model.BeginDate), EscapeSqlValue(model.EndDate)));
             }
-            if ((InstanceHolder0998.Check(MarkerType142.GetVisitAccountGuid(model)) ? 1 : 0) == IntConstants.GetInt(259820))
+            if ((string.IsNullOrEmpty(model.STypeID) ? 1 : 0) == IntConstants.GetInt(259820))
             {
-                condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(1204805), EscapeSqlValue(MarkerType142.GetVisitAccountGuid(model))));
+                condition = string.Concat(condition, string.Format(StringResources.GetString(1204805), EscapeSqlValue(model.STypeID)));
             }
-            if (SelfHolder0142.Matches(TimerCallbackHolder.GetRemark(model), StringResources.GetString(337809)))
+            if (model.LoginID != StringResources.GetString(337809))
             {
-                if (InstanceHolder0998.Check(MarkerType142.GetVisitAccountGuid(model)))
+                if (string.IsNullOrEmpty(model.STypeID))
                 {
-                    condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(7030466), EmptyHolder40.Resolve(this, Holder145.GetImageObjectId(model), TimerCallbackHolder.GetRemark(model), "")));
+                    condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(7030466), EmptyHolder40.Resolve(this, model.DbName, model.LoginID, "")));
                 }
             }
-            if ((InstanceHolder0998.Check(SingletonHolder1217.GetOrderCreateAccountGuid(model)) ? 1 : 0) == IntConstants.GetInt(259824))
+            if ((string.IsNullOrEmpty(model.ATypeID) ? 1 : 0) == IntConstants.GetInt(259824))
             {
-                condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(1718338), SingletonHolder026.Replace(SingletonHolder1217.GetOrderCreateAccountGuid(model), StringResources.GetString(102729), StringResources.GetString(102732))));
+                condition = string.Concat(condition, string.Format(StringResources.GetString(1718338), model.ATypeID.Replace(StringResources.GetString(102729), StringResources.GetString(102732))));
             }
-            if ((InstanceHolder0998.Check(StaticHolder127.GetWarehouseGuid(model)) ? 1 : 0) == IntConstants.GetInt(259828))
+            if ((string.IsNullOrEmpty(model.DeliveryUserID) ? 1 : 0) == IntConstants.GetInt(259828))
             {
-                invoice_ticket_condition = SingletonHolder0258.BuildParameterName(StringResources.GetString(7044437), EscapeSqlValue(StaticHolder127.GetWarehouseGuid(model)));
+                invoice_ticket_condition = string.Format(StringResources.GetString(7044437), EscapeSqlValue(model.DeliveryUserID));
             }
-            if (SelfHolder0142.Matches(SingletonHolder0127.GetAccountDataSetGuid(model), StringResources.GetString(44250)))
+            if (model.BillType != StringResources.GetString(44250))
             {
-                if (InstanceHolder0806.AreEqual(SingletonHolder0127.GetAccountDataSetGuid(model), StringResources.GetString(44253)))
+                if (model.BillType == StringResources.GetString(44253))
                 {
-                    order_create_account_guid_tmp = InstanceHolder11810.Format(StringResources.GetString(1718827), ObjectArrayFactory.CreateArray(IntConstants.GetInt(259832)));
+                    order_create_account_guid_tmp = string.Format(StringResources.GetString(1718827), new object[IntConstants.GetInt(259832)]);
                 }
                 else
                 {
-                    order_create_account_guid_tmp = InstanceHolder11810.Format(StringResources.GetString(7044978), ObjectArrayFactory.CreateArray(IntConstants.GetInt(259836)));
+                    order_create_account_guid_tmp = string.Format(StringResources.GetString(7044978), new object[IntConstants.GetInt(259836)]);
                 }
             }
-            string[] sqlArr = StringArrayFactory.CreateArray(IntConstants.GetInt(259840));
+            string[] sqlArr = new string[IntConstants.GetInt(259840)];
             sqlArr[IntConstants.GetInt(259844)] = StringResources.GetString(7045031);
             sqlArr[IntConstants.GetInt(259848)] = ledger_name;
             sqlArr[IntConstants.GetInt(259852)] = StringResources.GetString(7045211);
@@ -143,12 +144,12 @@ namespace DBUtility.PhoneInterface
             sqlArr[IntConstants.GetInt(259948)] = StringResources.GetString(7057196);
             sqlArr[IntConstants.GetInt(259952)] = condition;
             sqlArr[IntConstants.GetInt(259956)] = StringResources.GetString(7061182);
-            areaSql = InstanceHolder11810.Format(LumenSentinel.Join(sqlArr), ObjectArrayFactory.CreateArray(IntConstants.GetInt(259960)));
-            DbContext hugeContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model));
+            areaSql = string.Format(string.Concat(sqlArr), new object[IntConstants.GetInt(259960)]);
+            DbContext hugeContext = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
             int? timeout = null;
             try
             {
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 dataTableArr = Tinsel.FetchTables(hugeContext, areaSql, null, null, timeout, (System.Data.CommandType)IntConstants.GetInt(259964));
                 if (dataTableArr.Count() > IntConstants.GetInt(259968))
                 {
@@ -158,7 +159,7 @@ namespace DBUtility.PhoneInterface
             }
             finally
             {
-                if (hugeContext != null) SingletonHolder1434.Dispose2(hugeContext);
+                if (hugeContext != null) hugeContext.Dispose();
             }
             return resultDataTable;
         }

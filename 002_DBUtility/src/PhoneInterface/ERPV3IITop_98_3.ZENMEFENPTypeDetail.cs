@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             string PtypeIDList = Model.GetPtypeDetailInfoByID;
             string SellOrBuy = "销售";
             string CustomerID = string.Empty;
-            if (SelfHolder0142.Invoke(SharedHolder05.Invoke(Model), StringResources.GetString(6793907)))
+            if (Model.cChannel != StringResources.GetString(6793907))
             {
                 #region 获取商品价格
                 //获取商品价格信息
@@ -39,28 +39,28 @@ namespace DBUtility.PhoneInterface
             }
             string BuyPriceClientName = "";
             string SetBuyPriceClientName = "";
-            Dictionary<string, object> result = Holder1224.CreateParameters();
-            if (InstanceHolder0806.AreEqual(SingletonHolder95.Invoke(Model), StringResources.GetString(6793924)))
+            Dictionary<string, object> result = new Dictionary<string, object>();
+            if (Model.Type == StringResources.GetString(6793924))
             {
-                SelfHolder092.Invoke(Model, StringResources.GetString(6706769));
+                Model.priceSource = StringResources.GetString(6706769);
                 InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, Model.AccountSetting.GUID, StringResources.GetString(6707980)));
                 InstanceHolder0232.Invoke(Model, SingletonHolder0376.Invoke(this, Model.AccountSetting.GUID, StringResources.GetString(6793957)));
             }
             string cmdText;
             DataTable priceList, firstExtraList, secondExtraList;
-            if (InstanceHolder0806.AreEqual(SingletonHolder95.Invoke(Model), StringResources.GetString(6733376)))
+            if (Model.Type == StringResources.GetString(6733376))
             {
                 InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, Model.AccountSetting.GUID, StringResources.GetString(6707980)));
                 string priceRuleValue = StringResources.GetString(5769818);
-                string priceRuleKey = InstanceHolder793.Invoke(Model);
-                if (SelfHolder0142.Invoke(priceRuleKey, StringResources.GetString(5769905)))
+                string priceRuleKey = Model.searchKey;
+                if (priceRuleKey != StringResources.GetString(5769905))
                 {
-                    string priceRuleSql = InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(6706788), priceRuleKey, StringResources.GetString(6707008)), ObjectArrayFactory.CreateArray(IntConstants.GetInt(256676)));
+                    string priceRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), priceRuleKey, StringResources.GetString(6707008)), new object[IntConstants.GetInt(256676)]);
                     DataTable priceRuleTable = QueryDetailTable(Model.AccountSetting.GUID, priceRuleSql, IntConstants.GetInt(256680));
                     priceRuleValue = ReadDetailValue(priceRuleTable, IntConstants.GetInt(256684), StringResources.GetString(433439));
                 }
-                BuyPriceClientName = InstanceHolder11810.Format(StringResources.GetString(6793990), ObjectArrayFactory.CreateArray(IntConstants.GetInt(256688)));
-                string[] priceRuleParts = StringArrayFactory.CreateArray(IntConstants.GetInt(256692));
+                BuyPriceClientName = string.Format(StringResources.GetString(6793990), new object[IntConstants.GetInt(256688)]);
+                string[] priceRuleParts = new string[IntConstants.GetInt(256692)];
                 priceRuleParts[IntConstants.GetInt(256696)] = StringResources.GetString(6794448);
                 priceRuleParts[IntConstants.GetInt(256700)] = priceRuleValue;
                 priceRuleParts[IntConstants.GetInt(256704)] = StringResources.GetString(6794503);
@@ -68,22 +68,22 @@ namespace DBUtility.PhoneInterface
                 priceRuleParts[IntConstants.GetInt(256712)] = StringResources.GetString(6794602);
                 priceRuleParts[IntConstants.GetInt(256716)] = priceRuleValue;
                 priceRuleParts[IntConstants.GetInt(256720)] = StringResources.GetString(6794705);
-                string priceRuleColumns = LumenSentinel.Invoke(priceRuleParts);
-                BuyPriceClientName = Sextant.Concat(BuyPriceClientName, Holder1394.Format(StringResources.GetString(6794758), PtypeIDList, SellOrBuy, CustomerID));
-                SetBuyPriceClientName = SingletonHolder332.FormatMessage(StringResources.GetString(6795518), priceRuleColumns, StringResources.GetString(9721900));
+                string priceRuleColumns = string.Concat(priceRuleParts);
+                BuyPriceClientName = string.Concat(BuyPriceClientName, string.Format(StringResources.GetString(6794758), PtypeIDList, SellOrBuy, CustomerID));
+                SetBuyPriceClientName = string.Concat(StringResources.GetString(6795518), priceRuleColumns, StringResources.GetString(9721900));
             }
             else
             {
                 string priceRuleValue = StringResources.GetString(5769818);
-                string priceRuleKey = InstanceHolder793.Invoke(Model);
-                if (SelfHolder0142.Invoke(priceRuleKey, StringResources.GetString(5769905)))
+                string priceRuleKey = Model.searchKey;
+                if (priceRuleKey != StringResources.GetString(5769905))
                 {
-                    string priceRuleSql = InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(6706788), priceRuleKey, StringResources.GetString(6707008)), ObjectArrayFactory.CreateArray(IntConstants.GetInt(256724)));
+                    string priceRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), priceRuleKey, StringResources.GetString(6707008)), new object[IntConstants.GetInt(256724)]);
                     DataTable priceRuleTable = QueryDetailTable(Model.AccountSetting.GUID, priceRuleSql, IntConstants.GetInt(256728));
                     priceRuleValue = ReadDetailValue(priceRuleTable, IntConstants.GetInt(256732), StringResources.GetString(433439));
                 }
-                BuyPriceClientName = InstanceHolder11810.Format(StringResources.GetString(6796830), ObjectArrayFactory.CreateArray(IntConstants.GetInt(256736)));
-                string[] priceRuleParts = StringArrayFactory.CreateArray(IntConstants.GetInt(256740));
+                BuyPriceClientName = string.Format(StringResources.GetString(6796830), new object[IntConstants.GetInt(256736)]);
+                string[] priceRuleParts = new string[IntConstants.GetInt(256740)];
                 priceRuleParts[IntConstants.GetInt(256744)] = StringResources.GetString(6794448);
                 priceRuleParts[IntConstants.GetInt(256748)] = priceRuleValue;
                 priceRuleParts[IntConstants.GetInt(256752)] = StringResources.GetString(6794503);
@@ -91,11 +91,11 @@ namespace DBUtility.PhoneInterface
                 priceRuleParts[IntConstants.GetInt(256760)] = StringResources.GetString(6794602);
                 priceRuleParts[IntConstants.GetInt(256764)] = priceRuleValue;
                 priceRuleParts[IntConstants.GetInt(256768)] = StringResources.GetString(6794705);
-                SetBuyPriceClientName = LumenSentinel.Invoke(priceRuleParts);
+                SetBuyPriceClientName = string.Concat(priceRuleParts);
             }
 
             //商品详细信息
-            string[] detailParts = StringArrayFactory.CreateArray(IntConstants.GetInt(256772));
+            string[] detailParts = new string[IntConstants.GetInt(256772)];
             detailParts[IntConstants.GetInt(256776)] = StringResources.GetString(6797286);
             detailParts[IntConstants.GetInt(256780)] = PhotoUrlPrefix;
             detailParts[IntConstants.GetInt(256784)] = StringResources.GetString(6797526);
@@ -103,28 +103,28 @@ namespace DBUtility.PhoneInterface
             detailParts[IntConstants.GetInt(256792)] = StringResources.GetString(6797890);
             detailParts[IntConstants.GetInt(256796)] = Model.BuyMemPriceSetting.Fmtclientid;
             detailParts[IntConstants.GetInt(256800)] = StringResources.GetString(6802228);
-            string detailFormat = LumenSentinel.Invoke(detailParts);
-            object[] detailArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(256804));
-            detailArgs[IntConstants.GetInt(256808)] = SingletonHolder1379.Invoke(Model);
+            string detailFormat = string.Concat(detailParts);
+            object[] detailArgs = new object[IntConstants.GetInt(256804)];
+            detailArgs[IntConstants.GetInt(256808)] = Model.pid;
             detailArgs[IntConstants.GetInt(256812)] = SetBuyPriceClientList;
             detailArgs[IntConstants.GetInt(256816)] = BuyPriceClientName;
-            detailArgs[IntConstants.GetInt(256820)] = Holder086.Invoke(Model);
-            cmdText = InstanceHolder11810.Format(detailFormat, detailArgs);
-            priceList = QueryDetailTable(Model.AccountSetting.GUID, ObjectToStringConverter.Hash(cmdText), IntConstants.GetInt(256824));
-            priceList = PriceListHolder.Invoke(this, SingletonHolder56.Invoke(Model), Model.AccountSetting.GUID, Model.BuyMemPriceSetting.Fmtclientid, priceList, Holder086.Invoke(Model), "");
+            detailArgs[IntConstants.GetInt(256820)] = Model.priceType;
+            cmdText = string.Format(detailFormat, detailArgs);
+            priceList = QueryDetailTable(Model.AccountSetting.GUID, cmdText.ToString(), IntConstants.GetInt(256824));
+            priceList = PriceListHolder.Invoke(this, Model.detailType, Model.AccountSetting.GUID, Model.BuyMemPriceSetting.Fmtclientid, priceList, Model.priceType, "");
 
-            if (InstanceHolder0806.AreEqual(SingletonHolder95.Invoke(Model), StringResources.GetString(6733376)))
+            if (Model.Type == StringResources.GetString(6733376))
             {
                 InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, Model.AccountSetting.GUID, StringResources.GetString(6707980)));
                 string extraRuleValue = StringResources.GetString(5769818);
-                string extraRuleKey = InstanceHolder793.Invoke(Model);
-                if (SelfHolder0142.Invoke(extraRuleKey, StringResources.GetString(5769905)))
+                string extraRuleKey = Model.searchKey;
+                if (extraRuleKey != StringResources.GetString(5769905))
                 {
-                    string extraRuleSql = InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(6706788), extraRuleKey, StringResources.GetString(6707008)), ObjectArrayFactory.CreateArray(IntConstants.GetInt(256828)));
+                    string extraRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), extraRuleKey, StringResources.GetString(6707008)), new object[IntConstants.GetInt(256828)]);
                     DataTable extraRuleTable = QueryDetailTable(Model.AccountSetting.GUID, extraRuleSql, IntConstants.GetInt(256832));
                     extraRuleValue = ReadDetailValue(extraRuleTable, IntConstants.GetInt(256836), StringResources.GetString(433439));
                 }
-                string[] extraParts = StringArrayFactory.CreateArray(IntConstants.GetInt(256840));
+                string[] extraParts = new string[IntConstants.GetInt(256840)];
                 extraParts[IntConstants.GetInt(256844)] = StringResources.GetString(6802540);
                 extraParts[IntConstants.GetInt(256848)] = extraRuleValue;
                 extraParts[IntConstants.GetInt(256852)] = StringResources.GetString(6743487);
@@ -132,25 +132,25 @@ namespace DBUtility.PhoneInterface
                 extraParts[IntConstants.GetInt(256860)] = StringResources.GetString(6803378);
                 extraParts[IntConstants.GetInt(256864)] = extraRuleValue;
                 extraParts[IntConstants.GetInt(256868)] = StringResources.GetString(6803461);
-                string extraFormat = LumenSentinel.Invoke(extraParts);
-                object[] extraArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(256872));
-                extraArgs[IntConstants.GetInt(256876)] = SingletonHolder1379.Invoke(Model);
+                string extraFormat = string.Concat(extraParts);
+                object[] extraArgs = new object[IntConstants.GetInt(256872)];
+                extraArgs[IntConstants.GetInt(256876)] = Model.pid;
                 extraArgs[IntConstants.GetInt(256880)] = PtypeIDList;
                 extraArgs[IntConstants.GetInt(256884)] = SellOrBuy;
                 extraArgs[IntConstants.GetInt(256888)] = CustomerID;
-                cmdText = InstanceHolder11810.Format(extraFormat, extraArgs);
+                cmdText = string.Format(extraFormat, extraArgs);
             }
             else
             {
                 string extraRuleValue = StringResources.GetString(5769818);
-                string extraRuleKey = InstanceHolder793.Invoke(Model);
-                if (SelfHolder0142.Invoke(extraRuleKey, StringResources.GetString(5769905)))
+                string extraRuleKey = Model.searchKey;
+                if (extraRuleKey != StringResources.GetString(5769905))
                 {
-                    string extraRuleSql = InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(6706788), extraRuleKey, StringResources.GetString(6707008)), ObjectArrayFactory.CreateArray(IntConstants.GetInt(256892)));
+                    string extraRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), extraRuleKey, StringResources.GetString(6707008)), new object[IntConstants.GetInt(256892)]);
                     DataTable extraRuleTable = QueryDetailTable(Model.AccountSetting.GUID, extraRuleSql, IntConstants.GetInt(256896));
                     extraRuleValue = ReadDetailValue(extraRuleTable, IntConstants.GetInt(256900), StringResources.GetString(433439));
                 }
-                string[] extraParts = StringArrayFactory.CreateArray(IntConstants.GetInt(256904));
+                string[] extraParts = new string[IntConstants.GetInt(256904)];
                 extraParts[IntConstants.GetInt(256908)] = StringResources.GetString(6807387);
                 extraParts[IntConstants.GetInt(256912)] = extraRuleValue;
                 extraParts[IntConstants.GetInt(256916)] = StringResources.GetString(6746262);
@@ -158,47 +158,47 @@ namespace DBUtility.PhoneInterface
                 extraParts[IntConstants.GetInt(256924)] = StringResources.GetString(6807707);
                 extraParts[IntConstants.GetInt(256928)] = extraRuleValue;
                 extraParts[IntConstants.GetInt(256932)] = StringResources.GetString(6807810);
-                cmdText = SingletonHolder0258.BuildParameterName(LumenSentinel.Invoke(extraParts), SingletonHolder1379.Invoke(Model));
+                cmdText = string.Format(string.Concat(extraParts), Model.pid);
             }
-            firstExtraList = QueryDetailTable(Model.AccountSetting.GUID, ObjectToStringConverter.Hash(cmdText), IntConstants.GetInt(256936));
-            cmdText = Holder0652.Format(StringResources.GetString(6809868), SingletonHolder1379.Invoke(Model), SetBuyPriceClientList);
-            secondExtraList = QueryDetailTable(Model.AccountSetting.GUID, ObjectToStringConverter.Hash(cmdText), IntConstants.GetInt(256940));
+            firstExtraList = QueryDetailTable(Model.AccountSetting.GUID, cmdText.ToString(), IntConstants.GetInt(256936));
+            cmdText = string.Format(StringResources.GetString(6809868), Model.pid, SetBuyPriceClientList);
+            secondExtraList = QueryDetailTable(Model.AccountSetting.GUID, cmdText.ToString(), IntConstants.GetInt(256940));
 
-            SelfHolder0132.Invoke(Model, ReadDetailValue(priceList, IntConstants.GetInt(256944), StringResources.GetString(6810846)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(622178), ReadDetailValue(priceList, IntConstants.GetInt(256948), StringResources.GetString(622178)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6810846), ReadDetailValue(priceList, IntConstants.GetInt(256952), StringResources.GetString(6810846)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6810855), ReadDetailValue(priceList, IntConstants.GetInt(256956), StringResources.GetString(6810855)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6810874), ReadDetailValue(priceList, IntConstants.GetInt(256960), StringResources.GetString(6810874)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(1151470), ReadDetailValue(priceList, IntConstants.GetInt(256964), StringResources.GetString(1151470)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(1151487), ReadDetailValue(priceList, IntConstants.GetInt(256968), StringResources.GetString(1151487)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(187690), ReadDetailValue(priceList, IntConstants.GetInt(256972), StringResources.GetString(187690)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(864110), ReadDetailValue(priceList, IntConstants.GetInt(256976), StringResources.GetString(864110)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(2094441), ReadDetailValue(priceList, IntConstants.GetInt(256980), StringResources.GetString(2094441)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(298474), ReadDetailValue(priceList, IntConstants.GetInt(256984), StringResources.GetString(298474)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(298424), ReadDetailValue(priceList, IntConstants.GetInt(256988), StringResources.GetString(298424)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6810893), ReadDetailValue(priceList, IntConstants.GetInt(256992), StringResources.GetString(6810893)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(5769174), ReadDetailValue(priceList, IntConstants.GetInt(256996), StringResources.GetString(5769174)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6810912), ReadDetailValue(priceList, IntConstants.GetInt(257000), StringResources.GetString(6810912)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6810937), ReadDetailValue(priceList, IntConstants.GetInt(257004), StringResources.GetString(6810937)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(433643), ReadDetailValue(priceList, IntConstants.GetInt(257008), StringResources.GetString(433643)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6810962), ReadDetailValue(priceList, IntConstants.GetInt(257012), StringResources.GetString(6810962)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6810985), ReadDetailValue(priceList, IntConstants.GetInt(257016), StringResources.GetString(6810985)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6811008), ReadDetailValue(priceList, IntConstants.GetInt(257020), StringResources.GetString(6811008)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6811033), ReadDetailValue(priceList, IntConstants.GetInt(257024), StringResources.GetString(6811033)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6811052), ReadDetailValue(priceList, IntConstants.GetInt(257028), StringResources.GetString(6811052)));
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6811069), firstExtraList);
-            SelfHolder0522.AddParameter(result, StringResources.GetString(6342341), secondExtraList);
+            Model.pname = ReadDetailValue(priceList, IntConstants.GetInt(256944), StringResources.GetString(6810846));
+            result.Add(StringResources.GetString(622178), ReadDetailValue(priceList, IntConstants.GetInt(256948), StringResources.GetString(622178)));
+            result.Add(StringResources.GetString(6810846), ReadDetailValue(priceList, IntConstants.GetInt(256952), StringResources.GetString(6810846)));
+            result.Add(StringResources.GetString(6810855), ReadDetailValue(priceList, IntConstants.GetInt(256956), StringResources.GetString(6810855)));
+            result.Add(StringResources.GetString(6810874), ReadDetailValue(priceList, IntConstants.GetInt(256960), StringResources.GetString(6810874)));
+            result.Add(StringResources.GetString(1151470), ReadDetailValue(priceList, IntConstants.GetInt(256964), StringResources.GetString(1151470)));
+            result.Add(StringResources.GetString(1151487), ReadDetailValue(priceList, IntConstants.GetInt(256968), StringResources.GetString(1151487)));
+            result.Add(StringResources.GetString(187690), ReadDetailValue(priceList, IntConstants.GetInt(256972), StringResources.GetString(187690)));
+            result.Add(StringResources.GetString(864110), ReadDetailValue(priceList, IntConstants.GetInt(256976), StringResources.GetString(864110)));
+            result.Add(StringResources.GetString(2094441), ReadDetailValue(priceList, IntConstants.GetInt(256980), StringResources.GetString(2094441)));
+            result.Add(StringResources.GetString(298474), ReadDetailValue(priceList, IntConstants.GetInt(256984), StringResources.GetString(298474)));
+            result.Add(StringResources.GetString(298424), ReadDetailValue(priceList, IntConstants.GetInt(256988), StringResources.GetString(298424)));
+            result.Add(StringResources.GetString(6810893), ReadDetailValue(priceList, IntConstants.GetInt(256992), StringResources.GetString(6810893)));
+            result.Add(StringResources.GetString(5769174), ReadDetailValue(priceList, IntConstants.GetInt(256996), StringResources.GetString(5769174)));
+            result.Add(StringResources.GetString(6810912), ReadDetailValue(priceList, IntConstants.GetInt(257000), StringResources.GetString(6810912)));
+            result.Add(StringResources.GetString(6810937), ReadDetailValue(priceList, IntConstants.GetInt(257004), StringResources.GetString(6810937)));
+            result.Add(StringResources.GetString(433643), ReadDetailValue(priceList, IntConstants.GetInt(257008), StringResources.GetString(433643)));
+            result.Add(StringResources.GetString(6810962), ReadDetailValue(priceList, IntConstants.GetInt(257012), StringResources.GetString(6810962)));
+            result.Add(StringResources.GetString(6810985), ReadDetailValue(priceList, IntConstants.GetInt(257016), StringResources.GetString(6810985)));
+            result.Add(StringResources.GetString(6811008), ReadDetailValue(priceList, IntConstants.GetInt(257020), StringResources.GetString(6811008)));
+            result.Add(StringResources.GetString(6811033), ReadDetailValue(priceList, IntConstants.GetInt(257024), StringResources.GetString(6811033)));
+            result.Add(StringResources.GetString(6811052), ReadDetailValue(priceList, IntConstants.GetInt(257028), StringResources.GetString(6811052)));
+            result.Add(StringResources.GetString(6811069), firstExtraList);
+            result.Add(StringResources.GetString(6342341), secondExtraList);
             return result;
         }
 
         private static DataTable QueryDetailTable(string guid, string sql, int tableIndex)
         {
-            return InstanceHolder11613.Invoke(SelfHolder1112.Invoke(Marker126.Invoke(SharedHolder100.Combine(MarkerType048.Combine(), guid), sql)), tableIndex);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), guid), sql).Tables[tableIndex];
         }
 
         private static string ReadDetailValue(DataTable table, int rowIndex, string columnName)
         {
-            return ObjectToStringConverter.Hash(RowValueReader.Invoke(InstanceHolder1055.Invoke(SingletonHolder1395.Invoke(table), rowIndex), columnName));
+            return table.Rows[rowIndex][columnName].ToString();
         }
 
     }

@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
             int RID;
             DateTime now = DateTime.Now;
             UpdateTime = now.ToString(StringResources.GetString(40794));
-            sqlref = pubFun.GetBase64HtmlDecode(CedarCatalog.GetValue(model), model.HospitalID);
+            sqlref = pubFun.GetBase64HtmlDecode(model.AttachmentLocation, model.HospitalID);
             try
             {
                 object objSql = pubFun.MyDapperObjectPara(sqlref, model.AccountBillID, model.CodeList);
@@ -62,16 +62,16 @@ namespace DBUtility.PhoneInterface
                         }
                     }
 
-                    string newID = InstanceHolder127.Normalize(SingletonHolder0942.Create().ToString());
-                    for (int z = 0; z < Singleton113.Count(SingletonHolder0335.GetItems(model)); z++)
+                    string newID = InstanceHolder127.Normalize(System.Guid.NewGuid().ToString());
+                    for (int z = 0; z < Singleton113.Count(model.ImageList); z++)
                     {
                         try
                         {
-                            filebyte = (byte[])SingletonHolder0259.Decode(InstanceHolder1312.Process(pubcls, InstanceHolder0217.ToText(SingletonHolder0152.GetItem(SingletonHolder0335.GetItems(model), z)), z == Singleton113.Count(SingletonHolder0335.GetItems(model)) ? img : "", model.HospitalID, IntConstants.GetInt(284256)), IntConstants.GetInt(284260));
+                            filebyte = (byte[])InstanceHolder1312.Process(pubcls, model.ImageList[z], z == Singleton113.Count(model.ImageList) ? img : "", model.HospitalID, IntConstants.GetInt(284256))[IntConstants.GetInt(284260)];
                             string[] DynBind = new string[] { StringResources.GetString(11486969), newID, StringResources.GetString(419990), (model.AccountBillID ?? string.Empty).Replace("'", "''"), StringResources.GetString(102732), (sqlref ?? string.Empty).Replace("'", "''"), StringResources.GetString(10809974), img, img3, UpdateTime, StringResources.GetString(42138),
                                 RID.ToString(), IntConstants.GetInt(284320).ToString(), StringResources.GetString(11487199) };
                             string sqlUP = string.Concat(DynBind);
-                            StaticHolder104.ExecuteNonQuery(SharedHolder100.Combine(MarkerType048.Combine(), model.HospitalID), sqlUP, filebyte);
+                            StaticHolder104.ExecuteNonQuery(string.Concat(MarkerType048.Combine(), model.HospitalID), sqlUP, filebyte);
                             RID += 1;
                         }
                         catch (Exception Err)
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
                     }
 
                     string File = string.Empty;
-                    int count = Singleton113.Count(SingletonHolder0335.GetItems(model));
+                    int count = Singleton113.Count(model.ImageList);
                     sql = string.Concat(new string[] { StringResources.GetString(203987), count.ToString(), StringResources.GetString(11487258), (model.AccountBillID ?? string.Empty).Replace("'", "''"), StringResources.GetString(11487347), (sqlref ?? string.Empty).Replace("'", "''"), StringResources.GetString(11487384) });
                     DataTable dtFiles = dbScan.ExecuteDataTable(sql, null, null, null, CommandType.Text);
                     if (dtFiles.Rows.Count > 0)
@@ -111,16 +111,16 @@ namespace DBUtility.PhoneInterface
             string sql = string.Empty;
             string sqlref = string.Empty;
 
-            InstanceHolder0567.Apply(model, SingletonHolder026.Build(RateLimiterHolder.GetValue(model), StringResources.GetString(102729), StringResources.GetString(102732)));
+            model.FileIDs = model.FileIDs.Replace(StringResources.GetString(102729), StringResources.GetString(102732));
 
-            sqlref = pubFun.GetBase64HtmlDecode(AnchorSierra.GetValue(model), model.HospitalID);
+            sqlref = pubFun.GetBase64HtmlDecode(model.BillType, model.HospitalID);
             try
             {
-                object objSql = pubFun.MyDapperObjectPara(sqlref, InstanceHolder774.GetValue(model), RateLimiterHolder.GetValue(model));
+                object objSql = pubFun.MyDapperObjectPara(sqlref, model.BillID, model.FileIDs);
 
                 using (DbContext dbScan = DBFactory.CreateGetDbContext(BillMaterialDal.CODELIBRARYDBNAME, model.HospitalID))
                 {
-                    sql = SingletonHolder0258.BuildParameterName(StringResources.GetString(11487432), RateLimiterHolder.GetValue(model));
+                    sql = string.Format(StringResources.GetString(11487432), model.FileIDs);
                     if (dbScan.ExecuteNonQuery(sql, objSql, null, null, null) > 0)
                     {
                         strMesssage = StringResources.GetString(6901653);

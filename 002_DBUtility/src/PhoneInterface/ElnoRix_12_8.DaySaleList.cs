@@ -20,48 +20,48 @@ namespace DBUtility.PhoneInterface
             CommandType? commandType = null;
 
             string DBPath = string.Empty;
-            DBPath = SingletonHolder1086.GetOrgDBPath(this, Holder145.GetImageObjectId(model));
+            DBPath = SingletonHolder1086.GetOrgDBPath(this, model.DbName);
 
             string PWhere = StringResources.GetString(2078432);
-            if ((string.IsNullOrEmpty(InstanceHolder0162.Get(model)) ? 1 : 0) == IntConstants.GetInt(281072))
+            if ((string.IsNullOrEmpty(model.ETypeID) ? 1 : 0) == IntConstants.GetInt(281072))
             {
-                PWhere += Holder0913.EnumToConditionSql(this, IntConstants.GetInt(281076) != 0, StringResources.GetString(5769768), StringResources.GetString(194783), InstanceHolder0162.Get(model));
+                PWhere += Holder0913.EnumToConditionSql(this, IntConstants.GetInt(281076) != 0, StringResources.GetString(5769768), StringResources.GetString(194783), model.ETypeID);
             }
 
-            if (string.IsNullOrEmpty(SingletonHolder0318.Get(model)))
+            if (string.IsNullOrEmpty(model.STypeID_))
             {
-                string defaultValue = Holder0782.Resolve(this, Holder145.GetImageObjectId(model), TimerCallbackHolder.GetRemark(model));
-                ModelMessageWriter.Set(model, defaultValue);
+                string defaultValue = Holder0782.Resolve(this, model.DbName, model.LoginID);
+                model.STypeID_ = defaultValue;
             }
-            PWhere = string.Concat(PWhere, StringResources.GetString(6455299), EscapeSql(SingletonHolder0318.Get(model)), StringResources.GetString(50560));
+            PWhere = string.Concat(PWhere, StringResources.GetString(6455299), EscapeSql(model.STypeID_), StringResources.GetString(50560));
 
-            string orgFilter = PhoneNumberFormatter.Get(this, Holder145.GetImageObjectId(model));
+            string orgFilter = PhoneNumberFormatter.Get(this, model.DbName);
             if ((string.IsNullOrEmpty(orgFilter) ? 1 : 0) == IntConstants.GetInt(281080))
             {
                 PWhere = string.Concat(PWhere, StringResources.GetString(6455377), orgFilter, StringResources.GetString(44828));
             }
 
-            if ((string.IsNullOrEmpty(KelpProbe.Get(model)) ? 1 : 0) == IntConstants.GetInt(281084))
+            if ((string.IsNullOrEmpty(model.BillDate) ? 1 : 0) == IntConstants.GetInt(281084))
             {
-                PWhere = string.Concat(PWhere, StringResources.GetString(6455410), EscapeSql(KelpProbe.Get(model)), StringResources.GetString(50560));
+                PWhere = string.Concat(PWhere, StringResources.GetString(6455410), EscapeSql(model.BillDate), StringResources.GetString(50560));
             }
 
-            string BWhere = EmptyHolder138.Build(this, Holder145.GetImageObjectId(model), StringResources.GetString(350686), StringResources.GetString(6455441), TimerCallbackHolder.GetRemark(model)) ?? string.Empty;
+            string BWhere = EmptyHolder138.Build(this, model.DbName, StringResources.GetString(350686), StringResources.GetString(6455441), model.LoginID) ?? string.Empty;
 
             string Columns2 = StringResources.GetString(11116974);
             string sortstr = StringResources.GetString(8419678);
-            if (InstanceHolder0466.Get(model) == StringResources.GetString(6455640))
+            if (model.GatherMode == StringResources.GetString(6455640))
             {
                 Columns2 = StringResources.GetString(11117025);
                 sortstr = StringResources.GetString(8419794);
             }
 
-            bool skipSecond = SelfHolder0142.IsMatch(InstanceHolder0466.Get(model), StringResources.GetString(6455640));
+            bool skipSecond = model.GatherMode != StringResources.GetString(6455640);
             string secondColumns = skipSecond ? "" : Columns2;
             string secondExtra = skipSecond ? "" : StringResources.GetString(6461281);
 
             StringBuilder BWhereSql = new StringBuilder();
-            string queryType = InstanceHolder10710.Get(model);
+            string queryType = model.DataType;
             if (queryType == StringResources.GetString(46032))
             {
                 string first = string.Format(StringResources.GetString(11117054), Columns2, secondColumns);
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             }
 
             int[] tailParts;
-            if (InstanceHolder0466.Get(model) == StringResources.GetString(6455640))
+            if (model.GatherMode == StringResources.GetString(6455640))
             {
                 tailParts = new[] { 8442854, 11158792, 6479761, 11158994, 11159396, 6480523, 11159638, 11159745, 11159901, 11160057, 11160211, 11160567, 11160612, 11160673 };
             }
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
             }
 
             List<GetDaySalePTypeListData> list = new List<GetDaySalePTypeListData>();
-            DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), Holder145.GetImageObjectId(model));
+            DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
             try
             {
                 list = DapperExtensions.Query<GetDaySalePTypeListData>(db, BWhereSql.ToString(), null, null, IntConstants.GetInt(281168) != 0, scriptTimeOut, commandType).ToList();

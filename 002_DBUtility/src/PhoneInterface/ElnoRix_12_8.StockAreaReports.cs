@@ -47,8 +47,8 @@ namespace DBUtility.PhoneInterface
                 {
                     string strSql = StringResources.GetString(194616);
                     IDbTransaction sqlTran = dbContext.BeginTransaction();
-                    var parameters = new gs<string, string, string, string, string, string, string, string, string>(Ember.GetValue(back), "", "", strSql, back.EndDate, back.BeginDate, back.STypeID_, numformat, back.isReceiptProduct);
-                    dt = EmptyChecksumHolder.FetchData(dbContext, StringResources.GetString(5905010), parameters, EmptyInstanceHolder57.GetTransaction(dbContext), null, CommandType.StoredProcedure);
+                    var parameters = new gs<string, string, string, string, string, string, string, string, string>(back.DBTag, "", "", strSql, back.EndDate, back.BeginDate, back.STypeID_, numformat, back.isReceiptProduct);
+                    dt = DapperExtensions.ExecuteDataTable(dbContext, StringResources.GetString(5905010), parameters, dbContext.Transaction, null, CommandType.StoredProcedure);
                     dbContext.Commit();
                 }
                 catch (Exception)
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
                     "", "", "", "", back.ProdOrDZKTypeID_);
 
 
-                    dt = EmptyChecksumHolder.FetchData(dbContext, StringResources.GetString(5905073), parameters, EmptyInstanceHolder57.GetTransaction(dbContext), null, CommandType.StoredProcedure);
+                    dt = DapperExtensions.ExecuteDataTable(dbContext, StringResources.GetString(5905073), parameters, dbContext.Transaction, null, CommandType.StoredProcedure);
                     dbContext.Commit();
                 }
                 catch (Exception)
@@ -112,15 +112,15 @@ namespace DBUtility.PhoneInterface
             }
             if (!(string.IsNullOrEmpty(BeginDate) || string.IsNullOrEmpty(EndDate)))
             {
-                strWhere = strWhere + StringResources.GetString(10696386) + ObjectToStringConverter.Hash(BeginDate.Replace("'", "''")) + StringResources.GetString(450743) + ObjectToStringConverter.Hash(EndDate.Replace("'", "''")) + StringResources.GetString(51021);
+                strWhere = strWhere + StringResources.GetString(10696386) + BeginDate.Replace("'", "''").ToString() + StringResources.GetString(450743) + EndDate.Replace("'", "''").ToString() + StringResources.GetString(51021);
             }
-            string strSql = Sextant.Concat(StringResources.GetString(10696489), strWhere);
+            string strSql = string.Concat(StringResources.GetString(10696489), strWhere);
             Dictionary<string, object> dictParameters = new Dictionary<string, object>();
 
             dictParameters.Add(StringResources.GetString(50911), IntConstants.GetInt(272860) != 0);
             dictParameters.Add(StringResources.GetString(50936), pageIndex);
             dictParameters.Add(StringResources.GetString(50957), pageSize);
-            return InstanceHolder14412.GetDataTable(new DbContext(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(strSql), dt, dictParameters);
+            return InstanceHolder14412.GetDataTable(new DbContext(MarkerType048.Combine(), DbName), strSql.ToString(), dt, dictParameters);
         }
         public virtual System.Data.DataTable GetXNStockAreaReport(Model.JsonClass.GetXNStockAreaReport back)
         {
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
                 {
                     IDbTransaction sqlTran = dbContext.BeginTransaction();
                     var parameters = new gr<string, string, string, string, string, string>(back.RND2151, back.SignCode, StringResources.GetString(194616), StringResources.GetString(58088), StringResources.GetString(44250), back.STypeID_);
-                    dt = EmptyChecksumHolder.FetchData(dbContext, StringResources.GetString(10697167), parameters, EmptyInstanceHolder57.GetTransaction(dbContext), null, CommandType.StoredProcedure);
+                    dt = DapperExtensions.ExecuteDataTable(dbContext, StringResources.GetString(10697167), parameters, dbContext.Transaction, null, CommandType.StoredProcedure);
                     dbContext.Commit();
                 }
                 catch (Exception)

@@ -11,55 +11,51 @@ namespace DBUtility.PhoneInterface
             string orderInfo = string.Empty;
             string orderByInfo = string.Empty;
             string whereJoinInfo = string.Empty;
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265372))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265372))
             {
-                strWhere = Sextant.Concat(StringResources.GetString(10269000), strWhere);
-                whereJoinInfo = Sextant.Concat(StringResources.GetString(10269051), strWhere);
+                strWhere = string.Concat(StringResources.GetString(10269000), strWhere);
+                whereJoinInfo = string.Concat(StringResources.GetString(10269051), strWhere);
             }
             string strSql;
             int? indexValue, emptyIndex = null;
-            if (Holder0022.HasValue(ref index))
+            if (index.HasValue)
             {
                 orderByInfo = StringResources.GetString(5478890);
-                string[] arraystr = StringArrayFactory.CreateArray(IntConstants.GetInt(265376));
+                string[] arraystr = new string[IntConstants.GetInt(265376)];
                 arraystr[IntConstants.GetInt(265380)] = StringResources.GetString(5478911);
                 int pageSlot = IntConstants.GetInt(265384);
                 indexValue = index;
                 int? pageStart;
-                if (!Holder0022.HasValue(ref indexValue))
+                if (!indexValue.HasValue)
                 {
-                    NullableIntResetter.Reset(ref emptyIndex);
+                    emptyIndex = null;
                     pageStart = emptyIndex;
                 }
                 else
                 {
-                    pageStart = new int?(IntValueReader.GetValue(ref indexValue) * IntConstants.GetInt(265388));
+                    pageStart = new int?(indexValue.GetValueOrDefault() * IntConstants.GetInt(265388));
                 }
                 indexValue = pageStart;
                 arraystr[pageSlot] = indexValue.ToString();
                 arraystr[IntConstants.GetInt(265392)] = StringResources.GetString(5484791);
                 arraystr[IntConstants.GetInt(265396)] = whereJoinInfo;
                 arraystr[IntConstants.GetInt(265400)] = StringResources.GetString(5479319);
-                orderInfo = LumenSentinel.ConcatAll(arraystr);
+                orderInfo = string.Concat(arraystr);
             }
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetInt(265404));
+            string[] sqlParts = new string[IntConstants.GetInt(265404)];
             sqlParts[IntConstants.GetInt(265408)] = StringResources.GetString(288115);
             sqlParts[IntConstants.GetInt(265412)] = orderByInfo;
             sqlParts[IntConstants.GetInt(265416)] = StringResources.GetString(7643536);
             sqlParts[IntConstants.GetInt(265420)] = strWhere;
             sqlParts[IntConstants.GetInt(265424)] = orderInfo;
-            strSql = LumenSentinel.ConcatAll(sqlParts);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), strSql)),
-                IntConstants.GetInt(265428));
+            strSql = string.Concat(sqlParts);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), strSql).Tables[IntConstants.GetInt(265428)];
         }
 
         public DataTable GetGsGoodsStocksCYList(string DbName, string strWhere)
         {
             var trueSql = StringResources.GetString(10269104);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), trueSql)),
-                IntConstants.GetInt(265432));
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql).Tables[IntConstants.GetInt(265432)];
         }
 
 
@@ -71,18 +67,14 @@ namespace DBUtility.PhoneInterface
         public DataTable GetBelrator_CommentCYList(string DbName, string strWhere)
         {
             var trueSql = StringResources.GetString(10276358);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265472));
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265472)];
         }
 
         public DataTable GetGroupSalePTypeDetailCYList(string DbName, string strWhere, string EditionName)
         {
             string packageSql = string.Empty;
             packageSql = StringResources.GetString(10276948);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(packageSql))),
-                IntConstants.GetInt(265476));
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), packageSql.ToString()).Tables[IntConstants.GetInt(265476)];
         }
 
 
@@ -91,9 +83,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetBillBusineTypeCYList(string DbName, string strWhere)
         {
             var trueSql = StringResources.GetString(10279082);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265496));
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265496)];
         }
 
 
@@ -104,142 +94,126 @@ namespace DBUtility.PhoneInterface
     {
         public virtual DataTable GetBTypeCYList(string DbName, string strWhere)
         {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265436))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265436))
             {
-                strWhere = Sextant.Concat(StringResources.GetString(10269868), strWhere);
+                strWhere = string.Concat(StringResources.GetString(10269868), strWhere);
             }
             else
             {
                 strWhere = StringResources.GetString(10269905);
             }
-            var trueSql = Sextant.Concat(StringResources.GetString(10269944), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), trueSql)),
-                IntConstants.GetInt(265440));
+            var trueSql = string.Concat(StringResources.GetString(10269944), strWhere);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql).Tables[IntConstants.GetInt(265440)];
         }
         public virtual DataTable GetBType_Credit(string DbName, string strWhere)
         {
-            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            DataTable dtData = new DataTable();
             return dtData;
         }
         public virtual DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
         {
             var trueSql = StringResources.GetString(10275344);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265468));
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265468)];
         }
         public virtual DataTable GetBrandInfoCYList(string DbName, string strWhere)
         {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265500))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265500))
             {
-                strWhere = SingletonHolder332.FormatMessage(StringResources.GetString(7658186), strWhere, StringResources.GetString(51021));
+                strWhere = string.Concat(StringResources.GetString(7658186), strWhere, StringResources.GetString(51021));
             }
             else
             {
                 strWhere = StringResources.GetString(7658227);
             }
-            var trueSql = Sextant.Concat(StringResources.GetString(10280422), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265504));
+            var trueSql = string.Concat(StringResources.GetString(10280422), strWhere);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265504)];
         }
         public virtual DataTable GetCargoInfoCYList(string DbName, string strWhere)
         {
-            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            DataTable dtData = new DataTable();
             return dtData;
         }
         public virtual DataTable GetDepartmentCYList(string DbName, string strWhere)
         {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265460))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265460))
             {
-                strWhere = Sextant.Concat(StringResources.GetString(10274316), strWhere);
+                strWhere = string.Concat(StringResources.GetString(10274316), strWhere);
             }
             else
             {
                 strWhere = StringResources.GetString(10274351);
             }
-            var trueSql = Sextant.Concat(StringResources.GetString(10274390), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265464));
+            var trueSql = string.Concat(StringResources.GetString(10274390), strWhere);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265464)];
         }
         public virtual DataTable GetEmployeeCYList(string DbName, string strWhere)
         {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265444))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265444))
             {
-                strWhere = Sextant.Concat(StringResources.GetString(10272342), strWhere);
+                strWhere = string.Concat(StringResources.GetString(10272342), strWhere);
             }
             else
             {
                 strWhere = StringResources.GetString(10272379);
             }
-            var trueSql = Sextant.Concat(StringResources.GetString(10272420), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), trueSql)),
-                IntConstants.GetInt(265448));
+            var trueSql = string.Concat(StringResources.GetString(10272420), strWhere);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql).Tables[IntConstants.GetInt(265448)];
         }
         public virtual DataTable GetGoodsstocksCYList(string DbName, string strWhere)
         {
-            DataTable dtData = SingletonHolder0325.CreateDataTable();
-            StringBuilder sb = EmptyBufferHolder.CreateStringBuilder();
-            SelfHolder096.Append(sb, StringResources.GetString(10281110));
-            return DuneProbe.FillTable(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(sb), dtData);
+            DataTable dtData = new DataTable();
+            StringBuilder sb = new StringBuilder();
+            sb.Append(StringResources.GetString(10281110));
+            return DuneProbe.FillTable(string.Concat(MarkerType048.Combine(), DbName), sb.ToString(), dtData);
         }
         public virtual DataTable GetKWTypeCYList(string DbName, string strWhere)
         {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265480))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265480))
             {
-                strWhere = SingletonHolder332.FormatMessage(StringResources.GetString(10277958), strWhere, StringResources.GetString(51021));
+                strWhere = string.Concat(StringResources.GetString(10277958), strWhere, StringResources.GetString(51021));
             }
             else
             {
                 strWhere = StringResources.GetString(10277997);
             }
-            var trueSql = Sextant.Concat(StringResources.GetString(10278036), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265484));
+            var trueSql = string.Concat(StringResources.GetString(10278036), strWhere);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265484)];
         }
         public virtual DataTable GetPTypeDefaultStockCargoCYList(string DbName, string strWhere)
         {
-            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            DataTable dtData = new DataTable();
             return dtData;
         }
         public virtual DataTable GetPTypeKWTypeCYList(string DbName, string strWhere)
         {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265488))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265488))
             {
-                strWhere = SingletonHolder332.FormatMessage(StringResources.GetString(7617300), strWhere, StringResources.GetString(51021));
+                strWhere = string.Concat(StringResources.GetString(7617300), strWhere, StringResources.GetString(51021));
             }
             else
             {
                 strWhere = StringResources.GetString(5466030);
             }
-            var trueSql = Sextant.Concat(StringResources.GetString(10278618), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265492));
+            var trueSql = string.Concat(StringResources.GetString(10278618), strWhere);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265492)];
         }
         public virtual DataTable GetSTypeCYList(string DbName, string strWhere)
         {
-            DataTable dtData = SingletonHolder0325.CreateDataTable();
+            DataTable dtData = new DataTable();
             return dtData;
         }
         public virtual DataTable GetStockCYList(string DbName, string strWhere)
         {
-            if ((InstanceHolder0998.IsEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265452))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.GetInt(265452))
             {
-                strWhere = Sextant.Concat(StringResources.GetString(10273388), strWhere);
+                strWhere = string.Concat(StringResources.GetString(10273388), strWhere);
             }
             else
             {
                 strWhere = StringResources.GetString(10273427);
             }
-            var trueSql = Sextant.Concat(StringResources.GetString(10273466), strWhere);
-            return InstanceHolder11613.GetTable(
-                SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(trueSql))),
-                IntConstants.GetInt(265456));
+            var trueSql = string.Concat(StringResources.GetString(10273466), strWhere);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265456)];
         }
     }
 }

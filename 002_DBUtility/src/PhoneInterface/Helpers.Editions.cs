@@ -151,11 +151,6 @@ namespace DBUtility.PhoneInterface
     }
 }
 
-namespace Singletons
-{
-    internal static partial class Holder0022 { internal static bool HasValue(ref int? value) { return value.HasValue; } }
-}
-
 namespace DBUtility.PhoneInterface
 {
     /// <summary>Builds the sales-journal condition text: each value given adds "connector column op 'value'".</summary>

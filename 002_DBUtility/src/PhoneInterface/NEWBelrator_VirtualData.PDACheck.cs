@@ -9,14 +9,14 @@ namespace DBUtility.PhoneInterface
         public string PDAChecked(Model.JsonClass.PDACheckedModel model, string VirtualName)
         {
             string ReturnStr = "";
-            string co_key = Singletons.InstanceHolder1186.Format(wltver, WLTPubClass.PCHardWareInfo, Singletons.StringResources.GetString(174538));
+            string co_key = wltver.RalmevelGetVerText(WLTPubClass.PCHardWareInfo, Singletons.StringResources.GetString(174538));
             string key = "";
             string filename = Singletons.StringResources.GetString(2078432);
             if (string.IsNullOrEmpty(VirtualName) == false)
             {
                 filename = string.Concat(filename, Singletons.StringResources.GetString(188484), VirtualName, Singletons.StringResources.GetString(50560));
             }
-            key = Singletons.SingletonHolder0258.BuildParameterName(Singletons.SingletonHolder332.FormatMessage(Singletons.StringResources.GetString(11808922), co_key, Singletons.StringResources.GetString(50560)), filename);
+            key = string.Format(string.Concat(Singletons.StringResources.GetString(11808922), co_key, Singletons.StringResources.GetString(50560)), filename);
             System.Data.DataTable dt = PhoneInterfaceManger.getPhoneInterfaceVersion(Singletons.StringResources.GetString(48477)).PhoneDbHelper.Query(key).Tables[0];
             if (dt.Rows.Count > 0)
             {

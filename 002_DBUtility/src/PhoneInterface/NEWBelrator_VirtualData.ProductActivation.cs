@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
                 // Built from a hash of the hardware info. It is sent as the first request's
                 // payload, reused as the finger in every retry, and run through DataHandling at
                 // 259 to give the value compared against the returned status.
-                string servicever = InstanceHolder1186.Format(wltver, SingletonHolder25.ComputeHash(hardWareInfo), StringResources.GetString(174555));
+                string servicever = wltver.RalmevelGetVerText(SingletonHolder25.ComputeHash(hardWareInfo), StringResources.GetString(174555));
 
                 MethodClass sendReturnClass = new MethodClass();
                 sendReturnClass.has = nowTime;
@@ -167,7 +167,7 @@ namespace DBUtility.PhoneInterface
                             }
                             // The decrypt member is invoked statically on this type, not on an
                             // instance.
-                            Type rsaType = Type.GetTypeFromHandle(RsaHelperTypeHandle.GetTypeHandle());
+                            Type rsaType = Type.GetTypeFromHandle(typeof(BaseHash.RsaHelper).TypeHandle);
                             if (null == decodeSite)
                             {
                                 decodeSite = CallSite<Func<CallSite, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.InvokeMember
@@ -202,7 +202,7 @@ namespace DBUtility.PhoneInterface
                                 mc.ver = StringResources.GetString(189370);
                                 // Same request body as in the catch and at 230. A change here must
                                 // be made in all three places.
-                                mc.pN = InstanceHolder1186.Format(wltver, string.Format(StringResources.GetString(189401), nowTime, DESEncrypt.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
+                                mc.pN = wltver.RalmevelGetVerText(string.Format(StringResources.GetString(189401), nowTime, DESEncrypt.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
                                 mc.proN = serverRegDecode;
 
                                 string jsonStr = HttpHandler.ClassToJson(mc);
@@ -210,7 +210,7 @@ namespace DBUtility.PhoneInterface
                                 pars.Add(StringResources.GetString(189481), jsonStr);
                                 // The response is XML whose child element texts, joined in order,
                                 // form the JSON reply.
-                                xmlDoc = SingletonHolder0647.LoadXml(RegistryUrl + StringResources.GetString(176277), StringResources.GetString(189370), pars);
+                                xmlDoc = WLTPubClass.QueryPostWebService(RegistryUrl + StringResources.GetString(176277), StringResources.GetString(189370), pars);
                                 messageNode = null;
                                 rootElm = xmlDoc.DocumentElement;
                                 messageNode = rootElm.ChildNodes;
@@ -235,13 +235,13 @@ namespace DBUtility.PhoneInterface
                             MethodClass mc = new MethodClass();
                             mc.has = nowTime;
                             mc.ver = StringResources.GetString(189370);
-                            mc.pN = InstanceHolder1186.Format(wltver, string.Format(StringResources.GetString(189401), nowTime, DESEncrypt.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
+                            mc.pN = wltver.RalmevelGetVerText(string.Format(StringResources.GetString(189401), nowTime, DESEncrypt.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
                             mc.proN = serverRegDecode;
 
                             string jsonStr = HttpHandler.ClassToJson(mc);
                             Dictionary<string, object> pars = new Dictionary<string, object>();
                             pars.Add(StringResources.GetString(189481), jsonStr);
-                            xmlDoc = SingletonHolder0647.LoadXml(RegistryUrl + StringResources.GetString(176277), StringResources.GetString(189370), pars);
+                            xmlDoc = WLTPubClass.QueryPostWebService(RegistryUrl + StringResources.GetString(176277), StringResources.GetString(189370), pars);
                             messageNode = null;
                             rootElm = xmlDoc.DocumentElement;
                             messageNode = rootElm.ChildNodes;
@@ -271,13 +271,13 @@ namespace DBUtility.PhoneInterface
                             MethodClass mc = new MethodClass();
                             mc.has = nowTime;
                             mc.ver = StringResources.GetString(189370);
-                            mc.pN = InstanceHolder1186.Format(wltver, string.Format(StringResources.GetString(189401), nowTime, DESEncrypt.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
+                            mc.pN = wltver.RalmevelGetVerText(string.Format(StringResources.GetString(189401), nowTime, DESEncrypt.Encrypt(StringResources.GetString(189458))), StringResources.GetString(174555));
                             mc.proN = serverRegDecode;
 
                             string jsonStr = HttpHandler.ClassToJson(mc);
                             Dictionary<string, object> pars = new Dictionary<string, object>();
                             pars.Add(StringResources.GetString(189481), jsonStr);
-                            xmlDoc = SingletonHolder0647.LoadXml(RegistryUrl + StringResources.GetString(176277), StringResources.GetString(189370), pars);
+                            xmlDoc = WLTPubClass.QueryPostWebService(RegistryUrl + StringResources.GetString(176277), StringResources.GetString(189370), pars);
                             messageNode = null;
                             rootElm = xmlDoc.DocumentElement;
                             messageNode = rootElm.ChildNodes;
@@ -317,7 +317,7 @@ namespace DBUtility.PhoneInterface
                         }
 
                         int credits = 0;
-                        using (DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DbName))
+                        using (DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), DbName))
                         {
                             credits = dbContext.ExecuteScalar<int>(StringResources.GetString(11802248));
                             // Stored credits are only lowered to the server's figure, never
@@ -331,7 +331,7 @@ namespace DBUtility.PhoneInterface
 
                         // The finger that is saved is a hash of the comparison value, not the
                         // value itself.
-                        registerReturnModel.finger = InstanceHolder1186.Format(wltver, SingletonHolder25.ComputeHash(comparedata.ToString()), StringResources.GetString(174538));
+                        registerReturnModel.finger = wltver.RalmevelGetVerText(SingletonHolder25.ComputeHash(comparedata.ToString()), StringResources.GetString(174538));
                         registerReturnModel.fingerime = DateTime.Now.ToString(StringResources.GetString(153699));
                         registerReturnModel.token = token;
                         registerReturnModel.credit = credit.ToString();
@@ -415,7 +415,7 @@ namespace DBUtility.PhoneInterface
                 errorReturn.errid = StringResources.GetString(44250);
                 errorReturn.errinfo = StringResources.GetString(11802708);
                 registerReturn = errorReturn;
-                InstanceHolder702.LogError(StringResources.GetString(11802721) + exception.ToString());
+                LogHelper.Error(StringResources.GetString(11802721) + exception.ToString());
             }
             return registerReturn;
         }

@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
                 // The connection string is built before the service call, so a failure here also
                 // ends in the catch below and nothing is written.
                 string virtualInfo = ConnectionStringBuilder.BuildConnectionString(this, DbName, VirualPathName);
-                string userData = InstanceHolder1186.Format(wltver, SingletonHolder25.ComputeHash(CPUID), StringResources.GetString(174555));
+                string userData = wltver.RalmevelGetVerText(SingletonHolder25.ComputeHash(CPUID), StringResources.GetString(174555));
                 Dictionary<string, object> jsondata = new Dictionary<string, object>();
                 jsondata.Add(StringResources.GetString(176130), userData);
                 jsondata.Add(StringResources.GetString(11802748), StringResources.GetString(44250));     //接口名称
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
                 jsondata.Add(StringResources.GetString(189261), StringResources.GetString(176168));
 
                 string regUrl = RegistryUrl + StringResources.GetString(176277);
-                XmlDocument doc = SingletonHolder0647.LoadXml(regUrl, StringResources.GetString(11802765), jsondata);
+                XmlDocument doc = WLTPubClass.QueryPostWebService(regUrl, StringResources.GetString(11802765), jsondata);
 
                 XmlElement root = doc.DocumentElement;
                 XmlNodeList tableList = root.ChildNodes;
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
                 // An empty list leaves only the header line in the batch, which is still executed
                 // once.
                 for (int j = 0; j < ret.Count; j++) {
-                    p.Add(StringResources.GetString(11802875) + j, InstanceHolder0117.GetContextValue(this));
+                    p.Add(StringResources.GetString(11802875) + j, WLTPubClass.PCHardWareInfo);
                     p.Add(StringResources.GetString(11802892) + j, ret[j].UniqueID);
                     p.Add(StringResources.GetString(11802909) + j, ret[j].PCID);
                     p.Add(StringResources.GetString(11802936) + j, VirualPathName);
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             {
                 // Every failure, from the service call to the database write, is logged and
                 // swallowed; callers cannot tell success from failure.
-                InstanceHolder702.LogError(StringResources.GetString(11803670) + ex.ToString());
+                LogHelper.Error(StringResources.GetString(11803670) + ex.ToString());
             }
         }
 

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(Singletons.StringResources.GetString(11809450));
-            strSql.Append(Singletons.SingletonHolder332.FormatMessage(Singletons.StringResources.GetString(11809537), model.ID, Singletons.StringResources.GetString(2010452)));
+            strSql.Append(string.Concat(Singletons.StringResources.GetString(11809537), model.ID, Singletons.StringResources.GetString(2010452)));
             return PhoneInterfaceManger.getPhoneInterfaceVersion(DbName).PhoneDbHelper.Exists(strSql.ToString());
 
         }
@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Format("{0}={1},", "GiveName", "'" + EscapeSqlText(model.GiveName) + "'"));
             strSql.Append(string.Format("{0}={1},", "EarCode", "'" + EscapeSqlText(model.EarCode) + "'"));
             strSql.Append(string.Format("{0}={1} ", "State", "'" + EscapeSqlText(model.State) + "'"));
-            strSql.Append(Singletons.SingletonHolder332.FormatMessage(Singletons.StringResources.GetString(11809738), model.ID, Singletons.StringResources.GetString(52419)));
+            strSql.Append(string.Concat(Singletons.StringResources.GetString(11809738), model.ID, Singletons.StringResources.GetString(52419)));
             if (PhoneInterfaceManger.getPhoneInterfaceVersion(DbName).PhoneDbHelper.ExecuteSql(strSql.ToString()) > 0)
             {
                 return true;

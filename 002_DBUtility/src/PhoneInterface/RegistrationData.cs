@@ -211,13 +211,7 @@ namespace Singletons
 {
     using DBUtility;
     using DBUtility.PhoneInterface;
-
-    internal static partial class InstanceHolder1186 { internal static string Format(RalmevelProductVersion version, string text, string key) { return version.RalmevelGetVerText(text, key); } }
-    internal static partial class RsaHelperTypeHandle { internal static RuntimeTypeHandle GetTypeHandle() { return typeof(BaseHash.RsaHelper).TypeHandle; } }
-    internal static partial class SingletonHolder0647 { internal static System.Xml.XmlDocument LoadXml(string url, string method, System.Collections.Generic.Dictionary<string, object> pars) { return WLTPubClass.QueryPostWebService(url, method, pars); } }
     internal static partial class QualanoRegData { internal static DataTable BelratorRegGetValue(NEWBelrator_VirtualData data, string hardWareInfo, string path) { return new RalmevelProductVersion().GetRegInfo(hardWareInfo, path); } }
-    /// <summary>This machine's hardware identity (the value each registered user row carries).</summary>
-    internal static partial class InstanceHolder0117 { internal static string GetContextValue(NEWBelrator_VirtualData data) { return WLTPubClass.PCHardWareInfo; } }
 }
 
 namespace DBUtility

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
             // method's result always comes from a copy step or from the final constant.
             bool bl = IntConstants.GetInt(298500) != 0;
 
-            DataTable dt = SingletonHolder0325.CreateDataTable();
+            DataTable dt = new DataTable();
             // Each step reads the table's structure for DbName first and passes it to
             // SQLServerReadXL with the table name. A step must keep its structure lookup and its
             // table name together, or the copy runs against the wrong layout.

@@ -28,21 +28,8 @@ namespace DBUtility.PhoneInterface
 
 namespace Singletons
 {
-    internal static partial class InstanceHolder0604 { internal static string GetValue(ZENMEFENSubmitOrderPTypeJoinShoppingCart m) { return m.DBName; } }
-    internal static partial class SingletonHolder56 { internal static string GetValue(ZENMEFENSubmitOrderPTypeJoinShoppingCart m) { return m.EditionName; } }
-    internal static partial class InstanceHolder0069 { internal static string GetValue(ZENMEFENSubmitOrderPTypeJoinShoppingCart m) { return m.BillID; } }
-    internal static partial class SharedHolder71 { internal static string GetValue(ZENMEFENSubmitOrderPTypeJoinShoppingCart m) { return m.UserID; } }
-    internal static partial class InstanceHolder0032 { internal static string GetValue(ZENMEFENSubmitOrderPTypeJoinShoppingCart m) { return m.KTypeID; } }
 
     internal static partial class InstanceHolder11710 { internal static ParameterList<string> Create(string billId) { return new ParameterList<string>(new Dictionary<string, string> { { "BillID", billId } }); } }
-    internal static partial class SingletonHolder012 { internal static SqlParameterCollection<string> Create(string userId) { return new SqlParameterCollection<string>("UserID", userId); } }
-    internal static partial class Holder0352
-    {
-        internal static SqlQueryParameters<string, string, string> Create(string billId, string kTypeId, string userId)
-        {
-            return new SqlQueryParameters<string, string, string>("BillID", billId, "KTypeID", kTypeId, "UserID", userId);
-        }
-    }
 
     internal static partial class SingletonHolder0376 { internal static string Lookup(BasePhoneInterface phone, string dbName, string name) { return Invoke(phone, dbName, name); } }
     internal static partial class EmptyHolder138

@@ -13,14 +13,14 @@ namespace DBUtility.WEBEditionName
         {
             Dictionary<string, object> dic = new Dictionary<string, object>();
             DispatchBillPubClass DisbClas = new DispatchBillPubClass();
-            dic.Add(StringResources.GetString(1845510), SelfHolder069.Create());
+            dic.Add(StringResources.GetString(1845510), new { });
             dic.Add(StringResources.GetString(1845559), new DataTable());
             dic.Add(StringResources.GetString(1845600), new DataTable());
             dic.Add(StringResources.GetString(1845651), new DataTable());
             dic.Add(StringResources.GetString(1845714), new DataTable());
             dic.Add(StringResources.GetString(1845765), new DataTable());
-            dic.Add(StringResources.GetString(1845830), SelfHolder069.Create());
-            dic.Add(StringResources.GetString(1845869), SelfHolder069.Create());
+            dic.Add(StringResources.GetString(1845830), new { });
+            dic.Add(StringResources.GetString(1845869), new { });
 
             string ResultXML = string.Empty;
             string Numbers = string.Empty;
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
                         foreach (DataRow item in ds[IntConstants.GetInt(110552)].Rows)
                         {
                             Numbers = string.Format(string.Format(StringResources.GetString(3668189), displayBillIDSql, EscapeSqlValue(item[StringResources.GetString(622198)])), new object[IntConstants.GetInt(110556)]);
-                            item[StringResources.GetString(1873668)] = EmptyChecksumHolder.FetchData(dbContext, Numbers, null, null, null, (CommandType)IntConstants.GetInt(110560));
+                            item[StringResources.GetString(1873668)] = DapperExtensions.ExecuteDataTable(dbContext, Numbers, null, null, null, (CommandType)IntConstants.GetInt(110560));
                         }
                         dic[StringResources.GetString(1845559)] = ds[IntConstants.GetInt(110564)];
                     }
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                         foreach (DataRow item in ds[IntConstants.GetInt(110580)].Rows)
                         {
                             Numbers = string.Format(string.Format(StringResources.GetString(3669333), agreementBillIDSql, displayBillIDSql, EscapeSqlValue(item[StringResources.GetString(1876688)])), new object[IntConstants.GetInt(110584)]);
-                            item[StringResources.GetString(1874845)] = EmptyChecksumHolder.FetchData(dbContext, Numbers, null, null, null, (CommandType)IntConstants.GetInt(110588));
+                            item[StringResources.GetString(1874845)] = DapperExtensions.ExecuteDataTable(dbContext, Numbers, null, null, null, (CommandType)IntConstants.GetInt(110588));
                         }
                         dic[StringResources.GetString(1845651)] = ds[IntConstants.GetInt(110592)];
                     }
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
                             args[IntConstants.GetInt(110632)] = agreementBillIDSql;
                             args[IntConstants.GetInt(110636)] = EscapeSqlValue(item[StringResources.GetString(622198)]);
                             Numbers = string.Format(string.Format(format, args), new object[IntConstants.GetInt(110640)]);
-                            item[StringResources.GetString(1876709)] = EmptyChecksumHolder.FetchData(dbContext, Numbers, null, null, null, (CommandType)IntConstants.GetInt(110644));
+                            item[StringResources.GetString(1876709)] = DapperExtensions.ExecuteDataTable(dbContext, Numbers, null, null, null, (CommandType)IntConstants.GetInt(110644));
                         }
                         dic[StringResources.GetString(1845714)] = ds[IntConstants.GetInt(110648)];
                     }
@@ -131,15 +131,15 @@ namespace DBUtility.WEBEditionName
                     if (ds[IntConstants.GetInt(110664)].Rows.Count > IntConstants.GetInt(110668))
                     {
                         dic[StringResources.GetString(1845830)] = SingletonHolder0632.Create(
-                            ObjectToStringConverter.Hash(ds[IntConstants.GetInt(110672)].Rows[IntConstants.GetInt(110676)][StringResources.GetString(1879056)]),
-                            ObjectToStringConverter.Hash(ds[IntConstants.GetInt(110680)].Rows[IntConstants.GetInt(110684)][StringResources.GetString(1879085)]),
+                            ds[IntConstants.GetInt(110672)].Rows[IntConstants.GetInt(110676)][StringResources.GetString(1879056)].ToString(),
+                            ds[IntConstants.GetInt(110680)].Rows[IntConstants.GetInt(110684)][StringResources.GetString(1879085)].ToString(),
                             ds[IntConstants.GetInt(110688)]);
                     }
                     else
                     {
                         dic[StringResources.GetString(1845830)] = SingletonHolder0632.Create(
-                            ObjectToStringConverter.Hash(ds[IntConstants.GetInt(110692)].Rows[IntConstants.GetInt(110696)][StringResources.GetString(1879056)]),
-                            ObjectToStringConverter.Hash(ds[IntConstants.GetInt(110700)].Rows[IntConstants.GetInt(110704)][StringResources.GetString(1879085)]),
+                            ds[IntConstants.GetInt(110692)].Rows[IntConstants.GetInt(110696)][StringResources.GetString(1879056)].ToString(),
+                            ds[IntConstants.GetInt(110700)].Rows[IntConstants.GetInt(110704)][StringResources.GetString(1879085)].ToString(),
                             new DataTable());
                     }
                     if (ds[IntConstants.GetInt(110708)].Rows.Count > IntConstants.GetInt(110712))
@@ -150,20 +150,20 @@ namespace DBUtility.WEBEditionName
                         foreach (DataRow item in ds[IntConstants.GetInt(110728)].Rows)
                         {
                             Numbers = string.Format(string.Format(StringResources.GetString(1879213), EscapeSqlValue(item[StringResources.GetString(1880717)]), agreementBillIDSql), new object[IntConstants.GetInt(110732)]);
-                            item[StringResources.GetString(1879108)] = EmptyChecksumHolder.FetchData(dbContext, Numbers, null, null, null, (CommandType)IntConstants.GetInt(110736));
-                            item[StringResources.GetString(1879147)] = GetDisCommPlanUnitQtyConform(AgreementBillID, DisplayBillID, DBName, ref reliability, ObjectToStringConverter.Hash(item[StringResources.GetString(1880717)]));
+                            item[StringResources.GetString(1879108)] = DapperExtensions.ExecuteDataTable(dbContext, Numbers, null, null, null, (CommandType)IntConstants.GetInt(110736));
+                            item[StringResources.GetString(1879147)] = GetDisCommPlanUnitQtyConform(AgreementBillID, DisplayBillID, DBName, ref reliability, item[StringResources.GetString(1880717)].ToString());
                             item[StringResources.GetString(1879198)] = reliability.ToString();
                         }
                         dic[StringResources.GetString(1845869)] = HarborSlot2.Create(
-                            ObjectToStringConverter.Hash(ds[IntConstants.GetInt(110740)].Rows[IntConstants.GetInt(110744)][StringResources.GetString(1880750)]),
-                            ObjectToStringConverter.Hash(ds[IntConstants.GetInt(110748)].Rows[IntConstants.GetInt(110752)][StringResources.GetString(1880787)]),
+                            ds[IntConstants.GetInt(110740)].Rows[IntConstants.GetInt(110744)][StringResources.GetString(1880750)].ToString(),
+                            ds[IntConstants.GetInt(110748)].Rows[IntConstants.GetInt(110752)][StringResources.GetString(1880787)].ToString(),
                             ds[IntConstants.GetInt(110756)]);
                     }
                     else
                     {
                         dic[StringResources.GetString(1845869)] = HarborSlot2.Create(
-                            ObjectToStringConverter.Hash(ds[IntConstants.GetInt(110760)].Rows[IntConstants.GetInt(110764)][StringResources.GetString(1880750)]),
-                            ObjectToStringConverter.Hash(ds[IntConstants.GetInt(110768)].Rows[IntConstants.GetInt(110772)][StringResources.GetString(1880787)]),
+                            ds[IntConstants.GetInt(110760)].Rows[IntConstants.GetInt(110764)][StringResources.GetString(1880750)].ToString(),
+                            ds[IntConstants.GetInt(110768)].Rows[IntConstants.GetInt(110772)][StringResources.GetString(1880787)].ToString(),
                             new DataTable());
                     }
                 }

@@ -320,11 +320,6 @@ namespace Singletons
         }
     }
 
-    internal static partial class Gasket
-    {
-        internal static string Invoke(BaseWEBEditionName edition, string date, string dbName) { return edition.ifdatecount(date, dbName); }
-    }
-
     internal static partial class InstanceHolder0532
     {
         /// <summary>The summary page's row offset setting of the account set (SC_ProgramOptions "PagingValue"), 0 when unset.</summary>

@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
                  + StringResources.GetString(587636));
                 sql.Append(StringResources.GetString(587643) + EscapeSql(parid) + StringResources.GetString(587813));
             }
-            return LanternQueue.ExecuteSql(SharedHolder100.Combine(MarkerType048.Combine(), DBName), sql.ToString());
+            return DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), sql.ToString());
         }
         /// <summary>
         /// 反授权
@@ -82,12 +82,12 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringResources.GetString(2022489));
             strSql.Append(StringResources.GetString(2022649));
             strSql.Append(StringResources.GetString(2022839));
-            using (DbContext DbTest = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName))
+            using (DbContext DbTest = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
             {
                 try
                 {
                     DbTest.BeginTransaction();
-                    EmptyHolder04.ExecuteProcedure(DbTest, strSql.ToString(), outThis, DbTest.Transaction, null, null);
+                    DapperExtensions.Execute(DbTest, strSql.ToString(), outThis, DbTest.Transaction, null, null);
                     DbTest.CommitTransaction();
                     muber = IntConstants.GetInt(63356);
                 }
@@ -121,12 +121,12 @@ namespace DBUtility.WEBEditionName
             StrSql.Append(StringResources.GetString(2023529));
             StrSql.Append(StringResources.GetString(2023697));
             StrSql.Append(StringResources.GetString(2023879));
-            using (DbContext DbT = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DbName))
+            using (DbContext DbT = new DbContext(ConnectionStringProvider.GetConnection(), DbName))
             {
                 try
                 {
                     DbT.BeginTransaction();
-                    EmptyHolder04.ExecuteProcedure(DbT, StrSql.ToString(), IN, DbT.Transaction, null, null);
+                    DapperExtensions.Execute(DbT, StrSql.ToString(), IN, DbT.Transaction, null, null);
                     DbT.CommitTransaction();
                     nuer = IntConstants.GetInt(63364);
                 }
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder StrSql = new StringBuilder();
             StrSql.Append("select  * from AutoCheckInSetUp ");
-            return Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63376)];
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63376)];
         }
         /// <summary>
         /// 时间查询
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder StrSql = new StringBuilder();
             StrSql.Append("select  * from AutoCheckInTimeSetUp ");
-            return Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63380)];
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63380)];
         }
         /// <summary>
         /// 获取时间范围
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder StrSql = new StringBuilder();
             StrSql.Append(StringResources.GetString(2025234));
-            return Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63384)];
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63384)];
         }
         /// <summary>
         /// 删除签到人
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder StrSql = new StringBuilder();
 
             StrSql.Append("delete from AutoCheckInPerson where LoginID ='" + EscapeSql(LoginID) + "' and Num ='" + EscapeSql(Num) + StringResources.GetString(50560));
-            return LanternQueue.ExecuteSql(SharedHolder100.Combine(MarkerType048.Combine(), DBName), StrSql.ToString());
+            return DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), StrSql.ToString());
         }
     }
 }

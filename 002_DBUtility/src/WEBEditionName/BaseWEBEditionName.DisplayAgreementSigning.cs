@@ -20,68 +20,68 @@ namespace DBUtility.WEBEditionName
             string sql = string.Empty;
             int num = IntConstants.GetInt(71628);
             int position = IntConstants.GetInt(71632);
-            string Id = ObjectToStringConverter.Hash(InstanceHolder384.GetValue(this));
-            string ApproveMaterials = Sextant.Concat(StringResources.GetString(2195959), DBName);
-            string DisplayRemark = SingletonHolder332.FormatMessage(StringResources.GetString(2196020), DBName, StringResources.GetString(174532));
+            string Id = InstanceHolder384.GetValue(this).ToString();
+            string ApproveMaterials = string.Concat(StringResources.GetString(2195959), DBName);
+            string DisplayRemark = string.Concat(StringResources.GetString(2196020), DBName, StringResources.GetString(174532));
             int? commandTimeout = null;
             CommandType? commandType = null;
-            using (DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName))
+            using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
             {
-                sql = InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(2196081), ValueReader01.GetValue(model), StringResources.GetString(50560)), new object[IntConstants.GetInt(71636)]);
-                NullableIntResetter.Reset(ref commandTimeout);
+                sql = string.Format(string.Concat(StringResources.GetString(2196081), model.DisplayBillID, StringResources.GetString(50560)), new object[IntConstants.GetInt(71636)]);
+                commandTimeout = null;
                 num = db.ExecuteSingle<int>(IntConstants.GetInt(71640), sql, null, null, commandTimeout, (CommandType)IntConstants.GetInt(71644));
             }
 
             GraspBaseDataEnum gbde = (GraspBaseDataEnum)IntConstants.GetInt(71648);
-            int AuditOfDeXianShangId = InstanceHolder0322.PostGraspBaseData(GBD, DBName, editionName, gbde, InstanceHolder0462.GetValue(model));
-            string AuditOfDeXianShangIdInfo = IntToStringConverter.Convert(ref AuditOfDeXianShangId);
+            int AuditOfDeXianShangId = GBD.GraspBaseDataID(DBName, editionName, gbde, model.BTypeRecID);
+            string AuditOfDeXianShangIdInfo = AuditOfDeXianShangId.ToString();
             bool result = IntConstants.GetInt(71652) != 0;
             //提交陈列签字信息
-            if ((SharedHolder27.Submit(dbp, DBName, editionName, InstanceHolder13310.GetValue(model), ValueReader02.GetValue(model), AuditOfDeXianShangIdInfo, ValueReader01.GetValue(model), ref Message) ? 1 : 0) == IntConstants.GetInt(71656))
+            if ((SharedHolder27.Submit(dbp, DBName, editionName, model.BeginDate, model.EndDate, AuditOfDeXianShangIdInfo, model.DisplayBillID, ref Message) ? 1 : 0) == IntConstants.GetInt(71656))
             {
-                var parmData = InstanceHolder059.CreateParameters(Id, ValueReader01.GetValue(model), InstanceHolder13310.GetValue(model), ValueReader02.GetValue(model), InstanceHolder0697.GetValue(model), AuditOfDeXianShangIdInfo, LoginId);
-                sql = InstanceHolder11810.Format(StringResources.GetString(2196281), new object[IntConstants.GetInt(71660)]);
-                using (DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName))
+                var parmData = InstanceHolder059.CreateParameters(Id, model.DisplayBillID, model.BeginDate, model.EndDate, model.STypeRecID, AuditOfDeXianShangIdInfo, LoginId);
+                sql = string.Format(StringResources.GetString(2196281), new object[IntConstants.GetInt(71660)]);
+                using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
                 {
-                    NullableIntResetter.Reset(ref commandTimeout);
-                    NullableCommandTypeResetter.Reset(ref commandType);
-                    result = (EmptyHolder04.ExecuteProcedure(db, sql, parmData, null, commandTimeout, commandType) > IntConstants.GetInt(71664) ? IntConstants.GetInt(71672) : IntConstants.GetInt(71668)) != 0;
+                    commandTimeout = null;
+                    commandType = null;
+                    result = (DapperExtensions.Execute(db, sql, parmData, null, commandTimeout, commandType) > IntConstants.GetInt(71664) ? IntConstants.GetInt(71672) : IntConstants.GetInt(71668)) != 0;
                 }
-                if (SingletonHolder0546.GetCount(SingletonHolder252.GetValue(model)) > IntConstants.GetInt(71676))
+                if (SingletonHolder0546.GetCount(model.MonthStageList) > IntConstants.GetInt(71676))
                 {
-                    for (int i = IntConstants.GetInt(71680); i < SingletonHolder0546.GetCount(SingletonHolder252.GetValue(model)); i += IntConstants.GetInt(71712))
+                    for (int i = IntConstants.GetInt(71680); i < SingletonHolder0546.GetCount(model.MonthStageList); i += IntConstants.GetInt(71712))
                     {
                         for (int j = IntConstants.GetInt(71684); j < num; j += IntConstants.GetInt(71708))
                         {
                             position += IntConstants.GetInt(71688);
-                            var parmDataResult = SingletonHolder0858.CreateParameters(Id, ValueReader01.GetValue(model), InstanceHolder284.GetValue(SingletonHolder0786.GetItem(SingletonHolder252.GetValue(model), i)), Fjord.GetValue(SingletonHolder0786.GetItem(SingletonHolder252.GetValue(model), i)), Holder1434.GetValue(SingletonHolder0786.GetItem(SingletonHolder252.GetValue(model), i)), position);
-                            sql = InstanceHolder11810.Format(StringResources.GetString(2200867), new object[IntConstants.GetInt(71692)]);
-                            using (DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName))
+                            var parmDataResult = SingletonHolder0858.CreateParameters(Id, model.DisplayBillID, SingletonHolder0786.GetItem(model.MonthStageList, i).MonthNum, SingletonHolder0786.GetItem(model.MonthStageList, i).BeginDate, SingletonHolder0786.GetItem(model.MonthStageList, i).EndDate, position);
+                            sql = string.Format(StringResources.GetString(2200867), new object[IntConstants.GetInt(71692)]);
+                            using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
                             {
-                                NullableIntResetter.Reset(ref commandTimeout);
-                                NullableCommandTypeResetter.Reset(ref commandType);
-                                result = (EmptyHolder04.ExecuteProcedure(db, sql, parmDataResult, null, commandTimeout, commandType) > IntConstants.GetInt(71696) ? IntConstants.GetInt(71704) : IntConstants.GetInt(71700)) != 0;
+                                commandTimeout = null;
+                                commandType = null;
+                                result = (DapperExtensions.Execute(db, sql, parmDataResult, null, commandTimeout, commandType) > IntConstants.GetInt(71696) ? IntConstants.GetInt(71704) : IntConstants.GetInt(71700)) != 0;
                             }
                         }
                     }
                 }
 
-                if (SingletonHolder0058.GetCount(InstanceHolder1482.GetValue(model)) > IntConstants.GetInt(71716))
+                if (SingletonHolder0058.GetCount(model.AccessoryList) > IntConstants.GetInt(71716))
                 {
-                    for (int i = IntConstants.GetInt(71720); i < SingletonHolder0058.GetCount(InstanceHolder1482.GetValue(model)); i += IntConstants.GetInt(71752))
+                    for (int i = IntConstants.GetInt(71720); i < SingletonHolder0058.GetCount(model.AccessoryList); i += IntConstants.GetInt(71752))
                     {
                         string nameNow = string.Empty;
-                        if (InstanceHolder0256.GetLength(SingletonHolder057.GetValue(InstanceHolder108.GetItem(InstanceHolder1482.GetValue(model), i))) > IntConstants.GetInt(71724))
-                            nameNow = SingletonHolder1242.Substring(ObjectToStringConverter.Hash(SingletonHolder057.GetValue(InstanceHolder108.GetItem(InstanceHolder1482.GetValue(model), i))), IntConstants.GetInt(71728), IntConstants.GetInt(71732));
+                        if (InstanceHolder108.GetItem(model.AccessoryList, i).FileName.Length > IntConstants.GetInt(71724))
+                            nameNow = InstanceHolder108.GetItem(model.AccessoryList, i).FileName.ToString().Substring(IntConstants.GetInt(71728), IntConstants.GetInt(71732));
                         else
-                            nameNow = ObjectToStringConverter.Hash(SingletonHolder057.GetValue(InstanceHolder108.GetItem(InstanceHolder1482.GetValue(model), i)));
-                        var parmDataPic = EmptyHolder56.CreateParameters(Id, LanternCache.GetValue(InstanceHolder108.GetItem(InstanceHolder1482.GetValue(model), i)), nameNow, CedarLedger.Translate(this, ApproveMaterials, DisplayRemark, nameNow, SelfHolder078.GetValue(InstanceHolder108.GetItem(InstanceHolder1482.GetValue(model), i))));
-                        sql = InstanceHolder11810.Format(StringResources.GetString(2205429), new object[IntConstants.GetInt(71736)]);
-                        using (DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName))
+                            nameNow = InstanceHolder108.GetItem(model.AccessoryList, i).FileName.ToString();
+                        var parmDataPic = EmptyHolder56.CreateParameters(Id, InstanceHolder108.GetItem(model.AccessoryList, i).RowNum, nameNow, CedarLedger.Translate(this, ApproveMaterials, DisplayRemark, nameNow, InstanceHolder108.GetItem(model.AccessoryList, i).ImageBase64));
+                        sql = string.Format(StringResources.GetString(2205429), new object[IntConstants.GetInt(71736)]);
+                        using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
                         {
-                            NullableIntResetter.Reset(ref commandTimeout);
-                            NullableCommandTypeResetter.Reset(ref commandType);
-                            result = (EmptyHolder04.ExecuteProcedure(db, sql, parmDataPic, null, commandTimeout, commandType) > IntConstants.GetInt(71740) ? IntConstants.GetInt(71748) : IntConstants.GetInt(71744)) != 0;
+                            commandTimeout = null;
+                            commandType = null;
+                            result = (DapperExtensions.Execute(db, sql, parmDataPic, null, commandTimeout, commandType) > IntConstants.GetInt(71740) ? IntConstants.GetInt(71748) : IntConstants.GetInt(71744)) != 0;
                         }
                     }
                 }
@@ -99,38 +99,38 @@ namespace DBUtility.WEBEditionName
             string sql = string.Empty;
             string orders = string.Empty;
             DataTable[] dt = new DataTable[IntConstants.GetInt(71756)];
-            if ((InstanceHolder0998.Check(SingletonHolder1105.GetValue(model)) ? IntConstants.GetInt(71764) : ((InstanceHolder0998.Check(InstanceHolder7.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(71760) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(model.GiveBackBeginDate) ? IntConstants.GetInt(71764) : ((string.IsNullOrEmpty(model.GiveBackEndDate) ? 1 : 0) == IntConstants.GetInt(71760) ? 1 : 0)) != 0)
             {
                 string[] sqlS = new string[IntConstants.GetInt(71768)];
                 sqlS[IntConstants.GetInt(71772)] = StringResources.GetString(2207121);
-                sqlS[IntConstants.GetInt(71776)] = SingletonHolder1105.GetValue(model);
+                sqlS[IntConstants.GetInt(71776)] = model.GiveBackBeginDate;
                 sqlS[IntConstants.GetInt(71780)] = StringResources.GetString(212666);
-                sqlS[IntConstants.GetInt(71784)] = InstanceHolder7.GetValue(model);
+                sqlS[IntConstants.GetInt(71784)] = model.GiveBackEndDate;
                 sqlS[IntConstants.GetInt(71788)] = StringResources.GetString(51021);
-                orders = InstanceHolder11810.Format(LumenSentinel.Concat(sqlS), new object[IntConstants.GetInt(71792)]);
+                orders = string.Format(string.Concat(sqlS), new object[IntConstants.GetInt(71792)]);
             }
-            if ((InstanceHolder0998.Check(InstanceHolder1369.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(71796))
+            if ((string.IsNullOrEmpty(model.DeliveryUserID) ? 1 : 0) == IntConstants.GetInt(71796))
             {
-                orders = Sextant.Concat(orders, InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(2207178), InstanceHolder1369.GetValue(model), StringResources.GetString(51021)), new object[IntConstants.GetInt(71800)]));
+                orders = string.Concat(orders, string.Format(string.Concat(StringResources.GetString(2207178), model.DeliveryUserID, StringResources.GetString(51021)), new object[IntConstants.GetInt(71800)]));
             }
-            if ((InstanceHolder0998.Check(Holder0792.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(71804))
+            if ((string.IsNullOrEmpty(model.GiveBackType) ? 1 : 0) == IntConstants.GetInt(71804))
             {
-                orders = Sextant.Concat(orders, InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(2207227), Holder0792.GetValue(model), StringResources.GetString(51021)), new object[IntConstants.GetInt(71808)]));
+                orders = string.Concat(orders, string.Format(string.Concat(StringResources.GetString(2207227), model.GiveBackType, StringResources.GetString(51021)), new object[IntConstants.GetInt(71808)]));
             }
-            if ((InstanceHolder0998.Check(ValueReader03.GetValue(model)) ? 1 : 0) == IntConstants.GetInt(71812))
+            if ((string.IsNullOrEmpty(model.BackPTypeMode) ? 1 : 0) == IntConstants.GetInt(71812))
             {
-                orders = Sextant.Concat(orders, InstanceHolder11810.Format(SingletonHolder332.FormatMessage(StringResources.GetString(2207278), SingletonHolder026.Replace(ValueReader03.GetValue(model), StringResources.GetString(102729), StringResources.GetString(102732)), StringResources.GetString(102739)), new object[IntConstants.GetInt(71816)]));
+                orders = string.Concat(orders, string.Format(string.Concat(StringResources.GetString(2207278), model.BackPTypeMode.Replace(StringResources.GetString(102729), StringResources.GetString(102732)), StringResources.GetString(102739)), new object[IntConstants.GetInt(71816)]));
             }
             int? commandTimeout = null;
-            using (DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName))
+            using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
             {
-                sql = InstanceHolder11810.Format(Holder1394.Format(StringResources.GetString(2207339), orders, (Holder1364.GetValue(model) - IntConstants.GetInt(71820)) * SingletonHolder0936.GetValue(model) + IntConstants.GetInt(71824), Holder1364.GetValue(model) * SingletonHolder0936.GetValue(model)), new object[IntConstants.GetInt(71828)]);
-                NullableIntResetter.Reset(ref commandTimeout);
+                sql = string.Format(string.Format(StringResources.GetString(2207339), orders, (model.Page - IntConstants.GetInt(71820)) * model.PageSize + IntConstants.GetInt(71824), model.Page * model.PageSize), new object[IntConstants.GetInt(71828)]);
+                commandTimeout = null;
                 dt = Tinsel.ExecuteDataTables(db, sql, null, null, commandTimeout, (CommandType)IntConstants.GetInt(71832));
             }
             if (dt.Count() > IntConstants.GetInt(71836))
             {
-                total = SingletonHolder1059.ToInt32(ObjectToStringConverter.Hash(InstanceHolder1125.GetItem(InstanceHolder1055.GetItem(SingletonHolder1395.GetRows(dt[IntConstants.GetInt(71840)]), IntConstants.GetInt(71844)), IntConstants.GetInt(71848))));
+                total = Convert.ToInt32(dt[IntConstants.GetInt(71840)].Rows[IntConstants.GetInt(71844)][IntConstants.GetInt(71848)].ToString());
                 firstTb = dt[IntConstants.GetInt(71852)];
             }
 

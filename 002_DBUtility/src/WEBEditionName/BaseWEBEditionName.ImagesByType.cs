@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             string str = "";
             // The "精选" type orders by HotValue cast to a signed integer, so values sort as numbers
             // ("9" before "10") rather than as text; any other type orders by OrderNum.
-            if (InstanceHolder0806.AreEqual(dateType, "精选"))
+            if (dateType == "精选")
             {
                 str = "CAST(t.HotValue AS SIGNED INTEGER)";
             }
@@ -36,18 +36,18 @@ namespace DBUtility.WEBEditionName
             strArray1[IntConstants.GetInt(67596)] = safeImgType;
             strArray1[IntConstants.GetInt(67600)] = StringResources.GetString(989091);
             string sql = string.Concat(strArray1);
-            DataTable table = InstanceHolder11613.GetTable(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), sql)), IntConstants.GetInt(67604));
+            DataTable table = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), sql).Tables[IntConstants.GetInt(67604)];
             StringBuilder builder2 = new StringBuilder();
             string str3 = StringResources.GetString(50856);
             string str4 = StringResources.GetString(983971);
             // The looked-up value replaces the initial one, so only this result decides whether
             // the statement below runs.
-            str3 = StaticHolder060.GetValue(SharedHolder100.Combine(MarkerType048.Combine(), DbName), str4, IntConstants.GetInt(67608));
-            if (InstanceHolder0806.AreEqual(str3, StringResources.GetString(44253)))
+            str3 = StaticHolder060.GetValue(string.Concat(MarkerType048.Combine(), DbName), str4, IntConstants.GetInt(67608));
+            if (str3 == StringResources.GetString(44253))
             {
                 builder2 = new StringBuilder();
                 builder2.Append(StringResources.GetString(984105));
-                SingletonHolder13910.CountRepealedAudits(SharedHolder100.Combine(MarkerType048.Combine(), DbName), builder2.ToString());
+                DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString());
             }
             builder2 = new StringBuilder();
             int[] partIds = new int[] { 984174, 984249, 984324, 984375, 984424, 984481, 984536, 848797, 984593, 984644, 984699, 984754 };
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             {
                 builder2.Append(StringResources.GetString(partId));
             }
-            SingletonHolder13910.CountRepealedAudits(SharedHolder100.Combine(MarkerType048.Combine(), DbName), builder2.ToString());
+            DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString());
             builder2 = new StringBuilder();
             // Per-row statements are only built and run when the first query returned rows.
             if (table.Rows.Count > IntConstants.GetInt(67624))
@@ -93,16 +93,16 @@ namespace DBUtility.WEBEditionName
                     builder2.Append(string.Concat(strArray2));
                 }
                 // All row statements are sent together in one call rather than one call per row.
-                SingletonHolder13910.CountRepealedAudits(SharedHolder100.Combine(MarkerType048.Combine(), DbName), builder2.ToString());
+                DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString());
             }
             builder2 = new StringBuilder();
             builder2.Append(StringResources.GetString(2084658));
             // This statement runs through LanternQueue, not the call used for the other
             // bookkeeping statements.
-            LanternQueue.Execute(SharedHolder100.Combine(MarkerType048.Combine(), DbName), builder2.ToString());
+            DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString());
             builder2 = new StringBuilder();
             builder2.Append(StringResources.GetString(985625));
-            DataTable table2 = InstanceHolder11613.GetTable(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), builder2.ToString())), IntConstants.GetInt(67748));
+            DataTable table2 = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString()).Tables[IntConstants.GetInt(67748)];
             List<Belrator_UpimageModel> list = new List<Belrator_UpimageModel>();
             // A null or empty second result leaves the list empty.
             if ((table2 != null) && (table2.Rows.Count > IntConstants.GetInt(67752)))
@@ -112,16 +112,16 @@ namespace DBUtility.WEBEditionName
                     DataRow row = table2.Rows[j];
                     // Only rows whose column matches the same value tested at the start become
                     // items; the other rows are skipped.
-                    if (SelfHolder0142.Matches(row[StringResources.GetString(985091)].ToString(), StringResources.GetString(44253)))
+                    if (row[StringResources.GetString(985091)].ToString() != StringResources.GetString(44253))
                     {
                         Belrator_UpimageModel item = new Belrator_UpimageModel();
-                        InstanceHolder243.Set(item, row[StringResources.GetString(985726)].ToString());
-                        InstanceHolder0666.Set(item, SingletonHolder332.FormatMessage(row[StringResources.GetString(985168)].ToString(), StringResources.GetString(985737), row[StringResources.GetString(985074)].ToString()));
-                        SingletonHolder1279.Set(item, row[StringResources.GetString(985168)].ToString());
+                        item.name = row[StringResources.GetString(985726)].ToString();
+                        item.typeName = string.Concat(row[StringResources.GetString(985168)].ToString(), StringResources.GetString(985737), row[StringResources.GetString(985074)].ToString());
+                        item.type = row[StringResources.GetString(985168)].ToString();
                         // One detail query is run for each kept row, and the row's key is escaped
                         // first.
-                        string detailSql = SingletonHolder332.FormatMessage(StringResources.GetString(985756), EscapeSqlValue(row[StringResources.GetString(985074)].ToString()), StringResources.GetString(985861));
-                        DataTable detailTable = InstanceHolder11613.GetTable(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), detailSql)), IntConstants.GetInt(67764));
+                        string detailSql = string.Concat(StringResources.GetString(985756), EscapeSqlValue(row[StringResources.GetString(985074)].ToString()), StringResources.GetString(985861));
+                        DataTable detailTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), detailSql).Tables[IntConstants.GetInt(67764)];
                         List<Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
                         if ((detailTable != null) && (detailTable.Rows.Count > IntConstants.GetInt(67768)))
                         {
@@ -129,22 +129,22 @@ namespace DBUtility.WEBEditionName
                             {
                                 DataRow detailRow = detailTable.Rows[k];
                                 Belrator_UpimageDetaModel detail = new Belrator_UpimageDetaModel();
-                                SingletonHolder002.Set(detail, detailRow[StringResources.GetString(985054)].ToString());
-                                Holder008.Set(detail, detailRow[StringResources.GetString(985106)].ToString());
-                                SingletonHolder0665.Set(detail, detailRow[StringResources.GetString(985123)].ToString());
-                                SingletonHolder0909.Set(detail, detailRow[StringResources.GetString(985142)].ToString());
-                                InstanceHolder0314.Set(detail, detailRow[StringResources.GetString(985153)].ToString());
-                                SingletonHolder0367.Set(item, row[StringResources.GetString(985074)].ToString());
+                                detail.entry_id = detailRow[StringResources.GetString(985054)].ToString();
+                                detail.data_id = detailRow[StringResources.GetString(985106)].ToString();
+                                detail.sid = detailRow[StringResources.GetString(985123)].ToString();
+                                detail.moduleName = detailRow[StringResources.GetString(985142)].ToString();
+                                detail.fddate = detailRow[StringResources.GetString(985153)].ToString();
+                                item.EmpID = row[StringResources.GetString(985074)].ToString();
                                 // Each detail is tagged with the caller's type and page, not with
                                 // values read from the database.
-                                SharedHolder012.Set(detail, imgType);
-                                SharedHolder131.Set(detail, pagetype);
+                                detail.eTypeid = imgType;
+                                detail.pagetype = pagetype;
                                 details.Add(detail);
                             }
                         }
                         // Set even when no details were found, so every item carries a list, which
                         // may be empty.
-                        SingletonHolder0797.Set(item, details);
+                        item.imgDeta = details;
                         list.Add(item);
                     }
                 }
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
             // Runs the same statement as the conditional step at the start, but here it always
             // runs once reading is done.
             builder2.Append(StringResources.GetString(984105));
-            LanternQueue.Execute(SharedHolder100.Combine(MarkerType048.Combine(), DbName), builder2.ToString());
+            DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString());
             return list;
         }
 

@@ -13,27 +13,27 @@ namespace DBUtility.WEBEditionName
         public bool UpdateRegisterData(string type, string uniqueid, string pcid, string Cusercode, string Company, string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor, string banben, string virualname, string DbName)
         {
             string text = "";
-            if ((InstanceHolder0998.IsNullOrEmpty(virualname) ? 1 : 0) == IntConstants.GetInt(65732))
+            if ((string.IsNullOrEmpty(virualname) ? 1 : 0) == IntConstants.GetInt(65732))
             {
-                text = SingletonHolder332.FormatMessage(StringResources.GetString(2058149), EscapeSql(virualname), StringResources.GetString(50560));
+                text = string.Concat(StringResources.GetString(2058149), EscapeSql(virualname), StringResources.GetString(50560));
             }
             else
             {
                 text = StringResources.GetString(2058180);
             }
-            StringBuilder stringBuilder = EmptyBufferHolder.CreateStringBuilder();
+            StringBuilder stringBuilder = new StringBuilder();
             bool result = IntConstants.GetInt(65736) != 0;
-            string sql = Singleton095.BuildQuery(StringResources.GetString(2058257), EscapeSql(uniqueid), StringResources.GetString(2058399), text);
-            DataTable dataTable = InstanceHolder11613.GetTableAt(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), sql)), IntConstants.GetInt(65740));
-            if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dataTable)) > IntConstants.GetInt(65744))
+            string sql = string.Concat(StringResources.GetString(2058257), EscapeSql(uniqueid), StringResources.GetString(2058399), text);
+            DataTable dataTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), sql).Tables[IntConstants.GetInt(65740)];
+            if (dataTable.Rows.Count > IntConstants.GetInt(65744))
             {
-                if (InstanceHolder0210.ParseInt(ObjectToStringConverter.Hash(InstanceHolder1125.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dataTable), IntConstants.GetInt(65748)), IntConstants.GetInt(65752)))) > IntConstants.GetInt(65756))
+                if (int.Parse(dataTable.Rows[IntConstants.GetInt(65748)][IntConstants.GetInt(65752)].ToString()) > IntConstants.GetInt(65756))
                 {
                     result = IntConstants.GetInt(65760) != 0;
                 }
                 else
                 {
-                    string[] array = StringArrayFactory.CreateArray(IntConstants.GetInt(65764));
+                    string[] array = new string[IntConstants.GetInt(65764)];
                     array[IntConstants.GetInt(65768)] = StringResources.GetString(2058434);
                     array[IntConstants.GetInt(65772)] = EscapeSql(type);
                     array[IntConstants.GetInt(65776)] = StringResources.GetString(102732);
@@ -61,8 +61,8 @@ namespace DBUtility.WEBEditionName
                     array[IntConstants.GetInt(65864)] = StringResources.GetString(587364);
                     array[IntConstants.GetInt(65868)] = EscapeSql(virualname);
                     array[IntConstants.GetInt(65872)] = StringResources.GetString(168304);
-                    InstanceHolder95.Append(stringBuilder, LumenSentinel.Concat(array));
-                    result = (LanternQueue.Execute(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(stringBuilder)) >= IntConstants.GetInt(65876) ? IntConstants.GetInt(65884) : IntConstants.GetInt(65880)) != 0;
+                    stringBuilder.Append(string.Concat(array));
+                    result = (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), stringBuilder.ToString()) >= IntConstants.GetInt(65876) ? IntConstants.GetInt(65884) : IntConstants.GetInt(65880)) != 0;
                 }
             }
             return result;
@@ -70,27 +70,27 @@ namespace DBUtility.WEBEditionName
         public bool IsNullRegisterData(string type, string uniqueid, string pcid, string Cusercode, string Company, string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor, string banben, string virualname, string DbName)
         {
             string text = "";
-            if ((InstanceHolder0998.IsNullOrEmpty(virualname) ? 1 : 0) == IntConstants.GetInt(65888))
+            if ((string.IsNullOrEmpty(virualname) ? 1 : 0) == IntConstants.GetInt(65888))
             {
-                text = SingletonHolder332.FormatMessage(StringResources.GetString(2058149), EscapeSql(virualname), StringResources.GetString(50560));
+                text = string.Concat(StringResources.GetString(2058149), EscapeSql(virualname), StringResources.GetString(50560));
             }
             else
             {
                 text = StringResources.GetString(2058180);
             }
-            StringBuilder stringBuilder = EmptyBufferHolder.CreateStringBuilder();
+            StringBuilder stringBuilder = new StringBuilder();
             bool result = IntConstants.GetInt(65892) != 0;
-            string sql = Singleton095.BuildQuery(StringResources.GetString(2058257), EscapeSql(uniqueid), StringResources.GetString(51021), text);
-            DataTable dataTable = InstanceHolder11613.GetTableAt(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DbName), sql)), IntConstants.GetInt(65896));
-            if (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dataTable)) > IntConstants.GetInt(65900))
+            string sql = string.Concat(StringResources.GetString(2058257), EscapeSql(uniqueid), StringResources.GetString(51021), text);
+            DataTable dataTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), sql).Tables[IntConstants.GetInt(65896)];
+            if (dataTable.Rows.Count > IntConstants.GetInt(65900))
             {
-                if (InstanceHolder0210.ParseInt(ObjectToStringConverter.Hash(InstanceHolder1125.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dataTable), IntConstants.GetInt(65904)), IntConstants.GetInt(65908)))) > IntConstants.GetInt(65912))
+                if (int.Parse(dataTable.Rows[IntConstants.GetInt(65904)][IntConstants.GetInt(65908)].ToString()) > IntConstants.GetInt(65912))
                 {
                     result = IntConstants.GetInt(65916) != 0;
                 }
                 else
                 {
-                    string[] array = StringArrayFactory.CreateArray(IntConstants.GetInt(65920));
+                    string[] array = new string[IntConstants.GetInt(65920)];
                     array[IntConstants.GetInt(65924)] = StringResources.GetString(2058434);
                     array[IntConstants.GetInt(65928)] = EscapeSql(type);
                     array[IntConstants.GetInt(65932)] = StringResources.GetString(102732);
@@ -118,8 +118,8 @@ namespace DBUtility.WEBEditionName
                     array[IntConstants.GetInt(66020)] = StringResources.GetString(587364);
                     array[IntConstants.GetInt(66024)] = EscapeSql(virualname);
                     array[IntConstants.GetInt(66028)] = StringResources.GetString(168304);
-                    InstanceHolder95.Append(stringBuilder, LumenSentinel.Concat(array));
-                    result = (LanternQueue.Execute(SharedHolder100.Combine(MarkerType048.Combine(), DbName), ObjectToStringConverter.Hash(stringBuilder)) >= IntConstants.GetInt(66032) ? IntConstants.GetInt(66040) : IntConstants.GetInt(66036)) != 0;
+                    stringBuilder.Append(string.Concat(array));
+                    result = (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), stringBuilder.ToString()) >= IntConstants.GetInt(66032) ? IntConstants.GetInt(66040) : IntConstants.GetInt(66036)) != 0;
                 }
             }
             return result;
@@ -127,28 +127,28 @@ namespace DBUtility.WEBEditionName
         public DataTable GetIndustryType(string DBName)
         {
             string sql = StringResources.GetString(2058764);
-            return InstanceHolder11613.GetTableAt(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DBName), sql)), IntConstants.GetInt(66044));
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), sql).Tables[IntConstants.GetInt(66044)];
         }
         public bool DelTrade(int Nub, string DBName)
         {
-            string text = SingletonHolder0258.BuildParameterName(StringResources.GetString(2058954), (object)Nub);
-            return (LanternQueue.Execute(SharedHolder100.Combine(MarkerType048.Combine(), DBName), text) > IntConstants.GetInt(66048) ? IntConstants.GetInt(66056) : IntConstants.GetInt(66052)) != 0;
+            string text = string.Format(StringResources.GetString(2058954), (object)Nub);
+            return (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), text) > IntConstants.GetInt(66048) ? IntConstants.GetInt(66056) : IntConstants.GetInt(66052)) != 0;
         }
         public bool AddTrade(string tradeName, string DBName)
         {
-            string text = SingletonHolder0258.BuildParameterName(StringResources.GetString(2059067), EscapeSql(tradeName));
-            DataTable dataTable = InstanceHolder11613.GetTableAt(SelfHolder1112.GetTables(Marker126.Query(SharedHolder100.Combine(MarkerType048.Combine(), DBName), text)), IntConstants.GetInt(66060));
-            if ((dataTable == null ? IntConstants.GetInt(66068) : (LumenStub.IntValueConverter(SingletonHolder1395.GetRows(dataTable)) > IntConstants.GetInt(66064) ? 1 : 0)) != 0)
+            string text = string.Format(StringResources.GetString(2059067), EscapeSql(tradeName));
+            DataTable dataTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), text).Tables[IntConstants.GetInt(66060)];
+            if ((dataTable == null ? IntConstants.GetInt(66068) : (dataTable.Rows.Count > IntConstants.GetInt(66064) ? 1 : 0)) != 0)
             {
-                if (InstanceHolder0806.AreEqual(ObjectToStringConverter.Hash(RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dataTable), IntConstants.GetInt(66072)), StringResources.GetString(179193))), StringResources.GetString(44253)))
+                if (dataTable.Rows[IntConstants.GetInt(66072)][StringResources.GetString(179193)].ToString() == StringResources.GetString(44253))
                 {
-                    string text2 = SingletonHolder0258.BuildParameterName(StringResources.GetString(2059233), RowValueReader.GetValue(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dataTable), IntConstants.GetInt(66076)), StringResources.GetString(438869)));
-                    return (LanternQueue.Execute(SharedHolder100.Combine(MarkerType048.Combine(), DBName), text2) > IntConstants.GetInt(66080) ? IntConstants.GetInt(66088) : IntConstants.GetInt(66084)) != 0;
+                    string text2 = string.Format(StringResources.GetString(2059233), dataTable.Rows[IntConstants.GetInt(66076)][StringResources.GetString(438869)]);
+                    return (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), text2) > IntConstants.GetInt(66080) ? IntConstants.GetInt(66088) : IntConstants.GetInt(66084)) != 0;
                 }
                 return IntConstants.GetInt(66092) != 0;
             }
-            string text3 = SingletonHolder0258.BuildParameterName(StringResources.GetString(2059350), EscapeSql(tradeName));
-            if (LanternQueue.Execute(SharedHolder100.Combine(MarkerType048.Combine(), DBName), text3) > IntConstants.GetInt(66096))
+            string text3 = string.Format(StringResources.GetString(2059350), EscapeSql(tradeName));
+            if (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), text3) > IntConstants.GetInt(66096))
             {
                 return IntConstants.GetInt(66100) != 0;
             }

@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
             }
             // The context is created outside the try so the finally can dispose it; if creation
             // itself throws, nothing is disposed and the exception propagates directly.
-            DbContext context = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DbName);
+            DbContext context = new DbContext(ConnectionStringProvider.GetConnection(), DbName);
             try
             {
                 try

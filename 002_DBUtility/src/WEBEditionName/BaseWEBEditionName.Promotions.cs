@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
         public System.Data.DataTable GetImageByEmpDetail(string ETYPEID, string choosetype, string DbName)
         {
             string strChoosetype = "";
-            if (InstanceHolder0806.AreEqual(choosetype, StringResources.GetString(982776)))
+            if (choosetype == StringResources.GetString(982776))
             {
                 strChoosetype = StringResources.GetString(982787);
             }
@@ -25,17 +25,14 @@ namespace DBUtility.WEBEditionName
                 strChoosetype = StringResources.GetString(982862);
             }
 
-            string[] _Size1 = StringArrayFactory.CreateArray(IntConstants.GetInt(68020));
+            string[] _Size1 = new string[IntConstants.GetInt(68020)];
             _Size1[IntConstants.GetInt(68024)] = StringResources.GetString(2086474);
             _Size1[IntConstants.GetInt(68028)] = strChoosetype;
             _Size1[IntConstants.GetInt(68032)] = StringResources.GetString(2086630);
             _Size1[IntConstants.GetInt(68036)] = EscapeSql(ETYPEID);
             _Size1[IntConstants.GetInt(68040)] = StringResources.GetString(986680);
-            string result = LumenSentinel.Concat(_Size1);
-            return InstanceHolder11613.GetTable(
-                                            SelfHolder1112.GetTables(
-                                                Marker126.Query(
-                                                      SharedHolder100.Combine(MarkerType048.Combine(), DbName), result)), IntConstants.GetInt(68044));//获取上传过相同图片的数据
+            string result = string.Concat(_Size1);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), result).Tables[IntConstants.GetInt(68044)];//获取上传过相同图片的数据
         }
 
         /// <summary>
@@ -46,7 +43,7 @@ namespace DBUtility.WEBEditionName
         public System.Data.DataTable GetImageByTypeDetail(string TYPEID, string choosetype, string DbName)
         {
             string strChoosetype = "";
-            if (InstanceHolder0806.AreEqual(choosetype, StringResources.GetString(982776)))
+            if (choosetype == StringResources.GetString(982776))
             {
                 strChoosetype = StringResources.GetString(982787);
             }
@@ -54,17 +51,14 @@ namespace DBUtility.WEBEditionName
             {
                 strChoosetype = StringResources.GetString(982862);
             }
-            string[] _SizeN1 = StringArrayFactory.CreateArray(IntConstants.GetInt(68048));
+            string[] _SizeN1 = new string[IntConstants.GetInt(68048)];
             _SizeN1[IntConstants.GetInt(68052)] = StringResources.GetString(2086474);
             _SizeN1[IntConstants.GetInt(68056)] = strChoosetype;
             _SizeN1[IntConstants.GetInt(68060)] = StringResources.GetString(2087186);
             _SizeN1[IntConstants.GetInt(68064)] = EscapeSql(TYPEID);
             _SizeN1[IntConstants.GetInt(68068)] = StringResources.GetString(2087754);
-            string result = LumenSentinel.Concat(_SizeN1);
-            return InstanceHolder11613.GetTable(
-                                            SelfHolder1112.GetTables(
-                                                Marker126.Query(
-                                                     SharedHolder100.Combine(MarkerType048.Combine(), DbName), result)), IntConstants.GetInt(68072));//获取上传过相同图片的数据
+            string result = string.Concat(_SizeN1);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), result).Tables[IntConstants.GetInt(68072)];//获取上传过相同图片的数据
         }
 
         /// <summary>
@@ -75,7 +69,7 @@ namespace DBUtility.WEBEditionName
         public System.Data.DataTable GetImageByDateDetail(string Date, string choosetype, string DbName)
         {
             string strChoosetype = "";
-            if (InstanceHolder0806.AreEqual(choosetype, StringResources.GetString(982776)))
+            if (choosetype == StringResources.GetString(982776))
             {
                 strChoosetype = StringResources.GetString(982787);
             }
@@ -83,17 +77,14 @@ namespace DBUtility.WEBEditionName
             {
                 strChoosetype = StringResources.GetString(982862);
             }
-            string[] _SizeN1 = StringArrayFactory.CreateArray(IntConstants.GetInt(68076));
+            string[] _SizeN1 = new string[IntConstants.GetInt(68076)];
             _SizeN1[IntConstants.GetInt(68080)] = StringResources.GetString(2086474);
             _SizeN1[IntConstants.GetInt(68084)] = strChoosetype;
             _SizeN1[IntConstants.GetInt(68088)] = StringResources.GetString(2087825);
             _SizeN1[IntConstants.GetInt(68092)] = EscapeSql(Date);
             _SizeN1[IntConstants.GetInt(68096)] = StringResources.GetString(2088419);
-            string result = LumenSentinel.Concat(_SizeN1);
-            return InstanceHolder11613.GetTable(
-                                            SelfHolder1112.GetTables(
-                                                Marker126.Query(
-                                                     SharedHolder100.Combine(MarkerType048.Combine(), DbName), result)), IntConstants.GetInt(68100));//获取上传过相同图片的数据
+            string result = string.Concat(_SizeN1);
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), result).Tables[IntConstants.GetInt(68100)];//获取上传过相同图片的数据
         }
 
         #endregion
@@ -111,15 +102,13 @@ namespace DBUtility.WEBEditionName
         {
             int num = 0;
             string strSql = StringResources.GetString(2088651);
-            object[] _Size1 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(68104));
+            object[] _Size1 = new object[IntConstants.GetInt(68104)];
             _Size1[IntConstants.GetInt(68108)] = EscapeSql(price);
             _Size1[IntConstants.GetInt(68112)] = EscapeSql(billNumberID);
             _Size1[IntConstants.GetInt(68116)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68120)] = EscapeSql(TypeUseruuID);
-            strSql = InstanceHolder11810.Format(strSql, _Size1);
-            num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            strSql = string.Format(strSql, _Size1);
+            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return num > IntConstants.GetInt(68124);
         }
         /// <summary>
@@ -131,10 +120,8 @@ namespace DBUtility.WEBEditionName
         public bool SetPtypeqty(string pqty, string billNumberID, string DBName)
         {
             int num = 0;
-            string strSql = Holder0652.Format(StringResources.GetString(2088889), EscapeSql(pqty), EscapeSql(billNumberID));
-            num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            string strSql = string.Format(StringResources.GetString(2088889), EscapeSql(pqty), EscapeSql(billNumberID));
+            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return num > IntConstants.GetInt(68128);
         }
         /// <summary>
@@ -148,15 +135,13 @@ namespace DBUtility.WEBEditionName
         {
             int num = 0;
             string strSql = StringResources.GetString(2089033);
-            object[] _Size1 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(68132));
+            object[] _Size1 = new object[IntConstants.GetInt(68132)];
             _Size1[IntConstants.GetInt(68136)] = EscapeSql(typeid);
             _Size1[IntConstants.GetInt(68140)] = EscapeSql(billNumberID);
             _Size1[IntConstants.GetInt(68144)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68148)] = EscapeSql(TypeUseruuID);
-            strSql = InstanceHolder11810.Format(strSql, _Size1);
-            num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            strSql = string.Format(strSql, _Size1);
+            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return num > IntConstants.GetInt(68152);
         }
         /// <summary>
@@ -169,38 +154,30 @@ namespace DBUtility.WEBEditionName
         public bool SetPromoptype(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string billNumberID, string DBName, string billType, string TypeUseruuID)
         {
             string strSql = string.Empty;
-            if ((InstanceHolder0998.Check(fieldValue) ? 1 : 0) == IntConstants.GetInt(68156))
+            if ((string.IsNullOrEmpty(fieldValue) ? 1 : 0) == IntConstants.GetInt(68156))
             {
-                object[] _SizeP2 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(68160));
+                object[] _SizeP2 = new object[IntConstants.GetInt(68160)];
                 _SizeP2[IntConstants.GetInt(68164)] = EscapeSql(typeid);
                 _SizeP2[IntConstants.GetInt(68168)] = CheckColumnName(fieldName);
                 _SizeP2[IntConstants.GetInt(68172)] = EscapeSql(fieldValue);
                 _SizeP2[IntConstants.GetInt(68176)] = EscapeSql(billNumberID);
                 _SizeP2[IntConstants.GetInt(68180)] = EscapeSql(billType);
                 _SizeP2[IntConstants.GetInt(68184)] = EscapeSql(TypeUseruuID);
-                strSql = Sextant.Concat(strSql,
-                                          InstanceHolder11810.Format(
-                                                StringResources.GetString(2089277)
-                                                , _SizeP2));
+                strSql = string.Concat(strSql, string.Format(StringResources.GetString(2089277), _SizeP2));
             }
-            if ((InstanceHolder0998.Check(fieldValue2) ? 1 : 0) == IntConstants.GetInt(68188))
+            if ((string.IsNullOrEmpty(fieldValue2) ? 1 : 0) == IntConstants.GetInt(68188))
             {
-                object[] _SizeP3 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(68192));
+                object[] _SizeP3 = new object[IntConstants.GetInt(68192)];
                 _SizeP3[IntConstants.GetInt(68196)] = EscapeSql(typeid);
                 _SizeP3[IntConstants.GetInt(68200)] = CheckColumnName(fieldName2);
                 _SizeP3[IntConstants.GetInt(68204)] = EscapeSql(fieldValue2);
                 _SizeP3[IntConstants.GetInt(68208)] = EscapeSql(billNumberID);
                 _SizeP3[IntConstants.GetInt(68212)] = EscapeSql(billType);
                 _SizeP3[IntConstants.GetInt(68216)] = EscapeSql(TypeUseruuID);
-                strSql = Sextant.Concat(strSql,
-                                          InstanceHolder11810.Format(
-                                                StringResources.GetString(2089277)
-                                                , _SizeP3));
+                strSql = string.Concat(strSql, string.Format(StringResources.GetString(2089277), _SizeP3));
             }
 
-            int num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            int num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return num > IntConstants.GetInt(68220);
         }
         /// <summary>
@@ -214,15 +191,13 @@ namespace DBUtility.WEBEditionName
         {
             int num = 0;
             string strSql = StringResources.GetString(2089551);
-            object[] _Size1 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(68224));
+            object[] _Size1 = new object[IntConstants.GetInt(68224)];
             _Size1[IntConstants.GetInt(68228)] = EscapeSql(typeid);
             _Size1[IntConstants.GetInt(68232)] = EscapeSql(billNumberID);
             _Size1[IntConstants.GetInt(68236)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68240)] = EscapeSql(TypeUseruuID);
-            strSql = InstanceHolder11810.Format(strSql, _Size1);
-            num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            strSql = string.Format(strSql, _Size1);
+            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return num > IntConstants.GetInt(68244);
         }
 
@@ -236,15 +211,13 @@ namespace DBUtility.WEBEditionName
         {
             int num = 0;
             string strSql = StringResources.GetString(2089783);
-            object[] _Size1 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(68248));
+            object[] _Size1 = new object[IntConstants.GetInt(68248)];
             _Size1[IntConstants.GetInt(68252)] = EscapeSql(btypeid);
             _Size1[IntConstants.GetInt(68256)] = EscapeSql(billnumberId);
             _Size1[IntConstants.GetInt(68260)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68264)] = EscapeSql(TypeUseruuID);
-            strSql = InstanceHolder11810.Format(strSql, _Size1);
-            num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            strSql = string.Format(strSql, _Size1);
+            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return (num > IntConstants.GetInt(68268) ? IntConstants.GetInt(68276) : IntConstants.GetInt(68272)) != 0;
         }
         /// <summary>
@@ -258,15 +231,13 @@ namespace DBUtility.WEBEditionName
         {
             int num = 0;
             string strSql = StringResources.GetString(2090017);
-            object[] _Size1 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(68280));
+            object[] _Size1 = new object[IntConstants.GetInt(68280)];
             _Size1[IntConstants.GetInt(68284)] = EscapeSql(typeid);
             _Size1[IntConstants.GetInt(68288)] = EscapeSql(billNumberID);
             _Size1[IntConstants.GetInt(68292)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68296)] = EscapeSql(TypeUseruuID);
-            strSql = InstanceHolder11810.Format(strSql, _Size1);
-            num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            strSql = string.Format(strSql, _Size1);
+            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return num > IntConstants.GetInt(68300);
         }
         /// <summary>
@@ -278,10 +249,8 @@ namespace DBUtility.WEBEditionName
         public bool SetQty(string qty, string DBName, string TypeUseruuID)
         {
             int num = 0;
-            string strSql = Holder0652.Format(StringResources.GetString(2090261), EscapeSql(qty), EscapeSql(TypeUseruuID));
-            num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            string strSql = string.Format(StringResources.GetString(2090261), EscapeSql(qty), EscapeSql(TypeUseruuID));
+            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return num > IntConstants.GetInt(68304);
         }
         /// <summary>
@@ -294,29 +263,24 @@ namespace DBUtility.WEBEditionName
         {
 
             string strSql = StringResources.GetString(2090413);
-            object[] _Size1 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(68308));
+            object[] _Size1 = new object[IntConstants.GetInt(68308)];
             _Size1[IntConstants.GetInt(68312)] = EscapeSql(typeid);
             _Size1[IntConstants.GetInt(68316)] = CheckColumnName(fieldName);
             _Size1[IntConstants.GetInt(68320)] = EscapeSql(fieldValue);
             _Size1[IntConstants.GetInt(68324)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68328)] = EscapeSql(TypeUseruuID);
-            strSql = InstanceHolder11810.Format(strSql, _Size1);
-            if ((InstanceHolder0998.Check(fieldValue2) ? 1 : 0) == IntConstants.GetInt(68332))
+            strSql = string.Format(strSql, _Size1);
+            if ((string.IsNullOrEmpty(fieldValue2) ? 1 : 0) == IntConstants.GetInt(68332))
             {
-                object[] _Size2 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(68336));
+                object[] _Size2 = new object[IntConstants.GetInt(68336)];
                 _Size2[IntConstants.GetInt(68340)] = EscapeSql(typeid);
                 _Size2[IntConstants.GetInt(68344)] = CheckColumnName(fieldName2);
                 _Size2[IntConstants.GetInt(68348)] = EscapeSql(fieldValue2);
                 _Size2[IntConstants.GetInt(68352)] = EscapeSql(billType);
                 _Size2[IntConstants.GetInt(68356)] = EscapeSql(TypeUseruuID);
-                strSql = Sextant.Concat(strSql,
-                                          InstanceHolder11810.Format(
-                                                StringResources.GetString(2090413)
-                                                , _Size2));
+                strSql = string.Concat(strSql, string.Format(StringResources.GetString(2090413), _Size2));
             }
-            int num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            int num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return num > IntConstants.GetInt(68360);
         }
         /// <summary>
@@ -329,15 +293,13 @@ namespace DBUtility.WEBEditionName
         {
             int num = 0;
             string strSql = StringResources.GetString(2090643);
-            object[] _Size1 = ObjectArrayFactory.CreateArray(IntConstants.GetInt(68364));
+            object[] _Size1 = new object[IntConstants.GetInt(68364)];
             _Size1[IntConstants.GetInt(68368)] = EscapeSql(typeid);
             _Size1[IntConstants.GetInt(68372)] = EscapeSql(billnumberid);
             _Size1[IntConstants.GetInt(68376)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68380)] = EscapeSql(TypeUseruuID);
-            strSql = InstanceHolder11810.Format(strSql, _Size1);
-            num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            strSql = string.Format(strSql, _Size1);
+            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return num > IntConstants.GetInt(68384);
         }
         /// <summary>
@@ -346,13 +308,9 @@ namespace DBUtility.WEBEditionName
         /// <param name="DBName">帐套名</param>
         public bool DelImageSeals(string DBName)
         {
-            string strSql = InstanceHolder11810.Format(StringResources.GetString(2090897), ObjectArrayFactory.CreateArray(IntConstants.GetInt(68388)));
-            strSql = Sextant.Concat(strSql, InstanceHolder11810.Format(
-                                                StringResources.GetString(2090940)
-                                                , ObjectArrayFactory.CreateArray(IntConstants.GetInt(68392))));
-            int num = LanternQueue.ExecuteSql(
-                                    SharedHolder100.Combine(
-                                        MarkerType048.Combine(), DBName), strSql);
+            string strSql = string.Format(StringResources.GetString(2090897), new object[IntConstants.GetInt(68388)]);
+            strSql = string.Concat(strSql, string.Format(StringResources.GetString(2090940), new object[IntConstants.GetInt(68392)]));
+            int num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
             return num > IntConstants.GetInt(68396);
         }
         #endregion

@@ -734,16 +734,11 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
         /// </summary>
         public virtual DataTable GetCheckTableList(string sql, string DBName)
         {
-            string querySql = SingletonHolder0258.BuildParameterName(StringResources.GetString(4122741), sql);
+            string querySql = string.Format(StringResources.GetString(4122741), sql);
 
             // The inner calls run first: the database target is built from DBName, then the query
             // runs on it.
-            return InstanceHolder11613.Invoke(
-                SelfHolder1112.Invoke(
-                    Marker126.Invoke(
-                        SharedHolder100.Combine(MarkerType048.Combine(), DBName),
-                        querySql)),
-                IntConstants.GetInt(138928));
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), querySql).Tables[IntConstants.GetInt(138928)];
         }
 
         // moved from ElnoRix_12_8

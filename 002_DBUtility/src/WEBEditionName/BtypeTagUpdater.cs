@@ -15,8 +15,8 @@ namespace DBUtility.WEBEditionName
         {
             // The statement text comes from a stored resource, combined with a value derived from
             // the type code.
-            string sql = SingletonHolder0258.BuildParameterName(StringResources.GetString(2494438), QuoteSafeText(ObjectToStringConverter.Hash(typeid)));
-            int ret = SingletonHolder13910.CountRepealedAudits(SharedHolder100.Combine(MarkerType048.Combine(), DbName), sql);
+            string sql = string.Format(StringResources.GetString(2494438), QuoteSafeText(typeid.ToString()));
+            int ret = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), sql);
         }
     }
 }

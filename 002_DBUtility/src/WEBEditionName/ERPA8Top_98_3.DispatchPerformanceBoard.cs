@@ -15,9 +15,9 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetWltDataBoardByDispatchPerformance(GetWltDataBoardByDispatchPerformanceModel model, ref int total, string DBName, ref DataTable dataTable)
         {
             int? commandTimeout = null;
-            DataTable data = SingletonHolder0325.CreateDataTable();
+            DataTable data = new DataTable();
             string sql = string.Empty;
-            DataTable[] tables = DataTableArrayFactory.CreateArray(IntConstants.GetInt(57912));
+            DataTable[] tables = new DataTable[IntConstants.GetInt(57912)];
             string linkDbName = SingletonHolder086.GetDatabaseName(this, DBName, StringResources.GetString(1410703));
             string dateWhere = string.Empty;
             string sqlStr = string.Empty;
@@ -25,71 +25,71 @@ namespace DBUtility.WEBEditionName
             string extraWhere = string.Empty;
             string extraJoin = string.Empty;
 
-            DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+            DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
             try
             {
-                string paramSql = InstanceHolder11810.Format(StringResources.GetString(1505988), ObjectArrayFactory.CreateArray(IntConstants.GetInt(57916)));
-                NullableIntResetter.Reset(ref commandTimeout);
+                string paramSql = string.Format(StringResources.GetString(1505988), new object[IntConstants.GetInt(57916)]);
+                commandTimeout = null;
                 string serviceValue = DapperExtensions.ExecuteSingle<string>(dbContext, StringResources.GetString(1506454), paramSql, null, null, commandTimeout, (CommandType)IntConstants.GetInt(57920));
 
-                if (InstanceHolder0806.AreEqual(serviceValue, StringResources.GetString(1506479)))
+                if (serviceValue == StringResources.GetString(1506479))
                 {
-                    sqlStr = InstanceHolder11810.Format(StringResources.GetString(1506510), ObjectArrayFactory.CreateArray(IntConstants.GetInt(57924)));
+                    sqlStr = string.Format(StringResources.GetString(1506510), new object[IntConstants.GetInt(57924)]);
                 }
                 else
                 {
-                    sqlStr = InstanceHolder11810.Format(StringResources.GetString(1506533), ObjectArrayFactory.CreateArray(IntConstants.GetInt(57928)));
+                    sqlStr = string.Format(StringResources.GetString(1506533), new object[IntConstants.GetInt(57928)]);
                 }
             }
             finally
             {
                 if (dbContext != null)
-                    SingletonHolder1434.Dispose2(dbContext);
+                    dbContext.Dispose();
             }
 
-            string beginWorkDate = (InstanceHolder83.GetBeginWorkDate(model) ?? string.Empty).Replace("'", "''");
-            string endWorkDate = (ModelTypeAccessor.GetEndWorkDate(model) ?? string.Empty).Replace("'", "''");
-            if (InstanceHolder0998.IsNullOrEmpty(beginWorkDate) ? IntConstants.GetInt(57936) != 0 : (InstanceHolder0998.IsNullOrEmpty(endWorkDate) ? 1 : 0) == IntConstants.GetInt(57932))
+            string beginWorkDate = (model.BeginWorkDate ?? string.Empty).Replace("'", "''");
+            string endWorkDate = (model.EndWorkDate ?? string.Empty).Replace("'", "''");
+            if (string.IsNullOrEmpty(beginWorkDate) ? IntConstants.GetInt(57936) != 0 : (string.IsNullOrEmpty(endWorkDate) ? 1 : 0) == IntConstants.GetInt(57932))
             {
-                string[] dateParts = StringArrayFactory.CreateArray(IntConstants.GetInt(57940));
+                string[] dateParts = new string[IntConstants.GetInt(57940)];
                 dateParts[IntConstants.GetInt(57944)] = StringResources.GetString(1630395);
                 dateParts[IntConstants.GetInt(57948)] = beginWorkDate;
                 dateParts[IntConstants.GetInt(57952)] = StringResources.GetString(212666);
                 dateParts[IntConstants.GetInt(57956)] = endWorkDate;
                 dateParts[IntConstants.GetInt(57960)] = StringResources.GetString(50560);
-                dateWhere = Sextant.Concat(dateWhere, InstanceHolder11810.Format(LumenSentinel.ConcatAll(dateParts), ObjectArrayFactory.CreateArray(IntConstants.GetInt(57964))));
+                dateWhere = string.Concat(dateWhere, string.Format(string.Concat(dateParts), new object[IntConstants.GetInt(57964)]));
 
-                string[] workDateParts = StringArrayFactory.CreateArray(IntConstants.GetInt(57996));
+                string[] workDateParts = new string[IntConstants.GetInt(57996)];
                 workDateParts[IntConstants.GetInt(58000)] = StringResources.GetString(1630395);
                 workDateParts[IntConstants.GetInt(58004)] = beginWorkDate;
                 workDateParts[IntConstants.GetInt(58008)] = StringResources.GetString(212666);
                 workDateParts[IntConstants.GetInt(58012)] = endWorkDate;
                 workDateParts[IntConstants.GetInt(58016)] = StringResources.GetString(50560);
-                workDateWhere = InstanceHolder11810.Format(LumenSentinel.ConcatAll(workDateParts), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58020)));
+                workDateWhere = string.Format(string.Concat(workDateParts), new object[IntConstants.GetInt(58020)]);
             }
 
             //排序
             string orderField = StringResources.GetString(1509395);
             string orderType = string.Empty;
-            if ((InstanceHolder0998.IsNullOrEmpty(SingletonHolder0989.GetOrderBy(model)) ? 1 : 0) == IntConstants.GetInt(58024))
+            if ((string.IsNullOrEmpty(model.OrderBy) ? 1 : 0) == IntConstants.GetInt(58024))
             {
-                orderType = InstanceHolder0806.AreEqual(Singleton031.GetOrderType(model), StringResources.GetString(44250)) ? StringResources.GetString(1509419) : StringResources.GetString(1509412);
-                string orderBy = SingletonHolder0989.GetOrderBy(model);
-                if (InstanceHolder0806.AreEqual(orderBy, StringResources.GetString(1509428)))
+                orderType = (model.OrderType == StringResources.GetString(44250)) ? StringResources.GetString(1509419) : StringResources.GetString(1509412);
+                string orderBy = model.OrderBy;
+                if (orderBy == StringResources.GetString(1509428))
                     orderField = StringResources.GetString(1509552);
-                else if (InstanceHolder0806.AreEqual(orderBy, StringResources.GetString(1509441)))
+                else if (orderBy == StringResources.GetString(1509441))
                     orderField = StringResources.GetString(1509595);
-                else if (InstanceHolder0806.AreEqual(orderBy, StringResources.GetString(1509454)))
+                else if (orderBy == StringResources.GetString(1509454))
                     orderField = StringResources.GetString(1509638);
-                else if (InstanceHolder0806.AreEqual(orderBy, StringResources.GetString(1509475)))
+                else if (orderBy == StringResources.GetString(1509475))
                     orderField = StringResources.GetString(1509689);
-                else if (InstanceHolder0806.AreEqual(orderBy, StringResources.GetString(1630506)))
+                else if (orderBy == StringResources.GetString(1630506))
                     orderField = StringResources.GetString(1630523);
                 else
                     orderField = StringResources.GetString(1509395);
             }
 
-            string[] baseParts = StringArrayFactory.CreateArray(IntConstants.GetInt(58028));
+            string[] baseParts = new string[IntConstants.GetInt(58028)];
             baseParts[IntConstants.GetInt(58032)] = StringResources.GetString(1630570);
             baseParts[IntConstants.GetInt(58036)] = extraJoin;
             baseParts[IntConstants.GetInt(58040)] = StringResources.GetString(1630900);
@@ -97,19 +97,19 @@ namespace DBUtility.WEBEditionName
             baseParts[IntConstants.GetInt(58048)] = StringResources.GetString(1510494);
             baseParts[IntConstants.GetInt(58052)] = extraJoin;
             baseParts[IntConstants.GetInt(58056)] = StringResources.GetString(1510499);
-            string baseSql = InstanceHolder11810.Format(LumenSentinel.ConcatAll(baseParts), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58060)));
+            string baseSql = string.Format(string.Concat(baseParts), new object[IntConstants.GetInt(58060)]);
 
-            sql = InstanceHolder11810.Format(StringResources.GetString(1631196), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58064)));
+            sql = string.Format(StringResources.GetString(1631196), new object[IntConstants.GetInt(58064)]);
 
-            string[] parts1 = StringArrayFactory.CreateArray(IntConstants.GetInt(58068));
+            string[] parts1 = new string[IntConstants.GetInt(58068)];
             parts1[IntConstants.GetInt(58072)] = StringResources.GetString(1639340);
             parts1[IntConstants.GetInt(58076)] = baseSql;
             parts1[IntConstants.GetInt(58080)] = StringResources.GetString(1530813);
             parts1[IntConstants.GetInt(58084)] = dateWhere;
             parts1[IntConstants.GetInt(58088)] = StringResources.GetString(1531561);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.ConcatAll(parts1), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58092))));
+            sql = string.Concat(sql, string.Format(string.Concat(parts1), new object[IntConstants.GetInt(58092)]));
 
-            string[] parts2 = StringArrayFactory.CreateArray(IntConstants.GetInt(58096));
+            string[] parts2 = new string[IntConstants.GetInt(58096)];
             parts2[IntConstants.GetInt(58100)] = StringResources.GetString(1650934);
             parts2[IntConstants.GetInt(58104)] = linkDbName;
             parts2[IntConstants.GetInt(58108)] = StringResources.GetString(1651780);
@@ -123,27 +123,27 @@ namespace DBUtility.WEBEditionName
             parts2[IntConstants.GetInt(58140)] = StringResources.GetString(1653158);
             parts2[IntConstants.GetInt(58144)] = dateWhere;
             parts2[IntConstants.GetInt(58148)] = StringResources.GetString(1653283);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.ConcatAll(parts2), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58152))));
+            sql = string.Concat(sql, string.Format(string.Concat(parts2), new object[IntConstants.GetInt(58152)]));
 
-            string[] parts3 = StringArrayFactory.CreateArray(IntConstants.GetInt(58156));
+            string[] parts3 = new string[IntConstants.GetInt(58156)];
             parts3[IntConstants.GetInt(58160)] = StringResources.GetString(1535833);
             parts3[IntConstants.GetInt(58164)] = baseSql;
             parts3[IntConstants.GetInt(58168)] = StringResources.GetString(1537077);
             parts3[IntConstants.GetInt(58172)] = dateWhere;
             parts3[IntConstants.GetInt(58176)] = StringResources.GetString(1537207);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.ConcatAll(parts3), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58180))));
+            sql = string.Concat(sql, string.Format(string.Concat(parts3), new object[IntConstants.GetInt(58180)]));
 
-            string[] parts4 = StringArrayFactory.CreateArray(IntConstants.GetInt(58184));
+            string[] parts4 = new string[IntConstants.GetInt(58184)];
             parts4[IntConstants.GetInt(58188)] = StringResources.GetString(1537579);
             parts4[IntConstants.GetInt(58192)] = baseSql;
             parts4[IntConstants.GetInt(58196)] = StringResources.GetString(1538065);
             parts4[IntConstants.GetInt(58200)] = dateWhere;
             parts4[IntConstants.GetInt(58204)] = StringResources.GetString(1538188);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.ConcatAll(parts4), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58208))));
+            sql = string.Concat(sql, string.Format(string.Concat(parts4), new object[IntConstants.GetInt(58208)]));
 
             string tempTable = StringResources.GetString(1538384);
 
-            string[] parts5 = StringArrayFactory.CreateArray(IntConstants.GetInt(58212));
+            string[] parts5 = new string[IntConstants.GetInt(58212)];
             parts5[IntConstants.GetInt(58216)] = StringResources.GetString(1653493);
             parts5[IntConstants.GetInt(58220)] = tempTable;
             parts5[IntConstants.GetInt(58224)] = StringResources.GetString(1661387);
@@ -155,9 +155,9 @@ namespace DBUtility.WEBEditionName
             parts5[IntConstants.GetInt(58248)] = StringResources.GetString(1668649);
             parts5[IntConstants.GetInt(58252)] = tempTable;
             parts5[IntConstants.GetInt(58256)] = StringResources.GetString(1668768);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.ConcatAll(parts5), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58260))));
+            sql = string.Concat(sql, string.Format(string.Concat(parts5), new object[IntConstants.GetInt(58260)]));
 
-            string[] parts6 = StringArrayFactory.CreateArray(IntConstants.GetInt(58264));
+            string[] parts6 = new string[IntConstants.GetInt(58264)];
             parts6[IntConstants.GetInt(58268)] = StringResources.GetString(1669536);
             parts6[IntConstants.GetInt(58272)] = tempTable;
             parts6[IntConstants.GetInt(58276)] = StringResources.GetString(1671248);
@@ -177,9 +177,9 @@ namespace DBUtility.WEBEditionName
             parts6[IntConstants.GetInt(58332)] = StringResources.GetString(1562114);
             parts6[IntConstants.GetInt(58336)] = tempTable;
             parts6[IntConstants.GetInt(58340)] = StringResources.GetString(1672642);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.ConcatAll(parts6), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58344))));
+            sql = string.Concat(sql, string.Format(string.Concat(parts6), new object[IntConstants.GetInt(58344)]));
 
-            string[] parts7 = StringArrayFactory.CreateArray(IntConstants.GetInt(58348));
+            string[] parts7 = new string[IntConstants.GetInt(58348)];
             parts7[IntConstants.GetInt(58352)] = StringResources.GetString(1562507);
             parts7[IntConstants.GetInt(58356)] = tempTable;
             parts7[IntConstants.GetInt(58360)] = StringResources.GetString(1563359);
@@ -189,9 +189,9 @@ namespace DBUtility.WEBEditionName
             parts7[IntConstants.GetInt(58376)] = StringResources.GetString(1556621);
             parts7[IntConstants.GetInt(58380)] = tempTable;
             parts7[IntConstants.GetInt(58384)] = StringResources.GetString(1564243);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.ConcatAll(parts7), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58388))));
+            sql = string.Concat(sql, string.Format(string.Concat(parts7), new object[IntConstants.GetInt(58388)]));
 
-            string[] parts8 = StringArrayFactory.CreateArray(IntConstants.GetInt(58392));
+            string[] parts8 = new string[IntConstants.GetInt(58392)];
             parts8[IntConstants.GetInt(58396)] = StringResources.GetString(1564601);
             parts8[IntConstants.GetInt(58400)] = tempTable;
             parts8[IntConstants.GetInt(58404)] = StringResources.GetString(1564795);
@@ -202,33 +202,33 @@ namespace DBUtility.WEBEditionName
             parts8[IntConstants.GetInt(58424)] = tempTable;
             parts8[IntConstants.GetInt(58428)] = StringResources.GetString(1565630);
             parts8[IntConstants.GetInt(58432)] = tempTable;
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.ConcatAll(parts8), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58436))));
+            sql = string.Concat(sql, string.Format(string.Concat(parts8), new object[IntConstants.GetInt(58436)]));
 
             //分页
             string pageSql = StringResources.GetString(1673114);
-            object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(58440));
+            object[] pageArgs = new object[IntConstants.GetInt(58440)];
             pageArgs[IntConstants.GetInt(58444)] = extraWhere;
-            pageArgs[IntConstants.GetInt(58448)] = Sextant.Concat(orderField, orderType);
+            pageArgs[IntConstants.GetInt(58448)] = string.Concat(orderField, orderType);
             pageArgs[IntConstants.GetInt(58452)] = extraWhere;
-            pageArgs[IntConstants.GetInt(58456)] = (KelpSentinel.GetPageIndex(model) - IntConstants.GetInt(58460)) * KestrelVault.GetPageSize(model) + IntConstants.GetInt(58464);
-            pageArgs[IntConstants.GetInt(58468)] = KelpSentinel.GetPageIndex(model) * KestrelVault.GetPageSize(model);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(InstanceHolder11810.Format(pageSql, pageArgs), ObjectArrayFactory.CreateArray(IntConstants.GetInt(58472))));
+            pageArgs[IntConstants.GetInt(58456)] = (model.PageIndex - IntConstants.GetInt(58460)) * model.PageSize + IntConstants.GetInt(58464);
+            pageArgs[IntConstants.GetInt(58468)] = model.PageIndex * model.PageSize;
+            sql = string.Concat(sql, string.Format(string.Format(pageSql, pageArgs), new object[IntConstants.GetInt(58472)]));
 
-            DbContext db = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+            DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
             try
             {
-                NullableIntResetter.Reset(ref commandTimeout);
+                commandTimeout = null;
                 tables = Tinsel.QueryDataTables(db, sql, null, null, commandTimeout, (CommandType)IntConstants.GetInt(58476));
                 if (tables.Count() > IntConstants.GetInt(58480))
                 {
-                    total = SingletonHolder1059.ToInt32(ObjectToStringConverter.Hash(InstanceHolder1125.GetItem(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(tables[IntConstants.GetInt(58484)]), IntConstants.GetInt(58488)), IntConstants.GetInt(58492))));
+                    total = Convert.ToInt32(tables[IntConstants.GetInt(58484)].Rows[IntConstants.GetInt(58488)][IntConstants.GetInt(58492)].ToString());
                     data = tables[IntConstants.GetInt(58496)];
                 }
             }
             finally
             {
                 if (db != null)
-                    SingletonHolder1434.Dispose2(db);
+                    db.Dispose();
             }
 
             return data;

@@ -19,20 +19,19 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetStypeList(string DBName)
         {
-            DBUtility.DbContext clientDbConnection = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+            DBUtility.DbContext clientDbConnection = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
             string clientSqlStatement;
             int? timeoutForCurrentQuery = null;
             try
             {
-                clientSqlStatement = InstanceHolder11810.Format(
-                StringResources.GetString(1496552), ObjectArrayFactory.CreateArray(IntConstants.GetInt(56252)));
-                NullableIntResetter.Reset(ref timeoutForCurrentQuery);
-                return EmptyChecksumHolder.FetchData(clientDbConnection, clientSqlStatement, null, null, timeoutForCurrentQuery, (CommandType)IntConstants.GetInt(56256));
+                clientSqlStatement = string.Format(StringResources.GetString(1496552), new object[IntConstants.GetInt(56252)]);
+                timeoutForCurrentQuery = null;
+                return DapperExtensions.ExecuteDataTable(clientDbConnection, clientSqlStatement, null, null, timeoutForCurrentQuery, (CommandType)IntConstants.GetInt(56256));
             }
             finally
             {
                 if (clientDbConnection != null)
-                    SingletonHolder1434.Dispose2(clientDbConnection);
+                    clientDbConnection.Dispose();
             }
         }
         #endregion
@@ -45,8 +44,8 @@ namespace DBUtility.WEBEditionName
         {
             string sql = QueryStringHolder.GetQuery(this, BillType, DBName);
             string where = "";
-            where = Holder0652.Format(StringResources.GetString(1497346), sql, BillType == null ? null : BillType.Replace("'", "''"));
-            return InstanceHolder11613.Execute(SelfHolder1112.Prepare(Marker126.CreateQuery(SharedHolder100.Combine(MarkerType048.Combine(), DBName), where)), IntConstants.GetInt(56268));
+            where = string.Format(StringResources.GetString(1497346), sql, BillType == null ? null : BillType.Replace("'", "''"));
+            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), where).Tables[IntConstants.GetInt(56268)];
         }
         #endregion
 
@@ -57,31 +56,30 @@ namespace DBUtility.WEBEditionName
         public override string GetDispatchSituation(string DBName, ref int dispatchedNum, ref int undistributedNum, ref int vehicleNum, ref int shippedNum,ref int unDistributionNum)
         {
             string result = string.Empty;
-            DBUtility.DbContext clientDbConnection = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+            DBUtility.DbContext clientDbConnection = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
             string clientSqlStatement;
             DataTable[] dataTables;
             int? timeoutForCurrentQuery = null;
             try
             {
-                clientSqlStatement = InstanceHolder11810.Format(
-                StringResources.GetString(1498212), ObjectArrayFactory.CreateArray(IntConstants.GetInt(56272)));
+                clientSqlStatement = string.Format(StringResources.GetString(1498212), new object[IntConstants.GetInt(56272)]);
                 DBUtility.DbContext dbConnection = clientDbConnection;
                 string cmdText = clientSqlStatement;
-                NullableIntResetter.Reset(ref timeoutForCurrentQuery);
+                timeoutForCurrentQuery = null;
                 dataTables = Tinsel.QueryTables(dbConnection, cmdText, null, null, timeoutForCurrentQuery, (CommandType)IntConstants.GetInt(56276));
                 if (dataTables.Count() > IntConstants.GetInt(56280))
                 {
-                    dispatchedNum = SingletonHolder1059.ToInt32(ObjectToStringConverter.Hash(InstanceHolder1125.GetItem(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dataTables[IntConstants.GetInt(56284)]), IntConstants.GetInt(56288)), IntConstants.GetInt(56292))));
-                    undistributedNum = SingletonHolder1059.ToInt32(ObjectToStringConverter.Hash(InstanceHolder1125.GetItem(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dataTables[IntConstants.GetInt(56296)]), IntConstants.GetInt(56300)), IntConstants.GetInt(56304))));
-                    vehicleNum = SingletonHolder1059.ToInt32(ObjectToStringConverter.Hash(InstanceHolder1125.GetItem(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dataTables[IntConstants.GetInt(56308)]), IntConstants.GetInt(56312)), IntConstants.GetInt(56316))));
-                    shippedNum = SingletonHolder1059.ToInt32(ObjectToStringConverter.Hash(InstanceHolder1125.GetItem(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dataTables[IntConstants.GetInt(56320)]), IntConstants.GetInt(56324)), IntConstants.GetInt(56328))));
-                    unDistributionNum = SingletonHolder1059.ToInt32(ObjectToStringConverter.Hash(InstanceHolder1125.GetItem(InstanceHolder1055.GetRow(SingletonHolder1395.GetRows(dataTables[IntConstants.GetInt(56332)]), IntConstants.GetInt(56336)), IntConstants.GetInt(56340))));
+                    dispatchedNum = Convert.ToInt32(dataTables[IntConstants.GetInt(56284)].Rows[IntConstants.GetInt(56288)][IntConstants.GetInt(56292)].ToString());
+                    undistributedNum = Convert.ToInt32(dataTables[IntConstants.GetInt(56296)].Rows[IntConstants.GetInt(56300)][IntConstants.GetInt(56304)].ToString());
+                    vehicleNum = Convert.ToInt32(dataTables[IntConstants.GetInt(56308)].Rows[IntConstants.GetInt(56312)][IntConstants.GetInt(56316)].ToString());
+                    shippedNum = Convert.ToInt32(dataTables[IntConstants.GetInt(56320)].Rows[IntConstants.GetInt(56324)][IntConstants.GetInt(56328)].ToString());
+                    unDistributionNum = Convert.ToInt32(dataTables[IntConstants.GetInt(56332)].Rows[IntConstants.GetInt(56336)][IntConstants.GetInt(56340)].ToString());
                 }
             }
             finally
             {
                 if (clientDbConnection != null)
-                    SingletonHolder1434.Dispose2(clientDbConnection);
+                    clientDbConnection.Dispose();
             }
             
             return result;
@@ -94,22 +92,21 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPtypeUnitList(string PtypeID, string DBName)
         {
-            DBUtility.DbContext clientDbConnection = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+            DBUtility.DbContext clientDbConnection = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
             object parameters;
             string clientSqlStatement;
             int? timeoutForCurrentQuery = null;
             try
             {
-                parameters = InstanceHolder0683.CreateParameters(PtypeID);
-                clientSqlStatement = InstanceHolder11810.Format(
-                StringResources.GetString(1504344), ObjectArrayFactory.CreateArray(IntConstants.GetInt(56344)));
-                NullableIntResetter.Reset(ref timeoutForCurrentQuery);
-                return EmptyChecksumHolder.FetchData(clientDbConnection, clientSqlStatement, parameters, null, timeoutForCurrentQuery, (CommandType)IntConstants.GetInt(56348));
+                parameters = new { PtypeID };
+                clientSqlStatement = string.Format(StringResources.GetString(1504344), new object[IntConstants.GetInt(56344)]);
+                timeoutForCurrentQuery = null;
+                return DapperExtensions.ExecuteDataTable(clientDbConnection, clientSqlStatement, parameters, null, timeoutForCurrentQuery, (CommandType)IntConstants.GetInt(56348));
             }
             finally
             {
                 if (clientDbConnection != null)
-                    SingletonHolder1434.Dispose2(clientDbConnection);
+                    clientDbConnection.Dispose();
             }
         }
         #endregion

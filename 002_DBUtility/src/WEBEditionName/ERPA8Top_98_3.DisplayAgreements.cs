@@ -17,14 +17,14 @@ namespace DBUtility.WEBEditionName
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             DispatchBillPubClass dispatchBillPubClass = new DispatchBillPubClass();
 
-            dictionary.Add(StringResources.GetString(1845510), SelfHolder069.CreateValue());
+            dictionary.Add(StringResources.GetString(1845510), new { });
             dictionary.Add(StringResources.GetString(1845559), new DataTable());
             dictionary.Add(StringResources.GetString(1845600), new DataTable());
             dictionary.Add(StringResources.GetString(1845651), new DataTable());
             dictionary.Add(StringResources.GetString(1845714), new DataTable());
             dictionary.Add(StringResources.GetString(1845765), new DataTable());
-            dictionary.Add(StringResources.GetString(1845830), SelfHolder069.CreateValue());
-            dictionary.Add(StringResources.GetString(1845869), SelfHolder069.CreateValue());
+            dictionary.Add(StringResources.GetString(1845830), new { });
+            dictionary.Add(StringResources.GetString(1845869), new { });
 
             string text = string.Empty;
             string text2 = string.Empty;
@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
 
             // The context is created outside the try, so if creation throws, there is nothing for
             // the finally block to dispose.
-            DbContext dbContext = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+            DbContext dbContext = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
 
             try
             {
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
                             text2 = string.Format(
                                 string.Format(StringResources.GetString(1873701), EscapeSqlLiteral(DisplayBillID), EscapeSqlLiteral(item[StringResources.GetString(622198)])),
                                 new object[IntConstants.GetInt(61004)]);
-                            item[StringResources.GetString(1873668)] = EmptyChecksumHolder.FetchData(dbContext, text2, null, null, null, CommandType.Text);
+                            item[StringResources.GetString(1873668)] = DapperExtensions.ExecuteDataTable(dbContext, text2, null, null, null, CommandType.Text);
                         }
 
                         dictionary[StringResources.GetString(1845559)] = dataTables[IntConstants.GetInt(61012)];
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
                             text2 = string.Format(
                                 string.Format(StringResources.GetString(1874872), EscapeSqlLiteral(AgreementBillID), EscapeSqlLiteral(DisplayBillID), EscapeSqlLiteral(item2[StringResources.GetString(1876688)])),
                                 new object[IntConstants.GetInt(61032)]);
-                            item2[StringResources.GetString(1874845)] = EmptyChecksumHolder.FetchData(dbContext, text2, null, null, null, CommandType.Text);
+                            item2[StringResources.GetString(1874845)] = DapperExtensions.ExecuteDataTable(dbContext, text2, null, null, null, CommandType.Text);
                         }
 
                         dictionary[StringResources.GetString(1845651)] = dataTables[IntConstants.GetInt(61040)];
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
                             args[IntConstants.GetInt(61080)] = EscapeSqlLiteral(AgreementBillID);
                             args[IntConstants.GetInt(61084)] = EscapeSqlLiteral(item3[StringResources.GetString(622198)]);
                             text2 = string.Format(string.Format(format, args), new object[IntConstants.GetInt(61088)]);
-                            item3[StringResources.GetString(1876709)] = EmptyChecksumHolder.FetchData(dbContext, text2, null, null, null, CommandType.Text);
+                            item3[StringResources.GetString(1876709)] = DapperExtensions.ExecuteDataTable(dbContext, text2, null, null, null, CommandType.Text);
                         }
 
                         dictionary[StringResources.GetString(1845714)] = dataTables[IntConstants.GetInt(61096)];
@@ -199,7 +199,7 @@ namespace DBUtility.WEBEditionName
                             text2 = string.Format(
                                 string.Format(StringResources.GetString(1879213), EscapeSqlLiteral(item4[StringResources.GetString(1880717)]), EscapeSqlLiteral(AgreementBillID)),
                                 new object[IntConstants.GetInt(61180)]);
-                            item4[StringResources.GetString(1879108)] = EmptyChecksumHolder.FetchData(dbContext, text2, null, null, null, CommandType.Text);
+                            item4[StringResources.GetString(1879108)] = DapperExtensions.ExecuteDataTable(dbContext, text2, null, null, null, CommandType.Text);
                             // num is passed by ref and changed for each row. The next line copies
                             // it into the row at once, so the two calls must stay in this order.
                             // Moving the copy would store a count from the wrong row.

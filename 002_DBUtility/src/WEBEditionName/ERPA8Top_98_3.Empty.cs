@@ -1,7 +1,6 @@
 using Dapper;
 using log4net;
 using Model;
-using Singletons;
 using System;
 using System.Data;
 using System.Data.Common;

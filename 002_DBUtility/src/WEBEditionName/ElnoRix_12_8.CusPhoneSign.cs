@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                 sql = string.Format(StringResources.GetString(1769285), new object[0]);
                 idSource = DapperExtensions.ExecuteSingle<string>(ctx, "", sql, null, null, null, System.Data.CommandType.Text);
                 sql = string.Format(string.Concat(StringResources.GetString(1769611), idSource.Replace(StringResources.GetString(102729), StringResources.GetString(102732)), StringResources.GetString(1769803)), new object[0]);
-                idTable = EmptyChecksumHolder.FetchData(ctx, sql, null, null, null, System.Data.CommandType.Text);
+                idTable = DapperExtensions.ExecuteDataTable(ctx, sql, null, null, null, System.Data.CommandType.Text);
                 if (idTable.Rows.Count > IntConstants.GetInt(160620))
                 {
                     string idList = "";

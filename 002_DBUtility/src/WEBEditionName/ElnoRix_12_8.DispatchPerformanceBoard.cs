@@ -25,8 +25,8 @@ namespace DBUtility.WEBEditionName
             ref int total, string DBName, ref DataTable dataTable)
         {
             int? timeout = null;
-            DataTable DTable = SingletonHolder0325.CreateDataTable();
-            DataTable[] dataTableArray = DataTableArrayFactory.CreateArray(IntConstants.GetInt(158812));
+            DataTable DTable = new DataTable();
+            DataTable[] dataTableArray = new DataTable[IntConstants.GetInt(158812)];
             string sql = string.Empty;
             string sFKName = SingletonHolder086.GetValue(this, DBName, StringResources.GetString(1410703));
             string str = string.Empty;
@@ -39,89 +39,83 @@ namespace DBUtility.WEBEditionName
             string sBrandType = string.Empty;
             string where02, where03, sDateWhere;
 
-            DbContext wms = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+            DbContext wms = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
             try
             {
-                string sCount = InstanceHolder11810.Format(StringResources.GetString(1505988),
-                    ObjectArrayFactory.CreateArray(IntConstants.GetInt(158816)));
-                NullableIntResetter.Reset(ref timeout);
+                string sCount = string.Format(StringResources.GetString(1505988), new object[IntConstants.GetInt(158816)]);
+                timeout = null;
                 sysValue = DapperExtensions.ExecuteSingle<string>(wms, StringResources.GetString(1506454),
                     sCount, null, null, timeout, (CommandType)IntConstants.GetInt(158820));
-                if (InstanceHolder0806.AreEqual(sysValue, StringResources.GetString(1506479)))
+                if (sysValue == StringResources.GetString(1506479))
                 {
-                    where6 = InstanceHolder11810.Format(StringResources.GetString(5017513),
-                        ObjectArrayFactory.CreateArray(IntConstants.GetInt(158824)));
+                    where6 = string.Format(StringResources.GetString(5017513), new object[IntConstants.GetInt(158824)]);
                 }
                 else
                 {
-                    where6 = InstanceHolder11810.Format(StringResources.GetString(5017528),
-                        ObjectArrayFactory.CreateArray(IntConstants.GetInt(158828)));
+                    where6 = string.Format(StringResources.GetString(5017528), new object[IntConstants.GetInt(158828)]);
                 }
             }
             finally
             {
-                if (wms != null) SingletonHolder1434.Dispose2(wms);
+                if (wms != null) wms.Dispose();
             }
 
-            bool firstEmpty = InstanceHolder0998.Evaluate(InstanceHolder83.Get(model));
+            bool firstEmpty = string.IsNullOrEmpty(model.BeginWorkDate);
             int showFlag = firstEmpty
                 ? IntConstants.GetInt(158836)
-                : ((InstanceHolder0998.Evaluate(ModelTypeAccessor.Get(model)) ? 1 : 0) == IntConstants.GetInt(158832) ? 1 : 0);
+                : ((string.IsNullOrEmpty(model.EndWorkDate) ? 1 : 0) == IntConstants.GetInt(158832) ? 1 : 0);
             if (showFlag != 0)
             {
-                string[] groupParts = StringArrayFactory.CreateArray(IntConstants.GetInt(158840));
+                string[] groupParts = new string[IntConstants.GetInt(158840)];
                 groupParts[IntConstants.GetInt(158844)] = StringResources.GetString(1630395);
-                groupParts[IntConstants.GetInt(158848)] = InstanceHolder83.Get(model);
+                groupParts[IntConstants.GetInt(158848)] = model.BeginWorkDate;
                 groupParts[IntConstants.GetInt(158852)] = StringResources.GetString(212666);
-                groupParts[IntConstants.GetInt(158856)] = ModelTypeAccessor.Get(model);
+                groupParts[IntConstants.GetInt(158856)] = model.EndWorkDate;
                 groupParts[IntConstants.GetInt(158860)] = StringResources.GetString(50560);
-                sGroupTitle = Sextant.Concat(sGroupTitle, InstanceHolder11810.Format(LumenSentinel.Concat(groupParts),
-                    ObjectArrayFactory.CreateArray(IntConstants.GetInt(158864))));
+                sGroupTitle = string.Concat(sGroupTitle, string.Format(string.Concat(groupParts), new object[IntConstants.GetInt(158864)]));
 
-                string[] sortParts = StringArrayFactory.CreateArray(IntConstants.GetInt(158868));
+                string[] sortParts = new string[IntConstants.GetInt(158868)];
                 sortParts[IntConstants.GetInt(158872)] = StringResources.GetString(1630395);
-                sortParts[IntConstants.GetInt(158876)] = InstanceHolder83.Get(model);
+                sortParts[IntConstants.GetInt(158876)] = model.BeginWorkDate;
                 sortParts[IntConstants.GetInt(158880)] = StringResources.GetString(212666);
-                sortParts[IntConstants.GetInt(158884)] = ModelTypeAccessor.Get(model);
+                sortParts[IntConstants.GetInt(158884)] = model.EndWorkDate;
                 sortParts[IntConstants.GetInt(158888)] = StringResources.GetString(50560);
-                sSortType = Sextant.Concat(sSortType, InstanceHolder11810.Format(LumenSentinel.Concat(sortParts),
-                    ObjectArrayFactory.CreateArray(IntConstants.GetInt(158892))));
+                sSortType = string.Concat(sSortType, string.Format(string.Concat(sortParts), new object[IntConstants.GetInt(158892)]));
 
-                string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetInt(158896));
+                string[] countParts = new string[IntConstants.GetInt(158896)];
                 countParts[IntConstants.GetInt(158900)] = StringResources.GetString(1630395);
-                countParts[IntConstants.GetInt(158904)] = InstanceHolder83.Get(model);
+                countParts[IntConstants.GetInt(158904)] = model.BeginWorkDate;
                 countParts[IntConstants.GetInt(158908)] = StringResources.GetString(212666);
-                countParts[IntConstants.GetInt(158912)] = ModelTypeAccessor.Get(model);
+                countParts[IntConstants.GetInt(158912)] = model.EndWorkDate;
                 countParts[IntConstants.GetInt(158916)] = StringResources.GetString(50560);
-                sCount1 = InstanceHolder11810.Format(LumenSentinel.Concat(countParts),
-                    ObjectArrayFactory.CreateArray(IntConstants.GetInt(158920)));
+                sCount1 = string.Format(string.Concat(countParts), new object[IntConstants.GetInt(158920)]);
             }
 
             where02 = StringResources.GetString(1509395);
             where03 = string.Empty;
-            if ((InstanceHolder0998.Evaluate(SingletonHolder0989.Get(model)) ? 1 : 0) == IntConstants.GetInt(158924))
+            if ((string.IsNullOrEmpty(model.OrderBy) ? 1 : 0) == IntConstants.GetInt(158924))
             {
-                where03 = InstanceHolder0806.AreEqual(Singleton031.Get(model), StringResources.GetString(44250))
+                where03 = (model.OrderType == StringResources.GetString(44250))
                     ? StringResources.GetString(1509419)
                     : StringResources.GetString(1509412);
-                string level = SingletonHolder0989.Get(model);
-                if (InstanceHolder0806.AreEqual(level, StringResources.GetString(1509428)))
+                string level = model.OrderBy;
+                if (level == StringResources.GetString(1509428))
                 {
                     where02 = StringResources.GetString(1509552);
                 }
-                else if (InstanceHolder0806.AreEqual(level, StringResources.GetString(1509441)))
+                else if (level == StringResources.GetString(1509441))
                 {
                     where02 = StringResources.GetString(1509595);
                 }
-                else if (InstanceHolder0806.AreEqual(level, StringResources.GetString(1509454)))
+                else if (level == StringResources.GetString(1509454))
                 {
                     where02 = StringResources.GetString(1509638);
                 }
-                else if (InstanceHolder0806.AreEqual(level, StringResources.GetString(1509475)))
+                else if (level == StringResources.GetString(1509475))
                 {
                     where02 = StringResources.GetString(1509689);
                 }
-                else if (InstanceHolder0806.AreEqual(level, StringResources.GetString(1630506)))
+                else if (level == StringResources.GetString(1630506))
                 {
                     where02 = StringResources.GetString(1630523);
                 }
@@ -131,7 +125,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            string[] dateParts = StringArrayFactory.CreateArray(IntConstants.GetInt(158928));
+            string[] dateParts = new string[IntConstants.GetInt(158928)];
             dateParts[IntConstants.GetInt(158932)] = StringResources.GetString(5108521);
             dateParts[IntConstants.GetInt(158936)] = sBrandType;
             dateParts[IntConstants.GetInt(158940)] = StringResources.GetString(3447485);
@@ -139,22 +133,19 @@ namespace DBUtility.WEBEditionName
             dateParts[IntConstants.GetInt(158948)] = StringResources.GetString(5018403);
             dateParts[IntConstants.GetInt(158952)] = sBrandType;
             dateParts[IntConstants.GetInt(158956)] = StringResources.GetString(5018442);
-            sDateWhere = InstanceHolder11810.Format(LumenSentinel.Concat(dateParts),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(158960)));
+            sDateWhere = string.Format(string.Concat(dateParts), new object[IntConstants.GetInt(158960)]);
 
-            sql = InstanceHolder11810.Format(StringResources.GetString(5108903),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(158964)));
+            sql = string.Format(StringResources.GetString(5108903), new object[IntConstants.GetInt(158964)]);
 
-            string[] part1 = StringArrayFactory.CreateArray(IntConstants.GetInt(158968));
+            string[] part1 = new string[IntConstants.GetInt(158968)];
             part1[IntConstants.GetInt(158972)] = StringResources.GetString(5117051);
             part1[IntConstants.GetInt(158976)] = sDateWhere;
             part1[IntConstants.GetInt(158980)] = StringResources.GetString(5038922);
             part1[IntConstants.GetInt(158984)] = sGroupTitle;
             part1[IntConstants.GetInt(158988)] = StringResources.GetString(5039898);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.Concat(part1),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(158992))));
+            sql = string.Concat(sql, string.Format(string.Concat(part1), new object[IntConstants.GetInt(158992)]));
 
-            string[] part2 = StringArrayFactory.CreateArray(IntConstants.GetInt(158996));
+            string[] part2 = new string[IntConstants.GetInt(158996)];
             part2[IntConstants.GetInt(159000)] = StringResources.GetString(1650934);
             part2[IntConstants.GetInt(159004)] = sFKName;
             part2[IntConstants.GetInt(159008)] = StringResources.GetString(5128647);
@@ -168,29 +159,26 @@ namespace DBUtility.WEBEditionName
             part2[IntConstants.GetInt(159040)] = StringResources.GetString(1653158);
             part2[IntConstants.GetInt(159044)] = sGroupTitle;
             part2[IntConstants.GetInt(159048)] = StringResources.GetString(1653283);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.Concat(part2),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(159052))));
+            sql = string.Concat(sql, string.Format(string.Concat(part2), new object[IntConstants.GetInt(159052)]));
 
-            string[] part3 = StringArrayFactory.CreateArray(IntConstants.GetInt(159056));
+            string[] part3 = new string[IntConstants.GetInt(159056)];
             part3[IntConstants.GetInt(159060)] = StringResources.GetString(1535833);
             part3[IntConstants.GetInt(159064)] = sDateWhere;
             part3[IntConstants.GetInt(159068)] = StringResources.GetString(1537077);
             part3[IntConstants.GetInt(159072)] = sGroupTitle;
             part3[IntConstants.GetInt(159076)] = StringResources.GetString(1537207);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.Concat(part3),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(159080))));
+            sql = string.Concat(sql, string.Format(string.Concat(part3), new object[IntConstants.GetInt(159080)]));
 
-            string[] part4 = StringArrayFactory.CreateArray(IntConstants.GetInt(159084));
+            string[] part4 = new string[IntConstants.GetInt(159084)];
             part4[IntConstants.GetInt(159088)] = StringResources.GetString(1537579);
             part4[IntConstants.GetInt(159092)] = sDateWhere;
             part4[IntConstants.GetInt(159096)] = StringResources.GetString(1561993);
             part4[IntConstants.GetInt(159100)] = sGroupTitle;
             part4[IntConstants.GetInt(159104)] = StringResources.GetString(1538188);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.Concat(part4),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(159108))));
+            sql = string.Concat(sql, string.Format(string.Concat(part4), new object[IntConstants.GetInt(159108)]));
 
             str = StringResources.GetString(1538384);
-            string[] part5 = StringArrayFactory.CreateArray(IntConstants.GetInt(159112));
+            string[] part5 = new string[IntConstants.GetInt(159112)];
             part5[IntConstants.GetInt(159116)] = StringResources.GetString(5129195);
             part5[IntConstants.GetInt(159120)] = str;
             part5[IntConstants.GetInt(159124)] = StringResources.GetString(5137081);
@@ -202,10 +190,9 @@ namespace DBUtility.WEBEditionName
             part5[IntConstants.GetInt(159148)] = StringResources.GetString(1668649);
             part5[IntConstants.GetInt(159152)] = str;
             part5[IntConstants.GetInt(159156)] = StringResources.GetString(1668768);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.Concat(part5),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(159160))));
+            sql = string.Concat(sql, string.Format(string.Concat(part5), new object[IntConstants.GetInt(159160)]));
 
-            string[] part6 = StringArrayFactory.CreateArray(IntConstants.GetInt(159164));
+            string[] part6 = new string[IntConstants.GetInt(159164)];
             part6[IntConstants.GetInt(159168)] = StringResources.GetString(3485581);
             part6[IntConstants.GetInt(159172)] = str;
             part6[IntConstants.GetInt(159176)] = StringResources.GetString(3487221);
@@ -225,10 +212,9 @@ namespace DBUtility.WEBEditionName
             part6[IntConstants.GetInt(159232)] = StringResources.GetString(3489745);
             part6[IntConstants.GetInt(159236)] = str;
             part6[IntConstants.GetInt(159240)] = StringResources.GetString(3489848);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.Concat(part6),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(159244))));
+            sql = string.Concat(sql, string.Format(string.Concat(part6), new object[IntConstants.GetInt(159244)]));
 
-            string[] part7 = StringArrayFactory.CreateArray(IntConstants.GetInt(159248));
+            string[] part7 = new string[IntConstants.GetInt(159248)];
             part7[IntConstants.GetInt(159252)] = StringResources.GetString(3490296);
             part7[IntConstants.GetInt(159256)] = str;
             part7[IntConstants.GetInt(159260)] = StringResources.GetString(3491120);
@@ -238,10 +224,9 @@ namespace DBUtility.WEBEditionName
             part7[IntConstants.GetInt(159276)] = StringResources.GetString(1556621);
             part7[IntConstants.GetInt(159280)] = str;
             part7[IntConstants.GetInt(159284)] = StringResources.GetString(3491974);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.Concat(part7),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(159288))));
+            sql = string.Concat(sql, string.Format(string.Concat(part7), new object[IntConstants.GetInt(159288)]));
 
-            string[] part8 = StringArrayFactory.CreateArray(IntConstants.GetInt(159292));
+            string[] part8 = new string[IntConstants.GetInt(159292)];
             part8[IntConstants.GetInt(159296)] = StringResources.GetString(3492308);
             part8[IntConstants.GetInt(159300)] = str;
             part8[IntConstants.GetInt(159304)] = StringResources.GetString(3492494);
@@ -252,36 +237,32 @@ namespace DBUtility.WEBEditionName
             part8[IntConstants.GetInt(159324)] = str;
             part8[IntConstants.GetInt(159328)] = StringResources.GetString(3493289);
             part8[IntConstants.GetInt(159332)] = str;
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(LumenSentinel.Concat(part8),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(159336))));
+            sql = string.Concat(sql, string.Format(string.Concat(part8), new object[IntConstants.GetInt(159336)]));
 
             // 分页
             string pageFormat = StringResources.GetString(5144812);
-            object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.GetInt(159340));
+            object[] pageArgs = new object[IntConstants.GetInt(159340)];
             pageArgs[IntConstants.GetInt(159344)] = sExtra;
-            pageArgs[IntConstants.GetInt(159348)] = Sextant.Concat(where02, where03);
+            pageArgs[IntConstants.GetInt(159348)] = string.Concat(where02, where03);
             pageArgs[IntConstants.GetInt(159352)] = sExtra;
-            pageArgs[IntConstants.GetInt(159356)] = (KelpSentinel.Get(model) - IntConstants.GetInt(159360)) * KestrelVault.Get(model) + IntConstants.GetInt(159364);
-            pageArgs[IntConstants.GetInt(159368)] = KelpSentinel.Get(model) * KestrelVault.Get(model);
-            sql = Sextant.Concat(sql, InstanceHolder11810.Format(InstanceHolder11810.Format(pageFormat, pageArgs),
-                ObjectArrayFactory.CreateArray(IntConstants.GetInt(159372))));
+            pageArgs[IntConstants.GetInt(159356)] = (model.PageIndex - IntConstants.GetInt(159360)) * model.PageSize + IntConstants.GetInt(159364);
+            pageArgs[IntConstants.GetInt(159368)] = model.PageIndex * model.PageSize;
+            sql = string.Concat(sql, string.Format(string.Format(pageFormat, pageArgs), new object[IntConstants.GetInt(159372)]));
 
-            DbContext flz = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+            DbContext flz = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
             try
             {
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 dataTableArray = Tinsel.Query(flz, sql, null, null, timeout, (CommandType)IntConstants.GetInt(159376));
                 if (dataTableArray.Count() > IntConstants.GetInt(159380))
                 {
-                    total = SingletonHolder1059.Parse(ObjectToStringConverter.Hash(InstanceHolder1125.Get(
-                        InstanceHolder1055.Get(SingletonHolder1395.Get(dataTableArray[IntConstants.GetInt(159384)]), IntConstants.GetInt(159388)),
-                        IntConstants.GetInt(159392))));
+                    total = int.Parse(dataTableArray[IntConstants.GetInt(159384)].Rows[IntConstants.GetInt(159388)][IntConstants.GetInt(159392)].ToString());
                     DTable = dataTableArray[IntConstants.GetInt(159396)];
                 }
             }
             finally
             {
-                if (flz != null) SingletonHolder1434.Dispose2(flz);
+                if (flz != null) flz.Dispose();
             }
             return DTable;
         }

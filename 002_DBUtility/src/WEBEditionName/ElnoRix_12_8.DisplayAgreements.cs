@@ -18,20 +18,20 @@ namespace DBUtility.WEBEditionName
         {
             Dictionary<string, object> STAT = new Dictionary<string, object>();
             var BillPubClass = new DispatchBillPubClass();
-            STAT.Add(StringResources.GetString(1845510), SelfHolder069.Create());
+            STAT.Add(StringResources.GetString(1845510), new { });
             STAT.Add(StringResources.GetString(1845559), new DataTable());
             STAT.Add(StringResources.GetString(1845600), new DataTable());
             STAT.Add(StringResources.GetString(1845651), new DataTable());
             STAT.Add(StringResources.GetString(1845714), new DataTable());
             STAT.Add(StringResources.GetString(1845765), new DataTable());
-            STAT.Add(StringResources.GetString(1845830), SelfHolder069.Create());
-            STAT.Add(StringResources.GetString(1845869), SelfHolder069.Create());
+            STAT.Add(StringResources.GetString(1845830), new { });
+            STAT.Add(StringResources.GetString(1845869), new { });
             string sql = string.Empty;
             string subSql = string.Empty;
             int index = IntConstants.GetInt(161652);
 
             DataTable[] tables = new DataTable[IntConstants.GetInt(161656)];
-            DbContext context = Holder0682.CreateContext(ConnectionStringProvider.GetConnection(), DBName);
+            DbContext context = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
             int? timeoutSearch = null;
             string agreementId = QuoteSqlValue(AgreementBillID);
             string displayId = QuoteSqlValue(DisplayBillID);
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
                         foreach (DataRow row in tables[IntConstants.GetInt(161876)].Rows)
                         {
                             subSql = string.Format(string.Format(StringResources.GetString(5314357), displayId, QuoteSqlValue(row[StringResources.GetString(622198)])));
-                            row[StringResources.GetString(1873668)] = EmptyChecksumHolder.FetchData(context, subSql, null, null, timeoutSearch, CommandType.Text);
+                            row[StringResources.GetString(1873668)] = DapperExtensions.ExecuteDataTable(context, subSql, null, null, timeoutSearch, CommandType.Text);
                         }
 
                         STAT[StringResources.GetString(1845559)] = tables[IntConstants.GetInt(161888)];
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                         foreach (DataRow row in tables[IntConstants.GetInt(161904)].Rows)
                         {
                             subSql = string.Format(string.Format(StringResources.GetString(5315507), agreementId, displayId, QuoteSqlValue(row[StringResources.GetString(1876688)])));
-                            row[StringResources.GetString(1874845)] = EmptyChecksumHolder.FetchData(context, subSql, null, null, timeoutSearch, CommandType.Text);
+                            row[StringResources.GetString(1874845)] = DapperExtensions.ExecuteDataTable(context, subSql, null, null, timeoutSearch, CommandType.Text);
                         }
 
                         STAT[StringResources.GetString(1845651)] = tables[IntConstants.GetInt(161916)];
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                         foreach (DataRow row in tables[IntConstants.GetInt(161932)].Rows)
                         {
                             subSql = string.Format(string.Format(StringResources.GetString(5317383), agreementId, displayId, QuoteSqlValue(row[StringResources.GetString(622198)]), displayId, agreementId, QuoteSqlValue(row[StringResources.GetString(622198)])));
-                            row[StringResources.GetString(1876709)] = EmptyChecksumHolder.FetchData(context, subSql, null, null, timeoutSearch, CommandType.Text);
+                            row[StringResources.GetString(1876709)] = DapperExtensions.ExecuteDataTable(context, subSql, null, null, timeoutSearch, CommandType.Text);
                         }
 
                         STAT[StringResources.GetString(1845714)] = tables[IntConstants.GetInt(161972)];
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
                         foreach (DataRow row in tables[IntConstants.GetInt(162052)].Rows)
                         {
                             subSql = string.Format(string.Format(StringResources.GetString(1879213), QuoteSqlValue(row[StringResources.GetString(1880717)]), agreementId));
-                            row[StringResources.GetString(1879108)] = EmptyChecksumHolder.FetchData(context, subSql, null, null, timeoutSearch, CommandType.Text);
+                            row[StringResources.GetString(1879108)] = DapperExtensions.ExecuteDataTable(context, subSql, null, null, timeoutSearch, CommandType.Text);
                             row[StringResources.GetString(1879147)] = GetDisCommPlanUnitQtyConform(AgreementBillID, DisplayBillID, DBName, ref index, row[StringResources.GetString(1880717)].ToString());
                             row[StringResources.GetString(1879198)] = index.ToString();
                         }

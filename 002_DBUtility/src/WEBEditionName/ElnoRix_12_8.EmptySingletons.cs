@@ -1,6 +1,5 @@
 using System.Text;
 using System.Data;
-using Singletons;
 
 
 namespace DBUtility.WEBEditionName

@@ -7,12 +7,12 @@ namespace BLL
     {
         public string Compress(string text)
         {
-	        return (Singletons.InstanceHolder1363.Compress(Singletons.Marker34.Create(), text));
+	        return (new DBUtility.Common.GZipHelper().Compress(text));
         }
         public string Decompress(string compressedText)
         {
 
-            return (Singletons.EmptyHolder63.Decompress(Singletons.Marker34.Create(), compressedText));
+            return (new DBUtility.Common.GZipHelper().Decompress(compressedText));
 
         }
 

@@ -15,51 +15,38 @@ namespace BLL
 
         public DataTable GetAccountDataInfo(string virtualname)
         {
-	        DataTable dt = Singletons.InstanceHolder972.NewDataTable();
-	        StringBuilder strSql = Singletons.DefaultValueHolder096.NewStringBuilder();
-	        StringBuilder strSql00 = Singletons.SqlTextAppender.Append(
-		        strSql, Singletons.StringTable.GetString(2858));
+	        DataTable dt = new DataTable();
+	        StringBuilder strSql = new StringBuilder();
+	        StringBuilder strSql00 = strSql.Append(Singletons.StringTable.GetString(2858));
 
-	        if (Singletons.DefaultValueHolder094.IsNullOrEmpty(virtualname))
-		        Singletons.SqlTextAppender.Append(strSql,
-			        Singletons.StringTable.GetString(3030));
+	        if (string.IsNullOrEmpty(virtualname))
+		        strSql.Append(Singletons.StringTable.GetString(3030));
 	        else
-		        Singletons.SqlTextAppender.Append(strSql,
-			        Singletons.StringTable.GetString(3107));
+		        strSql.Append(Singletons.StringTable.GetString(3107));
 
-	        DbContext ct = Singletons.Choice22.CreateContext(
-		        Singletons.Marker102.GetFactory(),
-		        Singletons.StringTable.GetString(3156));
+	        DbContext ct = new DbContext(ConnectionStringProvider.GetConnection(), Singletons.StringTable.GetString(3156));
 	        try
 	        {
-		        dt = Singletons.StoredProcedureRunner.Execute(ct,
-			        Singletons.Holder013.GetText(strSql),
-			        Singletons.AccountParameters.Create(virtualname), null, (int?) default(int?),
-			        (global::System.Data.CommandType) Singletons.IntConstants.GetInt(808));
+		        dt = ct.ExecuteDataTable(strSql.ToString(), new { virtualname }, null, (int?) default(int?), (global::System.Data.CommandType) Singletons.IntConstants.GetInt(808));
 	        }
 	        finally
 	        {
-		        if (ct != null) Singletons.Choice76.Dispose(ct);
+		        if (ct != null) ct.Dispose();
 	        }
 	        return dt;
         }
 
         public DataTable  GetZTInfoWithZTCode(string ZTCode)
         {
-	        DataTable dt = Singletons.InstanceHolder972.NewDataTable();
-	        DbContext ct = Singletons.Choice22.CreateContext(
-		        Singletons.Marker102.GetFactory(),
-		        Singletons.StringTable.GetString(3156));
+	        DataTable dt = new DataTable();
+	        DbContext ct = new DbContext(ConnectionStringProvider.GetConnection(), Singletons.StringTable.GetString(3156));
 	        try
 	        {
-		        dt = Singletons.StoredProcedureRunner.Execute(ct,
-			        Singletons.StringTable.GetString(3183),
-			        Singletons.DefaultInstanceHolder.Create(ZTCode), null, (int?) default(int?),
-			        (global::System.Data.CommandType) Singletons.IntConstants.GetInt(812));
+		        dt = ct.ExecuteDataTable(Singletons.StringTable.GetString(3183), new { ZTCode }, null, (int?) default(int?), (global::System.Data.CommandType) Singletons.IntConstants.GetInt(812));
 	        }
 	        finally
 	        {
-		        if (ct != null) Singletons.Choice76.Dispose(ct);
+		        if (ct != null) ct.Dispose();
 	        }
 	        return dt;
         }

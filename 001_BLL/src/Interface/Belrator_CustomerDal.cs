@@ -39,7 +39,7 @@ namespace BLL.Interface
         {
             // Forwards to the phone interface chosen by EditionName; the edition decides which
             // implementation saves the plan.
-            return SingletonHolder0573.CreatePhoneInterface(EditionName).AddBTypeVisit(DbName, EditionName, begindate, enddate, BillDate, BillNumberID, UserID, UserName, Visitplan, IsHighModle, Name);
+            return BasePhoneInterface.GetPhoneInterface(EditionName).AddBTypeVisit(DbName, EditionName, begindate, enddate, BillDate, BillNumberID, UserID, UserName, Visitplan, IsHighModle, Name);
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public ReturnList GetVisitNotSign(VisitNotSign Model)
         {
-            return SingletonHolder0573.CreatePhoneInterface(Model.EditionName).GetVisitNotSign(Model);
+            return BasePhoneInterface.GetPhoneInterface(Model.EditionName).GetVisitNotSign(Model);
         }
 
         /// <summary>
@@ -62,12 +62,12 @@ namespace BLL.Interface
         {
             try
             {
-                BasePhoneInterface DB = SingletonHolder0573.CreatePhoneInterface(model.EditionName);
-                return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3422), "", "", DB.GetBTypeBusinessReport(model));
+                BasePhoneInterface DB = BasePhoneInterface.GetPhoneInterface(model.EditionName);
+                return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3422), "", "", DB.GetBTypeBusinessReport(model));
             }
             catch (Exception)
             {
-                return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3486), StringTable.GetString(47701), StringTable.GetString(4826), "");
+                return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3486), StringTable.GetString(47701), StringTable.GetString(4826), "");
             }
         }
 
@@ -81,7 +81,7 @@ namespace BLL.Interface
         {
             try
             {
-                BasePhoneInterface DB = SingletonHolder0573.CreatePhoneInterface(model.EditionName);
+                BasePhoneInterface DB = BasePhoneInterface.GetPhoneInterface(model.EditionName);
                 // The query window starts thirty days before the given bill date; for example
                 // "2022-06-22" becomes "2022-05-23". DateTime.Parse throws on an empty or
                 // malformed date, which lands in the catch and returns the error response.
@@ -90,11 +90,11 @@ namespace BLL.Interface
                 // records from the whole end day fall inside the range. The model is changed in
                 // place, so the caller sees the shifted dates.
                 model.endBillDate = DateTime.Parse(model.endBillDate).AddDays(1).ToString("yyyy-MM-dd");
-                return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3422), "", "", DB.GetBTypeBusinessThirtyDayReport(model));
+                return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3422), "", "", DB.GetBTypeBusinessThirtyDayReport(model));
             }
             catch (Exception)
             {
-                return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3486), StringTable.GetString(47760), StringTable.GetString(4826), "");
+                return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3486), StringTable.GetString(47760), StringTable.GetString(4826), "");
             }
         }
 
@@ -111,7 +111,7 @@ namespace BLL.Interface
                 // The count starts from a configured constant and is then overwritten by reference
                 // inside GetBTypeVisitDetailData.
                 int count = IntConstants.GetInt(9364);
-                BasePhoneInterface DB = SingletonHolder0573.CreatePhoneInterface(model.EditionName);
+                BasePhoneInterface DB = BasePhoneInterface.GetPhoneInterface(model.EditionName);
                 List<Dictionary<string, object>> list = DB.GetBTypeVisitDetailData(model, ref count);
                 // Rows are filtered by GrantAuth before they are returned, so the caller only gets
                 // what the user may see. The "total" below still holds the count set by the data
@@ -120,11 +120,11 @@ namespace BLL.Interface
                 var v = new Dictionary<string, object>();
                 v.Add("total", count);
                 v.Add("rows", list);
-                return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3422), "", "", v);
+                return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3422), "", "", v);
             }
             catch (Exception)
             {
-                return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3486), StringTable.GetString(4826), StringTable.GetString(4826), "");
+                return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3486), StringTable.GetString(4826), StringTable.GetString(4826), "");
             }
         }
 

@@ -118,7 +118,7 @@ namespace BLL.Interface
                 list.Add(GetPTypeInfoList_Web.Model(PhoneDBHelper.GetCurrentPage(model)[Index], allDicList));
 
             }
-            return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3422), "", "", list);
+            return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3422), "", "", list);
 
         }
 
@@ -178,11 +178,11 @@ namespace BLL.Interface
                     list.Add(ResultUtility.Model(Nub, PCurveDiagram, PTypeImageList, NetworkDotCurve));
                 }
 
-                return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3422), "", "", list);
+                return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3422), "", "", list);
             }
             catch (Exception ex)
             {
-                return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3486), StringTable.GetString(35805) + Convert.ToString(ex), StringTable.GetString(35814), "");
+                return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3486), StringTable.GetString(35805) + Convert.ToString(ex), StringTable.GetString(35814), "");
             }
 
         }

@@ -6,6 +6,7 @@ using DBUtility.PhoneInterface;
 using RALMEVEL.HashObject;
 using static Model.JsonClass;
 using Singletons;
+using DBUtility;
 
 
 namespace BLL.Interface
@@ -29,33 +30,33 @@ namespace BLL.Interface
             string procName = string.Empty;
             string test = string.Empty;
 
-            SubmitBill submit = InstanceHolder143.Call();
-            Belrator_LogModel wlm = LogModelFactory.Call();
-            BasePhoneInterface phone = SingletonHolder0573.CreatePhoneInterface(Marker055.Invoke(gbRam));
+            SubmitBill submit = new BLL.Interface.SubmitBill();
+            Belrator_LogModel wlm = new Belrator_LogModel();
+            BasePhoneInterface phone = BasePhoneInterface.GetPhoneInterface(gbRam.EditionName);
 
             Model.JsonClass.GraspBillRedAccountModel sam = gbRam;
             string strserial;
             // Use the serial as given when it is present; otherwise build one from the other two
             // request fields before it is written back onto the model.
-            if (!Holder055.Call(SharedHolder123.Invoke(gbRam)))
+            if (!string.IsNullOrEmpty(gbRam.BillTypeID))
             {
-                strserial = SharedHolder123.Invoke(gbRam);
+                strserial = gbRam.BillTypeID;
             }
             else
             {
-                strserial = EmptyHolder06.Call(SingletonHolder1053.Invoke(gbRam), SingletonHolder0733.Invoke(gbRam));
+                strserial = string.Concat(gbRam.BillType, gbRam.DbName);
             }
             // sam is the same object as gbRam, so this writes the serial onto the caller's model
             // before any later read of it.
-            Holder079.Invoke(sam, strserial);
+            sam.BillTypeID = strserial;
 
             int intSale = IntConstants.GetInt(7928);
             // When the value read here is empty the default result comes from a constant;
             // otherwise it depends only on whether it parses as an int, and intSale is never read
             // after.
-            bool useDefault = Holder055.Call(SingletonHolder1053.Invoke(gbRam))
+            bool useDefault = string.IsNullOrEmpty(gbRam.BillType)
                 ? IntConstants.GetInt(7936) != 0
-                : (IntTryParser.Call(SingletonHolder1053.Invoke(gbRam), ref intSale) ? 1 : 0) == IntConstants.GetInt(7932);
+                : (int.TryParse(gbRam.BillType, out intSale) ? 1 : 0) == IntConstants.GetInt(7932);
             // The default path sets code, msg and data from fixed strings and skips the phone
             // interface; the procedure call below still runs either way.
             if (useDefault)
@@ -66,27 +67,27 @@ namespace BLL.Interface
             }
             else
             {
-                BillRedAccountFiller.Invoke(phone, gbRam, ref code, ref msg, ref data);
+                phone.GraspBillRedAccount(gbRam, ref code, ref msg, ref data);
             }
 
             HashObject ho;
-            DBUtility.DbContext db = Choice22.Call(Marker102.Call(), SingletonHolder0733.Invoke(gbRam));
+            DBUtility.DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), gbRam.DbName);
             object objParameter;
             DataTable dt;
             int? commandTimeout = default(int?);
             try
             {
-                test = SingletonHolder1053.Invoke(gbRam);
-                objParameter = SharedHolder54.Call(InstanceHolder086.Invoke(gbRam), test);
+                test = gbRam.BillType;
+                objParameter = SharedHolder54.Call(gbRam.BillID, test);
 
                 // Only these two interface types pick a procedure; any other leaves strPORC_Name
                 // empty, and that empty name still goes to the stored procedure call below.
-                if (Marker1362.Invoke(InstanceHolder1410.Invoke(Marker055.Invoke(gbRam), IntConstants.GetInt(7940), IntConstants.GetInt(7944)), StringTable.GetString(3468)))
+                if (gbRam.EditionName.Substring(IntConstants.GetInt(7940), IntConstants.GetInt(7944)) == StringTable.GetString(3468))
                 {
                     string strCaseSale;
                     // The same two string tests choose the procedure variant in both branches, so
                     // a new variant has to be added to both.
-                    if (!Choice09.Call(SingletonHolder1053.Invoke(gbRam), StringTable.GetString(36727)) && !Choice09.Call(SingletonHolder1053.Invoke(gbRam), StringTable.GetString(24428)))
+                    if (!(gbRam.BillType == StringTable.GetString(36727)) && !(gbRam.BillType == StringTable.GetString(24428)))
                     {
                         strCaseSale = StringTable.GetString(36744);
                     }
@@ -95,12 +96,12 @@ namespace BLL.Interface
                         strCaseSale = StringTable.GetString(36763);
                     }
                     procName = strCaseSale;
-                    strPORC_Name = EmptyHolder52.Call(StringTable.GetString(36784), procName);
+                    strPORC_Name = string.Concat(StringTable.GetString(36784), procName);
                 }
-                else if (Marker1362.Invoke(Marker055.Invoke(gbRam), StringTable.GetString(31807)))
+                else if (gbRam.EditionName == StringTable.GetString(31807))
                 {
                     string strCaseSale;
-                    if (!Choice09.Call(SingletonHolder1053.Invoke(gbRam), StringTable.GetString(36727)) && !Choice09.Call(SingletonHolder1053.Invoke(gbRam), StringTable.GetString(24428)))
+                    if (!(gbRam.BillType == StringTable.GetString(36727)) && !(gbRam.BillType == StringTable.GetString(24428)))
                     {
                         strCaseSale = StringTable.GetString(37032);
                     }
@@ -109,46 +110,46 @@ namespace BLL.Interface
                         strCaseSale = StringTable.GetString(37045);
                     }
                     procName = strCaseSale;
-                    strPORC_Name = EmptyHolder52.Call(StringTable.GetString(37068), procName);
+                    strPORC_Name = string.Concat(StringTable.GetString(37068), procName);
                 }
 
                 // commandTimeout is reset here right before use, so the value set at declaration
                 // never reaches the call.
-                NullableInitializer.Reset(ref commandTimeout);
-                dt = StoredProcedureRunner.Call(db, strPORC_Name, objParameter, null, commandTimeout, (CommandType)IntConstants.GetInt(7948));
+                commandTimeout = null;
+                dt = db.ExecuteDataTable(strPORC_Name, objParameter, null, commandTimeout, (CommandType)IntConstants.GetInt(7948));
                 // remark is read from one cell of the first result only when the row count is
                 // above the threshold; otherwise it stays empty for the log.
-                if (RowCountGetter.Invoke(InstanceHolder049.Invoke(dt)) > IntConstants.GetInt(7952))
+                if (dt.Rows.Count > IntConstants.GetInt(7952))
                 {
-                    remark = Holder013.Invoke(SingletonHolder0182.Invoke(SingletonHolder1092.Invoke(InstanceHolder049.Invoke(dt), IntConstants.GetInt(7956)), IntConstants.GetInt(7960)));
+                    remark = dt.Rows[IntConstants.GetInt(7956)][IntConstants.GetInt(7960)].ToString();
                 }
             }
             finally
             {
                 // The context is released even when the procedure throws, and in that case no log
                 // entry is written.
-                if (db != null) Choice76.Invoke(db);
+                if (db != null) db.Dispose();
             }
 
-            SingletonHolder0563.Invoke(wlm, StringTable.GetString(3422));
-            Choice62.Invoke(wlm, StringTable.GetString(37326));
-            InstanceHolder12.Invoke(wlm, SingletonHolder0733.Invoke(gbRam));
-            BatchStockSetterA.Invoke(wlm, Marker055.Invoke(gbRam));
-            Holder118.Invoke(wlm, Holder014.Invoke(gbRam));
-            SingletonHolder0092.Invoke(wlm, remark);
-            InstanceHolder1403.Invoke(wlm, SingletonHolder0283.Call(InstanceHolder086.Invoke(gbRam), StringTable.GetString(4510), SingletonHolder1053.Invoke(gbRam)));
+            wlm.LogType = StringTable.GetString(3422);
+            wlm.ModuleType = StringTable.GetString(37326);
+            wlm.DbName = gbRam.DbName;
+            wlm.EditionName = gbRam.EditionName;
+            wlm.Comment = gbRam.RedReason;
+            wlm.DataCode = remark;
+            wlm.Content = string.Concat(gbRam.BillID, StringTable.GetString(4510), gbRam.BillType);
             // The log keeps a fixed text when code equals one constant and the returned data
             // otherwise.
-            InstanceHolder021.Invoke(wlm, Choice09.Call(code, StringTable.GetString(3422)) ? StringTable.GetString(37341) : data);
+            wlm.DataID = (code == StringTable.GetString(3422)) ? StringTable.GetString(37341) : data;
 
             // The submit result is not checked, so a failed log write does not change the
             // response.
-            bool flag = InstanceHolder77.Invoke(submit, wlm);
-            ho = DefaultHolder142.Call();
+            bool flag = submit.GetOpertion(wlm);
+            ho = new RALMEVEL.HashObject.HashObject();
             // The response always holds these three keys, even when they are empty.
-            Marker02.Invoke(ho, StringTable.GetString(3407), code);
-            Marker02.Invoke(ho, StringTable.GetString(3425), msg);
-            Marker02.Invoke(ho, StringTable.GetString(3440), data);
+            ho.Add(StringTable.GetString(3407), code);
+            ho.Add(StringTable.GetString(3425), msg);
+            ho.Add(StringTable.GetString(3440), data);
             return ho;
         }
     }

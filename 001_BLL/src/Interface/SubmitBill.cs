@@ -1,3 +1,5 @@
+using DBUtility.PhoneInterface;
+using DBUtility;
 namespace BLL.Interface
 {
 	using static Model.JsonClass;
@@ -26,7 +28,7 @@ namespace BLL.Interface
 
 		public DataTable ExecuteQuery(string DbName, string sql)
 		{
-			return Marker026.Invoke(InstanceHolder144.Invoke(SingletonHolder066.Invoke(DefaultHolder012.Invoke(DefaultHolder002.Invoke(), DbName), sql)), IntConstants.GetInt(8132));
+			return new DbContext(ConnectionStringProvider.GetConnection(), DbName).ExecuteDataSet(sql).Tables[IntConstants.GetInt(8132)];
 		}
 
 		public DataTable HHPosting(string DbName, string LoginID, string vchcode, string BillIndexType, string editionname)
@@ -87,17 +89,17 @@ namespace BLL.Interface
 			{
 				// The data interface is chosen by the edition carried on the request model; the
 				// same pattern is used by every method that calls CreatePhoneInterface.
-				DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = SingletonHolder0573.CreatePhoneInterface(Marker055.Invoke(model));
-				bool flag = SingletonHolder0842.Invoke(basePhoneInterface, model);
+				DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = BasePhoneInterface.GetPhoneInterface(model.EditionName);
+				bool flag = basePhoneInterface.SubmitDispatchGiveBackBillList(model);
 				if (flag)
 				{
-					return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3422), "", "", "");
+					return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3422), "", "", "");
 				}
-				return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3486), StringTable.GetString(4808), StringTable.GetString(4808), "");
+				return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3486), StringTable.GetString(4808), StringTable.GetString(4808), "");
 			}
 			catch (Exception exception)
 			{
-				return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3486), Holder013.Invoke(exception), StringTable.GetString(4826), "");
+				return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3486), exception.ToString(), StringTable.GetString(4826), "");
 			}
 		}
 
@@ -113,12 +115,12 @@ namespace BLL.Interface
 					// Entries whose type matches the marker string have a prefix joined to their
 					// amount before conversion, so both kinds are summed into the same decimal
 					// total.
-					BillGatheringWayTotal = DecimalAddHolder.Invoke(BillGatheringWayTotal, Choice09.Invoke(InstanceHolder0682.Invoke(Model[I]), StringTable.GetString(4050)) ? SingletonHolder0293.Invoke(EmptyHolder103.Invoke(StringTable.GetString(4510), InstanceHolder100.Invoke(Model[I]))) : SingletonHolder0293.Invoke(InstanceHolder100.Invoke(Model[I])));
+					BillGatheringWayTotal = BillGatheringWayTotal + ((Model[I].DispatchBackType == StringTable.GetString(4050)) ? Convert.ToDecimal(string.Concat(StringTable.GetString(4510), Model[I].PayTotal)) : Convert.ToDecimal(Model[I].PayTotal));
 				}
 			}
 			// The caller's gathering way text is parsed as a BillGatheringWayEnum member and
 			// written back as text, so an unknown name fails here rather than in the data layer.
-			BillGatheringWay = Holder013.Invoke(EnumValueHolder.Invoke(typeof(BillGatheringWayEnum), BillGatheringWay));
+			BillGatheringWay = System.Enum.Parse(typeof(BillGatheringWayEnum), BillGatheringWay).ToString();
 		}
 
 		private bool SubmitDispatchBillIndex(DispatchBill model, ref ReturnList ret)
@@ -126,30 +128,30 @@ namespace BLL.Interface
 			Belrator_BillIndex belrator_BillIndex = new Belrator_BillIndex();
 			// The returned count decides success; both branches fill the same three fields on ret
 			// so the caller can read status and message either way.
-			int count = SingletonHolder0993.Invoke(belrator_BillIndex, model);
+			int count = belrator_BillIndex.Insert_DispatchBillIndex(model);
 			if (count > IntConstants.GetInt(8216))
 			{
-				SingletonHolder061.Invoke(ret, StringTable.GetString(3422));
-				InstanceHolder0072.Invoke(ret, StringTable.GetString(38129));
-				InstanceHolder592.Invoke(ret, StringTable.GetString(38129));
+				ret.Success = StringTable.GetString(3422);
+				ret.MsgType = StringTable.GetString(38129);
+				ret.Detail = StringTable.GetString(38129);
 				return IntConstants.GetInt(8220) != 0;
 			}
-			SingletonHolder061.Invoke(ret, StringTable.GetString(3486));
-			InstanceHolder0072.Invoke(ret, StringTable.GetString(38146));
-			InstanceHolder592.Invoke(ret, StringTable.GetString(38146));
+			ret.Success = StringTable.GetString(3486);
+			ret.MsgType = StringTable.GetString(38146);
+			ret.Detail = StringTable.GetString(38146);
 			return IntConstants.GetInt(8224) != 0;
 		}
 
 		public bool DispatchOpenBillAssign(DispatchMessPublic model)
 		{
-			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = SingletonHolder0573.CreatePhoneInterface(Marker055.Invoke(model));
-			return SharedInstanceHolder099.Invoke(basePhoneInterface, model);
+			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = BasePhoneInterface.GetPhoneInterface(model.EditionName);
+			return basePhoneInterface.SubDispatchUserBill(model);
 		}
 
 		public void DispatchGraspBillComment(RootObject back)
 		{
-			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = SingletonHolder0573.CreatePhoneInterface(Marker055.Invoke(back));
-			BillCommentHolder.Invoke(basePhoneInterface, back);
+			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = BasePhoneInterface.GetPhoneInterface(back.EditionName);
+			basePhoneInterface.DispatchGraspBillComment(back);
 		}
 
 		public bool IsHHAuditBill(string DbName, string Vchtype, string vchcode, string BillDlyAccount)
@@ -176,9 +178,9 @@ namespace BLL.Interface
 		{
 			// Deletion only runs when the request's edition matches this value; for any other
 			// edition the call does nothing.
-			if (Marker1362.Invoke(Marker055.Invoke(m), StringTable.GetString(38447)))
+			if (m.EditionName == StringTable.GetString(38447))
 			{
-				this.dal.CMPJDelData(SingletonHolder0733.Invoke(m), RequestFieldHolder.Invoke(m));
+				this.dal.CMPJDelData(m.DbName, m.BillNumberID);
 			}
 		}
 
@@ -192,15 +194,15 @@ namespace BLL.Interface
 			// The draft object gathers all request fields first so the data layer receives one
 			// object instead of the long parameter list.
 			SubmitDraftBillObject objModel = new SubmitDraftBillObject();
-			InstanceHolder12.Invoke(objModel, DbName);
-			BatchStockSetterA.Invoke(objModel, EditionName);
-			Choice63.Invoke(objModel, BillNumberID);
-			SingletonHolder0892.Invoke(objModel, IfEditBill);
-			BillTypeSetterHolder.Invoke(objModel, Billtype);
+			objModel.DbName = DbName;
+			objModel.EditionName = EditionName;
+			objModel.BillNumberID = BillNumberID;
+			objModel.IfEditBill = IfEditBill;
+			objModel.BillType = Billtype;
 			// The price-track text is mapped to a flag only by comparing against one string; any
 			// other value, including null, takes the other branch.
 			int priceTrackFlag;
-			if (!Choice09.Invoke(PriceTrack, StringTable.GetString(3422)))
+			if (!(PriceTrack == StringTable.GetString(3422)))
 			{
 				priceTrackFlag = IntConstants.GetInt(8332);
 			}
@@ -208,10 +210,10 @@ namespace BLL.Interface
 			{
 				priceTrackFlag = IntConstants.GetInt(8336);
 			}
-			InstanceHolder173.Invoke(objModel, priceTrackFlag != 0);
-			Marker140.Invoke(objModel, BillImage);
-			SingletonHolder0243.Invoke(objModel, billimage2);
-			InstanceHolder353.Invoke(objModel, billimage3);
+			objModel.PriceTrack = priceTrackFlag != 0;
+			objModel.BillImage = BillImage;
+			objModel.billimage2 = billimage2;
+			objModel.billimage3 = billimage3;
 			return this.dal.ExecSubmitBill(objModel, ref Msg, ref Error, ref CmApiErrorCode);
 		}
 
@@ -227,16 +229,16 @@ namespace BLL.Interface
 
 		public RALMEVEL.HashObject.HashObject SubmitGraspBillPrintSuccess(SubmitGraspBillPrintSuccess model)
 		{
-			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = SingletonHolder0573.CreatePhoneInterface(Marker055.Invoke(model));
+			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = BasePhoneInterface.GetPhoneInterface(model.EditionName);
 			// The table created here is not read afterwards; the response depends only on the
 			// returned flag.
-			DataTable table = InstanceHolder972.NewDataTable();
-			bool flag = InstanceHolder67.Invoke(basePhoneInterface, model);
+			DataTable table = new DataTable();
+			bool flag = basePhoneInterface.SubmitGraspBillPrintSuccess(model);
 			if (flag)
 			{
-				return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3422), "", "", "");
+				return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3422), "", "", "");
 			}
-			return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3486), "", "", "");
+			return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3486), "", "", "");
 		}
 
 		public RALMEVEL.HashObject.HashObject SubmitUserLocationData(SubmitUserLocationData model)
@@ -244,62 +246,62 @@ namespace BLL.Interface
 			bool flag = this.dal.SubmitUserLocationData(model);
 			if (flag)
 			{
-				return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3422), "", "", "");
+				return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3422), "", "", "");
 			}
-			return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3486), StringTable.GetString(4808), StringTable.GetString(4808), "");
+			return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3486), StringTable.GetString(4808), StringTable.GetString(4808), "");
 		}
 
 		public RALMEVEL.HashObject.HashObject GetUserLocationMapArea(GetUserLocationMapArea model)
 		{
-			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = SingletonHolder0573.CreatePhoneInterface(Marker055.Invoke(model));
-			RALMEVEL.HashObject.HashObject obj_d = Marker093.Invoke(basePhoneInterface, model);
-			return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), StringTable.GetString(3422), "", "", obj_d);
+			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = BasePhoneInterface.GetPhoneInterface(model.EditionName);
+			RALMEVEL.HashObject.HashObject obj_d = basePhoneInterface.GetUserLocationMapArea(model);
+			return new BLL.Interface.ReturnModel().GetReturnObject(StringTable.GetString(3422), "", "", obj_d);
 		}
 
 		public bool SaveBelrator_UserSignLinkEvent(string EditionName, string DbName, string WorkBenchID, string EventID, string EventDetailID)
 		{
-			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = SingletonHolder0573.CreatePhoneInterface(EditionName);
-			DateTime now = SharedHolder81.Invoke();
+			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = BasePhoneInterface.GetPhoneInterface(EditionName);
+			DateTime now = DateTime.Now;
 			// Server time is formatted on this side before saving, so the stored event time
 			// reflects this server's clock rather than the device's.
-			string ServerTime = DefaultHolder079.Invoke(ref now, StringTable.GetString(38456));
+			string ServerTime = now.ToString(StringTable.GetString(38456));
 			// The default description comes from the database lookup; the known event IDs below
 			// replace it with fixed text, and unknown IDs keep the looked-up value.
 			string text = DefaultHolder138.Invoke(DbName, EventID);
 			string Left = EventID;
-			if (Choice09.Invoke(Left, StringTable.GetString(38495)))
+			if (Left == StringTable.GetString(38495))
 			{
 				text = StringTable.GetString(38666);
 			}
-			else if (Choice09.Invoke(Left, StringTable.GetString(38518)))
+			else if (Left == StringTable.GetString(38518))
 			{
 				text = StringTable.GetString(38675);
 			}
-			else if (Choice09.Invoke(Left, StringTable.GetString(36339)))
+			else if (Left == StringTable.GetString(36339))
 			{
 				text = StringTable.GetString(38684);
 			}
-			else if (Choice09.Invoke(Left, StringTable.GetString(38543)))
+			else if (Left == StringTable.GetString(38543))
 			{
 				text = StringTable.GetString(38693);
 			}
-			else if (Choice09.Invoke(Left, StringTable.GetString(38566)))
+			else if (Left == StringTable.GetString(38566))
 			{
 				text = StringTable.GetString(38702);
 			}
-			else if (Choice09.Invoke(Left, StringTable.GetString(38595)))
+			else if (Left == StringTable.GetString(38595))
 			{
 				text = StringTable.GetString(38711);
 			}
-			else if (Choice09.Invoke(Left, StringTable.GetString(38610)))
+			else if (Left == StringTable.GetString(38610))
 			{
 				text = StringTable.GetString(38720);
 			}
-			else if (Choice09.Invoke(Left, StringTable.GetString(38631)))
+			else if (Left == StringTable.GetString(38631))
 			{
 				text = StringTable.GetString(38727);
 			}
-			return InstanceHolder126.Invoke(basePhoneInterface, DbName, WorkBenchID, ServerTime, EventID, text, EventDetailID);
+			return basePhoneInterface.SaveBelrator_UserSignLinkEvent(DbName, WorkBenchID, ServerTime, EventID, text, EventDetailID);
 		}
 
 		public int UpdateBillTime(string DbName, string BillNumberID, string ColumnName)
@@ -314,21 +316,21 @@ namespace BLL.Interface
 
 		public bool GetOpertion(Belrator_LogModel model)
 		{
-			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = SingletonHolder0573.CreatePhoneInterface(Marker055.Invoke(model));
-			return InstanceHolder492.Invoke(basePhoneInterface, model);
+			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = BasePhoneInterface.GetPhoneInterface(model.EditionName);
+			return basePhoneInterface.GetOpertion(model);
 		}
 
 		public SubmitCheckControlItem ForcedToSubmitBill(SubmitCheckModel Model)
 		{
-			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = SingletonHolder0573.CreatePhoneInterface(Marker055.Invoke(Model));
+			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = BasePhoneInterface.GetPhoneInterface(Model.EditionName);
 			// The right looked up here decides whether any checks run at all; a matching value
 			// returns an empty control item without touching the stored bill checks.
-			string AppFunctionRightName = Holder063.Invoke(basePhoneInterface, InstanceHolder1174.Invoke(Model), StringTable.GetString(38738));
-			if (Choice09.Invoke(AppFunctionRightName, StringTable.GetString(38805)))
+			string AppFunctionRightName = Holder063.Invoke(basePhoneInterface, Model, StringTable.GetString(38738));
+			if (AppFunctionRightName == StringTable.GetString(38805))
 			{
 				return new SubmitCheckControlItem();
 			}
-			SubmitCheckControlItem checkResult = SingletonHolder137.Invoke(basePhoneInterface, Model);
+			SubmitCheckControlItem checkResult = basePhoneInterface.ForcedToSubmitBill(Model);
 			// These flags are written only after the check result has been read, so the check
 			// itself runs with whatever settings the interface was created with.
 			basePhoneInterface.VirtualInventoryNegativeControlBool = IntConstants.GetInt(8384) != 0;
@@ -346,16 +348,16 @@ namespace BLL.Interface
 			// The negative-stock and price flags above are set before this branch so the follow-up
 			// call on the same interface runs under the same check settings that were set on it;
 			// moving them after the call would change what it sees.
-			if ((DefaultValueHolder094.Invoke(Choice50.Invoke(checkResult)) ? 1 : 0) == IntConstants.GetInt(8432))
+			if ((string.IsNullOrEmpty(checkResult.ControlItem) ? 1 : 0) == IntConstants.GetInt(8432))
 			{
-				if ((Holder055.Invoke(SingletonHolder142.Invoke(Model)) ? 1 : 0) == IntConstants.GetInt(8436))
+				if ((string.IsNullOrEmpty(Model.GraspBillID) ? 1 : 0) == IntConstants.GetInt(8436))
 				{
-					bool processValue = ProcessValueHolder.Invoke(basePhoneInterface, Model);
+					bool processValue = basePhoneInterface.ProcessForcedSubmitBill(Model);
 					// A failure of the follow-up step only produces a message; the check result
 					// returned to the caller is the same either way.
 					if ((processValue ? 1 : 0) == IntConstants.GetInt(8440))
 					{
-						MessageHolder.Invoke(StringTable.GetString(38808));
+						DBUtility.LogHelper.Error(StringTable.GetString(38808));
 					}
 				}
 			}
@@ -364,30 +366,30 @@ namespace BLL.Interface
 
 		public string GetRALMEVEL_LogBillCode(string DBName, string BillID, string BIllTypeID, string BillType, string EditTionName)
 		{
-			DBUtility.PhoneInterface.BasePhoneInterface localhost = SingletonHolder0573.CreatePhoneInterface(EditTionName);
-			return SingletonHolder0372.Invoke(localhost, DBName, BillID, BIllTypeID, BillType, EditTionName);
+			DBUtility.PhoneInterface.BasePhoneInterface localhost = BasePhoneInterface.GetPhoneInterface(EditTionName);
+			return localhost.GetRALMEVEL_LogBillCode(DBName, BillID, BIllTypeID, BillType, EditTionName);
 		}
 
 		public RALMEVEL.HashObject.HashObject GetGraspBillBaseInfoPermission(GetGraspBillBaseInfoPermissionReqModel Model)
 		{
-			DBUtility.PhoneInterface.BasePhoneInterface localhost = SingletonHolder0573.CreatePhoneInterface(Marker055.Invoke(Model));
+			DBUtility.PhoneInterface.BasePhoneInterface localhost = BasePhoneInterface.GetPhoneInterface(Model.EditionName);
 			string AppFunctionRightValue = StringTable.GetString(3422);
 			string RightListString = "";
 			int BillApplyControlInt = IntConstants.GetInt(8444);
 			Dictionary<string, object> obj_obj = new Dictionary<string, object>();
 			// The call fills BillApplyControlInt through ref, so its starting value only survives
 			// if the data layer leaves it unchanged.
-			AppFunctionRightValue = Marker98.Invoke(this.dal, Model, ref BillApplyControlInt);
+			AppFunctionRightValue = this.dal.GetGraspBillBaseInfoPermission(Model, ref BillApplyControlInt);
 			// The right list text is only filled when the returned right value matches; otherwise
 			// the response carries an empty list string.
-			if (StringEmptyCheck.Invoke(AppFunctionRightValue, StringTable.GetString(3422)))
+			if (AppFunctionRightValue == StringTable.GetString(3422))
 			{
 				RightListString = StringTable.GetString(38837);
 			}
 			// The control value is added to the response's extra data under a fixed key, alongside
 			// the right value in the status field.
-			InstanceHolder79.Invoke(obj_obj, StringTable.GetString(38868), InstanceHolder1255.Invoke(ref BillApplyControlInt));
-			return ResponseBuilder.BuildResponse(Marker054.NewReturnModel(), AppFunctionRightValue, "", RightListString, obj_obj);
+			obj_obj.Add(StringTable.GetString(38868), InstanceHolder1255.Invoke(ref BillApplyControlInt));
+			return new BLL.Interface.ReturnModel().GetReturnObject(AppFunctionRightValue, "", RightListString, obj_obj);
 		}
 	}
 }

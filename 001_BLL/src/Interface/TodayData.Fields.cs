@@ -174,10 +174,8 @@ namespace MobileBaseInterface.Model
 namespace Singletons
 {
     // The forced bill submit's right, sign-link event name and follow-up calls: the edition's.
-    internal static class InstanceHolder1174 { internal static SubmitCheckModel Invoke(SubmitCheckModel m) { return m; } }
     internal static class Holder063 { internal static string Invoke(BasePhoneInterface p, SubmitCheckModel m, string rightName) { return p.GetAppFunctionRight(m.DbName, m.LoginID, rightName); } }
     internal static class DefaultHolder138 { internal static string Invoke(string DbName, string EventID) { return PhoneInterfaceManger.getPhoneInterfaceVersion(DbName).GetUserSignLinkEventName(DbName, EventID); } }
-    internal static class ProcessValueHolder { internal static bool Invoke(BasePhoneInterface p, SubmitCheckModel m) { return p.ProcessForcedSubmitBill(m); } }
 }
 
 namespace BLL

@@ -32,7 +32,7 @@ namespace BLL.Interface
             dt = SetSelectFieldDataTable(new Dal.Interface.TodayData().GetSelectField(), dt, StringTable.GetString(6052));
             if (dt.Rows.Count > 0)
             {
-                return PhoneCreateHashObject(Marker054.NewReturnModel(),
+                return PhoneCreateHashObject(new BLL.Interface.ReturnModel(),
                      StringTable.GetString(3422), "", "",
                     new Dal.Interface.TodayData().GetRow(new Dal.Interface.TodayData().GetSelectField(), dt, dt.Rows[0]));
             }
@@ -40,7 +40,7 @@ namespace BLL.Interface
                 // With no rows a blank DataRow from the filtered table is passed, so the reply
                 // still carries every selected field with empty values instead of failing on
                 // Rows[0].
-                return PhoneCreateHashObject(Marker054.NewReturnModel(),
+                return PhoneCreateHashObject(new BLL.Interface.ReturnModel(),
                      StringTable.GetString(3422), "", "",
                     new Dal.Interface.TodayData().GetRow(new Dal.Interface.TodayData().GetSelectField(), dt, dt.NewRow()));
             }
@@ -125,7 +125,7 @@ namespace BLL.Interface
             ListDatam.Add("List4", ListData4);
             ListDatam.Add("List5", ListData5);
             ListDatam.Add("List6", ListData6);
-            return PhoneCreateHashObject(Marker054.NewReturnModel(),
+            return PhoneCreateHashObject(new BLL.Interface.ReturnModel(),
                       StringTable.GetString(3422), "", "",
                      ListDatam);
         }
@@ -159,7 +159,7 @@ namespace BLL.Interface
                 ListData["ShowType"] = dt.Rows[0]["ShowType"].ToString();
                 ListData["LinkType"] = dt.Rows[0]["LinkType"].ToString();
             }
-            return PhoneCreateHashObject(Marker054.NewReturnModel(),
+            return PhoneCreateHashObject(new BLL.Interface.ReturnModel(),
                     StringTable.GetString(3422), "", "",
                     ListData);
         }

@@ -1,3 +1,4 @@
+using System;
 namespace BLL.Properties
 {
 	[System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -19,9 +20,7 @@ namespace BLL.Properties
 				{
 					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(
 						Singletons.StringTable.GetString(3341),
-						Singletons.SharedHolder065.GetAssembly(
-							Singletons.DefaultHolder034.GetTypeFromHandle(
-								Singletons.ResourcesHandle.GetTypeHandle())));
+						Type.GetTypeFromHandle(typeof(BLL.Properties.Resources).TypeHandle).Assembly);
 					resourceMan = temp;
 				}
 				return resourceMan;
@@ -48,7 +47,7 @@ namespace BLL.Properties
 				object obj = global::BLL.Properties.Resources.ResourceManager
 					.GetObject(Singletons.StringTable.GetString(3390),
 						resourceCulture);
-				return Singletons.ByteArrayCaster.CastToByteArray(obj);
+				return (byte[])obj;
 			}
 		}
 	}

@@ -17,7 +17,7 @@ namespace WELRENIX
            /// </summary>
            public override bool Initial_Belrator_UserLimitNew()
         {
-            return InstanceHolder127.CheckUserLimit(this, LimitConfig.UserLimitKey);
+            return InitialLimit(LimitConfig.UserLimitKey);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using App;
+using DBUtility;
 
 namespace WELRENIX
 {
@@ -132,11 +133,11 @@ namespace WELRENIX
             string allText = ArrayJoiner.Invoke(sArray);
             // The caller's SqlStr is merged here, after all builder output has been gathered. Per
             // the method summary, callers pass "" when they have no extra SQL.
-            allText = InstanceHolder114.Invoke(allText, SqlStr);
+            allText = string.Concat(allText, SqlStr);
             // The same merge routine combines InstallDataScript with the merged text before it is
             // handed on. This combined string is used only for this call and is not stored back
             // into allText.
-            SharedHolder11.Invoke(InstanceHolder114.Invoke(InstallDataScript, allText));
+            DbHelperSQL.ExecuteSql(string.Concat(InstallDataScript, allText));
             // The result is computed from allText without the InstallDataScript part. The
             // converted count is compared with the threshold at key 33176, and the value read at
             // key 33184 or 33180 is chosen. The method returns true exactly when the chosen value

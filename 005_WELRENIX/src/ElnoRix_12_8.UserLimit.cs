@@ -10,7 +10,7 @@ namespace WELRENIX
         public override bool Initial_Belrator_UserLimitNew()
         {
             // Returns the helper's result directly as whether use is allowed.
-            return SingletonHolder1382.Invoke(this, LimitConfig.UserLimitKey);
+            return InitialLimit(LimitConfig.UserLimitKey);
         }
     }
 }

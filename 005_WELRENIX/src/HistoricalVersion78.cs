@@ -84,72 +84,72 @@ namespace WELRENIX
 				// Each call appends a fragment built from a table, a column and two further
 				// arguments. The order of these calls is the order the fragments appear in the
 				// final text.
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1370726), StringTable.Get(1292265), StringTable.Get(1124716), StringTable.Get(1235629)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235746), StringTable.Get(1292265), StringTable.Get(1124716), StringTable.Get(1235629)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1370771), StringTable.Get(1292265), StringTable.Get(1124716), StringTable.Get(1235629)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1292443), StringTable.Get(1187373), StringTable.Get(1158060), StringTable.Get(1235629)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1292443), StringTable.Get(1370824), StringTable.Get(1158060), StringTable.Get(1235629)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1292443), StringTable.Get(1370851), StringTable.Get(1158060), StringTable.Get(1235629)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1292443), StringTable.Get(1370874), StringTable.Get(1158060), StringTable.Get(1235629)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1292443), StringTable.Get(1370907), StringTable.Get(1158060), StringTable.Get(1235629)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1292443), StringTable.Get(1244797), StringTable.Get(1244137), StringTable.Get(1235629)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1124664), StringTable.Get(1370936), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1244067), StringTable.Get(1370965), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1244067), StringTable.Get(1371000), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1244067), StringTable.Get(1371035), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1244067), StringTable.Get(1371070), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1244067), StringTable.Get(1371105), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1244501), StringTable.Get(1204870), StringTable.Get(1187763), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1244501), StringTable.Get(1371140), StringTable.Get(1187763), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1293515), StringTable.Get(1292078), StringTable.Get(1124993), StringTable.Get(1205092)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1293515), StringTable.Get(1371157), StringTable.Get(1124993), StringTable.Get(1205092)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1293515), StringTable.Get(1371190), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1293515), StringTable.Get(1371217), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1293515), StringTable.Get(1371252), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1371285), StringTable.Get(1371334), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371355), StringTable.Get(1158060), StringTable.Get(1371380)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1236593), StringTable.Get(1158060), StringTable.Get(1371380)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371403), StringTable.Get(1158060), StringTable.Get(1371380)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371436), StringTable.Get(1158060), StringTable.Get(1371380)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1244654), StringTable.Get(1124993), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371473), StringTable.Get(1124993), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371490), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1292078), StringTable.Get(1371519), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371528), StringTable.Get(1371519), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1244200), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371573), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371600), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371625), StringTable.Get(1124993), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371660), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1235299), StringTable.Get(1371695), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1371726), StringTable.Get(1371799), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1371726), StringTable.Get(1371824), StringTable.Get(1158364), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1371853), StringTable.Get(1371900), StringTable.Get(1124993), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1371937), StringTable.Get(1371982), StringTable.Get(1124993), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372013), StringTable.Get(1372086), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1157923), StringTable.Get(1235614), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372111), StringTable.Get(1371982), StringTable.Get(1124993), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1292325), StringTable.Get(1372162), StringTable.Get(1124993), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1124664), StringTable.Get(1372181), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372200), StringTable.Get(1372237), StringTable.Get(1124993), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372254), StringTable.Get(1372299), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372254), StringTable.Get(1372326), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372254), StringTable.Get(1372351), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372254), StringTable.Get(1372368), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372254), StringTable.Get(1372385), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372254), StringTable.Get(1244200), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372254), StringTable.Get(1372406), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372254), StringTable.Get(1372431), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372254), StringTable.Get(1372450), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372467), StringTable.Get(1372502), StringTable.Get(1124993), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372467), StringTable.Get(1372519), StringTable.Get(1124993), StringTable.Get(1187790)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372467), StringTable.Get(1372540), StringTable.Get(1244137), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1370726), StringTable.Get(1292265), StringTable.Get(1124716), StringTable.Get(1235629)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235746), StringTable.Get(1292265), StringTable.Get(1124716), StringTable.Get(1235629)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1370771), StringTable.Get(1292265), StringTable.Get(1124716), StringTable.Get(1235629)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1292443), StringTable.Get(1187373), StringTable.Get(1158060), StringTable.Get(1235629)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1292443), StringTable.Get(1370824), StringTable.Get(1158060), StringTable.Get(1235629)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1292443), StringTable.Get(1370851), StringTable.Get(1158060), StringTable.Get(1235629)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1292443), StringTable.Get(1370874), StringTable.Get(1158060), StringTable.Get(1235629)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1292443), StringTable.Get(1370907), StringTable.Get(1158060), StringTable.Get(1235629)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1292443), StringTable.Get(1244797), StringTable.Get(1244137), StringTable.Get(1235629)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1124664), StringTable.Get(1370936), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1244067), StringTable.Get(1370965), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1244067), StringTable.Get(1371000), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1244067), StringTable.Get(1371035), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1244067), StringTable.Get(1371070), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1244067), StringTable.Get(1371105), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1244501), StringTable.Get(1204870), StringTable.Get(1187763), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1244501), StringTable.Get(1371140), StringTable.Get(1187763), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1293515), StringTable.Get(1292078), StringTable.Get(1124993), StringTable.Get(1205092)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1293515), StringTable.Get(1371157), StringTable.Get(1124993), StringTable.Get(1205092)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1293515), StringTable.Get(1371190), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1293515), StringTable.Get(1371217), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1293515), StringTable.Get(1371252), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1371285), StringTable.Get(1371334), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371355), StringTable.Get(1158060), StringTable.Get(1371380)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1236593), StringTable.Get(1158060), StringTable.Get(1371380)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371403), StringTable.Get(1158060), StringTable.Get(1371380)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371436), StringTable.Get(1158060), StringTable.Get(1371380)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1244654), StringTable.Get(1124993), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371473), StringTable.Get(1124993), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371490), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1292078), StringTable.Get(1371519), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371528), StringTable.Get(1371519), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1244200), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371573), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371600), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371625), StringTable.Get(1124993), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371660), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1235299), StringTable.Get(1371695), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1371726), StringTable.Get(1371799), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1371726), StringTable.Get(1371824), StringTable.Get(1158364), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1371853), StringTable.Get(1371900), StringTable.Get(1124993), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1371937), StringTable.Get(1371982), StringTable.Get(1124993), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372013), StringTable.Get(1372086), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1157923), StringTable.Get(1235614), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372111), StringTable.Get(1371982), StringTable.Get(1124993), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1292325), StringTable.Get(1372162), StringTable.Get(1124993), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1124664), StringTable.Get(1372181), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372200), StringTable.Get(1372237), StringTable.Get(1124993), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372254), StringTable.Get(1372299), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372254), StringTable.Get(1372326), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372254), StringTable.Get(1372351), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372254), StringTable.Get(1372368), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372254), StringTable.Get(1372385), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372254), StringTable.Get(1244200), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372254), StringTable.Get(1372406), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372254), StringTable.Get(1372431), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372254), StringTable.Get(1372450), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372467), StringTable.Get(1372502), StringTable.Get(1124993), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372467), StringTable.Get(1372519), StringTable.Get(1124993), StringTable.Get(1187790)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372467), StringTable.Get(1372540), StringTable.Get(1244137), StringTable.Get(1158022)));
 				// These three use AppendLine instead of Append, so their fragments end with a line
 				// break. The fragments around them do not.
-				strSql.AppendLine(SingletonHolder035.Invoke(ins, StringTable.Get(1187336), StringTable.Get(1372559), StringTable.Get(1124716), StringTable.Get(1158022)));
-				strSql.AppendLine(SingletonHolder035.Invoke(ins, StringTable.Get(1187336), StringTable.Get(1372594), StringTable.Get(1158060), StringTable.Get(1158022)));
-				strSql.AppendLine(SingletonHolder035.Invoke(ins, StringTable.Get(1187336), StringTable.Get(1372629), StringTable.Get(1124993), StringTable.Get(1372654)));
-				strSql.Append(SingletonHolder035.Invoke(ins, StringTable.Get(1372675), StringTable.Get(970505), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.AppendLine(ins.AddColumn(StringTable.Get(1187336), StringTable.Get(1372559), StringTable.Get(1124716), StringTable.Get(1158022)));
+				strSql.AppendLine(ins.AddColumn(StringTable.Get(1187336), StringTable.Get(1372594), StringTable.Get(1158060), StringTable.Get(1158022)));
+				strSql.AppendLine(ins.AddColumn(StringTable.Get(1187336), StringTable.Get(1372629), StringTable.Get(1124993), StringTable.Get(1372654)));
+				strSql.Append(ins.AddColumn(StringTable.Get(1372675), StringTable.Get(970505), StringTable.Get(1124716), StringTable.Get(1158022)));
 				// dataSql is built and executed immediately, before any of the strSql fragments
 				// below are added. It is therefore applied even if a later step throws.
 				dataSql = new StringBuilder();
@@ -171,7 +171,7 @@ namespace WELRENIX
 				strSql.Append(DataScriptBuilder.Invoke(ins, StringTable.Get(1222316), StringTable.Get(1370421), StringTable.Get(1374104)));
 				// The combined text is strSql, then fieldSql, then dataSql, in that order. dataSql
 				// is included here even though it was already executed above.
-				SingletonHolder115.Invoke(string.Concat(strSql.ToString(), fieldSql.ToString(), dataSql.ToString()), versionScript);
+				Install.ExecuteVersionScript(string.Concat(strSql.ToString(), fieldSql.ToString(), dataSql.ToString()), versionScript);
 				return true;
 			}
 			catch (Exception ex)
@@ -197,7 +197,7 @@ namespace WELRENIX
 				// The builder is not cleared after this call, so these first two lines stay in
 				// strSql and run a second time with the full script at the end of the method.
 				DbHelperSQL.ExecuteSql(strSql.ToString());
-				bool hasNewTableInNoSipRegJob = SingletonHolder0702.Invoke(this);
+				bool hasNewTableInNoSipRegJob = TableStructure();
 				// Only databases upgraded from a version below 97 get this extra statement. The
 				// threshold after it comes from NumberTable, so the two checks can differ.
 				if (version < 97)
@@ -326,7 +326,7 @@ namespace WELRENIX
 				strSql.AppendLine(StringTable.Get(1403430));
 				// The finished text is handed over together with versionScript before it is
 				// executed. If ExecuteSql then throws, this call has already happened.
-				SingletonHolder115.Invoke(strSql.ToString(), versionScript);
+				Install.ExecuteVersionScript(strSql.ToString(), versionScript);
 				// Runs everything appended since the start of the method, including the two lines
 				// already executed at line 162.
 				DbHelperSQL.ExecuteSql(strSql.ToString());
@@ -356,7 +356,7 @@ namespace WELRENIX
 				strSql = DBUtility.StringPlus.NoCRLF2(strSql, DBUtility.StringPlus.NoCRLF(StringTable.Get(1441737)));
 				// This hand-over happens before execution, so it still takes place when ExecuteSql
 				// throws.
-				SingletonHolder115.Invoke(strSql, versionScript);
+				Install.ExecuteVersionScript(strSql, versionScript);
 				DbHelperSQL.ExecuteSql(strSql.ToString());
 				return true;
 			}

@@ -49,22 +49,6 @@ namespace WELRENIX
         }
     }
 
-    internal static class InstanceHolder114
-    {
-        public static string Invoke(string first, string second)
-        {
-            return string.Concat(first, second);
-        }
-    }
-
-    internal static class SharedHolder11
-    {
-        public static int Invoke(string sql)
-        {
-            return DbHelperSQL.ExecuteSql(sql);
-        }
-    }
-
     internal static class IntConverter
     {
         public static int Invoke(object value)
@@ -92,47 +76,6 @@ namespace WELRENIX
         public static Initial_SQLTableInstallData Invoke()
         {
             return new Initial_SQLTableInstallData();
-        }
-    }
-
-    /// <summary>The user-limit check of an edition installer.</summary>
-    internal static class InstanceHolder127
-    {
-        public static bool CheckUserLimit(BasePhoneInterface installer, string limitKey)
-        {
-            return installer.InitialLimit(limitKey);
-        }
-    }
-
-    internal static class SingletonHolder1382
-    {
-        public static bool Invoke(BasePhoneInterface installer, string limitKey)
-        {
-            return InstanceHolder127.CheckUserLimit(installer, limitKey);
-        }
-    }
-
-    internal static class SingletonHolder035
-    {
-        public static string Invoke(Install ins, string tableName, string columnName, string dataType, string constraint)
-        {
-            return ins.AddColumn(tableName, columnName, dataType, constraint);
-        }
-    }
-
-    internal static class SingletonHolder0702
-    {
-        public static bool Invoke(HistoricalVersion78 version)
-        {
-            return version.TableStructure();
-        }
-    }
-
-    internal static class SingletonHolder115
-    {
-        public static int Invoke(string sql, string versionScript)
-        {
-            return Install.ExecuteVersionScript(sql, versionScript);
         }
     }
 

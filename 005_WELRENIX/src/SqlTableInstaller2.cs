@@ -1,5 +1,6 @@
 using App;
 using System;
+using DBUtility;
 
 namespace WELRENIX
 {
@@ -291,7 +292,7 @@ namespace WELRENIX
             // Runs the assembled script against the InstallDataScript target. The return value of
             // the inner call is passed straight on and is not checked here. Success is judged only
             // by the count on the next line.
-            SharedHolder11.Invoke(InstanceHolder114.Invoke(InstallDataScript, SQLDataScript));
+            DbHelperSQL.ExecuteSql(string.Concat(InstallDataScript, SQLDataScript));
             // The ternary picks one of two table numbers and the method returns whether the picked
             // one is non-zero. The comparison is strictly greater than, so a count equal to the
             // threshold takes the second branch. Which branch means success depends only on the

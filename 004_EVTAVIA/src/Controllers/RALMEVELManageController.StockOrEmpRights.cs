@@ -2,6 +2,7 @@ using Singletons;
 using System;
 using System.Data;
 using System.Web.Mvc;
+using DBUtility.WEBEditionName;
 
 namespace EVTAVIA.Controllers
 {
@@ -19,7 +20,7 @@ namespace EVTAVIA.Controllers
             {
                 string keyValue = Convert.ToString(ViewData[StringTable.Get(83911)]).Replace("'", "''");
                 string sql = StringTable.Get(603743) + keyValue + StringTable.Get(115871);
-                DataTable dt = InstanceHolder1332.Invoke(StaticHolder0362.Invoke(Holder0704.Invoke(this)), sql, InstanceHolder052.Invoke(this));
+                DataTable dt = WEBEditionNameFactory.Create(EditionName).GetDataTable(sql, DbName);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     ViewData[StringTable.Get(603830)] = dt.Rows[0][StringTable.Get(603845)].ToString();
@@ -34,7 +35,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception e)
             {
-                return Holder034.Invoke(this, InstanceHolder0218.Invoke(e));
+                return Holder034.Invoke(this, e.Message);
             }
         }
     }

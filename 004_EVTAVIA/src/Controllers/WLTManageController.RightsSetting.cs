@@ -8,6 +8,7 @@ using System.Web;
 using System.Web.Mvc;
 using Singletons;
 using static EVTAVIA.Common;
+using DBUtility.WEBEditionName;
 
 namespace EVTAVIA.Controllers
 {
@@ -28,9 +29,9 @@ namespace EVTAVIA.Controllers
                 string userid = Request.Form[StringTable.Get(595815)].ToString();
                 int loginid = ConvertHelper.CInt(Request.Form[StringTable.Get(164830)]);
 
-                if ((Sentinel0473.Call(userid) ? 1 : 0) == IntConstants.Get(111492))
+                if ((string.IsNullOrEmpty(userid) ? 1 : 0) == IntConstants.Get(111492))
                 {
-                    int result = ValueHolder134.Invoke(StaticHolder0362.Call(Holder0704.Call(this)), userid, loginid, InstanceHolder052.Call(this));
+                    int result = WEBEditionNameFactory.Create(EditionName).DeleteUserRights(userid, loginid, DbName);
                     return Json(StringTable.Get(119370));
                 }
                 else
@@ -50,14 +51,14 @@ namespace EVTAVIA.Controllers
 
             // This action has no try block, so a failed lookup or a missing table index here
             // surfaces as an unhandled error.
-            DataTable dtPj = Holder1274.Invoke(Holder0425.Call(Holder0132.Call(), InstanceHolder052.Call(this)), StringTable.Get(595830)).Tables[IntConstants.Get(111520)];
-            DataTable dtYj = Holder1274.Invoke(Holder0425.Call(Holder0132.Call(), InstanceHolder052.Call(this)), StringTable.Get(596278)).Tables[IntConstants.Get(111524)];
+            DataTable dtPj = DbHelperFactory.Instance.GetHelper(DbName).Query(StringTable.Get(595830)).Tables[IntConstants.Get(111520)];
+            DataTable dtYj = DbHelperFactory.Instance.GetHelper(DbName).Query(StringTable.Get(596278)).Tables[IntConstants.Get(111524)];
 
             ViewData[StringTable.Get(596678)] = DataToJson.BulidRows(dtPj);
             ViewData[StringTable.Get(596699)] = DataToJson.BulidRows(dtYj);
             ViewData[StringTable.Get(214954)] = StringTable.Get(224424);
 
-            DataTable dtQJ = StaticHolder103.Invoke(StaticHolder0362.Call(Holder0704.Call(this)), InstanceHolder052.Call(this));
+            DataTable dtQJ = WEBEditionNameFactory.Create(EditionName).GetDataTable("select * from WLTRights order by LoginID, RightsID", DbName);
             ViewData[StringTable.Get(596720)] = dtQJ;
             return View();
         }
@@ -66,7 +67,7 @@ namespace EVTAVIA.Controllers
         {
             try
             {
-                if ((Sentinel0473.Call(Request[StringTable.Get(598937)]) ? 1 : 0) == IntConstants.Get(111676))
+                if ((string.IsNullOrEmpty(Request[StringTable.Get(598937)]) ? 1 : 0) == IntConstants.Get(111676))
                 {
                     StringBuilder sbRights = new StringBuilder();
                     string rq = Request[StringTable.Get(598937)];
@@ -81,11 +82,11 @@ namespace EVTAVIA.Controllers
                         char[] itemSeparator = new char[IntConstants.Get(111696)];
                         itemSeparator[IntConstants.Get(111700)] = (char)IntConstants.Get(111704);
                         string[] arr1 = arr0[i].Split(itemSeparator);
-                        sbRights.Append(StaticHolder0222.Invoke(StaticHolder0362.Call(Holder0704.Call(this)), arr1[IntConstants.Get(111708)], arr1[IntConstants.Get(111712)], arr1[IntConstants.Get(111716)]));
+                        sbRights.Append(StaticHolder0222.Invoke(WEBEditionNameFactory.Create(EditionName), arr1[IntConstants.Get(111708)], arr1[IntConstants.Get(111712)], arr1[IntConstants.Get(111716)]));
                     }
                     // All entries are joined and saved in one call, so the whole batch goes
                     // through a single save.
-                    int yj = EmptyHolder130.Invoke(StaticHolder0362.Call(Holder0704.Call(this)), sbRights.ToString(), InstanceHolder052.Call(this));
+                    int yj = EmptyHolder130.Invoke(WEBEditionNameFactory.Create(EditionName), sbRights.ToString(), DbName);
                     // The count returned by the save picks which of the two result messages is
                     // sent.
                     return yj > IntConstants.Get(111724) ? Json(StringTable.Get(118636)) : Json(StringTable.Get(118647));

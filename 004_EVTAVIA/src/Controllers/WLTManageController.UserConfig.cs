@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using BLL;
 using DBUtility;
 using Singletons;
+using DBUtility.WEBEditionName;
 
 namespace EVTAVIA.Controllers
 {
@@ -15,105 +16,105 @@ namespace EVTAVIA.Controllers
     {
         public string GetUserPlatformStyleFieldOfSysID(string styleID)
         {
-            if ((Sentinel0473.Invoke(styleID) ? 1 : 0) == IntConstants.Get(149004))
+            if ((string.IsNullOrEmpty(styleID) ? 1 : 0) == IntConstants.Get(149004))
             {
-                string sql = ConstantHolder060.Invoke(StringTable.Get(846424), (styleID ?? string.Empty).Replace("'", "''"));
-                DataTable fieldTable = InstanceHolder120.Call(InstanceHolder0348.Call(Holder1274.Call(Holder0425.Invoke(Holder0132.Invoke(), InstanceHolder052.Invoke(this)), sql)), IntConstants.Get(149008));
-                sql = ConstantHolder060.Invoke(StringTable.Get(846888), (styleID ?? string.Empty).Replace("'", "''"));
-                DataTable treeTable = InstanceHolder120.Call(InstanceHolder0348.Call(Holder1274.Call(Holder0425.Invoke(Holder0132.Invoke(), InstanceHolder052.Invoke(this)), sql)), IntConstants.Get(149012));
+                string sql = string.Format(StringTable.Get(846424), (styleID ?? string.Empty).Replace("'", "''"));
+                DataTable fieldTable = DbHelperFactory.Instance.GetHelper(DbName).Query(sql).Tables[IntConstants.Get(149008)];
+                sql = string.Format(StringTable.Get(846888), (styleID ?? string.Empty).Replace("'", "''"));
+                DataTable treeTable = DbHelperFactory.Instance.GetHelper(DbName).Query(sql).Tables[IntConstants.Get(149012)];
 
-                return StaticHolder1462.Invoke(Sentinel1373.Invoke(IntConstants.Get(149016), StaticHolder1462.Invoke(fieldTable), StaticHolder1462.Invoke(treeTable)));
+                return JsonConvert.SerializeObject(Sentinel1373.Invoke(IntConstants.Get(149016), JsonConvert.SerializeObject(fieldTable), JsonConvert.SerializeObject(treeTable)));
             }
             else
             {
-                return StaticHolder1462.Invoke(InstanceHolder1325.Invoke(IntConstants.Get(149020)));
+                return JsonConvert.SerializeObject(InstanceHolder1325.Invoke(IntConstants.Get(149020)));
             }
         }
         public string InitUserConfig(string type, string loginID)
         {
-            DataTable userConfig = InstanceHolder0074.Invoke();
-            if (SingletonHolder0238.Invoke(type, StringTable.Get(88659)))
+            DataTable userConfig = new DataTable();
+            if (string.Equals(type, StringTable.Get(88659)))
             {
-                StaticHolder078.Invoke(this, loginID);
-                string configSql = ConstantHolder060.Invoke(StringTable.Get(849322), (loginID ?? string.Empty).Replace("'", "''"));
-                userConfig = InstanceHolder0137.Call(Holder0425.Invoke(Holder0132.Invoke(), InstanceHolder052.Invoke(this)), configSql);
+                DBUtility.LogHelper.WriteStringLog("InitUserConfig", loginID);
+                string configSql = string.Format(StringTable.Get(849322), (loginID ?? string.Empty).Replace("'", "''"));
+                userConfig = DbHelperFactory.Instance.GetHelper(DbName).GetDataTable(configSql);
             }
-            string userID = SingletonHolder0525.Invoke(this);
-            DataTable typeTable = RoleTypeQuery.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), InstanceHolder052.Invoke(this));
-            DataTable userTable = InstanceHolder0169.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), InstanceHolder052.Invoke(this));
-            DataTable headerTable = InstanceHolder0074.Invoke();
-            if (StaticHolder0492.Call(EmptyHolder67.Call(userConfig)) > IntConstants.Get(149024))
+            string userID = UserID;
+            DataTable typeTable = WEBEditionNameFactory.Create(EditionName).GetStypeList(DbName);
+            DataTable userTable = WEBEditionNameFactory.Create(EditionName).GetLoginUserList(DbName);
+            DataTable headerTable = new DataTable();
+            if (userConfig.Rows.Count > IntConstants.Get(149024))
             {
-                string headerValue = SelfInstanceHolder106.Call(RowFieldReader.Call(InstanceHolder082.Call(EmptyHolder67.Call(userConfig), IntConstants.Get(149028)), StringTable.Get(852640)));
+                string headerValue = Convert.ToString(userConfig.Rows[IntConstants.Get(149028)][StringTable.Get(852640)]);
                 headerTable = JsonConvert.DeserializeObject<DataTable>(InstanceHolder832.Invoke(this, headerValue));
             }
-            DataTable fieldTable = InstanceHolder120.Call(InstanceHolder0348.Call(Holder1274.Call(Holder0425.Invoke(Holder0132.Invoke(), InstanceHolder052.Invoke(this)), StringTable.Get(852669))), IntConstants.Get(149032));
-            DataTable treeUserTable = InstanceHolder0933.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), InstanceHolder052.Invoke(this), loginID, StringTable.Get(852790));
-            DataTable dictionaryTable = InstanceHolder120.Call(InstanceHolder0348.Call(Holder1274.Call(Holder0425.Invoke(Holder0132.Invoke(), InstanceHolder052.Invoke(this)), StringTable.Get(590440))), IntConstants.Get(149036));
-            string formatSql = Holder0922.Invoke(StringTable.Get(590831), ObjectArrayFactory.CreateArray(IntConstants.Get(149040)));
-            DataTable styleTable = InstanceHolder0077.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), InstanceHolder052.Invoke(this));
-            DataTable formatTable = InstanceHolder120.Call(InstanceHolder0348.Call(Holder1274.Call(Holder0425.Invoke(Holder0132.Invoke(), InstanceHolder052.Invoke(this)), formatSql)), IntConstants.Get(149044));
-            DataTable listTable = InstanceHolder120.Call(InstanceHolder0348.Call(Holder1274.Call(Holder0425.Invoke(Holder0132.Invoke(), InstanceHolder052.Invoke(this)), StringTable.Get(852807))), IntConstants.Get(149048));
-            DataTable stockTable = InstanceHolder0074.Invoke();
-            if (StaticHolder0492.Call(EmptyHolder67.Call(userConfig)) > IntConstants.Get(149052))
+            DataTable fieldTable = DbHelperFactory.Instance.GetHelper(DbName).Query(StringTable.Get(852669)).Tables[IntConstants.Get(149032)];
+            DataTable treeUserTable = WEBEditionNameFactory.Create(EditionName).GetTree(DbName, StringTable.Get(852790), loginID);
+            DataTable dictionaryTable = DbHelperFactory.Instance.GetHelper(DbName).Query(StringTable.Get(590440)).Tables[IntConstants.Get(149036)];
+            string formatSql = string.Format(StringTable.Get(590831), new object[IntConstants.Get(149040)]);
+            DataTable styleTable = WEBEditionNameFactory.Create(EditionName).GetDataTable("SELECT * FROM [dbo].[UserPlatformStyle]", DbName);
+            DataTable formatTable = DbHelperFactory.Instance.GetHelper(DbName).Query(formatSql).Tables[IntConstants.Get(149044)];
+            DataTable listTable = DbHelperFactory.Instance.GetHelper(DbName).Query(StringTable.Get(852807)).Tables[IntConstants.Get(149048)];
+            DataTable stockTable = new DataTable();
+            if (userConfig.Rows.Count > IntConstants.Get(149052))
             {
-                string stockType = SelfInstanceHolder106.Call(RowFieldReader.Call(InstanceHolder082.Call(EmptyHolder67.Call(userConfig), IntConstants.Get(149056)), StringTable.Get(852993)));
-                stockTable = EmptyHolder48.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), stockType, InstanceHolder052.Invoke(this));
+                string stockType = Convert.ToString(userConfig.Rows[IntConstants.Get(149056)][StringTable.Get(852993)]);
+                stockTable = WEBEditionNameFactory.Create(EditionName).GetStockListByStype(stockType, DbName);
             }
             else
             {
-                stockTable = EmptyHolder48.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), "", InstanceHolder052.Invoke(this));
+                stockTable = WEBEditionNameFactory.Create(EditionName).GetStockListByStype("", DbName);
             }
-            DataTable defaultStockTable = EmptyHolder48.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), "", InstanceHolder052.Invoke(this));
-            DataTable selectedTable = InstanceHolder0074.Invoke();
-            DataRow[] selectedRows = Marker142.Call(StaticHolder1392.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), InstanceHolder052.Invoke(this)), StringTable.Get(590786));
-            if (DataRowArrayLength.GetLength(selectedRows) > IntConstants.Get(149060))
+            DataTable defaultStockTable = WEBEditionNameFactory.Create(EditionName).GetStockListByStype("", DbName);
+            DataTable selectedTable = new DataTable();
+            DataRow[] selectedRows = WEBEditionNameFactory.Create(EditionName).GetStockAll(DbName).Select(StringTable.Get(590786));
+            if (selectedRows.Length > IntConstants.Get(149060))
             {
                 selectedTable = selectedRows.CopyToDataTable();
             }
-            DataTable titleTable = Holder0256.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), InstanceHolder052.Invoke(this));
+            DataTable titleTable = WEBEditionNameFactory.Create(EditionName).GetTableSetAll(DbName);
             string flag = StringTable.Get(30439);
-            if (StaticHolder0492.Call(EmptyHolder67.Call(userConfig)) > IntConstants.Get(149064))
+            if (userConfig.Rows.Count > IntConstants.Get(149064))
             {
-                string flagValue = SelfInstanceHolder106.Call(RowFieldReader.Call(InstanceHolder082.Call(EmptyHolder67.Call(userConfig), IntConstants.Get(149068)), StringTable.Get(528153)));
+                string flagValue = Convert.ToString(userConfig.Rows[IntConstants.Get(149068)][StringTable.Get(528153)]);
                 flag = FlagReader.Invoke(this, flagValue);
             }
             string themePath = "";
-            using (DbContext DataBase = Sentinel031.Invoke(Holder079.Invoke(), InstanceHolder052.Invoke(this)))
+            using (DbContext DataBase = DapperExtensions.GetInstance(DapperExtensions.GetConnectionString(), DbName))
             {
-                string themeSql = Holder0922.Invoke(StringTable.Get(853020), ObjectArrayFactory.CreateArray(IntConstants.Get(149072)));
+                string themeSql = string.Format(StringTable.Get(853020), new object[IntConstants.Get(149072)]);
                 themePath = DapperExtensions.ExecuteSingle<string>(DataBase, "", themeSql, null, null, null, (CommandType)IntConstants.Get(149076));
             }
 
-            return StaticHolder1462.Invoke(UserConfigResultFactory.Invoke(typeTable, userID, userTable, headerTable, fieldTable, treeUserTable, dictionaryTable, listTable, formatTable, styleTable, defaultStockTable, stockTable, selectedTable, titleTable, userConfig, Holder0704.Invoke(this), flag, themePath));
+            return JsonConvert.SerializeObject(UserConfigResultFactory.Invoke(typeTable, userID, userTable, headerTable, fieldTable, treeUserTable, dictionaryTable, listTable, formatTable, styleTable, defaultStockTable, stockTable, selectedTable, titleTable, userConfig, EditionName, flag, themePath));
         }
 
         public string GetStockListByStype(string StypeID)
         {
-            WebResResult result = Sentinel125.Invoke();
+            WebResResult result = new WebResResult();
 
-            SingletonHolder1316.Call(result, IntConstants.Get(149080));
+            result.code = IntConstants.Get(149080);
             try
             {
-                DataTable dt = EmptyHolder48.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), StypeID, InstanceHolder052.Invoke(this));
-                SingletonHolder1316.Call(result, IntConstants.Get(149084));
-                SingletonHolder0379.Call(result, dt);
+                DataTable dt = WEBEditionNameFactory.Create(EditionName).GetStockListByStype(StypeID, DbName);
+                result.code = IntConstants.Get(149084);
+                result.data = dt;
 
-                return StaticHolder1462.Invoke(result);
+                return JsonConvert.SerializeObject(result);
             }
             catch (Exception ex)
             {
-                SingletonHolder0379.Call(result, InstanceHolder0074.Invoke());
-                SingletonHolder1316.Call(result, IntConstants.Get(149088));
-                EmberBeacon.Call(result, InstanceHolder0218.Call(ex));
-                return StaticHolder1462.Invoke(result);
+                result.data = new DataTable();
+                result.code = IntConstants.Get(149088);
+                result.msg = ex.Message;
+                return JsonConvert.SerializeObject(result);
             }
         }
 
         public string BoolUserTeamHavePlatform(string teamID)
         {
-            string sql = ConstantHolder060.Invoke(StringTable.Get(853280), (teamID ?? string.Empty).Replace("'", "''"));
-            int num = (int)Holder026.Call(Holder0425.Invoke(Holder0132.Invoke(), InstanceHolder052.Invoke(this)), sql);
+            string sql = string.Format(StringTable.Get(853280), (teamID ?? string.Empty).Replace("'", "''"));
+            int num = (int)DbHelperFactory.Instance.GetHelper(DbName).GetSingle(sql);
             if (num > IntConstants.Get(149092))
             {
                 return StringTable.Get(30430);
@@ -125,17 +126,17 @@ namespace EVTAVIA.Controllers
         }
         public string GetDispatchTeamUserList(string TeamID)
         {
-            object param = InstanceHolder0815.Invoke(TeamID);
-            using (DbContext DataBase = Sentinel031.Invoke(Holder079.Invoke(), InstanceHolder052.Invoke(this)))
+            object param = new { TeamID = TeamID };
+            using (DbContext DataBase = DapperExtensions.GetInstance(DapperExtensions.GetConnectionString(), DbName))
             {
-                string sql = Holder0922.Invoke(StringTable.Get(853482), ObjectArrayFactory.CreateArray(IntConstants.Get(149096)));
-                return StaticHolder1462.Invoke(DataTableQuery.Invoke(DataBase, sql, param, null, null, (CommandType)IntConstants.Get(149100)));
+                string sql = string.Format(StringTable.Get(853482), new object[IntConstants.Get(149096)]);
+                return JsonConvert.SerializeObject(DataBase.ExecuteDataTable(sql, param, null, null, (CommandType)IntConstants.Get(149100)));
             }
         }
         public string GetTypeList()
         {
-            DataTable dt = RoleTypeQuery.Call(StaticHolder0362.Invoke(Holder0704.Invoke(this)), InstanceHolder052.Invoke(this));
-            return StaticHolder1462.Invoke(dt);
+            DataTable dt = WEBEditionNameFactory.Create(EditionName).GetStypeList(DbName);
+            return JsonConvert.SerializeObject(dt);
         }
     }
 }

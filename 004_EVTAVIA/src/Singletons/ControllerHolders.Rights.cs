@@ -4,11 +4,6 @@ using DBUtility.WEBEditionName;
 namespace Singletons
 {
     // Holders of WLTManageController's rights page: each forwards to the account set's web edition.
-    internal static class StaticHolder103
-    {
-        /// <summary>The users' message rights (WLTRights).</summary>
-        internal static DataTable Invoke(BaseWEBEditionName edition, string dbName) => edition.GetDataTable("select * from WLTRights order by LoginID, RightsID", dbName);
-    }
 
     internal static class StaticHolder0222
     {

@@ -16,11 +16,6 @@ namespace DBUtility
 {
     namespace PhoneInterface
     {
-        internal partial class ERPA8Top_98_3 : BasePhoneInterface
-        {
-
-
-        }
         public abstract partial class BasePhoneInterface
         {
             /// <summary>

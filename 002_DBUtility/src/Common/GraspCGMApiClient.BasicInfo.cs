@@ -89,8 +89,7 @@ namespace DBUtility.Common
             string strSql = "select SettlementBTypeID from CGMCUBTypeExtend where BType=@RecID";
             DbBase dbHelper = DbFactory.CreateDbHelper(ServerConfig.ConnectionConfigG[1]);
             // Returns null when the customer has no extension row.
-            string SettlementID = dbHelper.ExecuteScalar<string>(strSql, new { RecID = RecID });
-            return SettlementID;
+            return dbHelper.ExecuteScalar<string>(strSql, new { RecID = RecID });
         }
 
         //查询模板头信息

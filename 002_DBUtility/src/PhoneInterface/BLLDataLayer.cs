@@ -154,8 +154,7 @@ namespace DBUtility.PhoneInterface
         }
         public System.Data.DataSet GetList(string DbName, string strWhere)
         {
-            DataSet ds = AccountSetProcedure.Run(DbName, "Daily_GetList", new { DbName, strWhere });
-            return ds;
+            return AccountSetProcedure.Run(DbName, "Daily_GetList", new { DbName, strWhere });
         }
         public bool SubmitDailyData(Model.JsonClass.SubmitDailyData model)
         {

@@ -141,8 +141,7 @@ namespace DBUtility.PhoneInterface
         }
         public virtual System.Data.DataSet GetBtypeLastSign(string DbName, string sqlstr, string SignType)
         {
-            DataSet ds = RunProcedure(DbName, "GetBtypeLastSign", new { DbName, sqlstr, SignType });
-            return ds;
+            return RunProcedure(DbName, "GetBtypeLastSign", new { DbName, sqlstr, SignType });
         }
         public virtual string GetStorageFilter(string DbName, string AppType, string RelateID, string appType, string p5, ref string storageID)
         {

@@ -156,8 +156,7 @@ namespace DBUtility.PhoneInterface
             string PTypeIDS = string.Join(",", model.PTypeRecIDs.Select(x => "'" + EscapeSqlLiteral(x.ToString()) + "'"));
             string sql = $"SELECT * FROM ESC_PType_Image where PTypeID in ({PTypeIDS})";
             //调用API
-            DataTable dt = CloundHelper.ExecDataTable(model.DBNAME, sql);
-            return dt;
+            return CloundHelper.ExecDataTable(model.DBNAME, sql);
         }
 
         /// <summary>

@@ -64,8 +64,7 @@ GETDATE() as CreationTime,
 Guid as Id
 from Jbbm_WorkShop  {0}",where);
 
-            DataTable dt = SQLHelper.TelreLorExecuteDataSet(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.dbname), sql, parameters).Tables[0];
-            return dt;
+            return SQLHelper.TelreLorExecuteDataSet(SqlHelper.BuildConnectionString(SqlHelper.ConnectionString, Model.dbname), sql, parameters).Tables[0];
         }
         #endregion
         #region 根据条件共通出入库信号列表

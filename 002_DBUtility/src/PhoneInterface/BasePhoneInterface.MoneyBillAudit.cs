@@ -60,8 +60,7 @@ namespace DBUtility.PhoneInterface
             str += "FROM DelayInventory WHERE DBillID = @DBillID ";
 
             str += " AND DlyIsEnable = 1 ";
-            DataTable dt = DbHelperSQL.Query(DbContext.CreateBase(gmbAD.dbName), str, gmbAD).Tables[0];
-            return dt;
+            return DbHelperSQL.Query(DbContext.CreateBase(gmbAD.dbName), str, gmbAD).Tables[0];
         }
 
         /// <summary>

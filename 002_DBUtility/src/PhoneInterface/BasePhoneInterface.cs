@@ -642,8 +642,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public virtual DataSet GetCollectionTotalDetailReport(GetCollectionTotalSumReportObj back)
         {
-            DataSet ds = RunProcedure(back.DbName, "GetCollectionTotalDetailReport", back);
-            return ds;
+            return RunProcedure(back.DbName, "GetCollectionTotalDetailReport", back);
         }
 
 

@@ -133,8 +133,7 @@ namespace DBUtility.PhoneInterface
         {
             string sql = string.Format(M_BaseString.Base64UTF8Decode(M_ParamTableObject.D16), SqlText(back.FileBillID));
 
-            DataTable dt = DBHelperPub.ExecuteTable(M_ConstKey.NorthwindConnectionString(back.DbName), sql);
-            return dt;
+            return DBHelperPub.ExecuteTable(M_ConstKey.NorthwindConnectionString(back.DbName), sql);
         
         }
         /// <summary>
@@ -146,8 +145,7 @@ namespace DBUtility.PhoneInterface
         {
             string sql = string.Format(M_BaseString.Base64UTF8Decode(M_ParamTableObject.D16a), SqlText(back.FileBillID));
 
-            DataTable dt = DBHelperPub.ExecuteTable(M_ConstKey.NorthwindConnectionString(back.DbName), sql);
-            return dt;       
+            return DBHelperPub.ExecuteTable(M_ConstKey.NorthwindConnectionString(back.DbName), sql);
         }
 
         private static object SqlText(object value)

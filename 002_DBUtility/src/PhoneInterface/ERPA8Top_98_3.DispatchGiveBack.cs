@@ -151,8 +151,7 @@ namespace DBUtility.PhoneInterface
             string sql = string.Format("SELECT * FROM dbo.f_GetDispatchGiveBackPTypeBody(@DispatchID)");
             using (DbContext conn = new DbContext(GetConnectionString(), Model.DbName))
             {
-                DataTable FromDt = conn.ExecuteDataTable(sql.ToString(), new { Model.DispatchID }, null, null, CommandType.Text);
-                return FromDt;
+                return conn.ExecuteDataTable(sql.ToString(), new { Model.DispatchID }, null, null, CommandType.Text);
             }
         }
         /// <summary>

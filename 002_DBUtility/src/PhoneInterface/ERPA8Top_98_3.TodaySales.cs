@@ -135,8 +135,7 @@ namespace DBUtility.PhoneInterface
         public virtual bool ifdraftexists(string DbName, string billtype, string vchcode)
         {
             // This always returns true, whatever the arguments.
-            bool flag = true;
-            return flag;
+            return true;
         }
     }
 }

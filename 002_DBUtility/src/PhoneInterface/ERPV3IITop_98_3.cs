@@ -62,8 +62,7 @@ namespace DBUtility.PhoneInterface
                 DAO.Cls_MyConnection.MakeInParam("@BeginDate",System.Data.SqlDbType.NVarChar,50,Convert.ToString(uPback.BeginDate)),
                 DAO.Cls_MyConnection.MakeInParam("@SqlWhere",System.Data.SqlDbType.NVarChar,4000,sqlwhere)
                 };
-            System.Data.DataTable dt = Cls_MyConnection.ExecuteDataTable(sql, spa, Cls_MyConnection.GetConnString(uPback.DbName));
-            return dt;
+            return Cls_MyConnection.ExecuteDataTable(sql, spa, Cls_MyConnection.GetConnString(uPback.DbName));
         }
         #endregion
         /// <summary>
@@ -75,8 +74,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override bool ifdraftexists(string DbName, string billtype, string vchcode)
         {
-            bool exists = false;
-            return exists;
+            return false;
         }
         #region //今日销售概况
         public override System.Data.DataTable GetTodaySaleInfo(Model.JsonClass.GetSaleTopDataListRootObject model)

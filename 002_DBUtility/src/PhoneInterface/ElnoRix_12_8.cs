@@ -107,8 +107,7 @@ namespace DBUtility.PhoneInterface
         }
         public virtual DataTable GetBType_Credit(string DbName, string strWhere)
         {
-            DataTable dtData = new DataTable();
-            return dtData;
+            return new DataTable();
         }
         public virtual DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
         {
@@ -130,8 +129,7 @@ namespace DBUtility.PhoneInterface
         }
         public virtual DataTable GetCargoInfoCYList(string DbName, string strWhere)
         {
-            DataTable dtData = new DataTable();
-            return dtData;
+            return new DataTable();
         }
         public virtual DataTable GetDepartmentCYList(string DbName, string strWhere)
         {
@@ -181,8 +179,7 @@ namespace DBUtility.PhoneInterface
         }
         public virtual DataTable GetPTypeDefaultStockCargoCYList(string DbName, string strWhere)
         {
-            DataTable dtData = new DataTable();
-            return dtData;
+            return new DataTable();
         }
         public virtual DataTable GetPTypeKWTypeCYList(string DbName, string strWhere)
         {
@@ -199,8 +196,7 @@ namespace DBUtility.PhoneInterface
         }
         public virtual DataTable GetSTypeCYList(string DbName, string strWhere)
         {
-            DataTable dtData = new DataTable();
-            return dtData;
+            return new DataTable();
         }
         public virtual DataTable GetStockCYList(string DbName, string strWhere)
         {

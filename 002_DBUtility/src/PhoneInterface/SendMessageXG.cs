@@ -640,8 +640,7 @@ namespace DBUtility.PhoneInterface
         public System.Data.DataTable GetPushUserData(string LoginID, string DBName)
         {
             string CmdStr = string.Format(StringResources.GetString(11825012), EscapeSql(LoginID));
-            System.Data.DataTable CommodityList = QueryTable(DBName, CmdStr);
-            return CommodityList;
+            return QueryTable(DBName, CmdStr);
         }
         #endregion  获取职员的信息（信鸽）GetPushUserData(LoginID, DBName)+返回的字段是姓名、性别、Mail等
         #region  服务推送模型SendMessageDispatchModel

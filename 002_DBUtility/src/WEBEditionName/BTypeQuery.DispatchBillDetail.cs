@@ -213,8 +213,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override string GetRemoveEtypeInfoForUpdate(string where)
         {
-            string sqlTxt = " UPDATE ETYPE_INFO SET Biz_State=1, Fix_Time=GETDATE(), Is_Deleted=1 WHERE access_code='deliverOrder' AND Biz_State=2 " + where;
-            return sqlTxt;
+            return " UPDATE ETYPE_INFO SET Biz_State=1, Fix_Time=GETDATE(), Is_Deleted=1 WHERE access_code='deliverOrder' AND Biz_State=2 " + where;
         }
         /// <summary>
         /// 删除应付临时表数据-取消出车单
@@ -222,8 +221,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override string GetRemoveEtypeInfoForCancelCarLoad(string where)
         {
-            string sqlTxt = " UPDATE ETYPE_INFO  SET Biz_State = 2, Fix_Time = GETDATE(), Is_Deleted = 0 WHERE access_code = 'deliverOrder' AND Biz_State=1 " + where;
-            return sqlTxt;
+            return " UPDATE ETYPE_INFO  SET Biz_State = 2, Fix_Time = GETDATE(), Is_Deleted = 0 WHERE access_code = 'deliverOrder' AND Biz_State=1 " + where;
         }
 
         public override DataTable GetCopyZenmefenLimitData(string ZenmefenUserID, string Search, int Page, int PageSize, ref int Total, string DBName)

@@ -95,8 +95,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable CheckCusPtypeAlarmSet(string btypeid, string DBName)
         {
             string ssss = string.Format(" SELECT ptypeid FROM Supplier_PtypeAlarmSet WHERE btypeid='{0}'", EscapeLiteral(btypeid));
-            DataTable dt = DBHelper.GetQuery(GraspDataHelper.UseridbaseHelper(DBName), ssss).Tables[0];
-            return dt;
+            return DBHelper.GetQuery(GraspDataHelper.UseridbaseHelper(DBName), ssss).Tables[0];
         }
 
         public bool CreatePromoBtype(string DBName)

@@ -326,8 +326,7 @@ ORDER BY a.ProdCode", strWhere, strWhere1, strWhere2);
  left join (select IsCellEnterprise Num,InterID from Routing..T_Produce)as b on a.InterID=b.InterID", EscapeSqlLiteral(busercode), EscapeSqlLiteral(fullname), EscapeSqlLiteral(logincode), EscapeSqlLiteral(bfullname));
             // The unboxing cast needs the scalar to be a SQL int. ISNULL keeps it from being null
             // when nothing matches.
-            int typeid = (int)helper.GetSingle(strapi);
-            return typeid;
+            return (int)helper.GetSingle(strapi);
         }
 
         /// <summary>

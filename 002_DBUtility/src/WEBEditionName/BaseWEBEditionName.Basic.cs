@@ -121,8 +121,7 @@ where BTYPEID='20052' " + sqlWhere + ")t where t.num between {0} and {1}", page 
 
             string sql = @"insert into TW_ATTACH_LATLONG (LONG,LAT,CODE,TIME,IsPurview) values (@LONG,@LAT,@CODE,@TIME,@IsPurview)";
             object property = new { LONG = Longitude, LAT = Latitude, CODE = getID, TIME = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), IsPurview = 1 };
-            int count = DbContext.getContext(DBName).Execute(sql, property, null, null, null);
-            return count;
+            return DbContext.getContext(DBName).Execute(sql, property, null, null, null);
         }
 
         /// <summary>
@@ -144,8 +143,7 @@ where BTYPEID='20052' " + sqlWhere + ")t where t.num between {0} and {1}", page 
             StringBuilder sb = commbuild.Append(@"update TW_ATTACH_LATLONG set Lat=@LAT,Long=@LONG,TIME=@TIME,IsPurview=0
         where CODE=@CODE");
             object property = new { LAT = Latitude, LONG = Longitude, TIME = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), CODE = getID };
-            int count = DbContext.getContext(DBName).Execute(commbuild.ToString(), property, null, null, null);
-            return count;
+            return DbContext.getContext(DBName).Execute(commbuild.ToString(), property, null, null, null);
         }
 
         /// <summary>

@@ -219,8 +219,7 @@ namespace DBUtility.WEBEditionName
             }
             string sqlstring = AllTree.ExecDrivess(Virtual.RejmShow, sqlchar, Virtual.isChinese == "1" ? "1" : "0");
 
-            DataTable dt = DbHelperSQL.Query(WebDb.ConnectionString(DbName), sqlstring).Tables[0];
-            return dt;
+            return DbHelperSQL.Query(WebDb.ConnectionString(DbName), sqlstring).Tables[0];
         }
 
         #endregion

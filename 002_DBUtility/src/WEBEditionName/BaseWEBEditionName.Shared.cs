@@ -723,8 +723,7 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
             querySql = querySql + string.Format(" where 1=1 {0}{1}", filter, orgIdStr);
 
             //查询销售退货分析
-            DataTable dt = SQLHelper.Query(HttpContext.Current.Request["P"], DBName, querySql, null, (int)EnumCommandType.CMDText);
-            return dt;
+            return SQLHelper.Query(HttpContext.Current.Request["P"], DBName, querySql, null, (int)EnumCommandType.CMDText);
         }
 
         // moved from ElnoRix_12_8
@@ -1536,8 +1535,7 @@ from  ELcustomsBook a,customer b where a.P_etpsInnerID=b.[CInnerCode] {0}", cont
         public virtual DataTable GetMaxBIllcode(string type, string DBName)
         {
             string ssss = string.Concat(" SELECT pname FROM Promo_btype WHERE pname like '", EscapeLiteral(type), "%' order by convert(int,pname) desc limit 1");
-            DataTable dt = DBHelper.GetQuery(GraspDataHelper.UseridbaseHelper(DBName), ssss).Tables[0];
-            return dt;
+            return DBHelper.GetQuery(GraspDataHelper.UseridbaseHelper(DBName), ssss).Tables[0];
         }
 
         // moved from ERPA8Top_98_3
@@ -1809,8 +1807,7 @@ isnull(mobile,'') as mobile,isnull(conman,'') as conman,isnull(BankCard,'') as B
             {
                 var Where = "";
                 var sql = string.Format("5008339", Where);
-                var gdt = context.Query4DataTable(sql);
-                return gdt;
+                return context.Query4DataTable(sql);
             }
             finally
             {

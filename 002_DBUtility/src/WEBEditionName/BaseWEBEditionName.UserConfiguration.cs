@@ -115,8 +115,7 @@ namespace DBUtility.WEBEditionName
             arrSqlCondition[6] = "'";
             StringBuilder strSql = new StringBuilder(string.Concat(arrSqlCondition));
             #endregion
-            DataTable dt = DBAccess.GetDataSetByDBName(Path.Combine(CMConstant.DbFolder_VersionPathList_DBName, DBName), strSql.ToString()).Tables[0];
-            return dt;
+            return DBAccess.GetDataSetByDBName(Path.Combine(CMConstant.DbFolder_VersionPathList_DBName, DBName), strSql.ToString()).Tables[0];
         }
         #endregion
 

@@ -67,8 +67,7 @@ where 1=1 {0}", sql);
             // Returns one row for each distinct sty_hookUp value.
             string sqlCount = @"SELECT sty_hookUp FROM topicDetails where 1=1  GROUP by sty_hookUp;";
 
-            DataTable dt = new SQLiteHelper(Utils.GetDbPath(DBName)).ExecuteDataTable(sqlCount, null);
-            return dt;
+            return new SQLiteHelper(Utils.GetDbPath(DBName)).ExecuteDataTable(sqlCount, null);
         }
 
         /// <summary>
@@ -121,8 +120,7 @@ where 1=1 {0}", sql);
 SELECT * FROM tableSet  where 1=1;
                               ";
 
-             DataTable dt = new SQLiteHelper(Utils.GetDbPath(DBName)).ExecuteDataTable(sql, null);
-            return dt;
+             return new SQLiteHelper(Utils.GetDbPath(DBName)).ExecuteDataTable(sql, null);
         }
 
         /// <summary>
@@ -137,8 +135,7 @@ SELECT * FROM tableSet  where 1=1;
 SELECT * FROM tableSet  where 1=1 and is_Show!=0  ORDER BY sort ASC;
                               ";
 
-            DataTable dt = new SQLiteHelper(Utils.GetDbPath(DbName)).ExecuteDataTable(sql, null);
-            return dt;
+            return new SQLiteHelper(Utils.GetDbPath(DbName)).ExecuteDataTable(sql, null);
         }
 
         /// <summary>

@@ -46,14 +46,12 @@ namespace DBUtility.WEBEditionName
 
 		public override string GetRemoveEtypeInfoForUpdate(string where)
 		{
-			string result = $"UPDATE dbo.EUserInfo set IsAllowWXGetCode = 0 WHERE dbo.EUserInfo.Uid = @userid {where}";
-			return result;
+			return $"UPDATE dbo.EUserInfo set IsAllowWXGetCode = 0 WHERE dbo.EUserInfo.Uid = @userid {where}";
 		}
 
 		public override string GetRemoveEtypeInfoForCancelCarLoad(string where)
 		{
-			string result = $"UPDATE dbo.EUserInfo SET IsAllowWXGetCode = 0 WHERE dbo.EUserInfo.Uid = @userid {where}";
-			return result;
+			return $"UPDATE dbo.EUserInfo SET IsAllowWXGetCode = 0 WHERE dbo.EUserInfo.Uid = @userid {where}";
 		}
 
 		public override DataTable GetCopyZenmefenLimitData(string ZenmefenUserID, string Search, int Page, int PageSize, ref int Total, string DBName)

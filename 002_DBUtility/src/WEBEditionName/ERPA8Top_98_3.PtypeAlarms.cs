@@ -89,8 +89,7 @@ namespace DBUtility.WEBEditionName
 		public override DataTable CheckCusPtypeAlarmSet(string btypeid, string DBName)
 		{
 			string SqlString = "@SqlString=SELECT BTypeID,COUNT(0) AS ICount FROM dbo.GraspBaseData WHERE Type='Ptype' and BTypeID=@BTypeID GROUP BY BTypeID" + "@BTypeID=" + btypeid;
-			DataTable tempData = DataOperate.GetTable(QueryCommandCollection.GetCommonCall(QueryCommandCollection.QueryStrinigToCommand(BasicSocket.GetConnectionString(BasicSocket.GetKeyString(), DBName), SqlString)), 10);
-			return tempData;
+			return DataOperate.GetTable(QueryCommandCollection.GetCommonCall(QueryCommandCollection.QueryStrinigToCommand(BasicSocket.GetConnectionString(BasicSocket.GetKeyString(), DBName), SqlString)), 10);
 		}
 		#endregion
 

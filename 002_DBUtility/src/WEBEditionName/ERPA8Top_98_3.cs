@@ -103,8 +103,7 @@ namespace DBUtility.WEBEditionName
             {
                 var parameters = new DbParameter[] { new SqlParameter("@BillID", billid) };
                 string sql = @"sp_RN_LoadBillDetail";
-                DataTable dt = db.ExecuteStoreQuery<DataTable>(CommandType.StoredProcedure, sql, parameters);
-                return dt;
+                return db.ExecuteStoreQuery<DataTable>(CommandType.StoredProcedure, sql, parameters);
             }            
         }
         #endregion

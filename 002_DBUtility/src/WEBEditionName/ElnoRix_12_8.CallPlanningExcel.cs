@@ -121,8 +121,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetStypeList(string DBName)
         {
-            DataTable gdt = new DataTable();
-            return gdt;
+            return new DataTable();
         }
         #region 根据品类查询该品类包含的商品信息
         #endregion

@@ -41,14 +41,12 @@ namespace DBUtility.WEBEditionName
 
         public override string GetRemoveEtypeInfoForUpdate(string where)
         {
-            string sql = string.Format(AppSet.FormatA5215229, where);
-            return sql;
+            return string.Format(AppSet.FormatA5215229, where);
         }
 
         public override string GetRemoveEtypeInfoForCancelCarLoad(string where)
         {
-            string sql = string.Format(AppSet.FormatA5218711, where);
-            return sql;
+            return string.Format(AppSet.FormatA5218711, where);
         }
 
         public override DataTable GetCopyZenmefenLimitData(string ZenmefenUserID, string Search, int Page, int PageSize, ref int Total, string DBName)

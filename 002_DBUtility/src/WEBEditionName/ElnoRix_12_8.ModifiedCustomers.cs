@@ -230,8 +230,7 @@ UNION ALL
             total = (int)DbFactory.GetDbContext(DBName).QueryScalar(tsql);
             // Page numbers start at 1 here: page 3 with pageSize 20 gives LIMIT 20 OFFSET 40.
             string sql = $@"Select ""Bname"",""CustomerID"" ,""BTopCompany"",""CompanyID"" ,""Bid"",""BtypeID"" ,""Foid"" From ""BaseCustomer""  Where 1=1 {wheresql}  Limit {pageSize} offset {(page - 1) * pageSize}";
-            DataTable dt = DbFactory.GetDbContext(DBName).QuerySql(sql).Tables[0];
-            return dt;
+            return DbFactory.GetDbContext(DBName).QuerySql(sql).Tables[0];
         }
         /// <summary>
         /// 获取经销商总数

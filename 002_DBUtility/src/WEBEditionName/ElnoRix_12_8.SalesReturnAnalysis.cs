@@ -394,8 +394,7 @@ GROUP BY A.kcckdw,DJBH
             p2[9].Value = "DealingsInformation";
             DataTable Detailsdt = GetSalesSQLDataProcedure(ConvertStr(DBName, "P_GetRptHtml"), System.Data.CommandType.StoredProcedure, p2, 600);
 
-            DataTable ResultDataTable = CreateResult(Detailsdt, _l_ResultTable, _l_strData);
-            return ResultDataTable;
+            return CreateResult(Detailsdt, _l_ResultTable, _l_strData);
         }
 
         private static string SqlText(string value)

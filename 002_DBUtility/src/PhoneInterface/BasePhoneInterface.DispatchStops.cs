@@ -64,9 +64,7 @@ namespace DBUtility.PhoneInterface
                         Detail = "当前订单状态不允许提交出车完成！";
                         return RetBool;
                     }
-                    // State 0 is ConnectionState.Closed, so Open is called only when the
-                    // connection is not already open.
-                    if ((int)db.State == 0) { db.Open(); }
+                    if (db.State == ConnectionState.Closed) { db.Open(); }
                     sql = "update SE_DJList set Work ='DC',OperationTime = getdate(),Remark=@Remark where DispatchBillID=@DispatchBillID and VehicleCode=@VehicleCode and DriverCode=@DriverCode";
                     int count = db.ExecuteNonQuery(sql, new { DispatchBillID = Model.DispatchBillID, VehicleCode = Model.VehicleCode, DriverCode = Model.DriverCode, Remark = Remark }, null, null, null);
                     // Success rests only on the update touching at least one row.

@@ -78,7 +78,7 @@ namespace BLL.Interface
             try
             {
                 test = gbRam.BillType;
-                objParameter = SharedHolder54.Call(gbRam.BillID, test);
+                objParameter = new { gbRam.BillID, BillType = test };
 
                 // Only these two interface types pick a procedure; any other leaves strPORC_Name
                 // empty, and that empty name still goes to the stored procedure call below.

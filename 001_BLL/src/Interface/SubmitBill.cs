@@ -267,7 +267,7 @@ namespace BLL.Interface
 			string ServerTime = now.ToString(StringTable.GetString(38456));
 			// The default description comes from the database lookup; the known event IDs below
 			// replace it with fixed text, and unknown IDs keep the looked-up value.
-			string text = DefaultHolder138.Invoke(DbName, EventID);
+			string text = PhoneInterfaceManger.getPhoneInterfaceVersion(DbName).GetUserSignLinkEventName(DbName, EventID);
 			string Left = EventID;
 			if (Left == StringTable.GetString(38495))
 			{
@@ -311,7 +311,7 @@ namespace BLL.Interface
 
 		public RALMEVEL.HashObject.HashObject GetDispatchTeamUser(DispatchTeamUser model)
 		{
-			throw DefaultValueHolder056.Invoke();
+			throw new NotImplementedException();
 		}
 
 		public bool GetOpertion(Belrator_LogModel model)
@@ -325,7 +325,7 @@ namespace BLL.Interface
 			DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = BasePhoneInterface.GetPhoneInterface(Model.EditionName);
 			// The right looked up here decides whether any checks run at all; a matching value
 			// returns an empty control item without touching the stored bill checks.
-			string AppFunctionRightName = Holder063.Invoke(basePhoneInterface, Model, StringTable.GetString(38738));
+			string AppFunctionRightName = basePhoneInterface.GetAppFunctionRight(Model.DbName, Model.LoginID, StringTable.GetString(38738));
 			if (AppFunctionRightName == StringTable.GetString(38805))
 			{
 				return new SubmitCheckControlItem();
@@ -388,7 +388,7 @@ namespace BLL.Interface
 			}
 			// The control value is added to the response's extra data under a fixed key, alongside
 			// the right value in the status field.
-			obj_obj.Add(StringTable.GetString(38868), InstanceHolder1255.Invoke(ref BillApplyControlInt));
+			obj_obj.Add(StringTable.GetString(38868), BillApplyControlInt);
 			return new BLL.Interface.ReturnModel().GetReturnObject(AppFunctionRightValue, "", RightListString, obj_obj);
 		}
 	}

@@ -171,13 +171,6 @@ namespace MobileBaseInterface.Model
     public enum BillProcess { Discard }
 }
 
-namespace Singletons
-{
-    // The forced bill submit's right, sign-link event name and follow-up calls: the edition's.
-    internal static class Holder063 { internal static string Invoke(BasePhoneInterface p, SubmitCheckModel m, string rightName) { return p.GetAppFunctionRight(m.DbName, m.LoginID, rightName); } }
-    internal static class DefaultHolder138 { internal static string Invoke(string DbName, string EventID) { return PhoneInterfaceManger.getPhoneInterfaceVersion(DbName).GetUserSignLinkEventName(DbName, EventID); } }
-}
-
 namespace BLL
 {
     internal static class ResultCodeExtensions

@@ -73,12 +73,6 @@ namespace BLL
         internal static string StringCheckInficOfObj(object value) { return Convert.ToString(value).Trim(); }
     }
 
-    internal static class STring
-    {
-        internal static bool IsNullOrEmpty(string value) { return string.IsNullOrEmpty(value); }
-        internal static string TOString(object value) { return Convert.ToString(value); }
-    }
-
     internal static class StrConvert
     {
         /// <summary>A comma-separated value list as a quoted SQL list ('a','b').</summary>

@@ -30,7 +30,7 @@ namespace BLL.Interface
             DataTable TempTable = new DataTable();
             // If GetTableName finds no mapping, the raw bill index type is used as the table name.
             string tableName = GetTableName(BillIndexType, DbName);
-            if (STring.TOString(tableName) == "")
+            if (Convert.ToString(tableName) == "")
             {
                 tableName = BillIndexType;
             }
@@ -61,8 +61,8 @@ namespace BLL.Interface
             {
                 arr.Add(new Andits()
                 {
-                    Reason = STring.TOString(TempTable.Rows[i]["换人原因"].ToString()),
-                    Auditing = STring.TOString(TempTable.Rows[i]["审核人"].ToString())
+                    Reason = Convert.ToString(TempTable.Rows[i]["换人原因"].ToString()),
+                    Auditing = Convert.ToString(TempTable.Rows[i]["审核人"].ToString())
                 });
             }
             return arr;
@@ -87,7 +87,7 @@ namespace BLL.Interface
             // The log start is captured before the table name fallback below. It therefore
             // receives the raw GetTableName result, which can be empty.
             Belrator_LogModel = _BLLSubmit.AddLogStart(DbName, ConvertSuccessfulBillList(model), tableName, BillIndexType, editionname);
-            if (STring.TOString(tableName) == "")
+            if (Convert.ToString(tableName) == "")
             {
                 tableName = BillIndexType;
             }
@@ -121,7 +121,7 @@ namespace BLL.Interface
             Belrator_LogModel Belrator_LogModel = new Belrator_LogModel();
             bool rtncode = false;
             Belrator_LogModel = _BLLSubmit.AddLogStart(DbName, BillNumberId, tableName, BillType, editionname);
-            if (STring.TOString(tableName) == "")
+            if (Convert.ToString(tableName) == "")
             {
                 tableName = BillType;
             }
@@ -151,11 +151,11 @@ namespace BLL.Interface
             model.BillCode = GetTableName(model.BillCode, model.DbName);
             // Missing dates default to the whole current calendar year. For example, in 2024 the
             // range becomes 2024-01-01 to 2024-12-31.
-            if (STring.IsNullOrEmpty(model.BeginDate))
+            if (string.IsNullOrEmpty(model.BeginDate))
             {
                 model.BeginDate = DateTime.Now.Year.ToString() + "-01-01";
             }
-            if (STring.IsNullOrEmpty(model.EndDate))
+            if (string.IsNullOrEmpty(model.EndDate))
             {
                 model.EndDate = DateTime.Now.Year.ToString() + "-12-31";
             }
@@ -186,11 +186,11 @@ namespace BLL.Interface
             DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = DB_PhoneInterface(model.EditionName);
 
             // Same whole-current-year default as IsNoApproved.
-            if (STring.IsNullOrEmpty(model.BeginDate))
+            if (string.IsNullOrEmpty(model.BeginDate))
             {
                 model.BeginDate = DateTime.Now.Year.ToString() + "-01-01";
             }
-            if (STring.IsNullOrEmpty(model.EndDate))
+            if (string.IsNullOrEmpty(model.EndDate))
             {
                 model.EndDate = DateTime.Now.Year.ToString() + "-12-31";
             }

@@ -86,11 +86,6 @@ namespace BLL.Interface
         protected ReturnModel ErrorCode { get { return new ReturnModel(); } }
         protected static HashObject InterfaceHashObject(ReturnModel model, string success, string msgType, string detail, object resData) { return model.GetReturnObject(success, msgType, detail, resData); }
         protected static HashObject GetBackReturnValue(string success, string msgType, string detail, object resData) { return new ReturnModel().GetReturnObject(success, msgType, detail, resData); }
-        // The data-layer calls that take the account set's edition first.
-        protected static class baldal
-        {
-            internal static string InsertVipCard(BasePhoneInterface p, string dbName, Model.InsertVip back) { return p.InsertVipCard(dbName, back); }
-        }
         protected Belrator_LogModel GetBelrator_LogModel() { return new Belrator_LogModel(); }
         // An exception of a phone call, written to the error log under the account set and the call.
         protected static void Check_Error(string dbName, string apiMethodName, string content) { LogHelper.Error(dbName, apiMethodName, content); }

@@ -14,7 +14,7 @@ namespace BLL.Interface
            //创建基础类
            BasePhoneInterface Get_BasePhoneInterface = this.Init_BasePhoneInterface(DbName);
            //填充数据
-           return baldal.InsertVipCard(Get_BasePhoneInterface, DbName,back);
+           return Get_BasePhoneInterface.InsertVipCard(DbName,back);
        }
    }
 }

@@ -259,8 +259,7 @@ namespace BLL.Interface
                 weightResult.WorkerPercentageDetailsList = weightResult.WorkerPercentageDetailsList.Skip((pageIndex - 1) * OldPageSize).Take(OldPageSize).ToList();
             }
 
-            var returnHsobj = HashObject.SetReturnValue(RALMEVEL.Enum.HashEnum.HashRetcode.SUCCESS, "查询成功", "", "", weightResult);
-            return returnHsobj;
+            return HashObject.SetReturnValue(RALMEVEL.Enum.HashEnum.HashRetcode.SUCCESS, "查询成功", "", "", weightResult);
         }
 
         public class WebResResult

@@ -330,8 +330,7 @@ namespace BLL.Interface
                 // is set inside the DAL.
                 var dic = AccbelratorDAL.BelratorUserSignData.SubmitAutoSignByOffLine(basepi, model);
 
-                var listret = AccmodelForstrTool.returnSuccessProject(StringTable.GetString(3422), "", "", dic);
-                return listret;
+                return AccmodelForstrTool.returnSuccessProject(StringTable.GetString(3422), "", "", dic);
             }
             catch (Exception ex)
             {
@@ -358,8 +357,7 @@ namespace BLL.Interface
                 // layer.
                 var dt = AccbelratorDAL.BelratorUserSignData.GetUserSignDataUserList(basepi, model);
 
-                var listret = AccmodelForstrTool.returnSuccessProject(StringTable.GetString(3422), "", "", dt);
-                return listret;
+                return AccmodelForstrTool.returnSuccessProject(StringTable.GetString(3422), "", "", dt);
             }
             catch (Exception ex)
             {
@@ -437,8 +435,7 @@ namespace BLL.Interface
                 // The result is typed as DataTable here. The envelope serializes it as is.
                 DataTable dt = AccbelratorDAL.BelratorUserSignData.GetUserSignLodeList(basepi, model);
 
-                var listret = AccmodelForstrTool.returnSuccessProject(StringTable.GetString(3422), "", "", dt);
-                return listret;
+                return AccmodelForstrTool.returnSuccessProject(StringTable.GetString(3422), "", "", dt);
             }
             catch (Exception ex)
             {
@@ -460,8 +457,7 @@ namespace BLL.Interface
                 // The sign type is read from the model inside the DAL, so this method does no
                 // filtering of its own.
                 DataTable dt = AccbelratorDAL.BelratorUserSignData.GetBaiduSignTripBySignType(basepi, model);
-                var listret = AccmodelForstrTool.returnSuccessProject(StringTable.GetString(3422), "", "", dt);
-                return listret;
+                return AccmodelForstrTool.returnSuccessProject(StringTable.GetString(3422), "", "", dt);
             }
             catch (Exception ex)
             {

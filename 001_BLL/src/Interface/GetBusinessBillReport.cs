@@ -18,8 +18,7 @@ namespace BLL.Interface
         public DataTable GetCheckFillBillDetail(GetCheckFillBillDetailObject mode)
         {
             BasePhoneInterface dBHelper = DBFactory.GetDBHelper(mode.EditionName);
-            DataTable dt = DALOAAssist.GetCheckFillBillDetail(dBHelper, mode);
-            return dt;
+            return DALOAAssist.GetCheckFillBillDetail(dBHelper, mode);
         }
 
         public HashObject GetOrderCallBodyList(GetOrderCallBodyList mode)

@@ -176,8 +176,7 @@ namespace BLL.Interface
 			BasePhoneInterface DA = new PhoneAction(GetConnstrng(mode));
 		
             #region 获取数据源
-			bool State = GetCheckDownLoadStateDA(DA, mode);		
-			return State;
+			return GetCheckDownLoadStateDA(DA, mode);
             #endregion
 		}
         ///<Com>

@@ -62,8 +62,7 @@ namespace BLL.Interface
         public DataTable GetStockARTotalReport(string EditionName, string DbName, string stypeid, string KTypeID_, string Loginid)
         {
             DBUtility.PhoneInterface.BasePhoneInterface BaseData = GraspBaseDataBLL.InstanceLocalDbData(EditionName);
-            DataTable dtResult = DataDLL.report.GetStockReportDAL.Instance.GetStockARTotalReport(BaseData, DbName, stypeid, KTypeID_, Loginid);
-            return dtResult;
+            return DataDLL.report.GetStockReportDAL.Instance.GetStockARTotalReport(BaseData, DbName, stypeid, KTypeID_, Loginid);
         }
         /// <summary>
         /// 销售统计   按客户

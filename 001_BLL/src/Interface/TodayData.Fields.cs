@@ -69,7 +69,7 @@ namespace Dal.Interface
         public Dictionary<string, object> GetRow(List<string> fields, DataTable dt, DataRow row)
         {
             IEnumerable<string> names = fields.Count > 0 ? fields : dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName);
-            return names.ToDictionary(n => n, n => dt.Columns.Contains(n) && row[n] != DBNull.Value ? row[n] : (object)"");
+            return names.ToDictionary(n => n, n => dt.Columns.Contains(n) && row[n] != DBNull.Value ? row[n] : "");
         }
 
         public DataTable GetSettlementWaitPayDetailStatistics1(BasePhoneInterface phone, GetBusinessDayReportModel model, ref Dictionary<string, object> BusinessReport, ref Dictionary<string, object> BuyReport, ref Dictionary<string, object> SaleReport, ref Dictionary<string, object> PayCollectionReport, ref Dictionary<string, object> CommissionReport, ref Dictionary<string, object> CashBankReport)

@@ -15,12 +15,12 @@ namespace Model
             SUCCESS = 1,
         }
 
-        public static class IntDAO
+        public static class Defaults
         {
             /// <summary>
             /// The separator between a server key and a database name.
             /// </summary>
-            public static string Concat()
+            public static string ServerKeySeparator()
             {
                 return "_";
             }

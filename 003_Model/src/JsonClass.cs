@@ -135,11 +135,11 @@ namespace Model
                 // in from the client.
                 get
                 {
-                    // Joins the server key, the separator from Define.IntDAO.Concat() and the
+                    // Joins the server key, the separator from Define.Defaults.ServerKeySeparator() and the
                     // database name, in that order. string.Concat treats a null part as empty, so
                     // a missing DbName still gives the key followed by the separator. For example,
                     // ConnectionKey "K" and DbName "D" give "K", then the separator, then "D".
-                    return string.Concat(this.ConnectionKey, Define.IntDAO.Concat(), this.DbName);
+                    return string.Concat(this.ConnectionKey, Define.Defaults.ServerKeySeparator(), this.DbName);
                 }
             }
         }
@@ -3408,10 +3408,10 @@ namespace Model
             /// </summary>
             public GetXNStockReportRootObject()
             {
-                // Set from Define.IntDAO.PTypeClassLinear() each time an instance is built,
+                // Set from Define.Defaults.PTypeClassLinear() each time an instance is built,
                 // including during deserialization. A ClassLinear value present in the JSON is
                 // applied afterwards and replaces this default.
-                this.ClassLinear = Define.IntDAO.PTypeClassLinear();
+                this.ClassLinear = Define.Defaults.PTypeClassLinear();
             }
 
             /// <summary>

@@ -19,12 +19,12 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public ActionResult AlertUserConfiguration()
         {
-            return Sentinel0962.Forbidden(this);
+            return StatusResults.Forbidden(this);
         }
 
         public ActionResult FrontDeskGlobalConfiguration()
         {
-            return Sentinel0962.Forbidden(this);
+            return StatusResults.Forbidden(this);
         }
     }
 }

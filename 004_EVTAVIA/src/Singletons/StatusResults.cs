@@ -4,7 +4,7 @@ namespace Singletons {
     using System.Net;
     
     
-    public partial class Sentinel0962 {
+    public partial class StatusResults {
         
         /// <summary>
         /// Always returns 403 without a body; ctrl is accepted but never read.

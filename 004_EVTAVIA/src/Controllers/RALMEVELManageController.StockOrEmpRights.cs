@@ -35,7 +35,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception e)
             {
-                return Holder034.Invoke(this, e.Message);
+                return Content(e.Message);
             }
         }
     }

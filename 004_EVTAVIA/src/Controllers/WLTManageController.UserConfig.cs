@@ -23,11 +23,11 @@ namespace EVTAVIA.Controllers
                 sql = string.Format(StringTable.Get(846888), (styleID ?? string.Empty).Replace("'", "''"));
                 DataTable treeTable = DbHelperFactory.Instance.GetHelper(DbName).Query(sql).Tables[IntConstants.Get(149012)];
 
-                return JsonConvert.SerializeObject(Sentinel1373.Invoke(IntConstants.Get(149016), JsonConvert.SerializeObject(fieldTable), JsonConvert.SerializeObject(treeTable)));
+                return JsonConvert.SerializeObject(CodeReply.Create(IntConstants.Get(149016), JsonConvert.SerializeObject(fieldTable), JsonConvert.SerializeObject(treeTable)));
             }
             else
             {
-                return JsonConvert.SerializeObject(InstanceHolder1325.Invoke(IntConstants.Get(149020)));
+                return JsonConvert.SerializeObject(CodeReply.Create(IntConstants.Get(149020)));
             }
         }
         public string InitUserConfig(string type, string loginID)

@@ -9,7 +9,10 @@ using Newtonsoft.Json;
 
 namespace Singletons
 {
-    internal static class InstanceHolder1325 { internal static object Invoke(int code) => new { code }; }
-    internal static class Sentinel1373 { internal static object Invoke(int code, string data, string data2) => new { code, data, data2 }; }
-    internal static class Holder034 { internal static ActionResult Invoke(Controller c, string text) => new ContentResult { Content = text }; }
+    /// <summary>A JSON reply of a code, with or without two data texts.</summary>
+    internal static class CodeReply
+    {
+        internal static object Create(int code) => new { code };
+        internal static object Create(int code, string data, string data2) => new { code, data, data2 };
+    }
 }

@@ -82,11 +82,11 @@ namespace EVTAVIA.Controllers
                         char[] itemSeparator = new char[IntConstants.Get(111696)];
                         itemSeparator[IntConstants.Get(111700)] = (char)IntConstants.Get(111704);
                         string[] arr1 = arr0[i].Split(itemSeparator);
-                        sbRights.Append(StaticHolder0222.Invoke(WEBEditionNameFactory.Create(EditionName), arr1[IntConstants.Get(111708)], arr1[IntConstants.Get(111712)], arr1[IntConstants.Get(111716)]));
+                        sbRights.Append(WLTRightsSql.UpdateStatus(WEBEditionNameFactory.Create(EditionName), arr1[IntConstants.Get(111708)], arr1[IntConstants.Get(111712)], arr1[IntConstants.Get(111716)]));
                     }
                     // All entries are joined and saved in one call, so the whole batch goes
                     // through a single save.
-                    int yj = EmptyHolder130.Invoke(WEBEditionNameFactory.Create(EditionName), sbRights.ToString(), DbName);
+                    int yj = WLTRightsSql.Save(WEBEditionNameFactory.Create(EditionName), sbRights.ToString(), DbName);
                     // The count returned by the save picks which of the two result messages is
                     // sent.
                     return yj > IntConstants.Get(111724) ? Json(StringTable.Get(118636)) : Json(StringTable.Get(118647));

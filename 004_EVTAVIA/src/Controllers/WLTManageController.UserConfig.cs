@@ -46,7 +46,7 @@ namespace EVTAVIA.Controllers
             if (userConfig.Rows.Count > IntConstants.Get(149024))
             {
                 string headerValue = Convert.ToString(userConfig.Rows[IntConstants.Get(149028)][StringTable.Get(852640)]);
-                headerTable = JsonConvert.DeserializeObject<DataTable>(InstanceHolder832.Invoke(this, headerValue));
+                headerTable = JsonConvert.DeserializeObject<DataTable>(Server.UrlDecode(headerValue));
             }
             DataTable fieldTable = DbHelperFactory.Instance.GetHelper(DbName).Query(StringTable.Get(852669)).Tables[IntConstants.Get(149032)];
             DataTable treeUserTable = WEBEditionNameFactory.Create(EditionName).GetTree(DbName, StringTable.Get(852790), loginID);
@@ -77,7 +77,7 @@ namespace EVTAVIA.Controllers
             if (userConfig.Rows.Count > IntConstants.Get(149064))
             {
                 string flagValue = Convert.ToString(userConfig.Rows[IntConstants.Get(149068)][StringTable.Get(528153)]);
-                flag = FlagReader.Invoke(this, flagValue);
+                flag = Server.UrlDecode(flagValue);
             }
             string themePath = "";
             using (DbContext DataBase = DapperExtensions.GetInstance(DapperExtensions.GetConnectionString(), DbName))
@@ -86,7 +86,7 @@ namespace EVTAVIA.Controllers
                 themePath = DapperExtensions.ExecuteSingle<string>(DataBase, "", themeSql, null, null, null, (CommandType)IntConstants.Get(149076));
             }
 
-            return JsonConvert.SerializeObject(UserConfigResultFactory.Invoke(typeTable, userID, userTable, headerTable, fieldTable, treeUserTable, dictionaryTable, listTable, formatTable, styleTable, defaultStockTable, stockTable, selectedTable, titleTable, userConfig, EditionName, flag, themePath));
+            return JsonConvert.SerializeObject(UserConfigResultFactory.Create(typeTable, userID, userTable, headerTable, fieldTable, treeUserTable, dictionaryTable, listTable, formatTable, styleTable, defaultStockTable, stockTable, selectedTable, titleTable, userConfig, EditionName, flag, themePath));
         }
 
         public string GetStockListByStype(string StypeID)

@@ -4,15 +4,10 @@ using EVTAVIA.Controllers;
 
 namespace Singletons
 {
-
-    /// <summary>A stored layout value, URL-decoded.</summary>
-    internal static class InstanceHolder832 { internal static string Invoke(BaseController c, string value) => c.Server.UrlDecode(value); }
-    internal static class FlagReader { internal static string Invoke(BaseController c, string value) => c.Server.UrlDecode(value); }
-
     /// <summary>The reply of InitUserConfig: every list the workbench layout page shows.</summary>
     internal static class UserConfigResultFactory
     {
-        internal static object Invoke(DataTable typeTable, string userID, DataTable userTable, DataTable headerTable, DataTable fieldTable,
+        internal static object Create(DataTable typeTable, string userID, DataTable userTable, DataTable headerTable, DataTable fieldTable,
             DataTable treeUserTable, DataTable dictionaryTable, DataTable listTable, DataTable formatTable, DataTable styleTable,
             DataTable defaultStockTable, DataTable stockTable, DataTable selectedTable, DataTable titleTable, DataTable userConfig,
             string editionName, string flag, string themePath)

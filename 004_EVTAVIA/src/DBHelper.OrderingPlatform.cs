@@ -97,11 +97,11 @@ namespace EVTAVIA
         public static void LogExceptionToFile(string text) { WLTPubClass.WriteLog(text); }
     }
 
-    /// <summary>The states of a web reply: code1 not finished, code3 done, code4 failed (nothing states their numbers).</summary>
-    public static class CodeChoice
+    /// <summary>The states of a web reply (nothing states their numbers).</summary>
+    public static class ReplyCode
     {
-        public const int code1 = 1;
-        public const int code3 = 3;
-        public const int code4 = 4;
+        public const int NotFinished = 1;
+        public const int Done = 3;
+        public const int Failed = 4;
     }
 }

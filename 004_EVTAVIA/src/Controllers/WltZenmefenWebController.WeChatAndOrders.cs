@@ -253,20 +253,20 @@ namespace EVTAVIA.Controllers
         public string GetGeneralWeChatMessage()
         {
             WebResResult resWeb = new WebResResult();
-            // code1 marks a request that has not finished. It becomes code3 after a successful
-            // send, or code4 with the exception message on failure.
-            resWeb.code = CodeChoice.code1;
+            // NotFinished marks a request that has not finished. It becomes Done after a successful
+            // send, or Failed with the exception message on failure.
+            resWeb.code = ReplyCode.NotFinished;
             try
             {
                 DataTable dt = DBHelper.HappyCheckEmrObj.WXTemplateMessageSend(getWebURLInfo(), readataVirual(), "");
-                resWeb.code = CodeChoice.code3;
+                resWeb.code = ReplyCode.Done;
                 resWeb.data = dt;
                 return JSONHelper.ToJson(resWeb);
             }
             catch (Exception ex)
             {
                 resWeb.msg = ex.Message;
-                resWeb.code = CodeChoice.code4;
+                resWeb.code = ReplyCode.Failed;
                 // On failure data is set to an empty string rather than null, so the JSON always
                 // carries a data field.
                 resWeb.data = string.Empty;

@@ -7,7 +7,7 @@ using EVTAVIA.Controllers;
 namespace EVTAVIA
 {
     // Calls of the web management pages (WLTManageController) on library types under the forms they use.
-    public static class WLTManageWeb3Extensions
+    public static class WLTManageExtensions
     {
         /// <summary>Adds each row of the table to a grid's rows as a column-name/value record.</summary>
         public static void AddRange(this List<object> rows, DataTable table)

@@ -124,7 +124,7 @@ namespace EVTAVIA.Controllers
             byte[] id = Guid.NewGuid().ToByteArray();
             for (int j = 0; j < id.Length; j += 2)
             {
-                byte nb = (byte)id[j];
+                byte nb = id[j];
                 i *= nb + 1;
 
             }

@@ -235,7 +235,7 @@ namespace EVTAVIA.Controllers
                 int totalCount = dbOpt.Query(sql).Tables[0].Rows.Count;
                 string sql2 = string.Format(
                     "select distinct userid,LogName as UserName from systemManage.sysManage_operaterLog wd where 1=1 {0} order by userid offset {2} ROWS FETCH NEXT {1} ROWS ONLY ",
-                    Param, (object)pageSize, (object)((page - 1) * pageSize));
+                    Param, pageSize, (page - 1) * pageSize);
 
                 DataTable dt = dbOpt.Query(sql2).Tables[0];
 

@@ -184,7 +184,7 @@ namespace EVTAVIA.Controllers
                     string Sql = " SELECT top 1 versionId FROM Evtavia_V3.dbo.Versions WITH(NOLOCK) ORDER BY SortIndex DESC ";
                     // The first argument is passed along with the SQL to ExecuteSingle; the catch
                     // block reports the same value.
-                    r.Set((object)db.ExecuteSingle<string>("c02038", Sql));
+                    r.Set(db.ExecuteSingle<string>("c02038", Sql));
 
                     return JSONHelper.ObjectToJson(r);
                 }
@@ -192,7 +192,7 @@ namespace EVTAVIA.Controllers
             catch (Exception ex)
             {
                 r.Set(ex.Message);
-                r.Set((object)"c02038");
+                r.Set("c02038");
                 return JSONHelper.ObjectToJson(r);
             }
         }

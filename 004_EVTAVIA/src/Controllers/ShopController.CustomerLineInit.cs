@@ -42,7 +42,7 @@ namespace EVTAVIA.Controllers
                 String errorInfo = "";
                 //查询推物线
                 DataTable dtCustomerLine = BLLCustomerLine.GetTable(this, data, out row, out status, out errorInfo);
-                if (status == (int)ReturnDataCode.b001)
+                if (status == ReturnDataCode.b001)
                 {
                     model.msg = errorInfo;
                     return JSONHelper.DataContractJsonSerialize(model);
@@ -67,7 +67,7 @@ namespace EVTAVIA.Controllers
                 lodedata.customercode = String.IsNullOrEmpty(dtCustomerLine.Rows[0]["CustomerCode"].ToObjString()) ? "" : dtCustomerLine.Rows[0]["CustomerCode"].ToObjString();
 
                 DataTable dtCustomerLodeClassify = BLLCustomerLodeClassify.GetTable(this, lodedata, out row, out status, out errorInfo);
-                if (status == (int)ReturnDataCode.b001)
+                if (status == ReturnDataCode.b001)
                 {
                     model.code = ReturnDataCode.b001;
                     model.msg = errorInfo;
@@ -89,7 +89,7 @@ namespace EVTAVIA.Controllers
                 typedata.lodeguid = String.IsNullOrEmpty(dtCustomerLodeClassify.Rows[0]["LodeGuid"].ToObjString()) ? "" : dtCustomerLodeClassify.Rows[0]["LodeGuid"].ToObjString();
 
                 DataTable dtCustomerBtype = BLLCustomerLodeBtype.GetTable(this, typedata, out row, out status, out errorInfo);
-                if (status == (int)ReturnDataCode.b001)
+                if (status == ReturnDataCode.b001)
                 {
                     model.code = ReturnDataCode.b001;
                     model.msg = errorInfo;
@@ -137,7 +137,7 @@ namespace EVTAVIA.Controllers
                 // This is the same chain as the initial load, starting at the folders, for when
                 // the client picks a different line.
                 DataTable dtCustomerLodeClassify = BLLCustomerLodeClassify.GetTable(this, data, out row, out status, out errorInfo);
-                if (status == (int)ReturnDataCode.b001)
+                if (status == ReturnDataCode.b001)
                 {
                     model.code = ReturnDataCode.b001;
                     model.msg = errorInfo;
@@ -155,7 +155,7 @@ namespace EVTAVIA.Controllers
                 typedata.lodeguid = String.IsNullOrEmpty(dtCustomerLodeClassify.Rows[0]["LodeGuid"].ToObjString()) ? "" : dtCustomerLodeClassify.Rows[0]["LodeGuid"].ToObjString();
 
                 DataTable dtCustomerBtype = BLLCustomerLodeBtype.GetTable(this, typedata, out row, out status, out errorInfo);
-                if (status == (int)ReturnDataCode.b001)
+                if (status == ReturnDataCode.b001)
                 {
                     model.code = ReturnDataCode.b001;
                     model.msg = errorInfo;

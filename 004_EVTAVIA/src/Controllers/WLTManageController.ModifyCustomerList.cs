@@ -19,7 +19,7 @@ namespace EVTAVIA.Controllers
         {
             WebResResult result = new WebResResult();
             DataTable dataTable = new DataTable();
-            result.Status = (int)Consts.Status_Success;
+            result.Status = Consts.Status_Success;
             try
             {
                 int intTotalCount = 0;
@@ -33,7 +33,7 @@ namespace EVTAVIA.Controllers
             catch (Exception ex)
             {
                 result.RetuMsg = common.GetOutMessage(ex);
-                result.Status = (int)Consts.Status_Fail;
+                result.Status = Consts.Status_Fail;
                 // The empty table is still returned on failure, so clients always get a Data
                 // field.
                 result.Data = dataTable;
@@ -49,12 +49,12 @@ namespace EVTAVIA.Controllers
         public string DeleteCustomer(string BillID)
         {
             WebResResult result = new WebResResult();
-            result.Status = (int)Consts.Status_Success;
+            result.Status = Consts.Status_Success;
             // Null, empty or blank input fails before any database work is done.
             if (string.IsNullOrWhiteSpace(BillID))
             {
                 result.RetuMsg = Consts.Msg_EmptyBillID;
-                result.Status = (int)Consts.Status_Fail;
+                result.Status = Consts.Status_Fail;
                 return result.ToString();
             }
             try
@@ -84,7 +84,7 @@ namespace EVTAVIA.Controllers
                     if (intWhere > 0)
                     {
                         result.RetuMsg = Consts.Msg_SubmitSuccess;
-                        result.Status = (int)Consts.Status_Success;
+                        result.Status = Consts.Status_Success;
                     }
                 }
                 return result.ToString();
@@ -92,7 +92,7 @@ namespace EVTAVIA.Controllers
             catch (Exception)
             {
                 result.RetuMsg = Consts.Msg_FailedToQueryData;
-                result.Status = (int)Consts.Status_Fail;
+                result.Status = Consts.Status_Fail;
                 return result.ToString();
             }
         }

@@ -24,7 +24,7 @@ namespace EVTAVIA.Controllers
                     string sqlcount;
                     int Count;
                     sqlcount = "SELECT COUNT(0) FROM [gcbillz] INNER JOIN [bilz] ON [gcbillz].[Gcbill]=[bilz].[Gcbill] WHERE TeamName IS NOT NULL AND TeamName<>'' AND IsOut<>1 AND [bilz].[TeamID]=@TeamID";
-                    Count = DapperExtensions.ExecuteSingle<int>((IDbConnection)db, 0, sqlcount, TeamIDO, null, null, System.Data.CommandType.Text);
+                    Count = DapperExtensions.ExecuteSingle<int>(db, 0, sqlcount, TeamIDO, null, null, System.Data.CommandType.Text);
 
                     string sqlList;
                     DataTable dtList;
@@ -187,7 +187,7 @@ namespace EVTAVIA.Controllers
                             strWhare2 += " AND (PtypeID LIKE @PtypeID OR [Name] LIKE @PtypeID OR [AbbrName] LIKE @PtypeID) ";
                         }
                         string sql = $@"SELECT COUNT(0) FROM Web_PtypeTag (NOLOCK) WHERE ValidStatus=1 {strWhare2} ";
-                        Count = DapperExtensions.ExecuteSingle<int>((IDbConnection)db, 0, sql, obj, null, null, System.Data.CommandType.Text);
+                        Count = DapperExtensions.ExecuteSingle<int>(db, 0, sql, obj, null, null, System.Data.CommandType.Text);
 
                         string sql2 = $@"SELECT * FROM Web_PtypeTag (NOLOCK) WHERE ValidStatus=1 {strWhare2}  ORDER BY PtypeID DESC,id DESC OFFSET @totalCount ROWS FETCH NEXT @PageSize ROWS ONLY";
 
@@ -207,7 +207,7 @@ namespace EVTAVIA.Controllers
                                                 FROM Web_PtypeTag (NOLOCK) WHERE ValidStatus=1 {strWhare2}
                                   		)
                                         SELECT COUNT(0) FROM cte WHERE rowIndex=1  ";
-                        Count = DapperExtensions.ExecuteSingle<int>((IDbConnection)db, 0, sql, obj, null, null, System.Data.CommandType.Text);
+                        Count = DapperExtensions.ExecuteSingle<int>(db, 0, sql, obj, null, null, System.Data.CommandType.Text);
 
                         string sql2 = $@"
                                     WITH  cte AS (

@@ -210,7 +210,7 @@ namespace EVTAVIA.Controllers
                 paras.AddParameter("projectId", data.ProjectId);//用AddParameter加入一个参数
                 paras.AddParameter("ContractNum", data.ContractNum);//用AddParameter加入一个参数
                 paras.AddParameter("teamId", data.TeamId);//用AddParameter加入一个参数
-                paras.AddParameter("Status", (object)data.Status);//用AddParameter加入一个参数
+                paras.AddParameter("Status", data.Status);//用AddParameter加入一个参数
                 paras.AddParameter("TeamName", data.TeamName);//用AddParameter加入一个参数
                 paras.AddParameter("WorkerName", data.WorkerName);//用AddParameter加入一个参数
 

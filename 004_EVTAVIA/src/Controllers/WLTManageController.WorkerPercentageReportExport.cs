@@ -99,7 +99,7 @@ namespace EVTAVIA.Controllers
                 sqlParms.AddParameter("@renterName", data.renterName);
                 sqlParms.AddParameter("@role", data.role);
                 sqlParms.AddParameter("@salesman", data.salesman);
-                sqlParms.AddParameter("@type", (object)0);
+                sqlParms.AddParameter("@type", 0);
                 sqlParms.AddParameter("@keyword", "");
                 sqlParms.AddParameter("@remark", "");
 

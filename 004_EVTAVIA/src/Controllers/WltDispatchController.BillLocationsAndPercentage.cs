@@ -82,7 +82,7 @@ namespace EVTAVIA.Controllers
                     // The procedure must return at least two result sets. Set 0 is a single status
                     // row and set 1 holds the waybills still needing a location. If either is
                     // missing, indexing throws and the outer catch reports it.
-                    DataTable[] tables = dbContext.RunProc(tsql, obj as object, null, null, CommandType.StoredProcedure);
+                    DataTable[] tables = dbContext.RunProc(tsql, obj, null, null, CommandType.StoredProcedure);
                     // Success is only when the first result set's AutoRefres column equals "480",
                     // the same value sent as QueryDate. Any other value returns that row's Message
                     // text and keeps the SYSTEMERROR status.
@@ -142,7 +142,7 @@ namespace EVTAVIA.Controllers
                 DbContext dbContext = DbContext.GetDbContext(WMS_TConfigHelper.LocalConnString, Context);
                 try
                 {
-                    int number = dbContext.ExecuteNonQuery(strSql, obj as object);
+                    int number = dbContext.ExecuteNonQuery(strSql, obj);
                     // Zero affected rows means no belrator row has this BillID, so it is reported
                     // as ERROR rather than thrown.
                     if (number <= 0)

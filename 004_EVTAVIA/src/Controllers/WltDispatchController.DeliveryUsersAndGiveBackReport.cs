@@ -167,7 +167,7 @@ namespace EVTAVIA.Controllers
                     // Reads a single TCWDate value as a string; code is set to 0 before the read,
                     // and a failure here is caught and code is set back to -1 with the literal
                     // "TCWDate" as data.
-                    result.data = DBUtility.DapperExtensions.ExecuteSingle<string>((IDbConnection)dbb, "TCWDate", sql, null, null, timeout, CommandType.Text);
+                    result.data = DBUtility.DapperExtensions.ExecuteSingle<string>(dbb, "TCWDate", sql, null, null, timeout, CommandType.Text);
                     return JsonHelper.ToJson(result);
                 }
             }

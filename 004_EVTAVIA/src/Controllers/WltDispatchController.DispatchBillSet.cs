@@ -146,7 +146,7 @@ namespace EVTAVIA.Controllers
             }
             finally
             {
-                if ((object)dbContext != null)
+                if (dbContext != null)
                     PubInstance.DbContextDispose(dbContext);
             }
         }
@@ -193,7 +193,7 @@ namespace EVTAVIA.Controllers
                 }
                 finally
                 {
-                    if ((object)dbContext != null)
+                    if (dbContext != null)
                         PubInstance.DbContextDispose(dbContext);
                 }
             }

@@ -158,7 +158,7 @@ namespace EVTAVIA.Controllers
             long i = 1;
             foreach (byte b in Guid.NewGuid().ToByteArray())
             {
-                i *= ((int)b + 1);
+                i *= b + 1;
             }
 
             return string.Format("{0:d7}", i - DateTime.Now.Ticks);

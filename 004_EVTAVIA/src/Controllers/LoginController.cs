@@ -276,12 +276,10 @@ namespace EVTAVIA.Controllers
             jsonData.Data = dt;
             jsonData.JsonRequestBehavior = JsonRequestBehavior.AllowGet;
 
-            var jsonData2 = (JsonResult)jsonData;
-
             JsonSerializerSettings jsSettings = new JsonSerializerSettings();
             jsSettings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
 
-            string str = Newtonsoft.Json.JsonConvert.SerializeObject(jsonData2, jsSettings);
+            string str = Newtonsoft.Json.JsonConvert.SerializeObject(jsonData, jsSettings);
 
             return Json(str, JsonRequestBehavior.AllowGet);
         }

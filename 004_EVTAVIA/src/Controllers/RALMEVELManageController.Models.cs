@@ -314,8 +314,7 @@ namespace EVTAVIA.Controllers
             {
                 get
                 {
-                    int _mustInput = this.mustInput ? 1 : 0;
-                    return _mustInput;
+                    return this.mustInput ? 1 : 0;
                 }
             }
             public string ControlName { get; set; }

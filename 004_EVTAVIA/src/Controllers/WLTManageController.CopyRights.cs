@@ -49,8 +49,7 @@ namespace EVTAVIA.Controllers
         public int IsClothing(string EditionName)
         {
             //是否是服装版的标识 1:服装版，0:标准版
-            int isCloth = 0;
-            return isCloth;
+            return 0;
         }
 
         public int IsDistribution()

@@ -114,8 +114,7 @@ namespace EVTAVIA.Controllers
             }
 
             string url = string.Format("{0}{1}{2}", post_ip, "ApiWeChatAssistant/", post_json);
-            string msg = RequestHelper.HttpGet(url);
-            return msg;
+            return RequestHelper.HttpGet(url);
         }
     }
 }

@@ -22,8 +22,7 @@ namespace EVTAVIA.Controllers
         public string GetDispatchBillType()
         {
             string permission = "MN.MenuCode='MN000107'";
-            string result = (string)AutoQueryHelper.Create(OOUtils.GetLoginUser(), OOUtils.GetSiteID(this)).AutoQueryByPermissionMenuCodeAndWhere(permission);
-            return result;
+            return (string)AutoQueryHelper.Create(OOUtils.GetLoginUser(), OOUtils.GetSiteID(this)).AutoQueryByPermissionMenuCodeAndWhere(permission);
         }
 
 

@@ -75,13 +75,11 @@ namespace EVTAVIA.Controllers
                         throw;
                     }
                 }
-                var result = new Result(IsSucess, "", "").ToJson(true);
-                return result;
+                return new Result(IsSucess, "", "").ToJson(true);
             }
             catch (Exception ex)
             {
-                var result = new Result(102164, ex.Message, "").ToJson(true);
-                return result;
+                return new Result(102164, ex.Message, "").ToJson(true);
             }
         }
         /// <summary>

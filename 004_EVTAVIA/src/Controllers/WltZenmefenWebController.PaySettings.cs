@@ -235,8 +235,7 @@ namespace EVTAVIA.Controllers
             model.Data = ReqData;
             string url = addresskht + "api/khtweb";
             string response = HttpHelper.HttpPost(url, JsonConvert.SerializeObject(model));
-            ResultCode resultCode = JsonConvert.DeserializeObject<ResultCode>(response);
-            return resultCode;
+            return JsonConvert.DeserializeObject<ResultCode>(response);
         }
 
         #endregion

@@ -68,8 +68,7 @@ namespace EVTAVIA.Controllers
 
         public string BoolZENMEFENPtypeHaveSon(string ParID, string From)
         {
-            string array = new WltZenmefenWebServices().BoolZENMEFENPtypeHaveSon(CurrUser, ParID, From, UserID);
-            return array;
+            return new WltZenmefenWebServices().BoolZENMEFENPtypeHaveSon(CurrUser, ParID, From, UserID);
         }
 
         /// <summary>

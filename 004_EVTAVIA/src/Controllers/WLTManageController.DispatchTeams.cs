@@ -214,7 +214,7 @@ namespace EVTAVIA.Controllers
                 // An empty selection is reported as a success without touching the database.
                 if (data.UserID == null || data.UserID.Length == 0)
                 {
-                    webResResult.Status = 1;
+                    webResResult.Status = AppConst.SUCCESS;
                     webResResult.Msg = "选择成功";
                     return Json(webResResult);
                 }
@@ -228,7 +228,7 @@ namespace EVTAVIA.Controllers
                     // inserted than requested.
                     if (_Context.Execute(sql, param) > 0)
                     {
-                        webResResult.Status = 1;
+                        webResResult.Status = AppConst.SUCCESS;
                         webResResult.Msg = "选择成功";
                         return Json(webResResult);
                     }

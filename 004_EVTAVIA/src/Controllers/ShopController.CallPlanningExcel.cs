@@ -26,14 +26,13 @@ namespace EVTAVIA.Controllers
                 //相同时间客户id人员id一样的只要一条
                 var CodeDiff = checkStateCode1029.GroupBy(T => new { T.StartDate, T.DistributorNo, T.Operator, T.Supervisor, T.ApprovalStatus, T.ClientReminder }).ToList();
 
-                var chechedData = CodeDiff;
                 // data is emptied here and refilled with the trimmed rows that pass every check,
                 // so what gets logged below is only the checked rows, never the raw input.
                 data.Clear();
 
                 using (DbContext charp = DbContext.GetInstance(SysConst.ProductLinkKeyName, CZY))
                 {
-                    foreach (var p in chechedData)
+                    foreach (var p in CodeDiff)
                     {
                         // Grouping keys are untrimmed, so rows that differ only by surrounding
                         // spaces form separate groups and may both reach the duplicate check.

@@ -57,9 +57,8 @@ namespace EVTAVIA.Controllers
             param841[1] = (Request["TaskId"] ?? "").Replace("'", "''");
             param841[2] = "','";
 
-            string[] param842 = param841;
             DateTime now = DateTime.Now;
-            param842[3] = now.ToString("yyyy-MM-dd HH:mm:ss");
+            param841[3] = now.ToString("yyyy-MM-dd HH:mm:ss");
 
             param841[4] = "','";
             param841[5] = (Request["UserAccount"] ?? "").Replace("'", "''");

@@ -22,9 +22,9 @@ namespace EVTAVIA.Controllers
             try
             {
                 //剔除开始日期为空的
-                var checkStateCode1029 = data.Where(T => !string.IsNullOrWhiteSpace(T.StartDate)).ToList();
+                var rowsWithStartDate = data.Where(T => !string.IsNullOrWhiteSpace(T.StartDate)).ToList();
                 //相同时间客户id人员id一样的只要一条
-                var CodeDiff = checkStateCode1029.GroupBy(T => new { T.StartDate, T.DistributorNo, T.Operator, T.Supervisor, T.ApprovalStatus, T.ClientReminder }).ToList();
+                var CodeDiff = rowsWithStartDate.GroupBy(T => new { T.StartDate, T.DistributorNo, T.Operator, T.Supervisor, T.ApprovalStatus, T.ClientReminder }).ToList();
 
                 // data is emptied here and refilled with the trimmed rows that pass every check,
                 // so what gets logged below is only the checked rows, never the raw input.

@@ -21,14 +21,14 @@ namespace EVTAVIA.Controllers
         {
             try
             {
-                string dt = "";
+                string departmentFilter = "";
                 if (string.IsNullOrEmpty(Request.Params["DEPARTMENT"]) == false)
                 {
-                    dt = dt + " AND DEPARTMENT='" + Request.Params["DEPARTMENT"].Replace("'", "''") + "' ";
+                    departmentFilter = departmentFilter + " AND DEPARTMENT='" + Request.Params["DEPARTMENT"].Replace("'", "''") + "' ";
                 }
                 AjaxTableResult<object> tableResult = new AjaxTableResult<object>();
-                tableResult.aData = new DBUtility.DbHelperSQL(BaseController.DbType, this.ConnectionString).Query(string.Format("select top {0} a.ID,a.NAME,b.DEPARTMENTNAME DEPARTNAME,a.DEPARTMENT,a.IP,a.USEFLAG,a.CREATEDATE,a.UPDATEDATE,a.FLAG from tIMAGE a left join tDEPARTMENT b on a.DEPARTMENT=b.ID where a.FLAG=1 {1} and a.ID not in (select top ({0}*({2}-1)) ID from tIMAGE where FLAG=1 {1} order by ID desc) order by a.ID desc", pagesize, dt, page)).Tables[0];
-                tableResult.iTotalRecords = new DBUtility.DbHelperSQL(BaseController.DbType, this.ConnectionString).Query("select * from tIMAGE where FLAG=1 " + dt).Tables[0].Rows.Count;
+                tableResult.aData = new DBUtility.DbHelperSQL(BaseController.DbType, this.ConnectionString).Query(string.Format("select top {0} a.ID,a.NAME,b.DEPARTMENTNAME DEPARTNAME,a.DEPARTMENT,a.IP,a.USEFLAG,a.CREATEDATE,a.UPDATEDATE,a.FLAG from tIMAGE a left join tDEPARTMENT b on a.DEPARTMENT=b.ID where a.FLAG=1 {1} and a.ID not in (select top ({0}*({2}-1)) ID from tIMAGE where FLAG=1 {1} order by ID desc) order by a.ID desc", pagesize, departmentFilter, page)).Tables[0];
+                tableResult.iTotalRecords = new DBUtility.DbHelperSQL(BaseController.DbType, this.ConnectionString).Query("select * from tIMAGE where FLAG=1 " + departmentFilter).Tables[0].Rows.Count;
                 tableResult.status = true;
                 return Json(JsonConvert.SerializeObject(tableResult));
             }

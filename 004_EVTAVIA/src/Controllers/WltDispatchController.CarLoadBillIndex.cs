@@ -219,8 +219,8 @@ namespace EVTAVIA.Controllers
             var webResResult = WebApiResultService.Instance.CreateNewWebApiResult();
             using (var context = BLLFactory.Instance.GetDbContext(Account))
             {
-                string arr = SqlString.SelectWltAllowInvalidCarLoadBill + WltDbName + SqlString.WLTAccountBook;
-                int hasValue = context.ExecuteSingle<int>(0, arr);
+                string sql = SqlString.SelectWltAllowInvalidCarLoadBill + WltDbName + SqlString.WLTAccountBook;
+                int hasValue = context.ExecuteSingle<int>(0, sql);
                 webResResult.IntResult = (hasValue == 0 ? (int)WebApiResultCode.ValidRequestFail : (int)WebApiResultCode.ValidRequestOk);
             }
             return webResResult.ToSerializeObject();

@@ -26,12 +26,12 @@ namespace EVTAVIA.Controllers
             // Sheet layout: the title goes in row 2, the column headers in row 3, and data rows
             // start at row 4. This index moves down one row each time a row is written.
             int dtdataindex = 2;
-            string dt = DispatchReportBLL.GetEnumValue(model);
+            string columnCodes = DispatchReportBLL.GetEnumValue(model);
             char[] ch = "|".ToCharArray();
             ch[0] = (char)124;
             // The codes are split on '|' (char 124). Their order sets the column order of both the
             // header row and the data rows.
-            string[] dtdata = dt.Split(ch); ;
+            string[] dtdata = columnCodes.Split(ch); ;
             HSSFWorkbook workbook = new HSSFWorkbook();
             try
             {

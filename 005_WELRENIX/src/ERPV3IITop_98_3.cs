@@ -122,7 +122,7 @@ namespace WELRENIX
             // The slot count comes from the table rather than from scripts.Length. It must be
             // large enough for every index produced in the loop below, or the store throws
             // IndexOutOfRangeException.
-            string[] sArray = StringArrayFactory.Create(NumberTable.Get(32048));
+            string[] sArray = new string[NumberTable.Get(32048)];
             // Builder i writes to the slot read at table key 32052 + 4 * i. For example, i = 0
             // reads key 32052 and i = 2 reads key 32060, so a builder appended at the end needs a
             // table entry at 32052 + 4 * scripts.Length.
@@ -130,7 +130,7 @@ namespace WELRENIX
                 sArray[NumberTable.Get(32052 + 4 * i)] = scripts[i](InstallData);
             // The joined text follows slot order, not array order, so the execution order of the
             // scripts is set by the table values.
-            string allText = ArrayJoiner.Invoke(sArray);
+            string allText = string.Concat(sArray);
             // The caller's SqlStr is merged here, after all builder output has been gathered. Per
             // the method summary, callers pass "" when they have no extra SQL.
             allText = string.Concat(allText, SqlStr);

@@ -33,22 +33,6 @@ namespace WELRENIX
         }
     }
 
-    internal static class StringArrayFactory
-    {
-        public static string[] Create(int length)
-        {
-            return new string[length];
-        }
-    }
-
-    internal static class ArrayJoiner
-    {
-        public static string Invoke(string[] parts)
-        {
-            return string.Concat(parts);
-        }
-    }
-
     internal static class IntConverter
     {
         public static int Invoke(object value)

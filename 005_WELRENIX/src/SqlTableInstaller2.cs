@@ -18,7 +18,7 @@ namespace WELRENIX
             // The array length comes from NumberTable, not from scriptParts.Length. It must be
             // large enough for every slot index looked up in the loop. Any slot that no fragment
             // fills stays at its initial value when the parts are joined.
-            string[] InstallDataScript_Parts = StringArrayFactory.Create(NumberTable.GetNumber(86556));
+            string[] InstallDataScript_Parts = new string[NumberTable.GetNumber(86556)];
             // The order of these entries matters only as the n passed to the slot lookup below.
             // Inserting, removing or reordering an entry shifts every later fragment onto a
             // different NumberTable key. The NumberTable entries must change together with this
@@ -288,7 +288,7 @@ namespace WELRENIX
             }
             // Joins the parts in array-slot order. The same joined text is used both to run the
             // install and to take the count, so both steps see the same script.
-            string SQLDataScript = ArrayJoiner.Invoke(InstallDataScript_Parts);
+            string SQLDataScript = string.Concat(InstallDataScript_Parts);
             // Runs the assembled script against the InstallDataScript target. The return value of
             // the inner call is passed straight on and is not checked here. Success is judged only
             // by the count on the next line.

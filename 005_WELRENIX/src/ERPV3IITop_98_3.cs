@@ -139,10 +139,10 @@ namespace WELRENIX
             // into allText.
             DbHelperSQL.ExecuteSql(string.Concat(InstallDataScript, allText));
             // The result is computed from allText without the InstallDataScript part. The
-            // converted count is compared with the threshold at key 33176, and the value read at
+            // statement count is compared with the threshold at key 33176, and the value read at
             // key 33184 or 33180 is chosen. The method returns true exactly when the chosen value
             // is nonzero.
-            return (IntConverter.Invoke(SingletonHolder121.Build(allText)) > NumberTable.Get(33176) ? NumberTable.Get(33184) : NumberTable.Get(33180)) != 0;
+            return (ScriptStatements.Count(allText) > NumberTable.Get(33176) ? NumberTable.Get(33184) : NumberTable.Get(33180)) != 0;
         }
 
         #endregion

@@ -33,25 +33,12 @@ namespace WELRENIX
         }
     }
 
-    internal static class IntConverter
+    internal static class ScriptStatements
     {
-        public static int Invoke(object value)
-        {
-            return Convert.ToInt32(value);
-        }
-    }
-
-    /// <summary>The number of statements in a script.</summary>
-    internal static class SingletonHolder121
-    {
-        public static int Build(string script)
+        /// <summary>The number of statements in a script (its non-empty pieces between ';').</summary>
+        public static int Count(string script)
         {
             return (script ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Length;
-        }
-
-        public static int Call(string script)
-        {
-            return Build(script);
         }
     }
 

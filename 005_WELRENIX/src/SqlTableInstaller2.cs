@@ -297,7 +297,7 @@ namespace WELRENIX
             // one is non-zero. The comparison is strictly greater than, so a count equal to the
             // threshold takes the second branch. Which branch means success depends only on the
             // values NumberTable returns.
-            return (IntConverter.Invoke(SingletonHolder121.Call(SQLDataScript)) > NumberTable.GetNumber(87544) ? NumberTable.GetNumber(87552) : NumberTable.GetNumber(87548)) != 0;
+            return (ScriptStatements.Count(SQLDataScript) > NumberTable.GetNumber(87544) ? NumberTable.GetNumber(87552) : NumberTable.GetNumber(87548)) != 0;
         }
     }
 }

@@ -14,10 +14,10 @@ namespace WELRENIX
         public bool Initial_SQLTableInstallData(string SqlStr, Initial_SQLTableInstallData InstallData)
         {
             // ReferenceEquals tests identity, not value, so only the exact InstallDataSet.Default
-            // instance is swapped for the provider's result. A separately built object with the
+            // instance is swapped for a new data set. A separately built object with the
             // same contents is passed through unchanged.
             if (object.ReferenceEquals(InstallData, InstallDataSet.Default))
-                InstallData = DefaultInstallDataProvider.Invoke();
+                InstallData = new Initial_SQLTableInstallData();
             // Every builder gets the same InstallData. A builder's position in this array decides
             // which table entry picks its output slot, so inserting or reordering entries moves
             // every later script to a different slot.

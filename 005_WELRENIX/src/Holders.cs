@@ -42,14 +42,6 @@ namespace WELRENIX
         }
     }
 
-    internal static class DefaultInstallDataProvider
-    {
-        public static Initial_SQLTableInstallData Invoke()
-        {
-            return new Initial_SQLTableInstallData();
-        }
-    }
-
     internal static class ErrorLogger
     {
         public static void Invoke(string logName, string[] message)
@@ -81,7 +73,7 @@ namespace App
         {
             if (ReferenceEquals(data, InstallDataSet.Default))
             {
-                data = DefaultInstallDataProvider.Invoke();
+                data = new Initial_SQLTableInstallData();
             }
             return installer.Initial_FillTable(data.Initial_SQLTableInstallData() + sql, data);
         }

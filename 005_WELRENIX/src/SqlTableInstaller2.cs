@@ -12,9 +12,9 @@ namespace WELRENIX
         /// </summary>
         public override bool Initial_SQLTableInstallData()
         {
-            // Fetched once and shared by every fragment, so all parts of the script are built from
+            // Made once and shared by every fragment, so all parts of the script are built from
             // the same data.
-            var installData = DefaultInstallDataProvider.Invoke();
+            var installData = new Initial_SQLTableInstallData();
             // The array length comes from NumberTable, not from scriptParts.Length. It must be
             // large enough for every slot index looked up in the loop. Any slot that no fragment
             // fills stays at its initial value when the parts are joined.

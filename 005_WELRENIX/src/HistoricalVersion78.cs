@@ -178,7 +178,7 @@ namespace WELRENIX
 			{
 				// Only ex.Message is passed to the logger, so the stack trace and any inner
 				// exception are lost.
-				ErrorLogger.Invoke(StringTable.Get(27978), new string[] { StringTable.Get(1374173), ex.Message });
+				RALMEVELLog.WriteLogMsg(StringTable.Get(27978), new string[] { StringTable.Get(1374173), ex.Message });
 			}
 			return false;
 		}
@@ -334,7 +334,7 @@ namespace WELRENIX
 			}
 			catch (Exception ex)
 			{
-				ErrorLogger.Invoke(StringTable.Get(27978), new string[] { StringTable.Get(1406568), ex.Message });
+				RALMEVELLog.WriteLogMsg(StringTable.Get(27978), new string[] { StringTable.Get(1406568), ex.Message });
 			}
 			return false;
 		}
@@ -362,7 +362,7 @@ namespace WELRENIX
 			}
 			catch (Exception ex)
 			{
-				ErrorLogger.Invoke(StringTable.Get(27978), new string[] { StringTable.Get(1445313), ex.Message });
+				RALMEVELLog.WriteLogMsg(StringTable.Get(27978), new string[] { StringTable.Get(1445313), ex.Message });
 			}
 			return false;
 		}

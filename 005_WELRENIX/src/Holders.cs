@@ -41,14 +41,6 @@ namespace WELRENIX
             return (script ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Length;
         }
     }
-
-    internal static class ErrorLogger
-    {
-        public static void Invoke(string logName, string[] message)
-        {
-            RALMEVELLog.WriteLogMsg(logName, message);
-        }
-    }
 }
 
 namespace App

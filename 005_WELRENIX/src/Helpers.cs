@@ -27,14 +27,6 @@ namespace WELRENIX
         }
     }
 
-    internal static class DataScriptBuilder
-    {
-        public static string Invoke(Install ins, string tableName, string columnName, string dataType)
-        {
-            return ins.UpdateColumnDefault(tableName, columnName, dataType);
-        }
-    }
-
     /// <summary>The account set's copyright and edition data.</summary>
     public class AccountInfos_
     {

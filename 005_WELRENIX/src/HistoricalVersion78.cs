@@ -7,8 +7,8 @@ namespace WELRENIX
 	public class HistoricalVersion78
 	{
 		/// <summary>
-		/// One Install instance, created with this object, is passed to every SingletonHolder035
-		/// and DataScriptBuilder call in TableStructure.
+		/// One Install instance, created with this object, makes every AddColumn and
+		/// UpdateColumnDefault fragment in TableStructure.
 		/// </summary>
 		private Install ins = new Install();
 		/// <summary>
@@ -158,17 +158,17 @@ namespace WELRENIX
 				dataSql.Append(StringTable.Get(1373004));
 				dataSql.Append(StringTable.Get(20559));
 				DbHelperSQL.ExecuteSql(dataSql.ToString());
-				// Each DataScriptBuilder call takes a table, a column and a third string, and
+				// Each UpdateColumnDefault call takes a table, a column and a third string, and
 				// appends its result to strSql after all the column fragments above.
-				strSql.Append(DataScriptBuilder.Invoke(ins, StringTable.Get(1371285), StringTable.Get(1371334), StringTable.Get(1373278)));
-				strSql.Append(DataScriptBuilder.Invoke(ins, StringTable.Get(1187336), StringTable.Get(1373361), StringTable.Get(1373376)));
-				strSql.Append(DataScriptBuilder.Invoke(ins, StringTable.Get(1292788), StringTable.Get(1373441), StringTable.Get(1373510)));
-				strSql.Append(DataScriptBuilder.Invoke(ins, StringTable.Get(1370178), StringTable.Get(1370235), StringTable.Get(1373656)));
-				strSql.Append(DataScriptBuilder.Invoke(ins, StringTable.Get(1370260), StringTable.Get(1370235), StringTable.Get(1373751)));
-				strSql.Append(DataScriptBuilder.Invoke(ins, StringTable.Get(1293515), StringTable.Get(1245000), StringTable.Get(1373844)));
-				strSql.Append(DataScriptBuilder.Invoke(ins, StringTable.Get(1293515), StringTable.Get(1373913), StringTable.Get(1373968)));
-				strSql.Append(DataScriptBuilder.Invoke(ins, StringTable.Get(1222316), StringTable.Get(1370408), StringTable.Get(1374037)));
-				strSql.Append(DataScriptBuilder.Invoke(ins, StringTable.Get(1222316), StringTable.Get(1370421), StringTable.Get(1374104)));
+				strSql.Append(ins.UpdateColumnDefault(StringTable.Get(1371285), StringTable.Get(1371334), StringTable.Get(1373278)));
+				strSql.Append(ins.UpdateColumnDefault(StringTable.Get(1187336), StringTable.Get(1373361), StringTable.Get(1373376)));
+				strSql.Append(ins.UpdateColumnDefault(StringTable.Get(1292788), StringTable.Get(1373441), StringTable.Get(1373510)));
+				strSql.Append(ins.UpdateColumnDefault(StringTable.Get(1370178), StringTable.Get(1370235), StringTable.Get(1373656)));
+				strSql.Append(ins.UpdateColumnDefault(StringTable.Get(1370260), StringTable.Get(1370235), StringTable.Get(1373751)));
+				strSql.Append(ins.UpdateColumnDefault(StringTable.Get(1293515), StringTable.Get(1245000), StringTable.Get(1373844)));
+				strSql.Append(ins.UpdateColumnDefault(StringTable.Get(1293515), StringTable.Get(1373913), StringTable.Get(1373968)));
+				strSql.Append(ins.UpdateColumnDefault(StringTable.Get(1222316), StringTable.Get(1370408), StringTable.Get(1374037)));
+				strSql.Append(ins.UpdateColumnDefault(StringTable.Get(1222316), StringTable.Get(1370421), StringTable.Get(1374104)));
 				// The combined text is strSql, then fieldSql, then dataSql, in that order. dataSql
 				// is included here even though it was already executed above.
 				Install.ExecuteVersionScript(string.Concat(strSql.ToString(), fieldSql.ToString(), dataSql.ToString()), versionScript);

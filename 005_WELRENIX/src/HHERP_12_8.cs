@@ -25,9 +25,9 @@ namespace WELRENIX
             if (InstallData == default(Initial_SQLTableInstallData))
                 InstallData = WELRENIX.Initial_SQLTableInstallData.Class;
             string SCommandText = string.Empty;
-            SCommandText = gxhs_DllSer._000000035235_SqlStr(InstallData);
+            SCommandText = InstallData.Initial_SQLTableInstallData();
             // The caller's SqlStr is joined after this layer's own command text.
-            SCommandText = gxhs_DllSer._0000000202c5_STR_And(SCommandText, SqlStr);
+            SCommandText = string.Concat(SCommandText, SqlStr);
             return Initial_FillTable(SCommandText, InstallData);
         }
     }

@@ -26,10 +26,10 @@ namespace WELRENIX
             if (InstallData == default(Initial_SQLTableInstallData))
                 InstallData = WELRENIX.Initial_SQLTableInstallData.Class;
             string SCommandText = string.Empty;
-            // The TableRuleInit text comes first and the gxhs_DllSer text second; the caller's
+            // The TableRuleInit text comes first and the install data text second; the caller's
             // SqlStr is joined after both.
-            SCommandText = gxhs_DllSer._0000000202c5_STR_And(gxhs_DllHH.TableRuleInit._000000035235_SqlStr(InstallData) , gxhs_DllSer._000000035235_SqlStr(InstallData));
-            SCommandText = gxhs_DllSer._0000000202c5_STR_And(SCommandText, SqlStr);
+            SCommandText = string.Concat(InstallData.GetScript("TableRuleInit") , InstallData.Initial_SQLTableInstallData());
+            SCommandText = string.Concat(SCommandText, SqlStr);
             return base.Initial_SQLTableInstallData(SCommandText, InstallData);
 
         }

@@ -380,30 +380,6 @@ namespace WELRENIX
                 new SqlParameter("@TableName_Ex", (object)data.TableName_Ex ?? DBNull.Value), new SqlParameter("@WorkID", (object)data.WorkID ?? DBNull.Value)) != 0;
         }
     }
-
-    internal static class gxhs_DllSer
-    {
-        public static string _000000035235_SqlStr(Initial_SQLTableInstallData data)
-        {
-            return data.Initial_SQLTableInstallData();
-        }
-
-        public static string _0000000202c5_STR_And(string first, string second)
-        {
-            return string.Concat(first, second);
-        }
-    }
-
-    internal static class gxhs_DllHH
-    {
-        public static class TableRuleInit
-        {
-            public static string _000000035235_SqlStr(Initial_SQLTableInstallData data)
-            {
-                return data.GetScript("TableRuleInit");
-            }
-        }
-    }
 }
 
 namespace PELLANIX.Comm

@@ -282,14 +282,6 @@ namespace WELRENIX
         }
     }
 
-    internal static class VerCrlManage
-    {
-        public static BasePhoneInterface CreateWCFChannel(string editionName)
-        {
-            return BasePhoneInterface.Create(editionName);
-        }
-    }
-
     internal static class Pub_Class
     {
         public static class BasePhone

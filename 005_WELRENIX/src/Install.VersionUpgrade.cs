@@ -155,7 +155,7 @@ namespace WELRENIX
                 invoke(string.Format("update  ralmevelVersionDB set SerVer='{0}' ",
                Convert.ToString(VersionValidation)), SerVer);
 
-                BasePhoneInterface IVV = VerCrlManage.CreateWCFChannel(EditionName);
+                BasePhoneInterface IVV = BasePhoneInterface.Create(EditionName);
 
                 if (PublicTools.glkps_ext(VersionOld))
                 {

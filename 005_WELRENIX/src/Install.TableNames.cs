@@ -1,0 +1,79 @@
+namespace WELRENIX
+{
+    public partial class Install
+    {
+        // The system tables, by the names the upgrade steps create them under.
+        public string AnalystTable { get { return "Analyst"; } }
+        public string AssemblyMasterTable { get { return "AssemblyMaster"; } }
+        public string AuditFlowTable { get { return "AuditFlow"; } }
+        public string BarCodeSetTable { get { return "BarCodeSet"; } }
+        public string BrandTable { get { return "Brand"; } }
+        public string BuyInStockTable { get { return "BuyInStock"; } }
+        public string BuyOrderTable { get { return "BuyOrder"; } }
+        public string ChildRowPreMoneyRecTable { get { return "ChildRowPreMoneyRec"; } }
+        public string ChildRowPrePayMoneyTable { get { return "ChildRowPrePayMoney"; } }
+        public string ClientHistoryTable { get { return "ClientHistory"; } }
+        public string ClientTable { get { return "Client"; } }
+        public string ClientTypeTable { get { return "ClientType"; } }
+        public string CostAdjustTable { get { return "CostAdjust"; } }
+        public string DistriInStockTable { get { return "DistriInStock"; } }
+        public string DistriOutStockTable { get { return "DistriOutStock"; } }
+        public string DumpTimeTable { get { return "DumpTime"; } }
+        public string GoodTable { get { return "Good"; } }
+        public string GoodsBrandTable { get { return "GoodsBrand"; } }
+        public string LogRecordTable { get { return "LogRecord"; } }
+        public string MoveStockTable { get { return "MoveStock"; } }
+        public string OutInOfTypeTable { get { return "OutInOfType"; } }
+        public string OutInUseTable { get { return "OutInUse"; } }
+        public string OutOrInStockTable { get { return "OutOrInStock"; } }
+        public string PayMentTable { get { return "PayMent"; } }
+        public string PreMoneyRecTable { get { return "PreMoneyRec"; } }
+        public string PrePayMoneyTable { get { return "PrePayMoney"; } }
+        public string PrintMoudleTable { get { return "PrintMoudle"; } }
+        public string PropertyDetailTable { get { return "PropertyDetail"; } }
+        public string QuerySolutionTable { get { return "QuerySolution"; } }
+        public string QuotedPriceTable { get { return "QuotedPrice"; } }
+        public string ReceiptTable { get { return "Receipt"; } }
+        public string ReportSetTable { get { return "ReportSet"; } }
+        public string SaleOrderTable { get { return "SaleOrder"; } }
+        public string SaleOutStockTable { get { return "SaleOutStock"; } }
+        public string ShiftRecordTable { get { return "ShiftRecord"; } }
+        public string SqlInjectionTable { get { return "SqlInjection"; } }
+        public string StkCheckRecordTable { get { return "StkCheckRecord"; } }
+        public string StockCheckMasterTable { get { return "StockCheckMaster"; } }
+        public string StockCheckTable { get { return "StockCheck"; } }
+        public string StorageTable { get { return "Storage"; } }
+        public string SupplierTable { get { return "Supplier"; } }
+        public string SysMenuTable { get { return "SysMenu"; } }
+        public string SysRoleMenuTable { get { return "SysRoleMenu"; } }
+        public string SysRoleTable { get { return "SysRole"; } }
+        public string SysUserRoleTable { get { return "SysUserRole"; } }
+        public string SysUserTable { get { return "SysUser"; } }
+        public string TableStatusTable { get { return "TableStatus"; } }
+        public string TypeTable { get { return "Type"; } }
+        public string UnitTable { get { return "Unit"; } }
+        public string UserPropertyTable { get { return "UserProperty"; } }
+        public string VoucherSortTable { get { return "VoucherSort"; } }
+        public string VoucherTable { get { return "Voucher"; } }
+        public string WL_CRM_AssemblyDetailTable { get { return "WL_CRM_AssemblyDetail"; } }
+        public string WL_CRM_AssemblyMasterTable { get { return "WL_CRM_AssemblyMaster"; } }
+        public string WL_CRM_BuyCheckTable { get { return "WL_CRM_BuyCheck"; } }
+        public string WL_CRM_BuyInStockTable { get { return "WL_CRM_BuyInStock"; } }
+        public string WL_CRM_BuyOrderTable { get { return "WL_CRM_BuyOrder"; } }
+        public string WL_CRM_CheckMasterTable { get { return "WL_CRM_CheckMaster"; } }
+        public string WL_CRM_CostAdjustTable { get { return "WL_CRM_CostAdjust"; } }
+        public string WL_CRM_DistriInStockTable { get { return "WL_CRM_DistriInStock"; } }
+        public string WL_CRM_DistriOutStockTable { get { return "WL_CRM_DistriOutStock"; } }
+        public string WL_CRM_GoodDetailedTable { get { return "WL_CRM_GoodDetailed"; } }
+        public string WL_CRM_MoveStockTable { get { return "WL_CRM_MoveStock"; } }
+        public string WL_CRM_OutOrInStockTable { get { return "WL_CRM_OutOrInStock"; } }
+        public string WL_CRM_QuotedPriceTable { get { return "WL_CRM_QuotedPrice"; } }
+        public string WL_CRM_SaleOrderTable { get { return "WL_CRM_SaleOrder"; } }
+        public string WL_CRM_SaleOutStockTable { get { return "WL_CRM_SaleOutStock"; } }
+        public string WL_CRM_StkCheckRecordTable { get { return "WL_CRM_StkCheckRecord"; } }
+        public string WL_CRM_StockCheckMasterTable { get { return "WL_CRM_StockCheckMaster"; } }
+        public string WL_CRM_StockCheckTable { get { return "WL_CRM_StockCheck"; } }
+        public string WarehouseTable { get { return "Warehouse"; } }
+        public string WinFrameTable { get { return "WinFrame"; } }
+    }
+}

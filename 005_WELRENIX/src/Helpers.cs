@@ -13,20 +13,6 @@ using DBUtility;
 
 namespace WELRENIX
 {
-    internal static partial class Script
-    {
-        /// <summary>Creates the table from its column script when it is missing.</summary>
-        public static string CreateTable(string tableName, string columnScript, string fileGroupData, string fileGroupIndex)
-        {
-            return "if object_id('" + tableName + "','U') is null create table " + tableName + "(" + columnScript + ") ON " + fileGroupData + ";\r\n";
-        }
-
-        public static string CloseCheckConstraint(string tableName)
-        {
-            return "alter table " + tableName + " nocheck constraint all;\r\n";
-        }
-    }
-
     /// <summary>The account set's copyright and edition data.</summary>
     public class AccountInfos_
     {
@@ -372,43 +358,7 @@ namespace WELRENIX
                 new SqlParameter("@TableName_Ex", (object)data.TableName_Ex ?? DBNull.Value), new SqlParameter("@WorkID", (object)data.WorkID ?? DBNull.Value)) != 0;
         }
     }
-}
 
-namespace PELLANIX.Comm
-{
-    internal class Plus
-    {
-        public static readonly Plus Instance = new Plus();
-
-        public string AddWithEncode(string first, string second)
-        {
-            return string.Concat(first, second);
-        }
-    }
-}
-
-namespace ClassLibraryGJBZ.com.warthog.ECS.DataAccess
-{
-    internal static class CombineQueryString
-    {
-        /// <summary>Joins the script pieces back with the ';' they were split on.</summary>
-        public static string combine(string[] parts)
-        {
-            return string.Join(";", parts);
-        }
-    }
-
-    internal static class WLTDBUtilityData
-    {
-        public static int ExecuteNonQuery(string sql)
-        {
-            return DBUtility.DbHelperSQL.ExecuteSql(sql);
-        }
-    }
-}
-
-namespace WELRENIX
-{
     /// <summary>The upgrade steps' error log: hands on to DBUtility's log.</summary>
     internal static class LogHelper
     {

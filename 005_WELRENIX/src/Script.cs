@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 namespace WELRENIX
 {
     /// <summary>The table scripts of the upgrade steps: Installation\Scripts\Script\[name].sql.</summary>
-    internal static partial class Script
+    internal static class Script
     {
         private static string R([CallerMemberName] string name = null) { return InstallScripts.Read("Script", name); }
 
@@ -89,5 +89,16 @@ namespace WELRENIX
         public static string DropUserPropertyCode() { return R(); }
         public static string OrdinaryAccountsExport() { return R(); }
         public static string RecoverClose() { return R(); }
+
+        /// <summary>Creates the table from its column script when it is missing.</summary>
+        public static string CreateTable(string tableName, string columnScript, string fileGroupData, string fileGroupIndex)
+        {
+            return "if object_id('" + tableName + "','U') is null create table " + tableName + "(" + columnScript + ") ON " + fileGroupData + ";\r\n";
+        }
+
+        public static string CloseCheckConstraint(string tableName)
+        {
+            return "alter table " + tableName + " nocheck constraint all;\r\n";
+        }
     }
 }

@@ -1,3 +1,23 @@
+namespace ClassLibraryGJBZ.com.warthog.ECS.DataAccess
+{
+    internal static class CombineQueryString
+    {
+        /// <summary>Joins the script pieces back with the ';' they were split on.</summary>
+        public static string combine(string[] parts)
+        {
+            return string.Join(";", parts);
+        }
+    }
+
+    internal static class WLTDBUtilityData
+    {
+        public static int ExecuteNonQuery(string sql)
+        {
+            return DBUtility.DbHelperSQL.ExecuteSql(sql);
+        }
+    }
+}
+
 namespace ClassLibraryGJBZ.com.warthog.ECS.ActiveRecord
 {
     /// <summary>A record table of the install data: its insert of one record id.</summary>

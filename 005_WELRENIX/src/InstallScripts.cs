@@ -92,4 +92,13 @@ namespace WELRENIX
     public class ElnoRix_10_0 : Initial_SQLTableInstallData
     {
     }
+
+    internal static class ScriptStatements
+    {
+        /// <summary>The number of statements in a script (its non-empty pieces between ';').</summary>
+        public static int Count(string script)
+        {
+            return (script ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Length;
+        }
+    }
 }

@@ -168,7 +168,7 @@ namespace DBUtility.PhoneInterface
         {
             string content = Holder0422.BuildContent(model.BillID, model.DbName);
             string log = string.Format(StringResources.GetString(8399694), model.BillNo, content);
-            int result = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), model.DbName), log);
+            int result = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), log);
 
             return IntConstants.GetInt(222496) != 0;
         }

@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
                 strSql = "";
             }
             strSql = string.Concat(strSql, string.Format(StringResources.GetString(8055957), string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetIds(model)), sqlQuest, isHistory));
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), strSql);
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strSql);
        }
 
     }
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             results.Add(StringResources.GetString(50911), IntConstants.GetInt(214416) != 0);
             results.Add(StringResources.GetString(50936), pageIndex);
             results.Add(StringResources.GetString(50957), pageSize);
-            return InstanceHolder14412.ReturnPagedTable(string.Concat(MarkerType048.Combine(), Model.DbName), sb.ToString(), dt, results);
+            return InstanceHolder14412.ReturnPagedTable(string.Concat(ConnectionStrings.ServerPrefix(), Model.DbName), sb.ToString(), dt, results);
 
         }
         public virtual DataTable LookBTypeNote(LookBTypeNoteRootObject m)
@@ -173,7 +173,7 @@ namespace DBUtility.PhoneInterface
             paramArray2[IntConstants.GetInt(214520)] = StringResources.GetString(5933108);
             string strSql1 = string.Concat(paramArray2);
 
-            return DuneProbe.ReturnTable(string.Concat(MarkerType048.Combine(), m.DbName), strSql1, dt);
+            return DuneProbe.ReturnTable(string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), strSql1, dt);
         }
     }
 }

@@ -160,7 +160,7 @@ namespace DBUtility.PhoneInterface
 
             DataTable QueryTable(string query, int tableIndex)
             {
-                return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), Model.DBName), query).Tables[tableIndex];
+                return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), Model.DBName), query).Tables[tableIndex];
             }
 
             string ReadCell(DataTable table, int rowIndex, string column)

@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string sqlStr = string.Format(StringResources.GetString(7390282), baseData.GraspBaseDataID(model.DbName, model.EditionName, (GraspBaseDataEnum)IntConstants.GetInt(199848), model.BTypeID), conditionStr);
-            DataTable dt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sqlStr).Tables[IntConstants.GetInt(199852)];
+            DataTable dt = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlStr).Tables[IntConstants.GetInt(199852)];
 
             if (dt.Rows.Count > IntConstants.GetInt(199856))
             {
@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
 
                     //拼接明细值
                     string detailSql = string.Format(StringResources.GetString(7391194), row[StringResources.GetString(7391832)].ToString(), tableName, filterStr);
-                    DataTable detailDt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), detailSql).Tables[IntConstants.GetInt(199864)];
+                    DataTable detailDt = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), detailSql).Tables[IntConstants.GetInt(199864)];
                     DataTable itemDt;
                     if (detailDt.Rows.Count > IntConstants.GetInt(199868))
                     {
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
 
                     //子项数据
                     sqlStr = string.Format(StringResources.GetString(7391864), row[StringResources.GetString(7392620)].ToString(), tableName, filterStr);
-                    itemDt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sqlStr).Tables[IntConstants.GetInt(199880)];
+                    itemDt = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlStr).Tables[IntConstants.GetInt(199880)];
 
                     threeReturnLib = new Dictionary<string, object>();
                     threeReturnLib.Add(StringResources.GetString(7392620), row[StringResources.GetString(7392620)].ToString());

@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
                     nowCustomerBillID = StringResources.GetString(7234528) + ReceiptID.ToString() + StringResources.GetString(7234825);
                 }
 
-                DataTable ReceiptData = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), nowCustomerBillID).Tables[IntConstants.GetInt(193480)];
+                DataTable ReceiptData = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), nowCustomerBillID).Tables[IntConstants.GetInt(193480)];
                 if (ReceiptData.Rows.Count > IntConstants.GetInt(193484))
                 {
                     return ReceiptData.Rows[IntConstants.GetInt(193488)][StringResources.GetString(157983)].ToString();

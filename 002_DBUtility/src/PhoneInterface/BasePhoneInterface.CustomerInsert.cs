@@ -213,7 +213,7 @@ namespace DBUtility.PhoneInterface
 					fields[IntConstants.GetInt(194768)] = StringResources.GetString(587636);
 					sql = string.Concat(fields);
 				}
-				result = (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), cus.DBName), sql) > IntConstants.GetInt(194772) ? IntConstants.GetInt(194780) : IntConstants.GetInt(194776)) != 0;
+				result = (DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), cus.DBName), sql) > IntConstants.GetInt(194772) ? IntConstants.GetInt(194780) : IntConstants.GetInt(194776)) != 0;
 			}
 			catch
 			{

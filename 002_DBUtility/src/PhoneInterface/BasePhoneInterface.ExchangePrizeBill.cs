@@ -18,14 +18,14 @@ namespace DBUtility.PhoneInterface
             string remarkResult = "";
             string billResult = "";
             string remarkSql = string.Concat(StringResources.GetString(7423340), EscapeSqlText(back.LoginID), StringResources.GetString(50560));
-            remarkResult = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), back.DbName), remarkSql).Tables[IntConstants.GetInt(201696)].Rows[IntConstants.GetInt(201700)][StringResources.GetString(985123)].ToString();
+            remarkResult = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), remarkSql).Tables[IntConstants.GetInt(201696)].Rows[IntConstants.GetInt(201700)][StringResources.GetString(985123)].ToString();
 
             string billSql = string.Concat(StringResources.GetString(7423451), EscapeSqlText(back.BillIndex.SignByWorkBenchID), StringResources.GetString(50560));
             if (back.EditionName == StringResources.GetString(46022))
             {
                 billSql = string.Concat(StringResources.GetString(7423550), EscapeSqlText(back.BillIndex.SignByWorkBenchID), StringResources.GetString(50560));
             }
-            billResult = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), back.DbName), billSql).Tables[IntConstants.GetInt(201704)].Rows[IntConstants.GetInt(201708)][StringResources.GetString(158863)].ToString();
+            billResult = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), billSql).Tables[IntConstants.GetInt(201704)].Rows[IntConstants.GetInt(201708)][StringResources.GetString(158863)].ToString();
 
             string billFormat = StringResources.GetString(7423677);
             object[] billArgs = new object[IntConstants.GetInt(201712)];
@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             List<string> sqlList = new System.Collections.Generic.List<string>();
             sqlList.Add(insertSql);
             sqlList.Add(detailSql);
-            object result = InstanceHolder85.Invoke(string.Concat(MarkerType048.Combine(), back.DbName), sqlList);
+            object result = InstanceHolder85.Invoke(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), sqlList);
             int affected = IntConstants.GetInt(201824);
             if (result == ObjectHolder.Cache)
             {
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
             }
 
             insertSql = string.Format(StringResources.GetString(7429365), EscapeSqlText(back.BillIndex.BillID));
-            DataTable table = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), back.DbName), insertSql).Tables[IntConstants.GetInt(201844)];
+            DataTable table = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), insertSql).Tables[IntConstants.GetInt(201844)];
             if (table.Rows.Count > IntConstants.GetInt(201848))
             {
                 insertSql = "";
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
                         insertSql = string.Concat(insertSql, string.Format(StringResources.GetString(7430202), table.Rows[by][StringResources.GetString(53257)].ToString(), EscapeSqlText(back.BillIndex.BillID)));
                     }
                 }
-                DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), back.DbName), insertSql);
+                DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), insertSql);
             }
             return IntConstants.GetInt(201860) != 0;
         }

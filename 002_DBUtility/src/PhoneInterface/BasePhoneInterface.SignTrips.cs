@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
             strarrSql[IntConstants.GetInt(200428)] = strTableCnt;
             strarrSql[IntConstants.GetInt(200432)] = StringResources.GetString(7404785);
             string strXml = string.Format(string.Concat(strarrSql), strUserid);
-            DataTable dt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), strXml).Tables[IntConstants.GetInt(200436)];
+            DataTable dt = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), strXml).Tables[IntConstants.GetInt(200436)];
             if (dt.Rows.Count > IntConstants.GetInt(200440))
                 return dt.Rows[IntConstants.GetInt(200444)][StringResources.GetString(7402712)].ToString();
             else
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                 sbWhere = string.Concat(sbWhere, StringResources.GetString(7405258), EscapeSqlText(model.SignDate), StringResources.GetString(350960));
             }
             string strXml = string.Format(StringResources.GetString(7405388), sbWhere);
-            return DuneProbe.Query(string.Concat(MarkerType048.Combine(), model.DbName), strXml.ToString(), new DataTable());
+            return DuneProbe.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strXml.ToString(), new DataTable());
         }
         #endregion
         #region 签到轨迹（百度、高德、UC地图签到）
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
             strarrSql[IntConstants.GetInt(200520)] = baseData.GraspBaseDataFieldID(model.EditionName, (GraspBaseDataEnum)IntConstants.GetInt(200524));
             strarrSql[IntConstants.GetInt(200528)] = StringResources.GetString(7407860);
             string strXml = string.Format(string.Concat(strarrSql), sbWhere);
-            DataTable dt = DuneProbe.Query(string.Concat(MarkerType048.Combine(), model.DbName), strXml.ToString(), new DataTable());
+            DataTable dt = DuneProbe.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strXml.ToString(), new DataTable());
             if (dt.Rows.Count > IntConstants.GetInt(200532))
             {
                 if ((dt.Columns.Contains(StringResources.GetString(7408040)) ? 1 : 0) == IntConstants.GetInt(200536))
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                     if ((string.IsNullOrEmpty(dt.Rows[i][StringResources.GetString(7408067)].ToString()) ? 1 : 0) == IntConstants.GetInt(200544))
                     {
                         strXml = string.Format(StringResources.GetString(7408102), dt.Rows[i][StringResources.GetString(7408067)].ToString());
-                        DataTable dt2 = DuneProbe.Query(string.Concat(MarkerType048.Combine(), model.DbName), strXml.ToString(), new DataTable());
+                        DataTable dt2 = DuneProbe.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strXml.ToString(), new DataTable());
                         dt.Rows[i][StringResources.GetString(7408040)] = dt2;
                     }
                 }

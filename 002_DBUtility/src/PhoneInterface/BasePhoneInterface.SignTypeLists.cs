@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
             countParts[IntConstants.GetInt(200616)] = baseData.GraspBaseDataFieldID(model.EditionName, (GraspBaseDataEnum)IntConstants.GetInt(200620));
             countParts[IntConstants.GetInt(200624)] = StringResources.GetString(7408597);
             string sqlStr = string.Format(string.Concat(countParts), strWhere);
-            DataTable tableData = DuneProbe.Get(string.Concat(MarkerType048.Combine(), model.DbName), sqlStr.ToString(), new DataTable());
+            DataTable tableData = DuneProbe.Get(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlStr.ToString(), new DataTable());
             hashObject.Add(StringResources.GetString(7408779), InstanceHolder0610.Convert(new RALMEVEL.HashObject.HashObject(), tableData));
 
             strWhere = StringResources.GetString(2078432);
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
             queryParts[IntConstants.GetInt(200768)] = strWhere;
             queryParts[IntConstants.GetInt(200772)] = StringResources.GetString(7411248);
             sqlStr = string.Format(string.Concat(queryParts), firstFilter, secondFilter);
-            tableData = DuneProbe.Get(string.Concat(MarkerType048.Combine(), model.DbName), sqlStr.ToString(), new DataTable());
+            tableData = DuneProbe.Get(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlStr.ToString(), new DataTable());
             hashObject.Add(StringResources.GetString(7411448), InstanceHolder0610.Convert(new RALMEVEL.HashObject.HashObject(), tableData));
             return RALMEVEL.HashObject.HashObject.Create(new RALMEVEL.HashObject.HashObject(), StringResources.GetString(44253), "", "", hashObject);
         }
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string con = string.Concat(StringResources.GetString(7411479), EscapeSqlText(Model.FunctionName), StringResources.GetString(7411713));
-                DataTableCollection returndt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), Model.DbName), con).Tables;
+                DataTableCollection returndt = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), Model.DbName), con).Tables;
                 return returndt[IntConstants.GetInt(200776)];
             }
             catch (Exception e)
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetTaskScheduleYearList(GetTaskScheduleYearListObject back)
         {
             string whereStr = string.Format(StringResources.GetString(7411748), new object[IntConstants.GetInt(200796)]);
-            DataTable TaskScheduleYearList = DuneProbe.Get(string.Concat(MarkerType048.Combine(), back.DbName), whereStr.ToString(), new DataTable());
+            DataTable TaskScheduleYearList = DuneProbe.Get(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), whereStr.ToString(), new DataTable());
             return TaskScheduleYearList;
         }
     }

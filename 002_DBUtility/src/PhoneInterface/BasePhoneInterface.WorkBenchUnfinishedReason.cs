@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             Temp2[IntConstants.GetInt(202100)] = Model.TeamID;
             strRetun = string.Concat(strFirst, string.Format(strSecondFormat, Temp2));
 
-            string strConnection = string.Concat(MarkerType048.Combine(), Model.DbName);
+            string strConnection = string.Concat(ConnectionStrings.ServerPrefix(), Model.DbName);
             return DbHelperSQL.ExecuteSql(strConnection, strRetun) > IntConstants.GetInt(202104);
         }
 
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
         {
             bool Result = IntConstants.GetInt(202108) != 0;
             string strSql = StringResources.GetString(7439597);
-            string strConnection = string.Concat(MarkerType048.Combine(), model.DbName);
+            string strConnection = string.Concat(ConnectionStrings.ServerPrefix(), model.DbName);
             DataTable dt = DuneProbe.GetTable(strConnection, strSql.ToString(), new DataTable());
             if (dt.Rows.Count > IntConstants.GetInt(202112))
             {
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
             string strOrderName = "";
             if ((string.IsNullOrEmpty(model.UserIDs) ? 1 : 0) == IntConstants.GetInt(202128))
             {
-                strOrderName = Sextant.Concat(strOrderName, SharedInstance41.GetWhere(this, StringResources.GetString(7439779), model.UserIDs));
+                strOrderName = string.Concat(strOrderName, SharedInstance41.GetWhere(this, StringResources.GetString(7439779), model.UserIDs));
             }
             string strTime = StringResources.GetString(44250);
             string n = StringResources.GetString(44250);
@@ -123,17 +123,17 @@ namespace DBUtility.PhoneInterface
             }
 
             string sqlwhere = string.Format(string.Concat(StringResources.GetString(7445860), AndOrderName, StringResources.GetString(7445985)), model.LoginID, strOrderName);
-            DataTable XIAOQU = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202136)];
+            DataTable XIAOQU = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202136)];
             strTime = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
             AddHashObject.Add(StringResources.GetString(7446111), InstanceHolder0610.Fill(new RALMEVEL.HashObject.HashObject(), XIAOQU));
 
             sqlwhere = string.Format(string.Concat(StringResources.GetString(7446140), AndOrderName, StringResources.GetString(7446267)), model.LoginID, strOrderName);
-            XIAOQU = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202140)];
+            XIAOQU = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202140)];
             n = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
             AddHashObject.Add(StringResources.GetString(7446384), InstanceHolder0610.Fill(new RALMEVEL.HashObject.HashObject(), XIAOQU));
 
             sqlwhere = string.Format(string.Concat(StringResources.GetString(7446415), AndOrderName, StringResources.GetString(7446545)), model.LoginID, strOrderName);
-            XIAOQU = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202144)];
+            XIAOQU = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202144)];
             jskf = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
             AddHashObject.Add(StringResources.GetString(7446616), InstanceHolder0610.Fill(new RALMEVEL.HashObject.HashObject(), XIAOQU));
 

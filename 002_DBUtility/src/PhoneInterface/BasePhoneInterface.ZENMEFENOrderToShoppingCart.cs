@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
                     phoneKey = "";
                     webSite = SingletonHolder0376.Lookup(this, Model.DBName, StringResources.GetString(6707980));
                     string keySql = string.Format(string.Concat(StringResources.GetString(7523501), webSite.Replace(StringResources.GetString(337809), StringResources.GetString(7523909)), StringResources.GetString(51021)), new object[IntConstants.GetInt(204264)]);
-                    string keyValue = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), Model.DBName), keySql).Tables[IntConstants.GetInt(204268)].Rows[IntConstants.GetInt(204272)][StringResources.GetString(5770321)].ToString();
+                    string keyValue = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), Model.DBName), keySql).Tables[IntConstants.GetInt(204268)].Rows[IntConstants.GetInt(204272)][StringResources.GetString(5770321)].ToString();
                     phoneKey = string.Format(string.Concat(StringResources.GetString(7523918), keyValue, StringResources.GetString(7524080)), new object[IntConstants.GetInt(204276)]);
                     string addressJson = StringResources.GetString(7524272);
                     phoneKey = string.Concat(phoneKey, string.Format(StringResources.GetString(7524383), passWord));
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     string keySql = string.Format(string.Concat(StringResources.GetString(7523501), webSite.Replace(StringResources.GetString(337809), StringResources.GetString(7523909)), StringResources.GetString(51021)), new object[IntConstants.GetInt(204280)]);
-                    string keyValue = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), Model.DBName), keySql).Tables[IntConstants.GetInt(204284)].Rows[IntConstants.GetInt(204288)][StringResources.GetString(5770321)].ToString();
+                    string keyValue = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), Model.DBName), keySql).Tables[IntConstants.GetInt(204284)].Rows[IntConstants.GetInt(204288)][StringResources.GetString(5770321)].ToString();
                     phoneKey = string.Format(string.Concat(StringResources.GetString(7523918), keyValue, StringResources.GetString(7524080)), new object[IntConstants.GetInt(204292)]);
                     JsonStr = StringResources.GetString(7524948);
                 }
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
                     if (siteAddress != StringResources.GetString(5769905))
                     {
                         string lookupSql = string.Format(string.Concat(StringResources.GetString(6706788), siteAddress, StringResources.GetString(6707008)), new object[IntConstants.GetInt(204304)]);
-                        webSite = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), Model.DBName), lookupSql).Tables[IntConstants.GetInt(204308)].Rows[IntConstants.GetInt(204312)][StringResources.GetString(433439)].ToString();
+                        webSite = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), Model.DBName), lookupSql).Tables[IntConstants.GetInt(204308)].Rows[IntConstants.GetInt(204312)][StringResources.GetString(433439)].ToString();
                     }
                     phoneKey = string.Format(StringResources.GetString(7525061), new object[IntConstants.GetInt(204316)]);
                     string addressJson = string.Concat(StringResources.GetString(7525239), webSite, StringResources.GetString(7525260));
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
                     if (siteAddress != StringResources.GetString(5769905))
                     {
                         string lookupSql = string.Format(string.Concat(StringResources.GetString(6706788), siteAddress, StringResources.GetString(6707008)), new object[IntConstants.GetInt(204320)]);
-                        webSite = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), Model.DBName), lookupSql).Tables[IntConstants.GetInt(204324)].Rows[IntConstants.GetInt(204328)][StringResources.GetString(433439)].ToString();
+                        webSite = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), Model.DBName), lookupSql).Tables[IntConstants.GetInt(204324)].Rows[IntConstants.GetInt(204328)][StringResources.GetString(433439)].ToString();
                     }
                     else
                     {
@@ -179,7 +179,7 @@ namespace DBUtility.PhoneInterface
                 {
                     webSite = SingletonHolder0376.Lookup(this, Model.DBName, StringResources.GetString(6707980));
                     string lookupSql = string.Format(string.Concat(StringResources.GetString(6706788), webSite, StringResources.GetString(6707008)), new object[IntConstants.GetInt(204336)]);
-                    webSite = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), Model.DBName), lookupSql).Tables[IntConstants.GetInt(204340)].Rows[IntConstants.GetInt(204344)][StringResources.GetString(433439)].ToString();
+                    webSite = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), Model.DBName), lookupSql).Tables[IntConstants.GetInt(204340)].Rows[IntConstants.GetInt(204344)][StringResources.GetString(433439)].ToString();
                     string addressJson = string.Concat(StringResources.GetString(7525850), webSite, StringResources.GetString(7525260));
                     phoneKey = string.Format(StringResources.GetString(7525873), passWord);
                     JsonStr = string.Concat(StringResources.GetString(7526289), addressJson, StringResources.GetString(7526402));
@@ -187,7 +187,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     string lookupSql = string.Format(string.Concat(StringResources.GetString(6706788), webSite, StringResources.GetString(6707008)), new object[IntConstants.GetInt(204348)]);
-                    webSite = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), Model.DBName), lookupSql).Tables[IntConstants.GetInt(204352)].Rows[IntConstants.GetInt(204356)][StringResources.GetString(433439)].ToString();
+                    webSite = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), Model.DBName), lookupSql).Tables[IntConstants.GetInt(204352)].Rows[IntConstants.GetInt(204356)][StringResources.GetString(433439)].ToString();
                     phoneKey = string.Format(StringResources.GetString(7526497), new object[IntConstants.GetInt(204360)]);
                     JsonStr = string.Concat(StringResources.GetString(7526673), webSite, StringResources.GetString(7526696));
                 }

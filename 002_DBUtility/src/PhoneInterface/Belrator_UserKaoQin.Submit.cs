@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
 				if (SignType == StringResources.GetString(152958))
 				{
 					string SlpCondition = string.Format(StringResources.GetString(12150983), EscapeSqlLiteral(TimeID), dmStartTime, EscapeSqlLiteral(LoginID));
-					if (((int)DbHelperSQL.GetSingle(string.Concat(MarkerType048.Combine(), DbName), SlpCondition) > IntConstants.GetInt(304896) ? 1 : 0) == IntConstants.GetInt(304900))
+					if (((int)DbHelperSQL.GetSingle(string.Concat(ConnectionStrings.ServerPrefix(), DbName), SlpCondition) > IntConstants.GetInt(304896) ? 1 : 0) == IntConstants.GetInt(304900))
 					{
 						Model.JsonClass.ReturnList ReturnList = new Model.JsonClass.ReturnList();
 						ReturnList.Success = StringResources.GetString(46077);
@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
 				param[IntConstants.GetInt(304944)] = EscapeSqlLiteral(TeamID);
 				param[IntConstants.GetInt(304948)] = StringResources.GetString(391758);
 				string Condition = string.Concat(param);
-				DataTable dt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), Condition).Tables[IntConstants.GetInt(304952)];
+				DataTable dt = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), Condition).Tables[IntConstants.GetInt(304952)];
 				if (dt.Rows.Count > IntConstants.GetInt(304956))
 				{
 					now = Convert.ToDateTime(dt.Rows[IntConstants.GetInt(304960)][StringResources.GetString(12151513)].ToString());
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
 				int LateTime = IntConstants.GetInt(304968);
 				int LeaveEarlyTime = IntConstants.GetInt(304972);
 				string signWorkCondition = string.Concat(StringResources.GetString(12151566), EscapeSqlLiteral(TeamID), StringResources.GetString(50560));
-				DataTable dtSignWorkType = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), signWorkCondition).Tables[IntConstants.GetInt(304976)];
+				DataTable dtSignWorkType = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), signWorkCondition).Tables[IntConstants.GetInt(304976)];
 				if (dtSignWorkType.Rows.Count > IntConstants.GetInt(304980))
 				{
 					if ((string.IsNullOrEmpty(dtSignWorkType.Rows[IntConstants.GetInt(304984)][StringResources.GetString(12151824)].ToString()) ? 1 : 0) == IntConstants.GetInt(304988))
@@ -190,7 +190,7 @@ namespace DBUtility.PhoneInterface
 					param2[IntConstants.GetInt(305056)] = EscapeSqlLiteral(TimeID);
 					param2[IntConstants.GetInt(305060)] = StringResources.GetString(51021);
 					string lastCondition = string.Concat(param2);
-					DataTable udt1 = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), lastCondition).Tables[IntConstants.GetInt(305064)];
+					DataTable udt1 = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), lastCondition).Tables[IntConstants.GetInt(305064)];
 					string lastRegDate = udt1.Rows[IntConstants.GetInt(305068)][StringResources.GetString(12152154)].ToString();
 					now = DateTime.Now;
 					now = Convert.ToDateTime(now.ToString(StringResources.GetString(12150932)));
@@ -293,7 +293,7 @@ namespace DBUtility.PhoneInterface
 				sb.Append(string.Concat(insertParam));
 				sb.Append(StringResources.GetString(12152830));
 
-				msg = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), sb.ToString()) > IntConstants.GetInt(305332) ? StringResources.GetString(44253) : StringResources.GetString(44250);
+				msg = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sb.ToString()) > IntConstants.GetInt(305332) ? StringResources.GetString(44253) : StringResources.GetString(44250);
 
 				Model.JsonClass.ReturnList resultItem = new Model.JsonClass.ReturnList();
 				resultItem.Success = msg;

@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
                     combinText[IntConstants.GetInt(186788)] = StringResources.GetString(50560);
                     valueSql = string.Format(string.Concat(combinText), new object[IntConstants.GetInt(186792)]);
 
-                    StaticHolder104.Execute(string.Concat(MarkerType048.Combine(), model.DbName), valueSql, bytesId);
+                    StaticHolder104.Execute(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), valueSql, bytesId);
                     iResult += IntConstants.GetInt(186796);
                 }
 

@@ -204,7 +204,7 @@ namespace DBUtility.PhoneInterface
       try
       {
         timeout = null;
-        dts = Tinsel.QueryTables(db, sql, null, null, timeout, (CommandType) IntConstants.GetInt(168156));
+        dts = ResultTables.Query(db, sql, null, null, timeout, (CommandType) IntConstants.GetInt(168156));
       }
       finally
       {

@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
                      model.PriceType));
             }
 
-            pictureWhere = Sextant.Concat(pictureWhere, EmptyHolder138.BuildCondition(this,
+            pictureWhere = string.Concat(pictureWhere, EmptyHolder138.BuildCondition(this,
                                     model.DbName,
                                     StringResources.GetString(1898550),
                                     StringResources.GetString(6165226),
@@ -57,9 +57,9 @@ namespace DBUtility.PhoneInterface
             if (model.STypeID != "")
             {
                 sql = string.Format(StringResources.GetString(6165247), model.STypeID);
-                linkValue = SingletonHolder25.ComputeHash(DbHelperSQL.GetSingle(string.Concat(MarkerType048.Combine(), model.DbName), sql).ToString());
+                linkValue = SingletonHolder25.ComputeHash(DbHelperSQL.GetSingle(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sql).ToString());
                 linkValue = linkValue == "" ? StringResources.GetString(6032590) : linkValue;
-                sql = Holder0652.Format(StringResources.GetString(6165381),
+                sql = string.Format(StringResources.GetString(6165381),
                                     linkValue,
                                     string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetValue(model)));
             }
@@ -69,11 +69,11 @@ namespace DBUtility.PhoneInterface
             }
 
             //-------------组合成最终sql
-            sql = Sextant.Concat(sql, Holder0652.Format(StringResources.GetString(6167251),
+            sql = string.Concat(sql, string.Format(StringResources.GetString(6167251),
                                     string.Concat(pictureWhere, whereSql),
                                     string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetValue(model))));
 
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), sql);
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sql);
         }
         /// <summary>
         /// 获取价格类型

@@ -77,7 +77,7 @@ using System.Data;
                     sets[IntConstants.GetInt(257904)] = content;
                     sets[IntConstants.GetInt(257908)] = StringResources.GetString(50560);
                     string cmdInsert = string.Format(string.Concat(sets), new object[IntConstants.GetInt(257912)]);
-                    StaticHolder104.Execute(string.Concat(MarkerType048.Combine(), model.DbName), cmdInsert, data);
+                    StaticHolder104.Execute(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), cmdInsert, data);
                     result += IntConstants.GetInt(257916);
                 }
                 DataTable table = new DataTable();

@@ -163,14 +163,14 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetVipCardTypeList(GetGetVipCardTypeListObject m)
         {
             string orderbystr = StringResources.GetString(6371893);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), m.DbName), orderbystr).Tables[IntConstants.GetInt(251608)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), orderbystr).Tables[IntConstants.GetInt(251608)];
         }
 
         public override bool SubmitGraspBillPrintSuccess(SubmitGraspBillPrintSuccess model)
         {
             string parstr = Holder0422.CreateParameter(model.BillID, model.DbName);
             string sqlstr = string.Format(StringResources.GetString(9621061), model.BoardType, parstr);
-            int retValue = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), model.DbName), sqlstr);
+            int retValue = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlstr);
             return IntConstants.GetInt(253160) != 0;
         }
     }

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (string.IsNullOrEmpty(model.STypeID))
                 {
-                    condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(7030466), EmptyHolder40.Resolve(this, model.DbName, model.LoginID, "")));
+                    condition = string.Concat(condition, string.Format(StringResources.GetString(7030466), EmptyHolder40.Resolve(this, model.DbName, model.LoginID, "")));
                 }
             }
             DbContext hugeContext = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (string.IsNullOrEmpty(model.STypeID))
                 {
-                    condition = Sextant.Concat(condition, SingletonHolder0258.BuildParameterName(StringResources.GetString(7030466), EmptyHolder40.Resolve(this, model.DbName, model.LoginID, "")));
+                    condition = string.Concat(condition, string.Format(StringResources.GetString(7030466), EmptyHolder40.Resolve(this, model.DbName, model.LoginID, "")));
                 }
             }
             if ((string.IsNullOrEmpty(model.ATypeID) ? 1 : 0) == IntConstants.GetInt(259824))
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 timeout = null;
-                dataTableArr = Tinsel.FetchTables(hugeContext, areaSql, null, null, timeout, (System.Data.CommandType)IntConstants.GetInt(259964));
+                dataTableArr = ResultTables.Query(hugeContext, areaSql, null, null, timeout, (System.Data.CommandType)IntConstants.GetInt(259964));
                 if (dataTableArr.Count() > IntConstants.GetInt(259968))
                 {
                     resultDataTable = dataTableArr[IntConstants.GetInt(259972)];

@@ -22,23 +22,23 @@ namespace DBUtility.PhoneInterface
             string resultWhere_NO1 = "";
             string resultWhere_NO2 = "";
             string resultwhere = string.Empty;
-            resultwhere = Sextant.Concat(resultwhere, AmberIndex.GetMemTermDataAuthSQL(this, StringResources.GetString(5851068), StringResources.GetString(6165186), model.KTypeID));
+            resultwhere = string.Concat(resultwhere, AmberIndex.GetMemTermDataAuthSQL(this, StringResources.GetString(5851068), StringResources.GetString(6165186), model.KTypeID));
             if (string.IsNullOrEmpty(resultwhere)) {
-                resultwhere = Sextant.Concat(resultwhere, AmberIndex.GetMemTermDataAuthSQL(this, StringResources.GetString(5851068), StringResources.GetString(6165207), model.PriceType));
+                resultwhere = string.Concat(resultwhere, AmberIndex.GetMemTermDataAuthSQL(this, StringResources.GetString(5851068), StringResources.GetString(6165207), model.PriceType));
             } else {
-                resultwhere = Sextant.Concat(resultwhere, SharedInstance41.GetTermDataAuthSQL(this, StringResources.GetString(6165207), model.PriceType));
+                resultwhere = string.Concat(resultwhere, SharedInstance41.GetTermDataAuthSQL(this, StringResources.GetString(6165207), model.PriceType));
             }
-            resultWhere_NO2 = Sextant.Concat(resultWhere_NO2, EmptyHolder138.GetDataAuthSQL(this, model.DbName, StringResources.GetString(1898550), StringResources.GetString(6165226), model.LoginID));
+            resultWhere_NO2 = string.Concat(resultWhere_NO2, EmptyHolder138.GetDataAuthSQL(this, model.DbName, StringResources.GetString(1898550), StringResources.GetString(6165226), model.LoginID));
             if (model.STypeID != "") {
                 resultWhere = string.Format(StringResources.GetString(6165247), model.STypeID);
-                resultWhere_NO1 = SingletonHolder25.ComputeHash(DbHelperSQL.GetSingle(string.Concat(MarkerType048.Combine(), model.DbName), resultWhere).ToString());
+                resultWhere_NO1 = SingletonHolder25.ComputeHash(DbHelperSQL.GetSingle(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), resultWhere).ToString());
                 resultWhere_NO1 = (resultWhere_NO1 == "") ? StringResources.GetString(6032590) : resultWhere_NO1;
-                resultWhere = Holder0652.Format(StringResources.GetString(6165381), resultWhere_NO1, string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetBrandId(model)));
+                resultWhere = string.Format(StringResources.GetString(6165381), resultWhere_NO1, string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetBrandId(model)));
             } else {
                 resultWhere = "";
             }
-            resultWhere = Sextant.Concat(resultWhere, Holder0652.Format(StringResources.GetString(9514805), string.Concat(resultWhere_NO2, resultwhere), string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetBrandId(model))));
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), model.DbName), resultWhere);
+            resultWhere = string.Concat(resultWhere, string.Format(StringResources.GetString(9514805), string.Concat(resultWhere_NO2, resultwhere), string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetBrandId(model))));
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), resultWhere);
         }
 
         private string GetPriceType(string priceType) {
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
             countSql = string.Concat(countSql, whereSql_AND);
             SumQty = StringResources.GetString(44250);
             SumTotal = StringResources.GetString(44250);
-            DataTable dt = DuneProbe.QueryTable(string.Concat(MarkerType048.Combine(), back.DbName), countSql.ToString(), new DataTable());
+            DataTable dt = DuneProbe.QueryTable(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), countSql.ToString(), new DataTable());
             if (dt.Rows.Count > IntConstants.GetInt(248960)) {
                 SumQty = dt.Rows[IntConstants.GetInt(248964)][StringResources.GetString(1761394)].ToString();
                 SumTotal = dt.Rows[IntConstants.GetInt(248968)][StringResources.GetString(5753096)].ToString();
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             SqlParameters.Add(StringResources.GetString(50911), IntConstants.GetInt(248972) != 0);
             SqlParameters.Add(StringResources.GetString(50936), pageIndex);
             SqlParameters.Add(StringResources.GetString(50957), pageSize);
-            return InstanceHolder14412.QueryForPage(string.Concat(MarkerType048.Combine(), back.DbName), resultSql_And.ToString(), new DataTable(), SqlParameters);
+            return InstanceHolder14412.QueryForPage(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), resultSql_And.ToString(), new DataTable(), SqlParameters);
         }
     }
 }

@@ -193,7 +193,7 @@ namespace DBUtility.PhoneInterface
 
         private static DataTable QueryDetailTable(string guid, string sql, int tableIndex)
         {
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), guid), sql).Tables[tableIndex];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), guid), sql).Tables[tableIndex];
         }
 
         private static string ReadDetailValue(DataTable table, int rowIndex, string columnName)

@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
                             string[] DynBind = new string[] { StringResources.GetString(11486969), newID, StringResources.GetString(419990), (model.AccountBillID ?? string.Empty).Replace("'", "''"), StringResources.GetString(102732), (sqlref ?? string.Empty).Replace("'", "''"), StringResources.GetString(10809974), img, img3, UpdateTime, StringResources.GetString(42138),
                                 RID.ToString(), IntConstants.GetInt(284320).ToString(), StringResources.GetString(11487199) };
                             string sqlUP = string.Concat(DynBind);
-                            StaticHolder104.ExecuteNonQuery(string.Concat(MarkerType048.Combine(), model.HospitalID), sqlUP, filebyte);
+                            StaticHolder104.ExecuteNonQuery(string.Concat(ConnectionStrings.ServerPrefix(), model.HospitalID), sqlUP, filebyte);
                             RID += 1;
                         }
                         catch (Exception Err)

@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             cmdParms[IntConstants.GetInt(277716)] = new SqlParameter(StringResources.GetString(8333814), m.ProduceDate);
             cmdParms[IntConstants.GetInt(277720)] = new SqlParameter(StringResources.GetString(8333839), m.ValidDate);
             cmdParms[IntConstants.GetInt(277724)] = new SqlParameter(StringResources.GetString(8333862), string.Concat(StringResources.GetString(187638), m.PTypeSerial, StringResources.GetString(187638)));
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), m.DbName), sql, cmdParms).Tables[IntConstants.GetInt(277728)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), sql, cmdParms).Tables[IntConstants.GetInt(277728)];
 
         }
         public virtual DataTable GetBTypeAPARTotal(Model.JsonClass.GetBTypeAPARTotalObject m, string SumTotal)
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
             {
                 query = StringResources.GetString(6304930);
                 dtResult = SelfHolder1392.ExecuteQuery(
-                    string.Concat(MarkerType048.Combine(), m.DbName), query);
+                    string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), query);
                 if (dtResult.Rows.Count > IntConstants.GetInt(277608))
                     balanceTotal = dtResult.Rows[IntConstants.GetInt(277612)][StringResources.GetString(467540)].ToString();
             }
@@ -92,13 +92,13 @@ namespace DBUtility.PhoneInterface
             string firstValue = string.Empty;
             query = StringResources.GetString(6305326);
             dtResult = SelfHolder1392.ExecuteQuery(
-                string.Concat(MarkerType048.Combine(), m.DbName), query);
+                string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), query);
             if (dtResult.Rows.Count > IntConstants.GetInt(277616))
                 firstValue = dtResult.Rows[IntConstants.GetInt(277620)][StringResources.GetString(467540)].ToString();
             string secondValue = string.Empty;
             query = StringResources.GetString(6305530);
             dtResult = SelfHolder1392.ExecuteQuery(
-                string.Concat(MarkerType048.Combine(), m.DbName), query);
+                string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), query);
             if (dtResult.Rows.Count > IntConstants.GetInt(277624))
                 secondValue = dtResult.Rows[IntConstants.GetInt(277628)][StringResources.GetString(467540)].ToString();
             if (firstValue == StringResources.GetString(205520))
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
             }
             sqlArgs[topIndex] = topText;
             sql = string.Format(sqlFormat, sqlArgs);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), m.DbName), sql).Tables[IntConstants.GetInt(277656)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), sql).Tables[IntConstants.GetInt(277656)];
         }
     }
 }

@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             dictParameters.Add(StringResources.GetString(50911), IntConstants.GetInt(272860) != 0);
             dictParameters.Add(StringResources.GetString(50936), pageIndex);
             dictParameters.Add(StringResources.GetString(50957), pageSize);
-            return InstanceHolder14412.GetDataTable(new DbContext(MarkerType048.Combine(), DbName), strSql.ToString(), dt, dictParameters);
+            return InstanceHolder14412.GetDataTable(new DbContext(ConnectionStrings.ServerPrefix(), DbName), strSql.ToString(), dt, dictParameters);
         }
         public virtual System.Data.DataTable GetXNStockAreaReport(Model.JsonClass.GetXNStockAreaReport back)
         {

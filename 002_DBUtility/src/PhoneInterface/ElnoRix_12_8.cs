@@ -49,13 +49,13 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.GetInt(265420)] = strWhere;
             sqlParts[IntConstants.GetInt(265424)] = orderInfo;
             strSql = string.Concat(sqlParts);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), strSql).Tables[IntConstants.GetInt(265428)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), strSql).Tables[IntConstants.GetInt(265428)];
         }
 
         public DataTable GetGsGoodsStocksCYList(string DbName, string strWhere)
         {
             var trueSql = StringResources.GetString(10269104);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql).Tables[IntConstants.GetInt(265432)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql).Tables[IntConstants.GetInt(265432)];
         }
 
 
@@ -67,14 +67,14 @@ namespace DBUtility.PhoneInterface
         public DataTable GetBelrator_CommentCYList(string DbName, string strWhere)
         {
             var trueSql = StringResources.GetString(10276358);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265472)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265472)];
         }
 
         public DataTable GetGroupSalePTypeDetailCYList(string DbName, string strWhere, string EditionName)
         {
             string packageSql = string.Empty;
             packageSql = StringResources.GetString(10276948);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), packageSql.ToString()).Tables[IntConstants.GetInt(265476)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), packageSql.ToString()).Tables[IntConstants.GetInt(265476)];
         }
 
 
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetBillBusineTypeCYList(string DbName, string strWhere)
         {
             var trueSql = StringResources.GetString(10279082);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265496)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265496)];
         }
 
 
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(10269905);
             }
             var trueSql = string.Concat(StringResources.GetString(10269944), strWhere);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql).Tables[IntConstants.GetInt(265440)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql).Tables[IntConstants.GetInt(265440)];
         }
         public virtual DataTable GetBType_Credit(string DbName, string strWhere)
         {
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
         public virtual DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
         {
             var trueSql = StringResources.GetString(10275344);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265468)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265468)];
         }
         public virtual DataTable GetBrandInfoCYList(string DbName, string strWhere)
         {
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(7658227);
             }
             var trueSql = string.Concat(StringResources.GetString(10280422), strWhere);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265504)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265504)];
         }
         public virtual DataTable GetCargoInfoCYList(string DbName, string strWhere)
         {
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(10274351);
             }
             var trueSql = string.Concat(StringResources.GetString(10274390), strWhere);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265464)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265464)];
         }
         public virtual DataTable GetEmployeeCYList(string DbName, string strWhere)
         {
@@ -155,14 +155,14 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(10272379);
             }
             var trueSql = string.Concat(StringResources.GetString(10272420), strWhere);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql).Tables[IntConstants.GetInt(265448)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql).Tables[IntConstants.GetInt(265448)];
         }
         public virtual DataTable GetGoodsstocksCYList(string DbName, string strWhere)
         {
             DataTable dtData = new DataTable();
             StringBuilder sb = new StringBuilder();
             sb.Append(StringResources.GetString(10281110));
-            return DuneProbe.FillTable(string.Concat(MarkerType048.Combine(), DbName), sb.ToString(), dtData);
+            return DuneProbe.FillTable(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sb.ToString(), dtData);
         }
         public virtual DataTable GetKWTypeCYList(string DbName, string strWhere)
         {
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(10277997);
             }
             var trueSql = string.Concat(StringResources.GetString(10278036), strWhere);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265484)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265484)];
         }
         public virtual DataTable GetPTypeDefaultStockCargoCYList(string DbName, string strWhere)
         {
@@ -192,7 +192,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(5466030);
             }
             var trueSql = string.Concat(StringResources.GetString(10278618), strWhere);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265492)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265492)];
         }
         public virtual DataTable GetSTypeCYList(string DbName, string strWhere)
         {
@@ -209,7 +209,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(10273427);
             }
             var trueSql = string.Concat(StringResources.GetString(10273466), strWhere);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265456)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), trueSql.ToString()).Tables[IntConstants.GetInt(265456)];
         }
     }
 }

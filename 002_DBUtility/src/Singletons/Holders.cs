@@ -10,40 +10,20 @@ using DBUtility;
 namespace Singletons
 {
 
-    internal static partial class Holder0652
-    {
-        internal static string Format(string format, object arg0, object arg1) { return string.Format(format, arg0, arg1); }
-    }
-
-    internal static partial class SingletonHolder0258
-    {
-        internal static string BuildParameterName(string format, object arg0) { return string.Format(format, arg0); }
-    }
-
-    internal static partial class MarkerType048
+    internal static partial class ConnectionStrings
     {
         /// <summary>The configured server connection string ending in its database key, for a database name to follow.</summary>
-        internal static string Combine() { return (SqlHelper.ConnectionString ?? string.Empty).TrimEnd(';') + ";Initial Catalog="; }
+        internal static string ServerPrefix() { return (SqlHelper.ConnectionString ?? string.Empty).TrimEnd(';') + ";Initial Catalog="; }
     }
 
-    internal static partial class Tinsel
+    /// <summary>The result tables of a statement that returns several (through DapperExtensions.ExecuteDataSet).</summary>
+    internal static partial class ResultTables
     {
-        internal static DataTable[] ExecuteDataTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
-        internal static DataTable[] ExecuteTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
-        internal static DataTable[] FetchTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
-        internal static DataTable[] GetTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
         internal static DataTable[] Query(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
-        internal static DataTable[] QueryDataTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
-        internal static DataTable[] QueryMultiple(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
-        internal static DataTable[] QueryTables(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
     }
 
     internal static partial class RowValueReader
     {
     }
 
-    internal static partial class Sextant
-    {
-        internal static string Concat(string a, string b) { return string.Concat(a, b); }
-    }
 }

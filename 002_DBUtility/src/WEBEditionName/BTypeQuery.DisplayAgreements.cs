@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
                 Sql[IntConstants.GetInt(110496)] = agreementBillIDSql;
                 Sql[IntConstants.GetInt(110500)] = StringResources.GetString(3666933);
                 ResultXML = string.Format(string.Concat(Sql), new object[IntConstants.GetInt(110504)]);
-                ds = Tinsel.GetTables(dbContext, ResultXML, null, null, null, (CommandType)IntConstants.GetInt(110508));
+                ds = ResultTables.Query(dbContext, ResultXML, null, null, null, (CommandType)IntConstants.GetInt(110508));
 
                 if (ds.Count() > IntConstants.GetInt(110512))
                 {

@@ -111,20 +111,20 @@ namespace DBUtility.WEBEditionName
             // may be empty when its argument was not given.
             sql.AppendFormat(StringResources.GetString(2042746), countwhere, shortperson);
 
-            dt = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), sql.ToString()).Tables[IntConstants.GetInt(63888)];
+            dt = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), sql.ToString()).Tables[IntConstants.GetInt(63888)];
             // dt1 is the table the per-day loop reads and rewrites. dt is not read after this
             // line.
             dt1 = InstanceHolder864.Invoke(this, dt, StringResources.GetString(2048876), StringResources.GetString(2048897), StringResources.GetString(985142));
 
             StringBuilder sb = new StringBuilder();
             string cc = StringResources.GetString(2048906);
-            string by = StaticHolder060.GetValue(string.Concat(MarkerType048.Combine(), DBName), cc, IntConstants.GetInt(63892));
+            string by = StaticHolder060.GetValue(string.Concat(ConnectionStrings.ServerPrefix(), DBName), cc, IntConstants.GetInt(63892));
             // The extra statement runs only when the stored setting equals the compared value.
             if (by == StringResources.GetString(44253))
             {
                 sb = new StringBuilder();
                 sb.Append(StringResources.GetString(2049046));
-                DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), sb.ToString());
+                DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), sb.ToString());
             }
 
             sb = new StringBuilder();
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
             sb.Append(StringResources.GetString(2049649));
             // This runs before any per-employee statement in the loop below, so its result is in
             // place before the first summary row is written.
-            DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), sb.ToString());
+            DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), sb.ToString());
 
             int qt = IntConstants.GetInt(63936);
             while (qt < dt1.Rows.Count)
@@ -362,7 +362,7 @@ namespace DBUtility.WEBEditionName
                     }
                     // One statement is executed per employee row, so a report with n written rows
                     // makes n round trips.
-                    DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), sb.ToString());
+                    DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), sb.ToString());
                 }
                 qt += IntConstants.GetInt(64716);
             }
@@ -371,18 +371,18 @@ namespace DBUtility.WEBEditionName
             string fs = StringResources.GetString(2051038);
             // count is the number of rows in the whole result before paging. For example, 45
             // stored summaries give count 45 even when the page holds 20.
-            temp = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), fs).Tables[IntConstants.GetInt(64720)];
+            temp = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), fs).Tables[IntConstants.GetInt(64720)];
             count = temp.Rows.Count;
             // The page query combines the page size, the value from InstanceHolder0532 and the
             // page number. Only this page is returned.
             fs = StringResources.GetString(2051143) + pagesize.ToString() + StringResources.GetString(2051172) + pagingValue.ToString() + StringResources.GetString(2051340) + page.ToString() + StringResources.GetString(2051492);
-            temp = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), fs).Tables[IntConstants.GetInt(64756)];
+            temp = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), fs).Tables[IntConstants.GetInt(64756)];
 
             sb = new StringBuilder();
             // This is the same statement text as the conditional one above. It runs after temp is
             // filled, and temp is an in-memory table, so its contents are not affected.
             sb.Append(StringResources.GetString(2049046));
-            DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), sb.ToString());
+            DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), sb.ToString());
             return temp;
 
         }

@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
                  + StringResources.GetString(587636));
                 sql.Append(StringResources.GetString(587643) + EscapeSql(parid) + StringResources.GetString(587813));
             }
-            return DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), sql.ToString());
+            return DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), sql.ToString());
         }
         /// <summary>
         /// 反授权
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder StrSql = new StringBuilder();
             StrSql.Append("select  * from AutoCheckInSetUp ");
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63376)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63376)];
         }
         /// <summary>
         /// 时间查询
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder StrSql = new StringBuilder();
             StrSql.Append("select  * from AutoCheckInTimeSetUp ");
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63380)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63380)];
         }
         /// <summary>
         /// 获取时间范围
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder StrSql = new StringBuilder();
             StrSql.Append(StringResources.GetString(2025234));
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63384)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StrSql.ToString()).Tables[IntConstants.GetInt(63384)];
         }
         /// <summary>
         /// 删除签到人
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder StrSql = new StringBuilder();
 
             StrSql.Append("delete from AutoCheckInPerson where LoginID ='" + EscapeSql(LoginID) + "' and Num ='" + EscapeSql(Num) + StringResources.GetString(50560));
-            return DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), StrSql.ToString());
+            return DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StrSql.ToString());
         }
     }
 }

@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
             {
                 sql = string.Format(string.Format(StringResources.GetString(2207339), orders, (model.Page - IntConstants.GetInt(71820)) * model.PageSize + IntConstants.GetInt(71824), model.Page * model.PageSize), new object[IntConstants.GetInt(71828)]);
                 commandTimeout = null;
-                dt = Tinsel.ExecuteDataTables(db, sql, null, null, commandTimeout, (CommandType)IntConstants.GetInt(71832));
+                dt = ResultTables.Query(db, sql, null, null, commandTimeout, (CommandType)IntConstants.GetInt(71832));
             }
             if (dt.Count() > IntConstants.GetInt(71836))
             {

@@ -36,18 +36,18 @@ namespace DBUtility.WEBEditionName
             strArray1[IntConstants.GetInt(67596)] = safeImgType;
             strArray1[IntConstants.GetInt(67600)] = StringResources.GetString(989091);
             string sql = string.Concat(strArray1);
-            DataTable table = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), sql).Tables[IntConstants.GetInt(67604)];
+            DataTable table = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sql).Tables[IntConstants.GetInt(67604)];
             StringBuilder builder2 = new StringBuilder();
             string str3 = StringResources.GetString(50856);
             string str4 = StringResources.GetString(983971);
             // The looked-up value replaces the initial one, so only this result decides whether
             // the statement below runs.
-            str3 = StaticHolder060.GetValue(string.Concat(MarkerType048.Combine(), DbName), str4, IntConstants.GetInt(67608));
+            str3 = StaticHolder060.GetValue(string.Concat(ConnectionStrings.ServerPrefix(), DbName), str4, IntConstants.GetInt(67608));
             if (str3 == StringResources.GetString(44253))
             {
                 builder2 = new StringBuilder();
                 builder2.Append(StringResources.GetString(984105));
-                DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString());
+                DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DbName), builder2.ToString());
             }
             builder2 = new StringBuilder();
             int[] partIds = new int[] { 984174, 984249, 984324, 984375, 984424, 984481, 984536, 848797, 984593, 984644, 984699, 984754 };
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             {
                 builder2.Append(StringResources.GetString(partId));
             }
-            DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString());
+            DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DbName), builder2.ToString());
             builder2 = new StringBuilder();
             // Per-row statements are only built and run when the first query returned rows.
             if (table.Rows.Count > IntConstants.GetInt(67624))
@@ -93,16 +93,16 @@ namespace DBUtility.WEBEditionName
                     builder2.Append(string.Concat(strArray2));
                 }
                 // All row statements are sent together in one call rather than one call per row.
-                DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString());
+                DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DbName), builder2.ToString());
             }
             builder2 = new StringBuilder();
             builder2.Append(StringResources.GetString(2084658));
             // This statement runs through LanternQueue, not the call used for the other
             // bookkeeping statements.
-            DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString());
+            DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DbName), builder2.ToString());
             builder2 = new StringBuilder();
             builder2.Append(StringResources.GetString(985625));
-            DataTable table2 = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString()).Tables[IntConstants.GetInt(67748)];
+            DataTable table2 = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), builder2.ToString()).Tables[IntConstants.GetInt(67748)];
             List<Belrator_UpimageModel> list = new List<Belrator_UpimageModel>();
             // A null or empty second result leaves the list empty.
             if ((table2 != null) && (table2.Rows.Count > IntConstants.GetInt(67752)))
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
                         // One detail query is run for each kept row, and the row's key is escaped
                         // first.
                         string detailSql = string.Concat(StringResources.GetString(985756), EscapeSqlValue(row[StringResources.GetString(985074)].ToString()), StringResources.GetString(985861));
-                        DataTable detailTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), detailSql).Tables[IntConstants.GetInt(67764)];
+                        DataTable detailTable = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), detailSql).Tables[IntConstants.GetInt(67764)];
                         List<Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
                         if ((detailTable != null) && (detailTable.Rows.Count > IntConstants.GetInt(67768)))
                         {
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
             // Runs the same statement as the conditional step at the start, but here it always
             // runs once reading is done.
             builder2.Append(StringResources.GetString(984105));
-            DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), builder2.ToString());
+            DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DbName), builder2.ToString());
             return list;
         }
 

@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder stringBuilder = new StringBuilder();
             bool result = IntConstants.GetInt(65736) != 0;
             string sql = string.Concat(StringResources.GetString(2058257), EscapeSql(uniqueid), StringResources.GetString(2058399), text);
-            DataTable dataTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), sql).Tables[IntConstants.GetInt(65740)];
+            DataTable dataTable = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sql).Tables[IntConstants.GetInt(65740)];
             if (dataTable.Rows.Count > IntConstants.GetInt(65744))
             {
                 if (int.Parse(dataTable.Rows[IntConstants.GetInt(65748)][IntConstants.GetInt(65752)].ToString()) > IntConstants.GetInt(65756))
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                     array[IntConstants.GetInt(65868)] = EscapeSql(virualname);
                     array[IntConstants.GetInt(65872)] = StringResources.GetString(168304);
                     stringBuilder.Append(string.Concat(array));
-                    result = (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), stringBuilder.ToString()) >= IntConstants.GetInt(65876) ? IntConstants.GetInt(65884) : IntConstants.GetInt(65880)) != 0;
+                    result = (DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DbName), stringBuilder.ToString()) >= IntConstants.GetInt(65876) ? IntConstants.GetInt(65884) : IntConstants.GetInt(65880)) != 0;
                 }
             }
             return result;
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder stringBuilder = new StringBuilder();
             bool result = IntConstants.GetInt(65892) != 0;
             string sql = string.Concat(StringResources.GetString(2058257), EscapeSql(uniqueid), StringResources.GetString(51021), text);
-            DataTable dataTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), sql).Tables[IntConstants.GetInt(65896)];
+            DataTable dataTable = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sql).Tables[IntConstants.GetInt(65896)];
             if (dataTable.Rows.Count > IntConstants.GetInt(65900))
             {
                 if (int.Parse(dataTable.Rows[IntConstants.GetInt(65904)][IntConstants.GetInt(65908)].ToString()) > IntConstants.GetInt(65912))
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                     array[IntConstants.GetInt(66024)] = EscapeSql(virualname);
                     array[IntConstants.GetInt(66028)] = StringResources.GetString(168304);
                     stringBuilder.Append(string.Concat(array));
-                    result = (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), stringBuilder.ToString()) >= IntConstants.GetInt(66032) ? IntConstants.GetInt(66040) : IntConstants.GetInt(66036)) != 0;
+                    result = (DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DbName), stringBuilder.ToString()) >= IntConstants.GetInt(66032) ? IntConstants.GetInt(66040) : IntConstants.GetInt(66036)) != 0;
                 }
             }
             return result;
@@ -127,28 +127,28 @@ namespace DBUtility.WEBEditionName
         public DataTable GetIndustryType(string DBName)
         {
             string sql = StringResources.GetString(2058764);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), sql).Tables[IntConstants.GetInt(66044)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), sql).Tables[IntConstants.GetInt(66044)];
         }
         public bool DelTrade(int Nub, string DBName)
         {
             string text = string.Format(StringResources.GetString(2058954), (object)Nub);
-            return (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), text) > IntConstants.GetInt(66048) ? IntConstants.GetInt(66056) : IntConstants.GetInt(66052)) != 0;
+            return (DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), text) > IntConstants.GetInt(66048) ? IntConstants.GetInt(66056) : IntConstants.GetInt(66052)) != 0;
         }
         public bool AddTrade(string tradeName, string DBName)
         {
             string text = string.Format(StringResources.GetString(2059067), EscapeSql(tradeName));
-            DataTable dataTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), text).Tables[IntConstants.GetInt(66060)];
+            DataTable dataTable = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), text).Tables[IntConstants.GetInt(66060)];
             if ((dataTable == null ? IntConstants.GetInt(66068) : (dataTable.Rows.Count > IntConstants.GetInt(66064) ? 1 : 0)) != 0)
             {
                 if (dataTable.Rows[IntConstants.GetInt(66072)][StringResources.GetString(179193)].ToString() == StringResources.GetString(44253))
                 {
                     string text2 = string.Format(StringResources.GetString(2059233), dataTable.Rows[IntConstants.GetInt(66076)][StringResources.GetString(438869)]);
-                    return (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), text2) > IntConstants.GetInt(66080) ? IntConstants.GetInt(66088) : IntConstants.GetInt(66084)) != 0;
+                    return (DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), text2) > IntConstants.GetInt(66080) ? IntConstants.GetInt(66088) : IntConstants.GetInt(66084)) != 0;
                 }
                 return IntConstants.GetInt(66092) != 0;
             }
             string text3 = string.Format(StringResources.GetString(2059350), EscapeSql(tradeName));
-            if (DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), text3) > IntConstants.GetInt(66096))
+            if (DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), text3) > IntConstants.GetInt(66096))
             {
                 return IntConstants.GetInt(66100) != 0;
             }

@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
             _Size1[IntConstants.GetInt(68036)] = EscapeSql(ETYPEID);
             _Size1[IntConstants.GetInt(68040)] = StringResources.GetString(986680);
             string result = string.Concat(_Size1);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), result).Tables[IntConstants.GetInt(68044)];//获取上传过相同图片的数据
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), result).Tables[IntConstants.GetInt(68044)];//获取上传过相同图片的数据
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
             _SizeN1[IntConstants.GetInt(68064)] = EscapeSql(TYPEID);
             _SizeN1[IntConstants.GetInt(68068)] = StringResources.GetString(2087754);
             string result = string.Concat(_SizeN1);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), result).Tables[IntConstants.GetInt(68072)];//获取上传过相同图片的数据
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), result).Tables[IntConstants.GetInt(68072)];//获取上传过相同图片的数据
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
             _SizeN1[IntConstants.GetInt(68092)] = EscapeSql(Date);
             _SizeN1[IntConstants.GetInt(68096)] = StringResources.GetString(2088419);
             string result = string.Concat(_SizeN1);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DbName), result).Tables[IntConstants.GetInt(68100)];//获取上传过相同图片的数据
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), result).Tables[IntConstants.GetInt(68100)];//获取上传过相同图片的数据
         }
 
         #endregion
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
             _Size1[IntConstants.GetInt(68116)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68120)] = EscapeSql(TypeUseruuID);
             strSql = string.Format(strSql, _Size1);
-            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return num > IntConstants.GetInt(68124);
         }
         /// <summary>
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
         {
             int num = 0;
             string strSql = string.Format(StringResources.GetString(2088889), EscapeSql(pqty), EscapeSql(billNumberID));
-            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return num > IntConstants.GetInt(68128);
         }
         /// <summary>
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
             _Size1[IntConstants.GetInt(68144)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68148)] = EscapeSql(TypeUseruuID);
             strSql = string.Format(strSql, _Size1);
-            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return num > IntConstants.GetInt(68152);
         }
         /// <summary>
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
                 strSql = string.Concat(strSql, string.Format(StringResources.GetString(2089277), _SizeP3));
             }
 
-            int num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            int num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return num > IntConstants.GetInt(68220);
         }
         /// <summary>
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
             _Size1[IntConstants.GetInt(68236)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68240)] = EscapeSql(TypeUseruuID);
             strSql = string.Format(strSql, _Size1);
-            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return num > IntConstants.GetInt(68244);
         }
 
@@ -217,7 +217,7 @@ namespace DBUtility.WEBEditionName
             _Size1[IntConstants.GetInt(68260)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68264)] = EscapeSql(TypeUseruuID);
             strSql = string.Format(strSql, _Size1);
-            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return (num > IntConstants.GetInt(68268) ? IntConstants.GetInt(68276) : IntConstants.GetInt(68272)) != 0;
         }
         /// <summary>
@@ -237,7 +237,7 @@ namespace DBUtility.WEBEditionName
             _Size1[IntConstants.GetInt(68292)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68296)] = EscapeSql(TypeUseruuID);
             strSql = string.Format(strSql, _Size1);
-            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return num > IntConstants.GetInt(68300);
         }
         /// <summary>
@@ -250,7 +250,7 @@ namespace DBUtility.WEBEditionName
         {
             int num = 0;
             string strSql = string.Format(StringResources.GetString(2090261), EscapeSql(qty), EscapeSql(TypeUseruuID));
-            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return num > IntConstants.GetInt(68304);
         }
         /// <summary>
@@ -280,7 +280,7 @@ namespace DBUtility.WEBEditionName
                 _Size2[IntConstants.GetInt(68356)] = EscapeSql(TypeUseruuID);
                 strSql = string.Concat(strSql, string.Format(StringResources.GetString(2090413), _Size2));
             }
-            int num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            int num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return num > IntConstants.GetInt(68360);
         }
         /// <summary>
@@ -299,7 +299,7 @@ namespace DBUtility.WEBEditionName
             _Size1[IntConstants.GetInt(68376)] = EscapeSql(billType);
             _Size1[IntConstants.GetInt(68380)] = EscapeSql(TypeUseruuID);
             strSql = string.Format(strSql, _Size1);
-            num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return num > IntConstants.GetInt(68384);
         }
         /// <summary>
@@ -310,7 +310,7 @@ namespace DBUtility.WEBEditionName
         {
             string strSql = string.Format(StringResources.GetString(2090897), new object[IntConstants.GetInt(68388)]);
             strSql = string.Concat(strSql, string.Format(StringResources.GetString(2090940), new object[IntConstants.GetInt(68392)]));
-            int num = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DBName), strSql);
+            int num = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DBName), strSql);
             return num > IntConstants.GetInt(68396);
         }
         #endregion

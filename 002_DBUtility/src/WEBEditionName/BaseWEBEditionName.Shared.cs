@@ -737,7 +737,7 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
 
             // The inner calls run first: the database target is built from DBName, then the query
             // runs on it.
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), querySql).Tables[IntConstants.GetInt(138928)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), querySql).Tables[IntConstants.GetInt(138928)];
         }
 
         // moved from ElnoRix_12_8

@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             // The statement text comes from a stored resource, combined with a value derived from
             // the type code.
             string sql = string.Format(StringResources.GetString(2494438), QuoteSafeText(typeid.ToString()));
-            int ret = DbHelperSQL.ExecuteSql(string.Concat(MarkerType048.Combine(), DbName), sql);
+            int ret = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sql);
         }
     }
 }

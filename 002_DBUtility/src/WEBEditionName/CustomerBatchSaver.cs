@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
 
                     if (item.SaveType == StringResources.GetString(44253))
                     {
-                        DataTable checkTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), string.Concat(StringResources.GetString(433162), SqlText(item.ParentUserCode), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117424)];
+                        DataTable checkTable = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), string.Concat(StringResources.GetString(433162), SqlText(item.ParentUserCode), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117424)];
                         item.ParId = checkTable.Rows.Count > IntConstants.GetInt(117428)
                             ? checkTable.Rows[IntConstants.GetInt(117432)][IntConstants.GetInt(117436)].ToString()
                             : StringResources.GetString(433292);
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                         if (item.AreaFullName != "")
                         {
                             string codeSql = string.Concat(StringResources.GetString(2491169), SqlText(item.AreaFullName), StringResources.GetString(391758));
-                            DataTable codeTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), codeSql.ToString()).Tables[IntConstants.GetInt(117440)];
+                            DataTable codeTable = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), codeSql.ToString()).Tables[IntConstants.GetInt(117440)];
                             if (codeTable.Rows.Count > IntConstants.GetInt(117460))
                             {
                                 item.AreaTypeId = codeTable.Rows[IntConstants.GetInt(117444)][StringResources.GetString(2491238)].ToString();
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
                         {
                             item.AreaTypeId = StringResources.GetString(44253);
                         }
-                        if (Convert.ToInt32(DbHelperSQL.GetSingle(string.Concat(MarkerType048.Combine(), DBName), string.Concat(StringResources.GetString(2491295), SqlText(item.FullName), StringResources.GetString(50560)))) > IntConstants.GetInt(117448))
+                        if (Convert.ToInt32(DbHelperSQL.GetSingle(string.Concat(ConnectionStrings.ServerPrefix(), DBName), string.Concat(StringResources.GetString(2491295), SqlText(item.FullName), StringResources.GetString(50560)))) > IntConstants.GetInt(117448))
                         {
                             return StringResources.GetString(2491392);
                         }
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
                         item.UserCode = newCode;
 
                         string lookupValue = "";
-                        DataTable lookupTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), string.Concat(StringResources.GetString(2491401), SqlText(item.AreaFullName), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117456)];
+                        DataTable lookupTable = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), string.Concat(StringResources.GetString(2491401), SqlText(item.AreaFullName), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117456)];
                         if (lookupTable.Rows.Count > IntConstants.GetInt(117460))
                         {
                             lookupValue = lookupTable.Rows[IntConstants.GetInt(117464)][StringResources.GetString(2491238)].ToString();
@@ -136,11 +136,11 @@ namespace DBUtility.WEBEditionName
                         parameters.Add(StringResources.GetString(2491936), StringResources.GetString(433292));
                         parameters.Add(StringResources.GetString(53283), "");
 
-                        resultTable = InstanceHolder1045.Invoke(InstanceHolder0113.Invoke(string.Concat(MarkerType048.Combine(), DBName), StringResources.GetString(2491951), resultTable, parameters));
+                        resultTable = InstanceHolder1045.Invoke(InstanceHolder0113.Invoke(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StringResources.GetString(2491951), resultTable, parameters));
                         string newId = "";
                         if (resultTable.Rows.Count > IntConstants.GetInt(117468))
                         {
-                            DbHelperSQL helper = new DbHelperSQL(string.Concat(MarkerType048.Combine(), DBName));
+                            DbHelperSQL helper = new DbHelperSQL(string.Concat(ConnectionStrings.ServerPrefix(), DBName));
                             string[] idSql = new string[IntConstants.GetInt(117472)];
                             idSql[IntConstants.GetInt(117476)] = StringResources.GetString(434811);
                             idSql[IntConstants.GetInt(117480)] = SqlText(item.UserCode);
@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
                         baseArgs[IntConstants.GetInt(117520)] = UID;
                         strb.Append(string.Format(StringResources.GetString(444191), baseArgs));
 
-                        if (DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), string.Concat(StringResources.GetString(438924), UID.ToString(), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117524)].Rows.Count > IntConstants.GetInt(117528))
+                        if (DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), string.Concat(StringResources.GetString(438924), UID.ToString(), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117524)].Rows.Count > IntConstants.GetInt(117528))
                         {
                             object[] updateArgs = new object[IntConstants.GetInt(117532)];
                             updateArgs[IntConstants.GetInt(117536)] = SqlText(item.Province);
@@ -271,7 +271,7 @@ namespace DBUtility.WEBEditionName
                         baseArgs[IntConstants.GetInt(117732)] = UID;
                         strb.Append(string.Format(StringResources.GetString(444191), baseArgs));
 
-                        if (DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), string.Concat(StringResources.GetString(438924), UID.ToString(), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117736)].Rows.Count > IntConstants.GetInt(117740))
+                        if (DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), string.Concat(StringResources.GetString(438924), UID.ToString(), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117736)].Rows.Count > IntConstants.GetInt(117740))
                         {
                             object[] updateArgs = new object[IntConstants.GetInt(117744)];
                             updateArgs[IntConstants.GetInt(117748)] = SqlText(item.Province);

@@ -43,12 +43,12 @@ namespace DBUtility.WEBEditionName
                     }
                     if (TableList[i].SaveType == StringResources.GetString(44253))
                     {
-                        DataTable codeTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), string.Concat(StringResources.GetString(433162), EscapeSqlText(TableList[i].ParentUserCode), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117912)];
+                        DataTable codeTable = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), string.Concat(StringResources.GetString(433162), EscapeSqlText(TableList[i].ParentUserCode), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117912)];
                         TableList[i].ParId = codeTable.Rows.Count > IntConstants.GetInt(117916) ? codeTable.Rows[IntConstants.GetInt(117920)][IntConstants.GetInt(117924)].ToString() : StringResources.GetString(433292);
                         if (TableList[i].AreaFullName != "")
                         {
                             string lookupSql = string.Concat(StringResources.GetString(2491169), EscapeSqlText(TableList[i].AreaFullName), StringResources.GetString(391758));
-                            DataTable lookupTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), lookupSql.ToString()).Tables[IntConstants.GetInt(117928)];
+                            DataTable lookupTable = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), lookupSql.ToString()).Tables[IntConstants.GetInt(117928)];
                             if (lookupTable.Rows.Count > IntConstants.GetInt(117948))
                             {
                                 TableList[i].AreaTypeId = lookupTable.Rows[IntConstants.GetInt(117932)][StringResources.GetString(2491238)].ToString();
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
                         {
                             TableList[i].AreaTypeId = StringResources.GetString(44253);
                         }
-                        if (Convert.ToInt32(DbHelperSQL.GetSingle(string.Concat(MarkerType048.Combine(), DBName), string.Concat(StringResources.GetString(2491295), EscapeSqlText(TableList[i].FullName), StringResources.GetString(50560)))) > IntConstants.GetInt(117936))
+                        if (Convert.ToInt32(DbHelperSQL.GetSingle(string.Concat(ConnectionStrings.ServerPrefix(), DBName), string.Concat(StringResources.GetString(2491295), EscapeSqlText(TableList[i].FullName), StringResources.GetString(50560)))) > IntConstants.GetInt(117936))
                         {
                             return StringResources.GetString(2491392);
                         }
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
                         }
                         TableList[i].UserCode = generatedCode;
                         string linkedValue = "";
-                        DataTable linkedTable = DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), string.Concat(StringResources.GetString(2491401), EscapeSqlText(TableList[i].AreaFullName), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117944)];
+                        DataTable linkedTable = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), string.Concat(StringResources.GetString(2491401), EscapeSqlText(TableList[i].AreaFullName), StringResources.GetString(50560))).Tables[IntConstants.GetInt(117944)];
                         if (linkedTable.Rows.Count > IntConstants.GetInt(117948))
                         {
                             linkedValue = linkedTable.Rows[IntConstants.GetInt(117952)][StringResources.GetString(2491238)].ToString();
@@ -130,12 +130,12 @@ namespace DBUtility.WEBEditionName
                         them.Add(StringResources.GetString(2491936), StringResources.GetString(433292));
                         them.Add(StringResources.GetString(53283), "");
                         them.Add(StringResources.GetString(3780454), "");
-                        cudt = InstanceHolder1045.Invoke(InstanceHolder0113.Invoke(string.Concat(MarkerType048.Combine(), DBName), StringResources.GetString(2491951), cudt, them));
+                        cudt = InstanceHolder1045.Invoke(InstanceHolder0113.Invoke(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StringResources.GetString(2491951), cudt, them));
                         string newId = "";
                         LogHelper.Error(string.Concat(StringResources.GetString(3780469), JsonConvert.SerializeObject(them), StringResources.GetString(3780486), JsonConvert.SerializeObject(cudt)));
                         if (cudt.Rows.Count > IntConstants.GetInt(117956))
                         {
-                            DbHelperSQL helper = new DbHelperSQL(string.Concat(MarkerType048.Combine(), DBName));
+                            DbHelperSQL helper = new DbHelperSQL(string.Concat(ConnectionStrings.ServerPrefix(), DBName));
                             string[] idParts = new string[IntConstants.GetInt(117960)];
                             idParts[IntConstants.GetInt(117964)] = StringResources.GetString(434811);
                             idParts[IntConstants.GetInt(117968)] = EscapeSqlText(TableList[i].UserCode);
@@ -164,7 +164,7 @@ namespace DBUtility.WEBEditionName
                         insertArgs[IntConstants.GetInt(118004)] = now.ToString(StringResources.GetString(102813));
                         insertArgs[IntConstants.GetInt(118008)] = typeId;
                         sqlBuilder.Append(string.Format(StringResources.GetString(444191), insertArgs));
-                        if (DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), string.Concat(StringResources.GetString(438924), typeId.ToString(), StringResources.GetString(50560))).Tables[IntConstants.GetInt(118012)].Rows.Count > IntConstants.GetInt(118016))
+                        if (DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), string.Concat(StringResources.GetString(438924), typeId.ToString(), StringResources.GetString(50560))).Tables[IntConstants.GetInt(118012)].Rows.Count > IntConstants.GetInt(118016))
                         {
                             object[] detailArgs = new object[IntConstants.GetInt(118020)];
                             detailArgs[IntConstants.GetInt(118024)] = EscapeSqlText(TableList[i].Province);
@@ -254,7 +254,7 @@ namespace DBUtility.WEBEditionName
                         headArgs[IntConstants.GetInt(118216)] = now.ToString(StringResources.GetString(102813));
                         headArgs[IntConstants.GetInt(118220)] = typeId;
                         sqlBuilder.Append(string.Format(StringResources.GetString(444191), headArgs));
-                        if (DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), string.Concat(StringResources.GetString(438924), typeId.ToString(), StringResources.GetString(50560))).Tables[IntConstants.GetInt(118224)].Rows.Count > IntConstants.GetInt(118228))
+                        if (DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), string.Concat(StringResources.GetString(438924), typeId.ToString(), StringResources.GetString(50560))).Tables[IntConstants.GetInt(118224)].Rows.Count > IntConstants.GetInt(118228))
                         {
                             object[] detailArgs = new object[IntConstants.GetInt(118232)];
                             detailArgs[IntConstants.GetInt(118236)] = EscapeSqlText(TableList[i].Province);

@@ -218,7 +218,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 commandTimeout = null;
-                tables = Tinsel.QueryDataTables(db, sql, null, null, commandTimeout, (CommandType)IntConstants.GetInt(58476));
+                tables = ResultTables.Query(db, sql, null, null, commandTimeout, (CommandType)IntConstants.GetInt(58476));
                 if (tables.Count() > IntConstants.GetInt(58480))
                 {
                     total = Convert.ToInt32(tables[IntConstants.GetInt(58484)].Rows[IntConstants.GetInt(58488)][IntConstants.GetInt(58492)].ToString());

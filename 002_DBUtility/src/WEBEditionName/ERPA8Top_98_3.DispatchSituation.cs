@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
             string sql = QueryStringHolder.GetQuery(this, BillType, DBName);
             string where = "";
             where = string.Format(StringResources.GetString(1497346), sql, BillType == null ? null : BillType.Replace("'", "''"));
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), where).Tables[IntConstants.GetInt(56268)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), where).Tables[IntConstants.GetInt(56268)];
         }
         #endregion
 
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
                 DBUtility.DbContext dbConnection = clientDbConnection;
                 string cmdText = clientSqlStatement;
                 timeoutForCurrentQuery = null;
-                dataTables = Tinsel.QueryTables(dbConnection, cmdText, null, null, timeoutForCurrentQuery, (CommandType)IntConstants.GetInt(56276));
+                dataTables = ResultTables.Query(dbConnection, cmdText, null, null, timeoutForCurrentQuery, (CommandType)IntConstants.GetInt(56276));
                 if (dataTables.Count() > IntConstants.GetInt(56280))
                 {
                     dispatchedNum = Convert.ToInt32(dataTables[IntConstants.GetInt(56284)].Rows[IntConstants.GetInt(56288)][IntConstants.GetInt(56292)].ToString());

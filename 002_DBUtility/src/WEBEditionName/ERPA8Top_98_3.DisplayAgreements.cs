@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 // so any literal brace in the joined SQL must already be doubled, or it throws
                 // FormatException. The same holds for every per-row query built below.
                 text = string.Format(string.Concat(sqlParams), new object[IntConstants.GetInt(60952)]);
-                dataTables = Tinsel.ExecuteTables(dbContext, text, null, null, null, CommandType.Text);
+                dataTables = ResultTables.Query(dbContext, text, null, null, null, CommandType.Text);
 
                 // Result-set indexes below follow the order of the SELECTs in the batch.
                 // Reordering the SQL changes which table lands under each dictionary key.

@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
                 args[10] = (data.PageIndex - IntConstants.GetInt(160684)) * data.PageSize + IntConstants.GetInt(160688);
                 args[11] = data.PageIndex * data.PageSize;
                 sql = string.Format(string.Format(template, args), new object[0]);
-                DataTable[] tables = Tinsel.QueryMultiple(ctx, sql, null, null, null, System.Data.CommandType.Text);
+                DataTable[] tables = ResultTables.Query(ctx, sql, null, null, null, System.Data.CommandType.Text);
                 total = (int)Convert.ToDecimal(tables[IntConstants.GetInt(160704)].Rows[IntConstants.GetInt(160708)][IntConstants.GetInt(160712)]);
                 return tables[IntConstants.GetInt(160716)];
             }

@@ -253,7 +253,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 timeout = null;
-                dataTableArray = Tinsel.Query(flz, sql, null, null, timeout, (CommandType)IntConstants.GetInt(159376));
+                dataTableArray = ResultTables.Query(flz, sql, null, null, timeout, (CommandType)IntConstants.GetInt(159376));
                 if (dataTableArray.Count() > IntConstants.GetInt(159380))
                 {
                     total = int.Parse(dataTableArray[IntConstants.GetInt(159384)].Rows[IntConstants.GetInt(159388)][IntConstants.GetInt(159392)].ToString());

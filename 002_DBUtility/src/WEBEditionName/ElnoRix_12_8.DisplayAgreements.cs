@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                     StringResources.GetString(5313023)
                 };
                 sql = string.Format(string.Concat(conds));
-                tables = Tinsel.Query(context, sql, null, null, timeoutSearch, CommandType.Text);
+                tables = ResultTables.Query(context, sql, null, null, timeoutSearch, CommandType.Text);
                 if (tables.Length > IntConstants.GetInt(161836))
                 {
                     if (tables[IntConstants.GetInt(161840)].Rows.Count > IntConstants.GetInt(161844))

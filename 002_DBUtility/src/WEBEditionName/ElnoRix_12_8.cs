@@ -7,12 +7,12 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetBtypeSelect(string DBName)
         {
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), StringResources.GetString(3815747)).Tables[IntConstants.GetInt(126288)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StringResources.GetString(3815747)).Tables[IntConstants.GetInt(126288)];
         }
 
         public override DataTable GetBtypeSelectN(string DBName)
         {
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), StringResources.GetString(3815911)).Tables[IntConstants.GetInt(126292)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StringResources.GetString(3815911)).Tables[IntConstants.GetInt(126292)];
         }
 
         public override DataTable GetBelratorCarLoadBillBody(string billid, string DBName, ref DataTable Data)
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetBelratorCarLoadBillBodyDetailExcel(string billid, string DBName)
         {
             string str = string.Format(StringResources.GetString(3822183), billid);
-            return DbHelperSQL.Query(string.Concat(MarkerType048.Combine(), DBName), str).Tables[IntConstants.GetInt(126456)];
+            return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), str).Tables[IntConstants.GetInt(126456)];
         }
 
         public override DataTable GetBelratorCarLoadBillDetailExcel(string billid, string DBName)

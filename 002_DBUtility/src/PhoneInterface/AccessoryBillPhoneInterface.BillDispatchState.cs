@@ -34,8 +34,8 @@ namespace DBUtility.PhoneInterface
                 xml_sltype = StringResources.GetString(8360970);
             }
 
-            string strSql = EmptyHolder152.GetConfigValue(this, model.DbName);
-            string str_failmsg = SingletonHolder0855.GetFirmValue(this, model.DbName);
+            string strSql = AccountSetting.Get(model.DbName, "DispatchWeight");
+            string str_failmsg = AccountSetting.Get(model.DbName, "OutDeptName");
             if ((string.IsNullOrEmpty(str_failmsg) ? 1 : 0) == IntConstants.GetInt(220756))
             {
                 str_OutDeptName = string.Format(string.Concat(StringResources.GetString(8360993), str_failmsg, StringResources.GetString(51021)), new object[IntConstants.GetInt(220760)]);

@@ -9,8 +9,8 @@ namespace DBUtility.PhoneInterface
     {
         public override Dictionary<string, object> ZENMEFENGetPTypeDetailInfoByID(ZENMEFENGetPTypeDetailInfoByIDModel Model, ref string ResCode, ref string ResMessage)
         {
-            string sqlPart = EmptyOffsetHolder.Invoke(this, Model.DBName);
-            string conditionPart = InstanceHolder1106.Invoke(this, Model.DBName);
+            string sqlPart = AccountSetting.Get(Model.DBName, "PTypeDetailFields");
+            string conditionPart = AccountSetting.Get(Model.DBName, "PTypeDetailCondition");
             Dictionary<string, object> result = new Dictionary<string, object>();
             string filterSql = "";
             string joinSql = "";
@@ -18,14 +18,14 @@ namespace DBUtility.PhoneInterface
             if (Model.Type == StringResources.GetString(6793924))
             {
                 Model.priceSource = StringResources.GetString(6706769);
-                InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, Model.DBName, StringResources.GetString(6707980)));
-                InstanceHolder0232.Invoke(Model, SingletonHolder0376.Invoke(this, Model.DBName, StringResources.GetString(6793957)));
+                InstanceHolder1365.Invoke(Model, AccountSetting.Get(Model.DBName, StringResources.GetString(6707980)));
+                InstanceHolder0232.Invoke(Model, AccountSetting.Get(Model.DBName, StringResources.GetString(6793957)));
             }
 
             string sql;
             if (Model.Type == StringResources.GetString(6733376))
             {
-                InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, Model.DBName, StringResources.GetString(6707980)));
+                InstanceHolder1365.Invoke(Model, AccountSetting.Get(Model.DBName, StringResources.GetString(6707980)));
                 string lookupValue = ReadLookupValue(IntConstants.GetInt(225904), IntConstants.GetInt(225908), IntConstants.GetInt(225912));
 
                 string[] joinParts = new string[IntConstants.GetInt(225916)];
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
 
             if (Model.Type == StringResources.GetString(6733376))
             {
-                InstanceHolder1365.Invoke(Model, SingletonHolder0376.Invoke(this, Model.DBName, StringResources.GetString(6707980)));
+                InstanceHolder1365.Invoke(Model, AccountSetting.Get(Model.DBName, StringResources.GetString(6707980)));
                 string lookupValue = ReadLookupValue(IntConstants.GetInt(226084), IntConstants.GetInt(226088), IntConstants.GetInt(226092));
 
                 string[] countParts = new string[IntConstants.GetInt(226096)];

@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
                 if (phoneKey == StringResources.GetString(6733376))
                 {
                     phoneKey = "";
-                    webSite = SingletonHolder0376.Lookup(this, Model.DBName, StringResources.GetString(6707980));
+                    webSite = AccountSetting.Get(Model.DBName, StringResources.GetString(6707980));
                     string keySql = string.Format(string.Concat(StringResources.GetString(7523501), webSite.Replace(StringResources.GetString(337809), StringResources.GetString(7523909)), StringResources.GetString(51021)), new object[IntConstants.GetInt(204264)]);
                     string keyValue = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), Model.DBName), keySql).Tables[IntConstants.GetInt(204268)].Rows[IntConstants.GetInt(204272)][StringResources.GetString(5770321)].ToString();
                     phoneKey = string.Format(string.Concat(StringResources.GetString(7523918), keyValue, StringResources.GetString(7524080)), new object[IntConstants.GetInt(204276)]);
@@ -145,7 +145,7 @@ namespace DBUtility.PhoneInterface
                 if (phoneKey == StringResources.GetString(6733376))
                 {
                     phoneKey = "";
-                    string siteAddress = SingletonHolder0376.Lookup(this, Model.DBName, StringResources.GetString(6707980));
+                    string siteAddress = AccountSetting.Get(Model.DBName, StringResources.GetString(6707980));
                     webSite = StringResources.GetString(5769818);
                     if (siteAddress != StringResources.GetString(5769905))
                     {
@@ -177,7 +177,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (phoneKey == StringResources.GetString(6733376))
                 {
-                    webSite = SingletonHolder0376.Lookup(this, Model.DBName, StringResources.GetString(6707980));
+                    webSite = AccountSetting.Get(Model.DBName, StringResources.GetString(6707980));
                     string lookupSql = string.Format(string.Concat(StringResources.GetString(6706788), webSite, StringResources.GetString(6707008)), new object[IntConstants.GetInt(204336)]);
                     webSite = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), Model.DBName), lookupSql).Tables[IntConstants.GetInt(204340)].Rows[IntConstants.GetInt(204344)][StringResources.GetString(433439)].ToString();
                     string addressJson = string.Concat(StringResources.GetString(7525850), webSite, StringResources.GetString(7525260));

@@ -161,7 +161,7 @@ namespace DBUtility.PhoneInterface
         }
         public string GetDispatchBillMode(string DBName)
         {
-            return Holder1452.Invoke(this, DBName, StringResources.GetString(1762501));
+            return AccountSetting.Get(DBName, StringResources.GetString(1762501));
         }
         public string GetDispatchGraspBeginDate(string DBName)
         {

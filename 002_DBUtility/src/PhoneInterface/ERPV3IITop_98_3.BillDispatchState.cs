@@ -28,8 +28,8 @@ namespace DBUtility.PhoneInterface
                 jianshua_staney = StringResources.GetString(288075);
             }
 
-            string find_supp_remark = EmptyHolder152.GetValue(this, model.DbName);
-            string find_name_num = SingletonHolder0855.GetValue(this, model.DbName);
+            string find_supp_remark = AccountSetting.Get(model.DbName, "DispatchWeight");
+            string find_name_num = AccountSetting.Get(model.DbName, "OutDeptName");
             if ((string.IsNullOrEmpty(find_name_num) ? 1 : 0) == IntConstants.GetInt(251432))
             {
                 inStoreJiaoYing_JiaoYing = string.Format(string.Concat(StringResources.GetString(6362155), find_name_num, StringResources.GetString(51021)), new object[IntConstants.GetInt(251436)]);

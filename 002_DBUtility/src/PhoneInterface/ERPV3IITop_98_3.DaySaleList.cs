@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             int? commandTimeout = null;
             CommandType? commandType = null;
             string extraColumn = string.Empty;
-            string companySetting = SingletonHolder1086.GetCompanySetting(this, model.DbName);
+            string companySetting = AccountSetting.Get(model.DbName, "DBPath");
             if (companySetting == StringResources.GetString(401127))
             {
                 extraColumn = StringResources.GetString(6455233);
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
             {
                 sqlWhere = string.Concat(sqlWhere, StringResources.GetString(6455348), model.KTypeID_.Replace("'", "''"), StringResources.GetString(50560));
             }
-            string classCodes = PhoneNumberFormatter.Format(this, model.DbName);
+            string classCodes = AccountSetting.Get(model.DbName, "PTypeClassCodes");
             if ((string.IsNullOrEmpty(classCodes) ? 1 : 0) == IntConstants.GetInt(253912))
             {
                 sqlWhere = string.Concat(sqlWhere, StringResources.GetString(6455377), classCodes, StringResources.GetString(44828));

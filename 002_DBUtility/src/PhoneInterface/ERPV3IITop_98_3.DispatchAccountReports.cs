@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             string condition = string.Empty;
             string areaSql = string.Empty;
             string dispatch_account_condition = string.Empty;
-            string ledger_name = LogFormatter.GetValue(this, model.DbName, StringResources.GetString(1410703));
+            string ledger_name = AccountSetting.Get(model.DbName, StringResources.GetString(1410703));
             if (string.IsNullOrEmpty(model.BeginDate) ? IntConstants.GetInt(259736) != 0 : (string.IsNullOrEmpty(model.EndDate) ? 1 : 0) == IntConstants.GetInt(259732))
             {
                 condition = string.Concat(condition, string.Format(StringResources.GetString(1702169), EscapeSqlValue(model.BeginDate), EscapeSqlValue(model.EndDate)));
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             string condition = string.Empty;
             string invoice_ticket_condition = string.Empty;
             string invoice_ticket_data_condition = string.Empty;
-            string ledger_name = LogFormatter.GetValue(this, model.DbName, StringResources.GetString(1410703));
+            string ledger_name = AccountSetting.Get(model.DbName, StringResources.GetString(1410703));
             string order_create_account_guid = string.Empty;
             string order_create_account_guid_tmp = string.Empty;
             if (string.IsNullOrEmpty(model.BeginDate) ? IntConstants.GetInt(259816) != 0 : (string.IsNullOrEmpty(model.EndDate) ? 1 : 0) == IntConstants.GetInt(259812))

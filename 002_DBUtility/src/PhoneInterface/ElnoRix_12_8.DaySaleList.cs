@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
             CommandType? commandType = null;
 
             string DBPath = string.Empty;
-            DBPath = SingletonHolder1086.GetOrgDBPath(this, model.DbName);
+            DBPath = AccountSetting.Get(model.DbName, "DBPath");
 
             string PWhere = StringResources.GetString(2078432);
             if ((string.IsNullOrEmpty(model.ETypeID) ? 1 : 0) == IntConstants.GetInt(281072))
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             }
             PWhere = string.Concat(PWhere, StringResources.GetString(6455299), EscapeSql(model.STypeID_), StringResources.GetString(50560));
 
-            string orgFilter = PhoneNumberFormatter.Get(this, model.DbName);
+            string orgFilter = AccountSetting.Get(model.DbName, "PTypeClassCodes");
             if ((string.IsNullOrEmpty(orgFilter) ? 1 : 0) == IntConstants.GetInt(281080))
             {
                 PWhere = string.Concat(PWhere, StringResources.GetString(6455377), orgFilter, StringResources.GetString(44828));

@@ -93,7 +93,6 @@ namespace Singletons
             return string.Join(" or ", (values ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(v => string.Format(format, column, v.Replace("'", "''"))));
         }
     }
-    internal static partial class Holder1452 { internal static string Invoke(BasePhoneInterface phone, string dbName, string name) { return AccountSetting.Get(dbName, name); } }
 }
 
 namespace DBUtility

@@ -31,7 +31,6 @@ namespace Singletons
 
     internal static partial class InstanceHolder11710 { internal static ParameterList<string> Create(string billId) { return new ParameterList<string>(new Dictionary<string, string> { { "BillID", billId } }); } }
 
-    internal static partial class SingletonHolder0376 { internal static string Lookup(BasePhoneInterface phone, string dbName, string name) { return Invoke(phone, dbName, name); } }
     internal static partial class EmptyHolder138
     {
         internal static string Compute(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return GetViewSql(phone, dbName, table, field, loginId); }

@@ -127,8 +127,6 @@ namespace DBUtility.PhoneInterface
 
 namespace Singletons
 {
-    internal static partial class EmptyHolder152 { internal static string GetValue(BasePhoneInterface phone, string dbName) { return GetConfigValue(phone, dbName); } }
-    internal static partial class SingletonHolder0855 { internal static string GetValue(BasePhoneInterface phone, string dbName) { return GetFirmValue(phone, dbName); } }
     internal static partial class InstanceHolder0239 { internal static string Lookup(BasePhoneInterface phone, string loginId, string dbName) { return GetUserIds(phone, loginId, dbName); } }
     internal static partial class MarkerType041 { internal static bool Handle(BasePhoneInterface phone, GetDispatchBillListModel model, string billId, string receiver) { return NotifyRefresh(phone, model, billId, receiver); } }
     internal static partial class SingletonHolder0543
@@ -206,11 +204,6 @@ namespace DBUtility
     }
 }
 
-namespace Singletons
-{
-    internal static partial class LogFormatter { internal static string GetValue(BasePhoneInterface phone, string dbName, string name) { return AccountSetting.Get(dbName, name); } }
-}
-
 namespace DBUtility.PhoneInterface
 {
     public partial class SendMessageXG
@@ -236,13 +229,6 @@ namespace DBUtility.PhoneInterface
 
 namespace Singletons
 {
-    // The day-sale goods report's settings and conditions.
-    internal static partial class SingletonHolder1086
-    {
-        /// <summary>The account set's database path setting (which sales tables the report reads).</summary>
-        internal static string GetCompanySetting(BasePhoneInterface phone, string dbName) { return AccountSetting.Get(dbName, "DBPath"); }
-        internal static string GetOrgDBPath(BasePhoneInterface phone, string dbName) { return AccountSetting.Get(dbName, "DBPath"); }
-    }
     /// <summary>A condition on a table's field; a text value is quoted.</summary>
     internal static partial class Holder0913
     {
@@ -252,12 +238,6 @@ namespace Singletons
             return isText ? string.Format(" and {0}.{1}='{2}'", table, field, safe) : string.Format(" and {0}.{1}={2}", table, field, safe);
         }
         internal static string EnumToConditionSql(BasePhoneInterface phone, bool isText, string table, string field, string value) { return BuildCondition(phone, isText, table, field, value); }
-    }
-    /// <summary>The goods class codes the account set limits the report to (its setting).</summary>
-    internal static partial class PhoneNumberFormatter
-    {
-        internal static string Format(BasePhoneInterface phone, string dbName) { return AccountSetting.Get(dbName, "PTypeClassCodes"); }
-        internal static string Get(BasePhoneInterface phone, string dbName) { return Format(phone, dbName); }
     }
 }
 

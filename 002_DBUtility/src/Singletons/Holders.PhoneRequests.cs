@@ -31,11 +31,6 @@ namespace Singletons
             }
         }
     }
-    internal static partial class SingletonHolder0376 { internal static string Invoke(BasePhoneInterface phone, string dbName, string name) { return AccountSetting.Get(dbName, name); } }
-    internal static partial class EmptyOffsetHolder { internal static string Invoke(BasePhoneInterface phone, string dbName) { return AccountSetting.Get(dbName, "PTypeDetailFields"); } }
-    internal static partial class InstanceHolder1106 { internal static string Invoke(BasePhoneInterface phone, string dbName) { return AccountSetting.Get(dbName, "PTypeDetailCondition"); } }
-    internal static partial class EmptyHolder152 { internal static string GetConfigValue(BasePhoneInterface phone, string dbName) { return AccountSetting.Get(dbName, "DispatchWeight"); } }
-    internal static partial class SingletonHolder0855 { internal static string GetFirmValue(BasePhoneInterface phone, string dbName) { return AccountSetting.Get(dbName, "OutDeptName"); } }
 
     /// <summary>The rows of the table that pass the filter (all when there is none).</summary>
     internal static partial class DetailTableFilter

@@ -20,7 +20,7 @@ namespace DBUtility
         }
         public static DataTable GetDataTable(DbContext db, string sql, object param) { return db.ExecuteDataTable(sql, param); }
         /// <summary>One page of the statement's rows; the options hold the count flag, page index and page size in that order.</summary>
-        public static DataTable ExecuteDataTable(string connectionString, string sql, DataTable table, Dictionary<string, object> options) { return Singletons.InstanceHolder14412.ReturnPagedTable(connectionString, sql, table, options); }
+        public static DataTable ExecuteDataTable(string connectionString, string sql, DataTable table, Dictionary<string, object> options) { return Singletons.PagedQuery.ReturnPagedTable(connectionString, sql, table, options); }
         public static bool SqlExists(DbContext db, string sql, object param) { using (db) { return db.ExecuteDataTable(sql, param).Rows.Count > 0; } }
         /// <summary>Inserts one row of the column values into the table.</summary>
         public static bool Insert(string connectionString, string table, IDictionary<string, object> row)

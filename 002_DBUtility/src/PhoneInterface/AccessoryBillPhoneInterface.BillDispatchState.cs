@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
                 param_Express[IntConstants.GetInt(220788)] = EscapeSqlLiteral(model.BillId);
                 param_Express[IntConstants.GetInt(220792)] = StringResources.GetString(6365062);
                 sql_Express = string.Format(string.Concat(param_Express), new object[IntConstants.GetInt(220796)]);
-                dt_Select_Express = SingletonHolder0867.Query(this, sql_Express, model.DbName);
+                dt_Select_Express = DbHelperSQL.Query(PublicHelper.sConn(model.DbName), sql_Express).Tables[0];
 
                 string[] param_Data = new string[IntConstants.GetInt(220800)];
                 param_Data[IntConstants.GetInt(220804)] = StringResources.GetString(8363892);
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
                 param_Data[IntConstants.GetInt(220824)] = EscapeSqlLiteral(model.BillId);
                 param_Data[IntConstants.GetInt(220828)] = StringResources.GetString(6365062);
                 sql_PickUp = string.Format(string.Concat(param_Data), new object[IntConstants.GetInt(220832)]);
-                dt_Select_PickUp = SingletonHolder0867.Query(this, sql_PickUp, model.DbName);
+                dt_Select_PickUp = DbHelperSQL.Query(PublicHelper.sConn(model.DbName), sql_PickUp).Tables[0];
 
                 using (DbContext context = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName))
                 {
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
                     try
                     {
                         context.BeginTransaction();
-                        var parameters = InstanceHolder0346.CreateParameters(model.UserID);
+                        var parameters = new { LoginID = model.UserID };
                         IDbTransaction transaction = context.Transaction;
                         isSuccess = DapperExtensions.Execute(context, resultStr, parameters, transaction, null, null) > IntConstants.GetInt(220908);
                         context.Commit();
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
                     {
                         foreach (DataRow dr in dt_Update.Rows)
                         {
-                            bool resBool = MarkerType041.NotifyRefresh(this, model, dr[StringResources.GetString(6371868)].ToString(), dr[StringResources.GetString(157983)].ToString());
+                            bool resBool = BillChangePush.NotifyRefresh(this, model, dr[StringResources.GetString(6371868)].ToString(), dr[StringResources.GetString(157983)].ToString());
                         }
 
                         SendMessageXG SMX = new SendMessageXG();
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
                         dispatchmodel.state = IntConstants.GetInt(220920);
                         dispatchmodel.editUserOrDate = IntConstants.GetInt(220924);
                         dispatchmodel.LoginID = model.UserID;
-                        dispatchmodel.LoginName = InstanceHolder0239.GetUserIds(this, model.UserID, model.DbName);
+                        dispatchmodel.LoginName = new SendMessageXG().GetLoginName(model.UserID, model.DbName);
                         dispatchmodel.DBName = model.DbName;
                         dispatchmodel.EditionName = model.EditionName;
                         dispatchmodel.DispatchStopContent = "";
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
                         dispatchmodel.state = IntConstants.GetInt(220936);
                         dispatchmodel.editUserOrDate = IntConstants.GetInt(220940);
                         dispatchmodel.LoginID = model.UserID;
-                        dispatchmodel.LoginName = InstanceHolder0239.GetUserIds(this, model.UserID, model.DbName);
+                        dispatchmodel.LoginName = new SendMessageXG().GetLoginName(model.UserID, model.DbName);
                         dispatchmodel.DBName = model.DbName;
                         dispatchmodel.EditionName = model.EditionName;
                         dispatchmodel.DispatchStopContent = "";
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override bool SubmitGraspBillPrintSuccess(Model.JsonClass.SubmitGraspBillPrintSuccess model)
         {
-            string content = Holder0422.BuildContent(model.BillID, model.DbName);
+            string content = model.DbName + ":" + model.BillID;
             string log = string.Format(StringResources.GetString(8399694), model.BillNo, content);
             int result = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), log);
 

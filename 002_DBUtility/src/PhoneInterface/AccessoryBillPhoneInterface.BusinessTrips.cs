@@ -25,16 +25,16 @@ namespace DBUtility.PhoneInterface
                 isHistory = string.Format(string.Concat(StringResources.GetString(8053989), model.KTypeID, StringResources.GetString(50560)), new object[IntConstants.GetInt(214424)]);
             }
 
-            sqlQuest = EmptyHolder138.GetViewSql(this, model.DbName, StringResources.GetString(1898550), StringResources.GetString(8054022), model.LoginID);
+            sqlQuest = DataPermission.Condition(this, model.DbName, StringResources.GetString(1898550), StringResources.GetString(8054022), model.LoginID);
             if (model.STypeID != "")
             {
-                strSql = string.Format(StringResources.GetString(8054041), model.STypeID, string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetIds(model)));
+                strSql = string.Format(StringResources.GetString(8054041), model.STypeID, string.Join<int>(StringResources.GetString(102729), PTypeImageIds.Of(model)));
             }
             else
             {
                 strSql = "";
             }
-            strSql = string.Concat(strSql, string.Format(StringResources.GetString(8055957), string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetIds(model)), sqlQuest, isHistory));
+            strSql = string.Concat(strSql, string.Format(StringResources.GetString(8055957), string.Join<int>(StringResources.GetString(102729), PTypeImageIds.Of(model)), sqlQuest, isHistory));
             return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strSql);
        }
 
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             results.Add(StringResources.GetString(50911), IntConstants.GetInt(214416) != 0);
             results.Add(StringResources.GetString(50936), pageIndex);
             results.Add(StringResources.GetString(50957), pageSize);
-            return InstanceHolder14412.ReturnPagedTable(string.Concat(ConnectionStrings.ServerPrefix(), Model.DbName), sb.ToString(), dt, results);
+            return PagedQuery.ReturnPagedTable(string.Concat(ConnectionStrings.ServerPrefix(), Model.DbName), sb.ToString(), dt, results);
 
         }
         public virtual DataTable LookBTypeNote(LookBTypeNoteRootObject m)
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = string.Concat(strWhere, StringResources.GetString(5930508), m.UserID, StringResources.GetString(51021));
             }
 
-            string strSql = EmptyHolder138.GetViewSql(this, m.DbName, StringResources.GetString(350686), StringResources.GetString(5921340), m.LoginID);
+            string strSql = DataPermission.Condition(this, m.DbName, StringResources.GetString(350686), StringResources.GetString(5921340), m.LoginID);
 
             string strSake = string.Empty;
             string[] strType = new string[IntConstants.GetInt(214476)];

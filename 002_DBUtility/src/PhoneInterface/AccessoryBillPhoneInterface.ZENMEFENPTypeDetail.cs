@@ -18,14 +18,14 @@ namespace DBUtility.PhoneInterface
             if (Model.Type == StringResources.GetString(6793924))
             {
                 Model.priceSource = StringResources.GetString(6706769);
-                InstanceHolder1365.Invoke(Model, AccountSetting.Get(Model.DBName, StringResources.GetString(6707980)));
-                InstanceHolder0232.Invoke(Model, AccountSetting.Get(Model.DBName, StringResources.GetString(6793957)));
+                Model.priceType = AccountSetting.Get(Model.DBName, StringResources.GetString(6707980));
+                Model.stockType = AccountSetting.Get(Model.DBName, StringResources.GetString(6793957));
             }
 
             string sql;
             if (Model.Type == StringResources.GetString(6733376))
             {
-                InstanceHolder1365.Invoke(Model, AccountSetting.Get(Model.DBName, StringResources.GetString(6707980)));
+                Model.priceType = AccountSetting.Get(Model.DBName, StringResources.GetString(6707980));
                 string lookupValue = ReadLookupValue(IntConstants.GetInt(225904), IntConstants.GetInt(225908), IntConstants.GetInt(225912));
 
                 string[] joinParts = new string[IntConstants.GetInt(225916)];
@@ -83,11 +83,11 @@ namespace DBUtility.PhoneInterface
             sql = string.Format(queryTemplate, queryArgs);
 
             DataTable oStaList = QueryTable(sql, IntConstants.GetInt(226080));
-            oStaList = DetailTableFilter.Invoke(this, Model.detailType, Model.DBName, Model.stockType, oStaList, Model.priceType, "");
+            oStaList = DetailTableFilter.Apply(this, Model.detailType, Model.DBName, Model.stockType, oStaList, Model.priceType, "");
 
             if (Model.Type == StringResources.GetString(6733376))
             {
-                InstanceHolder1365.Invoke(Model, AccountSetting.Get(Model.DBName, StringResources.GetString(6707980)));
+                Model.priceType = AccountSetting.Get(Model.DBName, StringResources.GetString(6707980));
                 string lookupValue = ReadLookupValue(IntConstants.GetInt(226084), IntConstants.GetInt(226088), IntConstants.GetInt(226092));
 
                 string[] countParts = new string[IntConstants.GetInt(226096)];

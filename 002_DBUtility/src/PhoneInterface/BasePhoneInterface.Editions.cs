@@ -13,11 +13,11 @@ namespace DBUtility.PhoneInterface
         public IConnectionStringProvider GetConnectionString() { return ConnectionStringProvider.GetConnection(); }
 
         // The user's view of a table (the data-permission condition), under the names the editions use.
-        public string GetProcPartitionTime(string dbName, string table, string field, string loginId) { return EmptyHolder138.GetViewSql(this, dbName, table, field, loginId); }
-        public string BannerMoney(string dbName, string table, string field, string loginId) { return EmptyHolder138.GetViewSql(this, dbName, table, field, loginId); }
-        public string convertersql(string dbName, string table, string field, string loginId) { return EmptyHolder138.GetViewSql(this, dbName, table, field, loginId); }
-        public string GetKCYeChangeSql(string dbName, string table, string field, string loginId) { return EmptyHolder138.GetViewSql(this, dbName, table, field, loginId); }
-        public static string GetCalculateItemCodeFormula(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return EmptyHolder138.GetViewSql(phone, dbName, table, field, loginId); }
+        public string GetProcPartitionTime(string dbName, string table, string field, string loginId) { return DataPermission.Condition(this, dbName, table, field, loginId); }
+        public string BannerMoney(string dbName, string table, string field, string loginId) { return DataPermission.Condition(this, dbName, table, field, loginId); }
+        public string convertersql(string dbName, string table, string field, string loginId) { return DataPermission.Condition(this, dbName, table, field, loginId); }
+        public string GetKCYeChangeSql(string dbName, string table, string field, string loginId) { return DataPermission.Condition(this, dbName, table, field, loginId); }
+        public static string GetCalculateItemCodeFormula(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return DataPermission.Condition(phone, dbName, table, field, loginId); }
 
         // Statements on a context the caller opens; the context is closed after the statement.
         public DataSet ExecuteDataSet(DbContext db, string sql) { using (db) { return db.ExecuteDataSet(sql); } }
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
         public string GetKeyByEncryKey(string dbName) { return AccountSetting.Get(dbName, "XGKey"); }
         public DataTable QueryForMySql(string sql, string dbName) { using (DbContext db = PhoneDb.Context(dbName)) { return db.ExecuteDataTable(sql); } }
         public string GetBillCode(string billID, string dbName) { return ProcText(dbName, "GetBillCode", new { BillID = billID }); }
-        public string GetSqlWhere(string dbName, string table, string field, string loginID) { return EmptyHolder138.GetViewSql(this, dbName, table, field, loginID); }
+        public string GetSqlWhere(string dbName, string table, string field, string loginID) { return DataPermission.Condition(this, dbName, table, field, loginID); }
 
         public string GetShopReceiver(string shop, string dbName) { return ProcText(dbName, "GetShopReceiver", new { Shop = shop }); }
         public string GetPurchaseHead(string dbName) { return ProcText(dbName, "GetPurchaseHead", null); }
@@ -222,15 +222,3 @@ namespace DBUtility.PhoneInterface
     }
 }
 
-namespace Singletons
-{
-    internal static partial class EmptyHolder138
-    {
-        internal static string GetWhereByRecCodes(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return GetViewSql(phone, dbName, table, field, loginId); }
-        internal static string GetTableSql(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return GetViewSql(phone, dbName, table, field, loginId); }
-        internal static string BuildCondition(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return GetViewSql(phone, dbName, table, field, loginId); }
-        internal static string BuildWhere(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return GetViewSql(phone, dbName, table, field, loginId); }
-        internal static string GetDataAuthSQL(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return GetViewSql(phone, dbName, table, field, loginId); }
-        internal static string Build(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return GetViewSql(phone, dbName, table, field, loginId); }
-    }
-}

@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
         public string BTypeCountByTakePhoto(string EditionName, string DbName, string bdate, string edate, string userid, string loginid)
         {
             string strTableCnt = "";
-            strTableCnt = EmptyHolder138.GetTableSql(this, DbName, StringResources.GetString(350686), string.Concat(StringResources.GetString(7401609), baseData.GraspBaseDataFieldTypeID(EditionName, (GraspBaseDataEnum)IntConstants.GetInt(200352))), loginid);
+            strTableCnt = DataPermission.Condition(this, DbName, StringResources.GetString(350686), string.Concat(StringResources.GetString(7401609), baseData.GraspBaseDataFieldTypeID(EditionName, (GraspBaseDataEnum)IntConstants.GetInt(200352))), loginid);
             string strUserid = "";
             if ((string.IsNullOrEmpty(userid) ? 1 : 0) == IntConstants.GetInt(200356))
             {

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
             int? timeout = null;
             CommandType? commandType = null;
 
-            string verifyField = EmptyHolder138.Compute(this, Model.DBName, StringResources.GetString(6700355), StringResources.GetString(7521870), Model.UserID);
+            string verifyField = DataPermission.Condition(this, Model.DBName, StringResources.GetString(6700355), StringResources.GetString(7521870), Model.UserID);
 
             //订单合法性效验
             string Sql = string.Format(string.Concat(StringResources.GetString(7521895), verifyField, StringResources.GetString(7522179)), new object[IntConstants.GetInt(204200)]);
@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string commandText = Sql.ToString();
-                ParameterList<string> parameters = InstanceHolder11710.Create(Model.BillID);
+                ParameterList<string> parameters = BillIdParameter.Create(Model.BillID);
                 timeout = null;
                 orderTable = DapperExtensions.ExecuteDataTable(orderContext, commandText, parameters, null, timeout, (CommandType)IntConstants.GetInt(204204));
             }
@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string commandText = Sql.ToString();
-                ParameterList<string> parameters = InstanceHolder11710.Create(Model.BillID);
+                ParameterList<string> parameters = BillIdParameter.Create(Model.BillID);
                 timeout = null;
                 paramTable = DapperExtensions.ExecuteDataTable(paramContext, commandText, parameters, null, timeout, (CommandType)IntConstants.GetInt(204212));
             }
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string commandText = Sql.ToString();
-                ParameterList<string> parameters = InstanceHolder11710.Create(Model.BillID);
+                ParameterList<string> parameters = BillIdParameter.Create(Model.BillID);
                 timeout = null;
                 itemTable = DapperExtensions.ExecuteDataTable(itemContext, commandText, parameters, null, timeout, (CommandType)IntConstants.GetInt(204224));
             }
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             else if (Model.EditionName.Substring(IntConstants.GetInt(204296), IntConstants.GetInt(204300)) == StringResources.GetString(46947))
             {
                 string DecryptStr = StringResources.GetString(44253);
-                SharedInstance143.Resolve(this, Model.DBName, ref passWord, ref DecryptStr);
+                SitePassword.Decrypt(this, Model.DBName, ref passWord, ref DecryptStr);
                 if (phoneKey == StringResources.GetString(6733376))
                 {
                     phoneKey = "";

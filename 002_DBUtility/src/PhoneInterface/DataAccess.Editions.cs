@@ -318,7 +318,7 @@ namespace DBUtility
         /// <summary>One page of the statement's rows; the options hold the count flag, page index and page size in that order.</summary>
         public static DataTable GetTableList(string connectionString, string sql, DataTable table, Dictionary<string, object> options)
         {
-            return Singletons.InstanceHolder14412.ReturnPagedTable(connectionString, sql, table, options);
+            return Singletons.PagedQuery.ReturnPagedTable(connectionString, sql, table, options);
         }
     }
 }

@@ -35,12 +35,12 @@ namespace DBUtility.PhoneInterface
       string subConditions = string.Empty;
       if (model.LoginID != StringResources.GetString(337809))
       {
-        condition1 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(1898640), StringResources.GetString(5505181), model.LoginID);
-        condition2 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(350686), StringResources.GetString(1898529), model.LoginID);
-        condition3 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(1898610), StringResources.GetString(5675991), model.LoginID);
-        condition4 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(1898580), StringResources.GetString(1898589), model.LoginID);
-        condition5 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(1898550), StringResources.GetString(1898559), model.LoginID);
-        condition6 = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(1898499), StringResources.GetString(1898508), model.LoginID);
+        condition1 = DataPermission.Condition(this, model.DbName, StringResources.GetString(1898640), StringResources.GetString(5505181), model.LoginID);
+        condition2 = DataPermission.Condition(this, model.DbName, StringResources.GetString(350686), StringResources.GetString(1898529), model.LoginID);
+        condition3 = DataPermission.Condition(this, model.DbName, StringResources.GetString(1898610), StringResources.GetString(5675991), model.LoginID);
+        condition4 = DataPermission.Condition(this, model.DbName, StringResources.GetString(1898580), StringResources.GetString(1898589), model.LoginID);
+        condition5 = DataPermission.Condition(this, model.DbName, StringResources.GetString(1898550), StringResources.GetString(1898559), model.LoginID);
+        condition6 = DataPermission.Condition(this, model.DbName, StringResources.GetString(1898499), StringResources.GetString(1898508), model.LoginID);
         string[] conditions = new string[IntConstants.GetInt(167552)];
         conditions[IntConstants.GetInt(167556)] = condition1;
         conditions[IntConstants.GetInt(167560)] = condition2;
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
         conditions[IntConstants.GetInt(167576)] = condition6;
         allConditions = string.Concat(conditions);
         subConditions = string.Concat(condition2, condition3, condition4);
-        extraCondition = EmptyHolder138.GetWhereByRecCodes(this, model.DbName, StringResources.GetString(5671152), StringResources.GetString(5685951), model.LoginID);
+        extraCondition = DataPermission.Condition(this, model.DbName, StringResources.GetString(5671152), StringResources.GetString(5685951), model.LoginID);
       }
       if ((string.IsNullOrEmpty(model.BeginDate) ? IntConstants.GetInt(167584) : ((string.IsNullOrEmpty(model.EndDate) ? 1 : 0) == IntConstants.GetInt(167580) ? 1 : 0)) != 0)
       {

@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
                      model.PriceType));
             }
 
-            pictureWhere = string.Concat(pictureWhere, EmptyHolder138.BuildCondition(this,
+            pictureWhere = string.Concat(pictureWhere, DataPermission.Condition(this,
                                     model.DbName,
                                     StringResources.GetString(1898550),
                                     StringResources.GetString(6165226),
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
                 linkValue = linkValue == "" ? StringResources.GetString(6032590) : linkValue;
                 sql = string.Format(StringResources.GetString(6165381),
                                     linkValue,
-                                    string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetValue(model)));
+                                    string.Join<int>(StringResources.GetString(102729), PTypeImageIds.Of(model)));
             }
             else
             {
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             //-------------组合成最终sql
             sql = string.Concat(sql, string.Format(StringResources.GetString(6167251),
                                     string.Concat(pictureWhere, whereSql),
-                                    string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetValue(model))));
+                                    string.Join<int>(StringResources.GetString(102729), PTypeImageIds.Of(model))));
 
             return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sql);
         }

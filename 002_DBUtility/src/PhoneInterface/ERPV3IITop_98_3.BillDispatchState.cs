@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
                 sqlChuk = string.Format(string.Concat(chukArr), new object[IntConstants.GetInt(251468)]);
 
 
-                dtChukTable = SingletonHolder0867.Query(this, sqlChuk, model.DbName);
+                dtChukTable = DbHelperSQL.Query(PublicHelper.sConn(model.DbName), sqlChuk).Tables[0];
 
                 string[] ruArr = new string[IntConstants.GetInt(251472)];
                 ruArr[IntConstants.GetInt(251476)] = StringResources.GetString(6365396);
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
                 ruArr[IntConstants.GetInt(251496)] = StringResources.GetString(6365062);
                 sqlRu = string.Format(string.Concat(ruArr), new object[IntConstants.GetInt(251500)]);
 
-                dtRuTable = SingletonHolder0867.Query(this, sqlRu, model.DbName);
+                dtRuTable = DbHelperSQL.Query(PublicHelper.sConn(model.DbName), sqlRu).Tables[0];
                 DbContext _DbContext = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
                 try
                 {
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
                     try
                     {
                         IDbTransaction beginTransaction = trsl_PMHL.BeginTransaction();
-                        var parms = InstanceHolder0346.CreateParameters(model.UserID);
+                        var parms = new { LoginID = model.UserID };
                         IDbTransaction transaction = trsl_PMHL.Transaction;
                         commandTimeout = null;
                         commandType = null;
@@ -121,7 +121,7 @@ namespace DBUtility.PhoneInterface
                             while (rowEnumerator.MoveNext())
                             {
                                 DataRow row = (DataRow)rowEnumerator.Current;
-                                MarkerType041.Handle(this, model, row[StringResources.GetString(6371868)].ToString(), row[StringResources.GetString(157983)].ToString());
+                                BillChangePush.NotifyRefresh(this, model, row[StringResources.GetString(6371868)].ToString(), row[StringResources.GetString(157983)].ToString());
                             }
                         }
                         finally
@@ -137,7 +137,7 @@ namespace DBUtility.PhoneInterface
                         dispatchModel.state = IntConstants.GetInt(251584);
                         dispatchModel.editUserOrDate = IntConstants.GetInt(251588);
                         dispatchModel.LoginID = model.UserID;
-                        SharedHolder018.Set(dispatchModel, InstanceHolder0239.Lookup(this, model.UserID, model.DbName));
+                        dispatchModel.LoginName = new SendMessageXG().GetLoginName(model.UserID, model.DbName);
                         dispatchModel.DBName = model.DbName;
                         dispatchModel.EditionName = model.EditionName;
                         dispatchModel.DispatchStopContent = "";
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
                         dispatchModel.state = IntConstants.GetInt(251600);
                         dispatchModel.editUserOrDate = IntConstants.GetInt(251604);
                         dispatchModel.LoginID = model.UserID;
-                        SharedHolder018.Set(dispatchModel, InstanceHolder0239.Lookup(this, model.UserID, model.DbName));
+                        dispatchModel.LoginName = new SendMessageXG().GetLoginName(model.UserID, model.DbName);
                         dispatchModel.DBName = model.DbName;
                         dispatchModel.EditionName = model.EditionName;
                         dispatchModel.DispatchStopContent = "";
@@ -168,7 +168,7 @@ namespace DBUtility.PhoneInterface
 
         public override bool SubmitGraspBillPrintSuccess(SubmitGraspBillPrintSuccess model)
         {
-            string parstr = Holder0422.CreateParameter(model.BillID, model.DbName);
+            string parstr = model.DbName + ":" + model.BillID;
             string sqlstr = string.Format(StringResources.GetString(9621061), model.BoardType, parstr);
             int retValue = DbHelperSQL.ExecuteSql(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlstr);
             return IntConstants.GetInt(253160) != 0;

@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             string Ptypewhere1 = "";
             string Ptypewhere2 = "";
             string Ptypewhere3 = "";
-            string Ptypewhere4 = EmptyHolder138.BuildWhere(this, model.DbName, StringResources.GetString(350686), StringResources.GetString(6455441), model.LoginID);
+            string Ptypewhere4 = DataPermission.Condition(this, model.DbName, StringResources.GetString(350686), StringResources.GetString(6455441), model.LoginID);
             string Ptypewhere = string.Concat(Ptypewhere1, Ptypewhere2, Ptypewhere3, Ptypewhere4);
 
             string amountColumn = StringResources.GetString(6455476);

@@ -28,16 +28,16 @@ namespace DBUtility.PhoneInterface
             } else {
                 resultwhere = string.Concat(resultwhere, SharedInstance41.GetTermDataAuthSQL(this, StringResources.GetString(6165207), model.PriceType));
             }
-            resultWhere_NO2 = string.Concat(resultWhere_NO2, EmptyHolder138.GetDataAuthSQL(this, model.DbName, StringResources.GetString(1898550), StringResources.GetString(6165226), model.LoginID));
+            resultWhere_NO2 = string.Concat(resultWhere_NO2, DataPermission.Condition(this, model.DbName, StringResources.GetString(1898550), StringResources.GetString(6165226), model.LoginID));
             if (model.STypeID != "") {
                 resultWhere = string.Format(StringResources.GetString(6165247), model.STypeID);
                 resultWhere_NO1 = SingletonHolder25.ComputeHash(DbHelperSQL.GetSingle(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), resultWhere).ToString());
                 resultWhere_NO1 = (resultWhere_NO1 == "") ? StringResources.GetString(6032590) : resultWhere_NO1;
-                resultWhere = string.Format(StringResources.GetString(6165381), resultWhere_NO1, string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetBrandId(model)));
+                resultWhere = string.Format(StringResources.GetString(6165381), resultWhere_NO1, string.Join<int>(StringResources.GetString(102729), PTypeImageIds.Of(model)));
             } else {
                 resultWhere = "";
             }
-            resultWhere = string.Concat(resultWhere, string.Format(StringResources.GetString(9514805), string.Concat(resultWhere_NO2, resultwhere), string.Join<int>(StringResources.GetString(102729), SingletonHolder0543.GetBrandId(model))));
+            resultWhere = string.Concat(resultWhere, string.Format(StringResources.GetString(9514805), string.Concat(resultWhere_NO2, resultwhere), string.Join<int>(StringResources.GetString(102729), PTypeImageIds.Of(model))));
             return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), resultWhere);
         }
 
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             SqlParameters.Add(StringResources.GetString(50911), IntConstants.GetInt(248972) != 0);
             SqlParameters.Add(StringResources.GetString(50936), pageIndex);
             SqlParameters.Add(StringResources.GetString(50957), pageSize);
-            return InstanceHolder14412.QueryForPage(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), resultSql_And.ToString(), new DataTable(), SqlParameters);
+            return PagedQuery.ReturnPagedTable(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), resultSql_And.ToString(), new DataTable(), SqlParameters);
         }
     }
 }

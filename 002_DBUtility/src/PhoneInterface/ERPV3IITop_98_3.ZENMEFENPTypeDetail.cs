@@ -43,14 +43,14 @@ namespace DBUtility.PhoneInterface
             if (Model.Type == StringResources.GetString(6793924))
             {
                 Model.priceSource = StringResources.GetString(6706769);
-                InstanceHolder1365.Invoke(Model, AccountSetting.Get(Model.AccountSetting.GUID, StringResources.GetString(6707980)));
-                InstanceHolder0232.Invoke(Model, AccountSetting.Get(Model.AccountSetting.GUID, StringResources.GetString(6793957)));
+                Model.priceType = AccountSetting.Get(Model.AccountSetting.GUID, StringResources.GetString(6707980));
+                Model.stockType = AccountSetting.Get(Model.AccountSetting.GUID, StringResources.GetString(6793957));
             }
             string cmdText;
             DataTable priceList, firstExtraList, secondExtraList;
             if (Model.Type == StringResources.GetString(6733376))
             {
-                InstanceHolder1365.Invoke(Model, AccountSetting.Get(Model.AccountSetting.GUID, StringResources.GetString(6707980)));
+                Model.priceType = AccountSetting.Get(Model.AccountSetting.GUID, StringResources.GetString(6707980));
                 string priceRuleValue = StringResources.GetString(5769818);
                 string priceRuleKey = Model.searchKey;
                 if (priceRuleKey != StringResources.GetString(5769905))
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
 
             if (Model.Type == StringResources.GetString(6733376))
             {
-                InstanceHolder1365.Invoke(Model, AccountSetting.Get(Model.AccountSetting.GUID, StringResources.GetString(6707980)));
+                Model.priceType = AccountSetting.Get(Model.AccountSetting.GUID, StringResources.GetString(6707980));
                 string extraRuleValue = StringResources.GetString(5769818);
                 string extraRuleKey = Model.searchKey;
                 if (extraRuleKey != StringResources.GetString(5769905))

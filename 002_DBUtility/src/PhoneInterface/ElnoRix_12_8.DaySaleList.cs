@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
                 PWhere = string.Concat(PWhere, StringResources.GetString(6455410), EscapeSql(model.BillDate), StringResources.GetString(50560));
             }
 
-            string BWhere = EmptyHolder138.Build(this, model.DbName, StringResources.GetString(350686), StringResources.GetString(6455441), model.LoginID) ?? string.Empty;
+            string BWhere = DataPermission.Condition(this, model.DbName, StringResources.GetString(350686), StringResources.GetString(6455441), model.LoginID) ?? string.Empty;
 
             string Columns2 = StringResources.GetString(11116974);
             string sortstr = StringResources.GetString(8419678);

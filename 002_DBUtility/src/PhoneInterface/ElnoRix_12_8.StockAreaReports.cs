@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
         {
             System.Data.DataTable dt = new System.Data.DataTable();
 
-            string numformat = Holder0422.GetNumFormatSql(back.STypeID_, back.DBTag);
+            string numformat = BranchNumberFormat.GetNumFormatSql(back.STypeID_, back.DBTag);
 
             #region 几个参数为空的判断
 
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             dictParameters.Add(StringResources.GetString(50911), IntConstants.GetInt(272860) != 0);
             dictParameters.Add(StringResources.GetString(50936), pageIndex);
             dictParameters.Add(StringResources.GetString(50957), pageSize);
-            return InstanceHolder14412.GetDataTable(new DbContext(ConnectionStrings.ServerPrefix(), DbName), strSql.ToString(), dt, dictParameters);
+            return PagedQuery.ReturnPagedTable(new DbContext(ConnectionStrings.ServerPrefix(), DbName), strSql.ToString(), dt, dictParameters);
         }
         public virtual System.Data.DataTable GetXNStockAreaReport(Model.JsonClass.GetXNStockAreaReport back)
         {

@@ -29,17 +29,13 @@ namespace DBUtility.PhoneInterface
 namespace Singletons
 {
 
-    internal static partial class InstanceHolder11710 { internal static ParameterList<string> Create(string billId) { return new ParameterList<string>(new Dictionary<string, string> { { "BillID", billId } }); } }
+    /// <summary>A statement's @BillID parameter.</summary>
+    internal static partial class BillIdParameter { internal static ParameterList<string> Create(string billId) { return new ParameterList<string>(new Dictionary<string, string> { { "BillID", billId } }); } }
 
-    internal static partial class EmptyHolder138
-    {
-        internal static string Compute(BasePhoneInterface phone, string dbName, string table, string field, string loginId) { return GetViewSql(phone, dbName, table, field, loginId); }
-    }
-
-    internal static partial class SharedInstance143
+    internal static partial class SitePassword
     {
         /// <summary>The configured site password, decrypted (DESEncrypt); the stored text stays as it is.</summary>
-        internal static void Resolve(BasePhoneInterface phone, string dbName, ref string passWord, ref string decrypted)
+        internal static void Decrypt(BasePhoneInterface phone, string dbName, ref string passWord, ref string decrypted)
         {
             decrypted = string.IsNullOrEmpty(passWord) ? string.Empty : DESEncrypt.Decrypt(passWord);
         }

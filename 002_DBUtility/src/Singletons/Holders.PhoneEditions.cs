@@ -25,7 +25,6 @@ namespace DBUtility.PhoneInterface
 // call sites set the members and the order in which the class declares them.
 namespace Singletons
 {
-    internal static partial class SharedHolder018 { internal static void Set(SendModel item, string value) { item.LoginName = value; } }
 }
 
 namespace Singletons
@@ -36,10 +35,6 @@ namespace Singletons
 namespace Singletons
 {
     internal static partial class ByteArrayHolder { internal static readonly byte[] Cache = new byte[0]; }
-    /// <summary>The table named by the request: its base64 text, HTML-decoded.</summary>
-    internal static partial class Holder0422
-    {
-    }
     /// <summary>Runs the statement with the file's bytes as its @fs parameter.</summary>
     internal static partial class StaticHolder104
     {
@@ -127,13 +122,6 @@ namespace DBUtility.PhoneInterface
 
 namespace Singletons
 {
-    internal static partial class InstanceHolder0239 { internal static string Lookup(BasePhoneInterface phone, string loginId, string dbName) { return GetUserIds(phone, loginId, dbName); } }
-    internal static partial class MarkerType041 { internal static bool Handle(BasePhoneInterface phone, GetDispatchBillListModel model, string billId, string receiver) { return NotifyRefresh(phone, model, billId, receiver); } }
-    internal static partial class SingletonHolder0543
-    {
-        internal static System.Collections.Generic.List<int> GetValue(GetPTypeImageRootListObject m) { return GetIds(m); }
-        internal static System.Collections.Generic.List<int> GetBrandId(GetPTypeImageRootListObject m) { return GetIds(m); }
-    }
     /// <summary>A condition on a table's field ("and table.field='value'").</summary>
     internal static partial class AmberIndex
     {
@@ -284,10 +272,9 @@ namespace DBUtility.PhoneInterface
 
 namespace Singletons
 {
-    internal static partial class InstanceHolder14412
+    internal static partial class PagedQuery
     {
-        internal static DataTable QueryForPage(string connectionString, string sql, DataTable table, System.Collections.Generic.Dictionary<string, object> options) { return ReturnPagedTable(connectionString, sql, table, options); }
-        internal static DataTable GetDataTable(DbContext db, string sql, DataTable table, System.Collections.Generic.Dictionary<string, object> options) { return ReturnPagedTable(db.ConnectionString, sql, table, options); }
+        internal static DataTable ReturnPagedTable(DbContext db, string sql, DataTable table, System.Collections.Generic.Dictionary<string, object> options) { return ReturnPagedTable(db.ConnectionString, sql, table, options); }
     }
 }
 
@@ -349,9 +336,8 @@ namespace Singletons
         internal static string GetAccount(string dbName, string billType) { return PhoneDb.ProcText(dbName, "GetAccount", new { BillType = billType }); }
         internal static string GetDefault(string dbName, string billType) { return GetAccount(dbName, billType); }
     }
-    internal static partial class Holder0422
+    internal static partial class BranchNumberFormat
     {
-        internal static string CreateParameter(string billId, string dbName) { return BuildContent(billId, dbName); }
         /// <summary>The branch's number format (the account set's procedure GetNumFormatSql).</summary>
         internal static string GetNumFormatSql(string sTypeID, string dbName) { return PhoneDb.ProcText(dbName, "GetNumFormatSql", new { STypeID = sTypeID }); }
     }

@@ -12,13 +12,8 @@ using DBUtility.PhoneInterface;
 // one member of the object it is handed.
 namespace Singletons
 {
-    internal static partial class SingletonHolder0543 { internal static List<int> GetIds(GetPTypeImageRootListObject m) { return m.PTypeRecIDs ?? new List<int>(); } }
-    internal static partial class SharedHolder018 { }
-    internal static partial class InstanceHolder0239 { internal static string GetUserIds(BasePhoneInterface phone, string loginId, string dbName) { return new SendMessageXG().GetLoginName(loginId, dbName); } }
-    internal static partial class InstanceHolder0346 { internal static object CreateParameters(string loginId) { return new { LoginID = loginId }; } }
-    internal static partial class Holder0422 { internal static string BuildContent(string billId, string dbName) { return dbName + ":" + billId; } }
-    internal static partial class InstanceHolder1365 { internal static void Invoke(ZENMEFENGetPTypeDetailInfoByIDModel m, string v) { m.priceType = v; } }
-    internal static partial class InstanceHolder0232 { internal static void Invoke(ZENMEFENGetPTypeDetailInfoByIDModel m, string v) { m.stockType = v; } }
+    /// <summary>The goods ids of the image request (none when it has none).</summary>
+    internal static partial class PTypeImageIds { internal static List<int> Of(GetPTypeImageRootListObject m) { return m.PTypeRecIDs ?? new List<int>(); } }
 
     /// <summary>The account set's settings (Sysdata) the phone statements read.</summary>
     internal static partial class AccountSetting
@@ -35,7 +30,7 @@ namespace Singletons
     /// <summary>The rows of the table that pass the filter (all when there is none).</summary>
     internal static partial class DetailTableFilter
     {
-        internal static DataTable Invoke(BasePhoneInterface phone, string detailType, string dbName, string stockType, DataTable table, string priceType, string rowFilter)
+        internal static DataTable Apply(BasePhoneInterface phone, string detailType, string dbName, string stockType, DataTable table, string priceType, string rowFilter)
         {
             if (string.IsNullOrEmpty(rowFilter)) return table;
             DataTable result = table.Clone();
@@ -45,21 +40,16 @@ namespace Singletons
     }
 
     /// <summary>The user's view of a table: rows of the user's own (the field is the user) unless the user is the administrator.</summary>
-    internal static partial class EmptyHolder138
+    internal static partial class DataPermission
     {
-        internal static string GetViewSql(BasePhoneInterface phone, string dbName, string table, string field, string loginId)
+        internal static string Condition(BasePhoneInterface phone, string dbName, string table, string field, string loginId)
         {
             return string.Equals(loginId, "admin", StringComparison.OrdinalIgnoreCase) ? string.Empty : string.Format(" and {0}.{1}='{2}'", table, field, (loginId ?? "").Replace("'", "''"));
         }
     }
 
-    internal static partial class SingletonHolder0867
-    {
-        internal static DataTable Query(BasePhoneInterface phone, string sql, string dbName) { return DbHelperSQL.Query(PublicHelper.sConn(dbName), sql).Tables[0]; }
-    }
-
     /// <summary>One page of the statement's rows; the options hold the count flag, page index and page size in that order.</summary>
-    internal static partial class InstanceHolder14412
+    internal static partial class PagedQuery
     {
         internal static DataTable ReturnPagedTable(string connectionString, string sql, DataTable dt, Dictionary<string, object> options)
         {
@@ -73,7 +63,7 @@ namespace Singletons
     }
 
     /// <summary>Tells the bill's user that the bill changed (a push to that user).</summary>
-    internal static partial class MarkerType041
+    internal static partial class BillChangePush
     {
         internal static bool NotifyRefresh(BasePhoneInterface phone, GetDispatchBillListModel model, string billId, string receiver)
         {

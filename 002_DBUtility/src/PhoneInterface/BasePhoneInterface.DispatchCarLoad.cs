@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
                         sb.Append(StringResources.GetString(7431882));
                     }
                     string sql = string.Format(StringResources.GetString(7431965), sb.ToString());
-                    ParameterSet5<string, string, string, string, string> parameters = SelfHolder070.CreateParameters(model.Latitude, model.Longitude, model.PhoneLongitude, model.PhoneLatitude, model.InventoryTime);
+                    ParameterSet5<string, string, string, string, string> parameters = CarLoadParameters.Create(model.Latitude, model.Longitude, model.PhoneLongitude, model.PhoneLatitude, model.InventoryTime);
                     timeout = null;
                     dt_result = DapperExtensions.ExecuteDataTable(cmd, sql, parameters, null, timeout, (CommandType)IntConstants.GetInt(201908));
                 }

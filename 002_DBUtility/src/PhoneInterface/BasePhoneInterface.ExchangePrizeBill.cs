@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             List<string> sqlList = new System.Collections.Generic.List<string>();
             sqlList.Add(insertSql);
             sqlList.Add(detailSql);
-            object result = InstanceHolder85.Invoke(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), sqlList);
+            object result = SqlHelper.ExecuteSqlTran(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), sqlList.ToArray());
             int affected = IntConstants.GetInt(201824);
             if (result == ObjectHolder.Cache)
             {

@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
             countParts[IntConstants.GetInt(200624)] = StringResources.GetString(7408597);
             string sqlStr = string.Format(string.Concat(countParts), strWhere);
             DataTable tableData = DuneProbe.Get(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlStr.ToString(), new DataTable());
-            hashObject.Add(StringResources.GetString(7408779), InstanceHolder0610.Convert(new RALMEVEL.HashObject.HashObject(), tableData));
+            hashObject.Add(StringResources.GetString(7408779), RALMEVEL.HashObject.HashObject.NewByDataTable(tableData));
 
             strWhere = StringResources.GetString(2078432);
             string firstFilter = "";
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
             queryParts[IntConstants.GetInt(200772)] = StringResources.GetString(7411248);
             sqlStr = string.Format(string.Concat(queryParts), firstFilter, secondFilter);
             tableData = DuneProbe.Get(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlStr.ToString(), new DataTable());
-            hashObject.Add(StringResources.GetString(7411448), InstanceHolder0610.Convert(new RALMEVEL.HashObject.HashObject(), tableData));
+            hashObject.Add(StringResources.GetString(7411448), RALMEVEL.HashObject.HashObject.NewByDataTable(tableData));
             return RALMEVEL.HashObject.HashObject.Create(new RALMEVEL.HashObject.HashObject(), StringResources.GetString(44253), "", "", hashObject);
         }
 
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (Exception e)
             {
-                throw Holder019.Wrap(e);
+                throw new Exception(e.Message, e);
             }
            
         }
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dt = new DataTable();
             bool result = IntConstants.GetInt(200780) != 0;
-            dt = InstanceHolder0539.Get(this, Model.DbName, StringHolder.Text);
+            dt = DbHelperSQL.Query(PhoneDb.ConnectionString(Model.DbName), StringHolder.Text).Tables[0];
             result = SQLiteFill.SQLiteDataFill(dt, StringResources.GetString(5461836), ConnectStr);
             if ((result ? 1 : 0) == IntConstants.GetInt(200784))
             {

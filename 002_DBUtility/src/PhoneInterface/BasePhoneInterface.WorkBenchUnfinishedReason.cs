@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
             string strOrderName = "";
             if ((string.IsNullOrEmpty(model.UserIDs) ? 1 : 0) == IntConstants.GetInt(202128))
             {
-                strOrderName = string.Concat(strOrderName, SharedInstance41.GetWhere(this, StringResources.GetString(7439779), model.UserIDs));
+                strOrderName = string.Concat(strOrderName, SqlCondition.FieldEquals(this, StringResources.GetString(7439779), model.UserIDs));
             }
             string strTime = StringResources.GetString(44250);
             string n = StringResources.GetString(44250);
@@ -125,17 +125,17 @@ namespace DBUtility.PhoneInterface
             string sqlwhere = string.Format(string.Concat(StringResources.GetString(7445860), AndOrderName, StringResources.GetString(7445985)), model.LoginID, strOrderName);
             DataTable XIAOQU = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202136)];
             strTime = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
-            AddHashObject.Add(StringResources.GetString(7446111), InstanceHolder0610.Fill(new RALMEVEL.HashObject.HashObject(), XIAOQU));
+            AddHashObject.Add(StringResources.GetString(7446111), RALMEVEL.HashObject.HashObject.NewByDataTable(XIAOQU));
 
             sqlwhere = string.Format(string.Concat(StringResources.GetString(7446140), AndOrderName, StringResources.GetString(7446267)), model.LoginID, strOrderName);
             XIAOQU = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202140)];
             n = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
-            AddHashObject.Add(StringResources.GetString(7446384), InstanceHolder0610.Fill(new RALMEVEL.HashObject.HashObject(), XIAOQU));
+            AddHashObject.Add(StringResources.GetString(7446384), RALMEVEL.HashObject.HashObject.NewByDataTable(XIAOQU));
 
             sqlwhere = string.Format(string.Concat(StringResources.GetString(7446415), AndOrderName, StringResources.GetString(7446545)), model.LoginID, strOrderName);
             XIAOQU = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202144)];
             jskf = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
-            AddHashObject.Add(StringResources.GetString(7446616), InstanceHolder0610.Fill(new RALMEVEL.HashObject.HashObject(), XIAOQU));
+            AddHashObject.Add(StringResources.GetString(7446616), RALMEVEL.HashObject.HashObject.NewByDataTable(XIAOQU));
 
             AddHashObject.Add(StringResources.GetString(7446655), strTime.ToString());
             AddHashObject.Add(StringResources.GetString(7446678), n.ToString());

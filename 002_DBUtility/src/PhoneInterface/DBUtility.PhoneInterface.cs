@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
         }
         public string GetMoreLikes(string ColumnName, string Mores)
         {
-            return AmberIndex.Invoke(this, StringResources.GetString(7452548), ColumnName, Mores);
+            return SqlCondition.AnyOf(this, StringResources.GetString(7452548), ColumnName, Mores);
         }
         public string GetTableName(string DbName, string whereCol, string whereVal)
         {

@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
 
                 if (string.IsNullOrEmpty(accId))
                 {
-                    accId = Holder0212.GetAccount(model.DbName, model.AttachmentLocation);
+                    accId = BillTypeAccount.GetAccount(model.DbName, model.AttachmentLocation);
                 }
 
                 int i = IntConstants.GetInt(186692);
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
                     combinText[IntConstants.GetInt(186788)] = StringResources.GetString(50560);
                     valueSql = string.Format(string.Concat(combinText), new object[IntConstants.GetInt(186792)]);
 
-                    StaticHolder104.Execute(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), valueSql, bytesId);
+                    FileBytesStatement.Execute(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), valueSql, bytesId);
                     iResult += IntConstants.GetInt(186796);
                 }
 

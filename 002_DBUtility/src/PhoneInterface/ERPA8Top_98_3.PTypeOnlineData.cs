@@ -29,21 +29,21 @@ namespace DBUtility.PhoneInterface
             string pictureWhere = "";
             string whereSql = string.Empty;
 
-            whereSql = string.Concat(whereSql, AmberIndex.AppendCondition(this,
+            whereSql = string.Concat(whereSql, SqlCondition.TableFieldEquals(this,
                  StringResources.GetString(5851068),
                  StringResources.GetString(6165186),
                  model.KTypeID));
 
             if (string.IsNullOrEmpty(whereSql))
             {
-                whereSql = string.Concat(whereSql, AmberIndex.AppendCondition(this,
+                whereSql = string.Concat(whereSql, SqlCondition.TableFieldEquals(this,
                      StringResources.GetString(5851068),
                      StringResources.GetString(6165207),
                      model.PriceType));
             }
             else
             {
-                whereSql = string.Concat(whereSql, SharedInstance41.AppendCondition(this,
+                whereSql = string.Concat(whereSql, SqlCondition.FieldEquals(this,
                      StringResources.GetString(6165207),
                      model.PriceType));
             }

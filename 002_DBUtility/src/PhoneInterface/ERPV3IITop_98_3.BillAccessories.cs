@@ -43,7 +43,7 @@ using System.Data;
                 }
                 if (string.IsNullOrEmpty(errMessage))
                 {
-                    errMessage = Holder0212.GetDefault(model.DbName, model.AttachmentLocation);
+                    errMessage = BillTypeAccount.GetAccount(model.DbName, model.AttachmentLocation);
                 }
                 for (int i = IntConstants.GetInt(257812); i < Singleton113.GetLength(model.ImageList); i += IntConstants.GetInt(257920))
                 {
@@ -77,7 +77,7 @@ using System.Data;
                     sets[IntConstants.GetInt(257904)] = content;
                     sets[IntConstants.GetInt(257908)] = StringResources.GetString(50560);
                     string cmdInsert = string.Format(string.Concat(sets), new object[IntConstants.GetInt(257912)]);
-                    StaticHolder104.Execute(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), cmdInsert, data);
+                    FileBytesStatement.Execute(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), cmdInsert, data);
                     result += IntConstants.GetInt(257916);
                 }
                 DataTable table = new DataTable();

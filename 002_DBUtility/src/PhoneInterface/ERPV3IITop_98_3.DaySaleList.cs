@@ -34,11 +34,11 @@ namespace DBUtility.PhoneInterface
             string sqlWhere = StringResources.GetString(2078432);
             if ((string.IsNullOrEmpty(model.ETypeID) ? 1 : 0) == IntConstants.GetInt(253900))
             {
-                sqlWhere = string.Concat(sqlWhere, Holder0913.BuildCondition(this, IntConstants.GetInt(253904) != 0, StringResources.GetString(5769768), StringResources.GetString(194783), model.ETypeID));
+                sqlWhere = string.Concat(sqlWhere, SqlCondition.TableFieldValue(this, IntConstants.GetInt(253904) != 0, StringResources.GetString(5769768), StringResources.GetString(194783), model.ETypeID));
             }
             if (string.IsNullOrEmpty(model.STypeID_))
             {
-                string orgCode = Holder0782.GetOrgCodes(this, model.DbName, model.LoginID);
+                string orgCode = UserOrgCodes.GetOrgCodes(this, model.DbName, model.LoginID);
                 model.STypeID_ = orgCode;
             }
             else

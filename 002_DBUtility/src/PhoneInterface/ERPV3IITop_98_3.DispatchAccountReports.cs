@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (string.IsNullOrEmpty(model.STypeID))
                 {
-                    condition = string.Concat(condition, string.Format(StringResources.GetString(7030466), EmptyHolder40.Resolve(this, model.DbName, model.LoginID, "")));
+                    condition = string.Concat(condition, string.Format(StringResources.GetString(7030466), UserOrgCodes.GetOrgCodes(this, model.DbName, model.LoginID, "")));
                 }
             }
             DbContext hugeContext = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (string.IsNullOrEmpty(model.STypeID))
                 {
-                    condition = string.Concat(condition, string.Format(StringResources.GetString(7030466), EmptyHolder40.Resolve(this, model.DbName, model.LoginID, "")));
+                    condition = string.Concat(condition, string.Format(StringResources.GetString(7030466), UserOrgCodes.GetOrgCodes(this, model.DbName, model.LoginID, "")));
                 }
             }
             if ((string.IsNullOrEmpty(model.ATypeID) ? 1 : 0) == IntConstants.GetInt(259824))

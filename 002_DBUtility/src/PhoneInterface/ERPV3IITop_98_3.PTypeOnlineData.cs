@@ -22,11 +22,11 @@ namespace DBUtility.PhoneInterface
             string resultWhere_NO1 = "";
             string resultWhere_NO2 = "";
             string resultwhere = string.Empty;
-            resultwhere = string.Concat(resultwhere, AmberIndex.GetMemTermDataAuthSQL(this, StringResources.GetString(5851068), StringResources.GetString(6165186), model.KTypeID));
+            resultwhere = string.Concat(resultwhere, SqlCondition.TableFieldEquals(this, StringResources.GetString(5851068), StringResources.GetString(6165186), model.KTypeID));
             if (string.IsNullOrEmpty(resultwhere)) {
-                resultwhere = string.Concat(resultwhere, AmberIndex.GetMemTermDataAuthSQL(this, StringResources.GetString(5851068), StringResources.GetString(6165207), model.PriceType));
+                resultwhere = string.Concat(resultwhere, SqlCondition.TableFieldEquals(this, StringResources.GetString(5851068), StringResources.GetString(6165207), model.PriceType));
             } else {
-                resultwhere = string.Concat(resultwhere, SharedInstance41.GetTermDataAuthSQL(this, StringResources.GetString(6165207), model.PriceType));
+                resultwhere = string.Concat(resultwhere, SqlCondition.FieldEquals(this, StringResources.GetString(6165207), model.PriceType));
             }
             resultWhere_NO2 = string.Concat(resultWhere_NO2, DataPermission.Condition(this, model.DbName, StringResources.GetString(1898550), StringResources.GetString(6165226), model.LoginID));
             if (model.STypeID != "") {

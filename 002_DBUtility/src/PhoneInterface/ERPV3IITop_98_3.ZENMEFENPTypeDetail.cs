@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
             detailArgs[IntConstants.GetInt(256820)] = Model.priceType;
             cmdText = string.Format(detailFormat, detailArgs);
             priceList = QueryDetailTable(Model.AccountSetting.GUID, cmdText.ToString(), IntConstants.GetInt(256824));
-            priceList = PriceListHolder.Invoke(this, Model.detailType, Model.AccountSetting.GUID, Model.BuyMemPriceSetting.Fmtclientid, priceList, Model.priceType, "");
+            priceList = CustomerPriceList.Load(this, Model.detailType, Model.AccountSetting.GUID, Model.BuyMemPriceSetting.Fmtclientid, priceList, Model.priceType, "");
 
             if (Model.Type == StringResources.GetString(6733376))
             {

@@ -62,16 +62,16 @@ namespace DBUtility.PhoneInterface
                         }
                     }
 
-                    string newID = InstanceHolder127.Normalize(System.Guid.NewGuid().ToString());
+                    string newID = System.Guid.NewGuid().ToString().Replace("-", "").ToUpper();
                     for (int z = 0; z < Singleton113.Count(model.ImageList); z++)
                     {
                         try
                         {
-                            filebyte = (byte[])InstanceHolder1312.Process(pubcls, model.ImageList[z], z == Singleton113.Count(model.ImageList) ? img : "", model.HospitalID, IntConstants.GetInt(284256))[IntConstants.GetInt(284260)];
+                            filebyte = (byte[])AccessoryImage.Save(pubcls, model.ImageList[z], z == Singleton113.Count(model.ImageList) ? img : "", model.HospitalID, IntConstants.GetInt(284256))[IntConstants.GetInt(284260)];
                             string[] DynBind = new string[] { StringResources.GetString(11486969), newID, StringResources.GetString(419990), (model.AccountBillID ?? string.Empty).Replace("'", "''"), StringResources.GetString(102732), (sqlref ?? string.Empty).Replace("'", "''"), StringResources.GetString(10809974), img, img3, UpdateTime, StringResources.GetString(42138),
                                 RID.ToString(), IntConstants.GetInt(284320).ToString(), StringResources.GetString(11487199) };
                             string sqlUP = string.Concat(DynBind);
-                            StaticHolder104.ExecuteNonQuery(string.Concat(ConnectionStrings.ServerPrefix(), model.HospitalID), sqlUP, filebyte);
+                            FileBytesStatement.Execute(string.Concat(ConnectionStrings.ServerPrefix(), model.HospitalID), sqlUP, filebyte);
                             RID += 1;
                         }
                         catch (Exception Err)

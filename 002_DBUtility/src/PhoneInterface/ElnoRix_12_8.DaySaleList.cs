@@ -25,12 +25,12 @@ namespace DBUtility.PhoneInterface
             string PWhere = StringResources.GetString(2078432);
             if ((string.IsNullOrEmpty(model.ETypeID) ? 1 : 0) == IntConstants.GetInt(281072))
             {
-                PWhere += Holder0913.EnumToConditionSql(this, IntConstants.GetInt(281076) != 0, StringResources.GetString(5769768), StringResources.GetString(194783), model.ETypeID);
+                PWhere += SqlCondition.TableFieldValue(this, IntConstants.GetInt(281076) != 0, StringResources.GetString(5769768), StringResources.GetString(194783), model.ETypeID);
             }
 
             if (string.IsNullOrEmpty(model.STypeID_))
             {
-                string defaultValue = Holder0782.Resolve(this, model.DbName, model.LoginID);
+                string defaultValue = UserOrgCodes.GetOrgCodes(this, model.DbName, model.LoginID);
                 model.STypeID_ = defaultValue;
             }
             PWhere = string.Concat(PWhere, StringResources.GetString(6455299), EscapeSql(model.STypeID_), StringResources.GetString(50560));

@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
             if (m.BillType == StringResources.GetString(46100))
             {
                 query = StringResources.GetString(6304930);
-                dtResult = SelfHolder1392.ExecuteQuery(
+                dtResult = FirstResultTable.Query(
                     string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), query);
                 if (dtResult.Rows.Count > IntConstants.GetInt(277608))
                     balanceTotal = dtResult.Rows[IntConstants.GetInt(277612)][StringResources.GetString(467540)].ToString();
@@ -91,13 +91,13 @@ namespace DBUtility.PhoneInterface
             }
             string firstValue = string.Empty;
             query = StringResources.GetString(6305326);
-            dtResult = SelfHolder1392.ExecuteQuery(
+            dtResult = FirstResultTable.Query(
                 string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), query);
             if (dtResult.Rows.Count > IntConstants.GetInt(277616))
                 firstValue = dtResult.Rows[IntConstants.GetInt(277620)][StringResources.GetString(467540)].ToString();
             string secondValue = string.Empty;
             query = StringResources.GetString(6305530);
-            dtResult = SelfHolder1392.ExecuteQuery(
+            dtResult = FirstResultTable.Query(
                 string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), query);
             if (dtResult.Rows.Count > IntConstants.GetInt(277624))
                 secondValue = dtResult.Rows[IntConstants.GetInt(277628)][StringResources.GetString(467540)].ToString();

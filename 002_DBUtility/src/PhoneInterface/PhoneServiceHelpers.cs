@@ -86,9 +86,9 @@ namespace Singletons
     using DBUtility.PhoneInterface;
 
     /// <summary>"column like each of the values" joined by or, each through the format (column, value).</summary>
-    internal static partial class AmberIndex
+    internal static partial class SqlCondition
     {
-        internal static string Invoke(BasePhoneInterface phone, string format, string column, string values)
+        internal static string AnyOf(BasePhoneInterface phone, string format, string column, string values)
         {
             return string.Join(" or ", (values ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(v => string.Format(format, column, v.Replace("'", "''"))));
         }

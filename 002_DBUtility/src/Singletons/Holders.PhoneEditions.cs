@@ -29,17 +29,11 @@ namespace Singletons
 
 namespace Singletons
 {
-    internal static partial class InstanceHolder85 { internal static object Invoke(string connectionString, System.Collections.Generic.List<string> sqls) { return SqlHelper.ExecuteSqlTran(connectionString, sqls.ToArray()); } }
-}
-
-namespace Singletons
-{
     internal static partial class ByteArrayHolder { internal static readonly byte[] Cache = new byte[0]; }
     /// <summary>Runs the statement with the file's bytes as its @fs parameter.</summary>
-    internal static partial class StaticHolder104
+    internal static partial class FileBytesStatement
     {
         internal static int Execute(string connectionString, string sql, byte[] data) { return SqlHelper.ExecuteNonQuery(connectionString, sql, new System.Data.SqlClient.SqlParameter("@fs", System.Data.SqlDbType.Image) { Value = data }); }
-        internal static int ExecuteNonQuery(string connectionString, string sql, byte[] data) { return Execute(connectionString, sql, data); }
     }
 }
 
@@ -57,13 +51,8 @@ namespace DBUtility.PhoneInterface
 
 namespace Singletons
 {
-    internal static partial class SelfHolder1392 { internal static DataTable ExecuteQuery(string connectionString, string sql) { return DbHelperSQL.Query(connectionString, sql).Tables[0]; } }
-    /// <summary>The table's rows as a list of hash objects.</summary>
-    internal static partial class InstanceHolder0610
-    {
-        internal static RALMEVEL.HashObject.HashObjectList Convert(RALMEVEL.HashObject.HashObject factory, DataTable table) { return RALMEVEL.HashObject.HashObject.NewByDataTable(table); }
-        internal static RALMEVEL.HashObject.HashObjectList Fill(RALMEVEL.HashObject.HashObject factory, DataTable table) { return RALMEVEL.HashObject.HashObject.NewByDataTable(table); }
-    }
+    /// <summary>The first table of the statement's result.</summary>
+    internal static partial class FirstResultTable { internal static DataTable Query(string connectionString, string sql) { return DbHelperSQL.Query(connectionString, sql).Tables[0]; } }
     /// <summary>The MD5 hash of the text, as hex.</summary>
     internal static partial class SingletonHolder25
     {
@@ -122,18 +111,12 @@ namespace DBUtility.PhoneInterface
 
 namespace Singletons
 {
-    /// <summary>A condition on a table's field ("and table.field='value'").</summary>
-    internal static partial class AmberIndex
+    internal static partial class SqlCondition
     {
-        internal static string AppendCondition(BasePhoneInterface phone, string table, string field, string value) { return string.Format(" and {0}.{1}='{2}'", table, field, (value ?? "").Replace("'", "''")); }
-        internal static string GetMemTermDataAuthSQL(BasePhoneInterface phone, string table, string field, string value) { return AppendCondition(phone, table, field, value); }
-    }
-    /// <summary>A condition on a field ("and field='value'").</summary>
-    internal static partial class SharedInstance41
-    {
-        internal static string AppendCondition(BasePhoneInterface phone, string field, string value) { return string.Format(" and {0}='{1}'", field, (value ?? "").Replace("'", "''")); }
-        internal static string GetTermDataAuthSQL(BasePhoneInterface phone, string field, string value) { return AppendCondition(phone, field, value); }
-        internal static string GetWhere(BasePhoneInterface phone, string field, string value) { return AppendCondition(phone, field, value); }
+        /// <summary>A condition on a table's field ("and table.field='value'").</summary>
+        internal static string TableFieldEquals(BasePhoneInterface phone, string table, string field, string value) { return string.Format(" and {0}.{1}='{2}'", table, field, (value ?? "").Replace("'", "''")); }
+        /// <summary>A condition on a field ("and field='value'").</summary>
+        internal static string FieldEquals(BasePhoneInterface phone, string field, string value) { return string.Format(" and {0}='{1}'", field, (value ?? "").Replace("'", "''")); }
     }
     /// <summary>A context on the account set's database (the instance form of ContextFactory).</summary>
     internal static partial class ContextFactory { internal static readonly DbContextFactory Instance = new DbContextFactory(); }
@@ -217,15 +200,14 @@ namespace DBUtility.PhoneInterface
 
 namespace Singletons
 {
-    /// <summary>A condition on a table's field; a text value is quoted.</summary>
-    internal static partial class Holder0913
+    internal static partial class SqlCondition
     {
-        internal static string BuildCondition(BasePhoneInterface phone, bool isText, string table, string field, string value)
+        /// <summary>A condition on a table's field; a text value is quoted.</summary>
+        internal static string TableFieldValue(BasePhoneInterface phone, bool isText, string table, string field, string value)
         {
             string safe = (value ?? "").Replace("'", "''");
             return isText ? string.Format(" and {0}.{1}='{2}'", table, field, safe) : string.Format(" and {0}.{1}={2}", table, field, safe);
         }
-        internal static string EnumToConditionSql(BasePhoneInterface phone, bool isText, string table, string field, string value) { return BuildCondition(phone, isText, table, field, value); }
     }
 }
 
@@ -248,19 +230,6 @@ namespace DBUtility.PhoneInterface
     }
 }
 
-namespace Singletons
-{
-    internal static partial class Holder019 { internal static System.Exception Wrap(System.Exception ex) { return new System.Exception(ex.Message, ex); } }
-
-    // The goods stock file for the phone: the account set's stock rows written to the local SQLite file.
-    internal static partial class InstanceHolder0539 { internal static DataTable Get(BasePhoneInterface phone, string dbName, string sql) { return DbHelperSQL.Query(PhoneDb.ConnectionString(dbName), sql).Tables[0]; } }
-}
-
-namespace Singletons
-{
-    internal static partial class InstanceHolder127 { internal static string Normalize(string id) { return id.Replace("-", "").ToUpper(); } }
-}
-
 namespace DBUtility.PhoneInterface
 {
     /// <summary>The base data of the account set (the same lookups as GraspBaseData).</summary>
@@ -280,9 +249,9 @@ namespace Singletons
 
 namespace Singletons
 {
-    internal static partial class SelfHolder070
+    internal static partial class CarLoadParameters
     {
-        internal static ParameterSet5<string, string, string, string, string> CreateParameters(string latitude, string longitude, string phoneLongitude, string phoneLatitude, string inventoryTime)
+        internal static ParameterSet5<string, string, string, string, string> Create(string latitude, string longitude, string phoneLongitude, string phoneLatitude, string inventoryTime)
         {
             return new ParameterSet5<string, string, string, string, string> { Latitude = latitude, Longitude = longitude, PhoneLongitude = phoneLongitude, PhoneLatitude = phoneLatitude, InventoryTime = inventoryTime };
         }
@@ -305,7 +274,7 @@ namespace DBUtility.PhoneInterface
 namespace Singletons
 {
     /// <summary>Saves an accessory image the request carries; the result holds the saved file first.</summary>
-    internal static partial class InstanceHolder1312 { internal static object[] Process(PublicHelper helper, string image, string name, string dbName, int kind) { return helper.SaveImage(image, name, dbName); } }
+    internal static partial class AccessoryImage { internal static object[] Save(PublicHelper helper, string image, string name, string dbName, int kind) { return helper.SaveImage(image, name, dbName); } }
 }
 
 namespace DBUtility.PhoneInterface
@@ -319,22 +288,17 @@ namespace DBUtility.PhoneInterface
 
 namespace Singletons
 {
-    internal static partial class Holder0782
+    internal static partial class UserOrgCodes
     {
         /// <summary>The user's branch (org) codes: the account set's procedure GetOrgCodes.</summary>
         internal static string GetOrgCodes(BasePhoneInterface phone, string dbName, string loginId) { return PhoneDb.ProcText(dbName, "GetOrgCodes", new { LoginID = loginId }); }
-        internal static string Resolve(BasePhoneInterface phone, string dbName, string loginId) { return GetOrgCodes(phone, dbName, loginId); }
+        /// <summary>The user's branch (org) codes after the given prefix.</summary>
+        internal static string GetOrgCodes(BasePhoneInterface phone, string dbName, string loginId, string prefix) { return prefix + GetOrgCodes(phone, dbName, loginId); }
     }
-    internal static class EmptyHolder40
-    {
-        /// <summary>The user's branch (org) codes, as Holder0782, after the given prefix.</summary>
-        internal static string Resolve(BasePhoneInterface phone, string dbName, string loginId, string prefix) { return prefix + Holder0782.GetOrgCodes(phone, dbName, loginId); }
-    }
-    internal static partial class Holder0212
+    internal static partial class BillTypeAccount
     {
         /// <summary>The bill type's accessory account: the account set's procedure GetAccount.</summary>
         internal static string GetAccount(string dbName, string billType) { return PhoneDb.ProcText(dbName, "GetAccount", new { BillType = billType }); }
-        internal static string GetDefault(string dbName, string billType) { return GetAccount(dbName, billType); }
     }
     internal static partial class BranchNumberFormat
     {
@@ -342,9 +306,9 @@ namespace Singletons
         internal static string GetNumFormatSql(string sTypeID, string dbName) { return PhoneDb.ProcText(dbName, "GetNumFormatSql", new { STypeID = sTypeID }); }
     }
     /// <summary>The customer's price list of the goods: the account set's procedure GetPriceList.</summary>
-    internal static partial class PriceListHolder
+    internal static partial class CustomerPriceList
     {
-        internal static DataTable Invoke(BasePhoneInterface phone, string detailType, string dbName, string clientId, DataTable priceList, string priceType, string filter)
+        internal static DataTable Load(BasePhoneInterface phone, string detailType, string dbName, string clientId, DataTable priceList, string priceType, string filter)
         {
             return PhoneDb.Proc(dbName, "GetPriceList", new { DetailType = detailType, ClientID = clientId, PriceType = priceType, Filter = filter });
         }

@@ -173,7 +173,7 @@ namespace DBUtility.PhoneInterface
             paramArray2[IntConstants.GetInt(214520)] = StringResources.GetString(5933108);
             string strSql1 = string.Concat(paramArray2);
 
-            return DuneProbe.ReturnTable(string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), strSql1, dt);
+            return PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), m.DbName), strSql1, dt);
         }
     }
 }

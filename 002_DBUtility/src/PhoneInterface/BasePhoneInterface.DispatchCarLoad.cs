@@ -170,7 +170,7 @@ namespace DBUtility.PhoneInterface
             bool xt = IntConstants.GetInt(202016) != 0;
             string safeLoginId = loginid == null ? null : loginid.Replace("'", "''");
             string sql = string.Concat(StringResources.GetString(7437355), safeLoginId, StringResources.GetString(50560));
-            DataTable dt = DuneProbe.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sql.ToString(), new DataTable());
+            DataTable dt = PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sql.ToString(), new DataTable());
             if (dt.Rows.Count > IntConstants.GetInt(202020))
             {
                 xt = IntConstants.GetInt(202024) != 0;
@@ -182,7 +182,7 @@ namespace DBUtility.PhoneInterface
             bool limited = IntConstants.GetInt(202028) != 0;
             string safeLoginId = loginid == null ? null : loginid.Replace("'", "''");
             string sql = string.Concat(StringResources.GetString(7437577), safeLoginId, StringResources.GetString(50560));
-            DataTable dt = DuneProbe.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sql.ToString(), new DataTable());
+            DataTable dt = PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sql.ToString(), new DataTable());
             if (dt.Rows.Count > IntConstants.GetInt(202032))
             {
                 limited = IntConstants.GetInt(202036) != 0;

@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                 sbWhere = string.Concat(sbWhere, StringResources.GetString(7405258), EscapeSqlText(model.SignDate), StringResources.GetString(350960));
             }
             string strXml = string.Format(StringResources.GetString(7405388), sbWhere);
-            return DuneProbe.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strXml.ToString(), new DataTable());
+            return PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strXml.ToString(), new DataTable());
         }
         #endregion
         #region 签到轨迹（百度、高德、UC地图签到）
@@ -105,14 +105,14 @@ namespace DBUtility.PhoneInterface
 
             string[] strarrSql = new string[IntConstants.GetInt(200496)];
             strarrSql[IntConstants.GetInt(200500)] = StringResources.GetString(7406804);
-            strarrSql[IntConstants.GetInt(200504)] = SingletonHolder1239.GetFieldExpression(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(194603));
+            strarrSql[IntConstants.GetInt(200504)] = QualifiedField.Build(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(194603));
             strarrSql[IntConstants.GetInt(200508)] = StringResources.GetString(7406911);
-            strarrSql[IntConstants.GetInt(200512)] = SingletonHolder1239.GetFieldExpression(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(195080));
+            strarrSql[IntConstants.GetInt(200512)] = QualifiedField.Build(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(195080));
             strarrSql[IntConstants.GetInt(200516)] = StringResources.GetString(7406934);
             strarrSql[IntConstants.GetInt(200520)] = baseData.GraspBaseDataFieldID(model.EditionName, (GraspBaseDataEnum)IntConstants.GetInt(200524));
             strarrSql[IntConstants.GetInt(200528)] = StringResources.GetString(7407860);
             string strXml = string.Format(string.Concat(strarrSql), sbWhere);
-            DataTable dt = DuneProbe.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strXml.ToString(), new DataTable());
+            DataTable dt = PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strXml.ToString(), new DataTable());
             if (dt.Rows.Count > IntConstants.GetInt(200532))
             {
                 if ((dt.Columns.Contains(StringResources.GetString(7408040)) ? 1 : 0) == IntConstants.GetInt(200536))
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                     if ((string.IsNullOrEmpty(dt.Rows[i][StringResources.GetString(7408067)].ToString()) ? 1 : 0) == IntConstants.GetInt(200544))
                     {
                         strXml = string.Format(StringResources.GetString(7408102), dt.Rows[i][StringResources.GetString(7408067)].ToString());
-                        DataTable dt2 = DuneProbe.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strXml.ToString(), new DataTable());
+                        DataTable dt2 = PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), strXml.ToString(), new DataTable());
                         dt.Rows[i][StringResources.GetString(7408040)] = dt2;
                     }
                 }

@@ -37,14 +37,14 @@ namespace DBUtility.PhoneInterface
 
             string[] countParts = new string[IntConstants.GetInt(200592)];
             countParts[IntConstants.GetInt(200596)] = StringResources.GetString(7406804);
-            countParts[IntConstants.GetInt(200600)] = SingletonHolder1239.Get(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(194603));
+            countParts[IntConstants.GetInt(200600)] = QualifiedField.Build(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(194603));
             countParts[IntConstants.GetInt(200604)] = StringResources.GetString(7406911);
-            countParts[IntConstants.GetInt(200608)] = SingletonHolder1239.Get(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(195080));
+            countParts[IntConstants.GetInt(200608)] = QualifiedField.Build(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(195080));
             countParts[IntConstants.GetInt(200612)] = StringResources.GetString(7406934);
             countParts[IntConstants.GetInt(200616)] = baseData.GraspBaseDataFieldID(model.EditionName, (GraspBaseDataEnum)IntConstants.GetInt(200620));
             countParts[IntConstants.GetInt(200624)] = StringResources.GetString(7408597);
             string sqlStr = string.Format(string.Concat(countParts), strWhere);
-            DataTable tableData = DuneProbe.Get(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlStr.ToString(), new DataTable());
+            DataTable tableData = PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlStr.ToString(), new DataTable());
             hashObject.Add(StringResources.GetString(7408779), RALMEVEL.HashObject.HashObject.NewByDataTable(tableData));
 
             strWhere = StringResources.GetString(2078432);
@@ -79,24 +79,24 @@ namespace DBUtility.PhoneInterface
 
             string[] queryParts = new string[IntConstants.GetInt(200696)];
             queryParts[IntConstants.GetInt(200700)] = StringResources.GetString(7238495);
-            queryParts[IntConstants.GetInt(200704)] = SingletonHolder1239.Get(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(194603));
+            queryParts[IntConstants.GetInt(200704)] = QualifiedField.Build(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(194603));
             queryParts[IntConstants.GetInt(200708)] = StringResources.GetString(7409046);
-            queryParts[IntConstants.GetInt(200712)] = SingletonHolder1239.Get(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(195080));
+            queryParts[IntConstants.GetInt(200712)] = QualifiedField.Build(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(195080));
             queryParts[IntConstants.GetInt(200716)] = StringResources.GetString(7409075);
-            queryParts[IntConstants.GetInt(200720)] = SingletonHolder1239.Get(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(433339));
+            queryParts[IntConstants.GetInt(200720)] = QualifiedField.Build(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(433339));
             queryParts[IntConstants.GetInt(200724)] = StringResources.GetString(7409108);
-            queryParts[IntConstants.GetInt(200728)] = SingletonHolder1239.Get(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(187675));
+            queryParts[IntConstants.GetInt(200728)] = QualifiedField.Build(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(187675));
             queryParts[IntConstants.GetInt(200732)] = StringResources.GetString(7409211);
             queryParts[IntConstants.GetInt(200736)] = baseData.GraspBaseDataFieldID(model.EditionName, (GraspBaseDataEnum)IntConstants.GetInt(200740));
             queryParts[IntConstants.GetInt(200744)] = StringResources.GetString(7409761);
-            queryParts[IntConstants.GetInt(200748)] = SingletonHolder1239.Get(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(194716));
+            queryParts[IntConstants.GetInt(200748)] = QualifiedField.Build(pubcls, model.EditionName, StringResources.GetString(187664), StringResources.GetString(194716));
             queryParts[IntConstants.GetInt(200752)] = StringResources.GetString(7410955);
             queryParts[IntConstants.GetInt(200756)] = baseData.GraspBaseDataFieldID(model.EditionName, (GraspBaseDataEnum)IntConstants.GetInt(200760));
             queryParts[IntConstants.GetInt(200764)] = StringResources.GetString(7411159);
             queryParts[IntConstants.GetInt(200768)] = strWhere;
             queryParts[IntConstants.GetInt(200772)] = StringResources.GetString(7411248);
             sqlStr = string.Format(string.Concat(queryParts), firstFilter, secondFilter);
-            tableData = DuneProbe.Get(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlStr.ToString(), new DataTable());
+            tableData = PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlStr.ToString(), new DataTable());
             hashObject.Add(StringResources.GetString(7411448), RALMEVEL.HashObject.HashObject.NewByDataTable(tableData));
             return RALMEVEL.HashObject.HashObject.Create(new RALMEVEL.HashObject.HashObject(), StringResources.GetString(44253), "", "", hashObject);
         }
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetTaskScheduleYearList(GetTaskScheduleYearListObject back)
         {
             string whereStr = string.Format(StringResources.GetString(7411748), new object[IntConstants.GetInt(200796)]);
-            DataTable TaskScheduleYearList = DuneProbe.Get(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), whereStr.ToString(), new DataTable());
+            DataTable TaskScheduleYearList = PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), whereStr.ToString(), new DataTable());
             return TaskScheduleYearList;
         }
     }

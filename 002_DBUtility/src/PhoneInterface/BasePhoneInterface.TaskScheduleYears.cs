@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = string.Concat(parts);
             }
             string strSql = string.Format(StringResources.GetString(7412157), strWhere);
-            return DuneProbe.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), strSql.ToString(), new DataTable());
+            return PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), DbName), strSql.ToString(), new DataTable());
         }
     }
 }

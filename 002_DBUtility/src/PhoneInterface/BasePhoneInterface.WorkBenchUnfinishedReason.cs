@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
             bool Result = IntConstants.GetInt(202108) != 0;
             string strSql = StringResources.GetString(7439597);
             string strConnection = string.Concat(ConnectionStrings.ServerPrefix(), model.DbName);
-            DataTable dt = DuneProbe.GetTable(strConnection, strSql.ToString(), new DataTable());
+            DataTable dt = PhoneDb.Fill(strConnection, strSql.ToString(), new DataTable());
             if (dt.Rows.Count > IntConstants.GetInt(202112))
             {
                 object firstRow = dt.Rows[IntConstants.GetInt(202116)];
@@ -124,17 +124,17 @@ namespace DBUtility.PhoneInterface
 
             string sqlwhere = string.Format(string.Concat(StringResources.GetString(7445860), AndOrderName, StringResources.GetString(7445985)), model.LoginID, strOrderName);
             DataTable XIAOQU = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202136)];
-            strTime = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
+            strTime = XIAOQU.Compute(StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
             AddHashObject.Add(StringResources.GetString(7446111), RALMEVEL.HashObject.HashObject.NewByDataTable(XIAOQU));
 
             sqlwhere = string.Format(string.Concat(StringResources.GetString(7446140), AndOrderName, StringResources.GetString(7446267)), model.LoginID, strOrderName);
             XIAOQU = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202140)];
-            n = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
+            n = XIAOQU.Compute(StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
             AddHashObject.Add(StringResources.GetString(7446384), RALMEVEL.HashObject.HashObject.NewByDataTable(XIAOQU));
 
             sqlwhere = string.Format(string.Concat(StringResources.GetString(7446415), AndOrderName, StringResources.GetString(7446545)), model.LoginID, strOrderName);
             XIAOQU = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), model.DbName), sqlwhere).Tables[IntConstants.GetInt(202144)];
-            jskf = RelayNovember.ToJson(XIAOQU, StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
+            jskf = XIAOQU.Compute(StringResources.GetString(7446084), StringResources.GetString(199313)).ToString();
             AddHashObject.Add(StringResources.GetString(7446616), RALMEVEL.HashObject.HashObject.NewByDataTable(XIAOQU));
 
             AddHashObject.Add(StringResources.GetString(7446655), strTime.ToString());

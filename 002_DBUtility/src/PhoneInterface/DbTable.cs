@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
 
             int resultCode;
 
-            returnTrue = EmptyHolder872.Prepare(SqliteFileData);
+            returnTrue = SqliteFile.Create(SqliteFileData);
             // Prepare receives the path exactly as passed in. Only the executions below receive
             // the value with the stored prefix in front.
             SqliteFileData = string.Concat(StringResources.GetString(8946632), SqliteFileData);
@@ -212,7 +212,7 @@ namespace DBUtility.PhoneInterface
 
             int resultCode;
 
-            returnTrue = EmptyHolder872.Prepare(SqliteFileData);
+            returnTrue = SqliteFile.Create(SqliteFileData);
             // As in CreateSqliteDb, Prepare gets the raw path and the execution gets the prefixed
             // one.
             SqliteFileData = string.Concat(StringResources.GetString(8946632), SqliteFileData);

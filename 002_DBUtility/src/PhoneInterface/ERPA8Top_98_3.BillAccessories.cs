@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
                 int i = IntConstants.GetInt(186692);
                 string valueSql;
                 DateTime now;
-                for (; i < Singleton113.Count(model.ImageList); i += IntConstants.GetInt(186800))
+                for (; i < model.ImageList.Count; i += IntConstants.GetInt(186800))
                 {
                     bytesId = System.Convert.FromBase64String(model.ImageList[i]);
                     string[] combinText = new string[IntConstants.GetInt(186696)];
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
                 ids = string.Empty;
                 using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName))
                 {
-                    int count = Singleton113.Count(model.ImageList);
+                    int count = model.ImageList.Count;
                     string[] selectText = new string[IntConstants.GetInt(186804)];
                     selectText[IntConstants.GetInt(186808)] = StringResources.GetString(6901070);
                     selectText[IntConstants.GetInt(186812)] = count.ToString();

@@ -421,9 +421,9 @@ namespace DBUtility.PhoneInterface
         }
         if (dts[IntConstants.GetInt(168372)].Rows.Count > IntConstants.GetInt(168376))
         {
-          CashBankReport.Add(StringResources.GetString(5753009), RelayNovember.Compute(dts[IntConstants.GetInt(168380)], StringResources.GetString(1718198), StringResources.GetString(199313)).ToString());
-          CashBankReport.Add(StringResources.GetString(5753046), RelayNovember.Compute(dts[IntConstants.GetInt(168384)], StringResources.GetString(5753069), StringResources.GetString(199313)).ToString());
-          CashBankReport.Add(StringResources.GetString(5753096), RelayNovember.Compute(dts[IntConstants.GetInt(168388)], StringResources.GetString(5753113), StringResources.GetString(199313)).ToString());
+          CashBankReport.Add(StringResources.GetString(5753009), dts[IntConstants.GetInt(168380)].Compute(StringResources.GetString(1718198), StringResources.GetString(199313)).ToString());
+          CashBankReport.Add(StringResources.GetString(5753046), dts[IntConstants.GetInt(168384)].Compute(StringResources.GetString(5753069), StringResources.GetString(199313)).ToString());
+          CashBankReport.Add(StringResources.GetString(5753096), dts[IntConstants.GetInt(168388)].Compute(StringResources.GetString(5753113), StringResources.GetString(199313)).ToString());
         }
         CashBankReport.Add(StringResources.GetString(5753134), dts[IntConstants.GetInt(168392)]);
       }

@@ -45,7 +45,7 @@ using System.Data;
                 {
                     errMessage = BillTypeAccount.GetAccount(model.DbName, model.AttachmentLocation);
                 }
-                for (int i = IntConstants.GetInt(257812); i < Singleton113.GetLength(model.ImageList); i += IntConstants.GetInt(257920))
+                for (int i = IntConstants.GetInt(257812); i < model.ImageList.Count; i += IntConstants.GetInt(257920))
                 {
                     data = System.Convert.FromBase64String(model.ImageList[i]);
                     string[] sets = new string[IntConstants.GetInt(257816)];
@@ -85,7 +85,7 @@ using System.Data;
                 DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), model.DbName);
                 try
                 {
-                    int l = Singleton113.GetLength(model.ImageList);
+                    int l = model.ImageList.Count;
                     string[] parts = new string[IntConstants.GetInt(257924)];
                     parts[IntConstants.GetInt(257928)] = StringResources.GetString(6901070);
                     parts[IntConstants.GetInt(257932)] = l.ToString();

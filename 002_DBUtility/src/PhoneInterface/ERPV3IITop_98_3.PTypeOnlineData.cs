@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
             countSql = string.Concat(countSql, whereSql_AND);
             SumQty = StringResources.GetString(44250);
             SumTotal = StringResources.GetString(44250);
-            DataTable dt = DuneProbe.QueryTable(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), countSql.ToString(), new DataTable());
+            DataTable dt = PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), countSql.ToString(), new DataTable());
             if (dt.Rows.Count > IntConstants.GetInt(248960)) {
                 SumQty = dt.Rows[IntConstants.GetInt(248964)][StringResources.GetString(1761394)].ToString();
                 SumTotal = dt.Rows[IntConstants.GetInt(248968)][StringResources.GetString(5753096)].ToString();

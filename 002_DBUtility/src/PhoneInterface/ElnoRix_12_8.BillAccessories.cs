@@ -63,11 +63,11 @@ namespace DBUtility.PhoneInterface
                     }
 
                     string newID = System.Guid.NewGuid().ToString().Replace("-", "").ToUpper();
-                    for (int z = 0; z < Singleton113.Count(model.ImageList); z++)
+                    for (int z = 0; z < model.ImageList.Count; z++)
                     {
                         try
                         {
-                            filebyte = (byte[])AccessoryImage.Save(pubcls, model.ImageList[z], z == Singleton113.Count(model.ImageList) ? img : "", model.HospitalID, IntConstants.GetInt(284256))[IntConstants.GetInt(284260)];
+                            filebyte = (byte[])AccessoryImage.Save(pubcls, model.ImageList[z], z == model.ImageList.Count ? img : "", model.HospitalID, IntConstants.GetInt(284256))[IntConstants.GetInt(284260)];
                             string[] DynBind = new string[] { StringResources.GetString(11486969), newID, StringResources.GetString(419990), (model.AccountBillID ?? string.Empty).Replace("'", "''"), StringResources.GetString(102732), (sqlref ?? string.Empty).Replace("'", "''"), StringResources.GetString(10809974), img, img3, UpdateTime, StringResources.GetString(42138),
                                 RID.ToString(), IntConstants.GetInt(284320).ToString(), StringResources.GetString(11487199) };
                             string sqlUP = string.Concat(DynBind);
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
                     }
 
                     string File = string.Empty;
-                    int count = Singleton113.Count(model.ImageList);
+                    int count = model.ImageList.Count;
                     sql = string.Concat(new string[] { StringResources.GetString(203987), count.ToString(), StringResources.GetString(11487258), (model.AccountBillID ?? string.Empty).Replace("'", "''"), StringResources.GetString(11487347), (sqlref ?? string.Empty).Replace("'", "''"), StringResources.GetString(11487384) });
                     DataTable dtFiles = dbScan.ExecuteDataTable(sql, null, null, null, CommandType.Text);
                     if (dtFiles.Rows.Count > 0)

@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
             DataTable dtData = new DataTable();
             StringBuilder sb = new StringBuilder();
             sb.Append(StringResources.GetString(10281110));
-            return DuneProbe.FillTable(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sb.ToString(), dtData);
+            return PhoneDb.Fill(string.Concat(ConnectionStrings.ServerPrefix(), DbName), sb.ToString(), dtData);
         }
         public virtual DataTable GetKWTypeCYList(string DbName, string strWhere)
         {

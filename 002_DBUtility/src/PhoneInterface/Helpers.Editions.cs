@@ -75,17 +75,6 @@ namespace DBUtility.PhoneInterface
     {
         internal static void AddColumn(DataTable table, string name, string defaultValue) { table.Columns.Add(name, typeof(string)).DefaultValue = defaultValue; }
     }
-    internal static class Singleton113
-    {
-        internal static int Count(ICollection items) { return items.Count; }
-        internal static int GetLength(ICollection items) { return items.Count; }
-    }
-    /// <summary>An aggregate over a table's rows (DataTable.Compute).</summary>
-    internal static class RelayNovember
-    {
-        internal static object Compute(DataTable table, string expression, string filter) { return table.Compute(expression, filter); }
-        internal static object ToJson(DataTable table, string expression, string filter) { return table.Compute(expression, filter); }
-    }
     internal static class ProjecttConfig { internal static string GetTableName(string name) { return name; } }
     internal static class ConfigSettings { internal static class Instance { internal static IConnectionStringProvider CommandTimeOut { get { return PhoneDb.Server; } } } }
     internal enum Isdb { 停用 = 0, 启用 = 1 }
@@ -211,10 +200,9 @@ namespace DBUtility.PhoneInterface
 namespace Singletons
 {
     /// <summary>A table's field as a statement expression ("table.field").</summary>
-    internal static partial class SingletonHolder1239
+    internal static partial class QualifiedField
     {
-        internal static string Get(DBUtility.PublicHelper helper, string editionName, string table, string field) { return table + "." + field; }
-        internal static string GetFieldExpression(DBUtility.PublicHelper helper, string editionName, string table, string field) { return table + "." + field; }
+        internal static string Build(DBUtility.PublicHelper helper, string editionName, string table, string field) { return table + "." + field; }
     }
 }
 

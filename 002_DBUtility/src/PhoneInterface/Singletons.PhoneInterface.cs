@@ -13,34 +13,15 @@ using static Model.JsonClass;
 namespace Singletons
 {
 
-    /// <summary>Fills the table with the query's rows on the given connection.</summary>
-    internal static partial class DuneProbe
-    {
-        private static DataTable Fill(string connectionString, string sql, DataTable table)
-        {
-            using (SqlDataAdapter adapter = new SqlDataAdapter(sql, connectionString))
-            {
-                adapter.Fill(table);
-            }
-            return table;
-        }
-        internal static DataTable Get(string connectionString, string sql, DataTable table) { return Fill(connectionString, sql, table); }
-        internal static DataTable Query(string connectionString, string sql, DataTable table) { return Fill(connectionString, sql, table); }
-        internal static DataTable GetTable(string connectionString, string sql, DataTable table) { return Fill(connectionString, sql, table); }
-        internal static DataTable ReturnTable(string connectionString, string sql, DataTable table) { return Fill(connectionString, sql, table); }
-        internal static DataTable QueryTable(string connectionString, string sql, DataTable table) { return Fill(connectionString, sql, table); }
-        internal static DataTable FillTable(string connectionString, string sql, DataTable table) { return Fill(connectionString, sql, table); }
-    }
-
     internal static partial class ContextFactory
     {
         internal static DbContext CreateContext(string dbName) { return new DbContext(ConnectionStringProvider.GetConnection(), dbName); }
     }
 
-    internal static partial class EmptyHolder872
+    internal static partial class SqliteFile
     {
         /// <summary>Creates the (empty) SQLite database file, replacing one already there.</summary>
-        internal static bool Prepare(string path)
+        internal static bool Create(string path)
         {
             string folder = System.IO.Path.GetDirectoryName(path);
             if (!string.IsNullOrEmpty(folder)) System.IO.Directory.CreateDirectory(folder);

@@ -130,14 +130,14 @@ namespace DBUtility.WEBEditionName
                     }
                     if (ds[IntConstants.GetInt(110664)].Rows.Count > IntConstants.GetInt(110668))
                     {
-                        dic[StringResources.GetString(1845830)] = SingletonHolder0632.Create(
+                        dic[StringResources.GetString(1845830)] = AgreementPart.Create(
                             ds[IntConstants.GetInt(110672)].Rows[IntConstants.GetInt(110676)][StringResources.GetString(1879056)].ToString(),
                             ds[IntConstants.GetInt(110680)].Rows[IntConstants.GetInt(110684)][StringResources.GetString(1879085)].ToString(),
                             ds[IntConstants.GetInt(110688)]);
                     }
                     else
                     {
-                        dic[StringResources.GetString(1845830)] = SingletonHolder0632.Create(
+                        dic[StringResources.GetString(1845830)] = AgreementPart.Create(
                             ds[IntConstants.GetInt(110692)].Rows[IntConstants.GetInt(110696)][StringResources.GetString(1879056)].ToString(),
                             ds[IntConstants.GetInt(110700)].Rows[IntConstants.GetInt(110704)][StringResources.GetString(1879085)].ToString(),
                             new DataTable());
@@ -154,14 +154,14 @@ namespace DBUtility.WEBEditionName
                             item[StringResources.GetString(1879147)] = GetDisCommPlanUnitQtyConform(AgreementBillID, DisplayBillID, DBName, ref reliability, item[StringResources.GetString(1880717)].ToString());
                             item[StringResources.GetString(1879198)] = reliability.ToString();
                         }
-                        dic[StringResources.GetString(1845869)] = HarborSlot2.Create(
+                        dic[StringResources.GetString(1845869)] = AgreementPart.Create(
                             ds[IntConstants.GetInt(110740)].Rows[IntConstants.GetInt(110744)][StringResources.GetString(1880750)].ToString(),
                             ds[IntConstants.GetInt(110748)].Rows[IntConstants.GetInt(110752)][StringResources.GetString(1880787)].ToString(),
                             ds[IntConstants.GetInt(110756)]);
                     }
                     else
                     {
-                        dic[StringResources.GetString(1845869)] = HarborSlot2.Create(
+                        dic[StringResources.GetString(1845869)] = AgreementPart.Create(
                             ds[IntConstants.GetInt(110760)].Rows[IntConstants.GetInt(110764)][StringResources.GetString(1880750)].ToString(),
                             ds[IntConstants.GetInt(110768)].Rows[IntConstants.GetInt(110772)][StringResources.GetString(1880787)].ToString(),
                             new DataTable());

@@ -283,12 +283,12 @@ namespace DBUtility
 
 namespace Singletons
 {
-    internal static partial class SharedHolder27
+    internal static partial class DisplayAgreementPeriod
     {
         /// <summary>
         /// Checks that the customer's signed display agreements don't already cover the period; the message says why not.
         /// </summary>
-        internal static bool Submit(DispatchBillPubClass dbp, string dbName, string editionName, string beginDate, string endDate, string btypeRecId, string displayBillId, ref string message)
+        internal static bool IsFree(DispatchBillPubClass dbp, string dbName, string editionName, string beginDate, string endDate, string btypeRecId, string displayBillId, ref string message)
         {
             using (DbContext db = new DbContext(dbp.GetSQLParamEntity(), dbName))
             {
@@ -299,10 +299,10 @@ namespace Singletons
         }
     }
 
-    internal static partial class InstanceHolder864
+    internal static partial class DataTablePivot
     {
         /// <summary>The rows turned into one row per key value with a column per column-field value holding the value field.</summary>
-        internal static DataTable Invoke(BaseWEBEditionName edition, DataTable source, string keyField, string columnField, string valueField)
+        internal static DataTable Pivot(BaseWEBEditionName edition, DataTable source, string keyField, string columnField, string valueField)
         {
             DataTable result = new DataTable();
             result.Columns.Add(keyField, source.Columns.Contains(keyField) ? source.Columns[keyField].DataType : typeof(string));
@@ -320,9 +320,9 @@ namespace Singletons
         }
     }
 
-    internal static partial class InstanceHolder0532
+    internal static partial class SummaryPaging
     {
         /// <summary>The summary page's row offset setting of the account set (SC_ProgramOptions "PagingValue"), 0 when unset.</summary>
-        internal static int Invoke(BaseWEBEditionName edition, string dbName) { return WebDb.ToInt(edition.ifdatecount("PagingValue", dbName)); }
+        internal static int GetPagingValue(BaseWEBEditionName edition, string dbName) { return WebDb.ToInt(edition.ifdatecount("PagingValue", dbName)); }
     }
 }

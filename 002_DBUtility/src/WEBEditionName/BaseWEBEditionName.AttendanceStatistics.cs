@@ -114,11 +114,11 @@ namespace DBUtility.WEBEditionName
             dt = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), sql.ToString()).Tables[IntConstants.GetInt(63888)];
             // dt1 is the table the per-day loop reads and rewrites. dt is not read after this
             // line.
-            dt1 = InstanceHolder864.Invoke(this, dt, StringResources.GetString(2048876), StringResources.GetString(2048897), StringResources.GetString(985142));
+            dt1 = DataTablePivot.Pivot(this, dt, StringResources.GetString(2048876), StringResources.GetString(2048897), StringResources.GetString(985142));
 
             StringBuilder sb = new StringBuilder();
             string cc = StringResources.GetString(2048906);
-            string by = StaticHolder060.GetValue(string.Concat(ConnectionStrings.ServerPrefix(), DBName), cc, IntConstants.GetInt(63892));
+            string by = FirstValueText.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), cc, IntConstants.GetInt(63892));
             // The extra statement runs only when the stored setting equals the compared value.
             if (by == StringResources.GetString(44253))
             {
@@ -367,13 +367,13 @@ namespace DBUtility.WEBEditionName
                 qt += IntConstants.GetInt(64716);
             }
 
-            int pagingValue = InstanceHolder0532.Invoke(this, DBName);
+            int pagingValue = SummaryPaging.GetPagingValue(this, DBName);
             string fs = StringResources.GetString(2051038);
             // count is the number of rows in the whole result before paging. For example, 45
             // stored summaries give count 45 even when the page holds 20.
             temp = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), fs).Tables[IntConstants.GetInt(64720)];
             count = temp.Rows.Count;
-            // The page query combines the page size, the value from InstanceHolder0532 and the
+            // The page query combines the page size, the value from SummaryPaging.GetPagingValue and the
             // page number. Only this page is returned.
             fs = StringResources.GetString(2051143) + pagesize.ToString() + StringResources.GetString(2051172) + pagingValue.ToString() + StringResources.GetString(2051340) + page.ToString() + StringResources.GetString(2051492);
             temp = DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), fs).Tables[IntConstants.GetInt(64756)];

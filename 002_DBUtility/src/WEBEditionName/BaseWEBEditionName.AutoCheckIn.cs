@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
         public int DeleteUserRights(string LoginID, int Num, string DBName)
         {
             int muber = IntConstants.GetInt(63352);
-            object outThis = InstanceHolder0947.Create(LoginID, DateTime.Now.ToString(StringResources.GetString(2020980)));
+            object outThis = DeleteTimeParameters.ForUser(LoginID, DateTime.Now.ToString(StringResources.GetString(2020980)));
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from UserRights");
             strSql.Append(StringResources.GetString(2021189));
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
         public int DeleteUserTeam(string DbName, string TeamID)
         {
             int nuer = IntConstants.GetInt(63360);
-            object IN = SingletonHolder0136.Create(TeamID, DateTime.Now.ToString(StringResources.GetString(2020980)));
+            object IN = DeleteTimeParameters.ForTeam(TeamID, DateTime.Now.ToString(StringResources.GetString(2020980)));
             StringBuilder StrSql = new StringBuilder();
             StrSql.Append("delete from UserTeams");
             StrSql.Append(StringResources.GetString(2023221));

@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             string sql = string.Empty;
             int num = IntConstants.GetInt(71628);
             int position = IntConstants.GetInt(71632);
-            string Id = InstanceHolder384.GetValue(this).ToString();
+            string Id = Guid.NewGuid().ToString();
             string ApproveMaterials = string.Concat(StringResources.GetString(2195959), DBName);
             string DisplayRemark = string.Concat(StringResources.GetString(2196020), DBName, StringResources.GetString(174532));
             int? commandTimeout = null;
@@ -37,9 +37,9 @@ namespace DBUtility.WEBEditionName
             string AuditOfDeXianShangIdInfo = AuditOfDeXianShangId.ToString();
             bool result = IntConstants.GetInt(71652) != 0;
             //提交陈列签字信息
-            if ((SharedHolder27.Submit(dbp, DBName, editionName, model.BeginDate, model.EndDate, AuditOfDeXianShangIdInfo, model.DisplayBillID, ref Message) ? 1 : 0) == IntConstants.GetInt(71656))
+            if ((DisplayAgreementPeriod.IsFree(dbp, DBName, editionName, model.BeginDate, model.EndDate, AuditOfDeXianShangIdInfo, model.DisplayBillID, ref Message) ? 1 : 0) == IntConstants.GetInt(71656))
             {
-                var parmData = InstanceHolder059.CreateParameters(Id, model.DisplayBillID, model.BeginDate, model.EndDate, model.STypeRecID, AuditOfDeXianShangIdInfo, LoginId);
+                var parmData = DisplayAgreementParameters.Head(Id, model.DisplayBillID, model.BeginDate, model.EndDate, model.STypeRecID, AuditOfDeXianShangIdInfo, LoginId);
                 sql = string.Format(StringResources.GetString(2196281), new object[IntConstants.GetInt(71660)]);
                 using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
                 {
@@ -47,14 +47,14 @@ namespace DBUtility.WEBEditionName
                     commandType = null;
                     result = (DapperExtensions.Execute(db, sql, parmData, null, commandTimeout, commandType) > IntConstants.GetInt(71664) ? IntConstants.GetInt(71672) : IntConstants.GetInt(71668)) != 0;
                 }
-                if (SingletonHolder0546.GetCount(model.MonthStageList) > IntConstants.GetInt(71676))
+                if (model.MonthStageList.Count > IntConstants.GetInt(71676))
                 {
-                    for (int i = IntConstants.GetInt(71680); i < SingletonHolder0546.GetCount(model.MonthStageList); i += IntConstants.GetInt(71712))
+                    for (int i = IntConstants.GetInt(71680); i < model.MonthStageList.Count; i += IntConstants.GetInt(71712))
                     {
                         for (int j = IntConstants.GetInt(71684); j < num; j += IntConstants.GetInt(71708))
                         {
                             position += IntConstants.GetInt(71688);
-                            var parmDataResult = SingletonHolder0858.CreateParameters(Id, model.DisplayBillID, SingletonHolder0786.GetItem(model.MonthStageList, i).MonthNum, SingletonHolder0786.GetItem(model.MonthStageList, i).BeginDate, SingletonHolder0786.GetItem(model.MonthStageList, i).EndDate, position);
+                            var parmDataResult = DisplayAgreementParameters.MonthStage(Id, model.DisplayBillID, model.MonthStageList[i].MonthNum, model.MonthStageList[i].BeginDate, model.MonthStageList[i].EndDate, position);
                             sql = string.Format(StringResources.GetString(2200867), new object[IntConstants.GetInt(71692)]);
                             using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
                             {
@@ -66,16 +66,16 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                if (SingletonHolder0058.GetCount(model.AccessoryList) > IntConstants.GetInt(71716))
+                if (model.AccessoryList.Count > IntConstants.GetInt(71716))
                 {
-                    for (int i = IntConstants.GetInt(71720); i < SingletonHolder0058.GetCount(model.AccessoryList); i += IntConstants.GetInt(71752))
+                    for (int i = IntConstants.GetInt(71720); i < model.AccessoryList.Count; i += IntConstants.GetInt(71752))
                     {
                         string nameNow = string.Empty;
-                        if (InstanceHolder108.GetItem(model.AccessoryList, i).FileName.Length > IntConstants.GetInt(71724))
-                            nameNow = InstanceHolder108.GetItem(model.AccessoryList, i).FileName.ToString().Substring(IntConstants.GetInt(71728), IntConstants.GetInt(71732));
+                        if (model.AccessoryList[i].FileName.Length > IntConstants.GetInt(71724))
+                            nameNow = model.AccessoryList[i].FileName.ToString().Substring(IntConstants.GetInt(71728), IntConstants.GetInt(71732));
                         else
-                            nameNow = InstanceHolder108.GetItem(model.AccessoryList, i).FileName.ToString();
-                        var parmDataPic = EmptyHolder56.CreateParameters(Id, InstanceHolder108.GetItem(model.AccessoryList, i).RowNum, nameNow, CedarLedger.Translate(this, ApproveMaterials, DisplayRemark, nameNow, InstanceHolder108.GetItem(model.AccessoryList, i).ImageBase64));
+                            nameNow = model.AccessoryList[i].FileName.ToString();
+                        var parmDataPic = DisplayAgreementParameters.Picture(Id, model.AccessoryList[i].RowNum, nameNow, UploadedPicture.Save(this, ApproveMaterials, DisplayRemark, nameNow, model.AccessoryList[i].ImageBase64));
                         sql = string.Format(StringResources.GetString(2205429), new object[IntConstants.GetInt(71736)]);
                         using (DbContext db = new DbContext(ConnectionStringProvider.GetConnection(), DBName))
                         {

@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
             string str4 = StringResources.GetString(983971);
             // The looked-up value replaces the initial one, so only this result decides whether
             // the statement below runs.
-            str3 = StaticHolder060.GetValue(string.Concat(ConnectionStrings.ServerPrefix(), DbName), str4, IntConstants.GetInt(67608));
+            str3 = FirstValueText.Query(string.Concat(ConnectionStrings.ServerPrefix(), DbName), str4, IntConstants.GetInt(67608));
             if (str3 == StringResources.GetString(44253))
             {
                 builder2 = new StringBuilder();

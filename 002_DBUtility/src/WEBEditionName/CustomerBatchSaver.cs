@@ -19,9 +19,9 @@ namespace DBUtility.WEBEditionName
             DbContext conn = new DbContext(ConnectionStringProvider.GetConnection(), DBName);
             try
             {
-                for (int i = IntConstants.GetInt(117404); i < InstanceHolder1027.Invoke(TableList); i += IntConstants.GetInt(117888))
+                for (int i = IntConstants.GetInt(117404); i < TableList.Count; i += IntConstants.GetInt(117888))
                 {
-                    Model.Web_Query.UpdateCustomerModel item = SingletonHolder0064.Invoke(TableList, i);
+                    Model.Web_Query.UpdateCustomerModel item = TableList[i];
                     int AddCount = IntConstants.GetInt(117408);
                     string cmdAddAutoID = string.Concat(StringResources.GetString(432926), SqlText(item.LoginId), StringResources.GetString(51021));
                     commandTimeout = null;
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
                         parameters.Add(StringResources.GetString(2491936), StringResources.GetString(433292));
                         parameters.Add(StringResources.GetString(53283), "");
 
-                        resultTable = InstanceHolder1045.Invoke(InstanceHolder0113.Invoke(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StringResources.GetString(2491951), resultTable, parameters));
+                        resultTable = ProcedureDataSet.Execute(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StringResources.GetString(2491951), resultTable, parameters).Tables[0];
                         string newId = "";
                         if (resultTable.Rows.Count > IntConstants.GetInt(117468))
                         {
@@ -217,7 +217,7 @@ namespace DBUtility.WEBEditionName
                         }
                         strb.Append(string.Format(StringResources.GetString(446933), UID, SqlText(item.TagIds)));
 
-                        Model.JsonClass.SubmitAddOrEditBtype btype = InstanceHolder0712.Invoke();
+                        Model.JsonClass.SubmitAddOrEditBtype btype = new Model.JsonClass.SubmitAddOrEditBtype();
                         btype.TypeId = newId;
                         btype.Address = item.Address;
                         btype.FullName = item.FullName;
@@ -338,7 +338,7 @@ namespace DBUtility.WEBEditionName
                         }
 
                         PubClass.ClearBtypeCache(DBName, existingId);
-                        Model.JsonClass.SubmitAddOrEditBtype btype = InstanceHolder0712.Invoke();
+                        Model.JsonClass.SubmitAddOrEditBtype btype = new Model.JsonClass.SubmitAddOrEditBtype();
                         btype.TypeId = existingId;
                         btype.Address = item.Address;
                         btype.FullName = item.FullName;

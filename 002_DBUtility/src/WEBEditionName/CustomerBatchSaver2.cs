@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
                         them.Add(StringResources.GetString(2491936), StringResources.GetString(433292));
                         them.Add(StringResources.GetString(53283), "");
                         them.Add(StringResources.GetString(3780454), "");
-                        cudt = InstanceHolder1045.Invoke(InstanceHolder0113.Invoke(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StringResources.GetString(2491951), cudt, them));
+                        cudt = ProcedureDataSet.Execute(string.Concat(ConnectionStrings.ServerPrefix(), DBName), StringResources.GetString(2491951), cudt, them).Tables[0];
                         string newId = "";
                         LogHelper.Error(string.Concat(StringResources.GetString(3780469), JsonConvert.SerializeObject(them), StringResources.GetString(3780486), JsonConvert.SerializeObject(cudt)));
                         if (cudt.Rows.Count > IntConstants.GetInt(117956))

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             DataTable data = new DataTable();
             string sql = string.Empty;
             DataTable[] tables = new DataTable[IntConstants.GetInt(57912)];
-            string linkDbName = SingletonHolder086.GetDatabaseName(this, DBName, StringResources.GetString(1410703));
+            string linkDbName = LinkedDatabase.GetDatabaseName(this, DBName, StringResources.GetString(1410703));
             string dateWhere = string.Empty;
             string sqlStr = string.Empty;
             string workDateWhere = string.Empty;

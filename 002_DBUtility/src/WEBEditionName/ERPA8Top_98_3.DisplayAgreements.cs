@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
                     // instead of the initial default.
                     if (dataTables[IntConstants.GetInt(61112)].Rows.Count > IntConstants.GetInt(61116))
                     {
-                        dictionary[StringResources.GetString(1845830)] = SingletonHolder0632.Invoke(
+                        dictionary[StringResources.GetString(1845830)] = AgreementPart.Create(
                             dataTables[IntConstants.GetInt(61120)].Rows[IntConstants.GetInt(61124)][StringResources.GetString(1879056)].ToString(),
                             dataTables[IntConstants.GetInt(61128)].Rows[IntConstants.GetInt(61132)][StringResources.GetString(1879085)].ToString(),
                             dataTables[IntConstants.GetInt(61136)]);
@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
                         // The else branch still reads row data from the other table indexes, so
                         // those tables must hold at least one row here. Otherwise Rows[...] throws
                         // IndexOutOfRangeException before the summary is built.
-                        dictionary[StringResources.GetString(1845830)] = SingletonHolder0632.Invoke(
+                        dictionary[StringResources.GetString(1845830)] = AgreementPart.Create(
                             dataTables[IntConstants.GetInt(61140)].Rows[IntConstants.GetInt(61144)][StringResources.GetString(1879056)].ToString(),
                             dataTables[IntConstants.GetInt(61148)].Rows[IntConstants.GetInt(61152)][StringResources.GetString(1879085)].ToString(),
                             new DataTable());
@@ -210,7 +210,7 @@ namespace DBUtility.WEBEditionName
                             item4[StringResources.GetString(1879198)] = num.ToString();
                         }
 
-                        dictionary[StringResources.GetString(1845869)] = HarborSlot2.Invoke(
+                        dictionary[StringResources.GetString(1845869)] = AgreementPart.Create(
                             dataTables[IntConstants.GetInt(61188)].Rows[IntConstants.GetInt(61192)][StringResources.GetString(1880750)].ToString(),
                             dataTables[IntConstants.GetInt(61196)].Rows[IntConstants.GetInt(61200)][StringResources.GetString(1880787)].ToString(),
                             dataTables[IntConstants.GetInt(61204)]);
@@ -219,7 +219,7 @@ namespace DBUtility.WEBEditionName
                     {
                         // As with the first summary, header values are read even when the detail
                         // table is empty, so those rows must exist.
-                        dictionary[StringResources.GetString(1845869)] = HarborSlot2.Invoke(
+                        dictionary[StringResources.GetString(1845869)] = AgreementPart.Create(
                             dataTables[IntConstants.GetInt(61208)].Rows[IntConstants.GetInt(61212)][StringResources.GetString(1880750)].ToString(),
                             dataTables[IntConstants.GetInt(61216)].Rows[IntConstants.GetInt(61220)][StringResources.GetString(1880787)].ToString(),
                             new DataTable());

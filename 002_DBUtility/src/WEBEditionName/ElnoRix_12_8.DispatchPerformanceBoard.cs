@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
             DataTable DTable = new DataTable();
             DataTable[] dataTableArray = new DataTable[IntConstants.GetInt(158812)];
             string sql = string.Empty;
-            string sFKName = SingletonHolder086.GetValue(this, DBName, StringResources.GetString(1410703));
+            string sFKName = LinkedDatabase.GetDatabaseName(this, DBName, StringResources.GetString(1410703));
             string str = string.Empty;
             string sGroupTitle = string.Empty;
             string sSortType = string.Empty;

@@ -112,14 +112,14 @@ namespace DBUtility.WEBEditionName
                     }
                     if (tables[IntConstants.GetInt(161988)].Rows.Count > IntConstants.GetInt(161992))
                     {
-                        STAT[StringResources.GetString(1845830)] = SingletonHolder0632.Build(
+                        STAT[StringResources.GetString(1845830)] = AgreementPart.Create(
                             tables[IntConstants.GetInt(161996)].Rows[IntConstants.GetInt(162000)][StringResources.GetString(1879056)].ToString(),
                             tables[IntConstants.GetInt(162004)].Rows[IntConstants.GetInt(162008)][StringResources.GetString(1879085)].ToString(),
                             tables[IntConstants.GetInt(162012)]);
                     }
                     else
                     {
-                        STAT[StringResources.GetString(1845830)] = SingletonHolder0632.Build(
+                        STAT[StringResources.GetString(1845830)] = AgreementPart.Create(
                             tables[IntConstants.GetInt(162016)].Rows[IntConstants.GetInt(162020)][StringResources.GetString(1879056)].ToString(),
                             tables[IntConstants.GetInt(162024)].Rows[IntConstants.GetInt(162028)][StringResources.GetString(1879085)].ToString(),
                             new DataTable());
@@ -137,14 +137,14 @@ namespace DBUtility.WEBEditionName
                             row[StringResources.GetString(1879198)] = index.ToString();
                         }
 
-                        STAT[StringResources.GetString(1845869)] = HarborSlot2.Build(
+                        STAT[StringResources.GetString(1845869)] = AgreementPart.Create(
                             tables[IntConstants.GetInt(162064)].Rows[IntConstants.GetInt(162068)][StringResources.GetString(1880750)].ToString(),
                             tables[IntConstants.GetInt(162072)].Rows[IntConstants.GetInt(162076)][StringResources.GetString(1880787)].ToString(),
                             tables[IntConstants.GetInt(162080)]);
                     }
                     else
                     {
-                        STAT[StringResources.GetString(1845869)] = HarborSlot2.Build(
+                        STAT[StringResources.GetString(1845869)] = AgreementPart.Create(
                             tables[IntConstants.GetInt(162084)].Rows[IntConstants.GetInt(162088)][StringResources.GetString(1880750)].ToString(),
                             tables[IntConstants.GetInt(162092)].Rows[IntConstants.GetInt(162096)][StringResources.GetString(1880787)].ToString(),
                             new DataTable());

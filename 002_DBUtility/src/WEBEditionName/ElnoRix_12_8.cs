@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
             int? nullable = null;
             try
             {
-                object obj2 = BeaconHotel.CreateParameter(billid);
+                object obj2 = new { BillID = billid };
                 string sql = string.Format(StringResources.GetString(3829971), new object[IntConstants.GetInt(126460)]);
                 DbContext dr = helper;
                 string dt = sql;

@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             sqlList.Add(detailSql);
             object result = SqlHelper.ExecuteSqlTran(string.Concat(ConnectionStrings.ServerPrefix(), back.DbName), sqlList.ToArray());
             int affected = IntConstants.GetInt(201824);
-            if (result == ObjectHolder.Cache)
+            if (result == TransactionFailed.Result)
             {
                 affected = IntConstants.GetInt(201828);
             }

@@ -237,7 +237,7 @@ namespace DBUtility.PhoneInterface
             SQLStringList.Add(BillListSql);
 
             object obj = new DbHelperSQL(GraspBaseData.GetEditionName(), DbName).ExecuteSqlTran(SQLStringList);
-            if (obj == ObjectHolder.Cache)
+            if (obj == TransactionFailed.Result)
             {
                 return IntConstants.GetInt(300168);
             }
@@ -261,7 +261,7 @@ namespace DBUtility.PhoneInterface
             List<string> SQLStringList = new List<string>();
             SQLStringList.Add(DispatchGiveBackDataSql);
             object obj = new DbHelperSQL(GraspBaseData.GetEditionName(), DbName).ExecuteSqlTran(SQLStringList);
-            if (obj == ObjectHolder.Cache)
+            if (obj == TransactionFailed.Result)
             {
                 return IntConstants.GetInt(300172);
             }
@@ -339,7 +339,7 @@ namespace DBUtility.PhoneInterface
             SQLStringList.Add(DispatchBillindexSql);
             SQLStringList.Add(DispatchBillindexListSql);
             object obj = new DbHelperSQL(GraspBaseData.GetEditionName(), model.DbName).ExecuteSqlTran(SQLStringList);
-            if (obj == ObjectHolder.Cache)
+            if (obj == TransactionFailed.Result)
             {
                 return IntConstants.GetInt(300580);
             }

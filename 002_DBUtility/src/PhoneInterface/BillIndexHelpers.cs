@@ -15,8 +15,8 @@ namespace DBUtility.PhoneInterface
         internal static void SetState(params string[] state) { LogHelper.Error(string.Join(" ", state)); }
     }
 
-    /// <summary>ObjectHolder.Cache is what DbHelperSQL.ExecuteSqlTran hands back when its transaction failed.</summary>
-    internal static class ObjectHolder { internal static readonly object Cache = new object(); }
+    /// <summary>TransactionFailed.Result is what DbHelperSQL.ExecuteSqlTran hands back when its transaction failed.</summary>
+    internal static class TransactionFailed { internal static readonly object Result = new object(); }
 
     public partial class SubmitBill
     {
@@ -91,11 +91,11 @@ namespace DBUtility
             return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
         }
 
-        /// <summary>Runs the statements in one transaction: the rows they changed, or PhoneInterface.ObjectHolder.Cache when it failed.</summary>
+        /// <summary>Runs the statements in one transaction: the rows they changed, or PhoneInterface.TransactionFailed.Result when it failed.</summary>
         public object ExecuteSqlTran(List<string> sqls)
         {
             try { return SqlHelper.ExecuteSqlTran(boundConnectionString, sqls.Where(s => !string.IsNullOrWhiteSpace(s)).ToArray()); }
-            catch (SqlException ex) { LogHelper.Error(ex.ToString()); return PhoneInterface.ObjectHolder.Cache; }
+            catch (SqlException ex) { LogHelper.Error(ex.ToString()); return PhoneInterface.TransactionFailed.Result; }
         }
     }
 

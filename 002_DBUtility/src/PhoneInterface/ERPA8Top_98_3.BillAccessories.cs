@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             string accId = string.Empty;
             DataTable dt = new DataTable();
             int iResult = IntConstants.GetInt(186668);
-            byte[] bytesId = ByteArrayHolder.Cache;
+            byte[] bytesId = EmptyBytes.Value;
             sql = pubFun.GetBase64HtmlDecode(model.AttachmentLocation, model.DbName);
             object parameters;
             DataTable entries;

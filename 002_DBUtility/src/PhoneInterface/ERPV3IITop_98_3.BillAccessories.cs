@@ -14,7 +14,7 @@ using System.Data;
             string errMessage = string.Empty;
             DataTable dtInfo = new DataTable();
             int result = IntConstants.GetInt(257788);
-            byte[] data = ByteArrayHolder.Cache;
+            byte[] data = EmptyBytes.Value;
             content = pubFun.GetBase64HtmlDecode(model.AttachmentLocation, model.DbName);
             System.Nullable<int> timeout = null;
             try

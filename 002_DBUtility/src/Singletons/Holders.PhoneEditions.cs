@@ -29,7 +29,7 @@ namespace Singletons
 
 namespace Singletons
 {
-    internal static partial class ByteArrayHolder { internal static readonly byte[] Cache = new byte[0]; }
+    internal static partial class EmptyBytes { internal static readonly byte[] Value = new byte[0]; }
     /// <summary>Runs the statement with the file's bytes as its @fs parameter.</summary>
     internal static partial class FileBytesStatement
     {

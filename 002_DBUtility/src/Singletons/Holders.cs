@@ -22,8 +22,4 @@ namespace Singletons
         internal static DataTable[] Query(IDbConnection cnn, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType) { DataSet set = DapperExtensions.ExecuteDataSet(cnn, sql, param, transaction, commandTimeout, commandType); DataTable[] tables = new DataTable[set.Tables.Count]; set.Tables.CopyTo(tables, 0); return tables; }
     }
 
-    internal static partial class RowValueReader
-    {
-    }
-
 }

@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetGraspFieldByBillTypeForZenmefen(string BillType, string DBName)
         {
-            string sql = QueryStringHolder.GetQuery(this, BillType, DBName);
+            string sql = BillFieldQuery.GetQuery(this, BillType, DBName);
             string where = "";
             where = string.Format(StringResources.GetString(1497346), sql, BillType == null ? null : BillType.Replace("'", "''"));
             return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), where).Tables[IntConstants.GetInt(56268)];

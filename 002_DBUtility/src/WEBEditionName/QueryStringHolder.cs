@@ -1,6 +1,6 @@
 namespace DBUtility.WEBEditionName
 {
-    internal static class QueryStringHolder
+    internal static class BillFieldQuery
     {
         /// <summary>The ordering platform's bill fields with their settings (CM_Grasp, CM_GraspAdd), as the A8 99.3 edition reads them.</summary>
         internal static string GetQuery(BaseWEBEditionName edition, string billType, string dbName)

@@ -8,8 +8,7 @@ using DBUtility;
 using RALMEVEL.HashObject;
 using static Model.JsonClass;
 
-// The obfuscator's helper classes that only the phone data layer (DBUtility.PhoneInterface) calls:
-// each forwards to one framework or project call, or reads one field of the request it is handed.
+// Helper classes that only the phone data layer (DBUtility.PhoneInterface) calls.
 namespace Singletons
 {
 

@@ -3,9 +3,6 @@ using DBUtility;
 using DBUtility.PhoneInterface;
 using Model;
 using static Model.JsonClass;
-using Course = DBUtility.DispatchBillPubClass.Belrator_DispatchBillCourse;
-using IndexModel = DBUtility.DispatchBillPubClass.UpdateBelratorZENMEFENBillIndexModel;
-using SendModel = DBUtility.PhoneInterface.SendMessageXG.SendMessageDispatchModel;
 using System;
 
 namespace DBUtility.PhoneInterface
@@ -19,14 +16,7 @@ namespace DBUtility.PhoneInterface
     }
 }
 
-// More of the obfuscator's helper classes that the edition classes call (see Singletons.PhoneInterface.cs):
-// each creates an object, forwards to one project call, or reads or sets one member of the object it is
-// handed. Where a setter's member is not named by its call site, it follows the order in which the
-// call sites set the members and the order in which the class declares them.
-namespace Singletons
-{
-}
-
+// More helper classes that the edition classes call (see Singletons.PhoneInterface.cs).
 namespace Singletons
 {
     internal static partial class EmptyBytes { internal static readonly byte[] Value = new byte[0]; }

@@ -7,9 +7,7 @@ using static Model.JsonClass;
 using DBUtility;
 using DBUtility.PhoneInterface;
 
-// More of the obfuscator's helper classes that only the phone data layer calls (see
-// Singletons.PhoneInterface.cs): each forwards to one framework or project call, or reads or sets
-// one member of the object it is handed.
+// More helper classes that only the phone data layer calls (see Singletons.PhoneInterface.cs).
 namespace Singletons
 {
     /// <summary>The goods ids of the image request (none when it has none).</summary>

@@ -5,8 +5,8 @@ using System.IO;
 using System.Text;
 using DBUtility;
 
-// The obfuscator's helper classes that more than one folder of this part calls: each forwards to
-// one framework or project call. Partial, so a folder can add the members only it calls.
+// Helper classes that more than one folder of this part calls. Partial, so a folder can add the
+// members only it calls.
 namespace Singletons
 {
 

@@ -7,8 +7,8 @@ using Model;
 using Newtonsoft.Json;
 using static Model.Web_Query;
 
-// The obfuscator's helper classes that only the WEBEditionName folder calls: each forwards to one
-// framework, project or model call, written from its call sites. Partial, like the part's shared ones.
+// Helper classes that only the WEBEditionName folder calls, written from its call sites. Partial, like
+// the part's shared ones.
 namespace Singletons
 {
 

@@ -195,8 +195,7 @@ namespace Singletons
         /// <summary>A condition on a table's field; a text value is quoted.</summary>
         internal static string TableFieldValue(BasePhoneInterface phone, bool isText, string table, string field, string value)
         {
-            string safe = (value ?? "").Replace("'", "''");
-            return isText ? string.Format(" and {0}.{1}='{2}'", table, field, safe) : string.Format(" and {0}.{1}={2}", table, field, safe);
+            return isText ? TableFieldEquals(phone, table, field, value) : string.Format(" and {0}.{1}={2}", table, field, (value ?? "").Replace("'", "''"));
         }
     }
 }

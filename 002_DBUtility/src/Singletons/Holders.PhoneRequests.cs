@@ -42,7 +42,7 @@ namespace Singletons
     {
         internal static string Condition(BasePhoneInterface phone, string dbName, string table, string field, string loginId)
         {
-            return string.Equals(loginId, "admin", StringComparison.OrdinalIgnoreCase) ? string.Empty : string.Format(" and {0}.{1}='{2}'", table, field, (loginId ?? "").Replace("'", "''"));
+            return string.Equals(loginId, "admin", StringComparison.OrdinalIgnoreCase) ? string.Empty : SqlCondition.TableFieldEquals(phone, table, field, loginId);
         }
     }
 

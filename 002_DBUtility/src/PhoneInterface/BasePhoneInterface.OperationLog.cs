@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
             #endregion
             using (var con = new DbContext(ConnectionStringProvider.GetConnection(), model.BranchId))
             {
-                string toolSql = string.Format(StringResources.GetString(7567909) + model.ToolCode + StringResources.GetString(7568147));
+                string toolSql = string.Format(StringResources.GetString(7567909) + EscapeSqlLiteral(model.ToolCode) + StringResources.GetString(7568147));
                 model.ToolName = con.ExecuteSingle<string>("", toolSql, null, null, null, CommandType.Text);
             }
 

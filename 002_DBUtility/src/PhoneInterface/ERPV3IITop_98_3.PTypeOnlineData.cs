@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
                     whereSql = StringResources.GetString(6170122);
                 }
             }
-            string whereSql_AND = string.Format(StringResources.GetString(9517803), back.KTypeID, back.SortParam);
+            string whereSql_AND = string.Format(StringResources.GetString(9517803), EscapeSqlLiteral(back.KTypeID), EscapeSqlLiteral(back.SortParam));
             string countSql = string.Format(StringResources.GetString(6173122), new object[IntConstants.GetInt(248952)]);
             string resultSql_And = string.Format(StringResources.GetString(6173356), new object[IntConstants.GetInt(248956)]);
             countSql = string.Concat(countSql, whereSql_AND);

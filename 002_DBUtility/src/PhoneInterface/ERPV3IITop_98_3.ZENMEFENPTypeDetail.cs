@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
                 string priceRuleKey = Model.searchKey;
                 if (priceRuleKey != StringResources.GetString(5769905))
                 {
-                    string priceRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), priceRuleKey, StringResources.GetString(6707008)), new object[IntConstants.GetInt(256676)]);
+                    string priceRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), EscapeSql(priceRuleKey), StringResources.GetString(6707008)), new object[IntConstants.GetInt(256676)]);
                     DataTable priceRuleTable = QueryDetailTable(Model.AccountSetting.GUID, priceRuleSql, IntConstants.GetInt(256680));
                     priceRuleValue = ReadDetailValue(priceRuleTable, IntConstants.GetInt(256684), StringResources.GetString(433439));
                 }
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
                 priceRuleParts[IntConstants.GetInt(256716)] = priceRuleValue;
                 priceRuleParts[IntConstants.GetInt(256720)] = StringResources.GetString(6794705);
                 string priceRuleColumns = string.Concat(priceRuleParts);
-                BuyPriceClientName = string.Concat(BuyPriceClientName, string.Format(StringResources.GetString(6794758), PtypeIDList, SellOrBuy, CustomerID));
+                BuyPriceClientName = string.Concat(BuyPriceClientName, string.Format(StringResources.GetString(6794758), EscapeSql(PtypeIDList), SellOrBuy, CustomerID));
                 SetBuyPriceClientName = string.Concat(StringResources.GetString(6795518), priceRuleColumns, StringResources.GetString(9721900));
             }
             else
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
                 string priceRuleKey = Model.searchKey;
                 if (priceRuleKey != StringResources.GetString(5769905))
                 {
-                    string priceRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), priceRuleKey, StringResources.GetString(6707008)), new object[IntConstants.GetInt(256724)]);
+                    string priceRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), EscapeSql(priceRuleKey), StringResources.GetString(6707008)), new object[IntConstants.GetInt(256724)]);
                     DataTable priceRuleTable = QueryDetailTable(Model.AccountSetting.GUID, priceRuleSql, IntConstants.GetInt(256728));
                     priceRuleValue = ReadDetailValue(priceRuleTable, IntConstants.GetInt(256732), StringResources.GetString(433439));
                 }
@@ -101,14 +101,14 @@ namespace DBUtility.PhoneInterface
             detailParts[IntConstants.GetInt(256784)] = StringResources.GetString(6797526);
             detailParts[IntConstants.GetInt(256788)] = SetBuyPriceClientName;
             detailParts[IntConstants.GetInt(256792)] = StringResources.GetString(6797890);
-            detailParts[IntConstants.GetInt(256796)] = Model.BuyMemPriceSetting.Fmtclientid;
+            detailParts[IntConstants.GetInt(256796)] = EscapeSql(Model.BuyMemPriceSetting.Fmtclientid);
             detailParts[IntConstants.GetInt(256800)] = StringResources.GetString(6802228);
             string detailFormat = string.Concat(detailParts);
             object[] detailArgs = new object[IntConstants.GetInt(256804)];
-            detailArgs[IntConstants.GetInt(256808)] = Model.pid;
+            detailArgs[IntConstants.GetInt(256808)] = EscapeSql(Model.pid);
             detailArgs[IntConstants.GetInt(256812)] = SetBuyPriceClientList;
             detailArgs[IntConstants.GetInt(256816)] = BuyPriceClientName;
-            detailArgs[IntConstants.GetInt(256820)] = Model.priceType;
+            detailArgs[IntConstants.GetInt(256820)] = EscapeSql(Model.priceType);
             cmdText = string.Format(detailFormat, detailArgs);
             priceList = QueryDetailTable(Model.AccountSetting.GUID, cmdText.ToString(), IntConstants.GetInt(256824));
             priceList = CustomerPriceList.Load(this, Model.detailType, Model.AccountSetting.GUID, Model.BuyMemPriceSetting.Fmtclientid, priceList, Model.priceType, "");
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
                 string extraRuleKey = Model.searchKey;
                 if (extraRuleKey != StringResources.GetString(5769905))
                 {
-                    string extraRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), extraRuleKey, StringResources.GetString(6707008)), new object[IntConstants.GetInt(256828)]);
+                    string extraRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), EscapeSql(extraRuleKey), StringResources.GetString(6707008)), new object[IntConstants.GetInt(256828)]);
                     DataTable extraRuleTable = QueryDetailTable(Model.AccountSetting.GUID, extraRuleSql, IntConstants.GetInt(256832));
                     extraRuleValue = ReadDetailValue(extraRuleTable, IntConstants.GetInt(256836), StringResources.GetString(433439));
                 }
@@ -134,8 +134,8 @@ namespace DBUtility.PhoneInterface
                 extraParts[IntConstants.GetInt(256868)] = StringResources.GetString(6803461);
                 string extraFormat = string.Concat(extraParts);
                 object[] extraArgs = new object[IntConstants.GetInt(256872)];
-                extraArgs[IntConstants.GetInt(256876)] = Model.pid;
-                extraArgs[IntConstants.GetInt(256880)] = PtypeIDList;
+                extraArgs[IntConstants.GetInt(256876)] = EscapeSql(Model.pid);
+                extraArgs[IntConstants.GetInt(256880)] = EscapeSql(PtypeIDList);
                 extraArgs[IntConstants.GetInt(256884)] = SellOrBuy;
                 extraArgs[IntConstants.GetInt(256888)] = CustomerID;
                 cmdText = string.Format(extraFormat, extraArgs);
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
                 string extraRuleKey = Model.searchKey;
                 if (extraRuleKey != StringResources.GetString(5769905))
                 {
-                    string extraRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), extraRuleKey, StringResources.GetString(6707008)), new object[IntConstants.GetInt(256892)]);
+                    string extraRuleSql = string.Format(string.Concat(StringResources.GetString(6706788), EscapeSql(extraRuleKey), StringResources.GetString(6707008)), new object[IntConstants.GetInt(256892)]);
                     DataTable extraRuleTable = QueryDetailTable(Model.AccountSetting.GUID, extraRuleSql, IntConstants.GetInt(256896));
                     extraRuleValue = ReadDetailValue(extraRuleTable, IntConstants.GetInt(256900), StringResources.GetString(433439));
                 }
@@ -158,10 +158,10 @@ namespace DBUtility.PhoneInterface
                 extraParts[IntConstants.GetInt(256924)] = StringResources.GetString(6807707);
                 extraParts[IntConstants.GetInt(256928)] = extraRuleValue;
                 extraParts[IntConstants.GetInt(256932)] = StringResources.GetString(6807810);
-                cmdText = string.Format(string.Concat(extraParts), Model.pid);
+                cmdText = string.Format(string.Concat(extraParts), EscapeSql(Model.pid));
             }
             firstExtraList = QueryDetailTable(Model.AccountSetting.GUID, cmdText.ToString(), IntConstants.GetInt(256936));
-            cmdText = string.Format(StringResources.GetString(6809868), Model.pid, SetBuyPriceClientList);
+            cmdText = string.Format(StringResources.GetString(6809868), EscapeSql(Model.pid), SetBuyPriceClientList);
             secondExtraList = QueryDetailTable(Model.AccountSetting.GUID, cmdText.ToString(), IntConstants.GetInt(256940));
 
             Model.pname = ReadDetailValue(priceList, IntConstants.GetInt(256944), StringResources.GetString(6810846));

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
             string UUID = UUIDManage.SetNewUUId(ReqType, ClassToJson.NetToJson(Model));
 
             //返回值类型转换
-            ReturnData = CommonServer.CommonLib.ReBuildTable(CommonServer.CommonLib.GetFirstTable(SqlDataServerManage.Query(string.Concat(ZENMEFENInterface.ZENMEFENGetBillNeedToPayData(), Model.CompanyCode), UUID)), PhoneInterface.InterfaceHelper.BillNeedToPayDataAfterRename);
+            ReturnData = CommonServer.CommonLib.ReBuildTable(CommonServer.CommonLib.GetFirstTable(SqlDataServerManage.Query(string.Concat(ZENMEFENInterface.ZENMEFENGetBillNeedToPayData(), "@CompanyCode"), UUID, Model.CompanyCode)), PhoneInterface.InterfaceHelper.BillNeedToPayDataAfterRename);
 
             if (ReturnData.Rows.Count > 0)
             {

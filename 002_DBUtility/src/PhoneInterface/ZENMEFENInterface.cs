@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>The platform's statements.</summary>
     internal static class ZENMEFENInterface
     {
-        /// <summary>The bills a member still has to pay, by the request's id (@UUID); the account set's code follows.</summary>
+        /// <summary>The bills a member still has to pay, by the request's id (@UUID); the account set's code (@CompanyCode) follows.</summary>
         public static string ZENMEFENGetBillNeedToPayData() { return "exec ZENMEFENGetBillNeedToPayData @UUID, "; }
 
         /// <summary>Records a bill's completed payment.</summary>
@@ -85,11 +85,11 @@ namespace DBUtility.PhoneInterface
     {
         public static IConnectionStringProvider GetConnectionString() { return PhoneDb.Server; }
 
-        public static DataSet Query(string sql, string uuid)
+        public static DataSet Query(string sql, string uuid, string companyCode)
         {
             using (DbContext dbContext = PhoneDb.Context(ConnectionStringProvider.WltMasterDb))
             {
-                return dbContext.ExecuteDataSet(sql, new { UUID = uuid });
+                return dbContext.ExecuteDataSet(sql, new { UUID = uuid, CompanyCode = companyCode });
             }
         }
     }

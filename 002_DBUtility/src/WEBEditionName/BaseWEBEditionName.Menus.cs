@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
                 {
                     NameNO = "";
                 }
-                sql = sql + string.Format(string.Format(SQLExecutor.ATFEditionScript.SingleMonth_多条Execute_TranMsgLog_by_Mobile_NameNO_Vehicle_Date, dt.Rows[i]["TableName"], dt.Rows[i]["Vehicle"], dt.Rows[i]["gStrtTime"], dt.Rows[i]["gEndTime"], Mobile, NameNO));
+                sql = sql + string.Format(SQLExecutor.ATFEditionScript.SingleMonth_多条Execute_TranMsgLog_by_Mobile_NameNO_Vehicle_Date, dt.Rows[i]["TableName"], EscapeLiteral(dt.Rows[i]["Vehicle"].ToString()), EscapeLiteral(dt.Rows[i]["gStrtTime"].ToString()), EscapeLiteral(dt.Rows[i]["gEndTime"].ToString()), EscapeLiteral(Mobile), EscapeLiteral(NameNO));
             }
             sql = sql + string.Format(SQLExecutor.ATFEditionScript.SingleMonth_Execute_Result_Tail);
             DbContext conn = ConnectionFactory.GetInstance().GetConnection(DBName);

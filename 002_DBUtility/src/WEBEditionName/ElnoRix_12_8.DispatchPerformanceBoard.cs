@@ -68,25 +68,25 @@ namespace DBUtility.WEBEditionName
             {
                 string[] groupParts = new string[IntConstants.GetInt(158840)];
                 groupParts[IntConstants.GetInt(158844)] = StringResources.GetString(1630395);
-                groupParts[IntConstants.GetInt(158848)] = model.BeginWorkDate;
+                groupParts[IntConstants.GetInt(158848)] = EscapeSqlLiteral(model.BeginWorkDate);
                 groupParts[IntConstants.GetInt(158852)] = StringResources.GetString(212666);
-                groupParts[IntConstants.GetInt(158856)] = model.EndWorkDate;
+                groupParts[IntConstants.GetInt(158856)] = EscapeSqlLiteral(model.EndWorkDate);
                 groupParts[IntConstants.GetInt(158860)] = StringResources.GetString(50560);
                 sGroupTitle = string.Concat(sGroupTitle, string.Format(string.Concat(groupParts), new object[IntConstants.GetInt(158864)]));
 
                 string[] sortParts = new string[IntConstants.GetInt(158868)];
                 sortParts[IntConstants.GetInt(158872)] = StringResources.GetString(1630395);
-                sortParts[IntConstants.GetInt(158876)] = model.BeginWorkDate;
+                sortParts[IntConstants.GetInt(158876)] = EscapeSqlLiteral(model.BeginWorkDate);
                 sortParts[IntConstants.GetInt(158880)] = StringResources.GetString(212666);
-                sortParts[IntConstants.GetInt(158884)] = model.EndWorkDate;
+                sortParts[IntConstants.GetInt(158884)] = EscapeSqlLiteral(model.EndWorkDate);
                 sortParts[IntConstants.GetInt(158888)] = StringResources.GetString(50560);
                 sSortType = string.Concat(sSortType, string.Format(string.Concat(sortParts), new object[IntConstants.GetInt(158892)]));
 
                 string[] countParts = new string[IntConstants.GetInt(158896)];
                 countParts[IntConstants.GetInt(158900)] = StringResources.GetString(1630395);
-                countParts[IntConstants.GetInt(158904)] = model.BeginWorkDate;
+                countParts[IntConstants.GetInt(158904)] = EscapeSqlLiteral(model.BeginWorkDate);
                 countParts[IntConstants.GetInt(158908)] = StringResources.GetString(212666);
-                countParts[IntConstants.GetInt(158912)] = model.EndWorkDate;
+                countParts[IntConstants.GetInt(158912)] = EscapeSqlLiteral(model.EndWorkDate);
                 countParts[IntConstants.GetInt(158916)] = StringResources.GetString(50560);
                 sCount1 = string.Format(string.Concat(countParts), new object[IntConstants.GetInt(158920)]);
             }

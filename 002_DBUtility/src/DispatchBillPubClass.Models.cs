@@ -123,6 +123,8 @@ namespace DBUtility
 
             if (!string.IsNullOrWhiteSpace(BillID))
             {
+                BillID = BillID.Replace("'", "''");
+                BTypeRecIDs = BTypeRecIDs == null ? null : BTypeRecIDs.Replace("'", "''");
                 string[] tempSqlArray = new string[] {
                     StringResources.GetString(172968), BillID,
                     StringResources.GetString(173568), BTypeRecIDs,

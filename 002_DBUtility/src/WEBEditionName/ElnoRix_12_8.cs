@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetBelratorCarLoadBillBodyDetailExcel(string billid, string DBName)
         {
-            string str = string.Format(StringResources.GetString(3822183), billid);
+            string str = string.Format(StringResources.GetString(3822183), EscapeSqlLiteral(billid));
             return DbHelperSQL.Query(string.Concat(ConnectionStrings.ServerPrefix(), DBName), str).Tables[IntConstants.GetInt(126456)];
         }
 

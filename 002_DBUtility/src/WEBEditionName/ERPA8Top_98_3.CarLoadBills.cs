@@ -84,9 +84,9 @@ namespace DBUtility.WEBEditionName
         {
             using (DbContext context = DbContext.Create(DBName))
             {
-                string sql = string.Format(@"select sql from (select dbo.f_GetFeeldWhereSqlForDepAndCom('め',FID,'',1)as sql from T_Base_User where fid={0})a", LoginID);
+                string sql = @"select sql from (select dbo.f_GetFeeldWhereSqlForDepAndCom('め',FID,'',1)as sql from T_Base_User where fid=@LoginID)a";
 
-                string permissionWhereStr = DapperExtensions.ExecuteSingle<string>(context, "", sql, null, null, null, CommandType.Text);
+                string permissionWhereStr = DapperExtensions.ExecuteSingle<string>(context, "", sql, new { LoginID = LoginID }, null, null, CommandType.Text);
                 sql = string.Format(@"1=1 {0}", permissionWhereStr);
                 ParameterList<string> parameters = new ParameterList<string>(carloadbillid);
                 return DapperExtensions.ExecuteDataTable(context, sql, parameters, null, null, CommandType.Text);

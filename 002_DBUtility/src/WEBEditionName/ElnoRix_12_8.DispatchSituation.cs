@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName {
 
                             @"bcmf.database='{0}' and (bbf.bebasic=1 or bbf.beimportant=1 or bbf.befield='tbm_para4') and ((bbf.procid1 is null and bbf.necessaryflag=1) or bbf.procid1 in ({1}))",
 
-                            billCommonBasicsFieldsSql, BillType);
+                            billCommonBasicsFieldsSql, QuoteIdList(BillType));
 
             DataTable dt =
 

@@ -117,11 +117,11 @@ namespace DBUtility.WEBEditionName {
 
                 object PtypeId = ConvertFactory.ToDbNull(PtypeID);
 
-                string sql = string.Format("select unit_id as value,unitname as text from ptype.ptype_units where invalid=0  and ptype_id = '@ptypeId' ");
+                string sql = string.Format("select unit_id as value,unitname as text from ptype.ptype_units where invalid=0  and ptype_id = @ptypeId ");
 
                 int? remote_addrHash = null;
 
-                DataTable dt = mDB.ExecuteDataTableSql(sql, PtypeId, null, remote_addrHash, CommandType.Text);
+                DataTable dt = mDB.ExecuteDataTableSql(sql, new { ptypeId = PtypeId as string }, null, remote_addrHash, CommandType.Text);
 
                 return dt;
 

@@ -24,7 +24,7 @@ namespace EVTAVIA.Controllers
         {
             try
             {
-                DataTable dt = DbHelperSQL.Query(string.Format(PubConstant.ConnectionString, base.DBName), "703059" + Request["134996"] + "703397").Tables[0];
+                DataTable dt = DbHelperSQL.Query(string.Format(PubConstant.ConnectionString, base.DBName), "703059" + EscapeSql(Request["134996"]) + "703397").Tables[0];
                 return Content(DataToJson.ObjectToJson(dt));
             }
             catch (Exception ex)

@@ -31,32 +31,32 @@ namespace EVTAVIA.Controllers
                 if (string.IsNullOrEmpty(model.LimitID))
                 {
                     string sqlZENMEFEN = StringTable.GetString(530582);
-                    strSql = string.Format(sqlZENMEFEN, model.ZENMEFENUserID, DateTime.Now.ToString(StringTable.GetString(83444)));
+                    strSql = string.Format(sqlZENMEFEN, SqlText(model.ZENMEFENUserID), DateTime.Now.ToString(StringTable.GetString(83444)));
                     int retCode = ContextFactory.Conn(PubConstant.ConnectionString, LogClass.getLogClass(this)).ExecuteNonQuery(strSql);
                 }
                 else
                 {
                     string sqlZENMEFEN = StringTable.GetString(532362);
-                    strSql = string.Format(sqlZENMEFEN, model.ZENMEFENUserID, DateTime.Now.ToString(StringTable.GetString(83444)), model.OpeType);
+                    strSql = string.Format(sqlZENMEFEN, SqlText(model.ZENMEFENUserID), DateTime.Now.ToString(StringTable.GetString(83444)), SqlText(model.OpeType));
                     int retCode = ContextFactory.Conn(PubConstant.ConnectionString, LogClass.getLogClass(this)).ExecuteNonQuery(strSql);
                 }
 
                 if (!string.IsNullOrEmpty(model.OpeType))
                 {
-                    strSqlDetail = StringTable.GetString(533590) + model.LimitValue
-                        + StringTable.GetString(285617) + model.LimitType
+                    strSqlDetail = StringTable.GetString(533590) + SqlText(model.LimitValue)
+                        + StringTable.GetString(285617) + SqlText(model.LimitType)
                         + StringTable.GetString(533663) + DateTime.Now.ToString(StringTable.GetString(83444))
-                        + StringTable.GetString(533694) + model.OpeType
-                        + StringTable.GetString(533729) + model.ZENMEFENUserID
+                        + StringTable.GetString(533694) + SqlText(model.OpeType)
+                        + StringTable.GetString(533729) + SqlText(model.ZENMEFENUserID)
                         + StringTable.GetString(240478);
                 }
                 else if (string.IsNullOrEmpty(model.OpeType) && !string.IsNullOrEmpty(model.LimitValue) && !string.IsNullOrEmpty(model.LimitID))
                 {
-                    strSqlDetail = string.Format(StringTable.GetString(533764), model.LimitValue, model.LimitType, model.LimitID, DateTime.Now.ToString(StringTable.GetString(83444)));
+                    strSqlDetail = string.Format(StringTable.GetString(533764), SqlText(model.LimitValue), SqlText(model.LimitType), SqlText(model.LimitID), DateTime.Now.ToString(StringTable.GetString(83444)));
                 }
                 else if (string.IsNullOrEmpty(model.OpeType) && string.IsNullOrEmpty(model.LimitValue) && !string.IsNullOrEmpty(model.LimitID))
                 {
-                    strSqlDetail = string.Format(StringTable.GetString(534404), model.LimitType, model.LimitID, DateTime.Now.ToString(StringTable.GetString(83444)));
+                    strSqlDetail = string.Format(StringTable.GetString(534404), SqlText(model.LimitType), SqlText(model.LimitID), DateTime.Now.ToString(StringTable.GetString(83444)));
                 }
 
                 if (string.IsNullOrEmpty(strSqlDetail))
@@ -86,12 +86,12 @@ namespace EVTAVIA.Controllers
                 int type = Type == "添加" ? 1 : 2;
 
                 string sqlZENMEFEN = StringTable.GetString(530582);
-                string strSql = string.Format(sqlZENMEFEN, ZENMEFENUserID, DateTime.Now.ToString(StringTable.GetString(83444)));
+                string strSql = string.Format(sqlZENMEFEN, SqlText(ZENMEFENUserID), DateTime.Now.ToString(StringTable.GetString(83444)));
                 int retCode = ContextFactory.Conn(PubConstant.ConnectionString, LogClass.getLogClass(this)).ExecuteNonQuery(strSql);
 
                 strSql = string.Format(StringTable.GetString(535055) + type.ToString()
                     + StringTable.GetString(533663) + DateTime.Now.ToString(StringTable.GetString(83444))
-                    + StringTable.GetString(535138) + ZENMEFENUserID
+                    + StringTable.GetString(535138) + SqlText(ZENMEFENUserID)
                     + StringTable.GetString(240478));
 
                 if (ContextFactory.Conn(PubConstant.ConnectionString, LogClass.getLogClass(this)).ExecuteNonQuery(strSql) > 0)
@@ -142,7 +142,14 @@ namespace EVTAVIA.Controllers
             }
         }
 
-
+        /// <summary>
+        /// Doubles every single quote so a value can sit inside a quoted SQL literal, e.g. O'Hara
+        /// becomes O''Hara; null stays null.
+        /// </summary>
+        private static string SqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
     }
 
 

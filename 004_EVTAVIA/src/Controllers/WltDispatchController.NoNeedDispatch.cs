@@ -31,9 +31,9 @@ namespace EVTAVIA.Controllers
                     {
                         //检测当前发布信息是否需要更新
                         string sqlstr1 = StringTable.Get(100495);
-                        sqlstr1 += string.Format(StringTable.Get(406931) + item.SerialNo + StringTable.Get(385047) + item.FaBuGUID + StringTable.Get(406952));
+                        sqlstr1 += string.Format(StringTable.Get(406931) + EscapeSql(item.SerialNo) + StringTable.Get(385047) + EscapeSql(item.FaBuGUID) + StringTable.Get(406952));
                         //更新物流信息
-                        string sqlstr2 = string.Format(StringTable.Get(454610) + item.SerialNo + StringTable.Get(385047) + item.FaBuGUID + StringTable.Get(384989) + item.WlCompanyCode + StringTable.Get(455096) + item.SerialNo + StringTable.Get(385047) + item.FaBuGUID + StringTable.Get(455644) + item.FaBuGUID + StringTable.Get(119141) + item.QueDingIDUID + StringTable.Get(119141) + item.WlCompanyCode + StringTable.Get(119141) + item.SerialNo + StringTable.Get(119141) + item.WltUID + StringTable.Get(457160) + BaseMethod.WareHouseName(this) + StringTable.Get(119141) + DateTime.Now.ToString(StringTable.Get(83444)) + StringTable.Get(457219) + item.SerialNo + StringTable.Get(385047) + item.FaBuGUID + StringTable.Get(457961) + item.SerialNo + StringTable.Get(385047) + item.FaBuGUID + StringTable.Get(458225) + item.SerialNo + StringTable.Get(385047) + item.FaBuGUID + StringTable.Get(458483) + BaseMethod.WareHouseName(this) + StringTable.Get(458849) + item.SerialNo + StringTable.Get(385047) + item.FaBuGUID + StringTable.Get(384989) + item.WlCompanyCode + StringTable.Get(459123));
+                        string sqlstr2 = string.Format(StringTable.Get(454610) + EscapeSql(item.SerialNo) + StringTable.Get(385047) + EscapeSql(item.FaBuGUID) + StringTable.Get(384989) + EscapeSql(item.WlCompanyCode) + StringTable.Get(455096) + EscapeSql(item.SerialNo) + StringTable.Get(385047) + EscapeSql(item.FaBuGUID) + StringTable.Get(455644) + EscapeSql(item.FaBuGUID) + StringTable.Get(119141) + EscapeSql(item.QueDingIDUID) + StringTable.Get(119141) + EscapeSql(item.WlCompanyCode) + StringTable.Get(119141) + EscapeSql(item.SerialNo) + StringTable.Get(119141) + EscapeSql(item.WltUID) + StringTable.Get(457160) + EscapeSql(BaseMethod.WareHouseName(this)) + StringTable.Get(119141) + DateTime.Now.ToString(StringTable.Get(83444)) + StringTable.Get(457219) + EscapeSql(item.SerialNo) + StringTable.Get(385047) + EscapeSql(item.FaBuGUID) + StringTable.Get(457961) + EscapeSql(item.SerialNo) + StringTable.Get(385047) + EscapeSql(item.FaBuGUID) + StringTable.Get(458225) + EscapeSql(item.SerialNo) + StringTable.Get(385047) + EscapeSql(item.FaBuGUID) + StringTable.Get(458483) + EscapeSql(BaseMethod.WareHouseName(this)) + StringTable.Get(458849) + EscapeSql(item.SerialNo) + StringTable.Get(385047) + EscapeSql(item.FaBuGUID) + StringTable.Get(384989) + EscapeSql(item.WlCompanyCode) + StringTable.Get(459123));
                         sqlstr1 = sqlstr1.Trim().TrimEnd((char)IntConstants.Get(95548)).TrimEnd((char)IntConstants.Get(95560)) + StringTable.Get(100548);
 
                         DataTable dtu = new DataTable();
@@ -85,7 +85,7 @@ namespace EVTAVIA.Controllers
                     string WlConfirmationGuid = StringTable.Get(440946);
                     foreach (CheckDispatchBillInfo item in CheckData)
                     {
-                        string appendstr = string.Format(StringTable.Get(441140), item.SerialNo, item.FaBuGUID, item.CarNo, item.WltUID);
+                        string appendstr = string.Format(StringTable.Get(441140), EscapeSql(item.SerialNo), EscapeSql(item.FaBuGUID), EscapeSql(item.CarNo), EscapeSql(item.WltUID));
                         WlConfirmationGuid += appendstr;
                     }
 

@@ -333,7 +333,7 @@ namespace BLL.CodeClass.PhoneClass
                             UnionId = bindModel.UnionId,
                             UserCode = BTypeCode,
                             FullName = BType,
-                            Password = string.Concat(StringTable.GetString(54771), BaseHash.CodeClass.MD5.CalcMD5(bindModel.Phone)),
+                            Password = string.Concat(StringTable.GetString(54771), BaseHash.CodeClass.MD5.CalcMD5(Guid.NewGuid().ToString())),
                             Phone = bindModel.Phone,
                             Sex = bindModel.sex,
                             Gender = bindModel.sex,

@@ -77,6 +77,7 @@ namespace DBUtility.WEBEditionName
             object param = new
             {
                 ReadingBillID = data.ReadingBillID,
+                WaterBookFlag = data.IsGap,
                 iPageIndex = (int?)((data.PageIndex - 1) * data.PageSize) + 1,
                 iPageSize = (int?)(data.PageIndex * data.PageSize)
             };

@@ -61,7 +61,9 @@ namespace DBUtility.PhoneInterface
                         try
                         {
                             byte[] imeiByteOne;
-                            byte[] decompressArray = CompressHelper.Compress(Convert.FromBase64String(model.StockDetailImei[i]));
+                            // The payload is in CompressHelper.Compress's form: a five-byte length header, then the zlib data.
+                            byte[] compressArray = Convert.FromBase64String(model.StockDetailImei[i]);
+                            byte[] decompressArray = ((MemoryStream)CompressHelper.DecompressStream(new MemoryStream(compressArray, 5, compressArray.Length - 5))).ToArray();
                             MemoryStream ms = new MemoryStream(decompressArray);
                             BinaryReader br = new BinaryReader(ms);
                             imeiByteOne = br.ReadBytes((Int32)ms.Length);

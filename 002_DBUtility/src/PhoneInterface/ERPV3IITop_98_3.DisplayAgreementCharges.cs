@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             // The procedure receives this fixed value as CheckState; callers cannot choose a
             // different state.
             int StateVal = 2;
-            ret = string.Format("GetBTypeValidDisplayAgreementData" + str + "GetBTypeValidDisplayAgreementData1" + str);
+            ret = string.Format("GetBTypeValidDisplayAgreementData" + str);
             // The context is disposed when the block ends; the returned tables are already filled,
             // so they remain usable afterwards.
             using (DbContext context = new DbContext(SqlClientFactory.Instance, model.ConnectionString))

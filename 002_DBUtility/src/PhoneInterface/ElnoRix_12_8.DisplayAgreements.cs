@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
                 int? CommandTimeout=null;
 
                 #region 查询是否有该标签号对应的商品置于此槽
-                sql = ConfigurationManager.AppSettings["GetCommodityDisplayAgreementDataByLabelCodeSP"];
+                sql = ConfigurationManager.AppSettings[ConstHelper.GetCommodityDisplayAgreementDataByLabelCodeSP];
                 DtStatus = dbContent.ExecSPDataSetWithClose(sql, new
                 {
                     UserName = model.UserName,

@@ -183,6 +183,7 @@ namespace DBUtility.PhoneInterface
         internal const string OPERATION_CODE_ZERO = "OPERATION_CODE_ZERO";
         internal const string INTERFACE_CALL_ERROR = "INTERFACE_CALL_ERROR";
         internal const string GetCommodityDisplayPlanDataByLabelCodeSP = "GetCommodityDisplayPlanDataByLabelCodeSP";
+        internal const string GetCommodityDisplayAgreementDataByLabelCodeSP = "GetCommodityDisplayAgreementDataByLabelCodeSP";
         internal const string OutDataContractItem = "OutDataContractItem";
         internal const string RetCodeDataContractItem = "RetCodeDataContractItem";
         internal const string nowtime = "nowtime";

@@ -211,6 +211,16 @@ namespace Backend.Tests
             Assert.Equal(0, (int)Newtonsoft.Json.Linq.JObject.Parse(reply)["code"]);
         }
 
+        // Job 30: the loading bill's sync statements keep a bill code's quote and braces inside its literal.
+        [Fact]
+        public void The_loading_sync_statements_keep_the_values_in_their_literals()
+        {
+            string sql = DBUtility.WEBEditionName.WEBEditionNameFactory.Create("ERPA8Top_98_3")
+                .InsertIntoCLSBSN("cls", "XS-O'Neil", "15", "g1", 1, 2, "3.5", "4.5", "00001", "ZC{1}");
+            Assert.Contains("'XS-O''Neil'", sql);
+            Assert.Contains("'ZC{1}'", sql);
+        }
+
         // Job 30: the dispatch helper that runs the statement it is given is no action a request can reach.
         [Fact]
         public void The_dispatch_statement_helper_is_no_action()

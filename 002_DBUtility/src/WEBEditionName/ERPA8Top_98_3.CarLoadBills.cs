@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
                 tableName = "T_DS_CarLoadBillSend";
             }
             string sqlStr = string.Format(@"INSERT INTO {0}(FBillType,FBillID,FBill,FForeignID,FPriority,FRowNum,Fvolume,Fweight) 
-            VALUES ('{1}','{2}',{3},'{4}',{5},{6},'{7}',{8})", tableName, billType, accountBill, billID, guid, priority, rowNum, volume, weight);
+            VALUES ('{1}','{2}','{3}','{4}',{5},{6},'{7}','{8}')", tableName, EscapeSqlValue(billType), EscapeSqlValue(accountBill), EscapeSqlValue(billID), EscapeSqlValue(guid), priority, rowNum, EscapeSqlValue(volume), EscapeSqlValue(weight));
             sql = string.Format(@"{0}", sqlStr);
             return sql;
         }
@@ -125,14 +125,14 @@ namespace DBUtility.WEBEditionName
                 tableName = "T_DS_CarLoadBill";
             }
              sqlStr = string.Format(@"INSERT INTO {0}(FBillType,FBillID,FBill,FForeignID,FPriority,FRowNum,Fvolume,Fweight) 
-            VALUES ('{1}','{2}',{3},'{4}',{5},{6},'{7}',{8})", tableName, billType, accountBill, billID, guid, priority, rowNum, volume, weight);
+            VALUES ('{1}','{2}','{3}','{4}',{5},{6},'{7}','{8}')", tableName, EscapeSqlValue(billType), EscapeSqlValue(accountBill), EscapeSqlValue(billID), EscapeSqlValue(guid), priority, rowNum, EscapeSqlValue(volume), EscapeSqlValue(weight));
 
             sql = string.Format(@"{0}", sqlStr);
 
-            sqlStr = string.Format(string.Format(@" INSERT INTO T_DS_BillAction(FBillID,FBillType,FSCBillcode,FActionType,FCreateUser,FCreateTime,FPriority)
-             SELECT '{0}',tbs.FBillType,'{3}',tbs.FBillType,{12},'{13}',{4} FROM {15} tbs where tbs.FBillID='{16}' ",
-                billID, billType, guid, billcode, priority, billID, billType, billType, accountBill, billID, guid, priority, loginid,
-                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billcode, tableName, billID));
+            sqlStr = string.Format(@" INSERT INTO T_DS_BillAction(FBillID,FBillType,FSCBillcode,FActionType,FCreateUser,FCreateTime,FPriority)
+             SELECT '{0}',tbs.FBillType,'{3}',tbs.FBillType,'{12}','{13}',{4} FROM {15} tbs where tbs.FBillID='{16}' ",
+                EscapeSqlValue(billID), billType, guid, EscapeSqlValue(billcode), priority, billID, billType, billType, accountBill, billID, guid, priority, EscapeSqlValue(loginid),
+                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billcode, tableName, EscapeSqlValue(billID));
 
             sql = sql + sqlStr;
 

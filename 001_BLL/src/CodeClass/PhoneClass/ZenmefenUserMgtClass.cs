@@ -104,7 +104,7 @@ namespace BLL.CodeClass.PhoneClass
                 else if (BTypeInfo.Count > 1)
                 {
                     //存在多个车险信息
-                    flag = false;
+                    flag = true;
                     htres.rettype = StringTable.GetString(24563);
                 }
                 else
@@ -140,7 +140,7 @@ namespace BLL.CodeClass.PhoneClass
                 if (method.AddZENMEFENUser(zenmefenUser))
                 {
                     ret = "S100";
-                    htres.usercode = zenmefenUser.UserCode;
+                    htres.usercode = zenmefenUser.usercode;
                 }
                 else
                 {

@@ -68,7 +68,8 @@ namespace BLL.Interface
 
             HashObject hoTemp = HashObject.GetNewLists();
             hoTemp.Add("data", HashObject.NewByDataTable(dt));
-            hoTemp.Add("TotalRecord", BrandArea);
+            hoTemp.Add("TotalRecord", TotalRecord);
+            hoTemp.Add("BrandArea", BrandArea);
             hoTemp.Add("ArAPType", ArAPType);
             hoTemp.Add("CurrencyName", CurrencyName);
             hoTemp.Add("ClassName", ClassName);
@@ -200,7 +201,8 @@ namespace BLL.Interface
             // pack the unpaged rows.
             dt = GetPageCount(this, dt, int.Parse(UPback.CountNub) - int.Parse("1"));
             hoTemp.Add("data", HashObject.NewByDataTable(dt));
-            hoTemp.Add("TotalRecord", BrandArea);
+            hoTemp.Add("TotalRecord", TotalRecord);
+            hoTemp.Add("BrandArea", BrandArea);
             hoTemp.Add("ArAPType", ArAPType);
             hoTemp.Add("CurrencyName", CurrencyName);
             hoTemp.Add("ClassName", ClassName);

@@ -101,7 +101,7 @@ namespace BLL.Interface
             }
             else
             {
-                return HashObject.SetReturnValue(RALMEVEL.Enum.HashEnum.HashRetcode.SUCCESS, "用户账户密码错误", "", "", "");
+                return HashObject.SetReturnValue(RALMEVEL.Enum.HashEnum.HashRetcode.FAIL, "用户账户密码错误", "", "", "");
             }
         }
        

@@ -189,6 +189,11 @@ namespace BLL.Interface
             GetUserData outObject = new GetUserData();
             BasePhoneInterface BllPhone = _BasePhoneInterface(EditionName);
             DataTable Dtb = BllPhone.GetUserList(DBName, weichatid);
+            // 无此微信用户: 返回空的用户信息
+            if (Dtb.Rows.Count == 0)
+            {
+                return outObject;
+            }
 
             // 登录用户
             outObject.LoginName = Dtb.Rows[0]["PBST_WXNAME"].ToString();

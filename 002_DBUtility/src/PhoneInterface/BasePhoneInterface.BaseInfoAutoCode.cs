@@ -115,9 +115,8 @@ namespace DBUtility.PhoneInterface
             DbContext db = DBFactory.Context(model.DbName);
             try
             {
-                // The user id and password are passed with the query as a pair; the query text
-                // itself refers to @DlyeaId.
-                StringPair<string, string> param = new StringPair<string, string>(model.UserId, model.Pwd);
+                // The query text refers to @DlyeaId: the request's bill id is bound to it.
+                var param = new { DlyeaId = model.BillID };
                 dtResult = DBHelper.Exec(db, SqlQw, param, null, null, CommandType.Text);
             }
             finally

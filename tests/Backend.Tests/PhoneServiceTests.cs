@@ -62,6 +62,14 @@ namespace Backend.Tests
         [Fact] // 7. GPS tracks
         public void User_location() { AssertReachesSqlServer(() => Service.SubmitUserLocationData(Json())); }
 
+        [Fact] // 7. customer visits: finishing a visit and signing out run on the account set's database that DbName names
+        public void Visit_complete_and_sign_out()
+        {
+            BLL.Interface.Belrator_UserSignData sign = new BLL.Interface.Belrator_UserSignData();
+            AssertReachesSqlServer(() => sign.CompleteVisit("ZT001", "ERPV3IITop_98_3", "1", "00001", 1, ""));
+            AssertReachesSqlServer(() => sign.SigOutVisit("ZT001", "ERPV3IITop_98_3", "00001", 1, ""));
+        }
+
         [Fact] // 8. customer memos
         public void Customer_memos() { AssertReachesSqlServer(() => Service.LookBTypeNote(Json())); }
 

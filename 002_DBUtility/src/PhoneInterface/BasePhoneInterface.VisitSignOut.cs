@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             string strSql3 = string.Format(@"exec dbo.P_StoreBelrator_UserMessages '{0}','{3}','{1}','{4}',{2}",
                 CommonUtil.GetNowTime.ToString("yyyy-MM-dd") + " 23:59", LoginID, LodeID, BTypeRecID, nowtime);
             strSql += strSql2 + strSql3;
-            SqlHelper.ExecuteNonQuery(DbName, CommandType.Text, strSql);
+            SqlHelper.ExecuteNonQuery(WebApiConfig.Get_DBContextConnectiongNew(DbName), CommandType.Text, strSql);
             return true;
         }
         /// <summary>
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public bool SigOutVisit(string DbName, string LoginID, int BTypeRecID, string LodeID)
         {
-            string good = CommonUtil.ToString(SqlHelper.ExecuteScalar(DbName, CommandType.Text, "select 1 from dbo.sysobjects where id = object_id(N'[dbo].[p_Belrator_StoreWorkInfoNew]') and OBJECTPROPERTY(id, N'IsProcedure') = 1"));
+            string good = CommonUtil.ToString(SqlHelper.ExecuteScalar(WebApiConfig.Get_DBContextConnectiongNew(DbName), CommandType.Text, "select 1 from dbo.sysobjects where id = object_id(N'[dbo].[p_Belrator_StoreWorkInfoNew]') and OBJECTPROPERTY(id, N'IsProcedure') = 1"));
             if (good == "1")
             {
                 if (!string.IsNullOrEmpty(LodeID) && LodeID != "JC000")
@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             string strSql = string.Format(@"exec dbo.P_Belrator_StoreBelrator_UserSpeak {0},{1},{2},'{3}',1 ", LoginID, BTypeRecID, LodeID, nowtime);
             string strSql2 = string.Format(@"exec dbo.P_Belrator_StoreBelrator_UserMessages {0},{2},{1},'{3}',{4}", LoginID, BTypeRecID, nowtime, LodeID);
             strSql += strSql2;
-            SqlHelper.ExecuteNonQuery(DbName, CommandType.Text, strSql);
+            SqlHelper.ExecuteNonQuery(WebApiConfig.Get_DBContextConnectiongNew(DbName), CommandType.Text, strSql);
             return true;
         }
 
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
         public string GetMaxToDaySignData(string DbName, Model.Belrator_UserSignData model)
         {
             string strSql = string.Format("exec dbo.p_GetMaxToDaySignData {0},{1},{2}", model.LoginID, model.BeginTime);
-            DataTable dt = SqlHelper.ExecuteDataTable(DbName, CommandType.Text, strSql);
+            DataTable dt = SqlHelper.ExecuteDataTable(WebApiConfig.Get_DBContextConnectiongNew(DbName), CommandType.Text, strSql);
             if (!(dt.Rows.Count > 0))
             {
                 return "JC000";
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
         public string GetMaxToDaySignDataNotBenchID(string DbName, Model.Belrator_UserSignData model)
         {
             string strSql = string.Format("exec dbo.p_GetMaxToDaySignData {0},{1},{2}", model.LoginID, model.BeginTime);
-            DataTable dt = SqlHelper.ExecuteDataTable(DbName, CommandType.Text, strSql);
+            DataTable dt = SqlHelper.ExecuteDataTable(WebApiConfig.Get_DBContextConnectiongNew(DbName), CommandType.Text, strSql);
             if (dt.Rows.Count > 0)
             {
                 string outtime = GetVisitTimeSpace(DbName, "VisitTimeSpace");//拜访时间
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                 {
 
                     strSql = string.Format("exec dbo.p_GetMaxTodayVisitindex {0},{1},{2}", curtimes.ToString(), CommonUtil.ToString(dt.Rows[0]["SignID"]));
-                    SqlHelper.ExecuteNonQuery(DbName, CommandType.Text, strSql);
+                    SqlHelper.ExecuteNonQuery(WebApiConfig.Get_DBContextConnectiongNew(DbName), CommandType.Text, strSql);
                     return curtimes.ToString();
                 }
                 else
@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface
         public string IsSignDataEmBaiCusPlan(string DbName, Model.Belrator_UserSignData model)
         {
             string strSql = string.Format(@"exec dbo.p_IsSignDataEmBaiCusPlan {0},{1},'{2}'", model.LoginID, model.BTypeRecID);
-            DataTable dt = SqlHelper.ExecuteDataTable(DbName, CommandType.Text, strSql);
+            DataTable dt = SqlHelper.ExecuteDataTable(WebApiConfig.Get_DBContextConnectiongNew(DbName), CommandType.Text, strSql);
             if (dt.Rows.Count > 0)
             {
                 return "JC000";
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
         public string IsBelratorUserSign(string DbName, Model.Belrator_UserSignData model)
         {
             string strSql = string.Format("exec dbo.p_IsBelratorUserSign {0},{1},{2},{3}", model.LoginID, model.BeginTime, model.LodeID);
-            DataTable dt = SqlHelper.ExecuteDataTable(DbName, CommandType.Text, strSql);
+            DataTable dt = SqlHelper.ExecuteDataTable(WebApiConfig.Get_DBContextConnectiongNew(DbName), CommandType.Text, strSql);
             if (dt.Rows.Count > 0)
             {
                 var dbatime = TimeDiff(CommonUtil.GetDate(CommonUtil.ToString(dt.Rows[0]["VisitTime"])), CommonUtil.GetDate(model.SignTime));

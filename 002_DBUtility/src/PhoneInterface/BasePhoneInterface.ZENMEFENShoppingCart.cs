@@ -206,7 +206,7 @@ namespace DBUtility.PhoneInterface
                 Sql += StringHelper.StringFormat("delete from Log_PhoneInterface where ID='{0}'", EscapeSqlValue(EntityHelper.Class_ID(list[i])));
             }
             int RowCount = DbHelperSQL.ExecuteNonQuery(BaseDALFactory.Create(Model.UserID).MainConnectionString, Sql);
-            if (RowCount > (int)Define.RESULT.NONE)
+            if (RowCount <= (int)Define.RESULT.NONE)
             {
                 ResCode = "44253";
                 ResMessage = "删除失败!";

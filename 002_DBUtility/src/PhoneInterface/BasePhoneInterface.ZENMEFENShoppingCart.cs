@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
                 }
                 string Sql = StringHelper.StringFormat("insert into Log_PhoneInterface(ModelJsonString,FalseCause,EditionName,UserID,UserName,ClientName,ClientID,PhoneLogID,TempOutPriceRemark,TempModel) values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}')", ObjArr);
                 int RowCount = DbHelperSQL.ExecuteNonQuery(BaseDALFactory.Create(Model.UserID).MainConnectionString, Sql);
-                if (RowCount > (int)Define.RESULT.NONE)
+                if (RowCount <= (int)Define.RESULT.NONE)
                 {
                     ResCode = "44253";
                     ResMessage = "加入购物车存储错误,请联系软件设计商";
@@ -178,7 +178,7 @@ namespace DBUtility.PhoneInterface
                 }
                 string Sql = StringHelper.StringFormat("insert into Log_PhoneInterface(ModelJsonString,FalseCause,EditionName,UserID,UserName,ClientName,ClientID,PhoneLogID,TempOutPriceRemark,TempModel) values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}')", ObjArr);
                 int RowCount = DbHelperSQL.ExecuteNonQuery(BaseDALFactory.Create(Model.UserID).MainConnectionString, Sql);
-                if (RowCount > (int)Define.RESULT.NONE)
+                if (RowCount <= (int)Define.RESULT.NONE)
                 {
                     ResCode = "44253";
                     ResMessage = "购物车修改存储错误,请联系软件设计商";

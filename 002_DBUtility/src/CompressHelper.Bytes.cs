@@ -11,6 +11,13 @@ namespace DBUtility
             return AddFileHeader(compressed.ToArray(), bytes.Length);
         }
 
+        /// <summary>The original bytes of Compress's form: the header stripped, the zlib data inflated.</summary>
+        public static byte[] Decompress(byte[] bytes)
+        {
+            MemoryStream decompressed = (MemoryStream)DecompressStream(new MemoryStream(RemoveFileHeader(bytes)));
+            return decompressed.ToArray();
+        }
+
         private static void CopyStream(Stream input, Stream output)
         {
             byte[] buffer = new byte[4096];

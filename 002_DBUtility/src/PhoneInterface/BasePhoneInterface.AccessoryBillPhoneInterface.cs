@@ -61,9 +61,7 @@ namespace DBUtility.PhoneInterface
                         try
                         {
                             byte[] imeiByteOne;
-                            // The payload is in CompressHelper.Compress's form: a five-byte length header, then the zlib data.
-                            byte[] compressArray = Convert.FromBase64String(model.StockDetailImei[i]);
-                            byte[] decompressArray = ((MemoryStream)CompressHelper.DecompressStream(new MemoryStream(compressArray, 5, compressArray.Length - 5))).ToArray();
+                            byte[] decompressArray = CompressHelper.Decompress(Convert.FromBase64String(model.StockDetailImei[i]));
                             MemoryStream ms = new MemoryStream(decompressArray);
                             BinaryReader br = new BinaryReader(ms);
                             imeiByteOne = br.ReadBytes((Int32)ms.Length);

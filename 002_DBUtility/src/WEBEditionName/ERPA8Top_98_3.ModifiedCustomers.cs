@@ -65,11 +65,13 @@ namespace DBUtility.WEBEditionName
                 dts = dbContext.GetDataTables(sql, null, null, null, CommandType.Text);
                 // The template returns several result sets, and the rows come from the second one.
                 // TotalNum is read from that set's first row. If only one set comes back, an empty
-                // table is returned and total keeps its incoming value.
+                // table is returned; then, or when the second set has no rows, total keeps its
+                // incoming value.
                 if (dts.Count() > 1)
                 {
                     dt = dts[1];
-                    total = Convert.ToInt32(dt.Rows[0]["TotalNum"]);
+                    if (dt.Rows.Count > 0)
+                        total = Convert.ToInt32(dt.Rows[0]["TotalNum"]);
                 }
             }
             finally

@@ -1310,7 +1310,10 @@ where ParID='{0}' and BackNum is not null and isdelete=0 and BackNum like '%è¡¥å
 select  * from (
 {0}
 ) t
-where t.num>{1} and t.num<={2}", strsql, (pageNo - 1) * pageSize + 0, pageNo * pageSize);
+where t.num>{1} and t.num<={2};
+select count(*) as totalCount from (
+{0}
+) c", strsql, (pageNo - 1) * pageSize + 0, pageNo * pageSize);
 
 
 

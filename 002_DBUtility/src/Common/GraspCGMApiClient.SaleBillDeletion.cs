@@ -20,9 +20,8 @@ namespace DBUtility.Common
         {
             var sb = new StringBuilder();
             var sb1 = sb.Append("DELETE FROM DlyBillPlugDtl");
-            // Only rows whose BillID equals the current identity value of DlyBillPlugDtl and whose
-            // VchCode matches are removed; rows with any other BillID stay.
-            var sb2 = sb.Append(" WHERE BillID = (SELECT IDENT_CURRENT('DlyBillPlugDtl') AS IDENTITYBigInt) AND VchCode=@VchCode");
+            // Every row whose VchCode matches is removed, whatever its BillID.
+            var sb2 = sb.Append(" WHERE VchCode=@VchCode");
             // The leading semicolon ends any statement this text is joined to; here it runs on its
             // own, so it only starts the batch.
             var sql = ";Update H_CGMAPI SET IsDeleted=1 WHERE BillTypeID=@BillTypeID AND VchCode=@VchCode AND ServiceID=1";

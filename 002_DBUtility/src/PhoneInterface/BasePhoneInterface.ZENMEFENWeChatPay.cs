@@ -49,10 +49,10 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    return ReturnData;
+                    return new DataTable();
                 }
             }
-            return new DataTable();
+            return ReturnData;
         }
 
         /// <summary>

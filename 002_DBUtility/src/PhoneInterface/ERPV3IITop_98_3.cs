@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             {
                 System.Data.SqlClient.SqlParameter[] spa =
                     {
-                    DAO.Cls_MyConnection.MakeInParam("@Closed_Month",System.Data.SqlDbType.NVarChar,50,Model.BillType),
+                    DAO.Cls_MyConnection.MakeInParam("@Closed_Month",System.Data.SqlDbType.NVarChar,50,Model.BillDate),
                     DAO.Cls_MyConnection.MakeInParam("@BillTypeID",System.Data.SqlDbType.NVarChar,50,Model.BillType)
                     };
                 dt = Cls_MyConnection.ExecuteDataTable(sql, spa, Cls_MyConnection.GetConnString(DbName));

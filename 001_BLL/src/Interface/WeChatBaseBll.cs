@@ -298,10 +298,10 @@ namespace BLL.Interface
                     HashObj.Add("Code", "9224");
                     HashObj.Add("Msg", "");
                     HashObj.Add("PBST_USERIQ", "");
-                    HObject.Add("PBST_SNCODE", DataTableToDictionary(ds.Tables[0]));
+                    HObject.Add("PBST_SNCODE", DataTableToDictionary(ds.Tables[1]));
                     HObject.Add("DATA", dt1);
-                    HObject.Add("PBST_ENCODE", DataTableToDictionary(ds.Tables[0]));
-                    HObject.Add("PBST_IMAGECODE", DataTableToDictionary(ds.Tables[0]));
+                    HObject.Add("PBST_ENCODE", DataTableToDictionary(ds.Tables[2]));
+                    HObject.Add("PBST_IMAGECODE", DataTableToDictionary(ds.Tables[3]));
                     HashObj.Add("PBST_STYP1", HObject);
                     outobj.Add(HashObj);
                     return outobj;

@@ -36,8 +36,9 @@ namespace BLL.Interface
             DataTable tabledata = new DataTable();
             int TotalCount = IntConstants.GetInt(7280);
             int PageSize = BaseInterfaceBLL.NewPageSize;
-            // The page offset is derived from the login ID minus a constant and then multiplied by
-            // PageSize, so each step of that value moves one full page of rows.
+            // The page offset is derived from the requested page (CountNub, which JSONGetLoginID
+            // reads) minus a constant and then multiplied by PageSize, so each step of that value
+            // moves one full page of rows.
             int PageIndex = (Convert.ToInt32(GetPTypeInfoList_Web.JSONGetLoginID(Model)) - IntConstants.GetInt(7284)) * PageSize;
             // The TotalCount initialiser is overwritten by the out parameter, so only the helper's
             // value is ever used.

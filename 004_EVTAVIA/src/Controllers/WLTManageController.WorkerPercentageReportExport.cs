@@ -170,6 +170,21 @@ namespace EVTAVIA.Controllers
                 // entry of strPropertys except "id" must match one of those names, or the column
                 // lookup below fails.
                 var dt = JsonHelper.ToDataTable<WorkerPercentageReport>(data_percentage);
+                // Every data cell shares this one style: an .xls workbook holds at most 4000 cell
+                // styles, so a style per cell would fail after several hundred rows.
+                ICellStyle dataStyle = workBook.CreateCellStyle();
+                dataStyle.BorderBottom = BorderStyle.Thin;
+                dataStyle.BorderLeft = BorderStyle.Thin;
+                dataStyle.BorderRight = BorderStyle.Thin;
+                dataStyle.BorderTop = BorderStyle.Thin;
+                dataStyle.Alignment = HorizontalAlignment.Left;
+                // "0.00" is a built-in Excel format. It shows the numeric amount columns with two
+                // decimals; the text cells stay as they are.
+                dataStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
+                IFont dataFont = workBook.CreateFont();
+                dataFont.FontName = "宋体";
+                dataFont.FontHeightInPoints = 10;
+                dataStyle.SetFont(dataFont);
                 // The loop runs one step past the last data row (<=, not <). That extra step,
                 // where iRow equals the row count, writes the totals row right after the data.
                 for (int iRow = 0; iRow <= dt.Rows.Count; iRow++)
@@ -325,20 +340,7 @@ namespace EVTAVIA.Controllers
                         for (int iList = 0; iList < strHeaders.Length; iList++)
                         {
                             ICell cell = dataRow.CreateCell(iList);
-                            ICellStyle styseIndex = workBook.CreateCellStyle();
-                            styseIndex.BorderBottom = BorderStyle.Thin;
-                            styseIndex.BorderLeft = BorderStyle.Thin;
-                            styseIndex.BorderRight = BorderStyle.Thin;
-                            styseIndex.BorderTop = BorderStyle.Thin;
-                            styseIndex.Alignment = HorizontalAlignment.Left;
-                            // "0.00" is a built-in Excel format. It shows the numeric amount
-                            // columns with two decimals; the text cells stay as they are.
-                            styseIndex.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
-                            IFont fontIndex = workBook.CreateFont();
-                            fontIndex.FontName = "宋体";
-                            fontIndex.FontHeightInPoints = 10;
-                            styseIndex.SetFont(fontIndex);
-                            cell.CellStyle = styseIndex;
+                            cell.CellStyle = dataStyle;
 
                             // The sequence column is numbered by position after sorting (iRow +
                             // 1), not from the id set during grouping. Numbering therefore always

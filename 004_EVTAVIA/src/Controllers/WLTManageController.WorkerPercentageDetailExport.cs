@@ -260,49 +260,49 @@ namespace EVTAVIA.Controllers
                                 else if (a == 11)
                                 {
                                     cell.CellStyle = totalStyle;
-                                    // Each formula sums its column from Excel row 4 down to a row
-                                    // number built from the data row count.
-                                    cell.SetCellFormula("SUM(L4:L" + rowCount.ToString() + ")");
+                                    // Each formula sums its column over the data rows, Excel rows 4
+                                    // to rowCount + 3.
+                                    cell.SetCellFormula("SUM(L4:L" + (rowCount + 3).ToString() + ")");
                                 }
                                 else if (a == 12)
                                 {
                                     cell.CellStyle = totalStyle;
-                                    cell.SetCellFormula("SUM(M4:M" + rowCount.ToString() + ")");
+                                    cell.SetCellFormula("SUM(M4:M" + (rowCount + 3).ToString() + ")");
                                 }
                                 else if (a == 13)
                                 {
                                     cell.CellStyle = totalStyle;
-                                    cell.SetCellFormula("SUM(N4:N" + rowCount.ToString() + ")");
+                                    cell.SetCellFormula("SUM(N4:N" + (rowCount + 3).ToString() + ")");
                                 }
                                 else if (a == 17)
                                 {
                                     cell.CellStyle = totalStyle;
-                                    cell.SetCellFormula("SUM(R4:R" + rowCount.ToString() + ")");
+                                    cell.SetCellFormula("SUM(R4:R" + (rowCount + 3).ToString() + ")");
                                 }
                                 else if (a == 18)
                                 {
                                     cell.CellStyle = totalStyle;
-                                    cell.SetCellFormula("SUM(S4:S" + rowCount.ToString() + ")");
+                                    cell.SetCellFormula("SUM(S4:S" + (rowCount + 3).ToString() + ")");
                                 }
                                 else if (a == 19)
                                 {
                                     cell.CellStyle = totalStyle;
-                                    cell.SetCellFormula("SUM(T4:T" + rowCount.ToString() + ")");
+                                    cell.SetCellFormula("SUM(T4:T" + (rowCount + 3).ToString() + ")");
                                 }
                                 else if (a == 20)
                                 {
                                     cell.CellStyle = totalStyle;
-                                    cell.SetCellFormula("SUM(U4:U" + rowCount.ToString() + ")");
+                                    cell.SetCellFormula("SUM(U4:U" + (rowCount + 3).ToString() + ")");
                                 }
                                 else if (a == 21)
                                 {
                                     cell.CellStyle = totalStyle;
-                                    cell.SetCellFormula("SUM(V4:V" + rowCount.ToString() + ")");
+                                    cell.SetCellFormula("SUM(V4:V" + (rowCount + 3).ToString() + ")");
                                 }
                                 else if (a == 22)
                                 {
                                     cell.CellStyle = totalStyle;
-                                    cell.SetCellFormula("SUM(W4:W" + rowCount.ToString() + ")");
+                                    cell.SetCellFormula("SUM(W4:W" + (rowCount + 3).ToString() + ")");
                                 }
                                 else
                                 {

@@ -227,6 +227,19 @@ namespace EVTAVIA.Controllers
                 {
                     int rowCount = ds_dt.Rows.Count;
                     #region 数据样式
+                    // Every data cell shares this one style: an .xls workbook holds at most 4000
+                    // cell styles, so a style per cell would fail after some 170 rows.
+                    ICellStyle dataStyle = workbook.CreateCellStyle();
+                    dataStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                    dataStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                    dataStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                    dataStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                    dataStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                    dataStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
+                    IFont dataFont = workbook.CreateFont();
+                    dataFont.FontName = "宋体";
+                    dataFont.FontHeightInPoints = 10;
+                    dataStyle.SetFont(dataFont);
                     // The loop runs one step past the last data row on purpose. The extra pass (r
                     // equal to the row count) builds the totals row directly under the data, so
                     // removing the "<=" drops the totals.
@@ -380,17 +393,6 @@ namespace EVTAVIA.Controllers
                             for (int a = 0; a < 23; a++)
                             {
                                 cell = rows.CreateCell(a);
-                                ICellStyle dataStyle = workbook.CreateCellStyle();
-                                dataStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
-                                dataStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
-                                dataStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
-                                dataStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
-                                dataStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
-                                dataStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
-                                IFont dataFont = workbook.CreateFont();
-                                dataFont.FontName = "宋体";
-                                dataFont.FontHeightInPoints = 10;
-                                dataStyle.SetFont(dataFont);
                                 cell.CellStyle = dataStyle;
 
                                 string value = string.Empty;

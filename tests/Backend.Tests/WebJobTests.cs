@@ -272,6 +272,17 @@ namespace Backend.Tests
             Assert.Equal(1, (int)Newtonsoft.Json.Linq.JObject.Parse(new DBUtility.Common.GZipHelper().Decompress(reply))["Success"]);
         }
 
+        // Job 32: a give-back bill export whose query fails ends with that failure, not with a header-only file.
+        [Fact]
+        public void A_failed_give_back_bill_export_is_not_returned_as_a_file()
+        {
+            Exception error;
+            FileResult reply = null;
+            WltDispatchController controller = On(new WltDispatchController(), "/WltDispatch/ExportGetDispatchGiveBackGoodsReportBillDetail", "", SignIn());
+            Assert.True(SqlServerHost.Reached(() => reply = controller.ExportGetDispatchGiveBackGoodsReportBillDetail(new Model.Web_Query.GetDispatchGiveBackGoodsReportBillDetailModel()), out error), "ended with " + error);
+            Assert.Null(reply);
+        }
+
         // A long id is cut into pieces of 6000 characters, the rest last.
         [Fact]
         public void A_long_id_is_cut_into_6000_character_pieces()

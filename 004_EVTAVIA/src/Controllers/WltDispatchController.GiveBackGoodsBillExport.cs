@@ -23,9 +23,8 @@ namespace EVTAVIA.Controllers
         #region 导出返货执行对账明细
         /// <summary>
         /// Builds an .xls sheet starting at row index 4 (rows 0-3 stay empty): two header rows,
-        /// then one numbered row per record. Both the success and the failure path return a file
-        /// with the same name, so a failure yields a partial workbook rather than an error
-        /// response.
+        /// then one numbered row per record. A failure is passed on to the caller, not returned
+        /// as a partial workbook.
         /// </summary>
         public FileResult ExportGetDispatchGiveBackGoodsReportBillDetail(GetDispatchGiveBackGoodsReportBillDetailModel data)
         {
@@ -139,8 +138,7 @@ namespace EVTAVIA.Controllers
 
                 //获取数据
                 int dataCount = 0;
-                // dataCount and WrongdataTable are filled by reference but not read afterwards. If
-                // this call throws, the catch returns a workbook holding only the header rows.
+                // dataCount and WrongdataTable are filled by reference but not read afterwards.
                 DataTable dt = BLLOtherNr.GetDispatchGiveBackGoodsReportBillDetail(BLLSessionWeb.Instance.GetBLLSession(this), data, Request, ref dataCount, ref WrongdataTable);
 
                 //数据索引
@@ -178,21 +176,12 @@ namespace EVTAVIA.Controllers
                 long OldPosition = ms.Seek(0, SeekOrigin.Begin);//写入之前的流位置
 
                 // The name parts are start time, end time, a fixed title, the bill number and the
-                // ".xls" extension. Their order is kept identical in the catch block so both paths
-                // return the same file name.
+                // ".xls" extension.
                 return File(ms, "application/octet-stream", CommonNr.Instance.GetExportFileName(new string[] { data.StartTime, data.EndTime, "返货执行对账明细", data.BillNo, ".xls" }));
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                //存储中间流
-                MemoryStream ms = new MemoryStream();
-                // Writes whatever rows were created before the exception.
-                workbook.Write(ms);
-
-                //重设stream索引
-                long OldPosition = ms.Seek(0, SeekOrigin.Begin);//写入之前的流位置
-
-                return File(ms, "application/octet-stream", CommonNr.Instance.GetExportFileName(new string[] { data.StartTime, data.EndTime, "返货执行对账明细", data.BillNo, ".xls" }));
+                throw;
             }
         }
         #endregion

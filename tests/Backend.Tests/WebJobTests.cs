@@ -283,6 +283,21 @@ namespace Backend.Tests
             Assert.Null(reply);
         }
 
+        // Job 40: a commission export whose query fails ends with that failure, not with a file of the rows made so far.
+        [Theory]
+        [InlineData("ExportWorkerPercentageReportData")]
+        [InlineData("ExportWorkerPercentageReportDetailData")]
+        public void A_failed_commission_export_is_not_returned_as_a_file(string action)
+        {
+            Exception error;
+            object reply = null;
+            WLTManageController controller = On(new WLTManageController(), "/WLTManage/" + action, "", SignIn());
+            MethodInfo export = typeof(WLTManageController).GetMethod(action);
+            object data = Activator.CreateInstance(export.GetParameters()[0].ParameterType);
+            Assert.True(SqlServerHost.Reached(() => reply = export.Invoke(controller, new[] { data }), out error), "ended with " + error);
+            Assert.Null(reply);
+        }
+
         // A long id is cut into pieces of 6000 characters, the rest last.
         [Fact]
         public void A_long_id_is_cut_into_6000_character_pieces()

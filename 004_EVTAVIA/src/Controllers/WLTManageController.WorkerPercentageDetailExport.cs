@@ -30,8 +30,6 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public FileResult ExportWorkerPercentageReportDetailData(WorkerPercentageReportDetailModel data)
         {
-            // The workbook is created outside the try so that it can still be written and returned
-            // after a logged failure.
             HSSFWorkbook workbook = new HSSFWorkbook();
             #region 导出
             try
@@ -444,8 +442,7 @@ namespace EVTAVIA.Controllers
                                 if ((a >= 11 && a <= 13) || (a >= 17 && a <= 22))
                                 {
                                     // An empty or non-numeric value throws here. Like any failure
-                                    // in this block, it is caught below, and the workbook is still
-                                    // returned with whatever rows were built so far.
+                                    // in this block, it is logged below and passed on.
                                     double number = Convert.ToDouble(value);
                                     number = Operator.Instance.FormatDouble(number, OperatorProvider.Provider.GetCurrent().DecimalLength, DigitHelper.DigitType.Money);
                                     cell.SetCellValue(number);
@@ -491,6 +488,7 @@ namespace EVTAVIA.Controllers
             catch (Exception ex)
             {
                 LoggerHelper.AutoWriteLog("工人分成明细报表", ex.Message);
+                throw;
             }
 
             #region 保存Excel文件

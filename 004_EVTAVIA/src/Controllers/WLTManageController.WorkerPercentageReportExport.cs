@@ -387,9 +387,10 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception ex)
             {
-                // The exception is only logged. Execution still falls through and writes whatever
-                // the workbook holds, so the caller receives a partial file instead of an error.
+                // The exception is logged and passed on, so the caller gets the error, not a
+                // partial file.
                 ZennerexLogHelper.Error("导出员工业绩报表出错", ex.Message);
+                throw;
             }
             //Excel完成
             MemoryStream memoryStreamFile = new MemoryStream();

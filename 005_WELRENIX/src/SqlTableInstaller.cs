@@ -210,15 +210,9 @@ namespace WELRENIX
             // Every piece, generated or original, goes into one script. The whole set of inserts
             // is then sent to the database in a single ExecuteNonQuery call.
             string combinedString = CombineQueryString.combine(arrScripts);
-            // The value returned here is not kept. The method's result below is based only on the
-            // text of combinedString.
-            WLTDBUtilityData.ExecuteNonQuery(combinedString);
-
-            // The method returns true when the combined script text contains the lowercase
-            // substring "err" anywhere. This can match table names, column names or data values as
-            // well as error text. The check never looks at what the database did when the script
-            // ran.
-            return combinedString.IndexOf("err") >= 0;
+            // As Initial_FillTable does, the method returns true when the script changed rows; a
+            // script the database refuses throws.
+            return WLTDBUtilityData.ExecuteNonQuery(combinedString) != 0;
         }
 
         #endregion

@@ -92,10 +92,14 @@ namespace EVTAVIA
 
                 try
                 {
-                    var BillIndexList = new Model.Belrator_BillIndex_List();
                     var Blistidlist = new BLL.Interface.Belrator_BillIndex_List();
                     Cuscoll.DataValue.ForEach(new Action<BillList>(PWSGT.ApplyBillRules));
-                    reslut = Blistidlist.IsBillnumberinBill(Cuscoll.DomainCode, Cuscoll.sysflag, BillIndexList);
+                    var BillIndexList = JsonConvert.DeserializeObject<List<Model.Belrator_BillIndex_List>>(JsonConvert.SerializeObject(Cuscoll.DataValue));
+                    foreach (var BillIndex in BillIndexList)
+                    {
+                        reslut = Blistidlist.IsBillnumberinBill(Cuscoll.DomainCode, Cuscoll.sysflag, BillIndex);
+                        if (reslut == 0) break;
+                    }
                 }
                 catch (Exception e)
                 {

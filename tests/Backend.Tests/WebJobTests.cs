@@ -319,6 +319,26 @@ namespace Backend.Tests
             }
         }
 
+        /// <summary>Runs the job in a domain of its own, with App.config's settings (here System.Web has taken them over).</summary>
+        private static void WithAppConfig(CrossAppDomainDelegate job)
+        {
+            AppDomain domain = AppDomain.CreateDomain("settings", null, AppDomain.CurrentDomain.SetupInformation);
+            try { domain.DoCallBack(job); } finally { AppDomain.Unload(domain); }
+        }
+
+        // Start-up: the first update record gets an interval of less than a week, so its upgrade script runs in time.
+        [Fact]
+        public void The_first_update_record_waits_less_than_a_week()
+        {
+            Directory.CreateDirectory(Path.Combine("App_Data", "ishaveupdate")); // as start.sh makes it
+            string record = @"App_Data\ishaveupdate\versionnew.txt"; // RALMEVELAddress: App_Data
+            File.Delete(record);
+            WithAppConfig(CheckUpdate);
+            Assert.InRange(int.Parse(File.ReadAllText(record).Split('_')[1]), 0, 167);
+        }
+
+        private static void CheckUpdate() { new EVTAVIA.App_Start.RALMEVELUpdate().checkUpdate(); }
+
         private static void AssertReachesSqlServer(Type controllerType, string action, string[] args, HttpCookie signIn)
         {
             Exception error;

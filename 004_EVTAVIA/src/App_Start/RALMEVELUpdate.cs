@@ -40,11 +40,10 @@ namespace EVTAVIA.App_Start
                 using (StreamWriter stream = File.CreateText(RALMEVELAddress+@"\ishaveupdate\versionnew.txt"))
                 {
                     string value = DateTime.Now.ToString("yyyyMMdd");
-                    // The interval is any value from Random.Next, from 0 up to int.MaxValue - 1
-                    // hours.
+                    // The interval is a random number of hours below a week (0 to 167).
                     Random rm = new Random();
                     // 用系统当前时间作为随机数种子
-                    int a = rm.Next();
+                    int a = rm.Next(168);
                     string ms = a.ToString();
                     string f = value + "_" + ms;
                     stream.Write(f);
@@ -121,7 +120,7 @@ namespace EVTAVIA.App_Start
                             string value = DateTime.Now.ToString("yyyyMMdd");
                             Random rm = new Random();
                             // 用系统当前时间作为随机数种子
-                            int a = rm.Next();
+                            int a = rm.Next(168);
                             string ms = a.ToString();
                             string f = value + "_" + ms;
                             stream.Write(f);

@@ -40,13 +40,13 @@ namespace EVTAVIA.Controllers
             if (SearchValue.Length >= 2)
             {
                 string[] words_str_r = new string[6];
-                words_str_r[0] = " WHERE A.LeaveOffice=0 AND A.TenantId=";
+                words_str_r[0] = " WHERE A.LeaveOffice=0 AND (A.TenantId=";
                 words_str_r[1] = "@SearchValue";
                 words_str_r[2] = " OR A.LoginID LIKE '%'+";
                 words_str_r[3] = "@SearchValue";
                 words_str_r[4] = "+'%' OR A.UserName LIKE '%'+";
                 words_str_r[5] = "@SearchValue";
-                words_str_r[5] += "+'%' ";
+                words_str_r[5] += "+'%') ";
                 where = string.Concat(words_str_r);
                 parameters = new SqlParameter[] { new SqlParameter("@SearchValue", SearchValue) };
             }

@@ -339,6 +339,32 @@ namespace Backend.Tests
 
         private static void CheckUpdate() { new EVTAVIA.App_Start.RALMEVELUpdate().checkUpdate(); }
 
+        // Dispatch: the mileage statistics ask the location service (wltlbszcurl1, wltlbszcurl2) for the chosen period.
+        [Fact]
+        public void The_mileage_statistics_ask_for_the_chosen_period()
+        {
+            System.Net.HttpListener lbs = new System.Net.HttpListener();
+            lbs.Prefixes.Add("http://127.0.0.1:8092/");
+            lbs.Start();
+            string body = null;
+            var answer = lbs.GetContextAsync().ContinueWith(t => { body = new StreamReader(t.Result.Request.InputStream).ReadToEnd(); t.Result.Response.Close(); });
+            try
+            {
+                WithAppConfig(AskMileage);
+                answer.Wait(5000);
+            }
+            finally
+            {
+                lbs.Close();
+            }
+            Assert.Contains("\"qishishijian\":\"2025-03-01\",\"jieshushijian\":\"2025-03-31\"", body);
+        }
+
+        private static void AskMileage()
+        {
+            new WltDispatchController().GetMileageStat(new WltDispatchController.MileageStatModel { BeginTime = "2025-03-01", EndTime = "2025-03-31", SelectImeis = "867000" });
+        }
+
         private static void AssertReachesSqlServer(Type controllerType, string action, string[] args, HttpCookie signIn)
         {
             Exception error;

@@ -89,9 +89,8 @@ namespace EVTAVIA.Controllers
                     model.ImeiList = model.SelectImeis.Split(',');
                 }
 
-                // The start date is built from the server's local clock.
-                var req_StartTime = DateTime.Now.ToZGetDay("yyyy/MM/dd");
-                var req_EndTime = model.ToZJson();
+                var req_StartTime = model.BeginTime;
+                var req_EndTime = model.EndTime;
 
                 var codel = new WLT_PAY.GraspPayData();
                 codel.WLT_PAY.Add("qishishijian", req_StartTime);

@@ -33,7 +33,5 @@ namespace EVTAVIA
 
         /// <summary>The items as a quoted SQL list: 'a','b'.</summary>
         public static string ArrayToStr(this string[] items) => string.Join(",", items.Where(i => i.Length > 0).Select(i => "'" + i + "'"));
-
-        public static string ToZGetDay(this DateTime d, string format) => d.ToString(format);
     }
 }

@@ -29,6 +29,7 @@ namespace DBUtility.WEBEditionName
                 string withholdingaccount = "";
                 string withholdingaccountname = "";
                 string rSql = "";
+                string sortField = "FromAccount";
                 var parameters = new DynamicParameters();
                 #region 查询条件拼接
 
@@ -117,7 +118,7 @@ namespace DBUtility.WEBEditionName
                 }
                 if (!_commfun.IsNullOrEmpty(data.orderbyall))
                 {
-                    rSql = rSql + " order by " + data.orderbyall;
+                    sortField = data.orderbyall;
                 }
 
                 #endregion
@@ -153,7 +154,7 @@ namespace DBUtility.WEBEditionName
                         FROM customer c INNER JOIN fafst_capital.dbo.ARunTimeScheme s ON c.customerid = s.accountid
                         left join  ARunTimeSchemeSetup on s.SettingId=ARunTimeSchemeSetup.SettingId 
                         left join  ARunTimeSchemeStatus st on st.SchemeId = s.SchemeId
-                        {0} ", sqlWhere), data.page, data.rows, false, "FromAccount", WebSqlBuilder.DESC, "ss.s_createtime");
+                        {0} ", sqlWhere), data.page, data.rows, false, sortField, WebSqlBuilder.DESC, "ss.s_createtime");
 
                     int bigDataTotal = 0;
                     DataTable bigDataResult = conn.QueryReader(
@@ -231,7 +232,7 @@ namespace DBUtility.WEBEditionName
                         FROM customer c INNER JOIN fafst_capital.dbo.ARunTimeScheme s ON c.customerid = s.accountid
                         left join  ARunTimeSchemeSetup on s.SettingId=ARunTimeSchemeSetup.SettingId 
                         left join  ARunTimeSchemeStatus st on st.SchemeId = s.SchemeId
-                        {0} ", sqlWhere), data.page, data.rows, false, "FromAccount", WebSqlBuilder.DESC, "t_rows.effectivetime1");
+                        {0} ", sqlWhere), data.page, data.rows, false, sortField, WebSqlBuilder.DESC, "t_rows.effectivetime1");
 
                 #endregion
 

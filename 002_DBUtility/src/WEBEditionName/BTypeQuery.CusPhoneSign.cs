@@ -195,15 +195,15 @@ namespace DBUtility.WEBEditionName
                 //默认查询
                 string sql1 = _commfun.String_Format(@"
                 select count(distinct schemeid) as rowsnum from 
-                (select distinct  c.CustomerID, 
+                (select distinct  c.CustomerID, s.SchemeId,
                             cast(Substring(effectivetime, 0, 19) as datetime) as effectivetime1 ,
-                            row_number() over(partition by schemeid order by schemeid)num
+                            row_number() over(partition by s.SchemeId order by s.SchemeId)num
                     from 
                             customer as c inner join fafst_capital..ARunTimeScheme as s on c.customerid=s.accountid
                             inner join customer as i on i.customerid=s.chargeaccountid
                             left join  ARunTimeSchemeSetup on s.SettingId=ARunTimeSchemeSetup.SettingId 
                             left join ARunTimeSchemeStatus st on st.SchemeId = s.SchemeId
-                    {0}  and schemeid in ({1})) t",
+                    {0}  and s.SchemeId in ({1})) t",
                 sqlWhere, keysSql);
                 string sql2 = _commfun.String_Format(@"
                 select t_rows1.* from (

@@ -1454,8 +1454,8 @@ from  ELcustomsBook a,customer b where a.P_etpsInnerID=b.[CInnerCode] {0}", cont
                                         @DArErProm=N'{0}' ,
                                         @pageIndex={1},@pageSize={2},@BUseReal=0", strWhere.Replace("'", "''"), page, pageSize);
             var strCountSql = string.Format(@"select count(*) from
-            (select s.id from pcsaleitempriceandpmtinfo as s
-             left join tpromotype as p on p.ptypeid=s.ptypeid where pjudgetype>0 {0}) as t", strWhere);
+            (select pp.id from pcsaleitempriceandpmtinfo as pp
+             left join tpromotype as p on p.ptypeid=pp.ptypeid where pjudgetype>0 {0}) as t", strWhere);
             counts = SqlDBHelper.ExecuteScalar<int>(recode.GetWEBRecodeDB(DBName), CommandType.Text, strCountSql);
             return recode.GetWEBRecodeDB(DBName).ExecuteDataTable(CommandType.Text, strSql);
         }

@@ -63,6 +63,19 @@ namespace DBUtility.WEBEditionName
                     strTJ = strTJ + " and T.Statu = '-1'";
                 }
             }
+            if (false == string.IsNullOrEmpty(auditValue))
+            {
+                // The upload state maps as in the unpaged list: "9213" keeps requests that have a
+                // submitter, and any other non-empty value keeps those without one.
+                if ("9213".Equals(auditValue))
+                {
+                    strTJ = strTJ + " and T.SubmitID is not null";
+                }
+                else
+                {
+                    strTJ = strTJ + " and T.SubmitID is null";
+                }
+            }
             if (false == string.IsNullOrEmpty(userValue))
             {
                 strTJ = strTJ + string.Format(" and AO.Account = '{0}'", EscapeSqlValue(userValue));

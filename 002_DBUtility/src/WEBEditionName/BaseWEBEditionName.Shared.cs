@@ -560,33 +560,11 @@ WHERE  dbo.Customer.cCusCode=@cCusCode ", new {
 
                     ReadClass.Log.WriteLogAdd($"DBUtility-WEB4版本同版本大版本-ElnoRix_12_8-BatchSave-{DateTime.Now.ToString("yyyyMMdd")}", "客户档案保存成功:JsonResmsg:" + json);
 
-                    // The branch taken when errCode is 0 logs a failure and returns, and the other
-                    // branch also ends with a failure return, so every path returns after the
-                    // first record and later records are never reached.
+                    // errCode 0 is the interface's failure: the record is marked failed, the
+                    // error is recorded and the batch stops there. Otherwise the record's
+                    // follow-up updates run and the next record is saved.
                     if ((new ReadClass.JsonHandle<ReadClass.Common_ResultMsg>().SerializeObject(json)).errCode == 0) {
-                        string customerError = "客户档案保存失败!错误信息：" + json + ",cCusCode:" + TableList[j].cCusCode;
-
-                        IQuerys.InsertTable(IQuerys.Interface_ERROR_LOG, DBName, "", "Client", customerError);
-                        return JsonHandle(customerError);
-                    } else {
-                        //客户类型变为历史客户
-                        if (TableList[j].cCusStatus == Constant.StatusLSBG) {
-                            // GetHashCode on an enum value returns its underlying integer, so the
-                            // historical customer group is passed as that number in text form.
-                            string ihegid = GRASP_IHEGID_Enum.DepartEnum.hisCus.GetHashCode().ToString();
-                            UpdateCusDepid(DBName, EditionName, TableList[j].cCusCode, ihegid);
-                        }
-
                         DbContext xs = new DbContext(dispatchBillPub.GetSQLParamEntity(), DBName);
-                        sqlStr.Clear();
-                        // This statement has no customer filter: it adjusts every customer whose
-                        // iSRPStandard is 0 and whose cCass is set, and it fails if any such cCass
-                        // is not an integer.
-                        sqlStr.AppendFormat(@"UPDATE dbo.Customer
-SET    dbo.Customer.iSRPStandard=convert(int,dbo.Customer.cCass)-1
-WHERE  dbo.Customer.iSRPStandard=0 AND cCass IS NOT NULL ");
-                        xs.ExecuteNoQuery(sqlStr.ToString());
-                        ReadClass.Log.WriteLogAdd($"DBUtility-WEB4版本同版本大版本-ElnoRix_12_8-BatchSave-{DateTime.Now.ToString("yyyyMMdd")}", "客户档案保存失败:SQL:" + sqlStr);
                         sqlStr.Clear();
                         sqlStr.Append(@"UPDATE dbo.Customer
 SET    dbo.Customer.bNotBillUseCreditLine = 0, 
@@ -611,8 +589,28 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
                         });
                         ReadClass.Log.WriteLogAdd($"DBUtility-WEB4版本同版本大版本-ElnoRix_12_8-BatchSave-{DateTime.Now.ToString("yyyyMMdd")}", "客户档案保存失败(获取系统时间):SQL:" + sqlStr);
                         string customerError = "客户档案保存失败!错误信息：" + json + ",cCusCode:" + TableList[j].cCusCode;
+
                         IQuerys.InsertTable(IQuerys.Interface_ERROR_LOG, DBName, "", "Client", customerError);
                         return JsonHandle(customerError);
+                    } else {
+                        //客户类型变为历史客户
+                        if (TableList[j].cCusStatus == Constant.StatusLSBG) {
+                            // GetHashCode on an enum value returns its underlying integer, so the
+                            // historical customer group is passed as that number in text form.
+                            string ihegid = GRASP_IHEGID_Enum.DepartEnum.hisCus.GetHashCode().ToString();
+                            UpdateCusDepid(DBName, EditionName, TableList[j].cCusCode, ihegid);
+                        }
+
+                        DbContext xs = new DbContext(dispatchBillPub.GetSQLParamEntity(), DBName);
+                        sqlStr.Clear();
+                        // This statement has no customer filter: it adjusts every customer whose
+                        // iSRPStandard is 0 and whose cCass is set, and it fails if any such cCass
+                        // is not an integer.
+                        sqlStr.AppendFormat(@"UPDATE dbo.Customer
+SET    dbo.Customer.iSRPStandard=convert(int,dbo.Customer.cCass)-1
+WHERE  dbo.Customer.iSRPStandard=0 AND cCass IS NOT NULL ");
+                        xs.ExecuteNoQuery(sqlStr.ToString());
+                        ReadClass.Log.WriteLogAdd($"DBUtility-WEB4版本同版本大版本-ElnoRix_12_8-BatchSave-{DateTime.Now.ToString("yyyyMMdd")}", "客户档案保存失败:SQL:" + sqlStr);
                     }
                 }
             } finally {
@@ -622,7 +620,8 @@ WHERE  dbo.Customer.cCusCode=@cCusCode AND CONVERT(VARCHAR(10),dbo.Customer.dMod
                     db.Dispose();
                 }
             }
-            // Reached only when the list is empty, and then the result is an empty string.
+            // Reached when every record is saved: the last record's success reply (empty for an
+            // empty list).
             return result;
         }
 

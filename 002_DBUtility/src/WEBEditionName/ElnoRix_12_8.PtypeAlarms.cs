@@ -109,6 +109,8 @@ namespace DBUtility.WEBEditionName
                 {
                     ptypeSubID = CParser.FPString(dt.Rows[i]["guid"]);
                     ptypeClasses = CParser.FPString(dt.Rows[i]["Classes1"]);
+                    FieldBildInStore = String.Empty;
+                    FieldDetailBoxTypeID = String.Empty;
                     DataTable dt2;
                     string strsql2 = CMy.JO(new String[] { CSysparm.p("Classes1"), SqlText(ptypeClasses), CSysparm.p("guid"), SqlText(ptypeSubID), CSysparm.p("Identity") });
                     dt2 = DBSql.ExecuteDataTable(DBSql.ChangeConn(DBBaseData.GetConnstr(), DBName), strsql2);

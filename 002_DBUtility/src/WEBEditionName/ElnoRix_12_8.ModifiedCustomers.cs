@@ -226,8 +226,8 @@ UNION ALL
             }
             string tsql = $"Select count(*) From \"BaseCustomer\" Where 1=1 {wheresql}";
             // The count uses the same wheresql as the page query, so total matches the filtered
-            // set. A direct (int) cast requires the scalar to come back as a boxed Int32.
-            total = (int)DbFactory.GetDbContext(DBName).QueryScalar(tsql);
+            // set, whatever integer type the count comes back as.
+            total = Convert.ToInt32(DbFactory.GetDbContext(DBName).QueryScalar(tsql));
             // Page numbers start at 1 here: page 3 with pageSize 20 gives LIMIT 20 OFFSET 40.
             string sql = $@"Select ""Bname"",""CustomerID"" ,""BTopCompany"",""CompanyID"" ,""Bid"",""BtypeID"" ,""Foid"" From ""BaseCustomer""  Where 1=1 {wheresql}  Limit {pageSize} offset {(page - 1) * pageSize}";
             return DbFactory.GetDbContext(DBName).QuerySql(sql).Tables[0];

@@ -39,6 +39,16 @@ namespace Backend.Tests
             Assert.Empty(new VirtualDirectoryHelper().GetSQLiteVirtualDirectoryData("").Tables[0].Rows);
         }
 
+        // Job 47: deleting a kept virtual directory by name answers the rows it deleted, not the failure code -400.
+        [Fact]
+        public void Deleting_a_virtual_directory_answers_the_rows_deleted()
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IIS.db"));
+            VirtualDirectoryHelper helper = new VirtualDirectoryHelper();
+            helper.VAdd(new ZenraRo.Model.IISModel { VirtualName = "vd35" });
+            Assert.Equal(1, helper.DeleteVirtualDirectory("vd35"));
+        }
+
         // Job 48: the pack URIs the code names (App.xaml's StartupUri; PageAddAccountSet's Navigate after a save and on
         // Cancel) resolve to the compiled pages.
         [Fact]

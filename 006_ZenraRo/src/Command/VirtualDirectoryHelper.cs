@@ -21,7 +21,7 @@ namespace ZenraRo.Command
             sb
                 .Append("delete from VirtualDirectory where VirtualName='" + (VirtualName ?? "").Replace("'", "''") + "'");
 
-            object result = SqliteHelper.GetSingle(sb.ToString(), PublicClass.IISSQLiteData);
+            object result = Execute(sb.ToString());
             if (result == null)
             {
                 return -400;

@@ -1184,6 +1184,7 @@ namespace Model
             public int requestType { get; set; }
             public SearchDateData searchDate { get; set; }
             public string userID { get; set; }
+            public string vehicleOwner { get; set; }
             public string year { get; set; }
             public string 啄木鸟拨号工作组名称 { get; set; }
             public string 委案批次名称 { get; set; }

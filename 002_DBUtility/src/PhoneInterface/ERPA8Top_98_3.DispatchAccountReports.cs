@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             }
             if (model.isOwner == 1)
             {
-                extWhere = string.Format(" and ( b.BusCarID in (select BusCarID from TVehicle where VehicleOwner ='{0}'))", (model.busCarID ?? string.Empty).Replace("'", "''"));
+                extWhere = string.Format(" and ( a.busCarID in (select BusCarID from TVehicle where VehicleOwner ='{0}'))", (model.vehicleOwner ?? string.Empty).Replace("'", "''"));
             }
             if (model.isConsign == 1)
             {

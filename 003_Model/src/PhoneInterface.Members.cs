@@ -1173,6 +1173,7 @@ namespace Model
             public string auth { get; set; }
             public string busCarID { get; set; }
             internal string buscarID { get { return busCarID; } set { busCarID = value; } }
+            public string consignDriver { get; set; }
             public string dispatchId { get; set; }
             public int dispatchType { get; set; }
             public int groupId { get; set; }

@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             }
             if (model.isConsign == 1)
             {
-                extWhere = string.Format(" and ( b.BusCarID in (select BusCarID from TVehicle where IsConsign = '{0}' and ConsignDriver = '{1}'))", (Convert.ToString(model.IsConsign) ?? string.Empty).Replace("'", "''"), (model.busCarID ?? string.Empty).Replace("'", "''"));
+                extWhere = string.Format(" and ( a.busCarID in (select BusCarID from TVehicle where IsConsign = '{0}' and ConsignDriver = '{1}'))", (Convert.ToString(model.IsConsign) ?? string.Empty).Replace("'", "''"), (model.consignDriver ?? string.Empty).Replace("'", "''"));
             }
             if (DESEncrypt.Decrypt(model.loginType) == "1" || DESEncrypt.Decrypt(model.loginType) == "2")
             {

@@ -68,10 +68,10 @@ namespace EVTAVIA.Controllers
                     headerFont.Boldweight = (short)FontBoldWeight.Bold;
                     headerStyle.SetFont(headerFont);
                     cell.CellStyle = headerStyle;
-                    // The title row is one merged cell across all 23 columns (0 to 22). Only its
-                    // text and style are shown.
-                    sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(0, 0, 0, 22));
                 }
+                // The title row is one merged cell across all 23 columns (0 to 22), merged once.
+                // Only its text and style are shown.
+                sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(0, 0, 0, 22));
 
                 //第一行表头
                 IRow table_header = sheet.CreateRow(1);

@@ -54,8 +54,8 @@ namespace EVTAVIA.Controllers
                     rightAlignedCellFont.Boldweight = (short)FontBoldWeight.Bold;
                     rightAlignedCellStyle.SetFont(rightAlignedCellFont);
                     titleCell.CellStyle = rightAlignedCellStyle;
-                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, strHeaders.Length - 1));
                 }
+                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, strHeaders.Length - 1));
 
                 //表头行
                 var indexRow = sheet.CreateRow(1);

@@ -21,29 +21,25 @@ namespace EVTAVIA.Controllers
             try
             {
                 string idLists = "";
+                // Each bill's id goes into the IN list as a parameter of its own (@id0, @id1, ...).
+                Dapper.DynamicParameters ids = new Dapper.DynamicParameters();
                 foreach (var item in CheckData)
                 {
                     string serviceIDList = idLists;
 
-                    string[] list = new string[7];
-                    list[0] = " SELECT ";
-                    list[1] = "'" + EscapeSql(item.Systemdate) + "'";
-                    list[2] = "id";
-                    list[3] = "'" + EscapeSql(item.BillID) + "'";
-                    list[4] = " = ";
-                    list[5] = "'" + EscapeSql(item.BillDate) + "'";
-                    list[6] = ", ";
-                    idLists = serviceIDList + string.Format(string.Concat(list), new object[0]);
+                    string name = "@id" + ids.ParameterNames.Count();
+                    ids.Add(name, item.BillID);
+                    idLists = serviceIDList + name + ", ";
                 }
                 idLists = idLists.Trim().TrimEnd(new char[] { ',' }).TrimEnd(new char[] { ' ' });
-                string ServiceIDList = idLists + " )";
+                string ServiceIDList = "(" + idLists + " )";
 
                 DbContext dbContext = new DbContext(this);
                 try
                 {
                     string cmdText = string.Format("SELECT Remark FROM dbo.Cyj_NoNeedDispatch WITH(NOLOCK) WHERE DispatchId IN {0}", ServiceIDList);
                     int? timeout = null;
-                    DataTable dtRoute = DbHelperSQL.Query(dbContext, cmdText, null, null, timeout, CommandType.Text).Tables[0];
+                    DataTable dtRoute = DbHelperSQL.Query(dbContext, cmdText, ids, null, timeout, CommandType.Text).Tables[0];
                     if (dtRoute.Rows.Count > 0)
                     {
                         result.Success = 0;

@@ -63,8 +63,8 @@ namespace EVTAVIA.Controllers
                     {
                         keyWord = data.KeyWord,
                         customerId = base.zenmefenCustomerId,
-                        limit = (data.pageCount - 1) * data.pageIndex + 100,
-                        offset = data.pageIndex * data.pageCount,
+                        limit = data.pageCount,
+                        offset = (data.pageIndex - 1) * data.pageCount,
                     };
                     string sql = string.Format(Sql.Web_Query.RalmevelZenmefenWeb.getbelratorkhtrightlist);
 

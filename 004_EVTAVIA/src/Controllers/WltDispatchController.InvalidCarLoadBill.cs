@@ -90,6 +90,10 @@ namespace EVTAVIA.Controllers
                         // back into dispatch works from this snapshot.
                         DataTable dt2 = ORM.ExecuteDataTable(cmdText3, SPID, null, null, CommandType.Text);
 
+                        // The KTypeID update and the procedure run in one transaction, kept only
+                        // when the procedure changes rows.
+                        ORM.BeginTransaction();
+
                         //修改提单装车信息
                         if (!string.IsNullOrEmpty(KTypeID))    //判断是否有装车点
                         {
@@ -102,11 +106,12 @@ namespace EVTAVIA.Controllers
                         }
 
                         // Only a positive row count from the stored procedure counts as success;
-                        // on zero, no vehicle re-enters dispatch, no notice goes out and the
-                        // caller gets the failure message, although the KTypeID update above has
-                        // already run.
+                        // on zero, no vehicle re-enters dispatch, no notice goes out, the KTypeID
+                        // update above is rolled back and the caller gets the failure message.
                         if (ORM.ExecuteNonQuery(SPName, SPID) > 0)
                         {
+                            ORM.Commit();
+
                             //循环提单已组的车辆，进入调度
                             foreach (DataRow lrow in dt2.Rows)
                             {
@@ -178,6 +183,7 @@ namespace EVTAVIA.Controllers
                             return MODEL_TO_JSON_DATA(n);
                         }
 
+                        ORM.Rollback();
                         BLL_RETURN_VALUE(n, "修改装车信息失败!");
                         return MODEL_TO_JSON_DATA(n);
                     }
@@ -197,8 +203,9 @@ namespace EVTAVIA.Controllers
             catch (Exception ex)
             {
                 // Any exception, including ones from dispatch or messaging after the database
-                // changes, is returned to the caller as its message with State 0; earlier changes
-                // are not rolled back.
+                // changes, is returned to the caller as its message with State 0; an uncommitted
+                // KTypeID update is rolled back when the context is disposed, committed changes
+                // and vehicles already pulled out of dispatch are not.
                 BLL_RETURN_VALUE(n, ex.Message);
                 return MODEL_TO_JSON_DATA(n);
             }

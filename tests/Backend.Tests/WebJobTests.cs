@@ -283,6 +283,20 @@ namespace Backend.Tests
             Assert.Null(reply);
         }
 
+        // Job 32: a performance report whose query fails answers without the success flag.
+        [Theory]
+        [InlineData("GetPerformanceReportData")]
+        [InlineData("GetPerformanceReportDetailData")]
+        public void A_failed_performance_report_is_not_flagged_a_success(string action)
+        {
+            Exception error;
+            object reply = null;
+            WltDispatchController controller = On(new WltDispatchController(), "/WltDispatch/" + action, "", SignIn());
+            MethodInfo report = typeof(WltDispatchController).GetMethod(action);
+            Assert.True(SqlServerHost.Reached(() => reply = report.Invoke(controller, new object[] { new Model.Web_Query.GetPerformanceReportDataModel() }), out error), "ended with " + error);
+            Assert.NotEqual("1", (string)Newtonsoft.Json.Linq.JObject.Parse((string)reply)["flag"]);
+        }
+
         // Job 40: a commission export whose query fails ends with that failure, not with a file of the rows made so far.
         [Theory]
         [InlineData("ExportWorkerPercentageReportData")]

@@ -126,7 +126,9 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception ex)
             {
-                // The full exception text, including the stack trace, goes into the JSON response.
+                // The full exception text, including the stack trace, goes into the JSON response,
+                // without the success flag set above.
+                res.flag = null;
                 res.info = ex.ToString();
                 res.data = "获取数据发生异常";
                 return JsonConvert.SerializeObject(res);
@@ -157,6 +159,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception ex)
             {
+                res.flag = null;
                 res.info = ex.ToString();
                 res.data = "获取数据发生异常";
                 return JsonConvert.SerializeObject(res);

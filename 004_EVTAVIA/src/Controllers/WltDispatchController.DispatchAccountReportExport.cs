@@ -122,40 +122,41 @@ namespace EVTAVIA.Controllers
                         switch (dtdata[k])
                         {
                             case "4":
-                                // Codes 4 to 14 drop trailing zeros and then a trailing dot, so
-                                // "12.50" becomes "12.5" and "3.00" becomes "3". Codes 1 to 3 are
-                                // written unchanged.
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                // Codes 4 to 14 drop trailing zeros and then a trailing dot from
+                                // a value with a decimal point, so "12.50" becomes "12.5", "3.00"
+                                // becomes "3" and "20" stays "20". Codes 1 to 3 are written
+                                // unchanged.
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                             case "5":
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                             case "6":
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                             case "7":
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                             case "8":
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                             case "9":
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                             case "10":
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                             case "11":
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                             case "12":
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                             case "13":
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                             case "14":
-                                exceldataorder = exceldataorder.TrimEnd('0').TrimEnd('.');
+                                exceldataorder = exceldataorder.Contains(".") ? exceldataorder.TrimEnd('0').TrimEnd('.') : exceldataorder;
                                 break;
                         }
                         // Every value is written as a string cell, including the numeric ones, so

@@ -80,27 +80,27 @@ namespace EVTAVIA.Controllers
                 sheet.AddMergedRegion(range);
 
                 //标题
-                ICell cell = row.CreateCell(0);
+                ICell cell = row.CreateCell(1);
                 cell.SetCellValue("品牌");
 
-                // Header columns 0-6 do not line up with the data columns below: data column 0 is
-                // the row number and column 1 is Brand.
-                cell = row.CreateCell(1);
+                // Header columns 1-7 stand over data columns 1-7 (Brand to WHCode); data column 0
+                // is the row number.
+                cell = row.CreateCell(2);
                 cell.SetCellValue("年份");
 
-                cell = row.CreateCell(2);
+                cell = row.CreateCell(3);
                 cell.SetCellValue("月份");
 
-                cell = row.CreateCell(3);
+                cell = row.CreateCell(4);
                 cell.SetCellValue("省份");
 
-                cell = row.CreateCell(4);
+                cell = row.CreateCell(5);
                 cell.SetCellValue("客户ID");
 
-                cell = row.CreateCell(5);
+                cell = row.CreateCell(6);
                 cell.SetCellValue("客户编码");
 
-                cell = row.CreateCell(6);
+                cell = row.CreateCell(7);
                 cell.SetCellValue("客户名称");
 
                 //升行

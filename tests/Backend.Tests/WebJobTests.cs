@@ -283,6 +283,17 @@ namespace Backend.Tests
             Assert.Null(reply);
         }
 
+        // Job 32: a dispatch report export whose query fails ends with that failure, not with a titles-only file.
+        [Fact]
+        public void A_failed_dispatch_report_export_is_not_returned_as_a_file()
+        {
+            Exception error;
+            FileResult reply = null;
+            WltDispatchController controller = On(new WltDispatchController(), "/WltDispatch/ExportDispatchReportExcel", "", SignIn());
+            Assert.True(SqlServerHost.Reached(() => reply = controller.ExportDispatchReportExcel("2025-01-01", "2025-01-31", "", 1, 10), out error), "ended with " + error);
+            Assert.Null(reply);
+        }
+
         // Job 32: a performance report whose query fails answers without the success flag.
         [Theory]
         [InlineData("GetPerformanceReportData")]

@@ -91,13 +91,9 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception)
             {
-                // A failure still returns a file, holding the titles plus any rows written before
-                // the error.
-                MemoryStream ms = new MemoryStream();
-                hssfworkbook.Write(ms);
-                long pos = ms.Seek(0, System.IO.SeekOrigin.Begin);
-                
-                return File(ms, "application/vnd.ms-excel", "excel.xls");
+                // A failure is passed on to the caller, not returned as a file of the titles and
+                // the rows written so far.
+                throw;
             }
 
         }

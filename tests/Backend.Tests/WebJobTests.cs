@@ -294,6 +294,17 @@ namespace Backend.Tests
             Assert.Null(reply);
         }
 
+        // Job 32: a dispatch account report export whose query fails ends with that failure, not with a header-only file.
+        [Fact]
+        public void A_failed_dispatch_account_report_export_is_not_returned_as_a_file()
+        {
+            Exception error;
+            FileResult reply = null;
+            WltDispatchController controller = On(new WltDispatchController(), "/WltDispatch/ExportDispatchAccountReportdata", "", SignIn());
+            Assert.True(SqlServerHost.Reached(() => reply = controller.ExportDispatchAccountReportdata(new Model.Web_Query.GetUserDispatchAccountReportModel { ColShow = "4|10" }), out error), "ended with " + error);
+            Assert.Null(reply);
+        }
+
         // Job 32: a performance report whose query fails answers without the success flag.
         [Theory]
         [InlineData("GetPerformanceReportData")]

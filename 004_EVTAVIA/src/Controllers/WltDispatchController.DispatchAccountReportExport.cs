@@ -174,13 +174,9 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception)
             {
-                // On any exception, the workbook as built up to that point is still written and
-                // downloaded under the same file name, so the user gets a file instead of an error
-                // page.
-                MemoryStream memoryStream = new MemoryStream();
-                workbook.Write(memoryStream);
-                memoryStream.Seek(0, SeekOrigin.Begin);
-                return File(memoryStream, "application/vnd.ms-excel", "StatisticsReport.xls");
+                // A failure is passed on to the caller, not returned as a file of the workbook
+                // built so far.
+                throw;
             }
         }
     }
